@@ -1,0 +1,357 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using A73DIxdJFioPO0gsLrm;
+using ChatClient4;
+using ClientCore;
+using ESPlus.Serialization;
+using VeldeLia;
+using Resources3;
+using RoomCommands;
+
+namespace App.Designer
+{
+    internal partial class ControlAccessors : VeldeLia.TaskCtrls.WorkSpace
+    {
+        private int currentPage;
+        private Label pageLabel;
+        private object ownedResource;
+        private TextBox searchBox;
+        private DataGridView taskGrid;
+        private Label totalLabel;
+        private Button nextButton;
+        private Label pageInfoLabel;
+        private Button prevButton;
+        private DateTimePicker startDateBox;
+        private Button refreshButton;
+        private DateTimePicker endDateBox;
+        private Button PayButton;
+        private Label statusLabel;
+        private ProgressBar progressBar;
+        private TextBox sellerBox;
+        private TextBox buyerBox;
+        private TextBox amountBox;
+        private TextBox timeBox;
+        private Panel detailsPanel;
+        private object sourceOwner;
+        private DataGridView gridDataSource;
+        private object auxiliaryControl;
+        private Label footerLabel;
+        private Label countLabel;
+        private Label titleLabel;
+        private Button ConfirmButton;
+        private Button ActionButton;
+        private ComboBox reportTitle;
+        private Button SignButton;
+        private Button ReleaseButton;
+        private TextBox logBox;
+        private Button DisputeButton;
+        private Button RefreshButton;
+        private TaskPlatform platform;
+        private Task selectedTask;
+        private bool isDisputed;
+
+        [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
+        private static extern bool SetForegroundWindow(IntPtr hWnd);
+
+        protected override void OnLoad(EventArgs a)
+        {
+            // The default range runs from two years back to two months ahead. Paging stays off
+            // until the first page arrives.
+            startDateBox.Value = DateTime.Now.AddYears(-2);
+            endDateBox.Value = DateTime.Now.AddMonths(2);
+            prevButton.Enabled = false;
+            nextButton.Enabled = false;
+
+            base.OnLoad(a);
+        }
+
+
+        #region Method
+
+        public void ActivateForm()
+        {
+            try
+            {
+                Form father = this.ParentForm;
+                if (father != null)
+                {
+                    father.Show();
+                    SetForegroundWindow(father.Handle);
+                }
+                // Every tab page on the way up is selected, so the panel shows even inside nested
+                // tab controls.
+                Control c = this.Parent;
+                while (c != null)
+                {
+                    if (c is TabPage)
+                    {
+                        TabControl tb = c.Parent as TabControl;
+                        if (tb != null)
+                        {
+                            tb.SelectedTab = c as TabPage;
+                        }
+                    }
+                    c = c.Parent;
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Handles two pushed commands: 570 carries a whole task page and 571 a single changed
+        /// task. Any other command ID is ignored.
+        /// </summary>
+        private void ImportTaskPage(string tbUser, int nCmdID, byte[] abData)
+        {
+            ICompactSerializer serializer = (ICompactSerializer)CompactPropertySerializer.Default;
+
+            if (nCmdID == 570)
+            {
+                TaskPage tasks = serializer.Deserialize<TaskPage>(abData, 0);
+                // Pages for a platform other than this panel's are dropped before they touch the
+                // session.
+                if (tasks.Platform != GetPlatform())
+                {
+                    return;
+                }
+                // The session list is replaced before the dispute check, so it updates even when
+                // the page is for the other view (dispute or normal).
+                GetSession().SetTaskList(tasks.Tasks);
+                if (tasks.IsDispute != IsDisputed())
+                {
+                    return;
+                }
+                // Pages from a timer refresh update the session lists but leave the grid and
+                // paging untouched.
+                if (tasks != null && !tasks.IsTimerRefresh)
+                {
+                    FillTaskGrid(tasks);
+                }
+                GetSession().GetSecondaryTaskList().AddRange(tasks.Tasks);
+                return;
+            }
+
+            if (nCmdID != 571)
+            {
+                return;
+            }
+
+            try
+            {
+                bool bAlreadyComplete = false;
+                Task t = serializer.Deserialize<Task>(abData, 0);
+                if (t.Platform != GetPlatform())
+                {
+                    return;
+                }
+
+                // A force-cancelled or seller-agreed task drops the local entries for both its
+                // seller and buyer nicks.
+                if (t.TaskState == TaskState.ForceCancel || t.TaskState == TaskState.SellerAgree)
+                {
+                    ClientState.LocalDataDir.Remove(t.SellerNick);
+                    ClientState.LocalDataDir.Remove(t.BuyerNick);
+                }
+                GetSession().GetSecondaryTaskList().Add(t);
+
+                // Rows are matched by TaskID. Only the first match is handled, and the break also
+                // keeps the loop from reading rows after a removal.
+                for (int i = 0; i < gridDataSource.Rows.Count; i++)
+                {
+                    Task old = gridDataSource.Rows[i].Tag as Task;
+                    if (t.TaskID != old.TaskID)
+                    {
+                        continue;
+                    }
+
+                    // Finished tasks leave the grid. A notice for them is raised only in the
+                    // dispute view.
+                    if (t.TaskState == TaskState.Success
+                        || t.TaskState == TaskState.SellerAgree
+                        || t.TaskState == TaskState.ForceCancel)
+                    {
+                        bAlreadyComplete = true;
+                        gridDataSource.Rows.RemoveAt(i);
+                        if (IsDisputed())
+                        {
+                            TaskNotice finishedNotice = new TaskNotice();
+                            finishedNotice.Task = t;
+                            finishedNotice.Click += OnFinishedNoticeClick;
+                            TaskNotice.Manager.Show(finishedNotice);
+                        }
+                    }
+                    else
+                    {
+                        // Column 5 is the state column, the same one CreateTaskRow fills. The Tag
+                        // is replaced so later reads see the new task.
+                        gridDataSource.Rows[i].Cells[5].Value = t.StateText;
+                        gridDataSource.Rows[i].Tag = t;
+                        bAlreadyComplete = true;
+                        TaskNotice updatedNotice = new TaskNotice();
+                        updatedNotice.Task = t;
+                        updatedNotice.Click += OnUpdatedNoticeClick;
+                        TaskNotice.Manager.Show(updatedNotice);
+                    }
+                    break;
+                }
+
+                // Here the flag means a matching row was found. An unmatched task is added at the
+                // top only if the user is its seller in the dispute view or its buyer in the
+                // normal view.
+                if (!bAlreadyComplete)
+                {
+                    string nick = GetCurrentUser().Nick;
+                    bool showAsSeller = t.SellerNick == nick && IsDisputed();
+                    bool showAsBuyer = t.BuyerNick == nick && !IsDisputed();
+                    if (showAsSeller || showAsBuyer)
+                    {
+                        DataGridViewRow row = CreateTaskRow(t);
+                        gridDataSource.Rows.Insert(0, row);
+                    }
+                }
+
+                gridDataSource.Refresh();
+            }
+            catch (Exception)
+            {
+
+            }
+
+        }
+
+        public void FillTaskGrid(TaskPage page)
+        {
+            try
+            {
+                // PageIndex starts at 1. With PageSize 20, page 3 of 60 gives 60 >= 60, so Next is
+                // off; with 61 tasks it stays on.
+                if (page.PageIndex * page.PageSize >= page.TotalCount)
+                {
+                    nextButton.Enabled = false;
+                }
+                else
+                {
+                    nextButton.Enabled = true;
+                }
+                if (page.PageIndex <= 1)
+                {
+                    prevButton.Enabled = false;
+                }
+                else
+                {
+                    prevButton.Enabled = true;
+                }
+                // The current page is set only when a page arrives, so the paging handlers ask
+                // relative to the last page shown.
+                currentPage = page.PageIndex;
+                gridDataSource.Rows.Clear();
+                foreach (Task task in page.Tasks)
+                {
+                    DataGridViewRow row = CreateTaskRow(task);
+                    gridDataSource.Rows.Add(row);
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+
+        private DataGridViewRow CreateTaskRow(Task task)
+        {
+            DataGridViewRow row = new DataGridViewRow();
+            // CreateCells gives the row the grid's column layout. The grid needs at least seven
+            // columns for the cell writes below.
+            row.CreateCells(gridDataSource);
+            row.Cells[0].Value = task.Title;
+            decimal amount = task.Amount;
+            row.Cells[1].Value = amount.ToString();
+            // The third column shows deposit and compensation as one sum.
+            row.Cells[2].Value = (task.Deposit + task.Compensation).ToString();
+            row.Cells[3].Value = task.CreateTime.ToString();
+            row.Cells[4].Value = task.UpdateTime.ToString();
+            row.Cells[5].Value = task.StateText;
+            row.Cells[6].Value = StringTable.GetString(15128);
+            row.Tag = task;
+            return row;
+        }
+
+        public RoomCommandHandler GetSession()
+        {
+            return (RoomCommandHandler)PlatForm.Manager.TaskMgr;
+        }
+
+        public TBUser GetCurrentUser()
+        {
+            return (TBUser)GetSession().Tbacc;
+        }
+
+        public TaskPlatform GetPlatform()
+        {
+            return platform;
+        }
+
+        public void SetPlatform(TaskPlatform value)
+        {
+            platform = value;
+        }
+        #endregion
+
+        #region UI control
+
+        private void ShowFirstPage(object sender, EventArgs e)
+        {
+            currentPage = 1;
+            RunTaskQuery(1, (string)reportTitle.SelectedItem, startDateBox.Value, endDateBox.Value);
+        }
+
+        private void ShowPreviousPage(object sender, EventArgs e)
+        {
+            if (currentPage > 1)
+            {
+                RunTaskQuery(currentPage - 1, (string)reportTitle.SelectedItem, startDateBox.Value, endDateBox.Value);
+                return;
+            }
+            // Already on page 1, so no query is sent.
+            currentPage = 1;
+            prevButton.Enabled = false;
+        }
+
+        private void ShowNextPage(object sender, EventArgs e)
+        {
+            RunTaskQuery(currentPage + 1, (string)reportTitle.SelectedItem, startDateBox.Value, endDateBox.Value);
+        }
+
+        private void RunTaskQuery(int cur, string sel, DateTime st, DateTime end)
+        {
+            if (GetCurrentUser() == null)
+            {
+                return;
+            }
+            // The dispute flag goes with the query, so the reply's IsDispute matches this panel's
+            // view.
+            GetSession().QueryTasks(IsDisputed(), cur, st, end, sel, GetPlatform());
+        }
+
+        #endregion
+
+        private void ExportSelectedTask(object sender, EventArgs e)
+        {
+            // No chat is opened when no task is selected.
+            if (CurrentTask() == null)
+            {
+                return;
+            }
+            ChatForm chat = (ChatForm)GetSession().ChatHost.GetChatForm(CurrentTask());
+            chat.Show();
+            chat.Activate();
+        }
+
+    }
+}

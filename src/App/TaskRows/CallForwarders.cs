@@ -1,0 +1,237 @@
+using System;
+using System.Text;
+using VeldeLia.TaskCtrls;
+using System.Windows.Forms;
+using System.Drawing;
+using VeldeLia;
+using RoomCommands;
+
+namespace App.TaskRows
+{
+    partial class CallForwarders : WorkSpace
+    {
+        /// <summary>
+        /// Returns null for a task whose take-over count equals its buyers count, or whose state is
+        /// not 0, so callers must skip null rows.
+        /// </summary>
+        private DataGridViewRow BuildReleaseRow(ReleaseTask TaskReleaseInfo)
+        {
+            DataGridViewRow dataRow = null;
+            if (ReadTakeOver(TaskReleaseInfo) == ReadBuyersCount(TaskReleaseInfo)) return null;
+            if (ReadTaskState(TaskReleaseInfo) != 0) return null;
+
+            dataRow = new DataGridViewRow();
+            CreateRowCells(dataRow, rowSource);
+
+            // Any exception in here is swallowed and the partly filled row is still returned.
+            try
+            {
+                // The phone colour is set first so that the Advance colour below replaces it for
+                // advance-pay tasks.
+                if (ReadTaskEquipment(TaskReleaseInfo) == TaskEquipment.Phone)
+                    dataRow.DefaultCellStyle.BackColor = Color.FromArgb(117, 158, 212);
+
+                // Cell 1 is set only for Advance, and for LongRange on the four listed platforms;
+                // otherwise it keeps what CreateRowCells gave it.
+                switch (ReadTaskPayMethods(TaskReleaseInfo))
+                {
+                    case TaskPayMethods.Advance:
+                        dataRow.DefaultCellStyle.BackColor = Color.FromArgb(152, 191, 186);
+                        dataRow.Cells[1].Value = ReadShopPrice(TaskReleaseInfo).ToString();
+                        break;
+                    case TaskPayMethods.LongRange:
+                        switch (ReadTaskPlatform(TaskReleaseInfo))
+                        {
+                            case TaskPlatform.Taobao:
+                                dataRow.Cells[1].Value = Resources3.StringTable.GetString(26476);
+                                break;
+                            case TaskPlatform.JingDong:
+                                dataRow.Cells[1].Value = Resources3.StringTable.GetString(26486);
+                                break;
+                            case TaskPlatform.TBLiuLiang:
+                                dataRow.Cells[1].Value = Resources3.StringTable.GetString(26496);
+                                break;
+                            case TaskPlatform.JDLiuLiang:
+                                dataRow.Cells[1].Value = Resources3.StringTable.GetString(26510);
+                                break;
+                        }
+                        break;
+                }
+
+                dataRow.Cells[0].Value = ReadGoodsCount(TaskReleaseInfo).ToString();
+
+                // A positive added money is summed in and marked with a suffix, e.g. money 10 plus
+                // added 2 shows "12" and the suffix. Without positive money the maximum account
+                // money is shown.
+                if (ReadMoney(TaskReleaseInfo) > 0)
+                {
+                    if (ReadAddedMoney(TaskReleaseInfo) > 0)
+                        dataRow.Cells[4].Value = (ReadMoney(TaskReleaseInfo) + ReadAddedMoney(TaskReleaseInfo)).ToString() + Resources3.StringTable.GetString(132798);
+                    else
+                        dataRow.Cells[4].Value = ReadMoney(TaskReleaseInfo).ToString();
+                }
+                else
+                    dataRow.Cells[4].Value = GetMaxAccountMoney(TaskReleaseInfo).ToString();
+
+                // This text reaches the grid only in the non-LiuLiang branch below.
+                string info = string.Empty;
+                info += GetTaskAccountLevel(TaskReleaseInfo) + Environment.NewLine;
+                info += GetTaskRequirement(TaskReleaseInfo);
+
+                string limits = string.Empty;
+                // Only the monthly limit ends with a line break, so day and week limits run onto
+                // the same line as the next item.
+                if (ReadMaxTasksPerDay(TaskReleaseInfo) > 0)
+                    limits += string.Format(Resources3.StringTable.GetString(45576), ReadMaxTasksPerDay(TaskReleaseInfo));
+                if (ReadMaxTasksPerWeek(TaskReleaseInfo) > 0)
+                    limits += string.Format(Resources3.StringTable.GetString(45594), ReadMaxTasksPerWeek(TaskReleaseInfo));
+                if (ReadMaxTasksPerMonth(TaskReleaseInfo) > 0)
+                    limits += string.Format(Resources3.StringTable.GetString(45612), ReadMaxTasksPerMonth(TaskReleaseInfo)) + Environment.NewLine;
+                info += limits;
+
+                // As with the limits, only satisfaction is followed by a line break.
+                if (ReadScore(TaskReleaseInfo) > 0)
+                    info += string.Format(Resources3.StringTable.GetString(45630), ReadScore(TaskReleaseInfo));
+                if (ReadComplaintCount(TaskReleaseInfo) > 0)
+                    info += string.Format(Resources3.StringTable.GetString(45652), ReadComplaintCount(TaskReleaseInfo));
+                if (ReadSatisfaction(TaskReleaseInfo) > 0)
+                    info += string.Format(Resources3.StringTable.GetString(45678), ReadSatisfaction(TaskReleaseInfo)) + Environment.NewLine;
+
+                TaskPlatform platform = ReadTaskPlatform(TaskReleaseInfo);
+                if (platform == TaskPlatform.TBLiuLiang || platform == TaskPlatform.JDLiuLiang)
+                {
+                    // Appends to the value CreateRowCells put in cell 2 rather than replacing it.
+                    dataRow.Cells[2].Value = dataRow.Cells[2].Value + (ReadTaskEquipment(TaskReleaseInfo) == TaskEquipment.Pc ? Resources3.StringTable.GetString(132818) : Resources3.StringTable.GetString(132804));
+                    dataRow.Cells[3].Value = Resources3.StringTable.GetString(132832);
+                    dataRow.Cells[5].Value = Resources3.StringTable.GetString(132850);
+
+                    if (ReadMoney(TaskReleaseInfo) > 0)
+                    {
+                        if (ReadAddedMoney(TaskReleaseInfo) > 0)
+                            dataRow.Cells[5].Value = dataRow.Cells[5].Value + (ReadMoney(TaskReleaseInfo) + ReadAddedMoney(TaskReleaseInfo)).ToString() + Resources3.StringTable.GetString(132798);
+                        else
+                            dataRow.Cells[5].Value = dataRow.Cells[5].Value + ReadMoney(TaskReleaseInfo).ToString() + Resources3.StringTable.GetString(132798);
+                    }
+                    else
+                        dataRow.Cells[5].Value = dataRow.Cells[5].Value + GetMaxAccountMoney(TaskReleaseInfo).ToString();
+                }
+                else
+                {
+                    dataRow.Cells[2].Value = dataRow.Cells[2].Value + (ReadTaskEquipment(TaskReleaseInfo) == TaskEquipment.Pc ? Resources3.StringTable.GetString(45482) : Resources3.StringTable.GetString(45472));
+                    dataRow.Cells[3].Value = GetTaskPayMethodList(TaskReleaseInfo);
+                    dataRow.Cells[5].Value = info;
+                }
+
+                dataRow.Cells[6].Value = ReadRemark(TaskReleaseInfo);
+                dataRow.Cells[7].Value = ReadCreateTime(TaskReleaseInfo).ToString();
+                dataRow.Cells[8].Value = GetTaskStateText(TaskReleaseInfo);
+
+                if (ReadTakeOver(TaskReleaseInfo) != ReadBuyersCount(TaskReleaseInfo) && ReadTaskState(TaskReleaseInfo) == 0)
+                    dataRow.Cells[9].Value = Resources3.StringTable.GetString(132138);
+                else
+                    dataRow.Cells[9].Value = Resources3.StringTable.GetString(132196);
+
+                dataRow.Tag = TaskReleaseInfo;
+            }
+            catch { }
+            return dataRow;
+        }
+
+        /// <summary>
+        /// Returns null once every red packet is taken; unlike release tasks, no state is checked.
+        /// </summary>
+        private DataGridViewRow BuildHongBaoRow(HongBaoTask hongBaoTask)
+        {
+            DataGridViewRow dataRow = null;
+            if (ReadHongBaoTakeOver(hongBaoTask) == ReadHongBaoTotalCount(hongBaoTask)) return null;
+
+            dataRow = new DataGridViewRow();
+            CreateRowCells(dataRow, rowSource);
+
+            try
+            {
+                dataRow.DefaultCellStyle.BackColor = Color.FromArgb(180, 91, 62);
+                dataRow.DefaultCellStyle.ForeColor = Color.White;
+
+                // The two line breaks on each side pad the label vertically in the cell.
+                dataRow.Cells[0].Value = Environment.NewLine + Environment.NewLine + Resources3.StringTable.GetString(132868) + Environment.NewLine + Environment.NewLine;
+                dataRow.Cells[1].Value = ReadHongBaoType(hongBaoTask) == HBType.PinRenPin ? Resources3.StringTable.GetString(132892) : Resources3.StringTable.GetString(132880);
+                dataRow.Cells[2].Value = "";
+                dataRow.Cells[3].Value = "";
+                dataRow.Cells[4].Value = ReadHongBaoType(hongBaoTask) == HBType.PinRenPin ? Resources3.StringTable.GetString(132892) : Resources3.StringTable.GetString(132880);
+                dataRow.Cells[5].Value = string.Empty;
+                dataRow.Cells[6].Value = ReadHongBaoRemark(hongBaoTask);
+                dataRow.Cells[7].Value = ReadHongBaoCreateTime(hongBaoTask).ToString();
+                // The format gets the taken count and then the total count.
+                dataRow.Cells[8].Value = string.Format(Resources3.StringTable.GetString(132770), ReadHongBaoTakeOver(hongBaoTask), ReadHongBaoTotalCount(hongBaoTask));
+
+                if (ReadHongBaoTakeOver(hongBaoTask) != ReadHongBaoTotalCount(hongBaoTask))
+                    dataRow.Cells[9].Value = Resources3.StringTable.GetString(132788);
+                else
+                    dataRow.Cells[9].Value = Resources3.StringTable.GetString(132196);
+
+                dataRow.Tag = hongBaoTask;
+            }
+            catch { }
+            return dataRow;
+        }
+
+        /// <summary>
+        /// True only when every flag of b is set in a; a zero b is always satisfied.
+        /// </summary>
+        private bool HasRequirement(TaskRequrie a, TaskRequrie b)
+        {
+            return (a & b) == b;
+        }
+
+        public RoomCommandHandler Account
+        {
+            get
+            {
+                // The cast throws InvalidCastException if the publisher instance is not a
+                // RoomCommandHandler.
+                return (RoomCommandHandler)GetPublisherInstance();
+            }
+        }
+
+        public VeldeLia.TBUser User
+        {
+            get
+            {
+                // Reads Account on every access, so each call repeats both casts.
+                return (VeldeLia.TBUser)GetPublisherSummary(Account);
+            }
+        }
+
+        private void ResetToFirstPage(object sender, EventArgs e)
+        {
+            // currentPage is reset before the request, so it reads 1 even if the request fails.
+            this.currentPage = 1;
+            SubmitTask(1);
+        }
+
+        /// <summary>
+        /// Above page 1, currentPage is not changed here. On page 1 or below it is clamped to 1 and
+        /// the navigation control is disabled instead of requesting a page.
+        /// </summary>
+        private void OnPreviousPage(object sender, EventArgs e)
+        {
+            if (currentPage > 1)
+            {
+                SubmitTask(currentPage - 1);
+                return;
+            }
+            currentPage = 1;
+            SetControlEnabled(pageNavControl, false);
+        }
+
+        /// <summary>
+        /// No upper bound is checked here; the next page is always requested.
+        /// </summary>
+        private void OnNextPage(object sender, EventArgs e)
+        {
+            this.SubmitTask(currentPage + 1);
+        }
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace App.Ui2
+{
+	internal partial class ChatWorkspace : VeldeLia.TaskCtrls.WorkSpace
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace ClientCallbacks
+{
+    /// <summary>
+    /// Callback that receives the TransceiverClient that connected.
+    /// </summary>
+    internal delegate void ClientConnectedHandler(Transceivers.TransceiverClient client);
+}

@@ -1,0 +1,9 @@
+using System.Net.Sockets;
+
+namespace ConnectionEvents
+{
+	/// <summary>
+	/// Carries both the outcome flag and the socket it refers to.
+	/// </summary>
+	internal delegate void ConnectionResultHandler(bool Success, Socket Remote);
+}

@@ -1,0 +1,48 @@
+using System.Runtime.CompilerServices;
+using Networking;
+using ofDpHj0cPOBFALOvxbR;
+using Protocol.Packets2;
+using QQRobot;
+using QQRobot.Packets;
+
+namespace HallPackets
+{
+	internal abstract partial class HallPacket : LoginPacketHandler
+	{
+		/// <summary>
+		/// Shared setup for lobby packets: the client version, the QTHall packet type, and the
+		/// entry name taken from ProtocolSeven.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ApplyHallDefaults()
+		{
+			mPp5nVgqBxt(QQGlobal.QT_CLIENT_VERSION);
+			SetPacketType(this, PacketType.QTHall);
+			SetEntryName(this, GetEntryName(NetworkProtocol.ProtocolSeven));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void RunStaticInit()
+		{
+			Bootstrap5.StartupHelper.Run2();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void SetPacketType(object handler, PacketType packetType)
+		{
+			((PacketHandler)handler).HGE66RNNxQB(packetType);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object GetEntryName(object protocol)
+		{
+			return ((NetworkProtocol)protocol).Name;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void SetEntryName(object handler, object name)
+		{
+			((PacketHandler)handler).Kcg66xSwjIY((string)name);
+		}
+	}
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Net;
+using System.Runtime.CompilerServices;
+
+namespace Network.Peering
+{
+	internal class PeerSender : Transport.UdpServerBase, IDisposable, Messaging5.IPeerConnection, SessionControl.WeldaVodChannel, Server.Nodes.IServerNode, SihTKHXOa2gGkecfJi5.IChannelStatus
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool ResolveConnection(object status, object endPoint)
+		{
+			return ((zGlb6YLxr2WlKke6g8l.ConnectionStatus)status).imethod_2((IPEndPoint)endPoint);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool IsEndPointReachable(IPEndPoint endPoint)
+		{
+			bool result;
+			// With no status object the check yields false, so no packet is ever discarded.
+			if (GetStatus() != null)
+			{
+				result = ResolveConnection(GetStatus(), endPoint);
+			}
+			else
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override Transport3.UdpSocketWrapper CreateProtocolHandler()
+		{
+			Transport3.UdpSocketWrapper handler;
+			// A remote host, when set, is passed along with the port; otherwise only the port is
+			// used.
+			if (GetRemoteHost() != null)
+			{
+				handler = new Transport3.UdpSocketWrapper(GetRemoteHost(), port);
+			}
+			else
+			{
+				handler = new Transport3.UdpSocketWrapper(port);
+			}
+			return handler;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool SendToEndPoint(IPEndPoint endPoint, PacketContract.IPacketContract packet, ESFramework.ActionTypeOnChannelIsBusy action)
+		{
+			// A true status check plus Discard drops the packet and returns false; any other case
+			// sends, and true only means the send was issued.
+			if (IsEndPointReachable(endPoint) && action == ESFramework.ActionTypeOnChannelIsBusy.Discard)
+			{
+				return false;
+			}
+			SendMessage(packet, endPoint);
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool SendToEndPointAsync(IPEndPoint endPoint, PacketContract.IPacketContract packet, ESFramework.ActionTypeOnChannelIsBusy action)
+		{
+			if (IsEndPointReachable(endPoint) && action == ESFramework.ActionTypeOnChannelIsBusy.Discard)
+			{
+				return false;
+			}
+			SendMessageTo(packet, endPoint);
+			return true;
+		}
+	}
+}

@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using SOLTADEX.Communication.Plus.Application.Files;
+using Newtonsoft.Json.Linq;
+using Newtonsoft.Json;
+using ESBasic.Helpers;
+using Messaging4;
+
+namespace P2PChannels3
+{
+    /// <summary>
+    /// P2P通道管理的空实现，不建立任何通道
+    /// </summary>
+    internal class P2PChannelHandler : iq2Lyk3GttYKOvl8fGk.P2PChannelManager
+    {
+        #region P2P
+
+        /// <summary>
+        /// Nothing in this class raises these three events, so handlers attached to them are never
+        /// called.
+        /// </summary>
+        public event ESBasic.CbGeneric<string> P2PConnectFailed;
+
+        public event ESBasic.CbGeneric<Messaging4.RelayMessage> P2PChannelOpened;
+
+        public event ESBasic.CbGeneric<Messaging4.RelayMessage> P2PChannelClosed;
+
+        public bool method_0()
+        {
+            return false;
+        }
+
+        public void method_1(bool a)
+        {
+        }
+
+        public Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026 imethod_1()
+        {
+            return default(Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026);
+        }
+
+        public void imethod_2(Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026 a)
+        {
+        }
+
+        public void imethod_3(string a)
+        {
+        }
+
+        /// <summary>
+        /// Always false, since this manager never opens a channel.
+        /// </summary>
+        public bool IsP2PChannelExist(string a)
+        {
+            return false;
+        }
+
+        public bool? imethod_4(string a)
+        {
+            bool? result;
+            result = null;
+            return result;
+        }
+
+        /// <summary>
+        /// Returns a new empty dictionary on every call, so a caller may change it without
+        /// affecting later results.
+        /// </summary>
+        public Dictionary<string,RelayMessage> imethod_5()
+        {
+            Dictionary<string,RelayMessage> channels;
+            channels = new Dictionary<string,RelayMessage>();
+            return channels;
+        }
+
+        /// <summary>
+        /// Always null, since no channel is ever kept.
+        /// </summary>
+        public RelayMessage imethod_6(string a)
+        {
+            RelayMessage channel = null;
+            return channel;
+        }
+        #endregion
+    }
+}

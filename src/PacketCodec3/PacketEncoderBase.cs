@@ -1,0 +1,283 @@
+namespace PacketCodec3
+{
+    using System;
+
+    internal abstract class PacketEncoderBase : Packets.Core.PacketBase
+    {
+        /// <summary>
+        /// Fields are consumed in the same order WriteBody emits them, so both methods must change
+        /// together.
+        /// </summary>
+        protected override void WriteFrame(BinaryStreams.SeekableBinaryWriter a)
+        {
+            // The leading field is present only when this check is false. It is read and
+            // discarded.
+            if (!v3u5nJgE1lD())
+            {
+                a.ReadChar();
+            }
+            this.Header = a.ReadByte18();
+            mPp5nVgqBxt(a.ReadChar());
+            Gpg5nbNd01R((QQRobot.QQCommand) a.ReadUInt16());
+            Q435nIxFYAb(a.ReadChar());
+            // The account is looked up from the current session each time a frame is read, not
+            // taken from the frame.
+            r5m5naiMLml(GetSequence(GetSource(PZs5FlMGCCZ)));
+        }
+
+        protected override void WriteBody(BinaryStreams.SeekableBinaryWriter a)
+        {
+            if (!v3u5nJgE1lD())
+            {
+                // A zero placeholder goes in where the leading field belongs, so the reader's
+                // offsets stay aligned.
+                a.WriteUInt16(0);
+            }
+            a.WriteByte27(this.Header);
+            a.WriteChar(vHK5nii2Oi2());
+            a.WriteUInt16((ushort) VHW5nNKQQi9());
+            a.WriteChar(k375njfxrPh());
+        }
+
+        protected override void ReadHeader(BinaryStreams.SeekableBinaryWriter a)
+        {
+            a.ReadByte18();
+        }
+
+        protected override void Reset(BinaryStreams.SeekableBinaryWriter a)
+        {
+        }
+
+        protected override void WriteVersion(BinaryStreams.SeekableBinaryWriter a)
+        {
+            a.WriteByte27(3);
+        }
+
+        public override string DescribeCommand() => 
+            (Resources3.StringTable.GetString(97482) + VHW5nNKQQi9().ToString(Resources3.StringTable.GetString(97542)));
+
+        protected override byte[] Transform(byte[] a, int b, int c)
+        {
+            byte[] sourceArray = null;
+            // The command picks the key order. A result counts as usable only when it is non-null
+            // and meets the length check, and otherwise the next key is tried. The last key's
+            // result is returned unchecked, so it may be null or short.
+            switch (VHW5nNKQQi9())
+            {
+                case QQRobot.QQCommand.LoginPreGetInfo:
+                case QQRobot.QQCommand.LoginGetInfoTM:
+                case QQRobot.QQCommand.LoginGetInfo:
+                case QQRobot.QQCommand.Login00A4:
+                    sourceArray = this.Decrypt(a, b, c, GetKeyC(this.CurrentKeys()));
+                    // For the login info commands, fewer than 3 bytes is treated as a failed
+                    // decryption, so key D and then key A are tried.
+                    if ((sourceArray != null) && (sourceArray.Length >= 3))
+                    {
+                        return sourceArray;
+                    }
+                    sourceArray = this.Decrypt(a, b, c, GetKeyD(this.CurrentKeys()));
+                    if ((sourceArray != null) && (sourceArray.Length >= 3))
+                    {
+                        return sourceArray;
+                    }
+                    return this.Decrypt(a, b, c, GetKeyA(this.CurrentKeys()));
+
+                // These two commands carry their payload unencrypted. It is copied out so the
+                // caller gets its own array, never a view into the input buffer.
+                case QQRobot.QQCommand.Login0800:
+                case QQRobot.QQCommand.Logout:
+                    sourceArray = new byte[c];
+                    CopyBytes(a, b, sourceArray, 0, c);
+                    return sourceArray;
+
+                case QQRobot.QQCommand.Touch:
+                    return this.Decrypt(a, b, c, GetSessionKey(this.CurrentKeys()));
+
+                case QQRobot.QQCommand.LoginVerify:
+                    sourceArray = this.Decrypt(a, b, c, GetKeyB(this.CurrentKeys()));
+                    // LoginVerify and the case below need at least 10 bytes before the first key's
+                    // result is accepted.
+                    if ((sourceArray != null) && (sourceArray.Length >= 10))
+                    {
+                        return sourceArray;
+                    }
+                    return this.Decrypt(a, b, c, GetKeyA(this.CurrentKeys()));
+
+                case QQRobot.QQCommand.LoginRequest:
+                case QQRobot.QQCommand.Login0104:
+                    sourceArray = this.Decrypt(a, b, c, GetSessionKey(this.CurrentKeys()));
+                    if ((sourceArray != null) && (sourceArray.Length >= 10))
+                    {
+                        return sourceArray;
+                    }
+                    return this.Decrypt(a, b, c, GetKeyA(this.CurrentKeys()));
+            }
+            // Key E is skipped when absent. Any non-null result from it is accepted without a
+            // length check.
+            if (GetKeyE(this.CurrentKeys()) != null)
+            {
+                sourceArray = this.Decrypt(a, b, c, GetKeyE(this.CurrentKeys()));
+                if (sourceArray != null)
+                {
+                    return sourceArray;
+                }
+            }
+            return this.Decrypt(a, b, c, GetKeyF(this.CurrentKeys()));
+        }
+
+        /// <summary>
+        /// Keys are fetched again on every call, so each fallback attempt sees the account's
+        /// current link.
+        /// </summary>
+        private object CurrentKeys() => 
+            GetChannel(qVU5nrmyI4d());
+
+        private byte[] Decrypt(byte[] a, int b, int c, object key) => 
+            (byte[]) Cipher(aYp5FSSUb7T, a, b, c, key);
+
+        /// <summary>
+        /// Always null, so this type never decodes through this path.
+        /// </summary>
+        protected override byte[] TryDecode(byte[] a, int b, int c) => 
+            null;
+
+        /// <summary>
+        /// The payload is what remains after the 7 header bytes and one more byte, less 2 when the
+        /// leading field is present. For example, b = 20 gives 12, or 10 with the field. Results
+        /// below 0 or above 0x1000 give null instead of a read.
+        /// </summary>
+        protected override byte[] ReadPayload(BinaryStreams.SeekableBinaryWriter a, int b)
+        {
+            int index = (b - 7) - 1;
+            if (!v3u5nJgE1lD())
+            {
+                index -= 2;
+            }
+            if ((index >= 0) && (index <= 0x1000))
+            {
+                return a.ReadBytes(index);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// For example, a = 100 gives 108, or 110 when the 2-byte leading field is present.
+        /// </summary>
+        protected override int GetPaddedLength(int a) => 
+            (8 + a + (v3u5nJgE1lD() ? 0 : 2));
+
+        /// <summary>
+        /// Gives 7, or 9 with the leading field. This must agree with ReadPayload and
+        /// GetPaddedLength.
+        /// </summary>
+        protected override int GetHeaderLength() => 
+            (7 + (v3u5nJgE1lD() ? 0 : 2));
+
+        protected override int GetPrefixLength() => 
+            1;
+
+        public override string ToString() => 
+            string.Concat(new object[] { Resources3.StringTable.GetString(97548), VHW5nNKQQi9().ToString(), Resources3.StringTable.GetString(97562), (int) k375njfxrPh() });
+
+        protected override int GetSentinel() => 
+            -1;
+
+        public override QQRobot.ProtocolFamily GetFamily() => 
+            QQRobot.ProtocolFamily.Basic;
+
+        internal static void Initialize11()
+        {
+            Bootstrap5.StartupHelper.Run2();
+        }
+
+        internal static void SetPacketType(object a, QQRobot.Packets.PacketType b)
+        {
+            ((ofDpHj0cPOBFALOvxbR.PacketHandler) a).HGE66RNNxQB(b);
+        }
+
+        internal static object GetClientName(object a) => 
+            ((Networking.NetworkProtocol) a).Name;
+
+        internal static void SetClientName(object a, object b)
+        {
+            ((ofDpHj0cPOBFALOvxbR.PacketHandler) a).Kcg66xSwjIY((string) b);
+        }
+
+        internal static bool IsReady() => 
+            true;
+
+        internal static bool IsDisabled() => 
+            false;
+
+        internal static char ReadChar(object a) => 
+            ((BinaryStreams.SeekableBinaryWriter) a).ReadChar();
+
+        internal static byte ReadByte(object a) => 
+            ((BinaryStreams.SeekableBinaryWriter) a).ReadByte18();
+
+        internal static ushort ReadUInt16(object a) => 
+            ((BinaryStreams.SeekableBinaryWriter) a).ReadUInt16();
+
+        internal static object GetSource(object a) => 
+            ((Runtime.Sessions.SessionManager) a).GetSession();
+
+        internal static uint GetSequence(object a) => 
+            ((Client.Messaging.QqAccount) a).GetUin();
+
+        internal static void WriteUInt16(object a, ushort b)
+        {
+            ((BinaryStreams.SeekableBinaryWriter) a).WriteUInt16(b);
+        }
+
+        internal static void WriteByte(object a, byte b)
+        {
+            ((BinaryStreams.SeekableBinaryWriter) a).WriteByte27(b);
+        }
+
+        internal static void WriteChar(object a, char b)
+        {
+            ((BinaryStreams.SeekableBinaryWriter) a).WriteChar(b);
+        }
+
+        internal static object ConcatStrings(object a, object b) => 
+            ((string) a + (string) b);
+
+        internal static void CopyBytes(object a, int b, object c, int e, int g)
+        {
+            Array.Copy((Array) a, b, (Array) c, e, g);
+        }
+
+        internal static object GetChannel(object a) => 
+            ((Client.Messaging.QqAccount) a).GetLink();
+
+        internal static object GetSessionKey(object a) => 
+            ((App.Sso.SsoKeyProvider) a).hCy56BaCPb0();
+
+        internal static object Cipher(object a, object b, int c, int e, object g) => 
+            ((w51TlPraYeKl8V9Nm8K.Cipher) a).W295urdiRlI((byte[]) b, c, e, (byte[]) g);
+
+        internal static object GetKeyA(object a) => 
+            ((App.Sso.SsoKeyProvider) a).dY556j5AbkC();
+
+        internal static object GetKeyB(object a) => 
+            ((App.Sso.SsoKeyProvider) a).Qh85JeM3Qk4();
+
+        internal static object GetKeyC(object a) => 
+            ((App.Sso.SsoKeyProvider) a).wPV5Jz40Sa8();
+
+        internal static object GetKeyD(object a) => 
+            ((App.Sso.SsoKeyProvider) a).rk95JuLyGxO();
+
+        internal static object GetKeyE(object a) => 
+            ((App.Sso.SsoKeyProvider) a).StoredBlob();
+
+        internal static object GetKeyF(object a) => 
+            ((App.Sso.SsoKeyProvider) a).Pgu5J3byqd3();
+
+        internal static object ReadBuffer(object a, int b) => 
+            ((BinaryStreams.SeekableBinaryWriter) a).ReadBytes(b);
+
+        internal static object ConcatObjects(object a) => 
+            string.Concat((object[]) a);
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Packets6
+{
+    partial class Packet
+    {
+        DateTime createdTime;
+        ulong id;
+        object payload;
+        DateTime timestamp;
+        int count;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Packet(byte[] payload, ulong id)
+        {
+            InitializePacketCore();
+            createdTime = DateTime.Now;
+            this.id = 0UL;
+            timestamp = DateTime.Now;
+            count = 0;
+            ConstructBase(this);
+            this.payload = payload;
+            this.id = id;
+        }
+        
+        public ulong Id
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                ulong result = id;
+                return result;
+            }
+        }
+        
+        public byte[] Payload
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                byte[] result = (byte[])payload;
+                return result;
+            }
+        }
+        
+        public DateTime Timestamp
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                DateTime result = timestamp;
+                return result;
+            }
+        }
+        
+        public int Count
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                int result = count;
+                return result;
+            }
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void IncrementCount()
+        {
+            count++;
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static Packet()
+        {
+            InitializePacketCore();
+            RunPacketInit();
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void InitializePacketCore()
+        {
+            Bootstrap5.StartupHelper.Run2();
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void RunPacketInit()
+        {
+            ResourceLoader.AssemblyLoader.Initialize();
+        }
+    }
+}

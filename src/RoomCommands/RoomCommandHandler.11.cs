@@ -1,0 +1,516 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using ESBasic.ObjectManagement.Managers;
+using ESBasic.Loggers;
+using ESPlus.Rapid;
+using ZenroNex.Controls;
+using VeldeLia;
+using VeldeLia.Models;
+using VeldeLia.MTalk;
+using SOLTADEX.Passive;
+namespace RoomCommands
+{
+    internal partial class RoomCommandHandler : VeldeLia.Models.ModelEntity<RoomCommandHandler>
+    {
+		/// <summary>
+		/// NoInlining keeps the JIT from inlining this method into its callers.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void HandleDeleteSubRoom(VeldeLia.Models.CommandEventArgs a)
+		{
+			try
+			{
+				// Each guard returns without a message, so a refused delete looks the same to the
+				// user as a cancelled one.
+				if (CurrentSubRoom() == null) return;
+				if (!IsRoomManager(GetUserBelongRoom2())) return;
+				// A sub-manager may only delete the sub-room they are currently in. A full room
+				// manager skips this check and may delete any sub-room.
+				if (GetUserMemberVip(GetUserBelongRoom2()) == VeldeLia.MemberVIP.SubMgr && IsTextNotEqual(GetSubRoomId2(CurrentSubRoom()), GetCurrentSubRoomId(GetUserBelongRoom2()))) return;
+				SkinDialogs2.ConfirmDialog confirmDialog = new SkinDialogs2.ConfirmDialog();
+				// Anything other than OK, including closing the dialog, sends nothing.
+				if (ShowFormDialog(confirmDialog) != System.Windows.Forms.DialogResult.OK) return;
+				VeldeLia.DeleteSubRoomReq req = new global::VeldeLia.DeleteSubRoomReq();
+				SetDeleteSubRoomOperatorId(req, GetUserId(GetCurrentUser()));
+				// The room id comes from GetSubRoomId and the sub-room id from GetSubRoomId2
+				// (SubRoomID). Both are read from the same selected sub-room, so keep the two
+				// setters paired as shown.
+				SetDeleteSubRoomRoomId(req, GetSubRoomId(CurrentSubRoom()));
+				SetDeleteSubRoomSubRoomId(req, GetSubRoomId2(CurrentSubRoom()));
+				SendSerialized(GetTypeFromRuntimeHandle(GetTypeHandleFromToken(33555341)), req, 507);
+			}
+			catch
+			{
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void HandleChangeRoomInfo(VeldeLia.Models.CommandEventArgs a)
+		{
+			try
+			{
+				// A selected sub-room is the only guard here. The other fields are copied
+				// unchanged from GetRoom, with the reception room set to the selected sub-room.
+				if (CurrentSubRoom() == null) return;
+				VeldeLia.ChangeRoomInfoReq req = new global::VeldeLia.ChangeRoomInfoReq();
+				SetChangeRoomShareBuyer(req, IsRoomShareBuyer(GetRoom()));
+				SetChangeRoomShareSeller(req, IsRoomShareSeller(GetRoom()));
+				SetChangeRoomExtensionPercent(req, GetRoomExtensionPercent(GetRoom()));
+				SetChangeRoomName(req, GetRoomName(GetRoom()));
+				SetChangeRoomOperatorId(req, GetUserId(GetCurrentUser()));
+				SetChangeRoomReceptionRoomId(req, GetSubRoomId2(CurrentSubRoom()));
+				SetChangeRoomRoomId(req, GetRoomId(GetRoom()));
+				SendSerialized(GetTypeFromRuntimeHandle(GetTypeHandleFromToken(33555335)), req, 513);
+			}
+			catch
+			{ 
+			}
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleSetTalkMode(VeldeLia.Models.CommandEventArgs a)
+        {
+            try
+            {
+                if (CurrentSubRoom() == null) return;
+                VeldeLia.SetUserStateBool req = new global::VeldeLia.SetUserStateBool();
+                // Talk, text and picture changes share one request type and message id, so only
+                // this Command value tells the server which permission is meant.
+                SetUserStateCommand(req, VeldeLia.UserStateInRoomCmd.TalkMode);
+                // The status is always true here. The ids below are read from SubRoomSeting,
+                // although only CurrentSubRoom is null-checked.
+                SetUserStateStatus(req, true);
+                SetUserStateRoomId(req, GetSubRoomId(SubRoomSeting));
+                SetUserStateSubRoomId(req, GetSubRoomId2(SubRoomSeting));
+                SetUserStateOperatorId(req, GetUserId2(GetUserBelongRoom2()));
+                SendSerialized(GetTypeFromRuntimeHandle(GetTypeHandleFromToken(33555427)), req, 133);
+            }
+            catch
+            {
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleSetTextState(VeldeLia.Models.CommandEventArgs a)
+        {
+            try
+            {
+                if (CurrentSubRoom() == null) return;
+                if (!IsRoomManager(GetUserBelongRoom2())) return;
+                {
+                    VeldeLia.SetUserStateBool req = new global::VeldeLia.SetUserStateBool();
+                    SetUserStateCommand(req, VeldeLia.UserStateInRoomCmd.SendText);
+                    // The status sent is the inverse of the sub-room's current no-text flag. A
+                    // flag of true sends false, and a flag of false sends true.
+                    SetUserStateStatus(req, !IsSubRoomNoSendText(CurrentSubRoom()));
+                    SetUserStateRoomId(req, GetSubRoomId(CurrentSubRoom()));
+                    SetUserStateSubRoomId(req, GetSubRoomId2(CurrentSubRoom()));
+                    SetUserStateOperatorId(req, GetUserId2(GetUserBelongRoom2()));
+                    SendSerialized(GetTypeFromRuntimeHandle(GetTypeHandleFromToken(33555427)), req, 133);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void HandleSetPicState(VeldeLia.Models.CommandEventArgs a)
+        {
+            try
+            {
+                if (CurrentSubRoom() == null) return;
+                if (!IsRoomManager(GetUserBelongRoom2())) return;
+
+                VeldeLia.SetUserStateBool req = new global::VeldeLia.SetUserStateBool();
+                SetUserStateCommand(req, VeldeLia.UserStateInRoomCmd.SendPic);
+                // This follows the same inversion as the text flag: NoSendPic true sends status
+                // false.
+                SetUserStateStatus(req, !IsSubRoomNoSendPic(CurrentSubRoom()));
+                SetUserStateRoomId(req, GetSubRoomId(CurrentSubRoom()));
+                SetUserStateSubRoomId(req, GetSubRoomId2(CurrentSubRoom()));
+                SetUserStateOperatorId(req, GetUserId2(GetUserBelongRoom2()));
+                SendSerialized(GetTypeFromRuntimeHandle(GetTypeHandleFromToken(33555427)), req, 133);
+
+
+            }
+            catch
+            {
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void NotifySubRoomMembers(VeldeLia.Models.CommandEventArgs a)
+        {
+            try
+            {
+                if (CurrentSubRoom() == null) return;
+                if (!IsRoomManager(GetUserBelongRoom2())) return;
+
+                List<string> names = new List<string>();
+                List<UserBelongRoom> infos = UserRooms.GetAll();
+                foreach (UserBelongRoom info in infos)
+                {
+                    // Collects every user whose current sub-room is the selected one, which can
+                    // include the caller. This compares with ordinal string ==, so case
+                    // differences count.
+                    if (!AreStringsEqual(GetCurSubRoomId(info), GetSubRoomId2(CurrentSubRoom()))) continue;
+                    names.Add((string)GetUserId2(info));
+                }
+                // The users are moved from the selected sub-room to the caller's current sub-room.
+                // The call is still made when no one matched and the list is empty.
+                MoveUsersToRoom(names, (string)GetSubRoomId2(CurrentSubRoom()), (string)GetCurrentSubRoomId(GetUserBelongRoom2()));
+
+
+            }
+            catch
+            {
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void LeaveRoom(VeldeLia.Models.CommandEventArgs a)
+		{
+            // Passing null rebuilds the sub-room tree with no sub-room selected. LeaveCurrentRoom
+            // passes the current selection instead.
+            BuildSubRoomTree(null);
+		}
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void LeaveCurrentRoom(VeldeLia.Models.CommandEventArgs a)
+		{
+            BuildSubRoomTree(CurrentSubRoom());
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ShowConfirmDialog(VeldeLia.Models.CommandEventArgs a)
+        {
+            try
+            {
+				// Without a room there is nothing to show, so the dialog is never created.
+				if(GetRoom()==null) return;
+
+                App.Ui.Accessors.ControlPropertySetters frmInputbox = new App.Ui.Accessors.ControlPropertySetters();
+                try
+                {
+                    // The form is filled from the room before it is shown. The dialog result is
+                    // not used.
+                    ProcessRoom(frmInputbox, GetRoom());
+                    ShowFormDialog(frmInputbox);
+                }
+                finally
+                {
+                    // Disposal runs in finally, so the form is released even when ProcessRoom or
+                    // the dialog throws.
+                    if (null != frmInputbox) ((System.IDisposable)frmInputbox).Dispose();
+                }
+            }catch(System.Exception)
+            {
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void BroadcastChatBox(object a)
+        {
+            // The as-cast yields null rather than throwing when a is not a RoomBradTag.
+            VeldeLia.MTalk.RoomBradTag tag = a as VeldeLia.MTalk.RoomBradTag;
+            try
+            {
+                // The content is serialized and GZip-compressed once, before the loop, so every
+                // recipient gets the same byte array.
+                byte[] contentBytes = ((ESPlus.Serialization.ICompactSerializer)GetDefaultSerializer()).Serialize<ZenroNex.Controls.ChatBoxContent>((ZenroNex.Controls.ChatBoxContent)GetRoomTagContent(tag));
+                byte[] bytes = (byte[])GZipCompressBytes(contentBytes);
+                System.Collections.Generic.List<UserBelongRoom> infos = UserRooms.GetAll();
+                foreach (UserBelongRoom info in infos)
+                {
+                    // This skips the sending user, because the inner test is true only when the
+                    // two ids are equal.
+                    if (!IsTextNotEqual(GetUserId2(info), GetUserId(GetCurrentUser()))) continue;
+                    // Only users whose current sub-room id equals the tag's room id receive the
+                    // content.
+                    if (!AreStringsEqual(GetCurrentSubRoomId(info), GetRoomTagRoomId(tag))) continue;
+                    // A throw here stops the loop. Users already sent to keep the message, and the
+                    // remaining users do not get it.
+                    SendPassiveTextBytes(GetCustomizeOutter(GetRapidEngine()), GetUserId2(info), 421, bytes);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool ReturnTrue()
+        {
+            return true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool ReturnFalse()
+        {
+            return false;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void InitializeServices()
+        {
+            Bootstrap5.StartupHelper.Run2();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetCurrentBelongRoom(object a)
+        {
+            return ((VeldeLia.TBUser)a).CurrentBelongRoom;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetDefaultSerializer()
+        {
+            return ESPlus.Serialization.CompactPropertySerializer.Default;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetCustomizeOutter(object a)
+        {
+            return ((ESPlus.Rapid.IRapidPassiveEngine)a).CustomizeOutter;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetUtf8Encoding()
+        {
+            return System.Text.Encoding.UTF8;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetRoomId(object a)
+        {
+            return ((VeldeLia.Room)a).RoomID;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetEncodedBytes(object a, object b)
+        {
+            // Encoding.GetBytes throws ArgumentNullException when the string is null.
+            return ((System.Text.Encoding)a).GetBytes((string)b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object QueryCustomizeOutter(object a, int b, object c)
+        {
+            return ((ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter)a).Query(b, (byte[])c);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetCurrentBelongRoom(object a, object b)
+        {
+            ((VeldeLia.TBUser)a).CurrentBelongRoom = (VeldeLia.UserBelongRoom)b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetUserId(object a)
+        {
+            return ((VeldeLia.TBUser)a).UserID;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void RaisePropertyChanged(object a, object b)
+        {
+            ((VeldeLia.Models.ModelEntity<RoomCommandHandler>)a).OnPropertyChanged((string)b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetAutoId(object a)
+        {
+            return ((VeldeLia.ShareGroupPrices)a).AutoID;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetCameraCount()
+        {
+            return SOLTADEX.Tools.Camera.GetCameraCount();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetCapabilityCount(object a)
+        {
+            // This throws InvalidCastException unless a is exactly a List of CameraCapability. The
+            // same applies to every cast helper in this class.
+            return ((System.Collections.Generic.List<SOLTADEX.Tools.CameraCapability>)a).Count;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static System.Drawing.Size GetVideoSize(object a)
+        {
+            return ((SOLTADEX.Tools.CameraCapability)a).VideoSize;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetDeviceIndex(object a)
+        {
+            return ((SOLTADEX.Tools.AudioDeviceInformation)a).Index;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool MoveNextItem(object a)
+        {
+            // This follows IEnumerator rules. It returns false once the items are exhausted, and
+            // it must be called once before the first Current is read.
+            return ((System.Collections.IEnumerator)a).MoveNext();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void DisposeObject(object a)
+        {
+            ((System.IDisposable)a).Dispose();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetMultimediaManager()
+        {
+            // Every call returns the factory's single shared manager, so the setters below all act
+            // on one instance.
+            return SOLTADEX.Passive.MultimediaManagerFactory.GetSingleton();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetCameraVideoSize(object a, System.Drawing.Size b)
+        {
+            ((SOLTADEX.Passive.IMultimediaManager)a).CameraVideoSize = b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetAutoAdjustCameraEncodeQuality(object a, bool b)
+        {
+            ((SOLTADEX.Passive.IMultimediaManager)a).AutoAdjustCameraEncodeQuality = b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetChannelMode(object a, SOLTADEX.Passive.ChannelMode b)
+        {
+            ((SOLTADEX.Passive.IMultimediaManager)a).ChannelMode = b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetSecurityLogEnabled2(object a, bool b)
+        {
+            ((SOLTADEX.Passive.IMultimediaManager)a).SecurityLogEnabled = b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetCameraDeviceIndex(object a, int b)
+        {
+            ((SOLTADEX.Passive.IMultimediaManager)a).CameraDeviceIndex = b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetMicrophoneDeviceIndex(object a, int b)
+        {
+            ((SOLTADEX.Passive.IMultimediaManager)a).MicrophoneDeviceIndex = b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetSpeakerIndex(object a, int b)
+        {
+            ((SOLTADEX.Passive.IMultimediaManager)a).SpeakerIndex = b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetDesktopEncodeQuality(object a, int b)
+        {
+            ((SOLTADEX.Passive.IMultimediaManager)a).DesktopEncodeQuality = b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetServerIp(object a)
+        {
+            return ((VeldeLia.MultimediaConfig)a).ServerIP;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetServerPort(object a)
+        {
+            return ((VeldeLia.MultimediaConfig)a).ServerPort;
+        }
+
+        /// <summary>
+        /// The three strings and the port are passed to Initialize in this order: b, c, e, then g.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void InitializeMultimediaManager(object a, object b, object c, object e, int g)
+        {
+            ((SOLTADEX.Passive.IMultimediaManager)a).Initialize((string)b, (string)c, (string)e, g);
+        }
+
+        /// <summary>
+        /// Call this before a property value changes. RaisePropertyChanged is for after the change.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void RaisePropertyChanging(object a, object b)
+        {
+            ((VeldeLia.Models.ModelEntity<RoomCommandHandler>)a).OnPropertyChanging((string)b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetRoomName(object a)
+        {
+            return ((VeldeLia.Room)a).Name;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetItemCollection(object a)
+        {
+            return ((global::ColorControls.ColorListBox)a).Items;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetItemAt(object a, int b)
+        {
+            // This throws ArgumentOutOfRangeException when b is outside the collection's bounds.
+            return ((global::ColorControls.ColorListBox.ItemCollection2)a)[b];
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetNodeValue(object a)
+        {
+            return ((MemberModels.TaskNode)a).GetTag();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetSubRoomId2(object a)
+        {
+            return ((VeldeLia.SubRoom)a).SubRoomID;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool AreStringsEqual(object a, object b)
+        {
+            // This uses ordinal, case-sensitive string ==. Two nulls compare equal, and null never
+            // equals a non-null string.
+            return (string)a == (string)b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetText(object a)
+        {
+            return ((MemberModels.TaskNode)a).Text;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTreeNodeTag(object a, object b)
+        {
+            ((System.Windows.Forms.TreeNode)a).Tag = b;
+        }
+
+        /// <summary>
+        /// In Windows Forms, setting Checked raises the tree's BeforeCheck and AfterCheck events,
+        /// so any handlers attached to them run.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTreeNodeChecked(object a, bool b)
+        {
+            ((System.Windows.Forms.TreeNode)a).Checked = b;
+        }
+    }
+}

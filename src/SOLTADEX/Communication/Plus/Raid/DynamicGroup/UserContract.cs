@@ -1,0 +1,34 @@
+namespace SOLTADEX.Communication.Plus.Raid.DynamicGroup;
+
+public class UserContract
+{
+	private string userID;
+
+	public string UserID
+	{
+		get
+		{
+			string result = userID;
+			return result;
+		}
+		set
+		{
+			userID = value;
+		}
+	}
+
+	/// <summary>
+	/// Leaves UserID null until it is set.
+	/// </summary>
+	public UserContract()
+	{
+	}
+
+	/// <summary>
+	/// Stores the identifier unchecked; null is accepted.
+	/// </summary>
+	public UserContract(string _userID)
+	{
+		userID = _userID;
+	}
+}

@@ -1,0 +1,16 @@
+using VeldeLia.Models;
+using ESBasic.ObjectManagement.Sqlite.Managements;
+using ESBasic;
+using VeldeLia;
+
+
+namespace VeldeLia
+{
+    /// <summary>
+    /// 加入房间的数据包
+    /// </summary>
+    public partial class JionRoomPacket : ModelEntity<JionRoomPacket>
+    {
+        
+    }
+}
