@@ -963,6 +963,8 @@ namespace ArrayPatterns {
             QRudAYjxKGs1MXQfCBc8(this);
         }
 
+        partial void QRudAYjxKGs1MXQfCBc8(PatternMatcher matcher);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetCount(object a)
         {

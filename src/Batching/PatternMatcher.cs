@@ -940,6 +940,8 @@ namespace Batching
 			sJOSfEjdLLE5oktPS0FS(this);
 		}
 
+		partial void sJOSfEjdLLE5oktPS0FS(PatternMatcher matcher);
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetResultCode(object a, int b)
 		{

@@ -39,6 +39,8 @@ namespace Metadata
             SetLabel(string.Empty);
         }
 
+        partial void OnCreated(LabelAttribute attribute);
+
         internal static void Initialize()
         {
             Bootstrap5.StartupHelper.Run2();

@@ -12,6 +12,8 @@ namespace Resolution
             OnCreated(this);
         }
 
+        partial void OnCreated(SequenceBuilder builder);
+
         internal static void Initialize()
         {
             Bootstrap5.StartupHelper.Run2();
