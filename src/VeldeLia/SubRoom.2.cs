@@ -13,7 +13,7 @@ namespace VeldeLia
     /// </summary>
     [Serializable]
     [Table(TableName = TableName)]
-    public class SubRoom : ModelEntity<SubRoom>, IIPlatformEntity, IPlatformBase
+    public partial class SubRoom : ModelEntity<SubRoom>, IIPlatformEntity, IPlatformBase
     {
         /// <summary>
         /// The table and column names are these constants. The Table and Column attributes read

@@ -10,7 +10,7 @@ namespace VeldeLia
     /// </summary>
     [ZenroNex.Data.Table(TableName = UserBelongRoom.TableName)]
     [Serializable]
-    public class UserBelongRoom : ModelEntity<UserBelongRoom>
+    public partial class UserBelongRoom : ModelEntity<UserBelongRoom>
     {
         /// <summary>
         /// Every string column except CurSubRoomID starts as "", so CurSubRoomID stays null and

@@ -229,7 +229,7 @@ namespace Alvatia.Test.Socks5.Server.Core
             // It becomes 0x00 only after both are read, or 0x04 or 0x08 on the failures below.
             byte reply = 0x07;
             //获取版本、请求类型和地址类型
-            if (SocketUtils.ReceiveExactlyHeader(out buf))
+            if (SocketUtils.ReceiveBytes(ClientSocket, 4u, out buf) && buf.Length == 4)
             {
                 // The header is VER CMD RSV ATYP, so byte 3 is the address type.
                 byte dst_adr_type = buf[3];

@@ -1,0 +1,128 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Alvatia.Test.Socks5.Server.Core;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class Socks5ProxyTests
+    {
+        private static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        private static byte[] Read(NetworkStream s, int count)
+        {
+            byte[] buf = new byte[count];
+            int got = 0;
+            s.ReadTimeout = 10000;
+            while (got < count)
+            {
+                int n = s.Read(buf, got, count - got);
+                if (n == 0) break;
+                got += n;
+            }
+            System.Array.Resize(ref buf, got);
+            return buf;
+        }
+
+        private static TcpListener StartEcho()
+        {
+            TcpListener echo = new TcpListener(IPAddress.Loopback, 0);
+            echo.Start();
+            Task.Run(() =>
+            {
+                using (TcpClient c = echo.AcceptTcpClient())
+                {
+                    NetworkStream s = c.GetStream();
+                    byte[] buf = new byte[256];
+                    int n;
+                    while ((n = s.Read(buf, 0, buf.Length)) > 0) s.Write(buf, 0, n);
+                }
+            });
+            return echo;
+        }
+
+        private static byte[] ConnectRequest(int port)
+        {
+            return new byte[] { 5, 1, 0, 1, 127, 0, 0, 1, (byte)(port >> 8), (byte)port };
+        }
+
+        [Fact]
+        public void RelaysAConnectionToTheTarget()
+        {
+            TcpListener echo = StartEcho();
+            int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
+            TCPSocks5Server proxy = new TCPSocks5Server((ushort)FreePort());
+            byte[] seen = null;
+            proxy.ReceiveDataCallback += (data, size) => seen = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Take(data, size));
+            proxy.Start();
+            try
+            {
+                using (TcpClient client = new TcpClient("127.0.0.1", proxy.Port))
+                {
+                    NetworkStream s = client.GetStream();
+                    s.Write(new byte[] { 5, 1, 0 }, 0, 3);
+                    Assert.Equal(new byte[] { 5, 0 }, Read(s, 2));
+                    s.Write(ConnectRequest(echoPort), 0, 10);
+                    byte[] reply = Read(s, 10);
+                    Assert.Equal(5, reply[0]);
+                    Assert.Equal(0, reply[1]);
+                    s.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                    Assert.Equal(new byte[] { 1, 2, 3 }, Read(s, 3));
+                    Assert.Equal(new byte[] { 1, 2, 3 }, seen);
+                }
+            }
+            finally
+            {
+                proxy.Stop();
+                echo.Stop();
+            }
+        }
+
+        [Fact]
+        public void LoginRulesOfTheProxy()
+        {
+            TCPSocks5Server proxy = new TCPSocks5Server((ushort)FreePort(), "user", "secret");
+            proxy.Start();
+            try
+            {
+                // A client that offers no user-name method is refused.
+                using (TcpClient client = new TcpClient("127.0.0.1", proxy.Port))
+                {
+                    NetworkStream s = client.GetStream();
+                    s.Write(new byte[] { 5, 1, 0 }, 0, 3);
+                    Assert.Equal(new byte[] { 5, 0xFF }, Read(s, 2));
+                }
+                // A wrong password is refused with the sub-negotiation version 1.
+                using (TcpClient client = new TcpClient("127.0.0.1", proxy.Port))
+                {
+                    NetworkStream s = client.GetStream();
+                    s.Write(new byte[] { 5, 2, 0, 2 }, 0, 4);
+                    Assert.Equal(new byte[] { 5, 2 }, Read(s, 2));
+                    s.Write(new byte[] { 1, 4, (byte)'u', (byte)'s', (byte)'e', (byte)'r', 5, (byte)'w', (byte)'r', (byte)'o', (byte)'n', (byte)'g' }, 0, 12);
+                    Assert.Equal(new byte[] { 1, 0xFF }, Read(s, 2));
+                }
+                // The right user name and password pass.
+                using (TcpClient client = new TcpClient("127.0.0.1", proxy.Port))
+                {
+                    NetworkStream s = client.GetStream();
+                    s.Write(new byte[] { 5, 1, 2 }, 0, 3);
+                    Assert.Equal(new byte[] { 5, 2 }, Read(s, 2));
+                    s.Write(new byte[] { 1, 4, (byte)'u', (byte)'s', (byte)'e', (byte)'r', 6, (byte)'s', (byte)'e', (byte)'c', (byte)'r', (byte)'e', (byte)'t' }, 0, 13);
+                    Assert.Equal(new byte[] { 1, 0 }, Read(s, 2));
+                }
+            }
+            finally
+            {
+                proxy.Stop();
+            }
+        }
+    }
+}
