@@ -6,7 +6,6 @@ using System.Net;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using CCWin.SkinControl;
 using ICSharpCode.SharpZipLib.Zip;
 using VeldeLia;
 using VeldeLia.Updater;

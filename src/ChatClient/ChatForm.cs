@@ -1,9 +1,6 @@
 using System;
 using VeldeLia;
-using VeldeLia.CCSP;
-using VeldeLia.KMServers;
 using VeldeLia.TaskCtrls;
-using VeldeLia.UDPServer;
 using System.Windows.Forms;
 
 namespace ChatClient

@@ -3,6 +3,7 @@ namespace ChatClient4 {
     using System.Drawing;
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
+    using KbmWiuWhfl8uQsI5pS;
     
     
     internal partial class ChatForm : 

@@ -4,6 +4,7 @@ using ESBasic;
 using ESBasic.ObjectManagement.Forms;
 using System.Drawing;
 using System.Runtime.CompilerServices;
+using KbmWiuWhfl8uQsI5pS;
 
 namespace ChatClient4
 {

@@ -12,7 +12,7 @@ namespace ChatClient4
     internal partial class ChatForm : Forms2.SkinFormBase, ESBasic.ObjectManagement.Forms.WeldaVodForm<string>, KbmWiuWhfl8uQsI5pS.IChatHost
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetTbUserId(object user)
+        internal object GetTbUserId(object user)
         {
             return ((VeldeLia.TBUser)user).UserID;
         }
@@ -60,7 +60,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool AreStringsEqual(object left, object right)
+        internal bool AreStringsEqual(object left, object right)
         {
             return (string)left == (string)right;
         }
@@ -72,7 +72,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetSystemSettingsSingleton()
+        internal object GetSystemSettingsSingleton()
         {
             return VeldeLia.SystemSettings.Singleton;
         }
@@ -126,7 +126,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetChatDataSource()
+        internal object GetChatDataSource()
         {
             return RoomCommands.RoomCommandHandler.GetInstance();
         }
@@ -144,7 +144,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetCustomizeOutter(object engine)
+        internal object GetCustomizeOutter(object engine)
         {
             return ((ESPlus.Rapid.IRapidPassiveEngine)engine).CustomizeOutter;
         }
@@ -174,7 +174,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool FocusControl2(object control)
+        internal bool FocusControl2(object control)
         {
             return ((Control)control).Focus();
         }
@@ -186,7 +186,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlVisible(object control, bool value)
+        internal void SetControlVisible(object control, bool value)
         {
             ((Control)control).Visible = value;
         }
@@ -204,7 +204,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetFileOutter(object engine)
+        internal object GetFileOutter(object engine)
         {
             return ((ESPlus.Rapid.IRapidPassiveEngine)engine).FileOutter;
         }
@@ -276,7 +276,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetTbUserShowName(object user)
+        internal object GetTbUserShowName(object user)
         {
             return ((VeldeLia.TBUser)user).GetShowName();
         }
@@ -336,13 +336,13 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static VeldeLia.TaskState GetTaskState(object task)
+        internal VeldeLia.TaskState GetTaskState(object task)
         {
             return ((VeldeLia.Task)task).TaskState;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetTaskState(object task, VeldeLia.TaskState state)
+        internal void SetTaskState(object task, VeldeLia.TaskState state)
         {
             ((VeldeLia.Task)task).TaskState = state;
         }
@@ -390,7 +390,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GetControlVisible(object control)
+        internal bool GetControlVisible(object control)
         {
             return ((Control)control).Visible;
         }
@@ -408,7 +408,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetTaskSellerId(object task)
+        internal object GetTaskSellerId(object task)
         {
             return ((VeldeLia.Task)task).SelerID;
         }
@@ -462,19 +462,19 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Point GetControlLocation(object control)
+        internal Point GetControlLocation(object control)
         {
             return ((Control)control).Location;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetControlWidth2(object control)
+        internal int GetControlWidth2(object control)
         {
             return ((Control)control).Width;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlLocation(object control, Point location)
+        internal void SetControlLocation(object control, Point location)
         {
             ((Control)control).Location = location;
         }
@@ -528,7 +528,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static ZenroNex.UserStatus GetTbUserStatus(object user)
+        internal ZenroNex.UserStatus GetTbUserStatus(object user)
         {
             return ((VeldeLia.TBUser)user).UserStatus;
         }
@@ -582,31 +582,31 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetControlLeft(object control)
+        internal int GetControlLeft(object control)
         {
             return ((Control)control).Left;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetControlTop(object control)
+        internal int GetControlTop(object control)
         {
             return ((Control)control).Top;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetFormTop(object control)
+        internal int GetFormTop(object control)
         {
             return ((Control)control).Top;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetControlHeight(object control)
+        internal int GetControlHeight(object control)
         {
             return ((Control)control).Height;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFormLocation(object form, Point location)
+        internal void SetFormLocation(object form, Point location)
         {
             ((Form)form).Location = location;
         }

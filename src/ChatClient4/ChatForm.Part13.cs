@@ -11,11 +11,11 @@ using ESBasic.Net;
 using VeldeLia;
 using VeldeLia.Properties;
 using ESBasic.UI;
-using VeldeLia.Servants;
 using CCWin;
 using CCWin.SkinClass;
 using CCWin.SkinControl;
 using ZenroNex.Controls;
+using KbmWiuWhfl8uQsI5pS;
 
 namespace ChatClient4
 {
@@ -280,7 +280,7 @@ namespace ChatClient4
 
         internal static object GetResourceObjectSv()
         {
-            return Resources.get_Bitmap11();
+            return Resources.Bitmap11;
         }
 
         internal static object GetResourceObjectXi()

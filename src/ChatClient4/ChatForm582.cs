@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace ChatClient4
 {
-	internal partial class ChatForm : Forms2.SkinFormBase, ESBasic.ObjectManagement.Forms.WeldaVodForm<string>, ChatContracts.IChatHost
+	internal partial class ChatForm : Forms2.SkinFormBase, ESBasic.ObjectManagement.Forms.WeldaVodForm<string>, KbmWiuWhfl8uQsI5pS.IChatHost
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void BuildControls()
@@ -890,6 +890,91 @@ namespace ChatClient4
 			PerformControlLayout(dirtyFlag);
 			ResumeAllControlLayout(this, false);
 			PerformAllControlLayout(this);
+		}
+
+		// Controls that BuildControls creates (their declarations were lost).
+		private Container errorMessage;
+		private ToolTip balloonOwner;
+		private ToolStripLabel userName;
+		private FontDialog dialogForm;
+		private CCWin.SkinControl.SkinButton closeButton;
+		private CCWin.SkinControl.SkinToolStrip anchorControl2;
+		private ToolStripButton pendingRequest;
+		private ToolStripButton requestCount;
+		private ToolStripButton responseCode;
+		private ToolStripButton channelId;
+		private ToolStripButton groupId;
+		private ToolStripButton timeoutValue;
+		private ToolStripButton cursorShape;
+		private ToolStripSeparator separatorItem;
+		private ToolStripButton historyLog;
+		private ToolStripButton handlerList;
+		private ToolStripSeparator activeFlag;
+		private ToolStripButton readyFlag;
+		private CCWin.SkinControl.SkinToolStrip targetUser;
+		private ToolStripButton sourceUser;
+		private ToolStripButton footerText;
+		private ToolStripButton cancelFlag;
+		private ToolStripButton refreshFlag;
+		private CCWin.SkinControl.SkinTabControl accountState;
+		private CCWin.SkinControl.SkinPanel fileList;
+		private CCWin.SkinControl.SkinPanel photoPanel;
+		private CCWin.SkinControl.SkinPanel tempPath;
+		private CCWin.SkinControl.SkinPanel previewPanel;
+		private CCWin.SkinControl.SkinPanel connectionInfo;
+		private CCWin.SkinControl.SkinPanel roomLabel;
+		private CCWin.SkinControl.SkinPanel headerText;
+		private CCWin.SkinControl.SkinLabel buyerLabel;
+		private CCWin.SkinControl.SkinLabel agentContact;
+		private CCWin.SkinControl.SkinPanel maxRetries;
+		private CCWin.SkinControl.SkinLabel detailLabel;
+		private CCWin.SkinControl.SkinLabel buildNumber;
+		private CCWin.SkinControl.SkinLabel accountLabel;
+		private CCWin.SkinControl.SkinLabel hostName;
+		private CCWin.SkinControl.SkinLabel clientState;
+		private CCWin.SkinControl.SkinLabel pollInterval;
+		private CCWin.SkinControl.SkinLabel dispatchTarget;
+		private CCWin.SkinControl.SkinLabel eventSink;
+		private CCWin.SkinControl.SkinButton anchorControl;
+		private CCWin.SkinControl.SkinLabel loadingPanel;
+		private CCWin.SkinControl.SkinAnimator themeName;
+		private RotatingAds2.RotatingAdBox languageCode;
+		private CCWin.SkinControl.SkinLabel queueLength;
+		private RotatingAds.RotatingTextAdLabel sequenceKey;
+		private CCWin.SkinControl.SkinPanel dirtyFlag;
+		private CCWin.SkinControl.SkinContextMenuStrip menuHost;
+		private ZenroNex.Controls.ChatBox avatarPictureBox;
+		private ZenroNex.Controls.ChatBox chatBox;
+		private CCWin.SkinControl.SkinWaterTextBox transferNotes;
+
+		// State the other parts use; the constructor that filled it was lost with these declarations.
+		private VeldeLia.TBUser contactInfo;
+		private VeldeLia.TBUser currentUser;
+		private ESPlus.Rapid.IRapidPassiveEngine fileController;
+		private VideoCallClient.VideoCallForm callSession;
+		private Font chatFont;
+		private VeldeLia.LastWordsRecord lastWords;
+		private ESBasic.CbGeneric<bool, string, VeldeLia.LastWordsRecord> lastWordsCallback;
+		private bool isClosed;
+		private int pendingCount;
+		private int retryCount;
+		private static ChatClient5.MainForm activeDialog;
+		private string displayName;
+		private string AlaSimMmdy;
+		private string clipboardMonitor;
+		private AudioMonitor.Forms.AudioMonitorPanel idleTimer;
+		private Control busyTimer;
+		private Control contentControl;
+		private System.Windows.Forms.Timer messageList;
+		private Form inputBox;
+		private Control KPalloN7L5;
+		private VeldeLia.Task currentTask;
+
+		// The buyer label under its older name: OnCopyBuyerClick, the click handler of buyerLabel,
+		// copies this label's text, as the seller and agent handlers copy the label they belong to.
+		private CCWin.SkinControl.SkinLabel kI3SumV1JY
+		{
+			get { return buyerLabel; }
 		}
 	}
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CCWin.SkinClass;
-using CCWin.SkinControl;
 using ESBasic;
 using ESPlus.Serialization;
 using VeldeLia;

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using CCWin.SkinClass;
-using CCWin;
 using CCWin.SkinControl;
 using Forms2;
 namespace Dialogs2

@@ -277,13 +277,13 @@ namespace LoginPanel
             this.skinButtonState.BackRectangle = new System.Drawing.Rectangle(4, 4, 4, 4);
             this.skinButtonState.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(86)))), ((int)(((byte)(118)))), ((int)(((byte)(156)))));
             this.skinButtonState.ControlState = CCWin.SkinClass.ControlState.Normal;
-            this.skinButtonState.DownBack = global::VeldeLia.Properties.Resources.get_Bitmap29();
+            this.skinButtonState.DownBack = global::VeldeLia.Properties.Resources.Bitmap29;
             this.skinButtonState.DrawType = CCWin.SkinControl.DrawStyle.Img;
             this.skinButtonState.Image = global::VeldeLia.Properties.Resources.BitmapResource38();
             this.skinButtonState.ImageSize = new System.Drawing.Size(11, 11);
             this.skinButtonState.Location = new System.Drawing.Point(67, 67);
             this.skinButtonState.Margin = new System.Windows.Forms.Padding(0);
-            this.skinButtonState.MouseBack = global::VeldeLia.Properties.Resources.get_Bitmap30();
+            this.skinButtonState.MouseBack = global::VeldeLia.Properties.Resources.Bitmap30;
             this.skinButtonState.Name = StringTable.GetString(9290);
             this.skinButtonState.NormlBack = null;
             this.skinButtonState.Size = new System.Drawing.Size(18, 18);
@@ -336,7 +336,7 @@ namespace LoginPanel
             // statusMenuItem2
             // 
             this.statusMenuItem2.AutoSize = false;
-            this.statusMenuItem2.Image = global::VeldeLia.Properties.Resources.get_Bitmap47();
+            this.statusMenuItem2.Image = global::VeldeLia.Properties.Resources.Bitmap47;
             this.statusMenuItem2.Name = StringTable.GetString(17728);
             this.statusMenuItem2.Size = new System.Drawing.Size(105, 22);
             this.statusMenuItem2.Tag = StringTable.GetString(17748);

@@ -419,13 +419,6 @@ namespace VeldeLia
 		SysFanDou
 	}
 
-	public enum FormDockHideStatus
-	{
-		Hide,
-		ReadyToHide,
-		ShowNormally
-	}
-
 	public enum GIErrorType
 	{
 		None,
@@ -447,7 +440,9 @@ namespace VeldeLia
 		NoMoney,
 		NoPower,
 		HasWorking,
-		AccountError
+		AccountError,
+		InGrableing,
+		Abandonning
 	}
 
 	public enum HBType
@@ -487,12 +482,6 @@ namespace VeldeLia
 		Working,
 		WaitFinish,
 		Finished
-	}
-
-	public enum HungUpCauseType
-	{
-		ActiveHungUp,
-		ConnectorDisconnected
 	}
 
 	[Serializable]
@@ -603,7 +592,9 @@ namespace VeldeLia
 		Showing,
 		Cancel,
 		Finished,
-		Working
+		Working,
+		Normal = Showing,
+		Release = Showing
 	}
 
 	public enum ScoreType

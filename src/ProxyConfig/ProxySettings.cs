@@ -3,7 +3,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Threading;
 using System.Security.Cryptography;
-using CSkin;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Management;

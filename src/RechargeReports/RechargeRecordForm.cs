@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using CCWin.SkinClass;
 using CCWin.SkinControl;
 using RoomCommands;
 using ESPlus.Serialization;

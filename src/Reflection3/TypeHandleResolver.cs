@@ -28,7 +28,7 @@ namespace Reflection3
                 case 33555316: return typeof(VeldeLia.CertificatesInfo).TypeHandle;
                 case 33555335: return typeof(VeldeLia.ChangeRoomInfoReq).TypeHandle;
                 case 33555341: return typeof(VeldeLia.DeleteSubRoomReq).TypeHandle;
-                case 33555350: return typeof(VeldeLia.HSTask).TypeHandle;
+                case 33555350: return typeof(VeldeLia.IMPTask).TypeHandle;
                 case 33555351: return typeof(VeldeLia.JionOrExitHSZhuoPacket).TypeHandle;
                 case 33555354: return typeof(VeldeLia.JionRoomReq).TypeHandle;
                 case 33555362: return typeof(VeldeLia.Microphone).TypeHandle;

@@ -512,5 +512,17 @@ namespace RoomCommands
         {
             ((System.Windows.Forms.TreeNode)a).Checked = b;
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static System.RuntimeTypeHandle GetTypeHandleFromToken(int token)
+        {
+            return Reflection3.TypeHandleResolver.ResolveHandle(token);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static System.Type GetTypeFromRuntimeHandle(System.RuntimeTypeHandle handle)
+        {
+            return System.Type.GetTypeFromHandle(handle);
+        }
     }
 }

@@ -52,7 +52,7 @@ namespace RoomCommands
         private OtherReleasedTaskTempPage otherReleasedTaskTempPage;
         private UserBelongRoom userBelongRoom;
         private Chat.Forms.RoomSettingsInfo roomRights;
-        private SessionStore.ChannelStateInfo channelState;
+        private SessionStore.ChatEvent channelState;
         private SubRoom subRoom;
         private ColorControls.ProfileSettings profileSettings;
         private ESPlus.Application.CustomizeInfo.ComplexCustomizeHandler complexCustomizeHandler;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CCWin.SkinControl;
 using ESPlus.Serialization;
 using Forms2;
 using VeldeLia;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 using ESBasic;
 
-using CCWin;
 
 namespace SkinnedControls
 {

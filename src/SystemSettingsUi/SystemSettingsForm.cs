@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using CCWin.SkinClass;
 using CCWin.SkinControl;
 using VeldeLia;
 using SOLTADEX.Passive;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using System.Resources;
-using CCWin.SkinClass;
 using VeldeLia;
 using VeldeLia.TaskCtrls;
 

@@ -1,5 +1,3 @@
-using CCWin;
-using CCWin.SkinControl;
 namespace TaskListing
 {
     partial class ReleaseTaskForm

@@ -1,5 +1,3 @@
-using CCWin;
-using CCWin.SkinControl;
 using ClientCore;
 using VeldeLia;
 using VeldeLia.TaskCtrls;

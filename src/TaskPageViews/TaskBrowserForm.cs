@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 
-using CCWin.SkinControl;
 
 using ESBasic;
 using VeldeLia;

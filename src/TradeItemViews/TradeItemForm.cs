@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using CCWin.SkinControl;
 using ESPlus.Serialization;
 using VeldeLia;
 using VeldeLia.TaskCtrls;

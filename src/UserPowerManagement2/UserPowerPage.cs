@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ESPlus.Serialization;
 using VeldeLia.TaskCtrls;
 using VeldeLia;
-using CCWin.SkinControl;
 using RoomCommands;
 using App.UserPowers;
 

@@ -1,7 +1,4 @@
 using VeldeLia.Models;
-using ESBasic.ObjectManagement.Sqlite.Managements;
-using ESBasic;
-using VeldeLia;
 
 namespace VeldeLia
 {
@@ -10,10 +7,6 @@ namespace VeldeLia
     /// </summary>
     public partial class AccountInfo : ModelEntity<AccountInfo>
     {
-        /// <summary>
-        /// One record pairs a single user with a single TBAccount.
-        /// </summary>
-        public string UserID { get; set; }
         public string TBAccount { get; set; } //淘宝账户
     }
 }

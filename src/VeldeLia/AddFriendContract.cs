@@ -66,7 +66,7 @@ namespace VeldeLia
     /// </summary>
     [Serializable]
     [Table(TableName = "AccountInfo")]
-    public class AccountInfo
+    public partial class AccountInfo
     {
         [Column(IsPrimary = true, Name = "UserID")]
         public string UserID { get; set; }

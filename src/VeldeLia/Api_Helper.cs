@@ -9,7 +9,7 @@ namespace VeldeLia
     /// spelt SelerNick and SelerID. Serializers that go by property name will read and write those
     /// spellings, so renaming them changes what the other side must send.
     /// </summary>
-    public class LongPayTouchPacket
+    public partial class LongPayTouchPacket
     {
         private long taskID;
 
@@ -107,7 +107,7 @@ namespace VeldeLia
     /// Only the task and the two party IDs are carried here. Nothing ties them to the packet that
     /// opened the task except equal values.
     /// </summary>
-    public class CloseLongPayPacket
+    public partial class CloseLongPayPacket
     {
         private long taskID;
 
@@ -137,7 +137,7 @@ namespace VeldeLia
     /// here breaks data exchanged with builds that use the old name.
     /// </summary>
     [Serializable]
-    public class Microphone
+    public partial class Microphone
     {
         private QueueSpeekMicroState state;
         /// <summary>

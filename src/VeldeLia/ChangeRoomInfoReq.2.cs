@@ -7,7 +7,7 @@ namespace VeldeLia
     /// travel, so an unset flag arrives as false and an unset percent as 0.
     /// </summary>
     [Serializable]
-    public class ChangeRoomInfoReq
+    public partial class ChangeRoomInfoReq
     {
         private string m_OperatorID;
         public string OperatorID

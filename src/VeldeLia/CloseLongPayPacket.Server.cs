@@ -1,6 +1,4 @@
 using VeldeLia.Models;
-using ESBasic.ObjectManagement.Sqlite.Managements;
-using ESBasic;
 
 namespace VeldeLia
 {
@@ -9,10 +7,5 @@ namespace VeldeLia
     /// </summary>
     public partial class CloseLongPayPacket : ModelEntity<CloseLongPayPacket>
     {
-        /// <summary>
-        /// Only the task ID is sent; it matches LongPayTouchPacket.TaskID.
-        /// </summary>
-        public long TaskID { get; set; }
-
     }
 }

@@ -6,7 +6,7 @@ namespace VeldeLia
     /// 离开房间的协议包
     /// </summary>
     [Serializable]
-    public class ExitRoomPacket
+    public partial class ExitRoomPacket
     {
         /// <summary>
         /// Binary serialization stores these private fields by name, so renaming or retyping one

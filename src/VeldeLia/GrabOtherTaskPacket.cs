@@ -1,6 +1,6 @@
 namespace VeldeLia
 {
-    public class GrabOtherTaskPacket
+    public partial class GrabOtherTaskPacket
     {
         /// <summary>
         /// 任务接收者

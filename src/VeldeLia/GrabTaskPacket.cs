@@ -3,7 +3,7 @@ namespace VeldeLia
     /// <summary>
     /// 领取任务。
     /// </summary>
-    public class GrabTaskPacket
+    public partial class GrabTaskPacket
     {
         /// <summary>
         /// 任务接收者

@@ -1,6 +1,4 @@
 using VeldeLia.Models;
-using ESBasic.ObjectManagement.Sqlite.Managements;
-using ESBasic;
 
 namespace VeldeLia
 {
@@ -9,11 +7,5 @@ namespace VeldeLia
     /// </summary>
     public partial class Microphone : ModelEntity<Microphone>
     {
-        public string SubRoomID { get; set; }
-        /// <summary>
-        /// The same type as SubRoom.MicroState; SubRoomID picks the sub-room.
-        /// </summary>
-        public QueueSpeekMicroState State { get; set; }
-
     }
 }

@@ -7,7 +7,7 @@ namespace VeldeLia
     /// breaks data serialized earlier.
     /// </summary>
     [System.Serializable]
-    public class QueueSetting
+    public partial class QueueSetting
 	{
         /// <summary>
         /// State starts at the enum's zero value and the IDs at null.

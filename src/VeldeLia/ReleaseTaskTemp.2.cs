@@ -11,7 +11,7 @@ namespace VeldeLia
     /// </summary>
     [Serializable]
     [Table(TableName = ReleaseTaskTemp.TableName)]
-    public class ReleaseTaskTemp
+    public partial class ReleaseTaskTemp
     {
         /// <summary>
         /// These constants are also the names given to the Column attributes, so renaming one
@@ -69,17 +69,17 @@ namespace VeldeLia
             get { return _ID; }
             set { _ID = value; }
         }
-        TaskPayMethods _TaskPayMethods;
+        TaskPayMethods m_TaskPayMethods;
         /// <summary>
         /// 支付方式
         /// </summary>
         [Column(IsPrimary = false, Name = _TaskPayMethods)]
         public TaskPayMethods TaskPayMethods
         {
-            get { return _TaskPayMethods; }
-            set { _TaskPayMethods = value; }
+            get { return m_TaskPayMethods; }
+            set { m_TaskPayMethods = value; }
         }
-        TaskEquipment _TaskEquipment;
+        TaskEquipment m_TaskEquipment;
 
         /// <summary>
         /// 设备
@@ -87,10 +87,10 @@ namespace VeldeLia
         [Column(IsPrimary = false, Name = _TaskEquipment)]
         public TaskEquipment TaskEquipment
         {
-            get { return _TaskEquipment; }
-            set { _TaskEquipment = value; }
+            get { return m_TaskEquipment; }
+            set { m_TaskEquipment = value; }
         }
-        string _Name;
+        string m_Name;
 
         /// <summary>
         /// 任务名称
@@ -98,10 +98,10 @@ namespace VeldeLia
         [Column(IsPrimary = false, Name = _Name)]
         public string Name
         {
-            get { return _Name; }
-            set { _Name = value; }
+            get { return m_Name; }
+            set { m_Name = value; }
         }
-        string _CreatorID;
+        string m_CreatorID;
 
         /// <summary>
         /// 创建者ID
@@ -109,41 +109,41 @@ namespace VeldeLia
         [Column(IsPrimary = false, Name = _CreatorID)]
         public string CreatorID
         {
-            get { return _CreatorID; }
-            set { _CreatorID = value; }
+            get { return m_CreatorID; }
+            set { m_CreatorID = value; }
         }
 
-        DateTime _CreateTime;
+        DateTime m_CreateTime;
         /// <summary>
         /// 创建时间
         /// </summary>
         [Column(IsPrimary = false, Name = _CreateTime)]
         public DateTime CreateTime
         {
-            get { return _CreateTime; }
-            set { _CreateTime = value; }
+            get { return m_CreateTime; }
+            set { m_CreateTime = value; }
         }
 
-        TaskPlatform _TaskPlatform;
+        TaskPlatform m_TaskPlatform;
         /// <summary>
         /// 任务平台
         /// </summary>
         [Column(IsPrimary = false, Name = _TaskPlatform)]
         public TaskPlatform TaskPlatform
         {
-            get { return _TaskPlatform; }
-            set { _TaskPlatform = value; }
+            get { return m_TaskPlatform; }
+            set { m_TaskPlatform = value; }
         }
 
-        decimal _Money;
+        decimal m_Money;
         /// <summary>
         /// 任务金额（卖家需要支付的金额）
         /// </summary>
         [Column(IsPrimary = false, Name = _Money)]
         public decimal Money
         {
-            get { return _Money; }
-            set { _Money = value; }
+            get { return m_Money; }
+            set { m_Money = value; }
         }
 
         /// <summary>
@@ -158,37 +158,37 @@ namespace VeldeLia
         [Column(IsPrimary = false, Name = "BuyersCount")]
         public int BuyersCount { get; set; }
 
-        decimal _ShopPrice;
+        decimal m_ShopPrice;
         /// <summary>
         /// 每件商品的购物金额
         /// </summary>
         [Column(IsPrimary = false, Name = _ShopPrice)]
         public decimal ShopPrice
         {
-            get { return _ShopPrice; }
-            set { _ShopPrice = value; }
+            get { return m_ShopPrice; }
+            set { m_ShopPrice = value; }
         }
 
-        TaskRequrie _TaskRequrie;
+        TaskRequrie m_TaskRequrie;
         /// <summary>
         /// 任务要求
         /// </summary>
         [Column(IsPrimary = false, Name = _TaskRequrie)]
         public TaskRequrie TaskRequrie
         {
-            get { return _TaskRequrie; }
-            set { _TaskRequrie = value; }
+            get { return m_TaskRequrie; }
+            set { m_TaskRequrie = value; }
         }
 
-        string _Remark;
+        string m_Remark;
         /// <summary>
         /// 简介
         /// </summary>
         [Column(IsPrimary = false, Name = _Remark)]
         public string Remark
         {
-            get { return _Remark; }
-            set { _Remark = value; }
+            get { return m_Remark; }
+            set { m_Remark = value; }
         }
 
 
@@ -203,7 +203,7 @@ namespace VeldeLia
             set { _Comment = value; }
         }
 
-        AccountLevel _AccountLevel;
+        AccountLevel m_AccountLevel;
 
         /// <summary>
         /// 允许操作的账号级别
@@ -211,62 +211,62 @@ namespace VeldeLia
         [Column(IsPrimary = false, Name = _AccountLevel)]
         public AccountLevel AccountLevel
         {
-            get { return _AccountLevel; }
-            set { _AccountLevel = value; }
+            get { return m_AccountLevel; }
+            set { m_AccountLevel = value; }
         }
-        string _LimitAddress;
+        string m_LimitAddress;
         /// <summary>
         /// 允许操作的账号地区
         /// </summary>
         [Column(IsPrimary = false, Name = _LimitAddress)]
         public string LimitAddress
         {
-            get { return _LimitAddress; }
-            set { _LimitAddress = value; }
+            get { return m_LimitAddress; }
+            set { m_LimitAddress = value; }
         }
 
-        int _MaxTasksOfDay;
+        int m_MaxTasksOfDay;
         /// <summary>
         /// 单个账号每天的任务限制
         /// </summary>
         [Column(IsPrimary = false, Name = _MaxTasksOfDay)]
         public int MaxTasksOfDay
         {
-            get { return _MaxTasksOfDay; }
-            set { _MaxTasksOfDay = value; }
+            get { return m_MaxTasksOfDay; }
+            set { m_MaxTasksOfDay = value; }
         }
 
-        int _MaxTasksOfWeek;
+        int m_MaxTasksOfWeek;
         /// <summary>
         /// 单个账号每周的任务限制
         /// </summary>
         [Column(IsPrimary = false, Name = _MaxTasksOfWeek)]
         public int MaxTasksOfWeek
         {
-            get { return _MaxTasksOfWeek; }
-            set { _MaxTasksOfWeek = value; }
+            get { return m_MaxTasksOfWeek; }
+            set { m_MaxTasksOfWeek = value; }
         }
 
-        int _MaxTasksOfMonth;
+        int m_MaxTasksOfMonth;
         /// <summary>
         /// 单个账号每月的任务限制
         /// </summary>
         [Column(IsPrimary = false, Name = _MaxTasksOfMonth)]
         public int MaxTasksOfMonth
         {
-            get { return _MaxTasksOfMonth; }
-            set { _MaxTasksOfMonth = value; }
+            get { return m_MaxTasksOfMonth; }
+            set { m_MaxTasksOfMonth = value; }
         }
 
-        int _GoodsCount;
+        int m_GoodsCount;
         /// <summary>
         /// 商品购买数量
         /// </summary>
         [Column(IsPrimary = false, Name = _GoodsCount)]
         public int GoodsCount
         {
-            get { return _GoodsCount; }
-            set { _GoodsCount = value; }
+            get { return m_GoodsCount; }
+            set { m_GoodsCount = value; }
         }
 
 

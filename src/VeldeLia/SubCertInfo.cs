@@ -194,7 +194,7 @@ namespace VeldeLia
     /// This class carries no Table attribute, unlike the two record classes beside it.
     /// </summary>
     [Serializable]
-    public class TalkModeSet
+    public partial class TalkModeSet
     {
 
         public TalkMode State { get; set; }

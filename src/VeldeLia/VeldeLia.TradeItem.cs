@@ -3,7 +3,6 @@ using ZenroNex.Data;
 using ZenroNex;
 using ZenroNex.LorveTix;
 using ZenroNex.Social;
-using Com.Alisoft;
 
 namespace VeldeLia
 {

@@ -163,7 +163,7 @@ namespace VeldeLia
     /// Every setting travels in one message. Any left unset go out as null, false or 0.
     /// </summary>
     [Serializable]
-    public class ChangeSubRoomInfoReq
+    public partial class ChangeSubRoomInfoReq
     {
         private string _operatorID;
 

@@ -29,6 +29,6 @@ namespace CCWin.SkinControl
 
     public enum PlatformType { PC }
 
-    /// <summary>Head-image size of the chat list's sub-items (the designer casts an int to it).</summary>
-    public enum ChatListItemIcon { Small, Large }
+    /// <summary>Size of the chat list's contact rows; the value is the row height (the designers cast 27 to it).</summary>
+    public enum ChatListItemIcon { Small = 27, Large = 53 }
 }

@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CCWin;
-using CCWin.SkinClass;
-using CCWin.SkinControl;
 using ESPlus.Application.CustomizeInfo;
 using VeldeLia.TaskCtrls;
 

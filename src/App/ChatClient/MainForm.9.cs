@@ -475,7 +475,7 @@ namespace App.ChatClient
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetResourceValue23()
         {
-            return VeldeLia.Properties.Resources.get_Bitmap24();
+            return VeldeLia.Properties.Resources.Bitmap24;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -487,7 +487,7 @@ namespace App.ChatClient
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetResourceValue24()
         {
-            return VeldeLia.Properties.Resources.get_Bitmap25();
+            return VeldeLia.Properties.Resources.Bitmap25;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -499,7 +499,7 @@ namespace App.ChatClient
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetResourceValue25()
         {
-            return VeldeLia.Properties.Resources.get_Bitmap27();
+            return VeldeLia.Properties.Resources.Bitmap27;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

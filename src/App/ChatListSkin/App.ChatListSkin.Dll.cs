@@ -16,7 +16,7 @@ namespace App.ChatListSkin {
   using ZenroNex.Controls;
   using ZenroNex.Records;
   using VeldeLia;
-  internal partial class ChatFormAccessors: Forms2.SkinFormBase, WeldaVodForm<string>, Messaging.Handlers.IMessageReceiver {
+  internal partial class ChatFormAccessors: Forms2.SkinFormBase, WeldaVodForm<string>, global::Messaging.Handlers.IMessageReceiver {
    private object itemCollection;
    private object currentGroup;
    private object popupControl;

@@ -1,6 +1,6 @@
 namespace App.ChatListSkin
 {
-    internal partial class ChatFormAccessors : Forms2.ManagedFormBase, ESBasic.ObjectManagement.Forms.WeldaVodForm<string>, Messaging.Handlers.IFormLifecycle
+    internal partial class ChatFormAccessors : Forms2.SkinFormBase, ESBasic.ObjectManagement.Forms.WeldaVodForm<string>, global::Messaging.Handlers.IMessageReceiver
     {
         /// <summary>
         /// Layout stays suspended until every control is configured, then runs once.

@@ -14,7 +14,7 @@ using VeldeLia.Core;
 
 namespace App.ChatListSkin
 {
-    internal partial class ChatFormAccessors : Forms2.SkinFormBase, WeldaVodForm<string>, Messaging.Handlers.IMessageReceiver
+    internal partial class ChatFormAccessors : Forms2.SkinFormBase, WeldaVodForm<string>, global::Messaging.Handlers.IMessageReceiver
 	{
         private void AppendMessageLine(string title, Color color, string text)
         {

@@ -9,7 +9,7 @@ namespace App.ChatListSkin
 	/// <summary>
 	/// 聊天页面
 	/// </summary>
-	internal partial class ChatFormAccessors : ManagedFormBase, ESBasic.ObjectManagement.Forms.WeldaVodForm<string>, IFormLifecycle
+	internal partial class ChatFormAccessors : SkinFormBase, ESBasic.ObjectManagement.Forms.WeldaVodForm<string>, IMessageReceiver
 	{
 		/// <summary>
 		/// Every helper takes its target as object and casts it inside, so a wrong type throws

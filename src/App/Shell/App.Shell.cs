@@ -253,5 +253,15 @@ namespace App.Shell
             this.ResumeListLayout(this, false);
             this.PerformListLayout(this);
         }
+
+        private RuntimeTypeHandle GetTypeHandleByToken(int token)
+        {
+            return Reflection3.TypeHandleResolver.ResolveHandle(token);
+        }
+
+        private Type GetTypeFromHandle(RuntimeTypeHandle handle)
+        {
+            return Type.GetTypeFromHandle(handle);
+        }
     }
 }

@@ -15,7 +15,6 @@ using ZenroNex.Forms;
 using ZenroNex.Controls;
 using ZenroNex.Lists;
 
-using DevComponents.DotNetBar;
 using PaintFramework;
 using ZenroNex.Helpers;
 using ZenroNex.Controls.Combox;

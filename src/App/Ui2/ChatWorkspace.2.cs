@@ -10,7 +10,6 @@ namespace App.Ui2
     using System.Windows.Forms;
 
     using SOLTADEX.Passive.MultiChat;
-    using DevComponents.DotNetBar;
 
     using ESBasic;
 

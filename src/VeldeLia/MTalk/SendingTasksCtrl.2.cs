@@ -1,4 +1,3 @@
-using CCWin.SkinControl;
 using ZenroNex.Controls.Combox;
 using VeldeLia.TaskCtrls;
 using System;
@@ -247,6 +246,12 @@ namespace VeldeLia.MTalk
         private void ForwardToInit(object sender, EventArgs e)
         {
             CalculateTotal();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static System.RuntimeTypeHandle ResolveTypeHandle(int token)
+        {
+            return Reflection3.TypeHandleResolver.ResolveHandle(token);
         }
     }
 }

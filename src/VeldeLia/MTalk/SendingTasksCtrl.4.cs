@@ -1,5 +1,3 @@
-using Business_sdk;
-using CCWin.SkinControl;
 using ZenroNex.Controls.Combox;
 using VeldeLia.MTalk;
 using VeldeLia.Public;

@@ -10,8 +10,6 @@ using VeldeLia.TaskCtrls;
 using VeldeLia.TaskUtil.JDLL;
 using GlobalUtil;
 using RoomCommands;
-using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar;
 
 namespace VeldeLia.MTalk
 {

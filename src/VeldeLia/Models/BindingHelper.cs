@@ -4,11 +4,7 @@ using System.Reflection.Emit;
 using System.Reflection;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VeldeLia.DbCommon;
-using DbCommon;
-using CSTasks.DbCommon;
 using System.Drawing.Imaging;
-using VeldeLia.Common;
 using System.Runtime.CompilerServices;
 
 namespace VeldeLia.Models

@@ -104,7 +104,7 @@ namespace VeldeLia.Properties {
         /// <summary>
         ///   查找类似 (图标) 的 System.Drawing.Bitmap 类型的本地化资源。
         /// </summary>
-        internal static System.Drawing.Bitmap LoadBitmap10() {
+        internal static System.Drawing.Bitmap LoadBitmap102() {
             object obj = GetResourceObject(GetResourceManager(), Resources3.StringTable.GetString(158354), resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
@@ -253,7 +253,7 @@ namespace VeldeLia.Properties {
         /// <summary>
         ///   查找类似 (图标) 的 System.Drawing.Bitmap 类型的本地化资源。
         /// </summary>
-        internal static System.Drawing.Bitmap LoadBitmap28() {
+        internal static System.Drawing.Bitmap LoadBitmap282() {
             object obj = GetResourceObject(GetResourceManager(), Resources3.StringTable.GetString(158918), resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }

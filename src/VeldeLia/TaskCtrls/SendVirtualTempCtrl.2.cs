@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CCWin.SkinClass;
 using ZenroNex.Controls.Combox;
 
 namespace VeldeLia.TaskCtrls

@@ -300,5 +300,17 @@ namespace App.Ui.Accessors
             InvokeSessionMethod(GetClientSession(), GetTypeFromHandle(ResolveTypeHandle(33555427)), state, 133);
             ShowMessage(Resources3.StringTable.GetString(40212));
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static System.RuntimeTypeHandle ResolveTypeHandle(int token)
+        {
+            return Reflection3.TypeHandleResolver.ResolveHandle(token);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static System.Type GetTypeFromHandle(System.RuntimeTypeHandle handle)
+        {
+            return System.Type.GetTypeFromHandle(handle);
+        }
     }
 }

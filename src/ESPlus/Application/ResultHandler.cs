@@ -1,0 +1,5 @@
+namespace ESPlus.Application
+{
+    // Own engine type, written from its callers: completion callback of an asynchronous send.
+    public delegate void ResultHandler(bool succeed, object state);
+}

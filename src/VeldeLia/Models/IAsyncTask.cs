@@ -1,0 +1,11 @@
+// Stands in for the lost interface that AsyncTask implements: a cancellable asynchronous result.
+using System;
+
+namespace VeldeLia.Models
+{
+    public interface IAsyncTask : IAsyncResult
+    {
+        void Cancel();
+        bool IsCancelled { get; }
+    }
+}

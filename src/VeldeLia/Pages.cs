@@ -1,0 +1,286 @@
+// Stands in for the lost paging objects of the platform's list screens, shaped like TaskArbitrationPage:
+// the query (page, size, time range, user, key, filters) goes out, the same object comes back with TotalCount and the rows.
+using System;
+using System.Collections.Generic;
+
+namespace VeldeLia
+{
+    [Serializable]
+    public class TaskPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public string Key { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public bool IsBuyser { get; set; }
+        public bool IsDispute { get; set; }
+        public bool IsFinished { get; set; }
+        public bool IsTimerRefresh { get; set; }
+        public TaskPlatform Platform { get; set; }
+        public TaskPlatform TaskPlatform { get; set; }
+        public List<Task> Tasks { get; set; }
+    }
+
+    [Serializable]
+    public class OtherTaskPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public bool IsBuyser { get; set; }
+        public bool IsFinished { get; set; }
+        public List<OtherTask> Tasks { get; set; }
+    }
+
+    [Serializable]
+    public class HSTaskPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<HSTask> Tasks { get; set; }
+    }
+
+    [Serializable]
+    public class DisputeTaskPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<DisputeTask> Tasks { get; set; }
+    }
+
+    [Serializable]
+    public class ReleasedTaskPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public bool IsMy { get; set; }
+        public AccountLevel AccountLevel { get; set; }
+        public TaskEquipment TaskEquipment { get; set; }
+        public TaskPayMethods TaskPayMethods { get; set; }
+        public TaskPlatform TaskPlatform { get; set; }
+        public List<ReleaseTask> ReleaseTasks { get; set; }
+    }
+
+    [Serializable]
+    public class OtherReleasedTaskPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public bool IsMy { get; set; }
+        public TaskEquipment TaskEquipment { get; set; }
+        public List<OtherReleaseTask> ReleaseTasks { get; set; }
+    }
+
+    [Serializable]
+    public class OtherReleasedTaskTempPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<OtherReleaseTaskTemp> ReleaseTasks { get; set; }
+    }
+
+    [Serializable]
+    public class UserPowerInfoPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public string Key { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public UPISeachType UPISeachType { get; set; }
+        public List<UserPowerInfo> UserPowerInfos { get; set; }
+    }
+
+    [Serializable]
+    public class RechargePage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<RechargeRecord> RechargeRecords { get; set; }
+    }
+
+    [Serializable]
+    public class WithdrawCashRecordPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<WithdrawCashRecord> WithdrawCashRecords { get; set; }
+    }
+
+    [Serializable]
+    public class LoginRecordPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<LoginRecord> LoginRecords { get; set; }
+    }
+
+    [Serializable]
+    public class UserOpLogPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public string Key { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public bool IsMgr { get; set; }
+        public List<UserOPLog> UserOPLogs { get; set; }
+    }
+
+    [Serializable]
+    public class RoomFCLogPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string RoomID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<RoomFCLog> RoomFCLogs { get; set; }
+    }
+
+    [Serializable]
+    public class UserFCLogPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<UserFCLog> UserFCLogs { get; set; }
+    }
+
+    [Serializable]
+    public class HelperDouInfoPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<HelperDouLog> HelperDouLogs { get; set; }
+    }
+
+    [Serializable]
+    public class SubCertInfoPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public string RoomID { get; set; }
+        public string CertID { get; set; }
+        public bool IsVerfyter { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<SubCertInfo> SubCertInfos { get; set; }
+    }
+
+    [Serializable]
+    public class WaitVerifyPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public string Key { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<WaitVerifyInfo> WaitVerifyInfos { get; set; }
+    }
+
+    [Serializable]
+    public class UserAlarmListPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public string Key { get; set; }
+        public List<UserAlarmList> UserAlarmLists { get; set; }
+    }
+
+    [Serializable]
+    public class UserBlackListPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public string Key { get; set; }
+        public List<UserBlackList> UserBlackLists { get; set; }
+    }
+
+    [Serializable]
+    public class UserWhiteListPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public string Key { get; set; }
+        public List<UserWhiteList> UserWhiteLists { get; set; }
+    }
+
+    [Serializable]
+    public class ForbidLogPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public List<ForbidLog> ForbidLogs { get; set; }
+    }
+
+    public partial class ReleasedTaskTempPage
+    {
+        public int PageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalCount { get; set; }
+        public DateTime StartTime { get; set; }
+        public DateTime EndTime { get; set; }
+        public List<ReleaseTaskTemp> ReleaseTasks { get; set; }
+    }
+}
