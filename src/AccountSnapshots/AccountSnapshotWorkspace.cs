@@ -6,6 +6,7 @@ using VeldeLia.TaskCtrls;
 using ESPlus.Rapid;
 using App.UserProfile;
 using RoomCommands;
+using UserAccount;
 
 namespace AccountSnapshots
 {
@@ -217,5 +218,86 @@ namespace AccountSnapshots
             // handle.
             base.Dispose(a);
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool AreStringsEqual(object a, object b) { return (string)a == (string)b; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetAccountUserId(object a) { return ((AccountInfo)a).UserID; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetTbUserId(object a) { return ((TBUser)a).UserID; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetCurrentRoomMembership(object a) { return ((TBUser)a).CurrentBelongRoom; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetMemberNickname(object a) { return ((UserBelongRoom)a).UserNick; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool IsTextEmpty(object a) { return string.IsNullOrEmpty((string)a); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetControlText(object a, object b) { ((Control)a).Text = (string)b; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetUserDisplayName(object a) { return ((TBUser)a).Name; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetPublishPoints(object a) { return ((AccountInfo)a).FabuPoint; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DateTime GetUserCreateTime(object a) { return ((TBUser)a).CreateTime; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetUserActiveDays(object a) { return ((TBUser)a).ActiveDays; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DateTime GetLastLoginTime(object a) { return ((TBUser)a).LastLoginTime; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetLastLoginAddress(object a) { return ((TBUser)a).LastLoginIP; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal GetMoneyAmount(object a) { return ((AccountInfo)a).AmountOfMoney; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal GetFrozenCapital(object a) { return ((AccountInfo)a).FrozenCapital; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal GetOccupiedCapital(object a) { return ((AccountInfo)a).OccupiedCapital; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetSendTaskCount(object a) { return ((AccountInfo)a).SendTasks; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetSendFriendCancelCount(object a) { return ((AccountInfo)a).SendFriendCancel; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetSendForceCancelCount(object a) { return ((AccountInfo)a).SendForceCancel; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetReceiveTaskCount(object a) { return ((AccountInfo)a).RecvTasks; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetReceiveFriendCancelCount(object a) { return ((AccountInfo)a).RecvFriendCancel; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetReceiveForceCancelCount(object a) { return ((AccountInfo)a).RecvForceCancel; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetVerySatisfiedCount(object a) { return ((AccountInfo)a).VerySatisfied; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetSatisfiedCount(object a) { return ((AccountInfo)a).Satisfied; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetGeneralCount(object a) { return ((AccountInfo)a).General; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetVeryPoorCount(object a) { return ((AccountInfo)a).VeryPoor; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetSendForceBalance(object a) { return ((AccountInfo)a).GetSendForceBL(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetReceiveForceBalance(object a) { return ((AccountInfo)a).GetRecvForceBL(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetAccountAuxValue(object a) { return ((AccountInfo)a).GetManyiDu(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetProgressValue(object a, int b) { ((ProgressBar)a).Value = b; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object ExtractPayload(object a) { return ((TBUser)a).HeadImage; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetControlBackgroundImage(object a, object b) { ((Control)a).BackgroundImage = (System.Drawing.Image)b; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetWrappedSnapshot(object a) { return ((RoomCommandHandler)a).GetRapidEngine(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetWrappedState(object a) { return ((RoomCommandHandler)a).GetSession(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object InvokeWrappedGetter(object a) { return ((RoomCommandHandler)a).GetCurrentUser(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DialogResult ShowFormDialog(object a) { return ((Form)a).ShowDialog(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object ObtainSessionObject() { return RoomCommandHandler.GetInstance(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetWrappedAccountInfo(object a) { return ((RoomCommandHandler)a).AccountInfo; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void RefreshWrappedState(object a) { ((RoomCommandHandler)a).RequestAccountInfo(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void DisposeObject(object a) { ((IDisposable)a).Dispose(); }
     }
 }

@@ -104,7 +104,7 @@ namespace DouInfoDashboard {
             info.StartTime = startTime;
             info.EndTime = endTime;
             info.UserID = this.GetCurrentUser().UserID;
-            this.GetConnection().SendSerialized(typeof(VeldeLia.TaskManage.NewRequests.ChaKanDouNumsRequest), info, 580);
+            this.GetConnection().SendSerialized(typeof(VeldeLia.HelperDouInfoPage), info, 580);
         }
         protected override void Dispose(bool disposing) {
             if ((disposing && (this.components != null))) {

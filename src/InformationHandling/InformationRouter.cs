@@ -11,7 +11,6 @@ using ESBasic;
 using ESBasic.Helpers;
 using ESBasic.ObjectManagement;
 using ESBasic.ObjectManagement.Managers;
-using ESBasic.Caches;
 
 namespace InformationHandling
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using ESPlus.Application.Basic.Passive;
-using ESBasic.Owners;
 using ESPlus.Rapid;
 using ESPlus.Serialization;
 using VeldeLia;

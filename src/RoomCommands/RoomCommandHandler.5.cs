@@ -1,6 +1,5 @@
 using VeldeLia;
 using System.Collections.Generic;
-using ESBasic.ObjectManagement.Actions;
 using VeldeLia.Models;
 using ESBasic.Loggers;
 using ESBasic.Helpers;

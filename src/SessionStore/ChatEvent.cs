@@ -39,7 +39,7 @@ namespace SessionStore
             return this.Query<ContactRTDatas>(QueryContactsRTData, null);
         }
 
-        private T Query<T>(int informationType, byte[] request) where T : class
+        private T Query<T>(int informationType, byte[] request) where T : class, new()
         {
             byte[] reply = this.engine.CustomizeOutter.Query(informationType, request);
             if (reply == null || reply.Length == 0)

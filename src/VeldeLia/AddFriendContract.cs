@@ -1,7 +1,6 @@
 using System;
 using ZenroNex.Data;
 using ESBasic;
-using ESBasic.Db;
 using ESBasic.ObjectManagement;
 
 namespace VeldeLia

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using ZenroNex.Data;
-using ZenroNex.Extension;
 
 namespace VeldeLia
 {

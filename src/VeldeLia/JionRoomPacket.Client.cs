@@ -1,5 +1,4 @@
 using VeldeLia.Models;
-using ESBasic.ObjectManagement.Sqlite.Managements;
 using ESBasic;
 using VeldeLia;
 

@@ -1,5 +1,4 @@
 using ZenroNex.Data;
-using MetaData;
 
 namespace VeldeLia
 {

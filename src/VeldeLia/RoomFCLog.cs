@@ -1,7 +1,6 @@
 using System;
 using ZenroNex.Data;
 using System.Xml.Serialization;
-using MetaData;
 using ESBasic.ObjectManagement.Managers;
 using ESBasic;
 

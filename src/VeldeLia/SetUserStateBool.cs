@@ -2,11 +2,7 @@ using System;
 using ESBasic.ObjectManagement.Managers;
 using ESBasic;
 using ESPlus.Rapid;
-using MicData;
-using MicClient;
 using System.Windows.Forms;
-using ESFramework.Boost.ConfigTask;
-using MetaData;
 using System.Xml.Serialization;
 
 namespace VeldeLia

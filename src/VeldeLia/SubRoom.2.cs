@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using ZenroNex.Data;
 using VeldeLia.Models;
-using ZenroNex.Data.Extensions;
 using ESBasic;
 using VeldeLia;
 

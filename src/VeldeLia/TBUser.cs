@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using ZenroNex;
 using ZenroNex.Data;
 using ESBasic.Collections;
-using ESBasic.Algorithm;
 using ESBasic.Helpers;
 using System.Management;
 using ZenroNex.Controls;

@@ -1,8 +1,6 @@
 using System;
 using ZenroNex.Data;
 using ZenroNex;
-using ZenroNex.LorveTix;
-using ZenroNex.Social;
 
 namespace VeldeLia
 {

@@ -51,7 +51,7 @@ namespace App.ChatClient
 			this.clipboardHistory = new global::CCWin.SkinControl.SkinPanel();
 			this.contactList = new global::TaskDashboard.TaskDashboardForm();
 			this.emoticonTable = new global::TabPagesLayout.TabbedWorkspacePanel();
-			this.groupList = new global::PlatformTabs.PlatformTabForm();
+			this.groupList = new global::CRcRDKniChjaPtkjwo0.PlatformTabForm();
 			this.avatarCache = new global::ChatClient.ChatForm();
 			this.fileTransferQueue = new global::HallRoomClient.RoomHallForm();
 			this.footerControl = new global::App.TaskWorkspace.TaskWorkspace2();

@@ -11,7 +11,6 @@ using System.Management;
 
 using VeldeLia;
 using ZenroNex;
-using ZenroNex.AssistorLib;
 using ZenroNex.Caches;
 using ESPlus.Rapid;
 using ESPlus.Application.Basic.Passive;

@@ -42,83 +42,83 @@ internal partial class MainForm : SkinFormBase, IIntegratedCustomizeHandler, ICu
 
         private bool isCompactLayout;
 
-        private object chatService;
+        private System.ComponentModel.IContainer chatService;
 
-        private object contactList;
+        private TaskDashboard.TaskDashboardForm contactList;
 
-        private object groupList;
+        private CRcRDKniChjaPtkjwo0.PlatformTabForm groupList;
 
-        private object avatarCache;
+        private global::ChatClient.ChatForm avatarCache;
 
-        private object emoticonTable;
+        private TabPagesLayout.TabbedWorkspacePanel emoticonTable;
 
-        private object fileTransferQueue;
+        private HallRoomClient.RoomHallForm fileTransferQueue;
 
-        private object footerControl;
+        private App.TaskWorkspace.TaskWorkspace2 footerControl;
 
-        private object headerPanel;
+        private CCWin.SkinControl.SkinPanel headerPanel;
 
-        private object clipboardHistory;
+        private CCWin.SkinControl.SkinPanel clipboardHistory;
 
-        private object pendingControl;
+        private PictureHost.StatePictureBox pendingControl;
 
-        private object mainPanel;
+        private PictureHost.StatePictureBox mainPanel;
 
-        private object pendingTimer;
+        private PictureHost.StatePictureBox pendingTimer;
 
-        private object retryTimer;
+        private PictureHost.StatePictureBox retryTimer;
 
-        private object cancelButton;
+        private PictureHost.StatePictureBox cancelButton;
 
-        private object closeButton;
+        private PictureHost.StatePictureBox closeButton;
 
-        private object emptyPanel;
+        private PictureHost.StatePictureBox emptyPanel;
 
-        private object chatBoxSink;
+        private ContextMenuHost.ComponentHost chatBoxSink;
 
-        private object hotkeyRegistry;
+        private CCWin.SkinControl.SkinContextMenuStrip hotkeyRegistry;
 
-        private object traySettings;
+        private ToolStripMenuItem traySettings;
 
-        private object pluginHost;
+        private ToolStripMenuItem pluginHost;
 
-        private object recentSessions;
+        private ToolStripSeparator recentSessions;
 
-        private object searchIndex;
+        private ToolStripMenuItem searchIndex;
 
-        private object draftMessages;
+        private ToolStripMenuItem draftMessages;
 
-        private object bannerState;
+        private ToolStripSeparator bannerState;
 
-        private object statusCache;
+        private ToolStripMenuItem statusCache;
 
-        private object footerPanel;
+        private CCWin.SkinControl.SkinButton footerPanel;
 
-        private object backupSchedule;
+        private ToolStripMenuItem backupSchedule;
 
-        private object retentionPolicy;
+        private ToolStripSeparator retentionPolicy;
 
-        private object encodingProfile;
+        private ToolStripMenuItem encodingProfile;
 
-        private object profileCache;
+        private ToolStripMenuItem profileCache;
 
-        private object adminButton;
+        private ToolStripMenuItem adminButton;
 
-        private object vipButton;
+        private ToolStripMenuItem vipButton;
 
-        private object dialogState;
+        private ToolStripMenuItem dialogState;
 
-        private object updateChannel;
+        private ToolStripSeparator updateChannel;
 
-        private object vaultKey;
+        private ToolStripMenuItem vaultKey;
 
-        private object fontSettings;
+        private ToolStripMenuItem fontSettings;
 
-        private object colorScheme;
+        private ToolStripMenuItem colorScheme;
 
-        private object audioDevice;
+        private ToolStripMenuItem audioDevice;
 
-        private object cameraDevice;
+        private VeldeLia.TaskCtrls.JionRoomCtrls cameraDevice;
 
         private string caption;
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace App.Shell
@@ -66,11 +67,11 @@ namespace App.Shell
             this.SetControlSize2(this.navigationStrip, new Size(1000, 31));
             this.SetControlTabIndex(this.navigationStrip, 4);
             this.SetToolStripTabStop(this.navigationStrip, true);
-            this.SetControlText(this.navigationStrip, Resources3.StringTable.GetString(127718));
+            SetControlText(this.navigationStrip, Resources3.StringTable.GetString(127718));
 
             this.SetToolStripItemName(this.zoomState, Resources3.StringTable.GetString(13182));
             this.SetToolStripItemSize(this.zoomState, new Size(44, 28));
-            this.SetItemText(this.zoomState, Resources3.StringTable.GetString(127742));
+            SetItemText(this.zoomState, Resources3.StringTable.GetString(127742));
 
             this.SetToolStripItemName(this.printState, Resources3.StringTable.GetString(4326));
             this.SetToolStripItemSize(this.printState, new Size(6, 31));
@@ -78,7 +79,7 @@ namespace App.Shell
             this.SetComboAutoCompleteMode(this.addressBar, AutoCompleteMode.Suggest);
             this.SetComboAutoCompleteSource(this.addressBar, AutoCompleteSource.HistoryList);
             this.SetToolStripItemAutoSize(this.addressBar, false);
-            this.SetItemEnabled(this.addressBar, false);
+            SetItemEnabled(this.addressBar, false);
             this.SetToolStripItemName(this.addressBar, Resources3.StringTable.GetString(127752));
             this.SetToolStripItemSize(this.addressBar, new Size(300, 25));
 
@@ -86,28 +87,28 @@ namespace App.Shell
             this.SetToolStripItemTransparentColor(this.backButton, this.GetMagentaColor());
             this.SetToolStripItemName(this.backButton, Resources3.StringTable.GetString(127840));
             this.SetToolStripItemSize(this.backButton, new Size(52, 28));
-            this.SetItemText(this.backButton, Resources3.StringTable.GetString(127876));
+            SetItemText(this.backButton, Resources3.StringTable.GetString(127876));
             this.AddToolStripItemClickHandler(this.backButton, new EventHandler(this.OnAddressEnterPressed));
 
             this.SetToolStripItemName(this.forwardButton, Resources3.StringTable.GetString(4524));
             this.SetToolStripItemSize(this.forwardButton, new Size(6, 31));
 
             this.SetToolStripItemDisplayStyle(this.reloadButton, ToolStripItemDisplayStyle.Image);
-            this.SetItemEnabled(this.reloadButton, false);
+            SetItemEnabled(this.reloadButton, false);
             this.SetToolStripItemImage(this.reloadButton, (Image)this.GetResourceObject(resources, Resources3.StringTable.GetString(127884)));
             this.SetToolStripItemTransparentColor(this.reloadButton, this.GetMagentaColor());
             this.SetToolStripItemName(this.reloadButton, Resources3.StringTable.GetString(127932));
             this.SetToolStripItemSize(this.reloadButton, new Size(23, 28));
-            this.SetItemText(this.reloadButton, Resources3.StringTable.GetString(127968));
+            SetItemText(this.reloadButton, Resources3.StringTable.GetString(127968));
             this.AddToolStripItemClickHandler(this.reloadButton, new EventHandler(this.UpdateButtonStates));
 
             this.SetToolStripItemDisplayStyle(this.refreshButton, ToolStripItemDisplayStyle.Image);
-            this.SetItemEnabled(this.refreshButton, false);
+            SetItemEnabled(this.refreshButton, false);
             this.SetToolStripItemImage(this.refreshButton, (Image)this.GetResourceObject(resources, Resources3.StringTable.GetString(127980)));
             this.SetToolStripItemTransparentColor(this.refreshButton, this.GetMagentaColor());
             this.SetToolStripItemName(this.refreshButton, Resources3.StringTable.GetString(128030));
             this.SetToolStripItemSize(this.refreshButton, new Size(23, 28));
-            this.SetItemText(this.refreshButton, Resources3.StringTable.GetString(15362));
+            SetItemText(this.refreshButton, Resources3.StringTable.GetString(15362));
             this.AddToolStripItemClickHandler(this.refreshButton, new EventHandler(this.OnTabSelectionChanged));
 
             this.SetToolStripItemAlignment(this.homeButton, ToolStripItemAlignment.Right);
@@ -116,44 +117,44 @@ namespace App.Shell
             this.SetToolStripItemTransparentColor(this.homeButton, this.GetMagentaColor());
             this.SetToolStripItemName(this.homeButton, Resources3.StringTable.GetString(128118));
             this.SetToolStripItemSize(this.homeButton, new Size(23, 28));
-            this.SetItemText(this.homeButton, Resources3.StringTable.GetString(128156));
+            SetItemText(this.homeButton, Resources3.StringTable.GetString(128156));
             this.SetToolStripItemVisible(this.homeButton, false);
 
-            this.SetItemEnabled(this.favoritesButton, false);
+            SetItemEnabled(this.favoritesButton, false);
             this.SetToolStripItemImage(this.favoritesButton, (Image)this.GetResourceObject(resources, Resources3.StringTable.GetString(13232)));
             this.SetToolStripItemTransparentColor(this.favoritesButton, this.GetMagentaColor());
             this.SetToolStripItemName(this.favoritesButton, Resources3.StringTable.GetString(3734));
             this.SetToolStripItemSize(this.favoritesButton, new Size(52, 28));
-            this.SetItemText(this.favoritesButton, Resources3.StringTable.GetString(128168));
+            SetItemText(this.favoritesButton, Resources3.StringTable.GetString(128168));
             this.AddToolStripItemClickHandler(this.favoritesButton, new EventHandler(this.OnTabReloadClicked));
 
-            this.SetItemEnabled(this.deleteButton, false);
+            SetItemEnabled(this.deleteButton, false);
             this.SetToolStripItemImage(this.deleteButton, (Image)this.GetResourceObject(resources, Resources3.StringTable.GetString(4144)));
             this.SetToolStripItemTransparentColor(this.deleteButton, this.GetMagentaColor());
             this.SetToolStripItemName(this.deleteButton, Resources3.StringTable.GetString(3886));
             this.SetToolStripItemSize(this.deleteButton, new Size(52, 28));
-            this.SetItemText(this.deleteButton, Resources3.StringTable.GetString(128176));
+            SetItemText(this.deleteButton, Resources3.StringTable.GetString(128176));
             this.AddToolStripItemClickHandler(this.deleteButton, new EventHandler(this.OnTabStopClicked));
 
             this.SetToolStripItemImage(this.disposeButton, (Image)this.GetResourceObject(resources, Resources3.StringTable.GetString(4050)));
             this.SetToolStripItemTransparentColor(this.disposeButton, this.GetMagentaColor());
             this.SetToolStripItemName(this.disposeButton, Resources3.StringTable.GetString(4098));
             this.SetToolStripItemSize(this.disposeButton, new Size(52, 28));
-            this.SetItemText(this.disposeButton, Resources3.StringTable.GetString(126652));
+            SetItemText(this.disposeButton, Resources3.StringTable.GetString(126652));
             this.AddToolStripItemClickHandler(this.disposeButton, new EventHandler(this.DisposeSelectedBrowser));
 
             this.SetToolStripItemImage(this.progressBar, (Image)this.GetResourceObject(resources, Resources3.StringTable.GetString(12988)));
             this.SetToolStripItemTransparentColor(this.progressBar, this.GetMagentaColor());
             this.SetToolStripItemName(this.progressBar, Resources3.StringTable.GetString(4002));
             this.SetToolStripItemSize(this.progressBar, new Size(52, 28));
-            this.SetItemText(this.progressBar, Resources3.StringTable.GetString(15296));
+            SetItemText(this.progressBar, Resources3.StringTable.GetString(15296));
             this.AddToolStripItemClickHandler(this.progressBar, new EventHandler(this.OnTabCloseClicked));
 
             this.SetToolStripItemImage(this.tabSelector, (Image)this.GetResourceObject(resources, Resources3.StringTable.GetString(4800)));
             this.SetToolStripItemTransparentColor(this.tabSelector, this.GetMagentaColor());
             this.SetToolStripItemName(this.tabSelector, Resources3.StringTable.GetString(4848));
             this.SetToolStripItemSize(this.tabSelector, new Size(76, 28));
-            this.SetItemText(this.tabSelector, Resources3.StringTable.GetString(128184));
+            SetItemText(this.tabSelector, Resources3.StringTable.GetString(128184));
             this.SetToolStripItemToolTip(this.tabSelector, Resources3.StringTable.GetString(128184));
             this.AddToolStripItemClickHandler(this.tabSelector, new EventHandler(this.OnAutoRefreshToggled));
 
@@ -161,7 +162,7 @@ namespace App.Shell
             this.SetToolStripItemName(this.userState, Resources3.StringTable.GetString(128196));
             this.SetToolStripItemSize(this.userState, new Size(0, 28));
 
-            this.SetDock(this.selectedTabIndex, DockStyle.Fill);
+            SetDock(this.selectedTabIndex, DockStyle.Fill);
             this.SetTabItemSize(this.selectedTabIndex, new Size(150, 18));
             this.SetControlLocation(this.selectedTabIndex, new Point(199, 56));
             this.SetControlName2(this.selectedTabIndex, Resources3.StringTable.GetString(126412));
@@ -180,16 +181,16 @@ namespace App.Shell
             this.SetControlName2(this.closeButton, Resources3.StringTable.GetString(128218));
             this.SetControlSize2(this.closeButton, new Size(1000, 22));
             this.SetControlTabIndex(this.closeButton, 6);
-            this.SetControlText(this.closeButton, Resources3.StringTable.GetString(128218));
+            SetControlText(this.closeButton, Resources3.StringTable.GetString(128218));
 
             this.SetToolStripItemName(this.newTabButton, Resources3.StringTable.GetString(128246));
             this.SetToolStripItemSize(this.newTabButton, new Size(32, 17));
-            this.SetItemText(this.newTabButton, Resources3.StringTable.GetString(87388));
+            SetItemText(this.newTabButton, Resources3.StringTable.GetString(87388));
 
             this.SetToolStripItemForeColor(this.cookieValue, this.GetRedColor());
             this.SetToolStripItemName(this.cookieValue, Resources3.StringTable.GetString(128292));
             this.SetToolStripItemSize(this.cookieValue, new Size(52, 17));
-            this.SetItemText(this.cookieValue, Resources3.StringTable.GetString(128338));
+            SetItemText(this.cookieValue, Resources3.StringTable.GetString(128338));
 
             this.SetControlAnchor(this.busyFlag, AnchorStyles.Bottom | AnchorStyles.Right);
             this.SetControlLocation(this.busyFlag, new Point(838, 361));
@@ -199,10 +200,10 @@ namespace App.Shell
             this.SetProgressBarStyle(this.busyFlag, ProgressBarStyle.Continuous);
             this.SetControlTabIndex(this.busyFlag, 7);
 
-            this.SetDock(this.autoRefreshToggle, DockStyle.Left);
+            SetDock(this.autoRefreshToggle, DockStyle.Left);
             this.SetFormattingEnabled(this.autoRefreshToggle, true);
             this.SetItemHeight(this.autoRefreshToggle, 12);
-            this.AddItems(this.GetListItems(this.autoRefreshToggle), new object[]
+            this.AddItems(GetListItems(this.autoRefreshToggle), new object[]
             {
                 Resources3.StringTable.GetString(126966)
             });
@@ -220,7 +221,7 @@ namespace App.Shell
             this.SetControlName2(this.cacheState, Resources3.StringTable.GetString(128392));
             this.SetControlSize2(this.cacheState, new Size(1000, 25));
             this.SetControlTabIndex(this.cacheState, 9);
-            this.SetControlText(this.cacheState, Resources3.StringTable.GetString(128392));
+            SetControlText(this.cacheState, Resources3.StringTable.GetString(128392));
 
             this.SetToolStripItemName(this.scriptHost, Resources3.StringTable.GetString(35638));
             this.SetToolStripItemSize(this.scriptHost, new Size(0, 22));
@@ -232,16 +233,16 @@ namespace App.Shell
             this.SetToolStripItemForeColor(this.sidebarState, this.GetRedColor());
             this.SetToolStripItemName(this.sidebarState, Resources3.StringTable.GetString(128438));
             this.SetToolStripItemSize(this.sidebarState, new Size(246, 17));
-            this.SetItemText(this.sidebarState, Resources3.StringTable.GetString(128484));
+            SetItemText(this.sidebarState, Resources3.StringTable.GetString(128484));
 
             this.SetAutoScaleDimensions(this, new SizeF(6f, 12f));
             this.SetAutoScaleMode(this, AutoScaleMode.Font);
-            this.AddControl(this.GetControls2(this), this.busyFlag);
-            this.AddControl(this.GetControls2(this), this.selectedTabIndex);
-            this.AddControl(this.GetControls2(this), this.autoRefreshToggle);
-            this.AddControl(this.GetControls2(this), this.closeButton);
-            this.AddControl(this.GetControls2(this), this.cacheState);
-            this.AddControl(this.GetControls2(this), this.navigationStrip);
+            AddControl(this.GetControls2(this), this.busyFlag);
+            AddControl(this.GetControls2(this), this.selectedTabIndex);
+            AddControl(this.GetControls2(this), this.autoRefreshToggle);
+            AddControl(this.GetControls2(this), this.closeButton);
+            AddControl(this.GetControls2(this), this.cacheState);
+            AddControl(this.GetControls2(this), this.navigationStrip);
             this.SetControlName(this, Resources3.StringTable.GetString(128546));
             this.SetControlSize(this, new Size(1000, 383));
             this.ResumeControlLayout(this.navigationStrip, false);
@@ -262,6 +263,270 @@ namespace App.Shell
         private Type GetTypeFromHandle(RuntimeTypeHandle handle)
         {
             return Type.GetTypeFromHandle(handle);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SuspendControlLayout(object control)
+        {
+            ((Control)control).SuspendLayout();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SuspendContainerLayout(object control)
+        {
+            ((Control)control).SuspendLayout();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ResumeControlLayout(object control, bool performLayout)
+        {
+            ((Control)control).ResumeLayout(performLayout);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void PerformControlLayout(object control)
+        {
+            ((Control)control).PerformLayout();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ResumeListLayout(object control, bool performLayout)
+        {
+            ((Control)control).ResumeLayout(performLayout);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void PerformListLayout(object control)
+        {
+            ((Control)control).PerformLayout();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetControlAutoSize(object control, bool autoSize)
+        {
+            ((Control)control).AutoSize = autoSize;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private object GetToolStripItems(object toolStrip)
+        {
+            return ((ToolStrip)toolStrip).Items;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AddToolStripItems(object items, ToolStripItem[] range)
+        {
+            ((ToolStripItemCollection)items).AddRange(range);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetControlLocation(object control, Point location)
+        {
+            ((Control)control).Location = location;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetControlName(object control, object name)
+        {
+            ((Control)control).Name = (string)name;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetControlName2(object control, object name)
+        {
+            ((Control)control).Name = (string)name;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetControlSize(object control, Size size)
+        {
+            ((Control)control).Size = size;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetControlSize2(object control, Size size)
+        {
+            ((Control)control).Size = size;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetControlTabIndex(object control, int index)
+        {
+            ((Control)control).TabIndex = index;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetControlAnchor(object control, AnchorStyles anchor)
+        {
+            ((Control)control).Anchor = anchor;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private object GetControls2(object control)
+        {
+            return ((Control)control).Controls;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripTabStop(object toolStrip, bool tabStop)
+        {
+            ((ToolStrip)toolStrip).TabStop = tabStop;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripItemName(object item, object name)
+        {
+            ((ToolStripItem)item).Name = (string)name;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripItemSize(object item, Size size)
+        {
+            ((ToolStripItem)item).Size = size;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripItemAutoSize(object item, bool autoSize)
+        {
+            ((ToolStripItem)item).AutoSize = autoSize;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripItemImage(object item, object image)
+        {
+            ((ToolStripItem)item).Image = (Image)image;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripItemTransparentColor(object item, Color color)
+        {
+            ((ToolStripItem)item).ImageTransparentColor = color;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripItemDisplayStyle(object item, ToolStripItemDisplayStyle style)
+        {
+            ((ToolStripItem)item).DisplayStyle = style;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripItemAlignment(object item, ToolStripItemAlignment alignment)
+        {
+            ((ToolStripItem)item).Alignment = alignment;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripItemVisible(object item, bool visible)
+        {
+            ((ToolStripItem)item).Visible = visible;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripItemToolTip(object item, object text)
+        {
+            ((ToolStripItem)item).ToolTipText = (string)text;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetToolStripItemForeColor(object item, Color color)
+        {
+            ((ToolStripItem)item).ForeColor = color;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AddToolStripItemClickHandler(object item, object handler)
+        {
+            ((ToolStripItem)item).Click += (EventHandler)handler;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetComboAutoCompleteMode(object comboBox, AutoCompleteMode mode)
+        {
+            ((ToolStripComboBox)comboBox).AutoCompleteMode = mode;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetComboAutoCompleteSource(object comboBox, AutoCompleteSource source)
+        {
+            ((ToolStripComboBox)comboBox).AutoCompleteSource = source;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private object GetResourceObject(object resources, object name)
+        {
+            return ((ComponentResourceManager)resources).GetObject((string)name);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private Color GetMagentaColor()
+        {
+            return Color.Magenta;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private Color GetRedColor()
+        {
+            return Color.Red;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetTabItemSize(object tabControl, Size size)
+        {
+            ((TabControl)tabControl).ItemSize = size;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetTabSelectedIndex(object tabControl, int index)
+        {
+            ((TabControl)tabControl).SelectedIndex = index;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetTabSizeMode(object tabControl, TabSizeMode mode)
+        {
+            ((TabControl)tabControl).SizeMode = mode;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetProgressBarStep(object progressBar, int step)
+        {
+            ((ProgressBar)progressBar).Step = step;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetProgressBarStyle(object progressBar, ProgressBarStyle style)
+        {
+            ((ProgressBar)progressBar).Style = style;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetFormattingEnabled(object listBox, bool enabled)
+        {
+            ((ListBox)listBox).FormattingEnabled = enabled;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetItemHeight(object listBox, int height)
+        {
+            ((ListBox)listBox).ItemHeight = height;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AddItems(object items, object[] range)
+        {
+            ((ListBox.ObjectCollection)items).AddRange(range);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetAutoScaleDimensions(object control, SizeF dimensions)
+        {
+            ((ContainerControl)control).AutoScaleDimensions = dimensions;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetAutoScaleMode(object control, AutoScaleMode mode)
+        {
+            ((ContainerControl)control).AutoScaleMode = mode;
         }
     }
 }

@@ -675,5 +675,251 @@ namespace App.Shell
         {
             return ((TradeItem)(item)).TradeState;
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object FindHtmlElementById(object document, object id)
+        {
+            return ((GeckoDocument)(document)).GetElementById(((string)(id)));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTBAccountDayTasks(object account, int count)
+        {
+            ((TBAccount)(account)).DayTasks = count;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTBAccountWeekTasks(object account, int count)
+        {
+            ((TBAccount)(account)).WeekTasks = count;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTBAccountMonthTask(object account, int count)
+        {
+            ((TBAccount)(account)).MonthTask = count;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int IndexOfString(object text, object value)
+        {
+            return ((string)(text)).IndexOf(((string)(value)));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int LastIndexOfString(object text, object value)
+        {
+            return ((string)(text)).LastIndexOf(((string)(value)));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetHtmlElementInnerHtml(object element)
+        {
+            return ((GeckoHtmlElement)(element)).InnerHtml;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object DeserializeJson(object json, object settings)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject(((string)(json)), ((Newtonsoft.Json.JsonSerializerSettings)(settings)));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ClearTradeItemList(object list)
+        {
+            ((List<TradeItem>)(list)).Clear();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetJTokenFirst(object token)
+        {
+            return ((Newtonsoft.Json.Linq.JToken)(token)).First;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetJTokenByKey(object token, object key)
+        {
+            return ((Newtonsoft.Json.Linq.JToken)(token))[((string)(key))];
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetJTokenNext(object token)
+        {
+            return ((Newtonsoft.Json.Linq.JToken)(token)).Next;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTradeItemCreateTime(object item, object value)
+        {
+            ((TradeItem)(item)).CreateTime = ((string)(value));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTradeItemState(object item, object value)
+        {
+            ((TradeItem)(item)).TradeState = ((string)(value));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTradeItemOperations(object item, object value)
+        {
+            ((TradeItem)(item)).Operations = ((string)(value));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTradeItemSellerNick(object item, object value)
+        {
+            ((TradeItem)(item)).SelerNick = ((string)(value));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTradeItemShopName(object item, object value)
+        {
+            ((TradeItem)(item)).ShopName = ((string)(value));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTradeItemTradeNo(object item, object value)
+        {
+            ((TradeItem)(item)).TradeNo = ((string)(value));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTradeItemTitle(object item, object value)
+        {
+            ((TradeItem)(item)).Title = ((string)(value));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTradeItemPrice(object item, object value)
+        {
+            ((TradeItem)(item)).Price = ((string)(value));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTradeItemActualFee(object item, object value)
+        {
+            ((TradeItem)(item)).ActualFee = ((string)(value));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetTradeItemPrice(object item)
+        {
+            return ((TradeItem)(item)).Price;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetTradeItemActualFee(object item)
+        {
+            return ((TradeItem)(item)).ActualFee;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetTradeOperations(object item)
+        {
+            return ((TradeItem)(item)).Operations;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetProgressBarMaximum(object progressBar, int maximum)
+        {
+            ((ProgressBar)(progressBar)).Maximum = maximum;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetProgressBarValue(object progressBar, int value)
+        {
+            ((ProgressBar)(progressBar)).Value = value;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool GetControlVisible(object control)
+        {
+            return ((Control)(control)).Visible;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void RefreshControl(object control)
+        {
+            ((Control)(control)).Refresh();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool GoBackWebBrowser(object browser)
+        {
+            return ((WebBrowser)(browser)).GoBack();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool GoForwardGeckoBrowser(object browser)
+        {
+            return ((GeckoWebBrowser)(browser)).GoForward();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool GoForwardWebBrowser(object browser)
+        {
+            return ((WebBrowser)(browser)).GoForward();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool GetGeckoCanGoBack(object browser)
+        {
+            return ((GeckoWebBrowser)(browser)).CanGoBack;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool GetWebBrowserCanGoBack(object browser)
+        {
+            return ((WebBrowser)(browser)).CanGoBack;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetTabCount(object tabControl)
+        {
+            return ((TabControl)(tabControl)).TabCount;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ClearControlList(object list)
+        {
+            ((List<Control>)(list)).Clear();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ClearTabPages(object tabPages)
+        {
+            ((TabControl.TabPageCollection)(tabPages)).Clear();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool IsControlDisposed(object control)
+        {
+            return ((Control)(control)).IsDisposed;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SleepThread(int milliseconds)
+        {
+            Thread.Sleep(milliseconds);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object InvokeOnControl(object control, object method)
+        {
+            return ((Control)(control)).Invoke(((Delegate)(method)));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object BeginInvokeOnControl(object control, object method)
+        {
+            return ((Control)(control)).BeginInvoke(((Delegate)(method)));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ShowMessage(object text)
+        {
+            MessageBox.Show(((string)(text)));
+        }
     }
 }

@@ -20,30 +20,32 @@ namespace App.Shell
         private bool activeFlag;
         private object resourceHandle;
         private object statusState;
-        private object zoomState;
-        private object printState;
-        private object addressBar;
-        private object backButton;
-        private object forwardButton;
-        private object reloadButton;
-        private object refreshButton;
-        private object homeButton;
-        private object favoritesButton;
-        private object deleteButton;
+        private ToolStripLabel zoomState;
+        private ToolStripSeparator printState;
+        private ToolStripComboBox addressBar;
+        private ToolStripButton backButton;
+        private ToolStripSeparator forwardButton;
+        private ToolStripButton reloadButton;
+        private ToolStripButton refreshButton;
+        private ToolStripButton homeButton;
+        private ToolStripButton favoritesButton;
+        private ToolStripButton deleteButton;
         private object toolState;
-        private object progressBar;
-        private object tabSelector;
+        private ToolStrip navigationStrip;
+        private ToolStripButton disposeButton;
+        private ToolStripButton progressBar;
+        private ToolStripButton tabSelector;
         private object selectedTabIndex;
         private object closeButton;
-        private object newTabButton;
-        private object cookieValue;
+        private ToolStripStatusLabel newTabButton;
+        private ToolStripStatusLabel cookieValue;
         private object busyFlag;
         private object autoRefreshToggle;
         private object cacheState;
-        private object scriptHost;
-        private object profileState;
-        private object userState;
-        private object sidebarState;
+        private ToolStripLabel scriptHost;
+        private ToolStripLabel profileState;
+        private ToolStripLabel userState;
+        private ToolStripStatusLabel sidebarState;
         private string currentUrl;
         private string currentCaption;
         private long ticksStore;
@@ -224,6 +226,86 @@ namespace App.Shell
         private void OnRequestProgressChanged(object sender, GeckoRequestProgressEventArgs e)
         {
            
+        }
+
+        // Constructor hook of the obfuscator; nothing is left to run.
+        partial void PrepareControl(BrowserPanel panel);
+
+        private void DisposeContainer(object control, bool disposing)
+        {
+            base.Dispose(disposing);
+        }
+
+        private void OnKeyDown(object sender, KeyEventArgs e)
+        {
+            // Return opens the address bar's text in a new tab, the way OnLoad opens Url.
+            if (e.KeyCode != Keys.Return || IsEmptyText(GetItemText(this.addressBar)))
+            {
+                return;
+            }
+            GeckoWebBrowser browser = this.CreateBrowserTab();
+            browser.Navigate((string)GetItemText(this.addressBar));
+            SetItemEnabled(this.refreshButton, true);
+            SetItemEnabled(this.reloadButton, true);
+        }
+
+        private void OnFormSubmit(object sender, DomEventArgs e)
+        {
+            // What the panel did with a submitted form is lost; the submit goes on unchanged.
+        }
+
+        private void ExtractPageContent(object sender, DomEventArgs e)
+        {
+            // The trade list is read from every loaded page (ParseTradeItems stops when the page
+            // has no list); the counting runs on a pool thread and posts its summary back.
+            this.ParseTradeItems((GeckoWebBrowser)sender);
+            QueueWorkItem(new WaitCallback(this.CountTradeItems), null);
+        }
+
+        private void OnNewWindow(object sender, GeckoCreateWindowEventArgs e)
+        {
+            // A page that opens a window gets a new tab.
+            this.CreateBrowserTab();
+            SetItemEnabled(this.refreshButton, true);
+            SetItemEnabled(this.reloadButton, true);
+        }
+
+        private void OnTabDocumentCompleted(object sender, GeckoDocumentCompletedEventArgs e)
+        {
+            // The address bar and the back/forward buttons follow the selected tab only.
+            int index = GetSelectedTabIndex(this.selectedTabIndex);
+            if (index < 0 || index >= this.controls.Count || this.controls[index] != sender)
+            {
+                return;
+            }
+            if (e.Uri != null)
+            {
+                SetItemText(this.addressBar, e.Uri.ToString());
+            }
+            this.RefreshBrowserState();
+        }
+
+        private void OnNavigated(object sender, EventArgs e)
+        {
+            // The tab page shows the title of the page in its browser.
+            object page = GetParentControl(sender);
+            if (page != null)
+            {
+                SetControlText(page, GetGeckoDocumentTitle(sender));
+            }
+        }
+
+        // The three totals CountTradeItems gathers and posts back to the panel's thread.
+        private sealed class OrderCounters
+        {
+            public int wpay;
+            public int ShipCount;
+            public int wpingjia;
+
+            public void ShowSummary()
+            {
+                ShowMessage(string.Format("{0} / {1} / {2}", this.wpay, this.ShipCount, this.wpingjia));
+            }
         }
     }
 }

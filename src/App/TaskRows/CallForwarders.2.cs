@@ -11,12 +11,9 @@ using PasswordDialogs;
 
 
 using ZenroNex;
-using ZenroNex.Forms;
 using ZenroNex.Controls;
-using ZenroNex.Lists;
 
 using PaintFramework;
-using ZenroNex.Helpers;
 using ZenroNex.Controls.Combox;
 
 namespace App.TaskRows

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using VeldeLia.Data;
-using VeldeLia.MPanel;
 using ZenroNex.Controls.Combox;
 
 namespace VeldeLia.MTalk

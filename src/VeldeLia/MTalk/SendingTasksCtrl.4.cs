@@ -1,6 +1,5 @@
 using ZenroNex.Controls.Combox;
 using VeldeLia.MTalk;
-using VeldeLia.Public;
 using VeldeLia.TaskCtrls;
 using System;
 using System.Collections;

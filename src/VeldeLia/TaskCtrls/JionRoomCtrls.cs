@@ -2,16 +2,11 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using ESPlus.Application.Basic;
-using ESPlus.FileTransPort;
 using ESPlus.Rapid;
 using ESPlus.Serialization;
 using VeldeLia;
-using BigPictureDemo;
-using BaseCtrls;
-using ESPlus.Application.Basic.Client;
 using ESPlus.Application.Basic.Server;
 using ESFramework.Server;
-using ESFramework.Client;
 using ESFramework;
 
 namespace VeldeLia.TaskCtrls
@@ -28,6 +23,17 @@ namespace VeldeLia.TaskCtrls
         private App.Ui2.ChatWorkspace chatWorkspace;
         private TDHallCtrls hallCtrls;
         private static System.Threading.WaitCallback refreshRoomCallback;
+
+        public JionRoomCtrls()
+        {
+            InitializeComponent();
+            // A join request raises the status callback (enter), leaving a room raises the error
+            // callback (back to the hall), and server messages arrive at HandleInformation.
+            RoomCommands.RoomCommandHandler c = RoomCommands.RoomCommandHandler.GetInstance();
+            c.AddStatusCallback(new ESBasic.CbGeneric<string, string>(OnEnterRoom));
+            c.AddErrorCallback(new ESBasic.CbGeneric<string, string>(ShowHall));
+            c.AddMessageListener(new ESBasic.CbGeneric<string, int, byte[]>(HandleInformation));
+        }
 
         private void ShowHall(string a, string b)
         {
@@ -379,7 +385,7 @@ namespace VeldeLia.TaskCtrls
 
         internal static WaitResult GetWaitResult(object a)
         {
-            return ((App.Waiting.WaitPanel)a).GetState();
+            return ((App.Waiting.WaitPanel)a).State;
         }
 
         internal static object GetCurrentRoom(object a)

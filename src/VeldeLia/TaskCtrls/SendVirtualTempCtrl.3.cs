@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using VeldeLia.Tasks;
 using System.Runtime.CompilerServices;
 using System.Runtime;
 using CCWin.SkinClass;
@@ -12,7 +11,6 @@ using ESPlus.Application.CustomizeInfo.Passive;
 using ESPlus.Rapid;
 using ESPlus.Serialization;
 using ZenroNex.Controls.Combox;
-using VeldeLia.Tasks.ReleaseTasks; 
 namespace VeldeLia.TaskCtrls
 {
     public partial class SendVirtualTempCtrl : UserControl

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using CCWin.SkinClass;
 using System.Runtime.CompilerServices;
 
 namespace ZenroNex.Controls

@@ -231,6 +231,14 @@ namespace ZenroNex.Controls
         }
 
         /// <summary>
+        /// Stands in for the obfuscator's call proxy in the constructor, which stood for the base
+        /// Form constructor; C# runs that constructor already, so nothing is left to do.
+        /// </summary>
+        internal static void a5YuuP8FigwUPpueOGKu(object form)
+        {
+        }
+
+        /// <summary>
         /// Each helper below takes object and casts it to the type it needs. A wrong type throws
         /// InvalidCastException. A null passes the cast, then throws NullReferenceException on
         /// member access.

@@ -98,7 +98,7 @@ namespace ZenroNex.Controls
         /// </summary>
         private void DisplayIcon()
         {
-            if (this.connectResult != ConnectResult.ConnectSucceed)
+            if (this.connectResult != ConnectResult.Succeed)
             {
                 this.pictureBox_Mic.BackgroundImage = this.imageList_Mic.Images[2];
                 this.toolTip.SetToolTip(this.pictureBox_Mic, this.connectResult.ToString());

@@ -69,6 +69,15 @@ namespace ZenroNex.Data
                 return DPVer;
             }
         }
+
+        /// <summary>
+        /// The prefix a parameter name takes in SQL text; the same value as DPVer.
+        /// </summary>
+        protected virtual string ParameterVersion
+        {
+            get { return this.DPVer; }
+            set { this.DPVer = value; }
+        }
         /// <summary>
         /// 创建数据库连接
         /// </summary>

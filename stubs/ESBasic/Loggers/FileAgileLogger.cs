@@ -5,6 +5,10 @@ using System.Text;
 
 namespace ESBasic.Loggers
 {
+    /// <summary>
+    /// Appends lines to the file at the path (a path naming a folder gets a file per day in it).
+    /// A failure to write is dropped: logging never throws into the caller.
+    /// </summary>
     public class FileAgileLogger : IAgileLogger, IDisposable
     {
         private readonly object locker = new object();
@@ -13,7 +17,8 @@ namespace ESBasic.Loggers
 
         public FileAgileLogger(string filePath)
         {
-            this.filePath = filePath;
+            bool isFolder = Directory.Exists(filePath) || filePath.EndsWith(Path.DirectorySeparatorChar.ToString()) || filePath.EndsWith("/");
+            this.filePath = isFolder ? Path.Combine(filePath, DateTime.Now.ToString("yyyy-MM-dd") + ".log") : filePath;
             this.MaxLength4ChangeFile = long.MaxValue;
         }
 
@@ -39,21 +44,30 @@ namespace ESBasic.Loggers
         {
             lock (this.locker)
             {
-                if (this.writer == null)
+                try
                 {
-                    string dir = Path.GetDirectoryName(Path.GetFullPath(this.filePath));
-                    if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
-                    this.writer = new StreamWriter(new FileStream(this.filePath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite), Encoding.UTF8);
-                    this.writer.AutoFlush = true;
+                    this.WriteLocked(line);
                 }
-                this.writer.WriteLine(line);
-                if (this.writer.BaseStream.Length > this.MaxLength4ChangeFile)
-                {
-                    this.writer.Dispose();
-                    this.writer = null;
-                    string moved = this.filePath + "." + DateTime.Now.ToString("yyyyMMddHHmmssfff");
-                    File.Move(this.filePath, moved);
-                }
+                catch (IOException) { }
+                catch (UnauthorizedAccessException) { }
+            }
+        }
+
+        private void WriteLocked(string line)
+        {
+            if (this.writer == null)
+            {
+                string dir = Path.GetDirectoryName(Path.GetFullPath(this.filePath));
+                if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
+                this.writer = new StreamWriter(new FileStream(this.filePath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite), Encoding.UTF8);
+                this.writer.AutoFlush = true;
+            }
+            this.writer.WriteLine(line);
+            if (this.writer.BaseStream.Length > this.MaxLength4ChangeFile)
+            {
+                this.writer.Dispose();
+                this.writer = null;
+                File.Move(this.filePath, this.filePath + "." + DateTime.Now.ToString("yyyyMMddHHmmssfff"));
             }
         }
 

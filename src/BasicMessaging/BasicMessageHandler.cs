@@ -1,0 +1,7 @@
+namespace BasicMessaging
+{
+    // SKELETON
+    internal class BasicMessageHandler : Catalog.IMessageHandler
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Catalog
+{
+    // SKELETON
+    internal interface IMessageHandler
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace CustomizeClient
+{
+    // SKELETON
+    internal class CustomizeOutterClient : ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter
+    {
+    }
+}

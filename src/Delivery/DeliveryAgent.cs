@@ -1,0 +1,7 @@
+namespace Delivery
+{
+    // SKELETON
+    internal class DeliveryAgent : LoggerBinding.ILoggerBinding
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ESFramework.Server
+{
+    // SKELETON
+    internal interface IServerHost
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ESFramework.Server.UserManagement
+{
+    // SKELETON
+    public interface IUserManager
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ESPlus.Advanced
+{
+    // SKELETON
+    public interface IAdvancedController
+    {
+    }
+}

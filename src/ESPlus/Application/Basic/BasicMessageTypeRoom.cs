@@ -1,0 +1,7 @@
+namespace ESPlus.Application.Basic
+{
+    // SKELETON
+    public class BasicMessageTypeRoom : ESPlus.Core.BaseMessageTypeRoom
+    {
+    }
+}

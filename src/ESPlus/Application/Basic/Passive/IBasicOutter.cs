@@ -1,0 +1,7 @@
+namespace ESPlus.Application.Basic.Passive
+{
+    // SKELETON
+    public interface IBasicOutter
+    {
+    }
+}

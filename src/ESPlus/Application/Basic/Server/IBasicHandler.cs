@@ -1,0 +1,7 @@
+namespace ESPlus.Application.Basic.Server
+{
+    // SKELETON
+    public interface IBasicHandler
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ESPlus.Application
+{
+    // SKELETON
+    public class BlobFragmentContract
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ESPlus.Application.CustomizeInfo
+{
+    // SKELETON
+    public interface IIntegratedCustomizeHandler : ICustomizeHandler
+    {
+    }
+}

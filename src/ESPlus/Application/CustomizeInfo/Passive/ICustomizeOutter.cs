@@ -1,0 +1,7 @@
+namespace ESPlus.Application.CustomizeInfo.Passive
+{
+    // SKELETON
+    public interface ICustomizeOutter
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ESPlus.Application.CustomizeInfo.Server
+{
+    // SKELETON
+    public interface ICustomizeController
+    {
+    }
+}

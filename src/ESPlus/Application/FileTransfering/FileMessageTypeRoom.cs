@@ -1,0 +1,7 @@
+namespace ESPlus.Application.FileTransfering
+{
+    // SKELETON
+    public class FileMessageTypeRoom : ESPlus.Core.BaseMessageTypeRoom
+    {
+    }
+}

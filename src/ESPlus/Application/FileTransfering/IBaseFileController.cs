@@ -1,0 +1,7 @@
+namespace ESPlus.Application.FileTransfering
+{
+    // SKELETON
+    public interface IBaseFileController
+    {
+    }
+}

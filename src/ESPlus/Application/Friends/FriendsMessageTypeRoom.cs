@@ -1,0 +1,7 @@
+namespace ESPlus.Application.Friends
+{
+    // SKELETON
+    public class FriendsMessageTypeRoom : ESPlus.Core.BaseMessageTypeRoom
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ESPlus.Application.Group
+{
+    // SKELETON
+    public class GroupMessageTypeRoom : ESPlus.Core.BaseMessageTypeRoom
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ESPlus.Application.Group.Passive
+{
+    // SKELETON
+    public interface IGroupOutter
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ESPlus.Application.P2PSession.Passive
+{
+    // SKELETON
+    public interface IP2PController
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ESPlus.Rapid
+{
+    // SKELETON
+    public interface IRapidPassiveEngine
+    {
+    }
+}

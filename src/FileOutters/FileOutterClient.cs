@@ -1,0 +1,7 @@
+namespace FileOutters
+{
+    // SKELETON
+    internal class FileOutterClient : ESPlus.Application.FileTransfering.Passive.IFileOutter
+    {
+    }
+}

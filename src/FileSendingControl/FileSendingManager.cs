@@ -1,0 +1,7 @@
+namespace FileSendingControl
+{
+    // SKELETON
+    internal class FileSendingManager
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace FriendsClient
+{
+    // SKELETON
+    internal class FriendsOutterClient : ESPlus.Application.Friends.Passive.IFriendsOutter
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace FriendsMessaging
+{
+    // SKELETON
+    internal class FriendsMessageHandler : Catalog.IMessageHandler
+    {
+    }
+}

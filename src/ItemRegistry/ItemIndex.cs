@@ -1,0 +1,7 @@
+namespace ItemRegistry
+{
+    // SKELETON
+    internal class ItemIndex : Lookups.IItemProvider
+    {
+    }
+}

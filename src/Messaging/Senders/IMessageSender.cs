@@ -1,0 +1,7 @@
+namespace Messaging.Senders
+{
+    // SKELETON
+    internal interface IMessageSender
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ng11xE5yMUEenitIjOy
+{
+    // SKELETON
+    internal abstract class ResumableTransferBase
+    {
+    }
+}

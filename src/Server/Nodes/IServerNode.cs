@@ -1,0 +1,7 @@
+namespace Server.Nodes
+{
+    // SKELETON
+    internal interface IServerNode
+    {
+    }
+}

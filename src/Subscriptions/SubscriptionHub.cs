@@ -1,0 +1,7 @@
+namespace Subscriptions
+{
+    // SKELETON
+    internal class SubscriptionHub : ValueObserver.IValueObserver
+    {
+    }
+}

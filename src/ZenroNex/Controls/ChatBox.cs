@@ -1,0 +1,249 @@
+// Stands in for the lost chat text box: a RichTextBox that shows and edits ChatBoxContent, with the
+// built-in emotions and pasted pictures embedded as pictures in the text.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+namespace ZenroNex.Controls
+{
+    public enum ChatBoxContextMenuMode
+    {
+        None,
+        ForInput,
+        ForOutput
+    }
+
+    public class ChatBox : RichTextBox
+    {
+        private const char ObjectChar = '\uFFFC';
+        private Dictionary<uint, Image> emotions = new Dictionary<uint, Image>();
+        // The pictures in the box, in text order: a uint is an emotion index, an Image a foreign picture.
+        private readonly List<object> pictures = new List<object>();
+        private ChatBoxContextMenuMode contextMenuMode;
+
+        public ChatBox()
+        {
+            this.DetectUrls = true;
+        }
+
+        public bool PopoutImageWhenDoubleClick { get; set; }
+
+        public ChatBoxContextMenuMode ContextMenuMode
+        {
+            get { return this.contextMenuMode; }
+            set
+            {
+                this.contextMenuMode = value;
+                this.ContextMenuStrip = this.BuildMenu(value);
+            }
+        }
+
+        /// <summary>Gives the built-in emotions, by index.</summary>
+        public void Initialize(Dictionary<uint, Image> defaultEmotions)
+        {
+            this.emotions = defaultEmotions ?? new Dictionary<uint, Image>();
+        }
+
+        public void AppendRichText(string text, Font font, Color color)
+        {
+            this.Select(this.TextLength, 0);
+            this.SelectionFont = font;
+            this.SelectionColor = color;
+            this.SelectedText = text;
+        }
+
+        public void AppendChatBoxContent(ChatBoxContent content)
+        {
+            if (content == null)
+            {
+                return;
+            }
+            Font font = content.Font ?? this.Font;
+            StringBuilder run = new StringBuilder();
+            for (int i = 0; i < content.Text.Length; i++)
+            {
+                uint pos = (uint)i;
+                uint emotion;
+                Image image;
+                if (content.EmotionDictionary.TryGetValue(pos, out emotion))
+                {
+                    this.FlushRun(run, font, content.Color);
+                    this.Select(this.TextLength, 0);
+                    this.InsertDefaultEmotion(emotion);
+                }
+                else if (content.ForeignImageDictionary.TryGetValue(pos, out image))
+                {
+                    this.FlushRun(run, font, content.Color);
+                    this.Select(this.TextLength, 0);
+                    this.InsertImage(image);
+                }
+                else
+                {
+                    run.Append(content.Text[i]);
+                }
+            }
+            this.FlushRun(run, font, content.Color);
+        }
+
+        public void InsertDefaultEmotion(uint emotionIndex)
+        {
+            Image image;
+            if (this.emotions.TryGetValue(emotionIndex, out image))
+            {
+                this.InsertPicture(image, emotionIndex);
+            }
+        }
+
+        public void InsertImage(Image image)
+        {
+            if (image != null)
+            {
+                this.InsertPicture(image, image);
+            }
+        }
+
+        /// <summary>The box's text, font, colour and pictures as one message.</summary>
+        public ChatBoxContent GetContent()
+        {
+            ChatBoxContent content = new ChatBoxContent(string.Empty, this.Font, this.ForeColor);
+            StringBuilder text = new StringBuilder();
+            string raw = this.Text;
+            int picture = 0;
+            for (int i = 0; i < raw.Length; i++)
+            {
+                if (raw[i] == ObjectChar && picture < this.pictures.Count)
+                {
+                    object item = this.pictures[picture++];
+                    if (item is uint)
+                    {
+                        content.EmotionDictionary[(uint)text.Length] = (uint)item;
+                    }
+                    else
+                    {
+                        content.ForeignImageDictionary[(uint)text.Length] = (Image)item;
+                    }
+                    text.Append(' ');
+                }
+                else
+                {
+                    text.Append(raw[i]);
+                }
+            }
+            content.Text = text.ToString();
+            return content;
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            if (this.TextLength == 0)
+            {
+                this.pictures.Clear();
+            }
+            base.OnTextChanged(e);
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (!this.PopoutImageWhenDoubleClick || this.SelectionLength != 1 || this.SelectedText != ObjectChar.ToString())
+            {
+                return;
+            }
+            int index = this.CountPicturesBefore(this.SelectionStart);
+            if (index < this.pictures.Count)
+            {
+                object item = this.pictures[index];
+                Image image = item is uint ? (this.emotions.ContainsKey((uint)item) ? this.emotions[(uint)item] : null) : (Image)item;
+                if (image != null)
+                {
+                    new ImageForm(image).Show();
+                }
+            }
+        }
+
+        private void FlushRun(StringBuilder run, Font font, Color color)
+        {
+            if (run.Length > 0)
+            {
+                this.AppendRichText(run.ToString(), font, color);
+                run.Length = 0;
+            }
+        }
+
+        private int CountPicturesBefore(int position)
+        {
+            string raw = this.Text;
+            int count = 0;
+            for (int i = 0; i < position && i < raw.Length; i++)
+            {
+                if (raw[i] == ObjectChar)
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        /// <summary>Puts the picture at the caret as an embedded PNG and records what it stands for.</summary>
+        private void InsertPicture(Image image, object item)
+        {
+            this.pictures.Insert(Math.Min(this.CountPicturesBefore(this.SelectionStart), this.pictures.Count), item);
+            byte[] png;
+            using (MemoryStream ms = new MemoryStream())
+            {
+                new Bitmap(image).Save(ms, ImageFormat.Png);
+                png = ms.ToArray();
+            }
+            StringBuilder rtf = new StringBuilder();
+            // Sizes in twips: 15 per pixel at 96 dpi.
+            rtf.AppendFormat(@"{{\rtf1{{\pict\pngblip\picw{0}\pich{1}\picwgoal{2}\pichgoal{3} ", image.Width, image.Height, image.Width * 15, image.Height * 15);
+            foreach (byte b in png)
+            {
+                rtf.Append(b.ToString("x2"));
+            }
+            rtf.Append("}}");
+            this.SelectedRtf = rtf.ToString();
+        }
+
+        private ContextMenuStrip BuildMenu(ChatBoxContextMenuMode mode)
+        {
+            if (mode == ChatBoxContextMenuMode.None)
+            {
+                return null;
+            }
+            ContextMenuStrip menu = new ContextMenuStrip();
+            if (mode == ChatBoxContextMenuMode.ForInput)
+            {
+                menu.Items.Add("剪切", null, delegate { this.Cut(); });
+            }
+            menu.Items.Add("复制", null, delegate { this.Copy(); });
+            if (mode == ChatBoxContextMenuMode.ForInput)
+            {
+                menu.Items.Add("粘贴", null, delegate { this.Paste(); });
+            }
+            menu.Items.Add("全选", null, delegate { this.SelectAll(); });
+            if (mode == ChatBoxContextMenuMode.ForOutput)
+            {
+                menu.Items.Add("清屏", null, delegate { this.Clear(); });
+            }
+            return menu;
+        }
+    }
+
+    public class LinkClickingEventArgs : EventArgs
+    {
+        public LinkClickingEventArgs(string link)
+        {
+            this.Link = link;
+        }
+
+        public string Link { get; private set; }
+
+        /// <summary>Set by a handler that has dealt with the link.</summary>
+        public bool Handle { get; set; }
+    }
+}
