@@ -266,17 +266,17 @@ namespace FileTransferReceiving
 
 		internal static object GetStreamFromSource(object a)
 		{
-			return ((Journal.JournalEntry)a).get_Owner();
+			return ((Journal.JournalEntry)a).Owner;
 		}
 
 		internal static object GetSourcePath(object a)
 		{
-			return ((Journal.JournalEntry)a).get_Tag();
+			return ((Journal.JournalEntry)a).Tag;
 		}
 
 		internal static ulong GetSourceLength(object a)
 		{
-			return ((Journal.JournalEntry)a).get_Revision();
+			return ((Journal.JournalEntry)a).Revision;
 		}
 
 		internal static long SeekStream(object a, long b, SeekOrigin c)
@@ -286,7 +286,7 @@ namespace FileTransferReceiving
 
 		internal static ulong GetSourcePosition(object a)
 		{
-			return ((Journal.JournalEntry)a).get_Sequence();
+			return ((Journal.JournalEntry)a).Sequence;
 		}
 
 		internal static byte GetPackageIndex(object a)

@@ -331,11 +331,11 @@ namespace RoomCommands
                     return;
                 }
 
-                string roomId = GetRoomExternalId(GetRoom());
+                string roomId = (string)GetRoomExternalId(GetRoom());
                 // Falls back to the plain room id when no external id is set.
                 if(IsTextEmpty(roomId))
                 {
-                    roomId = GetRoomId(GetRoom());
+                    roomId = (string)GetRoomId(GetRoom());
                 }
 
                 // roomId fills two argument slots, 0 and 2. The argument order must match the

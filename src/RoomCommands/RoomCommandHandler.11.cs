@@ -317,7 +317,7 @@ namespace RoomCommands
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void RaisePropertyChanged(object a, object b)
         {
-            ((VeldeLia.Models.ModelEntity<RoomCommandHandler>)a).OnPropertyChanged((string)b);
+            ((RoomCommandHandler)a).OnPropertyChanged((string)b);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -449,7 +449,7 @@ namespace RoomCommands
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void RaisePropertyChanging(object a, object b)
         {
-            ((VeldeLia.Models.ModelEntity<RoomCommandHandler>)a).OnPropertyChanging((string)b);
+            ((RoomCommandHandler)a).OnPropertyChanging((string)b);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -523,6 +523,354 @@ namespace RoomCommands
         internal static System.Type GetTypeFromRuntimeHandle(System.RuntimeTypeHandle handle)
         {
             return System.Type.GetTypeFromHandle(handle);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SendPassiveBytes(object a, int b, object c)
+        {
+            ((ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter)a).Send(b, (byte[])c);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SendPassiveTextBytes(object a, object b, int c, object e)
+        {
+            ((ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter)a).Send((string)b, c, (byte[])e);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetSecurityLogEnabled(object a, bool b)
+        {
+            ((ESPlus.Rapid.IRapidPassiveEngine)a).SecurityLogEnabled = b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object InitializePassiveEngine(object a, object b, object c, object e, int g, object h)
+        {
+            return ((ESPlus.Rapid.IRapidPassiveEngine)a).Initialize((string)b, (string)c, (string)e, g, (ESPlus.Application.CustomizeInfo.ICustomizeHandler)h);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static ESPlus.Application.Basic.LogonResult GetLogonResult(object a)
+        {
+            return ((ESPlus.Application.Basic.LogonResponse)a).LogonResult;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetLogonFailureCause(object a)
+        {
+            return ((ESPlus.Application.Basic.LogonResponse)a).FailureCause;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetRoomServiceInstance()
+        {
+            return Runtime.RuntimeIdentity.macAddress;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetSharedInstance()
+        {
+            return RoomCommandHandler.GetInstance();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object SerializeCompact(object a, object b, object c)
+        {
+            return ((ESPlus.Serialization.ICompactSerializer)a).Serialize((System.Type)b, c);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object DecodeBytes(object a, object b)
+        {
+            return ((System.Text.Encoding)a).GetString((byte[])b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object FormatText(object a, object b, object c, object e)
+        {
+            return string.Format((string)a, b, c, e);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object ConcatText(object a, object b)
+        {
+            return (string)a + (string)b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool IsTextEmpty(object a)
+        {
+            return string.IsNullOrEmpty((string)a);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool IsTextNotEqual(object a, object b)
+        {
+            return (string)a != (string)b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static System.DateTime GetCurrentTime()
+        {
+            return System.DateTime.Now;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int NextRandomInRange(object a, int b, int c)
+        {
+            return ((System.Random)a).Next(b, c);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool QueueWorkItem(object a, object b)
+        {
+            return System.Threading.ThreadPool.QueueUserWorkItem((System.Threading.WaitCallback)a, b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static System.Windows.Forms.DialogResult ShowMessageBox(object a)
+        {
+            return System.Windows.Forms.MessageBox.Show((string)a);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static System.Windows.Forms.DialogResult ShowMessageBoxEx(object a)
+        {
+            return CCWin.MessageBoxEx.Show((string)a);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static System.Windows.Forms.DialogResult ShowFormDialog(object a)
+        {
+            return ((System.Windows.Forms.Form)a).ShowDialog();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetGrabHandlerInstance()
+        {
+            return TaskGrabber.FormManager2.GetInstance();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void HandleGrabTask(object a, object b)
+        {
+            ((TaskGrabber.FormManager2)a).CloseFormsForGrabTask((VeldeLia.GrabTaskPacket)b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void AttachGrabForm(object a, object b)
+        {
+            ((TaskGrabber.FormManager2)a).TrackForm((System.Windows.Forms.Form)b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void HandleGrabTaskEvent(object a, object b)
+        {
+            ((TaskGrab.Ui.GrabTaskForm)a).SetCurrentTaskPacket((VeldeLia.GrabTaskPacket)b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetNodeSelection(object a)
+        {
+            return ((RoomBroadcast.BroadcastForm)a).GetRoomTree();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetTreeViewNodes(object a)
+        {
+            return ((System.Windows.Forms.TreeView)a).Nodes;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetNodeChildren(object a)
+        {
+            return ((System.Windows.Forms.TreeNode)a).Nodes;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void AddNodeToCollection(object a, object b)
+        {
+            ((System.Windows.Forms.TreeNodeCollection)a).Add((System.Windows.Forms.TreeNode)b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetNodeStateImage(object a, int b)
+        {
+            ((System.Windows.Forms.TreeNode)a).StateImageIndex = b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ExpandAllNodes(object a)
+        {
+            ((System.Windows.Forms.TreeNode)a).ExpandAll();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SuspendControlLayout(object a)
+        {
+            ((System.Windows.Forms.Control)a).SuspendLayout();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ResumeControlLayout(object a)
+        {
+            ((System.Windows.Forms.Control)a).ResumeLayout();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object CurrentEnumeratedItem(object a)
+        {
+            return ((System.Collections.IEnumerator)a).Current;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetRoomNodeCount(object a)
+        {
+            return ((global::ColorControls.ColorListBox.ItemCollection2)a).GetCount();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void BindRoomNode(object a, object b)
+        {
+            ((global::ColorControls.ColorListBox.ItemCollection2)a).AddItem((MemberModels.TaskNode)b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void RefreshRoomNodeBinder(object a)
+        {
+            ((global::ColorControls.ColorListBox.ItemCollection2)a).ClearItems();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ReloadRoomPanel(object a)
+        {
+            ((global::ColorControls.ColorListBox)a).SuspendUpdate();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ShowRoomPanel(object a)
+        {
+            ((global::ColorControls.ColorListBox)a).ResumeUpdate();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void RefreshPanel(object a)
+        {
+            ((global::ColorControls.ColorListBox)a).Invalidate();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetRoomNodeValue(object a)
+        {
+            return ((MemberModels.TaskNode)a).Children;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetRoomNodeSubItems(object a)
+        {
+            return ((MemberModels.TaskNode)a).GetLabel();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetRoomNodeKey(object a, object b)
+        {
+            ((MemberModels.TaskNode)a).SetLabel((string)b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetRoomNodeText(object a, object b)
+        {
+            ((MemberModels.TaskNode)a).Text = (string)b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void AddRoomNodeItem(object a, object b)
+        {
+            ((MemberModels.TaskNode)a).SetTag(b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetRoomNodeMemberVip(object a, VeldeLia.MemberVIP b)
+        {
+            ((MemberModels.TaskNode)a).SetMemberRole(b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetRoomNodeIndex(object a, int b)
+        {
+            ((MemberModels.TaskNode)a).SetImageMode(b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetRoomNodeFlag(object a, bool b)
+        {
+            ((MemberModels.TaskNode)a).SetHighlighted(b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetSessionLocked(object a, bool b)
+        {
+            ((MemberModels.TaskNode)a).SetCollapsible(b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool CheckRoomNodeFlag(object a)
+        {
+            return ((MemberModels.TaskNode)a).GetCollapsible();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetQueueEnabled(object a, bool b)
+        {
+            ((MemberModels.TaskNode)a).SetShowBadge(b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ResetQueue(object a)
+        {
+            ((MemberModels.TaskNode)a).RefreshBounds();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ClearMicQueue(object a)
+        {
+            ((MemberModels.TaskNode)a).RegisterWithParent();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object EnumerateChildren(object a)
+        {
+            return ((System.Collections.IEnumerable)a).GetEnumerator();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetNodeListCount(object a)
+        {
+            return ((MemberModels.TaskNode.TaskNodeCollection)a).GetCount();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetNodeListItem(object a, int b)
+        {
+            return ((MemberModels.TaskNode.TaskNodeCollection)a)[b];
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void AddRoomNodeToList(object a, object b)
+        {
+            ((MemberModels.TaskNode.TaskNodeCollection)a).AddNode((MemberModels.TaskNode)b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetPosition(object a, int b)
+        {
+            ((MemberModels.TaskNode.TaskNodeCollection)a).RemoveAtIndex(b);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ClearRoomNodeList(object a)
+        {
+            ((MemberModels.TaskNode.TaskNodeCollection)a).SortAndNotify();
         }
     }
 }

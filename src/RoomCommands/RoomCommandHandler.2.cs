@@ -296,7 +296,7 @@ namespace RoomCommands
 
         public ICommand CreateCommand03()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand03);
+            return new DelegateCommand<CommandEventArgs>(this.ApplyTalkModeState);
         }
 
 
@@ -360,64 +360,64 @@ namespace RoomCommands
                 req.ToRoomID = toRoomID;
                 req.OperatorID = this.GetUserBelongRoom2().UserID;
                 req.UserIDs = userIDs;
-                this.SendSerialized(typeof(Passive.IPassiveHandler), req, 136);
+                this.SendSerialized(typeof(MoveToMyRoomReq), req, 136);
             }
             catch {  }
         }
 
         public ICommand CreateCommand12()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand12);
+            return new DelegateCommand<CommandEventArgs>(this.SetSubAdmin);
         }
 
         public ICommand CreateCommand13()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand13);
+            return new DelegateCommand<CommandEventArgs>(this.SetMainManager);
         }
 
         public ICommand CreateCommand14()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand14);
+            return new DelegateCommand<CommandEventArgs>(this.SetSubManager);
         }
 
         public ICommand CreateCommand15()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand15);
+            return new DelegateCommand<CommandEventArgs>(this.SetMember);
         }
 
         public ICommand CreateCommand16()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand16);
+            return new DelegateCommand<CommandEventArgs>(this.RemoveMembership);
         }
 
         public ICommand CreateCommand17()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand17);
+            return new DelegateCommand<CommandEventArgs>(this.SetGuest);
         }
 
         public ICommand CreateCommand18()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand18);
+            return new DelegateCommand<CommandEventArgs>(this.JoinSubRoom);
         }
 
         public ICommand CreateCommand19()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand19);
+            return new DelegateCommand<CommandEventArgs>(this.CopyRoomInvitation);
         }
 
         public ICommand CreateCommand20()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand20);
+            return new DelegateCommand<CommandEventArgs>(this.ShowSubRoomSettings);
         }
 
         public ICommand CreateCommand21()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand21);
+            return new DelegateCommand<CommandEventArgs>(this.CreateSubRoom);
         }
 
         public ICommand CreateCommand22()
         {
-            return new DelegateCommand<CommandEventArgs>(this.HandleCommand22);
+            return new DelegateCommand<CommandEventArgs>(this.CreateSiblingSubRoom);
         }
 
         public ICommand CreateCommand23()

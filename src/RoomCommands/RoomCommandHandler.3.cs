@@ -31,9 +31,9 @@ namespace RoomCommands
                 {
                     TreeNode node = new TreeNode((string)GetRoomName(GetRoom()));
                     bool isSubRoomExpanded = true;
-                    for (int i = 0; i < GetRoomNodeCount(GetItemCollection(SubRoomItems)); i++)
+                    for (int i = 0; i < GetRoomNodeCount(GetItemCollection(SubRoomItems())); i++)
                     {
-                        TaskNode item = (TaskNode)GetItemAt(GetItemCollection(SubRoomItems), i);
+                        TaskNode item = (TaskNode)GetItemAt(GetItemCollection(SubRoomItems()), i);
                         bool isExpanded = false;
                         VeldeLia.SubRoom itemRoom = GetNodeValue(item) as VeldeLia.SubRoom;
                         // A null filter checks every group. Otherwise only the group whose
@@ -121,28 +121,24 @@ namespace RoomCommands
             }
         }
 
-        public VeldeLia.SubRoom CurrentSubRoom
+        public VeldeLia.SubRoom CurrentSubRoom()
         {
-            get
-            {
-                return ae3feAYSG6;
-            }
-            set
-            {
-                ae3feAYSG6 = value;
-            }
+            return subRoom;
         }
 
-        public ColorListBox SubRoomItems
+        public void SetCurrentSubRoom(VeldeLia.SubRoom value)
         {
-            get
-            {
-                return profileSettings;
-            }
-            set
-            {
-                profileSettings = value;
-            }
+            subRoom = value;
+        }
+
+        public ColorListBox SubRoomItems()
+        {
+            return profileSettings;
+        }
+
+        public void SetSubRoomItems(ColorListBox value)
+        {
+            profileSettings = value;
         }
 
         public List<RoomGroup> RoomGroups

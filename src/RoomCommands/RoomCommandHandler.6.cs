@@ -252,7 +252,7 @@ internal partial class RoomCommandHandler : ModelEntity<RoomCommandHandler>
                     HandleSubRoomUpdate(a, b, c, e);
                     break;
                 case 8:
-                    HandleRoomEventPacket(a, b, c, e);
+                    HandleNewSubRoomPacket(a, b, c, e);
                     break;
                 case 9:
                     HandleMicrophonePacket(a, b, c, e);

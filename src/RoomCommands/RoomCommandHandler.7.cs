@@ -223,7 +223,7 @@ namespace RoomCommands
             {
             }
             this.connection = null;
-            ((RoomCommandHandler)GetSharedInstance()).ResetState(null);
+            ((RoomCommandHandler)GetSharedInstance()).ClearUserPowerInfo(null);
             // Listeners are told of the join attempt before the request goes out, not of its
             // result.
             this.RaiseStatus(roomID, subRoomID);

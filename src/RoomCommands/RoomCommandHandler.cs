@@ -51,10 +51,10 @@ namespace RoomCommands
         private ReleasedTaskTempPage releasedTaskTempPage;
         private OtherReleasedTaskTempPage otherReleasedTaskTempPage;
         private UserBelongRoom userBelongRoom;
-        private Chat.Forms.RoomSettingsInfo roomRights;
+        private Chat.Forms.IChatFormManager roomRights;
         private SessionStore.ChatEvent channelState;
         private SubRoom subRoom;
-        private ColorControls.ProfileSettings profileSettings;
+        private ColorControls.ColorListBox profileSettings;
         private ESPlus.Application.CustomizeInfo.ComplexCustomizeHandler complexCustomizeHandler;
         private UserGreen currentUser2;
         private bool isForbidden;
@@ -393,7 +393,7 @@ namespace RoomCommands
                 {
                     cameraIndex = 0;
                 }
-                connection = NewMultimediaManager();
+                connection = GetMultimediaManager();
                 // Fixed 320x240 capture with automatic quality adjustment turned off, so the
                 // encoded size does not vary.
                 SetCameraVideoSize(connection, new System.Drawing.Size(320, 240));

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using CCWin.SkinControl;
 using ZenroNex.Controls.Combox;
 using VeldeLia.TaskCtrls;
-using GlobalUtil;
 using RoomCommands;
 
 namespace VeldeLia.MTalk

@@ -15,8 +15,8 @@ namespace VeldeLia.TaskCtrls
             selPage.PageIndex = 1;
             selPage.StartTime = DateTime.Now.AddYears(-1);
             selPage.EndTime = DateTime.Now.AddYears(1);
-            selPage.UserId = AppSession.Current.CurrentUser.UserId;
-            AppSession.Current.ShowPage(typeof(ReleasedTaskPageCtrl), selPage, 272);
+            selPage.UserID = (string)GetUserId(LoadReleaseTasks(GetCurrentSession()));
+            SendSerializedRequest(GetCurrentSession(), GetTypeFromHandle(ResolveTypeHandle(33555375)), selPage, 272);
         }
 
 
@@ -43,15 +43,15 @@ namespace VeldeLia.TaskCtrls
             // list's item order.
             this.equipmentComboBox.SelectedIndex = (int)selPage.TaskEquipment;
             this.descriptionTextBox.SkinTxt.Text = selPage.BuyersCount.ToString();
-            this.codeTextBox.SkinTxt.Text = selPage.TaskName;
-            this.amountTextBox.SkinTxt.Text = selPage.TempTaskMoney.ToString();
+            this.codeTextBox.SkinTxt.Text = selPage.Name;
+            this.amountTextBox.SkinTxt.Text = selPage.Money.ToString();
             //
-            if (selPage.TaskScore > 0)
+            if (selPage.Scroe > 0)
             {
                 // The score is matched against each item's text, so the list must hold the
                 // number's exact string form. If nothing matches, the previous selection stays
                 // while the switch is still turned on.
-                string taskScore = selPage.TaskScore.ToString();
+                string taskScore = selPage.Scroe.ToString();
                 foreach (var k in this.categoryComboBox2.Items)
                 {
                     if (string.Equals(k.ToString(), taskScore))
@@ -69,9 +69,9 @@ namespace VeldeLia.TaskCtrls
                 this.printCheckBox.Checked = false;
             }
             //
-            if (selPage.ComplaintCount > 0)
+            if (selPage.Complaint > 0)
             {
-                string complaintCount = selPage.ComplaintCount.ToString();
+                string complaintCount = selPage.Complaint.ToString();
                 this.lockCheckBox.Checked = true;
                 foreach (var k in this.categoryComboBox.Items)
                 {
@@ -88,9 +88,9 @@ namespace VeldeLia.TaskCtrls
                 this.lockCheckBox.Checked = false;
             }
             //
-            if (selPage.SatisfactionScore > 0)
+            if (selPage.Satisfaction > 0)
             {
-                string satisfactionScore = selPage.SatisfactionScore.ToString();
+                string satisfactionScore = selPage.Satisfaction.ToString();
                 this.activeCheckBox.Checked = true;
                 foreach (var k in this.itemsComboBox.Items)
                 {
@@ -135,16 +135,16 @@ namespace VeldeLia.TaskCtrls
                 }
             }
             //
-            if (selPage.TaskGender == 1)
+            if (selPage.Gender == 1)
             {
                 this.requiredCheckBox.Checked = true;
             }
-            else if (selPage.TaskGender == 2)
+            else if (selPage.Gender == 2)
             {
                 this.autoCheckBox.Checked = true;
             }
             //
-            this.nameTextBox.SkinTxt.Text = selPage.TaskRemark;
+            this.nameTextBox.SkinTxt.Text = selPage.Remark;
         }
         #endregion
 

@@ -112,7 +112,7 @@ namespace VeldeLia.TaskCtrls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RaiseUserControlLoad(object control, object args)
 		{
-			((SendVirtualTempCtrl)control).OnLoad((EventArgs)args);
+			((SendVirtualTempCtrl)control).RaiseBaseLoad((EventArgs)args);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -385,6 +385,27 @@ namespace VeldeLia.TaskCtrls
 		internal static void SendSerializedRequest(object handler, Type type, object value, int informationType)
 		{
 			((RoomCommands.RoomCommandHandler)handler).SendSerialized(type, value, informationType);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void SendTaskCommand(object handler, Type type, object value, int informationType)
+		{
+			((RoomCommands.RoomCommandHandler)handler).SendSerialized(type, value, informationType);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void SetTaskMode(object task, int mode)
+		{
+			((OtherReleaseTask)task).Gender = mode;
+		}
+
+		/// <summary>
+		/// RaiseUserControlLoad's way to the base class's OnLoad: a static helper cannot call
+		/// base.OnLoad, and calling OnLoad itself would re-enter this class's override.
+		/// </summary>
+		private void RaiseBaseLoad(EventArgs e)
+		{
+			base.OnLoad(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
