@@ -13,6 +13,11 @@ using HXsWGlLHpKXJIKuvPgM;
 using PacketContract;
 using Rpc.Queues;
 using uRIdgTLYPVFGItpNCOC;
+using KickOutContract = SOLTADEX.Communication.Plus.Application.Basic.KickOutContract;
+using QueryOnlineContract = SOLTADEX.Communication.Plus.Application.Basic.QueryOnlineContract;
+using ResOnlineContract = SOLTADEX.Communication.Plus.Application.Basic.ResOnlineContract;
+using ResUsersContract = SOLTADEX.Communication.Plus.Application.Basic.ResUsersContract;
+using UserIpeResContract = SOLTADEX.Communication.Plus.Application.Basic.UserIpeResContract;
 
 namespace BasicClient
 {
@@ -30,6 +35,38 @@ namespace BasicClient
 			{
 				this.listener = value;
 			}
+		}
+
+		public event CbGeneric BeingKickedOut
+		{
+			add
+			{
+				this.releaseCallback = (CbGeneric)BasicOutterClient.CombineDelegates(this.releaseCallback, value);
+			}
+			remove
+			{
+				this.releaseCallback = (CbGeneric)BasicOutterClient.RemoveDelegate(this.releaseCallback, value);
+			}
+		}
+
+		public event CbGeneric BeingPushedOut
+		{
+			add
+			{
+				this.handlerCallback = (CbGeneric)BasicOutterClient.CombineDelegates(this.handlerCallback, value);
+			}
+			remove
+			{
+				this.handlerCallback = (CbGeneric)BasicOutterClient.RemoveDelegate(this.handlerCallback, value);
+			}
+		}
+
+		/// <summary>
+		/// Runs first whenever this user is forced offline (kicked or pushed out).
+		/// </summary>
+		public void SetForcedOfflineHandler(CbGeneric handler)
+		{
+			this.commonCallback = handler;
 		}
 
 		public bool IsReady

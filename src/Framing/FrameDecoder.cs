@@ -40,18 +40,18 @@ namespace Framing
             {
                 return new PeerConnection(remoteEndPoint, MessageInvalidType.MessageSizeOverflow);
             }
-            int headerLength = this._key.imethod_9();
+            int headerLength = this._key.GetHeaderLength();
             // A buffer too short to hold a header is reported as DataLacked, not InvalidHeader.
             if (buffer.Length < headerLength)
             {
                 return new PeerConnection(remoteEndPoint, MessageInvalidType.DataLacked);
             }
-            IByteStreamable header = (IByteStreamable)this._key.imethod_10(buffer, 0);
+            IByteStreamable header = (IByteStreamable)this._key.ParseHeader(buffer, 0);
             if (header == null)
             {
                 return new PeerConnection(remoteEndPoint, MessageInvalidType.InvalidHeader);
             }
-            if (header.GetKind() != this._key.imethod_8())
+            if (header.GetKind() != this._key.GetMessageKind())
             {
                 return new PeerConnection(remoteEndPoint, MessageInvalidType.InvalidToken);
             }

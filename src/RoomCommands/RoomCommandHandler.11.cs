@@ -266,38 +266,38 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetDefaultSerializer()
+        internal object GetDefaultSerializer()
         {
             return ESPlus.Serialization.CompactPropertySerializer.Default;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetCustomizeOutter(object a)
+        internal object GetCustomizeOutter(object a)
         {
             return ((ESPlus.Rapid.IRapidPassiveEngine)a).CustomizeOutter;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetUtf8Encoding()
+        internal object GetUtf8Encoding()
         {
             return System.Text.Encoding.UTF8;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetRoomId(object a)
+        internal object GetRoomId(object a)
         {
             return ((VeldeLia.Room)a).RoomID;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetEncodedBytes(object a, object b)
+        internal object GetEncodedBytes(object a, object b)
         {
             // Encoding.GetBytes throws ArgumentNullException when the string is null.
             return ((System.Text.Encoding)a).GetBytes((string)b);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object QueryCustomizeOutter(object a, int b, object c)
+        internal object QueryCustomizeOutter(object a, int b, object c)
         {
             return ((ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter)a).Query(b, (byte[])c);
         }
@@ -309,7 +309,7 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetUserId(object a)
+        internal object GetUserId(object a)
         {
             return ((VeldeLia.TBUser)a).UserID;
         }
@@ -472,19 +472,19 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetNodeValue(object a)
+        internal object GetNodeValue(object a)
         {
             return ((MemberModels.TaskNode)a).GetTag();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetSubRoomId2(object a)
+        internal object GetSubRoomId2(object a)
         {
             return ((VeldeLia.SubRoom)a).SubRoomID;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool AreStringsEqual(object a, object b)
+        internal bool AreStringsEqual(object a, object b)
         {
             // This uses ordinal, case-sensitive string ==. Two nulls compare equal, and null never
             // equals a non-null string.
@@ -526,7 +526,7 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SendPassiveBytes(object a, int b, object c)
+        internal void SendPassiveBytes(object a, int b, object c)
         {
             ((ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter)a).Send(b, (byte[])c);
         }
@@ -580,7 +580,7 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object DecodeBytes(object a, object b)
+        internal object DecodeBytes(object a, object b)
         {
             return ((System.Text.Encoding)a).GetString((byte[])b);
         }
@@ -592,13 +592,13 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ConcatText(object a, object b)
+        internal object ConcatText(object a, object b)
         {
             return (string)a + (string)b;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool IsTextEmpty(object a)
+        internal bool IsTextEmpty(object a)
         {
             return string.IsNullOrEmpty((string)a);
         }
@@ -616,7 +616,7 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int NextRandomInRange(object a, int b, int c)
+        internal int NextRandomInRange(object a, int b, int c)
         {
             return ((System.Random)a).Next(b, c);
         }
@@ -628,7 +628,7 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Windows.Forms.DialogResult ShowMessageBox(object a)
+        internal System.Windows.Forms.DialogResult ShowMessageBox(object a)
         {
             return System.Windows.Forms.MessageBox.Show((string)a);
         }
@@ -646,25 +646,25 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetGrabHandlerInstance()
+        internal object GetGrabHandlerInstance()
         {
             return TaskGrabber.FormManager2.GetInstance();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void HandleGrabTask(object a, object b)
+        internal void HandleGrabTask(object a, object b)
         {
             ((TaskGrabber.FormManager2)a).CloseFormsForGrabTask((VeldeLia.GrabTaskPacket)b);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AttachGrabForm(object a, object b)
+        internal void AttachGrabForm(object a, object b)
         {
             ((TaskGrabber.FormManager2)a).TrackForm((System.Windows.Forms.Form)b);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void HandleGrabTaskEvent(object a, object b)
+        internal void HandleGrabTaskEvent(object a, object b)
         {
             ((TaskGrab.Ui.GrabTaskForm)a).SetCurrentTaskPacket((VeldeLia.GrabTaskPacket)b);
         }
@@ -742,13 +742,13 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ReloadRoomPanel(object a)
+        internal void ReloadRoomPanel(object a)
         {
             ((global::ColorControls.ColorListBox)a).SuspendUpdate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ShowRoomPanel(object a)
+        internal void ShowRoomPanel(object a)
         {
             ((global::ColorControls.ColorListBox)a).ResumeUpdate();
         }
@@ -760,7 +760,7 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetRoomNodeValue(object a)
+        internal object GetRoomNodeValue(object a)
         {
             return ((MemberModels.TaskNode)a).Children;
         }
@@ -778,7 +778,7 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetRoomNodeText(object a, object b)
+        internal void SetRoomNodeText(object a, object b)
         {
             ((MemberModels.TaskNode)a).Text = (string)b;
         }
@@ -814,7 +814,7 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool CheckRoomNodeFlag(object a)
+        internal bool CheckRoomNodeFlag(object a)
         {
             return ((MemberModels.TaskNode)a).GetCollapsible();
         }
@@ -844,31 +844,31 @@ namespace RoomCommands
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static int GetNodeListCount(object a)
+        internal int GetNodeListCount(object a)
         {
             return ((MemberModels.TaskNode.TaskNodeCollection)a).GetCount();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetNodeListItem(object a, int b)
+        internal object GetNodeListItem(object a, int b)
         {
             return ((MemberModels.TaskNode.TaskNodeCollection)a)[b];
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AddRoomNodeToList(object a, object b)
+        internal void AddRoomNodeToList(object a, object b)
         {
             ((MemberModels.TaskNode.TaskNodeCollection)a).AddNode((MemberModels.TaskNode)b);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetPosition(object a, int b)
+        internal void SetPosition(object a, int b)
         {
             ((MemberModels.TaskNode.TaskNodeCollection)a).RemoveAtIndex(b);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ClearRoomNodeList(object a)
+        internal void ClearRoomNodeList(object a)
         {
             ((MemberModels.TaskNode.TaskNodeCollection)a).SortAndNotify();
         }

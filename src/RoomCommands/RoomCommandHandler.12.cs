@@ -27,7 +27,7 @@ namespace RoomCommands
         /// The (string) cast passes null through unchanged, but a boxed non-string value throws
         /// InvalidCastException rather than being converted with ToString.
         /// </summary>
-        internal static void SetReleasedPageUserId(object target, object value)
+        internal void SetReleasedPageUserId(object target, object value)
         {
             ((ReleasedTaskPage)target).UserID = (string)value;
         }
@@ -47,7 +47,7 @@ namespace RoomCommands
             ((ReleasedTaskPage)target).TaskPayMethods = val;
         }
 
-        internal static void SetReleasedPagePageIndex(object target, int num)
+        internal void SetReleasedPagePageIndex(object target, int num)
         {
             ((ReleasedTaskPage)target).PageIndex = num;
         }
@@ -72,47 +72,47 @@ namespace RoomCommands
             ((OtherReleasedTaskPage)target).PageIndex = num;
         }
 
-        internal static void SetReleasedPageStartTime(object target, DateTime datetime)
+        internal void SetReleasedPageStartTime(object target, DateTime datetime)
         {
             ((ReleasedTaskPage)target).StartTime = datetime;
         }
 
-        internal static void SetReleasedPageEndTime(object target, DateTime datetime)
+        internal void SetReleasedPageEndTime(object target, DateTime datetime)
         {
             ((ReleasedTaskPage)target).EndTime = datetime;
         }
 
-        internal static void SetReleasedPageIsMy(object target, bool flag)
+        internal void SetReleasedPageIsMy(object target, bool flag)
         {
             ((ReleasedTaskPage)target).IsMy = flag;
         }
 
-        internal static void SetTaskPageUserId(object target, object value)
+        internal void SetTaskPageUserId(object target, object value)
         {
             ((TaskPage)target).UserID = (string)value;
         }
 
-        internal static void SetTaskPageKey(object target, object value)
+        internal void SetTaskPageKey(object target, object value)
         {
             ((TaskPage)target).Key = (string)value;
         }
 
-        internal static void SetTaskPageStartTime(object target, DateTime datetime)
+        internal void SetTaskPageStartTime(object target, DateTime datetime)
         {
             ((TaskPage)target).StartTime = datetime;
         }
 
-        internal static void SetTaskPageEndTime(object target, DateTime datetime)
+        internal void SetTaskPageEndTime(object target, DateTime datetime)
         {
             ((TaskPage)target).EndTime = datetime;
         }
 
-        internal static void SetTaskPageIsFinished(object target, bool flag)
+        internal void SetTaskPageIsFinished(object target, bool flag)
         {
             ((TaskPage)target).IsFinished = flag;
         }
 
-        internal static void SetTaskPagePageIndex(object target, int num)
+        internal void SetTaskPagePageIndex(object target, int num)
         {
             ((TaskPage)target).PageIndex = num;
         }
@@ -120,47 +120,47 @@ namespace RoomCommands
         /// <summary>
         /// TaskPage spells this property IsBuyser, so the helper name and the property name differ.
         /// </summary>
-        internal static void SetTaskPageIsBuyer(object target, bool flag)
+        internal void SetTaskPageIsBuyer(object target, bool flag)
         {
             ((TaskPage)target).IsBuyser = flag;
         }
 
-        internal static void SetTaskPageTaskPlatform(object target, TaskPlatform val)
+        internal void SetTaskPageTaskPlatform(object target, TaskPlatform val)
         {
             ((TaskPage)target).TaskPlatform = val;
         }
 
-        internal static void SetOtherTaskPageUserId(object target, object value)
+        internal void SetOtherTaskPageUserId(object target, object value)
         {
             ((OtherTaskPage)target).UserID = (string)value;
         }
 
-        internal static void SetOtherTaskPageStartTime(object target, DateTime datetime)
+        internal void SetOtherTaskPageStartTime(object target, DateTime datetime)
         {
             ((OtherTaskPage)target).StartTime = datetime;
         }
 
-        internal static void SetOtherTaskPageEndTime(object target, DateTime datetime)
+        internal void SetOtherTaskPageEndTime(object target, DateTime datetime)
         {
             ((OtherTaskPage)target).EndTime = datetime;
         }
 
-        internal static void SetOtherTaskPageIsFinished(object target, bool flag)
+        internal void SetOtherTaskPageIsFinished(object target, bool flag)
         {
             ((OtherTaskPage)target).IsFinished = flag;
         }
 
-        internal static void SetOtherTaskPagePageIndex(object target, int num)
+        internal void SetOtherTaskPagePageIndex(object target, int num)
         {
             ((OtherTaskPage)target).PageIndex = num;
         }
 
-        internal static void SetOtherTaskPageIsBuyser(object target, bool flag)
+        internal void SetOtherTaskPageIsBuyser(object target, bool flag)
         {
             ((OtherTaskPage)target).IsBuyser = flag;
         }
 
-        internal static void SetRoomGroupRoomId(object target, object value)
+        internal void SetRoomGroupRoomId(object target, object value)
         {
             ((RoomGroup)target).RoomID = (string)value;
         }
@@ -169,7 +169,7 @@ namespace RoomCommands
         /// Reads the single byte at index num; any nonzero byte gives true. A null array throws
         /// ArgumentNullException, and num outside 0..Length-1 throws ArgumentOutOfRangeException.
         /// </summary>
-        internal static bool ReadBoolFromBytes(object bytes, int num)
+        internal bool ReadBoolFromBytes(object bytes, int num)
         {
             return BitConverter.ToBoolean((byte[])bytes, num);
         }
@@ -207,12 +207,12 @@ namespace RoomCommands
         /// Despite the name, this hands the delegate to SetCompleted rather than subscribing to an
         /// event. Only a System.EventHandler is accepted; other delegate types fail the cast.
         /// </summary>
-        internal static void AddHostEventHandler(object target, object value)
+        internal void AddHostEventHandler(object target, object value)
         {
             ((App.Waiting.WaitPanel)target).SetCompleted((System.EventHandler)value);
         }
 
-        internal static void SetHostValue(object target, int num)
+        internal void SetHostValue(object target, int num)
         {
             ((App.Waiting.WaitPanel)target).SetInterval(num);
         }
@@ -220,23 +220,23 @@ namespace RoomCommands
         /// <summary>
         /// Despite the name, this starts a wait by calling BeginWait.
         /// </summary>
-        internal static void ResetHost(object target)
+        internal void ResetHost(object target)
         {
             ((App.Waiting.WaitPanel)target).BeginWait();
         }
 
-        internal static bool IsHostReady(object target)
+        internal bool IsHostReady(object target)
         {
             // Not a pure query: every call runs TryFinishSuccess and returns its result.
             return ((App.Waiting.WaitPanel)target).TryFinishSuccess();
         }
 
-        internal static void StopHost(object target)
+        internal void StopHost(object target)
         {
             ((App.Waiting.WaitPanel)target).CancelWait();
         }
 
-        internal static object IntToBytes(int value)
+        internal object IntToBytes(int value)
         {
             // Returns 4 bytes in machine byte order (see BitConverter.IsLittleEndian). On
             // little-endian hardware, 258 becomes {0x02, 0x01, 0x00, 0x00}.
@@ -252,12 +252,12 @@ namespace RoomCommands
             ((System.Windows.Forms.Form)target).FormClosed += (System.Windows.Forms.FormClosedEventHandler)value;
         }
 
-        internal static void ShowControl(object target)
+        internal void ShowControl(object target)
         {
             ((System.Windows.Forms.Control)target).Show();
         }
 
-        internal static object LongToBytes(long value)
+        internal object LongToBytes(long value)
         {
             // Like IntToBytes but 8 bytes wide; on little-endian hardware 1L gives {1, 0, 0, 0, 0,
             // 0, 0, 0}.
@@ -491,6 +491,584 @@ namespace RoomCommands
         internal static object GetRoomTagRoomId(object target)
         {
             return ((RoomBradTag)target).RoomID;
+        }
+
+        internal static object GetUserId2(object target)
+        {
+            return ((UserBelongRoom)target).UserID;
+        }
+
+        internal static MemberVIP GetUserMemberVip(object target)
+        {
+            return ((UserBelongRoom)target).MemberVip;
+        }
+
+        internal static object GetUserNick(object target)
+        {
+            return ((UserBelongRoom)target).UserNick;
+        }
+
+        internal static bool GetUserNoSpeek(object target)
+        {
+            return ((UserBelongRoom)target).IsNoSpeek;
+        }
+
+        internal static bool GetUserNoSendText(object target)
+        {
+            return ((UserBelongRoom)target).IsNoSendText;
+        }
+
+        internal static bool GetUserNoSendPic(object target)
+        {
+            return ((UserBelongRoom)target).IsNoSendPic;
+        }
+
+        internal static int GetUserGender(object target)
+        {
+            return ((UserBelongRoom)target).Gender;
+        }
+
+        internal static object GetUserBelongRoomId(object target)
+        {
+            return ((UserBelongRoom)target).RoomID;
+        }
+
+        internal static object GetCurSubRoomId(object target)
+        {
+            return ((UserBelongRoom)target).GetCurSubRoomID();
+        }
+
+        internal static object GetCurrentSubRoomId(object target)
+        {
+            return ((UserBelongRoom)target).GetCurSubRoomID();
+        }
+
+        internal void SetUserId(object target, object value)
+        {
+            ((UserBelongRoom)target).UserID = (string)value;
+        }
+
+        internal void SetUserNick(object target, object value)
+        {
+            ((UserBelongRoom)target).UserNick = (string)value;
+        }
+
+        internal void SetUserMemberVip(object target, MemberVIP val)
+        {
+            ((UserBelongRoom)target).MemberVip = val;
+        }
+
+        internal void SetUserGender(object target, int num)
+        {
+            ((UserBelongRoom)target).Gender = num;
+        }
+
+        internal void SetUserContribution(object target, int num)
+        {
+            ((UserBelongRoom)target).Contribution = num;
+        }
+
+        internal void SetUserRoomId(object target, object value)
+        {
+            ((UserBelongRoom)target).RoomID = (string)value;
+        }
+
+        internal void SetUserSubRoomId(object target, object value)
+        {
+            ((UserBelongRoom)target).SubRoomID = (string)value;
+        }
+
+        internal static void SetUserCurSubRoomId(object target, object value)
+        {
+            ((UserBelongRoom)target).CurSubRoomID = (string)value;
+        }
+
+        internal static void SetUserNoSpeek(object target, bool flag)
+        {
+            ((UserBelongRoom)target).IsNoSpeek = flag;
+        }
+
+        internal static void SetUserNoSendText(object target, bool flag)
+        {
+            ((UserBelongRoom)target).IsNoSendText = flag;
+        }
+
+        internal static void SetUserNoSendPic(object target, bool flag)
+        {
+            ((UserBelongRoom)target).IsNoSendPic = flag;
+        }
+
+        internal static void SetUserIsLook(object target, bool flag)
+        {
+            ((UserBelongRoom)target).IsLook = flag;
+        }
+
+        internal static UserStateInRoomCmd GetUserStateCommand(object target)
+        {
+            return ((SetUserStateBool)target).Cmd;
+        }
+
+        internal static object GetStateRecvId(object target)
+        {
+            return ((SetUserStateBool)target).RecvID;
+        }
+
+        internal static object GetStateSubRoomId(object target)
+        {
+            return ((SetUserStateBool)target).SubRoomID;
+        }
+
+        internal static bool GetStateStatus(object target)
+        {
+            return ((SetUserStateBool)target).Status;
+        }
+
+        internal static MemberVIP GetStateMemberVip(object target)
+        {
+            return ((SetUserStateBool)target).MemberVip;
+        }
+
+        internal static object GetStateUserNick(object target)
+        {
+            return ((SetUserStateBool)target).UserNick;
+        }
+
+        internal static int GetStateGender(object target)
+        {
+            return ((SetUserStateBool)target).Gener;
+        }
+
+        internal object GetSubRoomId(object target)
+        {
+            return ((SubRoom)target).RoomID;
+        }
+
+        internal static object GetSubRoomParentId(object target)
+        {
+            return ((SubRoom)target).ParentID;
+        }
+
+        internal object GetSubRoomName(object target)
+        {
+            return ((SubRoom)target).Name;
+        }
+
+        internal object GetSubRoomNickFormat(object target)
+        {
+            return ((SubRoom)target).NickFormat;
+        }
+
+        internal int GetSubRoomVirtualCount(object target)
+        {
+            return ((SubRoom)target).VirtualPeopleNum;
+        }
+
+        internal void SetSubRoomName(object target, object value)
+        {
+            ((SubRoom)target).Name = (string)value;
+        }
+
+        internal void SetSubRoomNotice(object target, object value)
+        {
+            ((SubRoom)target).Notice = (string)value;
+        }
+
+        internal void SetSubRoomNickFormat(object target, object value)
+        {
+            ((SubRoom)target).NickFormat = (string)value;
+        }
+
+        internal void SetSubRoomPassword(object target, object value)
+        {
+            ((SubRoom)target).Password = (string)value;
+        }
+
+        internal void SetSubRoomNeedPassword(object target, bool flag)
+        {
+            ((SubRoom)target).IsNeedPassword = flag;
+        }
+
+        internal void SetSubRoomOpenToVip(object target, bool flag)
+        {
+            ((SubRoom)target).IsOpenToVip = flag;
+        }
+
+        internal void SetSubRoomVirtualPeopleNum(object target, int num)
+        {
+            ((SubRoom)target).VirtualPeopleNum = num;
+        }
+
+        internal static void SetSubRoomNoSendText(object target, bool flag)
+        {
+            ((SubRoom)target).IsNoSendText = flag;
+        }
+
+        internal static void SetSubRoomNoSendPic(object target, bool flag)
+        {
+            ((SubRoom)target).IsNoSendPic = flag;
+        }
+
+        internal void SetSubRoomVisitorNoSendText(object target, bool flag)
+        {
+            ((SubRoom)target).IsVisitorNoSendText = flag;
+        }
+
+        internal void SetSubRoomVisitorNoSendPic(object target, bool flag)
+        {
+            ((SubRoom)target).IsVisitorNoSendPic = flag;
+        }
+
+        internal void SetSubRoomVisitorNoSendToMgr(object target, bool flag)
+        {
+            ((SubRoom)target).IsVisitorNoSendToMgr = flag;
+        }
+
+        internal static void SetSubRoomQueueState(object target, QueueSpeekState val)
+        {
+            ((SubRoom)target).QSState = val;
+        }
+
+        internal static void SetSubRoomTalkMode(object target, TalkMode val)
+        {
+            ((SubRoom)target).TalkMode = val;
+        }
+
+        internal static void SetSubRoomMicroState(object target, QueueSpeekMicroState val)
+        {
+            ((SubRoom)target).MicroState = val;
+        }
+
+        internal object GetChangeSubRoomId(object target)
+        {
+            return ((ChangeSubRoomInfoReq)target).SubRoomID;
+        }
+
+        internal object GetChangeSubRoomPassword(object target)
+        {
+            return ((ChangeSubRoomInfoReq)target).SubRoomPWD;
+        }
+
+        internal object GetChangeSubRoomName(object target)
+        {
+            return ((ChangeSubRoomInfoReq)target).Name;
+        }
+
+        internal object GetChangeSubRoomNotice(object target)
+        {
+            return ((ChangeSubRoomInfoReq)target).Notice;
+        }
+
+        internal object GetChangeSubRoomNickFormat(object target)
+        {
+            return ((ChangeSubRoomInfoReq)target).NickFormat;
+        }
+
+        internal int GetChangeSubRoomVirtualPeopleNum(object target)
+        {
+            return ((ChangeSubRoomInfoReq)target).VirtualPeopleNum;
+        }
+
+        internal bool GetChangeSubRoomOpenToVip(object target)
+        {
+            return ((ChangeSubRoomInfoReq)target).IsOpenToVip;
+        }
+
+        internal bool GetChangeSubRoomNoSendText(object target)
+        {
+            return ((ChangeSubRoomInfoReq)target).IsNoSendText;
+        }
+
+        internal bool GetChangeSubRoomNoSendPic(object target)
+        {
+            return ((ChangeSubRoomInfoReq)target).IsNoSendPic;
+        }
+
+        internal bool GetChangeSubRoomNoSendToAdmin(object target)
+        {
+            return ((ChangeSubRoomInfoReq)target).IsNoSendToAdmin;
+        }
+
+        internal static object GetReceptionRoomId(object target)
+        {
+            return ((Room)target).ReceptionRoomID;
+        }
+
+        internal void SetRoomName(object target, object value)
+        {
+            ((Room)target).Name = (string)value;
+        }
+
+        internal void SetRoomShareBuyer(object target, bool flag)
+        {
+            ((Room)target).IsShareBuyer = flag;
+        }
+
+        internal void SetRoomShareSeller(object target, bool flag)
+        {
+            ((Room)target).IsShareSeller = flag;
+        }
+
+        internal object GetChangeRoomName(object target)
+        {
+            return ((ChangeRoomInfoReq)target).Name;
+        }
+
+        internal bool GetChangeRoomShareBuyer(object target)
+        {
+            return ((ChangeRoomInfoReq)target).IsShareBuyer;
+        }
+
+        internal bool GetChangeRoomShareSeller(object target)
+        {
+            return ((ChangeRoomInfoReq)target).IsShareSeller;
+        }
+
+        internal static object GetSubRoomsRoom(object target)
+        {
+            return ((GetSubRoomsPacket)target).Room;
+        }
+
+        internal static object GetPowerInfoRoomId(object target)
+        {
+            return ((UserPowerInfo)target).RoomID;
+        }
+
+        internal static object GetPowerInfoUserId(object target)
+        {
+            return ((UserPowerInfo)target).UserID;
+        }
+
+        internal object GetAccountUserId(object target)
+        {
+            return ((AccountInfo)target).UserID;
+        }
+
+        internal static object GetQueueSubRoomId(object target)
+        {
+            return ((QueueSetting)target).SubRoomID;
+        }
+
+        internal static QueueSpeekState GetQueueSpeekState(object target)
+        {
+            return ((QueueSetting)target).State;
+        }
+
+        internal static object GetTalkModeSubRoomId(object target)
+        {
+            return ((TalkModeSet)target).SubRoomID;
+        }
+
+        internal static TalkMode GetTalkMode(object target)
+        {
+            return ((TalkModeSet)target).State;
+        }
+
+        internal static object GetMicrophoneSubRoomId(object target)
+        {
+            return ((Microphone)target).SubRoomID;
+        }
+
+        internal static QueueSpeekMicroState GetMicroState(object target)
+        {
+            return ((Microphone)target).State;
+        }
+
+        internal static void SetJoinRoomId(object target, object value)
+        {
+            ((JionRoomReq)target).RoomID = (string)value;
+        }
+
+        internal static void SetJoinSubRoomId(object target, object value)
+        {
+            ((JionRoomReq)target).SubRoomID = (string)value;
+        }
+
+        internal static void SetJoinUserId(object target, object value)
+        {
+            ((JionRoomReq)target).UserID = (string)value;
+        }
+
+        internal static void SetJoinPassword(object target, object value)
+        {
+            ((JionRoomReq)target).Password = (string)value;
+        }
+
+        internal static object GetExitRoomUserId(object target)
+        {
+            return ((ExitRoomPacket)target).UserID;
+        }
+
+        internal static object GetExitRoomId(object target)
+        {
+            return ((ExitRoomPacket)target).RoomID;
+        }
+
+        internal static object GetExitSubRoomId(object target)
+        {
+            return ((ExitRoomPacket)target).SubRoomID;
+        }
+
+        internal static void SetExitUserId(object target, object value)
+        {
+            ((ExitRoomPacket)target).UserID = (string)value;
+        }
+
+        internal static void SetExitRoomId(object target, object value)
+        {
+            ((ExitRoomPacket)target).RoomID = (string)value;
+        }
+
+        internal static void SetExitSubRoomId(object target, object value)
+        {
+            ((ExitRoomPacket)target).SubRoomID = (string)value;
+        }
+
+        internal static long GetTaskId(object target)
+        {
+            return ((Task)target).TaskID;
+        }
+
+        internal static object GetTaskSellerId(object target)
+        {
+            return ((Task)target).SelerID;
+        }
+
+        internal static object GetTaskBuyerId(object target)
+        {
+            return ((Task)target).BuyerID;
+        }
+
+        internal static object GetTaskAccount(object target)
+        {
+            return ((Task)target).TBAccount;
+        }
+
+        internal static void SetPacketTaskId(object target, long num)
+        {
+            ((LongPayTouchPacket)target).TaskID = num;
+        }
+
+        internal static void SetPacketState(object target, LongPayTouchState val)
+        {
+            ((LongPayTouchPacket)target).State = val;
+        }
+
+        internal static void SetPacketSellerId(object target, object value)
+        {
+            ((LongPayTouchPacket)target).SelerID = (string)value;
+        }
+
+        internal static void SetPacketBuyerId(object target, object value)
+        {
+            ((LongPayTouchPacket)target).BuyerID = (string)value;
+        }
+
+        internal static void SetPacketAccount(object target, object value)
+        {
+            ((LongPayTouchPacket)target).TBAccount = (string)value;
+        }
+
+        internal static void SetPacketSellerNick(object target, object value)
+        {
+            ((LongPayTouchPacket)target).SelerNick = (string)value;
+        }
+
+        internal static void SetClosePacketTaskId(object target, long num)
+        {
+            ((CloseLongPayPacket)target).TaskID = num;
+        }
+
+        internal static void SetClosePacketSellerId(object target, object value)
+        {
+            ((CloseLongPayPacket)target).SelerID = (string)value;
+        }
+
+        internal static void SetClosePacketBuyerId(object target, object value)
+        {
+            ((CloseLongPayPacket)target).BuyerID = (string)value;
+        }
+
+        internal GrabTaskState GetGrabTaskState(object target)
+        {
+            return ((GrabTaskPacket)target).State;
+        }
+
+        internal object GetGrabTaskSellerId(object target)
+        {
+            return ((GrabTaskPacket)target).SelerID;
+        }
+
+        internal object GetGrabTaskBuyerId(object target)
+        {
+            return ((GrabTaskPacket)target).BuyerID;
+        }
+
+        internal object GetGrabTaskMessage(object target)
+        {
+            return ((GrabTaskPacket)target).Message;
+        }
+
+        internal bool IsReleaseTaskDeleted(object target)
+        {
+            return ((ReleaseTaskTemp)target).IsDelete;
+        }
+
+        internal long GetReleaseTaskId(object target)
+        {
+            return ((ReleaseTaskTemp)target).ID;
+        }
+
+        internal int GetReleaseTaskCount(object target)
+        {
+            return ((System.Collections.Generic.List<ReleaseTaskTemp>)target).Count;
+        }
+
+        internal void RemoveReleaseTaskAt(object target, int num)
+        {
+            ((System.Collections.Generic.List<ReleaseTaskTemp>)target).RemoveAt(num);
+        }
+
+        internal static void SetReleasedTaskUserId(object target, object value)
+        {
+            ((ReleasedTaskTempPage)target).UserID = (string)value;
+        }
+
+        internal static void SetRoomTagContent(object target, object value)
+        {
+            ((RoomBradTag)target).Content = (ChatBoxContent)value;
+        }
+
+        internal static void SetRoomTagRoomId(object target, object value)
+        {
+            ((RoomBradTag)target).RoomID = (string)value;
+        }
+
+        internal static object GetBroadcastText(object target)
+        {
+            return ((RoomBroadcastPacket)target).BroadcastText;
+        }
+
+        internal object DecompressGZip(object data)
+        {
+            return CZipUtil.GZipDecompress((byte[])data);
+        }
+
+        // One shared generator, so each placeholder nick continues the same sequence.
+        private static object sharedTextGenerator = new k7UmQH6enV6kw8s8Ie7.RandomTextGenerator();
+
+        internal object GetSharedServiceObject()
+        {
+            return sharedTextGenerator;
+        }
+
+        internal void ResetServiceState(object target)
+        {
+            ((k7UmQH6enV6kw8s8Ie7.RandomTextGenerator)target).Position = 0;
+        }
+
+        internal object LookupServiceItem(object target, object value)
+        {
+            return (string)value + ((k7UmQH6enV6kw8s8Ie7.RandomTextGenerator)target).BuildRecord(1, true);
         }
     }
 }

@@ -76,6 +76,33 @@ current=Interlocked.CompareExchange(ref onUserStateChanged,updated,previous);
 while(current!=previous);
 }
 /// <summary>
+/// Subscribes to PacketReceived, which DispatchPacket raises for every packet it routes.
+/// </summary>
+public void puumA5rl9l(CbGeneric<string,int,byte[]> handler)
+{
+CbGeneric<string,int,byte[]> current=PacketReceived;
+CbGeneric<string,int,byte[]> previous;
+do
+{
+previous=current;
+CbGeneric<string,int,byte[]> updated=(CbGeneric<string,int,byte[]>)Delegate.Combine(previous,handler);
+current=Interlocked.CompareExchange(ref PacketReceived,updated,previous);
+}
+while(current!=previous);
+}
+public void Calmia4E45(CbGeneric<string,int,byte[]> handler)
+{
+CbGeneric<string,int,byte[]> current=PacketReceived;
+CbGeneric<string,int,byte[]> previous;
+do
+{
+previous=current;
+CbGeneric<string,int,byte[]> updated=(CbGeneric<string,int,byte[]>)Delegate.Remove(previous,handler);
+current=Interlocked.CompareExchange(ref PacketReceived,updated,previous);
+}
+while(current!=previous);
+}
+/// <summary>
 /// Routes a packet by command code. Any handler exception is swallowed so that listeners still
 /// receive the packet.
 /// </summary>

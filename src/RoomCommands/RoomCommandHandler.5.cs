@@ -259,6 +259,48 @@ namespace RoomCommands
         }
 
         /// <summary>
+        /// 按用户id查找用户节点。
+        /// </summary>
+        public TaskNode FindItem(string userId)
+        {
+            if (SubRoomItems() == null)
+            {
+                return null;
+            }
+            for (int i = 0; i < GetRoomNodeCount(GetItemCollection(SubRoomItems())); i++)
+            {
+                TaskNode node = FindItem((TaskNode)GetItemAt(GetItemCollection(SubRoomItems()), i), userId);
+                if (node != null)
+                {
+                    return node;
+                }
+            }
+            return null;
+        }
+
+        // Members hang under a sub-room node or under one of its child sub-rooms.
+        private TaskNode FindItem(TaskNode parentNode, string userId)
+        {
+            for (int j = 0; j < GetNodeListCount(GetRoomNodeValue(parentNode)); j++)
+            {
+                TaskNode childNode = (TaskNode)GetNodeListItem(GetRoomNodeValue(parentNode), j);
+                if (!CheckRoomNodeFlag(childNode))
+                {
+                    childNode = FindItem(childNode, userId);
+                }
+                else if (!AreStringsEqual(GetRoomNodeSubItems(childNode), userId))
+                {
+                    childNode = null;
+                }
+                if (childNode != null)
+                {
+                    return childNode;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
         /// 处理 命令：加载用户节点。
         /// </summary>
         private TaskNode RegisterUser(UserBelongRoom user)

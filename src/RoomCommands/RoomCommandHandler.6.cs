@@ -121,6 +121,47 @@ internal partial class RoomCommandHandler : ModelEntity<RoomCommandHandler>
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
+    private void HandleOtherTaskUpdate(string a, int b, byte[] c)
+    {
+        GrabOtherTaskPacket packet = ((ICompactSerializer)this.GetDefaultSerializer()).Deserialize<GrabOtherTaskPacket>(c, 0);
+        if (packet != null && this.grabOtherTaskListeners != null)
+            this.grabOtherTaskListeners(packet);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void HandleArbitrateTaskPacket(string a, int b, byte[] c)
+    {
+        Task task = ((ICompactSerializer)this.GetDefaultSerializer()).Deserialize<Task>(c, 0);
+        if (task != null && this.TaskReceived != null)
+            this.TaskReceived(task);
+    }
+
+    /// <summary>
+    /// A pay touch opens its window through the layout manager, which stacks it with the others.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void HandleLongPayTouch(string a, int b, byte[] c)
+    {
+        LongPayTouchPacket packet = ((ICompactSerializer)this.GetDefaultSerializer()).Deserialize<LongPayTouchPacket>(c, 0);
+        if (packet == null)
+            return;
+        MicTaskForms.LongPayTouchForm form = new MicTaskForms.LongPayTouchForm();
+        form.SetPacket(packet);
+        FormLayout.FormLayoutManager.GetInstance().TrackForm(form);
+    }
+
+    /// <summary>
+    /// The answer to a pay touch closes the windows open for the same task.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void HandlePayTouchResult(string a, int b, byte[] c)
+    {
+        LongPayTouchPacket packet = ((ICompactSerializer)this.GetDefaultSerializer()).Deserialize<LongPayTouchPacket>(c, 0);
+        if (packet != null)
+            FormLayout.FormLayoutManager.GetInstance().CloseFormsForTask(packet);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleReleaseTaskPacket(string a, int b, byte[] c)
     {
         ReleaseTaskTemp releaseTask = ((ICompactSerializer)this.GetDefaultSerializer()).Deserialize<ReleaseTaskTemp>(c, 0);

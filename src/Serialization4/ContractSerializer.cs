@@ -5,6 +5,8 @@ using ESPlus.Core;
 using ESPlus.Serialization;
 using App.Messaging2;
 using ByteStreaming;
+using jWHKAXjAxZvRtEph3G9;
+using NBEA0BjvPc38JjRTvkK;
 using ComplexTypeSerializers;
 using Messaging.Protocol2;
 using PacketContract;
@@ -13,7 +15,7 @@ namespace Serialization4
 {
     internal class ContractSerializer : MessageSenderBase, ClientContext, IContractSerializer
     {              
-        private Type uniformLength;
+        private Type uniformLength = typeof(BaseSerializeContract);
         private Dictionary<Type, SerializeStrategy> serialStrategys = new Dictionary<Type, SerializeStrategy>();
 
         /// <summary>
@@ -93,17 +95,17 @@ namespace Serialization4
             var entity =  serialStrategy == SerializeStrategy.Property ? CompactPropertySerializer.Default.Deserialize<T>(v2.Body.Data, v2.Body.Offset) : ComplexTypeSerializer.GetSharedInstance().Deserialize<T>(v2.Body.Data, v2.Body.Offset);
             return entity;
         }
-        public byte GetProtocolVersion()
+        public byte GetMessageKind()
         {
-            return ChatMessage.ProtocolVersion;
+            return ChatMessage.DefaultKind;
         }
-        public int GetMaxPayloadSize()
+        public int GetHeaderLength()
         {
-            return ChatMessage.MaxPayloadSize;
+            return ChatMessage.headerLength;
         }
-        public IByteStreamable ParseMessage(byte[] sourceHead, int sourceOffset)
+        public IByteStreamable ParseHeader(byte[] sourceHead, int sourceOffset)
         {
-            ChatMessage head = new ChatMessage(sourceHead, sourceOffset);
+            ChatMessage head = ChatMessage.Parse(sourceHead, sourceOffset);
             return head;
         }
     }

@@ -239,7 +239,7 @@ namespace SocketSessions
         internal static int GetReceiveSize(object a)
         {
             // The header size, which is also the byte count of every header read.
-            return ((IContractSerializer)a).imethod_9();
+            return ((IContractSerializer)a).GetHeaderLength();
         }
 
         internal static object GetBufferPool()
@@ -301,7 +301,7 @@ namespace SocketSessions
 
         internal static object ReadBytes(object a, object b, int c)
         {
-            return ((IContractSerializer)a).imethod_10((byte[])b, c);
+            return ((IContractSerializer)a).ParseHeader((byte[])b, c);
         }
 
         internal static byte GetHeaderFlag(object a)
@@ -311,7 +311,7 @@ namespace SocketSessions
 
         internal static byte GetExpectedFlag(object a)
         {
-            return ((IContractSerializer)a).imethod_8();
+            return ((IContractSerializer)a).GetMessageKind();
         }
 
         internal static int GetBodyLength(object a)

@@ -3,6 +3,7 @@ using System.Linq;
 using ESPlus.Application.CustomizeInfo;
 using ESPlus.Application;
 using ESBasic;
+using BinaryInformationContract = SOLTADEX.Communication.Plus.Application.CustomizeInfo.BinaryInformationContract;
 
 
 namespace App.CustomizeMessaging
@@ -37,6 +38,11 @@ namespace App.CustomizeMessaging
             this.channelProvider = null;
             this.messageTypeRoom = null;
             this.sender = null;
+        }
+
+        public void AddBlobReceivedHandler(CbGeneric<string, int, byte[], string> handler)
+        {
+            this.BlobReceived += handler;
         }
 
         public void SetGateway(ChannelProvider.IChannelProvider value)
@@ -83,7 +89,7 @@ namespace App.CustomizeMessaging
             if (request.Header.MessageType == this.messageTypeRoom.InformationBySend//Information
                 || request.Header.MessageType == this.messageTypeRoom.InformationByPost)
             {
-                ESPlus.Application.CustomizeInfo.BinaryInformationContract contract = this.channelProvider.CreateChannel<ESPlus.Application.CustomizeInfo.BinaryInformationContract>(request);
+                BinaryInformationContract contract = this.channelProvider.CreateChannel<BinaryInformationContract>(request);
                 oppoUserID = request.Header.UserID;
 
                 // A sender that is a server user reaches the handler as a null user ID.
@@ -102,7 +108,7 @@ namespace App.CustomizeMessaging
                 || request.Header.MessageType == this.messageTypeRoom.BlobByRapidEngine)
             {
                 ESPlus.Application.BlobFragmentContract chunk = this.channelProvider.CreateChannel<ESPlus.Application.BlobFragmentContract>(request);
-                ESPlus.Application.Information info = (ESPlus.Application.Information)this.blobFragmentService.IqylRNsRYoh(request.Header.UserID, (request.Header as uRIdgTLYPVFGItpNCOC.IMessageEnvelope).DestUserID, chunk);
+                ESPlus.Application.Information info = (ESPlus.Application.Information)this.blobFragmentService.ReceiveFragment(request.Header.UserID, (request.Header as uRIdgTLYPVFGItpNCOC.IMessageEnvelope).DestUserID, chunk);
                 // A null result means there is nothing to deliver for this chunk yet, so no one is
                 // notified.
                 if (info == null)
@@ -141,7 +147,7 @@ namespace App.CustomizeMessaging
                 resp = this.channelProvider.FindChannel222<Bootstrap10.StartupInitializer>(header, null);
                 this.sender.Send(resp, false, ESFramework.ActionTypeOnChannelIsBusy.Continue);
 
-                ESPlus.Application.CustomizeInfo.BinaryInformationContract contract = this.channelProvider.CreateChannel<ESPlus.Application.CustomizeInfo.BinaryInformationContract>(request);
+                BinaryInformationContract contract = this.channelProvider.CreateChannel<BinaryInformationContract>(request);
 
                 oppoUserID = request.Header.UserID;
 
@@ -162,7 +168,7 @@ namespace App.CustomizeMessaging
                 // it would be taken as a new request.
                 header.MessageType = this.messageTypeRoom.Response;//必须修改为回复类型
 
-                ESPlus.Application.CustomizeInfo.BinaryInformationContract contract = this.channelProvider.CreateChannel<ESPlus.Application.CustomizeInfo.BinaryInformationContract>(request);
+                BinaryInformationContract contract = this.channelProvider.CreateChannel<BinaryInformationContract>(request);
                 BinaryInformationContract resultContract = null;
 
                 try
@@ -182,7 +188,7 @@ namespace App.CustomizeMessaging
                 {
                     // Runs even if HandleQuery throws. The reply then carries a null contract, and
                     // the exception still propagates after the send.
-                    resp = this.channelProvider.FindChannel222<ESPlus.Application.CustomizeInfo.BinaryInformationContract>(header, resultContract);
+                    resp = this.channelProvider.FindChannel222<BinaryInformationContract>(header, resultContract);
                     this.sender.Send(resp, true, ESFramework.ActionTypeOnChannelIsBusy.Continue);
                 }
             }

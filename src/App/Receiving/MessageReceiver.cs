@@ -5,11 +5,8 @@ using System.Net.Sockets;
 using ESBasic.Loggers;
 using ESFramework;
 using ESFramework.Core;
-using TcpClientKit;
 using ByteStreaming;
-using ChannelTypes;
-using ContractSerialization;
-using ReceivedMessages;
+using jWHKAXjAxZvRtEph3G9;
 using Resources3;
 
 namespace App.Receiving

@@ -4,8 +4,8 @@ using System.Net;
 using System.Net.Sockets;
 using ESBasic.Loggers;
 using ESFramework.Core;
-using TcpClientKit;
-using ChannelTypes;
+
+using jWHKAXjAxZvRtEph3G9;
 using KeyedSource;
 using ConnectionContext;
 using Client.Encoding;

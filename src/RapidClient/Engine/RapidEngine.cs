@@ -92,6 +92,18 @@ namespace RapidClient.Engine
 
         public event CbGeneric<String, Int32, Byte[], String> MessageReceived;
 
+        public event CbGeneric ConnectionInterrupted
+        {
+            add { _connectionInterrupted += value; }
+            remove { _connectionInterrupted -= value; }
+        }
+
+        public event CbGeneric ConnectionRebuildStart
+        {
+            add { _connectionRebuildStart += value; }
+            remove { _connectionRebuildStart -= value; }
+        }
+
         /// <summary>
         /// Raised for blobs that arrive through the customize processor.
         /// </summary>

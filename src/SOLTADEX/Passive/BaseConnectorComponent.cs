@@ -147,7 +147,7 @@ namespace SOLTADEX.Passive
         /// </summary>
         public void BeginConnect(string destUserID)
         {
-            MultimediaManager manager = (MultimediaManager)SOLTADEX.MultimediaManagerFactory.GetSingleton();
+            MultimediaManager manager = (MultimediaManager)SOLTADEX.Passive.MultimediaManagerFactory.GetSingleton();
             ChannelSession channel = manager.GetDeviceChannel(this.MultimediaDeviceType);
 
             if (this.isDisposed)

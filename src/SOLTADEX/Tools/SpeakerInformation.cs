@@ -18,5 +18,9 @@ namespace SOLTADEX.Tools
         {
 
         }
+
+        public SpeakerInformation(int index, string name, string description) : base(index, name, description)
+        {
+        }
     }
 }

@@ -253,5 +253,343 @@ namespace VeldeLia.MTalk
         {
             return Reflection3.TypeHandleResolver.ResolveHandle(token);
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object ReadSessionState() { return RoomCommands.RoomCommandHandler.GetInstance(); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetRoomList(object a) { return ((RoomCommands.RoomCommandHandler)a).GetReleasedTaskTempPage(); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ApplyPriceGroupHolder(object a) { ((RoomCommands.RoomCommandHandler)a).SaveTaskDraft(); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetRoomInfo(object a) { return ((RoomCommands.RoomCommandHandler)a).GetCurrentUser(); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetAccountInfo(object a) { return ((RoomCommands.RoomCommandHandler)a).AccountInfo; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetOwnerInfo(object a) { return ((RoomCommands.RoomCommandHandler)a).GetRoom(); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool GetAgreeToPay(object a) { return ((Room)a).AgreeToPay; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool CheckUserPower(object a, UserPower b) { return ((RoomCommands.RoomCommandHandler)a).HasPower(b); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void InvokeWithArgs(object a, Type b, object c, int d) { ((RoomCommands.RoomCommandHandler)a).SendSerialized(b, c, d); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetCurrentBelongRoom(object a) { return ((TBUser)a).CurrentBelongRoom; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetUserID(object a) { return ((TBUser)a).UserID; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetRoomID(object a) { return ((UserBelongRoom)a).RoomID; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetFabuPoint(object a) { return ((AccountInfo)a).FabuPoint; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DialogResult ShowMessage(object a) { return MessageBox.Show((string)a); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DialogResult ShowMessageEx(object a, object b) { return MessageBox.Show((string)a, (string)b); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetDefaultAccount() { return ClientCore.ClientState.GetAppTitle(); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DateTime GetNow() { return DateTime.Now; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ParseInt(object a) { return int.Parse((string)a); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal ParseDecimal(object a) { return decimal.Parse((string)a); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ToInt(decimal a) { return decimal.ToInt32(a); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetComboItems(object a) { return ((ComboBox)a).Items; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetCheckBoxComboItems(object a) { return ((CheckBoxComboBox)a).Items; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetCheckBoxItems(object a) { return ((CheckBoxComboBox)a).CheckBoxItems; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ClearComboItems(object a) { ((ComboBox.ObjectCollection)a).Clear(); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int AddComboItem(object a, object b) { return ((ComboBox.ObjectCollection)a).Add(b); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void AddComboItems(object a, object[] b) { ((ComboBox.ObjectCollection)a).AddRange(b); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetComboItemCount(object a) { return ((ComboBox.ObjectCollection)a).Count; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetSelectedIndex(object a, int b) { ((ListControl)a).SelectedIndex = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetSelectedItem(object a, object b) { ((ComboBox)a).SelectedItem = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetChecked(object a, bool b) { ((CheckBox)a).Checked = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetSkinTextBoxText(object a) { return ((CCWin.SkinControl.SkinTextBox)a).SkinTxt; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetWaterText(object a, object b) { ((CCWin.SkinControl.SkinWaterTextBox)a).WaterText = (string)b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetControlText(object a, object b) { ((Control)a).Text = (string)b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetControlText(object a) { return ((Control)a).Text; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal GetNumericValue(object a) { return ((NumericUpDown)a).Value; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetNumericValue(object a, decimal b) { ((NumericUpDown)a).Value = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetNewLine() { return Environment.NewLine; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object ConcatStrings(string[] a) { return string.Concat(a); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool StartsWithText(object a, object b) { return ((string)a).StartsWith((string)b); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool ContainsText(object a, object b) { return ((string)a).Contains((string)b); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool AreStringsEqual(object a, object b) { return (string)a == (string)b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool IsNullOrEmptyText(object a) { return string.IsNullOrEmpty((string)a); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object SplitString(object a, string[] b, StringSplitOptions c) { return ((string)a).Split(b, c); }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetShareGroupName(object a) { return ((ShareGroupPrices)a).Name; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetAutoID(object a) { return ((ShareGroupPrices)a).AutoID; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetRoomID(object a, object b) { ((ReleaseTask)a).RoomID = (string)b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetAccountLevel(object a, AccountLevel b) { ((ReleaseTask)a).AccountLevel = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetCreateTime(object a, DateTime b) { ((ReleaseTask)a).CreateTime = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetCreatorID(object a, object b) { ((ReleaseTask)a).CreatorID = (string)b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetBuyersCount(object a, int b) { ((ReleaseTask)a).BuyersCount = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetBuyersCount(object a) { return ((ReleaseTask)a).BuyersCount; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetLimitAddress(object a, object b) { ((ReleaseTask)a).LimitAddress = (string)b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetMaxDay(object a, int b) { ((ReleaseTask)a).MaxDay = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetPeiceGroupID(object a, int b) { ((ReleaseTask)a).PeiceGroupID = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetIsAllowSeler(object a, bool b) { ((ReleaseTask)a).IsAllowSeler = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetMaxTasksOfDay(object a, int b) { ((ReleaseTask)a).MaxTasksOfDay = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetMaxTasksOfWeek(object a, int b) { ((ReleaseTask)a).MaxTasksOfWeek = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetMaxTasksOfMonth(object a, int b) { ((ReleaseTask)a).MaxTasksOfMonth = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTaskPayMethods(object a, TaskPayMethods b) { ((ReleaseTask)a).TaskPayMethods = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static TaskPayMethods GetTaskPayMethods(object a) { return ((ReleaseTask)a).TaskPayMethods; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetMoney(object a, decimal b) { ((ReleaseTask)a).Money = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetRemark(object a, object b) { ((ReleaseTask)a).Remark = (string)b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetComment(object a, object b) { ((ReleaseTask)a).Comment = (string)b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetShopPrice(object a, decimal b) { ((ReleaseTask)a).ShopPrice = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetGoodsCount(object a, int b) { ((ReleaseTask)a).GoodsCount = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTaskEquipment(object a, TaskEquipment b) { ((ReleaseTask)a).TaskEquipment = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTaskPlatform(object a, TaskPlatform b) { ((ReleaseTask)a).TaskPlatform = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetAddedMoney(object a, decimal b) { ((ReleaseTask)a).AddedMoney = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetScore(object a, int b) { ((ReleaseTask)a).Scroe = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetComplaint(object a, int b) { ((ReleaseTask)a).Complaint = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetSatisfaction(object a, int b) { ((ReleaseTask)a).Satisfaction = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetGender(object a, int b) { ((ReleaseTask)a).Gender = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTaskRequire(object a, TaskRequrie b) { ((ReleaseTask)a).TaskRequrie = b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static TaskRequrie GetTaskRequire(object a) { return ((ReleaseTask)a).TaskRequrie; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetTemplateName(object a, object b) { ((ReleaseTaskTemp)a).Name = (string)b; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal GetShopPrice(object a) { return ((ReleaseTaskTemp)a).ShopPrice; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static TaskPayMethods GetPayMethods(object a) { return ((ReleaseTaskTemp)a).TaskPayMethods; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetGoodsCount(object a) { return ((ReleaseTaskTemp)a).GoodsCount; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static TaskEquipment GetTaskEquipment(object a) { return ((ReleaseTaskTemp)a).TaskEquipment; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetTemplateBuyersCount(object a) { return ((ReleaseTaskTemp)a).BuyersCount; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal GetAddedMoney(object a) { return ((ReleaseTaskTemp)a).AddedMoney; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetMaxDay(object a) { return ((ReleaseTaskTemp)a).MaxDay; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool GetIsAllowSeler(object a) { return ((ReleaseTaskTemp)a).IsAllowSeler; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetPeiceGroupID(object a) { return ((ReleaseTaskTemp)a).PeiceGroupID; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetScore(object a) { return ((ReleaseTaskTemp)a).Scroe; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetComplaint(object a) { return ((ReleaseTaskTemp)a).Complaint; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetSatisfaction(object a) { return ((ReleaseTaskTemp)a).Satisfaction; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static TaskRequrie GetTaskRequirement(object a) { return ((ReleaseTaskTemp)a).TaskRequrie; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetLimitAddress(object a) { return ((ReleaseTaskTemp)a).LimitAddress; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetGender(object a) { return ((ReleaseTaskTemp)a).Gender; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetMaxTasksOfDay(object a) { return ((ReleaseTaskTemp)a).MaxTasksOfDay; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetMaxTasksOfWeek(object a) { return ((ReleaseTaskTemp)a).MaxTasksOfWeek; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetMaxTasksOfMonth(object a) { return ((ReleaseTaskTemp)a).MaxTasksOfMonth; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetRemark(object a) { return ((ReleaseTaskTemp)a).Remark; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetComment(object a) { return ((ReleaseTaskTemp)a).Comment; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool CheckAccountLevel(object a, AccountLevel b) { return ((ReleaseTaskTemp)a).ContantsAccountLevel(b); }
+
+        /// <summary>
+        /// The template part of a task, as a separate ReleaseTaskTemp: renaming it leaves the task
+        /// as it is, and the buyer count is the task's own.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetTaskTemplate(object a)
+        {
+            ReleaseTask t = (ReleaseTask)a;
+            ReleaseTaskTemp r = new ReleaseTaskTemp();
+            r.TaskPayMethods = t.TaskPayMethods; r.TaskEquipment = t.TaskEquipment; r.Name = t.Name;
+            r.CreatorID = t.CreatorID; r.CreateTime = t.CreateTime; r.TaskPlatform = t.TaskPlatform;
+            r.Money = t.Money; r.AddedMoney = t.AddedMoney; r.BuyersCount = t.BuyersCount;
+            r.ShopPrice = t.ShopPrice; r.TaskRequrie = t.TaskRequrie; r.Remark = t.Remark; r.Comment = t.Comment;
+            r.AccountLevel = t.AccountLevel; r.LimitAddress = t.LimitAddress; r.MaxTasksOfDay = t.MaxTasksOfDay;
+            r.MaxTasksOfWeek = t.MaxTasksOfWeek; r.MaxTasksOfMonth = t.MaxTasksOfMonth; r.GoodsCount = t.GoodsCount;
+            r.Scroe = t.Scroe; r.Complaint = t.Complaint; r.Satisfaction = t.Satisfaction; r.Gender = t.Gender;
+            r.MaxDay = t.MaxDay; r.GroupPrice = t.GroupPrice; r.PeiceGroupID = t.PeiceGroupID; r.IsAllowSeler = t.IsAllowSeler;
+            return r;
+        }
+
+        /// <summary>The display name of one account level (the platform is kept on the template that names it).</summary>
+        internal static string GetAccountNameFor(AccountLevel level, TaskPlatform platform)
+        {
+            ReleaseTaskTemp t = new ReleaseTaskTemp();
+            t.TaskPlatform = platform;
+            return t.GetAccountName(level);
+        }
+
+        /// <summary>The price group's price for one account level; no group means no price.</summary>
+        internal static float GetMoneyOfAccount(AccountLevel level, ShareGroupPrices group)
+        {
+            if (group == null) return 0f;
+            ReleaseTaskTemp t = new ReleaseTaskTemp();
+            t.GroupPrice = group;
+            return t.GetMoneyOfAccout(level);
+        }
+
+        /// <summary>The highest price among the levels set in the mask (levels are the flags 1 &lt;&lt; i).</summary>
+        internal static double GetMaxMoneyOfLevel(AccountLevel levels, ShareGroupPrices group)
+        {
+            double max = 0;
+            for (int i = 0; i < 16; i++)
+            {
+                AccountLevel level = (AccountLevel)(1 << i);
+                if ((levels & level) == level)
+                    max = Math.Max(max, GetMoneyOfAccount(level, group));
+            }
+            return max;
+        }
     }
 }

@@ -47,6 +47,14 @@ namespace ESPlus.Application.Basic
             }
         }
 
+        public LogonFullResponse(LogonResult result, string failureCause, bool p2pEnabled, bool groupRelationEnabled, bool useAsP2PServer)
+            : base(result, failureCause)
+        {
+            this.p2pEnabled = p2pEnabled;
+            this.groupRelationEnabled = groupRelationEnabled;
+            this.useAsP2PServer = useAsP2PServer;
+        }
+
         public LogonFullResponse()
         {
             // Defaults: direct peer-to-peer links allowed, no relay role, group features off, so

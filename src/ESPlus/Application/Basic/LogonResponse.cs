@@ -1,4 +1,3 @@
-using ESPlus.Security;
 
 namespace ESPlus.Application.Basic
 {

@@ -1,8 +1,4 @@
 using ESFramework;
-using ESFramework.Boost.ObjectBroker;
-using ESFramework.Boost.Queue;
-using ESFramework.Boost.States;
-using ESFramework.Utilities.Log;
 
 namespace ESPlus.Application.Basic
 {	

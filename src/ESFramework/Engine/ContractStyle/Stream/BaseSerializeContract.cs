@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using ESBasic.Helpers;
+using ByteStreaming;
 
 namespace ESFramework.Engine.ContractStyle.Stream
 {
@@ -28,7 +29,7 @@ namespace ESFramework.Engine.ContractStyle.Stream
             try
             {
                 ReceivedMessage message = (ReceivedMessage)tm;
-                return (T)SerializeHelper.DeserializeBytes(message.Body.Data, message.Body.Offset, message.method_0().imethod_5());
+                return (T)SerializeHelper.DeserializeBytes(message.Body.Data, message.Body.Offset, message.Body.Length);
             }
             catch (Exception )
             {
