@@ -12,6 +12,8 @@ namespace ConferenceGuests
         private object logger;
         private bool running;
 
+        partial void Construct(GuestRegistry a);
+
         public GuestRegistry(MultimediaClient.MultimediaManager a, IAgileLogger b)
         {
             guestTimes = new SortedArray<string, DateTime>();

@@ -16,7 +16,7 @@ namespace NotificationHost
         /// </summary>
         protected override void OnClosed(System.EventArgs a)
         {
-            ((RoomCommands.RoomCommandHandler)GetSharedClient()).UnregisterDataHandler(new ESBasic.CbGeneric<string, int, byte[]>(OnReleaseTaskReceived));
+            ((RoomCommands.RoomCommandHandler)GetSharedClient()).Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(OnReleaseTaskReceived));
             base.OnClosed(a);
         }
 

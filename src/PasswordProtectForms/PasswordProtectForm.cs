@@ -102,7 +102,7 @@ namespace PasswordProtectForms
         {
             // Removes this form's reply handler so replies that arrive after closing no longer
             // reach it.
-            RoomCommandHandler.GetInstance().UnregisterInformationHandler(new CbGeneric<string, int, byte[]>(OnInformationReceived));
+            RoomCommandHandler.GetInstance().Calmia4E45(new CbGeneric<string, int, byte[]>(OnInformationReceived));
             base.OnClosed(e);
         }
 

@@ -1,5 +1,5 @@
-// Stands in for the lost picture button: shows its normal image, and its hot image while the mouse
-// is over it or while its state is set to Hot.
+// Stands in for the lost picture button: it shows its normal image, its hot image while the mouse
+// is over it, and its select image while its state is Selected.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,6 +11,7 @@ namespace PictureHost
     {
         private Image normalImage;
         private Image hotImage;
+        private Image selectImage;
         private PicState state;
 
         public void SetNormalImage(Image image)
@@ -25,6 +26,12 @@ namespace PictureHost
             this.ShowStateImage();
         }
 
+        public void SetSelectImage(Image image)
+        {
+            this.selectImage = image;
+            this.ShowStateImage();
+        }
+
         public void SetState(PicState value)
         {
             this.state = value;
@@ -34,18 +41,27 @@ namespace PictureHost
         protected override void OnMouseEnter(EventArgs e)
         {
             base.OnMouseEnter(e);
-            this.Image = this.hotImage ?? this.normalImage;
+            if (this.state == PicState.Normal)
+            {
+                this.state = PicState.Hot;
+                this.ShowStateImage();
+            }
         }
 
         protected override void OnMouseLeave(EventArgs e)
         {
             base.OnMouseLeave(e);
-            this.ShowStateImage();
+            if (this.state == PicState.Hot)
+            {
+                this.state = PicState.Normal;
+                this.ShowStateImage();
+            }
         }
 
         private void ShowStateImage()
         {
-            this.Image = this.state == PicState.Hot && this.hotImage != null ? this.hotImage : this.normalImage;
+            Image image = this.state == PicState.Selected ? this.selectImage : this.state == PicState.Hot ? this.hotImage : null;
+            this.Image = image ?? this.normalImage;
         }
     }
 }

@@ -12,6 +12,8 @@ using ClientHandling;
 using ComposedClient;
 using Network.Peering;
 using SocketSessions;
+using jWHKAXjAxZvRtEph3G9;
+using Messaging5;
 
 
 namespace ProviderFactories

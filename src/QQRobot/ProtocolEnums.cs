@@ -30,6 +30,13 @@ namespace QQRobot
         LOGIN_REDIRECT = 1
     }
 
+    /// <summary>How a ping of the server ended.</summary>
+    public enum PingState
+    {
+        Success,
+        Failed
+    }
+
     public enum ProtocolFamily
     {
         Basic
@@ -82,6 +89,26 @@ namespace QQRobot.Packets.QTalk.Out
         SetMemberVip = 0x24
     }
 
+    public enum UserPropertyOpType0A : ushort
+    {
+        GetUserInfo = 1,
+        ChangeSignature = 2
+    }
+
+    public enum GetRoomKeyType : byte
+    {
+        GetRoomInfo = 1,
+        GetRoomServerIP = 2,
+        GetRoomVideoIP = 3,
+        GetSubRoomTooken = 4
+    }
+
+    /// <summary>The member level written into a join request.</summary>
+    public enum MemberVIPType : byte
+    {
+        None
+    }
+
     public enum QTRoomRequestType : byte
     {
         GetRoomSessionKey = 1,
@@ -91,6 +118,12 @@ namespace QQRobot.Packets.QTalk.Out
 
 namespace QQRobot.Packets.QTalk.In
 {
+    /// <summary>A member's role as a room profile reports it.</summary>
+    public enum MemberType : byte
+    {
+        None
+    }
+
     public enum QTSysNotifyType : byte
     {
         ChangAnchor = 1

@@ -61,9 +61,9 @@ namespace RoomGroups
         {
             // With no cached groups the grid stays empty. Binding runs before base.OnLoad, so rows
             // already exist when Load handlers run.
-            if (RoomCommandHandler.GetInstance().RoomGroups() != null)
+            if (RoomCommandHandler.GetInstance().RoomGroups != null)
             {
-                this.BindRoomGroups(RoomCommandHandler.GetInstance().RoomGroups());
+                this.BindRoomGroups(RoomCommandHandler.GetInstance().RoomGroups);
             }
             base.OnLoad(e);
         }
@@ -134,7 +134,7 @@ namespace RoomGroups
         private void skinButtonRefresh_Click(object sender, EventArgs e)
         {
             RoomCommandHandler.GetInstance().LoadRoomGroups();
-            this.BindRoomGroups(RoomCommandHandler.GetInstance().RoomGroups());
+            this.BindRoomGroups(RoomCommandHandler.GetInstance().RoomGroups);
         }
 
         private void dataGridViewMain_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -202,7 +202,7 @@ namespace RoomGroups
             }
             using (RoomGroupEditForm editForm = new RoomGroupEditForm())
             {
-                editForm.RoomGroup(this.selectedGroup);
+                editForm.RoomGroup = this.selectedGroup;
                 if (editForm.ShowDialog() == DialogResult.OK)
                 {
                     RoomCommandHandler handler = RoomCommandHandler.GetInstance();
@@ -211,7 +211,7 @@ namespace RoomGroups
                         // The dialog's result reaches the list only after persistence succeeds.
                         // Cached entries with the same AutoID take these four fields, then the
                         // grid is rebuilt from the cache.
-                        foreach (RoomGroup group in handler.RoomGroups())
+                        foreach (RoomGroup group in handler.RoomGroups)
                         {
                             if (group.AutoID == this.selectedGroup.AutoID)
                             {
@@ -221,7 +221,7 @@ namespace RoomGroups
                                 group.ParentID = this.selectedGroup.ParentID;
                             }
                         }
-                        this.BindRoomGroups(handler.RoomGroups());
+                        this.BindRoomGroups(handler.RoomGroups);
                         MessageBox.Show(StringTable.GetString(15182));
                     }
                     else

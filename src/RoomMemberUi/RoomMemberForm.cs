@@ -193,7 +193,7 @@ namespace RoomMemberUi
         {
             // Delegate equality compares target and method, so this new delegate matches one built
             // the same way.
-            RoomCommandHandler.GetInstance().UnregisterReceiveHandler(new CbGeneric<string, int, byte[]>(this.OnPageReceived));
+            RoomCommandHandler.GetInstance().Calmia4E45(new CbGeneric<string, int, byte[]>(this.OnPageReceived));
             base.OnClosed(e);
         }
 

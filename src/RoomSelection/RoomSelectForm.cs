@@ -225,10 +225,10 @@ namespace RoomSelection
 
             // A null group list leaves the combo empty, so OK always stops at the missing-group
             // check.
-            if (RoomCommandHandler.GetInstance().RoomGroups() != null)
+            if (RoomCommandHandler.GetInstance().RoomGroups != null)
             {
                 //加载所有组别
-                foreach (RoomGroup group in RoomCommandHandler.GetInstance().RoomGroups())
+                foreach (RoomGroup group in RoomCommandHandler.GetInstance().RoomGroups)
                 {
                     skinCmbGroup.Items.Add(group);
                 }

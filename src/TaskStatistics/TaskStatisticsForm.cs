@@ -103,7 +103,7 @@ namespace TaskStatistics
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnClosed(System.EventArgs e)
         {
-            ((RoomCommands.RoomCommandHandler)GetMessageHub()).RemoveMessageHandler(new ESBasic.CbGeneric<string, int, byte[]>(HandleMessage));
+            ((RoomCommands.RoomCommandHandler)GetMessageHub()).Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(HandleMessage));
             // The handler is removed before the base class raises Closed.
             base.OnClosed(e);
         }

@@ -101,7 +101,7 @@ namespace UserPowerManagement
                     {
                         // If RoomGroups throws or has no group with this id, the cell falls
                         // through to "已删除".
-                        foreach (VeldeLia.RoomGroup curGroup in GetConnection().RoomGroups())
+                        foreach (VeldeLia.RoomGroup curGroup in GetConnection().RoomGroups)
                         {
                             if (curGroup.AutoID == curUPInfo.GroupID)
                             {

@@ -101,7 +101,7 @@ namespace UserPowerManagement2
                     bool bFound = false;
                     try
                     {
-                        foreach (RoomGroup rg in this.GetClientSession().RoomGroups())
+                        foreach (RoomGroup rg in this.GetClientSession().RoomGroups)
                         {
                             if (rg.AutoID == r.GroupID)
                             {

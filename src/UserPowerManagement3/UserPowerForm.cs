@@ -100,7 +100,7 @@ namespace UserPowerManagement3
                     bool b = false;
                     try
                     {
-                        foreach (var rg in this.Service.RoomGroups())
+                        foreach (var rg in this.Service.RoomGroups)
                         {
                             if (rg.AutoID == v.GroupID)
                             {

@@ -7,7 +7,7 @@ using CCWin.SkinClass;
 using CCWin.SkinControl;
 using ESBasic;
 using RoomCommands;
-using UserPowerDialogs;
+using App.UserPowers;
 
 namespace UserPowerManagement4
 {
@@ -879,7 +879,7 @@ namespace UserPowerManagement4
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void FillEditor(object a, object b)
 		{
-			((UserPowerForm)a).SetTargetUserInfo((VeldeLia.UserPowerInfo)b);
+			((UserPowerForm)a).SetUserInfo((VeldeLia.UserPowerInfo)b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

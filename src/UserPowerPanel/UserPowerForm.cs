@@ -107,7 +107,7 @@ namespace UserPowerPanel
 					bool found = false;
 					try
 					{
-						foreach (RoomGroup group in this.ClientSession.RoomGroups())
+						foreach (RoomGroup group in this.ClientSession.RoomGroups)
 						{
 							if (group.AutoID == info.GroupID)
 							{

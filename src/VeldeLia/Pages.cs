@@ -271,6 +271,8 @@ namespace VeldeLia
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
         public int TotalCount { get; set; }
+        public string UserID { get; set; }
+        public string RoomID { get; set; }
         public List<ForbidLog> ForbidLogs { get; set; }
     }
 

@@ -7,6 +7,7 @@ namespace VeldeLia
     public class ReleaseTask : ReleaseTaskTemp
     {
         public long TaskID { get; set; }
+        public string RoomID { get; set; }
         public ReleaseTaskState TaskState { get; set; }
         public int BuyersCount { get; set; }
         public int TakeOver { get; set; }

@@ -369,6 +369,13 @@ namespace VeldeLia
 			RunStartup();
 			InitializeInstance(this);
 		}
+		/// <summary>
+		/// Stands in for the obfuscator's call proxy in the constructor, which stood for the base
+		/// constructor; C# runs that constructor already, so nothing is left to do.
+		/// </summary>
+		internal static void InitializeInstance(object instance)
+		{
+		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool AlwaysTrue()
 		{

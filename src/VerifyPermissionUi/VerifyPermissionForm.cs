@@ -362,7 +362,7 @@ namespace VerifyPermissionUi
 
             // Both receive rights depend on RecvTask alone.
             if ((UserPowerInfo.Containt(power, UserPower.RecvTask) || UserPowerInfo.Containt(power, UserPower.RecvAdvanceTask))
-                && !this.GetUserSession().CxpraFVlFT(UserPower.RecvTask))
+                && !this.GetUserSession().HasManagerPowerFor(UserPower.RecvTask))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
@@ -370,7 +370,7 @@ namespace VerifyPermissionUi
 
             // Both send rights depend on SendTask alone.
             if ((UserPowerInfo.Containt(power, UserPower.SendTask) || UserPowerInfo.Containt(power, UserPower.NotSendAdvanceTask))
-                && !this.GetUserSession().CxpraFVlFT(UserPower.SendTask))
+                && !this.GetUserSession().HasManagerPowerFor(UserPower.SendTask))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
@@ -378,31 +378,31 @@ namespace VerifyPermissionUi
 
             // The selection is checked one right at a time, so a right that CxpraFVlFT rejects
             // stops the approval even when other selected rights would pass.
-            if (UserPowerInfo.Containt(power, UserPower.Recharge) && !this.GetUserSession().CxpraFVlFT(UserPower.Recharge))
+            if (UserPowerInfo.Containt(power, UserPower.Recharge) && !this.GetUserSession().HasManagerPowerFor(UserPower.Recharge))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
             }
 
-            if (UserPowerInfo.Containt(power, UserPower.Verify) && !this.GetUserSession().CxpraFVlFT(UserPower.Verify))
+            if (UserPowerInfo.Containt(power, UserPower.Verify) && !this.GetUserSession().HasManagerPowerFor(UserPower.Verify))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
             }
 
-            if (UserPowerInfo.Containt(power, UserPower.ManagerRecvTask) && !this.GetUserSession().CxpraFVlFT(UserPower.ManagerRecvTask))
+            if (UserPowerInfo.Containt(power, UserPower.ManagerRecvTask) && !this.GetUserSession().HasManagerPowerFor(UserPower.ManagerRecvTask))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
             }
 
-            if (UserPowerInfo.Containt(power, UserPower.ManagerSendTask) && !this.GetUserSession().CxpraFVlFT(UserPower.ManagerRecvTask))
+            if (UserPowerInfo.Containt(power, UserPower.ManagerSendTask) && !this.GetUserSession().HasManagerPowerFor(UserPower.ManagerRecvTask))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
             }
 
-            if (UserPowerInfo.Containt(power, UserPower.ManagerMgr) && !this.GetUserSession().CxpraFVlFT(UserPower.ManagerMgr))
+            if (UserPowerInfo.Containt(power, UserPower.ManagerMgr) && !this.GetUserSession().HasManagerPowerFor(UserPower.ManagerMgr))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;

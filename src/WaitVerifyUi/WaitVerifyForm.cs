@@ -72,7 +72,7 @@ namespace WaitVerifyUi
                     dataGridViewRow.Cells[1].Value = current.UserNoInRoom;
                     bool groupFound = false;
                     try {
-                        foreach (VeldeLia.RoomGroup roomGroup in this.GetDataContext().RoomGroups()) {
+                        foreach (VeldeLia.RoomGroup roomGroup in this.GetDataContext().RoomGroups) {
                             if (roomGroup.AutoID != current.GroupID)
                                 continue;
                             dataGridViewRow.Cells[2].Value = roomGroup.Name;

@@ -22,8 +22,6 @@ namespace _SCREEN_CAPTURE
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
         }
 
-        public event EventHandler ColorChanged;
-
         /// <summary>The colour new drawing uses.</summary>
         public Color SelectedColor
         {
@@ -32,7 +30,6 @@ namespace _SCREEN_CAPTURE
             {
                 selectedColor = value;
                 Invalidate();
-                if (ColorChanged != null) ColorChanged(this, EventArgs.Empty);
             }
         }
 

@@ -342,5 +342,183 @@ namespace _SCREEN_CAPTURE
         private ToolButton cursorButton;
 
         #endregion
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SuspendControlLayout(object a) { ((Control)a).SuspendLayout(); }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SuspendControlLayoutAgain(object a) { ((Control)a).SuspendLayout(); }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ResumeControlLayout(object a, bool b) { ((Control)a).ResumeLayout(b); }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ResumeControlLayoutAgain(object a, bool b) { ((Control)a).ResumeLayout(b); }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void PerformControlLayout(object a) { ((Control)a).PerformLayout(); }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void LayoutControl(object a) { ((Control)a).PerformLayout(); }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void BeginComponentInit(object a) { ((ISupportInitialize)a).BeginInit(); }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void EndComponentInit(object a) { ((ISupportInitialize)a).EndInit(); }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetChildControls(object a) { return ((Control)a).Controls; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetControlChildren(object a) { return ((Control)a).Controls; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddControlToCollection(object a, object b) { ((Control.ControlCollection)a).Add((Control)b); }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlLocation(object a, Point b) { ((Control)a).Location = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlName(object a, object b) { ((Control)a).Name = (string)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlIdentifier(object a, object b) { ((Control)a).Name = (string)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlSize(object a, Size b) { ((Control)a).Size = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlTabIndex(object a, int b) { ((Control)a).TabIndex = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlText(object a, object b) { ((Control)a).Text = (string)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlBackColor(object a, Color b) { ((Control)a).BackColor = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlDock(object a, DockStyle b) { ((Control)a).Dock = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetFormClientSize(object a, Size b) { ((Form)a).ClientSize = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetAutoScaleDimensions(object a, SizeF b) { ((ContainerControl)a).AutoScaleDimensions = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetAutoScaleMode(object a, AutoScaleMode b) { ((ContainerControl)a).AutoScaleMode = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetPictureBoxImage(object a, object b) { ((PictureBox)a).Image = (Image)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetPictureBoxSizeMode(object a, PictureBoxSizeMode b) { ((PictureBox)a).SizeMode = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetPictureBoxTabIndex(object a, int b) { ((PictureBox)a).TabIndex = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetPictureBoxTabStop(object a, bool b) { ((PictureBox)a).TabStop = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetTextBoxMultiline(object a, bool b) { ((TextBoxBase)a).Multiline = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetToolButtonImage(object a, object b) { ((ToolButton)a).BtnImage = (Image)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetToolButtonSelected(object a, bool b) { ((ToolButton)a).IsSelected = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetToolButtonActive(object a, bool b) { ((ToolButton)a).IsSelectButton = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetToolButtonSingleSelect(object a, bool b) { ((ToolButton)a).IsSingleSelectedButton = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetImageBoxImage(object a, object b) { ((ImageProcessBox)a).BaseImage = (Image)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetImageBoxOption(object a, bool b) { ((ImageProcessBox)a).IsDrawOperationDot = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetImageBoxCursor(object a, object b) { ((Control)a).Cursor = (Cursor)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetImageBoxColor(object a, Color b) { ((ImageProcessBox)a).DotColor = b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddClickHandler(object a, object b) { ((Control)a).Click += (EventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddDoubleClickHandler(object a, object b) { ((Control)a).DoubleClick += (EventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddFormLoadHandler(object a, object b) { ((Form)a).Load += (EventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddMouseDownHandler(object a, object b) { ((Control)a).MouseDown += (MouseEventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddMouseMoveHandler(object a, object b) { ((Control)a).MouseMove += (MouseEventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddMouseUpHandler(object a, object b) { ((Control)a).MouseUp += (MouseEventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddPaintHandler(object a, object b) { ((Control)a).Paint += (PaintEventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddResizeHandler(object a, object b) { ((Control)a).Resize += (EventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddTextChangedHandler(object a, object b) { ((Control)a).TextChanged += (EventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddValidatingHandler(object a, object b) { ((Control)a).Validating += (CancelEventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AddTimerTickHandler(object a, object b) { ((Timer)a).Tick += (EventHandler)b; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetBlackColor() { return Color.Black; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color GetImageBoxColor() { return Color.DodgerBlue; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetImageBoxCursor() { return Cursors.Cross; }
+
+        // The tool-bar pictures are lost: each look-up gives a blank (transparent) placeholder of
+        // the size its control shows (the separators are 1 x 17, the buttons' pictures 16 x 16).
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem01() { return new Bitmap(1, 17); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem02() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem03() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem04() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem05() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem06() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem07() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem08() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem09() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem10() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem11() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem12() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetResourceItem13() { return new Bitmap(16, 16); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Image GetTextResource() { return new Bitmap(16, 16); }
     }
 }

@@ -280,5 +280,257 @@ namespace _SCREEN_CAPTURE
                 components.Dispose();
             base.Dispose(disposing);
         }
+
+        // The edited selection (what Copy, Save and Edit take), the layer the current stroke is
+        // drawn on, and one copy of the selection per finished step for Undo (the first is the
+        // untouched selection).
+        private System.Drawing.Bitmap screenBitmap;
+        private System.Drawing.Bitmap overlayBitmap;
+        private readonly System.Collections.Generic.List<System.Drawing.Bitmap> captures = new System.Collections.Generic.List<System.Drawing.Bitmap>();
+        private System.Drawing.Point strokeStart;
+        private System.Drawing.Point strokeLast;
+        private bool drawing;
+
+        /// <summary>Whether the mouse pointer is drawn into the capture.</summary>
+        public bool IsCaptureCursor { get; set; }
+
+        /// <summary>Whether the clipboard's picture is shown centred over the dimmed capture.</summary>
+        public bool IsFromClipBoard { get; set; }
+
+        public FrmCapture()
+        {
+            InitializeComponent();
+            // The dialog covers the whole primary screen, above every other window.
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.StartPosition = FormStartPosition.Manual;
+            this.ShowInTaskbar = false;
+            this.TopMost = true;
+            this.KeyPreview = true;
+            this.cancelButton.Click += new System.EventHandler(OnCancelClick);
+            foreach (ToolButton tool in new ToolButton[] { lineButton, textButton, arrowButton, penButton, cursorButton })
+                tool.Click += new System.EventHandler(OnToolClick);
+        }
+
+        private void OnFormLoad(object sender, System.EventArgs e)
+        {
+            this.Bounds = Screen.PrimaryScreen.Bounds;
+            imageBox.BaseImage = CaptureScreen(IsCaptureCursor, IsFromClipBoard);
+            toolPanel.Visible = false;
+            sidePanel.Visible = false;
+            inputTextBox.Visible = false;
+            idleTimer.Interval = 50;
+            idleTimer.Start();
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape)
+                this.Close();
+            base.OnKeyDown(e);
+        }
+
+        private void OnCancelClick(object sender, System.EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void OnToolClick(object sender, System.EventArgs e)
+        {
+            // One drawing tool at a time: the clicked one keeps its state, the others are released.
+            ToolButton tool = (ToolButton)sender;
+            bool selected = tool.IsSelected;
+            SyncToolChecks();
+            tool.IsSelected = selected;
+            sidePanel.Visible = IsAnyToolChecked();
+            LayoutControls();
+        }
+
+        /// <summary>The pen width picked with the three size buttons.</summary>
+        private float PenWidth
+        {
+            get { return sizeButton3.IsSelected ? 5f : sizeButton2.IsSelected ? 3f : 1f; }
+        }
+
+        private void OnImageBoxMouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                // Right click drops an unedited selection, or leaves when there is none.
+                if (imageBox.IsDrawed && captures.Count <= 1)
+                {
+                    imageBox.ClearSelection();
+                    ClearEdit();
+                }
+                else if (!imageBox.IsDrawed)
+                {
+                    this.Close();
+                }
+                return;
+            }
+            if (e.Button != MouseButtons.Left || screenBitmap == null || !IsAnyToolChecked() || !imageBox.SelectionRectangle.Contains(e.Location))
+                return;
+            // A tool at work keeps the selection where it is.
+            imageBox.IsLocked = true;
+            System.Drawing.Point p = new System.Drawing.Point(e.X - imageBox.SelectionRectangle.X, e.Y - imageBox.SelectionRectangle.Y);
+            if (textButton.IsSelected)
+            {
+                // Text is typed into the box at the click and drawn in when the box loses focus.
+                inputTextBox.Text = string.Empty;
+                inputTextBox.ForeColor = colorBox.SelectedColor;
+                inputTextBox.Location = e.Location;
+                inputTextBox.Visible = true;
+                inputTextBox.BringToFront();
+                inputTextBox.Focus();
+                return;
+            }
+            drawing = true;
+            strokeStart = strokeLast = p;
+        }
+
+        private void OnImageBoxMouseMove(object sender, MouseEventArgs e)
+        {
+            if (!drawing)
+            {
+                // Before a selection is made, the window under the pointer is offered as one.
+                if (!imageBox.IsDrawed && e.Button == MouseButtons.None)
+                {
+                    try { HighlightWindowUnderCursor(); }
+                    catch (System.Exception) { }
+                }
+                return;
+            }
+            System.Drawing.Point p = new System.Drawing.Point(e.X - imageBox.SelectionRectangle.X, e.Y - imageBox.SelectionRectangle.Y);
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(overlayBitmap))
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(colorBox.SelectedColor, PenWidth))
+            {
+                g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                if (penButton.IsSelected)
+                {
+                    // Free-hand: the stroke grows on the layer.
+                    g.DrawLine(pen, strokeLast, p);
+                }
+                else
+                {
+                    g.Clear(System.Drawing.Color.Transparent);
+                    if (cursorButton.IsSelected)
+                    {
+                        g.DrawRectangle(pen, System.Math.Min(strokeStart.X, p.X), System.Math.Min(strokeStart.Y, p.Y), System.Math.Abs(p.X - strokeStart.X), System.Math.Abs(p.Y - strokeStart.Y));
+                    }
+                    else
+                    {
+                        if (arrowButton.IsSelected)
+                            pen.CustomEndCap = new System.Drawing.Drawing2D.AdjustableArrowCap(4, 4);
+                        g.DrawLine(pen, strokeStart, p);
+                    }
+                }
+            }
+            strokeLast = p;
+            imageBox.Invalidate();
+        }
+
+        private void OnImageBoxMouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left)
+                return;
+            if (drawing)
+            {
+                drawing = false;
+                FlattenOverlayIntoImage();
+                ClearOverlay();
+                imageBox.Invalidate();
+                return;
+            }
+            if (!imageBox.IsDrawed || captures.Count > 1)
+                return;
+            // A new or moved selection: its part of the screen becomes the picture to edit.
+            ClearEdit();
+            System.Drawing.Rectangle r = imageBox.SelectionRectangle;
+            screenBitmap = new System.Drawing.Bitmap(r.Width, r.Height);
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(screenBitmap))
+                g.DrawImage(imageBox.BaseImage, new System.Drawing.Rectangle(0, 0, r.Width, r.Height), r, System.Drawing.GraphicsUnit.Pixel);
+            overlayBitmap = new System.Drawing.Bitmap(r.Width, r.Height);
+            captures.Add(screenBitmap.Clone() as System.Drawing.Bitmap);
+            toolPanel.Visible = true;
+            sidePanel.Visible = IsAnyToolChecked();
+            LayoutControls();
+            toolPanel.BringToFront();
+            sidePanel.BringToFront();
+        }
+
+        private void OnImageBoxPaint(object sender, PaintEventArgs e)
+        {
+            if (screenBitmap == null)
+                return;
+            System.Drawing.Point at = imageBox.SelectionRectangle.Location;
+            e.Graphics.DrawImage(screenBitmap, at.X, at.Y, screenBitmap.Width, screenBitmap.Height);
+            if (overlayBitmap != null)
+                e.Graphics.DrawImage(overlayBitmap, at.X, at.Y, overlayBitmap.Width, overlayBitmap.Height);
+        }
+
+        private void OnUndoClick(object sender, System.EventArgs e)
+        {
+            if (captures.Count <= 1)
+                return;
+            captures[captures.Count - 1].Dispose();
+            captures.RemoveAt(captures.Count - 1);
+            screenBitmap.Dispose();
+            screenBitmap = captures[captures.Count - 1].Clone() as System.Drawing.Bitmap;
+            // With every step undone, the selection may be moved again.
+            imageBox.IsLocked = captures.Count > 1;
+            imageBox.Invalidate();
+        }
+
+        private void OnTextBoxTextChanged(object sender, System.EventArgs e)
+        {
+            // The box grows with its text.
+            System.Drawing.Size size = TextRenderer.MeasureText(inputTextBox.Text + "W", inputTextBox.Font);
+            inputTextBox.Size = new System.Drawing.Size(System.Math.Max(100, size.Width + 8), System.Math.Max(20, size.Height + 6));
+        }
+
+        private void OnTextBoxResize(object sender, System.EventArgs e)
+        {
+            // The box stays inside the selection's right and bottom edges.
+            System.Drawing.Rectangle r = imageBox.SelectionRectangle;
+            inputTextBox.Left = System.Math.Max(r.Left, System.Math.Min(inputTextBox.Left, r.Right - inputTextBox.Width));
+            inputTextBox.Top = System.Math.Max(r.Top, System.Math.Min(inputTextBox.Top, r.Bottom - inputTextBox.Height));
+        }
+
+        private void OnTextBoxValidating(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            if (!inputTextBox.Visible)
+                return;
+            inputTextBox.Visible = false;
+            if (string.IsNullOrEmpty(inputTextBox.Text) || screenBitmap == null)
+            {
+                imageBox.IsLocked = captures.Count > 1;
+                return;
+            }
+            System.Drawing.Rectangle r = imageBox.SelectionRectangle;
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(overlayBitmap))
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(colorBox.SelectedColor))
+                g.DrawString(inputTextBox.Text, inputTextBox.Font, brush, inputTextBox.Left - r.Left + 2, inputTextBox.Top - r.Top + 2);
+            FlattenOverlayIntoImage();
+            ClearOverlay();
+            imageBox.Invalidate();
+        }
+
+        private void ClearOverlay()
+        {
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(overlayBitmap))
+                g.Clear(System.Drawing.Color.Transparent);
+        }
+
+        /// <summary>Forgets the edited picture and its steps.</summary>
+        private void ClearEdit()
+        {
+            foreach (System.Drawing.Bitmap b in captures)
+                b.Dispose();
+            captures.Clear();
+            if (screenBitmap != null) screenBitmap.Dispose();
+            if (overlayBitmap != null) overlayBitmap.Dispose();
+            screenBitmap = overlayBitmap = null;
+            toolPanel.Visible = false;
+            sidePanel.Visible = false;
+        }
     }
 }

@@ -12,6 +12,7 @@ namespace _SCREEN_CAPTURE
     {
         #region "构造函数"
         private Bitmap m_Img;
+        partial void InitMenu(FrmOut form);
 
         public Bitmap Bmp
         {

@@ -8,6 +8,7 @@ using ytAYlPKrTWpIsuRIJO8;
 using ESPlus.Application;
 using ESPlus.Application.Group;
 using ESPlus.Core;
+using UserContract = SOLTADEX.Communication.Plus.Application.Group.UserContract;
 
 namespace App.GroupMessaging
 {

@@ -51,7 +51,7 @@ namespace Channel.Session
         private bool discardIfChannelBusy = true;
         private SOLTADEXInfoTypes ctlInfoType = new SOLTADEXInfoTypes(100);
         private EventSafeTrigger eventTrigger;
-        private ChatClient6 proxy = new ChatClient6();
+        private Client.Session.ChatClient6 proxy = new Client.Session.ChatClient6();
         private IMediaSession mediaSession;
         private bool secureChannel = false;
         private Authorization authorization = new Authorization();

@@ -29,6 +29,11 @@ namespace Paint.Broadcasting
             sender.BroadcastReceived += new CbGeneric<string, string, int, byte[]>(this.OnInformation);
         }
 
+        public void SetGroupChat(IGroupChat sender)
+        {
+            this.Bind(sender);
+        }
+
         private void OnInformation(string CustomerID, string groupID, int informationType, byte[] informationBuffer)
         {
             WorkSyncHandler group = this.groupManager.Get(groupID);

@@ -15,7 +15,7 @@ namespace Streaming.Monitoring
             microphone.AddSpeakingLevelHandler(new CbGeneric<string, int>(this.OnAudioDataLack));
             // The host's store must already be set up when the monitor is built, since the player
             // is resolved here.
-            this.GetAudioPlayer().add_ProgressChanged(new CbGeneric<string, int, int>(this.OnBufferDepthChanged));
+            this.GetAudioPlayer().ProgressChanged += new CbGeneric<string, int, int>(this.OnBufferDepthChanged);
         }
 
         private AudioPlayer GetAudioPlayer()

@@ -209,7 +209,7 @@ namespace App.Ui.Accessors
             SetForbidLogOperatorId(log, GetTbUserId(GetSessionInfo(GetClientSession())));
             SetForbidLogOperatorNick(log, GetUserNick(roomIdTextBox));
             // The room id comes from the current room, not from the selected row.
-            SetForbidLogRoomId(log, GetRoomId(CurrentRoom()));
+            SetForbidLogRoomId(log, GetRoomId(CurrentRoom));
             SetForbidLogUserId(log, GetUserId(roomIdTextBox));
             InvokeSessionMethod(GetClientSession(), GetTypeFromHandle(ResolveTypeHandle(33555315)), log, 512);
             // The success message appears as soon as the request is sent.
@@ -238,7 +238,7 @@ namespace App.Ui.Accessors
             VeldeLia.ForbidLog log = new VeldeLia.ForbidLog();
             SetForbidLogOperatorId(log, GetTbUserId(GetSessionInfo(GetClientSession())));
             SetForbidLogOperatorNick(log, GetUserNick(roomIdTextBox));
-            SetForbidLogRoomId(log, GetRoomId(CurrentRoom()));
+            SetForbidLogRoomId(log, GetRoomId(CurrentRoom));
             SetForbidLogUserId(log, GetUserId(roomIdTextBox));
             SetForbidLogIsFengMac(log, true);
             InvokeSessionMethod(GetClientSession(), GetTypeFromHandle(ResolveTypeHandle(33555315)), log, 512);

@@ -69,6 +69,7 @@ namespace App.Ui.Accessors
         private object refreshTimer;
         private object contextMenu;
         private object toolStrip;
+        private object acmeJRSUJK;
         private Room currentRoom;
 
         public Room CurrentRoom

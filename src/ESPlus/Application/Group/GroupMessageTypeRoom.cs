@@ -7,14 +7,12 @@ namespace ESPlus.Application.Group
     {
         public GroupMessageTypeRoom() : base(1500)
         {
-            this.GetGroupmates = 1;
-            this.BroadcastByServer = 2;
-            this.BroadcastBlob = 3;
-            this.GroupmateConnectedNotify = 4;
-            this.GroupmateOfflineNotify = 5;
+            this.BroadcastByServer = 1;
+            this.BroadcastBlob = 2;
+            this.GroupmateConnectedNotify = 3;
+            this.GroupmateOfflineNotify = 4;
         }
 
-        public int GetGroupmates { get; set; }
         public int BroadcastByServer { get; set; }
         public int BroadcastBlob { get; set; }
         public int GroupmateConnectedNotify { get; set; }
@@ -22,7 +20,7 @@ namespace ESPlus.Application.Group
 
         protected override int[] AnswerKeys()
         {
-            return new int[] { this.GetGroupmates };
+            return new int[0];
         }
     }
 }

@@ -14,6 +14,16 @@ namespace SOLTADEX.Passive.Audio
     /// </summary>
     public class MicrophoneConnector : BaseConnectorComponent, IMultimediaConnector
     {
+        public MicrophoneConnector()
+        {
+            this.InitializeComponent();
+        }
+
+        public MicrophoneConnector(IContainer container) : base(container)
+        {
+            this.InitializeComponent();
+        }
+
         /// <summary>
         /// 当接收到目标用户的麦克风的数据时，触发该事件。（解码后的数据，20ms）
         /// </summary>
@@ -141,8 +151,8 @@ namespace SOLTADEX.Passive.Audio
             SingletonHost.CurrentInstance().SetActive(true);
             this.peer.AddCommandReceived(new ESBasic.CbGeneric<string, MultimediaDeviceType, int, byte[]>(this.muticastResult_ReadData));
             this.peer.AddAudioDataReceived(new ESBasic.CbGeneric<string, byte[]>(this.ConnectionUnit_GetOneAudio));
-            GetPlayer().add_PositionChanged(new ESBasic.CbGeneric<int>(this.player_PositionChanged));
-            GetPlayer().add_DataReceived(new ESBasic.CbGeneric<string, byte[]>(this.player_DataReceived));
+            GetPlayer().PositionChanged += new ESBasic.CbGeneric<int>(this.player_PositionChanged);
+            GetPlayer().DataReceived += new ESBasic.CbGeneric<string, byte[]>(this.player_DataReceived);
         }
 
         private void player_DataReceived(string userID, byte[] audioData)
@@ -216,8 +226,8 @@ namespace SOLTADEX.Passive.Audio
 
             GetPlayer().DeleteEntry(this.ownerUserId);
             SingletonHost.CurrentInstance().SetActive(false);
-            GetPlayer().remove_PositionChanged(new ESBasic.CbGeneric<int>(this.player_PositionChanged));
-            GetPlayer().remove_DataReceived(new ESBasic.CbGeneric<string, byte[]>(this.player_DataReceived));
+            GetPlayer().PositionChanged -= new ESBasic.CbGeneric<int>(this.player_PositionChanged);
+            GetPlayer().DataReceived -= new ESBasic.CbGeneric<string, byte[]>(this.player_DataReceived);
         }
 
         /// <summary>
