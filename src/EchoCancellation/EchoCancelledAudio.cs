@@ -101,6 +101,8 @@ namespace EchoCancellation
         private bool isRunning;
 
         private Object syncObj;
+
+        partial void RegisterInstance(EchoCancelledAudio a);
         #endregion
 
         #region Construct

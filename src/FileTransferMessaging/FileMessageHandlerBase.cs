@@ -25,7 +25,7 @@ namespace FileTransferMessaging
 
 		protected IFileTransferNotifier Notifier;
 
-		private FileTransferController controller;
+		private FileControllerBase controller;
 
 		public void SetMessageTypeRoom(FileMessageTypeRoom messageTypeRoom)
 		{
@@ -47,7 +47,7 @@ namespace FileTransferMessaging
 			this.Notifier = notifier;
 		}
 
-		public void SetController(FileTransferController fileTransferController)
+		public void SetController(FileControllerBase fileTransferController)
 		{
 			this.controller = fileTransferController;
 		}
@@ -67,7 +67,7 @@ namespace FileTransferMessaging
 				// The resumed item is looked up before the new project is registered with the
 				// session.
 				ResumedProjectItem resumedProjectItem = this.Session.GetResumedItem(transferingProject);
-				this.Session.AddTransferProject(transferingProject);
+				this.Session.AddReceivingProject(transferingProject);
 				this.controller.NotifyFileSendBegin(beginSendFileContract.ProjectID, packet.Header.UserID, FileHelper.GetFileNameNoPath(beginSendFileContract.OriginPath), beginSendFileContract.TotalSize, resumedProjectItem, beginSendFileContract.Comment);
 				return null;
 			}
@@ -100,7 +100,7 @@ namespace FileTransferMessaging
 			if (messageType == this.MessageTypeRoom.FilePackageData)
 			{
 				FilePackage filePackage = this.Decoder.CreateChannel<FilePackage>(packet);
-				this.Session.SendFilePackage(packet.Header.UserID, filePackage);
+				this.Session.UpdatePackage(filePackage.ProjectID, filePackage);
 				return null;
 			}
 			if (messageType == this.MessageTypeRoom.CancelFileSending)
@@ -111,7 +111,7 @@ namespace FileTransferMessaging
 				ESPlus.FileTransceiver.FileTransDisrupttedType type = cancelFileContract.InnerError ? ESPlus.FileTransceiver.FileTransDisrupttedType.InnerError : ESPlus.FileTransceiver.FileTransDisrupttedType.OpponentCanceled;
 				// A cancel of sending goes to the session. A cancel of receiving goes to the
 				// notifier.
-				this.Session.NotifyDisruption(cancelFileContract.ProjectID, type, cancelFileContract.Cause);
+				this.Session.DisruptProject(cancelFileContract.ProjectID, type, cancelFileContract.Cause);
 				return null;
 			}
 			if (messageType == this.MessageTypeRoom.CancelFileReceiving)

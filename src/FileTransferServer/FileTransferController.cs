@@ -7,7 +7,7 @@ using PacketContract;
 
 namespace FileTransferServer
 {
-    internal class FileTransferController : BaseFileController, IBaseFileController, IFileController
+    internal class FileTransferController : FileControllerBase, IBaseFileController, IFileController
     {
         private IMessageSender channel;
 

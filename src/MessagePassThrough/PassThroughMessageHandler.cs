@@ -11,7 +11,7 @@ namespace MessagePassThrough
         /// </summary>
         public IPacketContract ProcessMessage(IPacketContract message)
         {
-            IPacketContract result = this.ProcessFileMessage(message);
+            IPacketContract result = base.ProcessMessage(message);
             return result;
         }
     }

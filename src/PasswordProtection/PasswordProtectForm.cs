@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using CCWin.SkinClass;
 using CCWin.SkinControl;
-using ClientServices;
+using RoomCommands;
 using ESPlus.Serialization;
 using Resources3;
 

@@ -381,7 +381,7 @@ namespace TaskListing
                 }
                 if (MessageBox.Show("确认要取消任务单吗？","提示", MessageBoxButtons.YesNo) == DialogResult.Yes )
                 {
-                    this.GetTaskClient().SendSerialized(typeof(ReleaseTaskManger), rt, 560);
+                    this.GetTaskClient().SendSerialized(typeof(ReleaseTask), rt, 560);
                 }
             }
         }

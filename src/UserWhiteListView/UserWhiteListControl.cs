@@ -198,7 +198,7 @@ namespace UserWhiteListView
 
             // This is the same action ID that Notification_Delegate waits for before filling the
             // grid.
-            this.Connection.SendSerialized(typeof(RQueryWhiteList), page, 217);
+            this.Connection.SendSerialized(typeof(UserWhiteListPage), page, 217);
         }
 
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -1,5 +1,6 @@
 // Stands in for the lost paging objects of the platform's list screens, shaped like TaskArbitrationPage:
 // the query (page, size, time range, user, key, filters) goes out, the same object comes back with TotalCount and the rows.
+// The pages searched by a typed-in key carry the user as the number parsed from that key.
 using System;
 using System.Collections.Generic;
 
@@ -110,7 +111,7 @@ namespace VeldeLia
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
         public int TotalCount { get; set; }
-        public string UserID { get; set; }
+        public uint UserID { get; set; }
         public string Key { get; set; }
         public DateTime StartTime { get; set; }
         public DateTime EndTime { get; set; }
@@ -160,7 +161,7 @@ namespace VeldeLia
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
         public int TotalCount { get; set; }
-        public string UserID { get; set; }
+        public uint UserID { get; set; }
         public string Key { get; set; }
         public DateTime StartTime { get; set; }
         public DateTime EndTime { get; set; }
@@ -225,7 +226,7 @@ namespace VeldeLia
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
         public int TotalCount { get; set; }
-        public string UserID { get; set; }
+        public uint UserID { get; set; }
         public string Key { get; set; }
         public DateTime StartTime { get; set; }
         public DateTime EndTime { get; set; }
@@ -238,7 +239,7 @@ namespace VeldeLia
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
         public int TotalCount { get; set; }
-        public string UserID { get; set; }
+        public uint UserID { get; set; }
         public string Key { get; set; }
         public List<UserAlarmList> UserAlarmLists { get; set; }
     }
@@ -249,7 +250,7 @@ namespace VeldeLia
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
         public int TotalCount { get; set; }
-        public string UserID { get; set; }
+        public uint UserID { get; set; }
         public string Key { get; set; }
         public List<UserBlackList> UserBlackLists { get; set; }
     }
@@ -260,7 +261,7 @@ namespace VeldeLia
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
         public int TotalCount { get; set; }
-        public string UserID { get; set; }
+        public uint UserID { get; set; }
         public string Key { get; set; }
         public List<UserWhiteList> UserWhiteLists { get; set; }
     }

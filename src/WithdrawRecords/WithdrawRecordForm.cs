@@ -168,7 +168,7 @@ namespace WithdrawRecords
             page.StartTime =start;
             page.EndTime =end;
             page.UserID = this.CurrentUser.UserID;
-            this.Services.SendSerialized(typeof(IMyCenterAdmin), page, 562);
+            this.Services.SendSerialized(typeof(WithdrawCashRecordPage), page, 562);
         }
 
         protected override void Dispose(bool disposing)

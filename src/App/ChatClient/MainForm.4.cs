@@ -61,7 +61,7 @@ namespace App.ChatClient
             ((RoomCommandHandler)GetCurrentEngine()).SetShareGroupPrices(null);
             // OnResetCompleted runs on a worker thread, not on the UI thread that shows the
             // panels.
-            QueueWorkItem(new WaitCallback(OnResetCompleted));
+            QueueWorkItem(new WaitCallback(ApplySensitiveKeys));
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace App.ChatClient
                 }
 
                 ResetMainWindow(GetCurrentEngine());
-                InvokeOnControl(this, new ThreadStart(ApplyMainWindowState));
+                InvokeOnControl(this, new ThreadStart(RefreshVersionInfo));
             }
             catch (Exception)
             {
@@ -218,8 +218,8 @@ namespace App.ChatClient
             }
 
             // ShowWindowAsync posts the request instead of waiting on the target thread. 9
-            // restores the window and 1 shows it normally, chosen by GljatHduac.
-            if (GljatHduac(hwnd))
+            // restores the window and 1 shows it normally, chosen by IsIconic.
+            if (IsIconic(hwnd))
             {
                 ShowWindowAsync(hwnd, 9);
             }
@@ -273,7 +273,7 @@ namespace App.ChatClient
                 cache.FriendAdded += new CbGeneric<TBUser>(OnUserChanged);
 
                 // The caption is built from this status, so it has to be set first.
-                SetUserStatus(cache.CurrentUser, firstOnline);
+                SetUserStatus(cache.CurrentUser, (UserStatus)firstOnline);
                 userStatus = GetUserStatus(cache.CurrentUser);
                 SetViewHostCaption(chatBoxSink, FormatWithArguments(StringTable.GetString(36734), new object[]
                 {

@@ -66,6 +66,7 @@ namespace App.ChatClient
 		}
 		void OnFileResumed(string a, string b, string c, ulong e, ESPlus.FileTransceiver.ResumedProjectItem g, string h)
 		{
+			BeginInvokeOnControl  (  this  ,  new  ESPlus.Application.FileTransfering.CbFileRequestReceived  (  OpenFileTransferChat  )  ,  new  object[] { a , b , c , e , g , h }  );
 		}
 		void OpenFileTransferChat(string a, string b, string c, ulong e, ESPlus.FileTransceiver.ResumedProjectItem g, string h)
 		{
@@ -132,7 +133,7 @@ namespace App.ChatClient
 					
 					if  ( pending != null )
 					{
-						form.HandleReceivedMessage(pending.Message);
+						form.HandleReceivedMessage(pending.Parameters);
 					}
 					
 					return form;
@@ -190,7 +191,7 @@ namespace App.ChatClient
 	
 					if  ( pending != null )
 					{
-						form.HandleReceivedMessage(pending.Message);
+						form.HandleReceivedMessage(pending.Parameters);
 					}
 					
 					return form;
@@ -244,7 +245,7 @@ namespace App.ChatClient
 	
 					if  ( pending != null )
 					{
-						form.HandleReceivedMessage(pending.Message);
+						form.HandleReceivedMessage(pending.Parameters);
 					}
 					
 					return form;

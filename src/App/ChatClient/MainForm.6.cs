@@ -238,7 +238,7 @@ namespace App.ChatClient
 			// 
 			// statusCache
 			// 
-			this.statusCache.Image = GetDefaultImageResource();
+			this.statusCache.Image = (global::System.Drawing.Image)GetDefaultImageResource();
 			this.statusCache.Name = global::Resources3.StringTable.GetString(36042);
 			this.statusCache.Size = new global::System.Drawing.Size(160, 22);
 			this.statusCache.Text = global::Resources3.StringTable.GetString(36058);
@@ -247,7 +247,7 @@ namespace App.ChatClient
 			// headerPanel
 			// 
 			this.headerPanel.BackColor = global::System.Drawing.Color.Transparent;
-			this.headerPanel.BackgroundImage = GetBackgroundResource();
+			this.headerPanel.BackgroundImage = (global::System.Drawing.Image)GetBackgroundResource();
 			this.headerPanel.BackgroundImageLayout = global::System.Windows.Forms.ImageLayout.Stretch;
 			this.headerPanel.Controls.Add(this.footerPanel);
 			this.headerPanel.Controls.Add(this.mainPanel);
@@ -275,7 +275,7 @@ namespace App.ChatClient
 			this.footerPanel.DownBack = ((global::System.Drawing.Image)(componentResourceManager.GetObject(global::Resources3.StringTable.GetString(37716))));
 			this.footerPanel.DrawType = global::CCWin.SkinControl.DrawStyle.Img;
 			this.footerPanel.Location = new global::System.Drawing.Point(851, 3);
-			this.footerPanel.MouseBack = GetResourceValue1();
+			this.footerPanel.MouseBack = (global::System.Drawing.Image)GetResourceValue1();
 			this.footerPanel.Name = global::Resources3.StringTable.GetString(37756);
 			this.footerPanel.NormlBack = ((global::System.Drawing.Image)(componentResourceManager.GetObject(global::Resources3.StringTable.GetString(37778))));
 			this.footerPanel.Size = new global::System.Drawing.Size(93, 28);
@@ -289,7 +289,7 @@ namespace App.ChatClient
 			// 
 			this.mainPanel.BackColor = global::System.Drawing.Color.Transparent;
 			InvokeFirstImageSetter(this.mainPanel, GetResourceValue2());
-			this.mainPanel.Image = GetResourceValue3();
+			this.mainPanel.Image = (global::System.Drawing.Image)GetResourceValue3();
 			this.mainPanel.Location = new global::System.Drawing.Point(608, 2);
 			this.mainPanel.Name = global::Resources3.StringTable.GetString(37820);
 			InvokeSecondImageSetter(this.mainPanel, GetResourceValue3());
@@ -299,13 +299,13 @@ namespace App.ChatClient
 			this.mainPanel.SizeMode = global::System.Windows.Forms.PictureBoxSizeMode.Zoom;
 			this.mainPanel.TabIndex = 5;
 			this.mainPanel.TabStop = false;
-			this.mainPanel.Click += new global::System.EventHandler(this.OnMainPanelClick);
+			this.mainPanel.Click += new global::System.EventHandler(this.OnFooterResize);
 			// 
 			// pendingTimer
 			// 
 			this.pendingTimer.BackColor = global::System.Drawing.Color.Transparent;
 			InvokeFirstImageSetter(this.pendingTimer, GetResourceValue5());
-			this.pendingTimer.Image = GetResourceValue6();
+			this.pendingTimer.Image = (global::System.Drawing.Image)GetResourceValue6();
 			this.pendingTimer.Location = new global::System.Drawing.Point(507, 2);
 			this.pendingTimer.Name = global::Resources3.StringTable.GetString(37848);
 			InvokeSecondImageSetter(this.pendingTimer, GetResourceValue6());
@@ -321,7 +321,7 @@ namespace App.ChatClient
 			// 
 			this.retryTimer.BackColor = global::System.Drawing.Color.Transparent;
 			InvokeFirstImageSetter(this.retryTimer, GetResourceValue8());
-			this.retryTimer.Image = GetResourceValue9();
+			this.retryTimer.Image = (global::System.Drawing.Image)GetResourceValue9();
 			this.retryTimer.Location = new global::System.Drawing.Point(406, 2);
 			this.retryTimer.Name = global::Resources3.StringTable.GetString(37874);
 			InvokeSecondImageSetter(this.retryTimer, GetResourceValue9());
@@ -337,7 +337,7 @@ namespace App.ChatClient
 			// 
 			this.cancelButton.BackColor = global::System.Drawing.Color.Transparent;
 			InvokeFirstImageSetter(this.cancelButton, GetResourceValue11());
-			this.cancelButton.Image = GetResourceValue12();
+			this.cancelButton.Image = (global::System.Drawing.Image)GetResourceValue12();
 			this.cancelButton.Location = new global::System.Drawing.Point(305, 2);
 			this.cancelButton.Name = global::Resources3.StringTable.GetString(37904);
 			InvokeSecondImageSetter(this.cancelButton, GetResourceValue12());
@@ -353,7 +353,7 @@ namespace App.ChatClient
 			// 
 			this.closeButton.BackColor = global::System.Drawing.Color.Transparent;
 			InvokeFirstImageSetter(this.closeButton, GetResourceValue14());
-			this.closeButton.Image = GetResourceValue15();
+			this.closeButton.Image = (global::System.Drawing.Image)GetResourceValue15();
 			this.closeButton.Location = new global::System.Drawing.Point(204, 2);
 			this.closeButton.Name = global::Resources3.StringTable.GetString(37932);
 			InvokeSecondImageSetter(this.closeButton, GetResourceValue15());
@@ -369,7 +369,7 @@ namespace App.ChatClient
 			// 
 			this.emptyPanel.BackColor = global::System.Drawing.Color.Transparent;
 			InvokeFirstImageSetter(this.emptyPanel, GetResourceValue17());
-			this.emptyPanel.Image = GetResourceValue18();
+			this.emptyPanel.Image = (global::System.Drawing.Image)GetResourceValue18();
 			this.emptyPanel.Location = new global::System.Drawing.Point(103, 2);
 			this.emptyPanel.Name = global::Resources3.StringTable.GetString(37958);
 			InvokeSecondImageSetter(this.emptyPanel, GetResourceValue18());
@@ -385,7 +385,7 @@ namespace App.ChatClient
 			// 
 			this.pendingControl.BackColor = global::System.Drawing.Color.Transparent;
 			InvokeFirstImageSetter(this.pendingControl, GetResourceValue20());
-			this.pendingControl.Image = GetResourceValue21();
+			this.pendingControl.Image = (global::System.Drawing.Image)GetResourceValue21();
 			this.pendingControl.Location = new global::System.Drawing.Point(3, 2);
 			this.pendingControl.Name = global::Resources3.StringTable.GetString(37984);
 			InvokeSecondImageSetter(this.pendingControl, GetResourceValue21());
@@ -503,9 +503,9 @@ namespace App.ChatClient
 			sysButton.Location = new global::System.Drawing.Point(922, -1);
 			sysButton.Name = global::Resources3.StringTable.GetString(38276);
 			sysButton.OwnerForm = this;
-			sysButton.SysButtonDown = GetResourceValue23();
-			sysButton.SysButtonMouse = GetResourceValue24();
-			sysButton.SysButtonNorml = GetResourceValue25();
+			sysButton.SysButtonDown = (global::System.Drawing.Image)GetResourceValue23();
+			sysButton.SysButtonMouse = (global::System.Drawing.Image)GetResourceValue24();
+			sysButton.SysButtonNorml = (global::System.Drawing.Image)GetResourceValue25();
 			sysButton.ToolTip = global::Resources3.StringTable.GetString(38276);
 			this.ControlBoxs.AddRange(new global::CCWin.CmSysButton[] {
 			sysButton});

@@ -62,14 +62,14 @@ namespace App.ChatClient
                 // again on each later call rather than kept in a local.
                 object keys = ((RoomCommandHandler)GetCurrentEngine()).SensitiveKeys;
                 // InvokeWrapperActionOne runs only when the engine has no sensitive keys, either
-                // null or a count of zero. InvokeWrapperActionTwo and gGhaBfusJF run in both
+                // null or a count of zero. InvokeWrapperActionTwo and RefreshFooterState run in both
                 // cases, after it.
                 if (keys == null || GetTextSensitiveKeyCount(keys) == 0)
                 {
                     InvokeWrapperActionOne(GetCurrentEngine());
                 }
                 InvokeWrapperActionTwo(GetCurrentEngine());
-                gGhaBfusJF();
+                RefreshFooterState();
             }
             catch
             {
@@ -192,7 +192,7 @@ namespace App.ChatClient
             ((VersionItem)a).Text = (string)b;
         }
 
-        internal static object GetVersion(object a)
+        internal static object GetReleaseVersion(object a)
         {
             return ((ProductrRlease)a).Version;
         }
@@ -473,7 +473,7 @@ namespace App.ChatClient
         /// <summary>
         /// Same comparison as IsStringDifferent. A null and a non-null string are not equal.
         /// </summary>
-        internal static bool IsStringEqual(object a, object b)
+        internal static bool StringEquals(object a, object b)
         {
             return (string)a == (string)b;
         }

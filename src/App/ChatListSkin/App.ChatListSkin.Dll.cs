@@ -25,27 +25,27 @@ namespace App.ChatListSkin {
    private object currentUser;
    private CbGeneric<bool, string, LastWordsRecord> lastWordsCallback;
    private int pendingSendCount;
-   private object components;
+   private System.ComponentModel.IContainer components;
    private object linkLabel;
-   private object announcementLabel;
-   private object headerPanel;
-   private object mainPanel;
+   private object infoLabel;
+   private object avatarPanel;
+   private object innerPanel;
    private object toolTip;
-   private object toolPanel;
+   private object dragLabel;
    private object fileDialog;
    private object anchorControl;
-   private object sendButton;
-   private object closeButton;
-   private object emotionButton;
-   private object fontButton;
-   private object groupUserList;
-   private object inputPanel;
-   private object memberPanel;
-   private object splitContainer;
+   private object actionLinkLabel;
+   private object cancelButton;
+   private object openFileButton;
+   private object styleButton;
+   private CCWin.SkinControl.ChatListBox groupUserList;
+   private object selectImageButton;
+   private object captureScreenButton;
+   private object viewRecordsButton;
    private object tooltipTarget;
    private object chatBox;
    private object activeChatTarget;
-   private object statusPanel;
+   private object emoticonButton;
    private object busyIndicator;
    [DllImport("User32", EntryPoint = "FlashWindow")] public static extern bool FlashWindow(IntPtr handle, bool invert);
    /// <summary>
@@ -141,7 +141,7 @@ namespace App.ChatListSkin {
    if (type == GroupChangedType.GroupInfoChanged) {
     SetControlText(this, FormatText(Resources3.StringTable.GetString(7442), GetGroupName(currentGroup), GetGroupId(currentGroup)));
     SetControlText(linkLabel, GetGroupName(currentGroup));
-    SetControlText(announcementLabel, GetGroupAnnouncement(currentGroup));
+    SetControlText(infoLabel, GetGroupAnnouncement(currentGroup));
     return;
    }
    if (type == GroupChangedType.MemberInfoChanged) {

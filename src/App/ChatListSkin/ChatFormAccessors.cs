@@ -133,7 +133,7 @@ namespace App.ChatListSkin
 
         private void OnCaptureScreenClick(object sender, EventArgs e)
         {
-			ScreenCapturer sc = new ScreenCapturer();
+			_SCREEN_CAPTURE.FrmCapture sc = new _SCREEN_CAPTURE.FrmCapture();
 			if (ShowFormDialog(sc) != DialogResult.OK)
 				return;
 			InsertImageIntoChatBox(activeChatTarget, GetCapturedImage(sc));

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using VeldeLia;
 using VeldeLia.TaskCtrls;
-using PasswordDialogs;
+using PasswordDialogs2;
 
 
 
@@ -27,7 +27,7 @@ namespace App.TaskRows
         /// </summary>
         private void SubmitTask(int Status)
         {
-            if (User() == null)
+            if (User == null)
             {
                 return;
             }
@@ -53,7 +53,7 @@ namespace App.TaskRows
 
             // The selected indexes are cast straight to the enums, so the order of each combo box
             // must match the enum values.
-            PublishTask(Account(), Status, (AccountLevel) code, (TaskEquipment) GetSelectedIndex(amountBox), (TaskPayMethods) GetSelectedIndex(channelBox), GetPlatform());
+            PublishTask(Account, Status, (AccountLevel) code, (TaskEquipment) GetSelectedIndex(amountBox), (TaskPayMethods) GetSelectedIndex(channelBox), GetPlatform());
         }
 
         private void HandleCellClick(object sender, DataGridViewCellEventArgs e)
@@ -100,7 +100,7 @@ namespace App.TaskRows
 
         private void ShowRewardDialog(HongBaoTask task)
         {
-            if (IsTextEmpty(GetUserPasswordHash(GetPublisherSummary(Account()))))
+            if (IsTextEmpty(GetUserPasswordHash(GetPublisherSummary(Account))))
             {
                 ShowMessage(Resources3.StringTable.GetString(132906));
                 return;
@@ -117,7 +117,7 @@ namespace App.TaskRows
                 if (rt == DialogResult.OK)
                 {
                     // An empty entry is rejected even if the stored value matches it.
-                    if (!IsTextEmpty(ReadProviderValue(f)) && AreStringsEqual(GetUserPasswordHash(GetPublisherSummary(Account())), ReadProviderValue(f)))
+                    if (!IsTextEmpty(ReadProviderValue(f)) && AreStringsEqual(GetUserPasswordHash(GetPublisherSummary(Account)), ReadProviderValue(f)))
                     {
                         isBusy = true;
                     }
@@ -137,20 +137,20 @@ namespace App.TaskRows
                 return;
             }
 
-            if (GetAccountInfo(Account()) == null)
+            if (GetAccountInfo(Account) == null)
             {
                 ShowMessage(Resources3.StringTable.GetString(133016));
                 return;
             }
 
-            if (GetCurrentBelongRoom(User()) == null)
+            if (GetCurrentBelongRoom(User) == null)
             {
                 ShowMessage(Resources3.StringTable.GetString(132474));
                 return;
             }
 
 
-            string hbno = (string) FindAccountRecord(Account(), ReadHongBaoAutoId(task));
+            string hbno = (string) FindAccountRecord(Account, ReadHongBaoAutoId(task));
             // Only a non-empty result is shown.
             if (!IsTextEmpty(hbno))
             {

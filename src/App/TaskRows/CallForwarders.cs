@@ -101,7 +101,7 @@ namespace App.TaskRows
                 if (platform == TaskPlatform.TBLiuLiang || platform == TaskPlatform.JDLiuLiang)
                 {
                     // Appends to the value CreateRowCells put in cell 2 rather than replacing it.
-                    dataRow.Cells[2].Value = dataRow.Cells[2].Value + (ReadTaskEquipment(TaskReleaseInfo) == TaskEquipment.Pc ? Resources3.StringTable.GetString(132818) : Resources3.StringTable.GetString(132804));
+                    dataRow.Cells[2].Value = dataRow.Cells[2].Value + (ReadTaskEquipment(TaskReleaseInfo) == TaskEquipment.PC ? Resources3.StringTable.GetString(132818) : Resources3.StringTable.GetString(132804));
                     dataRow.Cells[3].Value = Resources3.StringTable.GetString(132832);
                     dataRow.Cells[5].Value = Resources3.StringTable.GetString(132850);
 
@@ -117,7 +117,7 @@ namespace App.TaskRows
                 }
                 else
                 {
-                    dataRow.Cells[2].Value = dataRow.Cells[2].Value + (ReadTaskEquipment(TaskReleaseInfo) == TaskEquipment.Pc ? Resources3.StringTable.GetString(45482) : Resources3.StringTable.GetString(45472));
+                    dataRow.Cells[2].Value = dataRow.Cells[2].Value + (ReadTaskEquipment(TaskReleaseInfo) == TaskEquipment.PC ? Resources3.StringTable.GetString(45482) : Resources3.StringTable.GetString(45472));
                     dataRow.Cells[3].Value = GetTaskPayMethodList(TaskReleaseInfo);
                     dataRow.Cells[5].Value = info;
                 }
@@ -233,5 +233,362 @@ namespace App.TaskRows
             this.SubmitTask(currentPage + 1);
         }
 
+
+        // The designer part of this panel is lost; these are the controls and state its code names.
+        private object rowSource;
+        private object comboItemsSource;
+        private object amountBox;
+        private object channelBox;
+        private object pageNavControl;
+        private bool isBusy;
+        private int currentPage;
+        private TaskPlatform platform;
+
+        public void SetPlatform(TaskPlatform value)
+        {
+            this.platform = value;
+        }
+
+        private TaskPlatform GetPlatform()
+        {
+            return this.platform;
+        }
+
+        private void GrabTask(ReleaseTask task)
+        {
+            // Lost: the grab window for a release task (TaskGrab.Ui.GrabTaskForm and the account
+            // choice that fills the request) is not in the sources.
+            throw new NotImplementedException();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object FindAccountRecord(object handler, long hongBaoId)
+        {
+            // Lost: the session call that takes a red-packet task is declared nowhere in src.
+            throw new NotImplementedException();
+        }
+
+        /// <summary>The highest fee among the account levels set in the task's level mask.</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal GetMaxAccountMoney(object task)
+        {
+            ReleaseTask t = (ReleaseTask)task;
+            decimal max = 0;
+            for (int i = 0; i < 16; i++)
+            {
+                AccountLevel level = (AccountLevel)(1 << i);
+                if ((t.AccountLevel & level) == level)
+                {
+                    max = Math.Max(max, t.GetNeedMoney(level));
+                }
+            }
+            return max;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetPublisherInstance()
+        {
+            return RoomCommandHandler.GetInstance();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetPublisherSummary(object handler)
+        {
+            return ((RoomCommandHandler)handler).GetCurrentUser();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetAccountInfo(object handler)
+        {
+            return ((RoomCommandHandler)handler).AccountInfo;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void PublishTask(object handler, int pageIndex, AccountLevel level, TaskEquipment equipment, TaskPayMethods payMethod, TaskPlatform platform)
+        {
+            ((RoomCommandHandler)handler).PublishTask(pageIndex, level, equipment, payMethod, platform);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetUserPasswordHash(object user)
+        {
+            return ((TBUser)user).PasswordMD5;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetCurrentBelongRoom(object user)
+        {
+            return ((TBUser)user).CurrentBelongRoom;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object ReadProviderValue(object dialog)
+        {
+            return ((PasswordDialogs2.PasswordDialog)dialog).Password;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DialogResult ShowFormDialog(object form)
+        {
+            return ((Form)form).ShowDialog();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool IsTextEmpty(object text)
+        {
+            return string.IsNullOrEmpty((string)text);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool AreStringsEqual(object a, object b)
+        {
+            return (string)a == (string)b;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void ShowMessage(object text)
+        {
+            MessageBox.Show((string)text);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetCheckBoxItems(object comboBox)
+        {
+            return ((ZenroNex.Controls.Combox.CheckBoxComboBox)comboBox).CheckBoxItems;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int CountCheckBoxItems(object items)
+        {
+            return ((System.Collections.Generic.List<ZenroNex.Controls.Combox.CheckBoxComboBoxItem>)items).Count;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool IsChecked(object item)
+        {
+            return ((CheckBox)item).Checked;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetSelectedIndex(object comboBox)
+        {
+            return ((ComboBox)comboBox).SelectedIndex;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void SetControlEnabled(object control, bool enabled)
+        {
+            ((Control)control).Enabled = enabled;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetGridRows(object grid)
+        {
+            return ((DataGridView)grid).Rows;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int CountGridRows(object rows)
+        {
+            return ((DataGridViewRowCollection)rows).Count;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetGridRowAt(object rows, int index)
+        {
+            return ((DataGridViewRowCollection)rows)[index];
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetBandTag(object band)
+        {
+            return ((DataGridViewBand)band).Tag;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void CreateRowCells(object row, object grid)
+        {
+            ((DataGridViewRow)row).CreateCells((DataGridView)grid);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadRowIndex(object e)
+        {
+            return ((DataGridViewCellEventArgs)e).RowIndex;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadColumnIndex(object e)
+        {
+            return ((DataGridViewCellEventArgs)e).ColumnIndex;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadTakeOver(object task)
+        {
+            return ((ReleaseTask)task).TakeOver;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadBuyersCount(object task)
+        {
+            return ((ReleaseTask)task).BuyersCount;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static ReleaseTaskState ReadTaskState(object task)
+        {
+            return ((ReleaseTask)task).TaskState;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static TaskEquipment ReadTaskEquipment(object task)
+        {
+            return ((ReleaseTask)task).TaskEquipment;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static TaskPayMethods ReadTaskPayMethods(object task)
+        {
+            return ((ReleaseTask)task).TaskPayMethods;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static TaskPlatform ReadTaskPlatform(object task)
+        {
+            return ((ReleaseTask)task).TaskPlatform;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal ReadShopPrice(object task)
+        {
+            return ((ReleaseTask)task).ShopPrice;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadGoodsCount(object task)
+        {
+            return ((ReleaseTask)task).GoodsCount;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal ReadMoney(object task)
+        {
+            return ((ReleaseTask)task).Money;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static decimal ReadAddedMoney(object task)
+        {
+            return ((ReleaseTask)task).AddedMoney;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetTaskAccountLevel(object task)
+        {
+            return ((ReleaseTask)task).GetAccountLevel();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetTaskRequirement(object task)
+        {
+            return ((ReleaseTask)task).GetTaskRequrie();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetTaskPayMethodList(object task)
+        {
+            return ((ReleaseTask)task).GetTaskPayMethods();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object GetTaskStateText(object task)
+        {
+            return ((ReleaseTask)task).GetTaskStateStr();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadMaxTasksPerDay(object task)
+        {
+            return ((ReleaseTask)task).MaxTasksOfDay;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadMaxTasksPerWeek(object task)
+        {
+            return ((ReleaseTask)task).MaxTasksOfWeek;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadMaxTasksPerMonth(object task)
+        {
+            return ((ReleaseTask)task).MaxTasksOfMonth;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadScore(object task)
+        {
+            return ((ReleaseTask)task).Scroe;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadComplaintCount(object task)
+        {
+            return ((ReleaseTask)task).Complaint;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadSatisfaction(object task)
+        {
+            return ((ReleaseTask)task).Satisfaction;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object ReadRemark(object task)
+        {
+            return ((ReleaseTask)task).Remark;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DateTime ReadCreateTime(object task)
+        {
+            return ((ReleaseTask)task).CreateTime;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadHongBaoTakeOver(object task)
+        {
+            return ((HongBaoTask)task).TakeOver;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int ReadHongBaoTotalCount(object task)
+        {
+            return ((HongBaoTask)task).TotalCount;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static HBType ReadHongBaoType(object task)
+        {
+            return ((HongBaoTask)task).HongBaoType;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static object ReadHongBaoRemark(object task)
+        {
+            return ((HongBaoTask)task).Remark;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DateTime ReadHongBaoCreateTime(object task)
+        {
+            return ((HongBaoTask)task).CreateTime;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static long ReadHongBaoAutoId(object task)
+        {
+            return ((HongBaoTask)task).AutoID;
+        }
     }
 }

@@ -22,6 +22,7 @@ using ObjectSerialization;
 using Paint.Broadcasting;
 using Resources3;
 using Serialization3;
+using A4vhSRD7f94A0v5rD7a;
 
 namespace Channel.Session
 {
@@ -140,6 +141,57 @@ namespace Channel.Session
         internal IGroupChat GetBroadcaster()
         {
             return this.groupSession;
+        }
+
+        public void AddLogonCompleted(CbGeneric<ChannelSession> handler)
+        {
+            this.LogonCompleted += handler;
+        }
+
+        public void AddRelogonCompleted(CbGeneric<ChannelSession> handler)
+        {
+            this.RelogonCompleted += handler;
+        }
+
+        public void AddFriendOffline(CbGeneric<ChannelSession, string> handler)
+        {
+            this.FriendOffline += handler;
+        }
+
+        public void RemoveFriendOffline(CbGeneric<ChannelSession, string> handler)
+        {
+            this.FriendOffline -= handler;
+        }
+
+        public void AddDeviceStatusChanged(CbGeneric<string, MultimediaDeviceType> handler)
+        {
+            this.DeviceStatusChanged += handler;
+        }
+
+        public void AddCommandReceived(CbGeneric<string, MultimediaDeviceType, int, byte[]> handler)
+        {
+            this.CommandReceived += handler;
+        }
+
+        public void RemoveCommandReceived(CbGeneric<string, MultimediaDeviceType, int, byte[]> handler)
+        {
+            this.CommandReceived -= handler;
+        }
+
+        public void AddAudioDataReceived(CbGeneric<string, byte[]> handler)
+        {
+            this.AudioDataReceived += handler;
+        }
+
+        public void RemoveAudioDataReceived(CbGeneric<string, byte[]> handler)
+        {
+            this.AudioDataReceived -= handler;
+        }
+
+        // Tells a guest that the local device of this type dropped it.
+        public void p0GSH7UExcu(string uUID, MultimediaDeviceType mediaType)
+        {
+            this.SendDisconnectNotify(uUID, mediaType);
         }
         #endregion
 

@@ -13,6 +13,7 @@ namespace ESPlus.FileTransceiver
         SelfOffline,
         InnerError,
         DestInnerError,
-        NetworkSpeedSlow
+        NetworkSpeedSlow,
+        OpponentCanceled = DestCancel
     }
 }

@@ -147,7 +147,7 @@ internal class PlayerInfo {
         internal static uint ReadUInt(object a) { return ((SeekableBinaryWriter)a).ReadUInt32(); }
         internal static object ReadObject(object a, int b) { return ((SeekableBinaryWriter)a).ReadBytes(b); }
         internal static ushort ReadUShort(object a) { return ((SeekableBinaryWriter)a).ReadUInt16(); }
-        internal static object ConvertValue(object a) { return BinaryHelpers.DecodeUtf8(a); }
+        internal static object ConvertValue(object a) { return BinaryHelpers.DecodeUtf8((byte[])a); }
         internal static void ReportError() { Bootstrap5.StartupHelper.Run2(); }
         #endregion
 

@@ -25,7 +25,7 @@ namespace Messaging.Sessions
             IMessageEnvelope header = packet.Header;
             if (NetServer.IsServerUser(header.DestUserID))
             {
-                return HandleServerMessage(packet);
+                return base.ProcessMessage(packet);
             }
 
             messageSender.SendMessageToAddress(packet, header.DestUserID, ActionTypeOnChannelIsBusy.Continue);

@@ -71,6 +71,7 @@ namespace SOLTADEX.Passive
         CantConnectRepeatly,
         DeviceUnauthorized,
         DeviceInUsing,
+        TargetNotInitialized,
     }
 
     /// <summary>

@@ -60,14 +60,12 @@ namespace VeldeLia.Core
         private ChatRecordPage GetPage(string where, List<IDataParameter> ps, ChatRecordTimeScope timeScope, int pageSize, int pageIndex)
         {
             ChatRecordPage page = new ChatRecordPage();
-            page.PageIndex = pageIndex;
             page.Content = new List<ChatMessageRecord>();
             if (this.dataSource == null)
             {
                 return page;
             }
             where += " AND OccureTime >= " + this.Add(ps, "Since", DateTime.Now.AddDays(-7));
-            page.TotalCount = Convert.ToInt32(this.dataSource.ExecuteScalar(CommandType.Text, false, "SELECT COUNT(*) FROM ChatMessageRecord WHERE " + where, ps));
             string sql = "SELECT AutoID, SpeakerID, AudienceID, IsGroupChat, Content, OccureTime FROM ChatMessageRecord WHERE " + where
                 + " ORDER BY AutoID DESC LIMIT " + this.Add(ps, "Size", pageSize) + " OFFSET " + this.Add(ps, "Skip", pageSize * pageIndex);
             foreach (DataRow row in this.dataSource.ExecuteTable(CommandType.Text, false, sql, ps).Rows)

@@ -34,8 +34,6 @@ namespace ZenroNex.Records
     [Serializable]
     public class ChatRecordPage
     {
-        public int TotalCount { get; set; }
-        public int PageIndex { get; set; }
         public List<ChatMessageRecord> Content { get; set; }
     }
 

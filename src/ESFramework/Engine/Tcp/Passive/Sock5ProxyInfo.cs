@@ -5,7 +5,6 @@ using ESBasic;
 using System.Security;
 using System.Security.Policy;
 using ESBasic.Helpers;
-using ESFramework.Engine.Base;
 using ESBasic.Collections;
 using App.Networking;
 

@@ -1,7 +1,8 @@
 using ESPlus.Application.FileTransfering;
+
 namespace ESPlus.Application.FileTransfering.Passive
 {
-    // SKELETON
+    // Own engine type, written from its callers: the client's file transfers.
     public interface IFileOutter : IBaseFileController
     {
     }

@@ -1,7 +1,8 @@
 using ESPlus.Application.FileTransfering;
+
 namespace ESPlus.Application.FileTransfering.Server
 {
-    // SKELETON
+    // Own engine type, written from its callers: the server's file transfers to clients.
     public interface IFileController : IBaseFileController
     {
     }

@@ -1,0 +1,206 @@
+// Lost members of the one-to-one chat window: its two constructors (called by the main window),
+// its form id, and the methods the main window calls on it.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using ESBasic;
+using ZenroNex;
+using ZenroNex.Controls;
+
+namespace ChatClient4
+{
+    internal partial class ChatForm
+    {
+        /// <summary>A chat with a friend, bound to no task.</summary>
+        public ChatForm(ESPlus.Rapid.IRapidPassiveEngine engine, SessionStore.ChatEvent userCache, VeldeLia.TBUser me, VeldeLia.TBUser friend)
+            : this(engine, null, userCache, me, friend)
+        {
+        }
+
+        /// <summary>
+        /// A chat bound to a task (or to none). In this class contactInfo is the local user and
+        /// currentUser the other party: messages are sent to currentUser and recorded as spoken by
+        /// contactInfo.
+        /// </summary>
+        public ChatForm(ESPlus.Rapid.IRapidPassiveEngine engine, VeldeLia.Task task, SessionStore.ChatEvent userCache, VeldeLia.TBUser me, VeldeLia.TBUser friend)
+        {
+            BuildControls();
+            fileController = engine;
+            contactInfo = me;
+            currentUser = friend;
+            currentTask = task;
+
+            // The chat box writes its headers in this font; the saved window size is restored, as
+            // OnResizeWindow keeps it.
+            VeldeLia.SystemSettings settings = (VeldeLia.SystemSettings)GetSystemSettingsSingleton();
+            chatFont = settings.Font ?? Font;
+            if (!GetChatFormSize(settings).IsEmpty)
+            {
+                SetFormSize(this, GetChatFormSize(settings));
+            }
+            if (ClientCore.ClientState.GetAvatarsByIndex() != null)
+            {
+                chatBox.Initialize(ClientCore.ClientState.GetAvatarsByIndex());
+                avatarPictureBox.Initialize(ClientCore.ClientState.GetAvatarsByIndex());
+            }
+
+            // The emotion picker that OnPopupMouseMove shows and OnFormClosing closes.
+            EmotionForm emotions = new EmotionForm();
+            if (ClientCore.ClientState.GetAvatarList() != null)
+            {
+                emotions.Initialize(ClientCore.ClientState.GetAvatarList());
+            }
+            emotions.EmotionClicked += new CbGeneric<int, Image>(OnEmotionClicked);
+            emotions.Visible = false;
+            AddLostFocusHandler(emotions, new EventHandler(OnEmotionFormLostFocus));
+            inputBox = emotions;
+
+            // The transfer list of the transfer tab; the tab goes when its last transfer ends.
+            contentControl = new FileTransferingViewer();
+            AddAllTaskFinishedHandler(contentControl, new CbSimple(DrainPendingItems));
+
+            // OnFormClosing stops and disposes this timer; its tick handler was lost.
+            messageList = new Timer(errorMessage);
+
+            // OnFormClosing unhooks these two.
+            ((ESPlus.Application.P2PSession.Passive.IP2PController)GetP2PController(fileController)).P2PChannelOpened += new CbGeneric<ESPlus.Application.P2PSession.Passive.P2PChannelState>(OnChannelDisconnected);
+            ((ESPlus.Application.P2PSession.Passive.IP2PController)GetP2PController(fileController)).P2PChannelClosed += new CbGeneric<ESPlus.Application.P2PSession.Passive.P2PChannelState>(OnChannelConnected);
+
+            ShowUserState(GetTbUserStatus(currentUser));
+        }
+
+        /// <summary>The main window keeps one chat window per friend, by the friend's id.</summary>
+        public string FormID
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return (string)GetTbUserId(currentUser); }
+        }
+
+        /// <summary>The messages the tray kept for this friend until the window opened.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void HandleReceivedMessage(List<Parameter<int, byte[], object>> messages)
+        {
+            foreach (Parameter<int, byte[], object> message in messages)
+            {
+                HandleReceivedMessage(message.Arg1, message.Arg2, message.Arg3);
+            }
+        }
+
+        /// <summary>
+        /// One message from the friend. The tag is what the main window made of it: the chat content
+        /// of a live message (type 0), or content and send time of an offline one (type 15).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void HandleReceivedMessage(int informationType, byte[] info, object tag)
+        {
+            if (informationType == 0)
+            {
+                ChatBoxContent content = tag as ChatBoxContent;
+                if (content == null && info != null)
+                {
+                    content = ((ESPlus.Serialization.ICompactSerializer)GetCompactSerializerDefault()).Deserialize<ChatBoxContent>(info, 0);
+                }
+                AppendIncomingMessage(content, null);
+                return;
+            }
+            if (informationType == 15)
+            {
+                Parameter<ChatBoxContent, DateTime> offline = tag as Parameter<ChatBoxContent, DateTime>;
+                if (offline != null)
+                {
+                    AppendIncomingMessage(offline.Arg1, offline.Arg2);
+                }
+                return;
+            }
+            if (informationType == 1)
+            {
+                // The friend's shake (HandleContactStatus sends 1).
+                ConnectChatSession();
+            }
+        }
+
+        /// <summary>The friend's record changed in the user cache: show the new one.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LoadRoomTask(VeldeLia.TBUser user)
+        {
+            if (user == null || !AreStringsEqual(GetTbUserId(user), GetTbUserId(currentUser)))
+            {
+                return;
+            }
+            currentUser = user;
+            ShowUserState(GetTbUserStatus(user));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void OnUserStatusChanged(UserStatus status)
+        {
+            ShowUserState(status);
+        }
+
+        /// <summary>The friend's head image, greyed while away, and the status badge over it.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ShowUserState(UserStatus status)
+        {
+            SetControlBackgroundImage(roomLabel, ConvertValueToDisplay(currentUser));
+            SetControlBackgroundImage(headerText, StatusToText(status));
+            SetControlVisible(headerText, status != UserStatus.Online);
+        }
+
+        /// <summary>The connection to the server was lost: a video call cannot go on.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void BeginSession()
+        {
+            EndCallSession(false);
+        }
+
+        /// <summary>A transfer with the friend began: show it on the transfer tab.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddTransferTab(string projectId, bool isOfflineFile)
+        {
+            AddTransferTabByName(projectId);
+        }
+
+        /// <summary>Flashes the window when asked, as the group window's ActivateChatWindow does.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UpdateRoomState(bool flash)
+        {
+            if (flash)
+            {
+                FlashChatWindow(this);
+            }
+        }
+
+        /// <summary>Information type 18 from the friend: brings this window forward.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void MarkSendStarted()
+        {
+            if (GetWindowState(this) == FormWindowState.Minimized)
+            {
+                WindowState = FormWindowState.Normal;
+            }
+            ShowControl(this);
+            Activate();
+        }
+
+        /// <summary>Its one proxy (the main window's RunTaskWorker) has no caller; the body was lost.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void RegisterForm()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnEmotionClicked(int emotionIndex, Image emotion)
+        {
+            InsertDefaultEmotion2(avatarPictureBox, (uint)emotionIndex);
+            SetControlVisible(inputBox, false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnEmotionFormLostFocus(object sender, EventArgs e)
+        {
+            SetControlVisible(inputBox, false);
+        }
+    }
+}

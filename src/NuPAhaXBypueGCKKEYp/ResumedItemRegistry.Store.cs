@@ -1,0 +1,25 @@
+using ESPlus.FileTransceiver;
+using Ng11xE5yMUEenitIjOy;
+
+namespace NuPAhaXBypueGCKKEYp
+{
+    // Own engine code: the store interface the file transfer manager calls, mapped onto this
+    // registry's own methods.
+    partial class ResumedItemRegistry
+    {
+        void ResumableTransferBase.RemoveResumedItem(ResumedProjectItem item)
+        {
+            this.AddResumedItem(item);
+        }
+
+        void ResumableTransferBase.UpdateResumedItem(ResumedProjectItem item, bool deleteFile)
+        {
+            this.RemoveResumedItem(item, deleteFile);
+        }
+
+        private static void InitializeInstance(ResumedItemRegistry instance)
+        {
+            // Construction hook of the obfuscated build; nothing to register here.
+        }
+    }
+}
