@@ -38,6 +38,12 @@ internal class SubCertManagePanel : VeldeLia.TaskCtrls.WorkSpace {
     private System.Windows.Forms.DataGridViewButtonColumn colHistoryVerify;
 
 
+    public SubCertManagePanel()
+    {
+        InitializeComponent();
+        this.CurrentSession.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected override void OnLoad(System.EventArgs e) {
         // Defaults the history range to one month back through two days ahead.

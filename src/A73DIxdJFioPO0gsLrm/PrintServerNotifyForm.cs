@@ -19,6 +19,11 @@ namespace A73DIxdJFioPO0gsLrm
         private VeldeLia.Task currentTask;
         private VeldeLia.OtherTask secondaryTask;
 
+        public PrintServerNotifyForm()
+        {
+            InitializeComponent();
+        }
+
         protected override void OnShown(System.EventArgs a)
         {
             // The ring plays before base.OnShown, so it sounds before any Shown handlers run.

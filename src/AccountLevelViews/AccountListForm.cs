@@ -11,6 +11,11 @@ namespace AccountLevelViews
     /// </summary>
     internal class AccountListForm : Forms2.SkinFormBase
     {
+        public AccountListForm()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// 最低信誉评分
         /// </summary>

@@ -39,11 +39,10 @@ namespace BasicMessaging
             int messageType = message.Header.MessageType;
             if (messageType == this.room.PingByServer || messageType == this.room.PingByP2PChannel)
             {
-                // The answer goes back to the pinging user, by the way the ping came.
+                // The answer goes back to the pinging user (Wrap swaps sender and receiver), by
+                // the way the ping came.
                 IMessageEnvelope header = this.channelProvider.Wrap(message.Header);
                 header.MessageType = this.room.PingAck;
-                header.DestUserID = message.Header.UserID;
-                header.UserID = message.Header.DestUserID;
                 IPacketContract answer = this.channelProvider.FindChannel222<Bootstrap10.StartupInitializer>(header, null);
                 if (messageType == this.room.PingByP2PChannel)
                 {

@@ -17,6 +17,14 @@ namespace BufferScanner
         private byte[] buffer;
         private int[] next;
 
+        public BufferCursor(ConnectionContext2 context, System.Net.IPEndPoint endPoint, ESBasic.CbGeneric<ClientChannel.IClientSession, PacketContract.IPacketContract> handler)
+            : base(context.GetStream(), endPoint, handler)
+        {
+            this.context = context;
+            this.buffer = new byte[context.GetMessageLength()];
+            this.endIndex = 0;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SpecialName]
         public byte[] GetBuffer()

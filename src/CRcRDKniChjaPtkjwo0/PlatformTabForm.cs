@@ -8,6 +8,11 @@ namespace CRcRDKniChjaPtkjwo0
 {
     internal partial class PlatformTabForm : WorkSpace
     {
+        public PlatformTabForm()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// NoInlining keeps this method its own stack frame, never inlined into callers.
         /// </summary>

@@ -41,6 +41,12 @@ namespace CertVerification
         private CCWin.SkinControl.SkinLabel statusLabel;
         private VeldeLia.SubCertInfo subCertificate;
 
+        public CertVerifyForm()
+        {
+            InitializeComponent();
+            GetServerConnection().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(OnCommandReceived));
+        }
+
         /// <summary>
         /// Must be assigned before the form loads. If it is not, no request is sent and the fields
         /// stay empty.

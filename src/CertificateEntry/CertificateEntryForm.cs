@@ -20,6 +20,11 @@ namespace CertificateEntry
     /// </summary>
     internal class CertificateEntryForm : Forms2.SkinFormBase
 	{
+    	public CertificateEntryForm()
+    	{
+    		InitializeComponent();
+    	}
+
 		/// <summary>
 		/// Counts how many times OK has got past the name and gender checks. The empty-referee
 		/// reminder is shown only while this is 0, so it appears at most once per dialog instance.

@@ -1,5 +1,5 @@
 // Lost members of the one-to-one chat window: its two constructors (called by the main window),
-// its form id, and the methods the main window calls on it.
+// its form id, the methods the main window calls on it, and the PointF resource look-up.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -65,8 +65,12 @@ namespace ChatClient4
             messageList = new Timer(errorMessage);
 
             // OnFormClosing unhooks these two.
-            ((ESPlus.Application.P2PSession.Passive.IP2PController)GetP2PController(fileController)).P2PChannelOpened += new CbGeneric<ESPlus.Application.P2PSession.Passive.P2PChannelState>(OnChannelDisconnected);
-            ((ESPlus.Application.P2PSession.Passive.IP2PController)GetP2PController(fileController)).P2PChannelClosed += new CbGeneric<ESPlus.Application.P2PSession.Passive.P2PChannelState>(OnChannelConnected);
+            ESPlus.Application.P2PSession.Passive.IP2PController p2p = (ESPlus.Application.P2PSession.Passive.IP2PController)GetP2PController(fileController);
+            if (p2p != null)
+            {
+                p2p.P2PChannelOpened += new CbGeneric<ESPlus.Application.P2PSession.Passive.P2PChannelState>(OnChannelDisconnected);
+                p2p.P2PChannelClosed += new CbGeneric<ESPlus.Application.P2PSession.Passive.P2PChannelState>(OnChannelConnected);
+            }
 
             ShowUserState(GetTbUserStatus(currentUser));
         }
@@ -188,6 +192,17 @@ namespace ChatClient4
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RegisterForm()
         {
+        }
+
+        /// <summary>
+        /// A PointF setting of BuildControls (the animators' coefficients): the resource when the
+        /// form's resources hold it, else (0,0), since a missing entry cannot be unboxed.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static PointF GetResourcePoint(object resources, object name)
+        {
+            object value = ((System.ComponentModel.ComponentResourceManager)resources).GetObject((string)name);
+            return value == null ? PointF.Empty : (PointF)value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -23,6 +23,11 @@ namespace ChatRoomClient
 	{
 		private const string SenderFormat = "{0}({1})";
 
+		public RoomChatWorkspace()
+		{
+			InitializeComponent();
+		}
+
 		#region 界面元素
 
 		private Font messageFont;

@@ -8,7 +8,7 @@ using ESFramework.Server;
 using jUBfQg5CPgKw2mmws1h;
 using jWHKAXjAxZvRtEph3G9;
 using NBEA0BjvPc38JjRTvkK;
-using OyldryEhL2VkunK8ZPB;
+using MessageContexts;
 using KeyedSource;
 using ClientChannel;
 using BufferScanner;

@@ -21,6 +21,12 @@ namespace CreateRoomDialog
         private CCWin.SkinControl.SkinButton cancelButton;
         private CreateRoomTouchHResult touchResult;
 
+        public CreateRoomForm()
+        {
+            InitializeComponent();
+            RoomCommandHandler.GetInstance().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.HandleServerMessage));
+        }
+
         public CreateRoomTouchHResult TouchResult
         {
             get { return this.touchResult; }

@@ -21,6 +21,7 @@ using WorkDispatch;
 using uRIdgTLYPVFGItpNCOC;
 using wc9sk7LR6jWNhgyP4ep;
 using ytAYlPKrTWpIsuRIJO8;
+using BinaryInformationContract = SOLTADEX.Communication.Plus.Application.CustomizeInfo.BinaryInformationContract;
 
 namespace CustomizeServer
 {

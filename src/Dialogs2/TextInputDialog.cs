@@ -11,6 +11,11 @@ namespace Dialogs2
         private SkinTextBox GetTxtValue;
         private SkinButton m_btnOK;
         
+        public TextInputDialog()
+        {
+            InitializeComponent();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

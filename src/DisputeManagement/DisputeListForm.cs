@@ -40,6 +40,12 @@ namespace DisputeManagement
 		private DataGridViewTextBoxColumn buyerRoomStateColumn;
 		private DataGridViewTextBoxColumn createTimeColumn;
 		private DataGridViewButtonColumn operateColumn;
+		public DisputeListForm()
+		{
+			InitializeComponent();
+			this.Session.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnMessageReceived));
+		}
+
 		/// <summary>
 		/// Set from the row whose operate cell was clicked; both menu actions act on this object.
 		/// </summary>

@@ -20,6 +20,12 @@ namespace DouInfoDashboard {
         DataGridViewTextBoxColumn countColumn;
         DataGridViewTextBoxColumn typeColumn;
         DataGridViewTextBoxColumn timeColumn;
+        public DouInfoForm()
+        {
+            InitializeComponent();
+            this.GetConnection().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnResponseReceived));
+        }
+
         protected override void OnLoad(EventArgs e) {
             if (!base.DesignMode) {
                 // The default range runs from one month back to two days ahead.

@@ -32,6 +32,12 @@ namespace FcLogReports
         private SkinButton skinButton3;
         private DateTimePicker dateTimePicker2;
 
+        public FcLogReportForm()
+        {
+            InitializeComponent();
+            GetHost().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(FcLogReportForm_TBReplied));
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             if (!this.DesignMode)

@@ -13,6 +13,11 @@ namespace GameLobby
     {
         public GameInfo CurrentGame;
 
+        public GameRoomPanel()
+        {
+            InitializeComponent();
+        }
+
         private void btnPublish_Click(object sender, EventArgs e)
         {
             int count = 0;

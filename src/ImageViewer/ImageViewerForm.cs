@@ -11,6 +11,11 @@ namespace ImageViewer
         private IContainer components;
         private PictureBox pictureBox1;
         
+        public ImageViewerForm()
+        {
+            InitializeComponent();
+        }
+
         public System.Drawing.Image Image
         {
             get

@@ -1,4 +1,5 @@
 using System.Text;
+using NBEA0BjvPc38JjRTvkK;
 
 namespace KeyedSource
 {

@@ -28,6 +28,12 @@ namespace LoginRecordsView
         private System.Windows.Forms.DataGridViewTextBoxColumn colIp;
         private System.Windows.Forms.DataGridViewTextBoxColumn colCountry;
 
+        public LoginRecordForm()
+        {
+            InitializeComponent();
+            GetRemoteClient().puumA5rl9l(OnSaveObjectComplete);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (components != null && disposing)

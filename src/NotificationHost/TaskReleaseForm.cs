@@ -10,6 +10,12 @@ namespace NotificationHost
         private CCWin.SkinControl.SkinTextBox skinTextBox;
         private long sessionId;
 
+        public TaskReleaseForm()
+        {
+            InitializeComponent();
+            ((RoomCommands.RoomCommandHandler)GetSharedClient()).puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(OnReleaseTaskReceived));
+        }
+
         /// <summary>
         /// A new delegate for the same method on the same form compares equal to any earlier
         /// delegate built that way, so it does not need to be kept in a field.

@@ -5,6 +5,11 @@ namespace PasswordDialogs2
 {
 	internal class PasswordDialog : Forms2.SkinFormBase
 	{
+		public PasswordDialog()
+		{
+			InitializeComponent();
+		}
+
 		private void Btn_Ok_Click(object sender, EventArgs e)
 		{
 			this.Password = this.PasswordInput.SkinTxt.Text;

@@ -31,6 +31,12 @@ namespace PasswordProtectForms
         private SkinTextBox textBox2;
         private SkinComboBox comboBox2;
 
+        public PasswordProtectForm()
+        {
+            InitializeComponent();
+            RoomCommandHandler.GetInstance().puumA5rl9l(new CbGeneric<string, int, byte[]>(OnInformationReceived));
+        }
+
         private void OnInformationReceived(string sourceUserId, int informationType, byte[] info)
         {
             // Only replies tagged 555 belong to this dialog, the same tag the request is sent with

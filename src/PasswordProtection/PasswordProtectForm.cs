@@ -27,6 +27,11 @@ namespace PasswordProtection
         private SkinTextBox textBoxUserId;
         private SkinButton buttonCancel;
 
+        public PasswordProtectForm()
+        {
+            InitializeComponent();
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);

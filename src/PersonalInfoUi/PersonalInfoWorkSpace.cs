@@ -20,6 +20,12 @@ namespace PersonalInfoUi
     /// </summary>
     internal class PersonalInfoWorkSpace : WorkSpace
     {
+        public PersonalInfoWorkSpace()
+        {
+            InitializeComponent();
+            Session.puumA5rl9l(new CbGeneric<string, int, byte[]>(HandleServerMessage));
+        }
+
         /// <summary>
         /// editPanel and infoPanel both sit at (3, 30) and overlap. editPanel is added to this
         /// control's Controls first, so it is in front in z-order. Only Visible decides which panel

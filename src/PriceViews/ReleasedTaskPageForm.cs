@@ -36,6 +36,12 @@ namespace PriceViews
         private DataGridViewTextBoxColumn colPlatform;
         private DataGridViewButtonColumn colAction;
 
+        public ReleasedTaskPageForm()
+        {
+            InitializeComponent();
+            this.GetServiceContainer().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.DisplayReleaseTasks));
+        }
+
         #region 界面加载
         /// <summary>
         /// 页面加载

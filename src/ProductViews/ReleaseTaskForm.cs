@@ -15,6 +15,12 @@ namespace ProductViews
     {
         private int currentPage;
 
+        public ReleaseTaskForm()
+        {
+            InitializeComponent();
+            this.GetClient().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnReceived));
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             this.dateStart.Value = DateTime.Now.AddYears(-2);

@@ -14,6 +14,7 @@ using Network.Peering;
 using SocketSessions;
 using jWHKAXjAxZvRtEph3G9;
 using Messaging5;
+using JIS3ud5HZBuQCsj430w;
 
 
 namespace ProviderFactories

@@ -8,6 +8,11 @@ namespace QuickMessages
     {
         private VeldeLia.QuiklyMsgItem selectedMsgItem;
 
+        public QuickMessageForm()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// The list is filled before base.OnLoad raises the Load event, so Load handlers already
         /// see the stored messages.

@@ -8,6 +8,11 @@ namespace RechargeClient
         private CCWin.SkinControl.SkinLabel titleLabel; private CCWin.SkinControl.SkinTextBox pointsTextBox; private CCWin.SkinControl.SkinTextBox toUserIdTextBox;
         private CCWin.SkinControl.SkinLabel pointsLabel; private CCWin.SkinControl.SkinLabel toUserIdLabel;
         //------------------------------------------------------------------------------
+        public RechargeForm()
+        {
+            InitializeComponent();
+        }
+
         private void RechargeButton_Click(object sender, System.EventArgs e)
         {
             try

@@ -20,6 +20,12 @@ namespace RechargeReports
     /// </summary>
     internal class RechargeRecordForm : WorkSpace
     {
+        public RechargeRecordForm()
+        {
+            InitializeComponent();
+            ServiceClient.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnCome));
+        }
+
         #region 变量
         int pageIndex = 1;
         private IContainer components = null;

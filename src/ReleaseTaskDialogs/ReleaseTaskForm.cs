@@ -10,6 +10,11 @@ namespace ReleaseTaskDialogs
             private IContainer components = null;
             private VeldeLia.OtherReleaseTaskTemp tmpTask;
 
+            public ReleaseTaskForm()
+            {
+                InitializeComponent();
+            }
+
             protected override void OnLoad(EventArgs e)
             {
                 this.tBox_ManCount.SkinTxt.Text = "1";

@@ -13,6 +13,12 @@ namespace ReleaseTaskUi
     internal class ReleaseTaskForm : WorkSpace
     {
         private int pageIndex = 1;
+        public ReleaseTaskForm()
+        {
+            InitializeComponent();
+            this.CurrentSession().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnInformationReceived));
+        }
+
         #region 控件
 
         private IContainer components;

@@ -29,6 +29,11 @@ namespace RoomBroadcast
         private ImageList imageList;
         private TriStateTreeView roomTreeView;
 
+        public BroadcastForm()
+        {
+            InitializeComponent();
+        }
+
         private void SendButton_Click(object sender, EventArgs e)
         {
             RoomBroadcastPacket packet = new RoomBroadcastPacket();

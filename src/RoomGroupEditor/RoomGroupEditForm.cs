@@ -38,6 +38,11 @@ namespace RoomGroupEditor
 
         private VeldeLia.RoomGroup roomGroup;
 
+        public RoomGroupEditForm()
+        {
+            InitializeComponent();
+        }
+
         public VeldeLia.RoomGroup RoomGroup
         {
             get

@@ -14,6 +14,12 @@ namespace RoomGroups
     {
         private const int RoomGroupListInformationType = 138;
 
+        public RoomGroupForm()
+        {
+            InitializeComponent();
+            RoomCommandHandler.GetInstance().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
+        }
+
         /// <summary>
         /// MemberVip is cast to int, so level 13 and above may create, save or edit groups.
         /// </summary>

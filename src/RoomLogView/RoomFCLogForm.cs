@@ -18,6 +18,12 @@ namespace RoomLogView
     {
         private int NowPageIndex = 0;
 
+        public RoomFCLogForm()
+        {
+            InitializeComponent();
+            this.GetSession().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OTask_queryBuyerRoomsCallBack));
+        }
+
         /// <summary> 
         /// 必需的设计器变量。
         /// </summary>

@@ -48,6 +48,12 @@ namespace RoomMemberUi
         private SkinButton saveButton;
         private UserBelongRoom currentUser;
 
+        public RoomMemberForm()
+        {
+            InitializeComponent();
+            RoomCommandHandler.GetInstance().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.OnPageReceived));
+        }
+
         /// <summary>
         /// Fills the room grid from a room-list reply. Only message type 510 is handled, and only
         /// pages whose RoomID is null or empty; all others are ignored.

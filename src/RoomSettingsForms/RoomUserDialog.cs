@@ -19,6 +19,11 @@ namespace RoomSettingsForms
 
 		public string UserID { get; set; }
 
+		public RoomUserDialog()
+		{
+			InitializeComponent();
+		}
+
 		void CancelButton_Click(object sender, EventArgs e)
 		{
 			this.DialogResult = DialogResult.Cancel;

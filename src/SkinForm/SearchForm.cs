@@ -15,6 +15,11 @@ namespace SkinForm
     /// </summary>
     internal class SearchForm : Forms2.SkinFormBase
     {
+        public SearchForm()
+        {
+            InitializeComponent();
+        }
+
         #region 变量属性
         private IContainer components = null;
         private SkinPanel skinPanel;

@@ -14,6 +14,11 @@ namespace SkinnedDialogs
     /// </summary>
     class TextInputDialog: Forms2.SkinFormBase
     {
+        public TextInputDialog()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Stays null unless assigned elsewhere. Dispose releases it only when it is non-null.
         /// </summary>

@@ -11,8 +11,6 @@ namespace SocketSessions
     using jWHKAXjAxZvRtEph3G9;
     using NBEA0BjvPc38JjRTvkK;
     using ClientChannel;
-    using kocmEWEPFP65KgdM3bc;
-    using AbSgeYEWt7lEtVff6eM;
     using ByteStreaming;
     using Networking.Sessions;
     using Licensing2;

@@ -19,6 +19,11 @@ namespace SubRoomCreation
         private CCWin.SkinControl.SkinButton skinButton1;
         private CCWin.SkinControl.SkinButton skinButton2;
 
+        public CreateSubRoomForm()
+        {
+            InitializeComponent();
+        }
+
         protected override void OnLoad(EventArgs a)
         {
             this.skinLabel2.Focus();

@@ -39,6 +39,11 @@ namespace SystemSettingsUi
 		private SkinCheckBox skinCheckBoxRememberLoginType;
 		private SkinLabel skinLabelLoginType;
 
+		public SystemSettingsForm()
+		{
+			InitializeComponent();
+		}
+
 		[DllImport("User32", EntryPoint = "SendMessage", CharSet = CharSet.Auto, SetLastError = true)]
 		public static extern int SendMessage(IntPtr hWnd, uint msg, int wParam, IntPtr lParam);
 

@@ -34,6 +34,11 @@ namespace TabPagesLayout {
         
         private global::App.TaskRows.CallForwarders jdLiuLiangPanel;
 
+        public TabbedWorkspacePanel()
+        {
+            InitializeComponent();
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ReleaseTaskPanel_Load(object sender, System.EventArgs e) {
         }

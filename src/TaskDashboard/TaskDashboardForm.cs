@@ -7,6 +7,11 @@ namespace TaskDashboard
 {
     internal partial class TaskDashboardForm : WorkSpace
     {
+        public TaskDashboardForm()
+        {
+            InitializeComponent();
+        }
+
         #region UI
         private void mainTab_Selected(object sender, TabControlEventArgs e)
         {

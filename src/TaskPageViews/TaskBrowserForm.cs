@@ -20,6 +20,12 @@ namespace TaskPageViews
     /// </summary>
     internal class TaskBrowserForm : VeldeLia.TaskCtrls.WorkSpace
     {
+        public TaskBrowserForm()
+        {
+            InitializeComponent();
+            this.GetDataService().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.OnReceiveMsg));
+        }
+
         /// <summary>
         /// Holds the 1-based page now shown. It is set from each reply in ShowTaskPage, so
         /// Previous/Next step from what is on screen, not from what was last requested.
@@ -356,7 +362,7 @@ namespace TaskPageViews
             NotificationHost.TaskReleaseForm chat = new NotificationHost.TaskReleaseForm();
             try
             {
-                chat.SessionId(this.selectedTask.ReleaseTaskID);
+                chat.SessionId = this.selectedTask.ReleaseTaskID;
                 chat.ShowDialog();
             }
             finally

@@ -41,6 +41,12 @@ namespace TaskPages
         private OtherTask selectedTask;
         private bool isBuyerView;
 
+        public TaskPageForm()
+        {
+            InitializeComponent();
+            this.GetTaskHost().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             // The default range runs from two years back to two months ahead; the pager stays

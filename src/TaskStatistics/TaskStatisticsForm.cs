@@ -7,6 +7,12 @@ namespace TaskStatistics
     /// </summary>
     internal class TaskStatisticsForm : Forms2.SkinFormBase
     {
+        public TaskStatisticsForm()
+        {
+            InitializeComponent();
+            ((RoomCommands.RoomCommandHandler)GetMessageHub()).puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(HandleMessage));
+        }
+
         /// <summary>
         /// Every control is held as object and cast to its real type inside the static helpers
         /// below. A type mismatch therefore shows up as an InvalidCastException at run time, not as

@@ -4,7 +4,7 @@ using Client.Encoding;
 using Connections;
 using DatagramHandling;
 using KeyedSource;
-using OyldryEhL2VkunK8ZPB;
+using MessageContexts;
 using PacketContract;
 using State2;
 

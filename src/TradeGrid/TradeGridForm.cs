@@ -21,6 +21,12 @@ namespace TradeGrid
     /// </summary>
     internal class TradeGridForm : VeldeLia.TaskCtrls.WorkSpace
     {
+        public TradeGridForm()
+        {
+            InitializeComponent();
+            RoomCommandHandler.GetInstance().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.dg_AddNewTradeItem));
+        }
+
         /// <summary>
         /// 订单数据的消息类型。
         /// </summary>

@@ -15,6 +15,12 @@ namespace TradeItemViews
 {
 	internal class TradeItemForm : WorkSpace
 	{
+		public TradeItemForm()
+		{
+			InitializeComponent();
+			RoomCommandHandler.GetInstance().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleCustomMessage));
+		}
+
 		#region Windows 窗体设计器生成的代码
 
 		/// <summary> 

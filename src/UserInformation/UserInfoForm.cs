@@ -25,6 +25,11 @@ namespace UserInformation
         private SkinLabel labelUser;
         private SkinLabel labelSigner;
 
+        public UserInfoForm()
+        {
+            InitializeComponent();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUser(IUser user)
         {

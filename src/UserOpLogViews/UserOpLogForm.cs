@@ -47,6 +47,12 @@ namespace UserOpLogViews
 
 		private DateTimePicker endDatePicker;
 
+		public UserOpLogForm()
+		{
+			InitializeComponent();
+			this.GetHost().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleMessageReceived));
+		}
+
 		protected override void OnLoad(EventArgs e)
 		{
 			if (!DesignMode)

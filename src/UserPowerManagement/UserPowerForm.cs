@@ -8,6 +8,12 @@ namespace UserPowerManagement
     partial class UserPowerForm : VeldeLia.TaskCtrls.WorkSpace
     {
         int currentPageIndex = 0;
+        public UserPowerForm()
+        {
+            InitializeComponent();
+            GetConnection().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(HandleInformation));
+        }
+
         /// <summary>
         /// This is set by a click on the operate cell and read by the context-menu handlers.
         /// </summary>

@@ -12,6 +12,12 @@ namespace UserPowerManagement3
         int m_pageindex = 0;
         private UserPowerInfo m_selectedUser;
 
+        public UserPowerForm()
+        {
+            InitializeComponent();
+            this.Service.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnReceivedInformation));
+        }
+
         public RoomCommandHandler Service
         {
             get { return RoomCommandHandler.GetInstance(); }

@@ -39,6 +39,12 @@ namespace UserPowerPanel
 		private ToolStripMenuItem menuDelete;
 		private DataGridViewTextBoxColumn colGroup;
 
+		public UserPowerForm()
+		{
+			InitializeComponent();
+			this.ClientSession.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleServerMessage));
+		}
+
 		protected override void OnLoad(EventArgs a)
 		{
 			// The designer skips the default range of two years back to two months ahead.

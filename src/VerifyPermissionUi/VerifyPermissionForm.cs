@@ -36,6 +36,11 @@ namespace VerifyPermissionUi
         private SkinCheckBox recvLlCheckBox;
         private WaitVerifyInfo verifyInfo;
 
+        public VerifyPermissionForm()
+        {
+            InitializeComponent();
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             // With no request set, the title keeps its designer text. The nickname is appended

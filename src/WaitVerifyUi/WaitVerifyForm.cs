@@ -28,6 +28,12 @@ namespace WaitVerifyUi
         private DataGridViewTextBoxColumn roomNickColumn;
         private DataGridViewTextBoxColumn createTimeColumn;
         private DataGridViewButtonColumn operateColumn;
+        public WaitVerifyForm()
+        {
+            InitializeComponent();
+            this.GetDataContext().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
+        }
+
         protected override void OnLoad(EventArgs e) {
             if (!this.DesignMode) {
                 // The default range runs from two years back to two months ahead and is set only

@@ -38,6 +38,12 @@ namespace WithdrawRecords
         private DataGridViewTextBoxColumn ColumnState;
         private DataGridViewTextBoxColumn ColumnMoney;
 
+        public WithdrawRecordForm()
+        {
+            InitializeComponent();
+            this.Services.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(cbWriteListPage));
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             if (!DesignMode)

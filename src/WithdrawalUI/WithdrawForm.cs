@@ -8,6 +8,12 @@ using Resources3;
 
 namespace WithdrawalUI {
     internal partial class WithdrawForm : VeldeLia.TaskCtrls.WorkSpace {
+        public WithdrawForm()
+        {
+            InitializeComponent();
+            this.GetSession().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.ProcessMessage));
+        }
+
         private void ProcessMessage(string sender, int messageType, byte[] data) {
             if (messageType == 564 || messageType == 31) {
                 this.UpdateBalanceLabel();

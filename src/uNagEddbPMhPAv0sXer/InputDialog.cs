@@ -19,6 +19,11 @@ namespace uNagEddbPMhPAv0sXer
         private SkinTextBox inputTextBox;
         private SkinLabel promptLabel;
 
+        public InputDialog()
+        {
+            InitializeComponent();
+        }
+
         private void InputDialog_Load(object sender, EventArgs e)
         {
         }

@@ -11,6 +11,24 @@ namespace ytAYlPKrTWpIsuRIJO8
         private readonly ObjectManager<string, BlobReassembler> blobs = new ObjectManager<string, BlobReassembler>();
 
         /// <summary>
+        /// Drops the half-received blobs a user sent.
+        /// </summary>
+        public void RemoveSession(string sourceUserID)
+        {
+            lock (this.blobs)
+            {
+                string prefix = sourceUserID + "|";
+                foreach (string key in this.blobs.GetKeyList())
+                {
+                    if (key.StartsWith(prefix))
+                    {
+                        this.blobs.Remove(key);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Null until every fragment of the blob has arrived.
         /// </summary>
         public Information ReceiveFragment(string sourceUserID, string destID, BlobFragmentContract fragment)

@@ -37,6 +37,8 @@ namespace CCWin
         }
 
         public Image Back { get; set; }
+        public Image BackPalace { get; set; }
+        public bool BackToColor { get; set; }
         public Image BorderPalace { get; set; }
         public Image CloseDownBack { get; set; }
         public Image CloseMouseBack { get; set; }
@@ -107,6 +109,7 @@ namespace CCWin
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
+            if (BackPalace != null) e.Graphics.DrawImage(BackPalace, ClientRectangle);
             if (Back != null) e.Graphics.DrawImage(Back, ClientRectangle);
         }
 

@@ -36,16 +36,16 @@ namespace App.ChatListSkin {
    private object anchorControl;
    private object actionLinkLabel;
    private object cancelButton;
-   private object openFileButton;
-   private object styleButton;
+   private System.Windows.Forms.ToolStripButton openFileButton;
+   private System.Windows.Forms.ToolStripButton styleButton;
    private CCWin.SkinControl.ChatListBox groupUserList;
-   private object selectImageButton;
-   private object captureScreenButton;
-   private object viewRecordsButton;
+   private System.Windows.Forms.ToolStripButton selectImageButton;
+   private System.Windows.Forms.ToolStripButton captureScreenButton;
+   private System.Windows.Forms.ToolStripButton viewRecordsButton;
    private object tooltipTarget;
    private object chatBox;
    private object activeChatTarget;
-   private object emoticonButton;
+   private System.Windows.Forms.ToolStripButton emoticonButton;
    private object busyIndicator;
    [DllImport("User32", EntryPoint = "FlashWindow")] public static extern bool FlashWindow(IntPtr handle, bool invert);
    /// <summary>

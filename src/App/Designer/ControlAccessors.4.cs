@@ -457,7 +457,7 @@ namespace App.Designer
 
         internal static void SetReleaseSession(object form, long taskID)
         {
-            ((NotificationHost.TaskReleaseForm)form).SessionId(taskID);
+            ((NotificationHost.TaskReleaseForm)form).SessionId = taskID;
         }
 
         internal static DialogResult ShowFormDialog(object form)
@@ -568,7 +568,7 @@ namespace App.Designer
 
         internal static object GetHandlerUser(object handler)
         {
-            return ((RoomCommandHandler)handler).CurrentUser();
+            return ((RoomCommandHandler)handler).CurrentUser;
         }
 
         internal static void BuildTaskArguments(object target, long taskID, bool flag, TaskPlatform platform, bool option)
@@ -621,6 +621,181 @@ namespace App.Designer
         internal static void SendCustomize(object outter, object targetUserID, int informationType, object data)
         {
             ((ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter)outter).Send((string)targetUserID, informationType, (byte[])data);
+        }
+
+        internal static object GetSystemSettings()
+        {
+            return VeldeLia.SystemSettings.Singleton;
+        }
+
+        internal static object GetSettingsInfo(object settings)
+        {
+            return ((VeldeLia.SystemSettings)settings).ZFanKuanInfo;
+        }
+
+        internal static void SetSettingsInfo(object settings, object info)
+        {
+            ((VeldeLia.SystemSettings)settings).ZFanKuanInfo = (string)info;
+        }
+
+        internal static object GetProvidedValue(object dialog)
+        {
+            return ((uNagEddbPMhPAv0sXer.InputDialog)dialog).UserInput;
+        }
+
+        internal static bool IsEmptyText(object text)
+        {
+            return string.IsNullOrEmpty((string)text);
+        }
+
+        internal static bool TextEquals(object left, object right)
+        {
+            return (string)left == (string)right;
+        }
+
+        internal static object GetCurrentUser(object handler)
+        {
+            return ((RoomCommandHandler)handler).GetCurrentUser();
+        }
+
+        internal static object GetTaskService()
+        {
+            return RoomCommandHandler.GetInstance();
+        }
+
+        internal static object GetEngine(object handler)
+        {
+            return ((RoomCommandHandler)handler).GetRapidEngine();
+        }
+
+        internal static object GetMessageSender(object engine)
+        {
+            return ((ESPlus.Rapid.IRapidPassiveEngine)engine).CustomizeOutter;
+        }
+
+        internal static void SendCustomMessage(object outter, object targetUserID, int informationType, object data)
+        {
+            ((ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter)outter).Send((string)targetUserID, informationType, (byte[])data);
+        }
+
+        internal static object GetSerializer()
+        {
+            return ESPlus.Serialization.CompactPropertySerializer.Default;
+        }
+
+        internal static object GetChatForms(object handler)
+        {
+            return ((RoomCommandHandler)handler).GetRoomRights();
+        }
+
+        internal static object GetChatHost(object handler)
+        {
+            return ((RoomCommandHandler)handler).GetRoomRights();
+        }
+
+        internal static object FindChatForm(object manager, object task)
+        {
+            return ((IChatFormManager)manager).GetChatForm((VeldeLia.Task)task);
+        }
+
+        internal static void ShowForm(object form)
+        {
+            ((Form)form).Show();
+        }
+
+        internal static void ActivateForm(object form)
+        {
+            ((Form)form).Activate();
+        }
+
+        internal static void ShowMenu(object menu, object control, Point location)
+        {
+            ((ToolStripDropDown)menu).Show((Control)control, location);
+        }
+
+        internal static Point ToClientPoint(object control, Point point)
+        {
+            return ((Control)control).PointToClient(point);
+        }
+
+        internal static int GetCount(object rows)
+        {
+            return ((DataGridViewRowCollection)rows).Count;
+        }
+
+        internal static object GetRowItem(object row)
+        {
+            return ((DataGridViewRow)row).Tag;
+        }
+
+        internal static object FormatTwoValues(object format, object arg0, object arg1)
+        {
+            return string.Format((string)format, arg0, arg1);
+        }
+
+        internal static Color GetChatColor()
+        {
+            return Color.Red;
+        }
+
+        internal static void SetContentSender(object content, long taskID)
+        {
+            ((ZenroNex.Controls.ChatBoxContent)content).TaskID = taskID;
+        }
+
+        internal static object GetBuyerNick(object task)
+        {
+            return ((VeldeLia.Task)task).TBAccount;
+        }
+
+        internal static long GetBuyer(object task)
+        {
+            return ((VeldeLia.Task)task).TaskID;
+        }
+
+        internal static TaskPlatform GetRobotOption(object task)
+        {
+            return ((VeldeLia.Task)task).Platform;
+        }
+
+        internal static object GetReceiverId(object task)
+        {
+            return ((VeldeLia.Task)task).BuyerID;
+        }
+
+        internal static TaskState GetState(object task)
+        {
+            return ((VeldeLia.Task)task).TaskState;
+        }
+
+        internal static void SetBuyerState(object task, TaskState state)
+        {
+            ((VeldeLia.Task)task).TaskState = state;
+        }
+
+        internal static void FocusTaskToRobots(object account, long taskID, bool option, TaskPlatform platform, bool extraOption)
+        {
+            ClientState.BuildTaskArguments(account, taskID, option, platform, extraOption);
+        }
+
+        internal static void NotifyHandshake(object handler, object task)
+        {
+            ((RoomCommandHandler)handler).SendLongPayTouch((VeldeLia.Task)task);
+        }
+
+        internal static void OpenPlatformTask(object handler, object task)
+        {
+            ((RoomCommandHandler)handler).SendCloseLongPay((VeldeLia.Task)task);
+        }
+
+        internal static void UpdateTask(object handler, object task)
+        {
+            ((RoomCommandHandler)handler).LogTask((VeldeLia.Task)task);
+        }
+
+        internal static object FormatText(object format, object arg0)
+        {
+            return string.Format((string)format, arg0);
         }
     }
 }

@@ -20,6 +20,11 @@ namespace Login.Forms
         private SkinLabel lblQtLogin;
         private SkinPictureBox picQtLogin;
 
+        public LoginForm()
+        {
+            InitializeComponent();
+        }
+
         private void picPasswordLogin_Click(object sender, EventArgs e)
         {
             VeldeLia.SystemSettings.Singleton.LoginType = VeldeLia.LoginType.LoginByPwd;

@@ -24,6 +24,11 @@ namespace Ui.Skin
         private TBUser currentUser;
         private static System.Threading.TimerCallback notifyTimerCallback;
 
+        public UserInfoForm()
+        {
+            InitializeComponent();
+        }
+
         protected override void OnClosed(EventArgs a)
         {
             // Errors while stopping the timers are ignored so that base.OnClosed always runs.

@@ -9,6 +9,7 @@ using SOLTADEX.Engine.Video;
 using Video.Buffering;
 using ESBasic;
 using FjHvwODkj5HO5tiZNZH;
+using StatusProbes;
 
 namespace VideoCapture.Adapters
 {

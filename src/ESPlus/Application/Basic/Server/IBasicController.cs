@@ -1,7 +1,11 @@
 namespace ESPlus.Application.Basic.Server
 {
-    // SKELETON
+    // Own engine type, written from its callers: the server's basic operations on users.
     public interface IBasicController
     {
+        /// <summary>
+        /// Tells the user it is kicked out and closes its connection.
+        /// </summary>
+        void KickOut(string userID);
     }
 }

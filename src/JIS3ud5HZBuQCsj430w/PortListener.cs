@@ -1,0 +1,41 @@
+using System;
+using System.Net;
+using ESBasic;
+using ESFramework;
+using ESFramework.Server;
+using Messaging5;
+using Server.Nodes;
+
+namespace JIS3ud5HZBuQCsj430w
+{
+    // Own engine type, written from its callers: the server's TCP listener and the connections it holds.
+    internal interface PortListener : IPeerConnection, IServerNode, IDisposable
+    {
+        event CbGeneric<IPEndPoint> SomeOneConnected;
+        event CbGeneric<IPEndPoint, DisconnectedType> SomeOneDisconnected;
+
+        int ConnectionCount { get; }
+        int MaxChannelCacheSize { get; set; }
+        bool IdleFlag { get; set; }
+
+        /// <summary>
+        /// Raise the connection events on the thread pool instead of the network thread.
+        /// </summary>
+        bool AsynConnectionEvent { get; set; }
+
+        void SetHost(IServerHost host);
+        void SetServerHost(IServerHost host);
+        void SetActive(bool active);
+        void SetPeerId(string peerID);
+        void SetWriteTimeout(int milliseconds);
+
+        /// <summary>
+        /// Marks the connection at the endpoint as logged on by the user.
+        /// </summary>
+        void SetUserID(IPEndPoint endPoint, string userID);
+
+        void CloseConnection(IPEndPoint endPoint, string reason);
+        bool IsStopped();
+        PortListenerState GetPortListenerState();
+    }
+}
