@@ -292,7 +292,7 @@ internal class SubCertManagePanel : VeldeLia.TaskCtrls.WorkSpace {
             }
             forceCompleteForm = new CertVerification.CertVerifyForm();
             try {
-                forceCompleteForm.CurrentSubCertificate(tag);
+                forceCompleteForm.CurrentSubCertificate = tag;
                 // A form shown with ShowDialog is not disposed when it closes, so the finally
                 // block disposes it.
                 forceCompleteForm.ShowDialog();
@@ -355,7 +355,7 @@ internal class SubCertManagePanel : VeldeLia.TaskCtrls.WorkSpace {
             }
             forceCompleteForm = new CertVerification.CertVerifyForm();
             try {
-                forceCompleteForm.CurrentSubCertificate(tag);
+                forceCompleteForm.CurrentSubCertificate = tag;
                 forceCompleteForm.ShowDialog();
             }
             finally {

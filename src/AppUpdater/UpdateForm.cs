@@ -56,6 +56,21 @@ namespace AppUpdater
 
         private VeldeLia.Updater.UpdateHState updateState;
 
+        // The MoveFileEx flags this form passes (Win32 MOVEFILE_REPLACE_EXISTING, MOVEFILE_DELAY_UNTIL_REBOOT).
+        [System.Flags]
+        public enum MoveFlags
+        {
+            ReplaceExisting = 1,
+            DelayUntilReboot = 4
+        }
+
+        public UpdateForm(UpdateClient.UpdateChecker checker)
+        {
+            InitializeComponent();
+            updateChecker = checker;
+            progressTimer = new System.Threading.Timer(new System.Threading.TimerCallback(OnProgressTimer), null, -1, -1);
+        }
+
         [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "MoveFileEx", CharSet = System.Runtime.InteropServices.CharSet.Unicode, SetLastError = true)]
         public static extern bool MoveFileEx(string existingFileName, string newFileName, UpdateForm.MoveFlags flags);
 

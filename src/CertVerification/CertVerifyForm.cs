@@ -185,7 +185,7 @@ namespace CertVerification
                 try
                 {
                     // BackgroundImage is null if the photo has not arrived yet.
-                    viewer.JWeHslembG(pictureBox.BackgroundImage);
+                    viewer.Image = pictureBox.BackgroundImage;
                     viewer.ShowDialog();
                 }
                 finally

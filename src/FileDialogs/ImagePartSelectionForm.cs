@@ -51,6 +51,18 @@ namespace FileDialogs
         /// </summary>
         private object imagePartSelector;
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ImagePartSelectionForm()
+        {
+            InitializeComponent();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ImagePartSelectionForm(int frameLength) : this()
+        {
+            InitializeImagePartSelector(imagePartSelector, frameLength);
+        }
+
         //设置选中的图片
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetSelectedImage(Bitmap image)

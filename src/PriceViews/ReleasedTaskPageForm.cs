@@ -105,7 +105,7 @@ namespace PriceViews
                 {
                     c = new DataGridViewRow();
                     c.CreateCells(this.List);
-                    c.Cells[0].Value = (item.TaskEquipment == TaskEquipment.OutCom) ? StringTable.GetString(45482) : StringTable.GetString(45472);
+                    c.Cells[0].Value = (item.TaskEquipment == TaskEquipment.PC) ? StringTable.GetString(45482) : StringTable.GetString(45472);
                     c.Cells[1].Value = item.Money.ToString();
                     e = string.Empty;
                     // Each part is added only when its value is above zero, so a task with all

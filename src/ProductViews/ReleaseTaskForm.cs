@@ -142,7 +142,7 @@ namespace ProductViews
                     row.CreateCells(this.gridTasks);
                     row.Cells[0].Value = task.GoodsCount.ToString();
                     row.Cells[1].Value = task.ShopPrice.ToString();
-                    row.Cells[2].Value = task.TaskEquipment == VeldeLia.TaskEquipment.Bill ? "常规单" : "冲销单";
+                    row.Cells[2].Value = task.TaskEquipment == VeldeLia.TaskEquipment.PC ? "常规单" : "冲销单";
                     row.Cells[3].Value = task.TaskPayMethods == VeldeLia.TaskPayMethods.Advance ? "当日返" : "当月返";
                     task.GroupPrice = (VeldeLia.ShareGroupPrices)this.GetClient().FindShareGroupPrice(task.PeiceGroupID);
                     if (task.AddedMoney > 0)

@@ -34,7 +34,7 @@ using ServerLink;
 
 namespace RapidEngines
 {
-    internal partial class AcmsRapidEngine : IRapidEngine, IRapidServerEngine, EB4EMn5FKmoobOiASYj.IServerHost, IPlatformRapidServerEngine
+    internal partial class AcmsRapidEngine : IRapidEngine, IRapidServerEngine, IServerHost, IPlatformRapidServerEngine
     {
         private ServerConnector serverConnector;
         private object serverChannel;
@@ -47,8 +47,8 @@ namespace RapidEngines
         private int heartBeatMessageType;
         private ServiceRouting.RoomServiceMatcher serviceTypeNameMatcher;
         private FileTransferService.FileTransferManager fileTransferManager;
-        private BSOya8ElVoHd5JqtHk7.FileTransferHub fileTransferHub;
-        private aXSp1xEzF6HsJ4sWwvw.BasicHandlers basicHandlers;
+        private FileDelivery.FileDeliveryHandler fileTransferHub;
+        private HandlerWrappers.BasicHandlers basicHandlers;
         private bool initialized;
         private string platformIP;
         private int platformPort;
@@ -58,7 +58,7 @@ namespace RapidEngines
         private string logFilePath;
         private IAgileLogger logger;
         private bool securityLogEnabled;
-        private Bkfu1pMIQrmQLKlkCBN.ServerUserManager userManager;
+        private UserRegistry.ServerUserManager userManager;
         private IBasicController basicController;
         private CustomizeServer.CustomizeServerController customizeController;
         private object fileController;
@@ -67,8 +67,8 @@ namespace RapidEngines
         private int waitResponseTimeoutInSecs;
         private IFriendsManager friendsManager;
         private IGroupManager groupManager;
-        private D2X5YDMZrQKe9F1BkRs.FriendsServerController friendsController;
-        private H2A2kgMigucU1OSoGEq.GroupServerController groupController;
+        private FriendsServer.FriendsServerController friendsController;
+        private GroupServer.GroupServerController groupController;
         private string ipAddressBinding;
         private bool useAsP2PServer;
         private ICallbackHandler callbackHandler;
@@ -90,7 +90,7 @@ namespace RapidEngines
             // Both message types stay 0 until Initialize reads them from BasicMessageTypeRoom.
             this.logonMessageType = 0;
             this.heartBeatMessageType = 0;
-            this.basicHandlers = new aXSp1xEzF6HsJ4sWwvw.BasicHandlers();
+            this.basicHandlers = new HandlerWrappers.BasicHandlers();
             this.initialized = false;
             this.advanced = new AdvancedController();
             this.logFilePath = AppDomain.CurrentDomain.BaseDirectory + StringTable.GetString(186296);
@@ -99,8 +99,8 @@ namespace RapidEngines
             this.heartbeatTimeoutInSecs = 30;
             this.autoRespondHeartBeat = false;
             this.waitResponseTimeoutInSecs = 30;
-            this.friendsController = new D2X5YDMZrQKe9F1BkRs.FriendsServerController();
-            this.groupController = new H2A2kgMigucU1OSoGEq.GroupServerController();
+            this.friendsController = new FriendsServer.FriendsServerController();
+            this.groupController = new GroupServer.GroupServerController();
             this.ipAddressBinding = null;
             this.useAsP2PServer = true;
             RegisterInstance(this);
@@ -533,7 +533,7 @@ namespace RapidEngines
             // in.
             serviceTypeNameMatcher.RebuildNameMap();
 
-            userManager = new Bkfu1pMIQrmQLKlkCBN.ServerUserManager();
+            userManager = new UserRegistry.ServerUserManager();
             userManager.SetListener((JIS3ud5HZBuQCsj430w.PortListener)serverChannel);
             userManager.RelogonMode = RelogonMode.ReplaceOld;
             userManager.SetHeartbeatTimeout(heartbeatTimeoutInSecs);
@@ -556,7 +556,7 @@ namespace RapidEngines
             {
                 basicHandler = new EmptyBasicHandler();
             }
-            Er8WK0MLaYjR6wMnSvl.BasicServerController basic = new Er8WK0MLaYjR6wMnSvl.BasicServerController();
+            BasicServer.BasicServerController basic = new BasicServer.BasicServerController();
             basic.SetCloseConnectionCallback(new CbGeneric<string, IPEndPoint>(this.OnCloseConnectionRequested));
             basic.SetMessageTypeRoom(basicRoom);
             basic.SetChannelProvider((ChannelProvider.IChannelProvider)serializer);
@@ -606,7 +606,7 @@ namespace RapidEngines
 
             fileTransferManager = new FileTransferService.FileTransferManager();
             fileTransferManager.SetLogger(logger);
-            fileTransferHub = new BSOya8ElVoHd5JqtHk7.FileTransferHub();
+            fileTransferHub = new FileDelivery.FileDeliveryHandler();
             fileTransferHub.SetLogger(logger);
             Ng11xE5yMUEenitIjOy.ResumableTransferBase resumeStore = new NuPAhaXBypueGCKKEYp.ResumedItemRegistry();
             // Sets the lifetime, in the store's own unit, for entries in the resume store.
@@ -789,7 +789,7 @@ namespace RapidEngines
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool ShouldProcessMessage(IPEndPoint remoteEndPoint, Gd2hs95etX3hlMJpr7p.ConnectionState state, PacketContract.IPacketContract message)
+        public bool AllowMessage(IPEndPoint remoteEndPoint, Gd2hs95etX3hlMJpr7p.ConnectionState state, PacketContract.IPacketContract message)
         {
             // Any connection whose state is not the default value passes without checks. A
             // default-state connection may send only the logon type, the heartbeat type or type

@@ -223,7 +223,7 @@ namespace ReleaseTaskUi
             DataGridViewRow row = new DataGridViewRow();
             row.CreateCells(this.taskGrid);
 
-            row.Cells[0].Value = task.TaskEquipment == TaskEquipment.Computer ? "电脑端" : "移动端";
+            row.Cells[0].Value = task.TaskEquipment == TaskEquipment.PC ? "电脑端" : "移动端";
 
             row.Cells[1].Value = task.Money.ToString();
 

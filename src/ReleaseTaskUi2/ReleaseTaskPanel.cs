@@ -521,7 +521,7 @@ namespace ReleaseTaskUi2
                 {
                     foreach (Task myTask in this.GetClient().GetTaskList())
                     {
-                        if (myTask.TaskState != TaskState.Doing)
+                        if (myTask.TaskState != TaskState.Working)
                         {
                             continue;
                         }

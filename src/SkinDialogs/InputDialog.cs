@@ -31,6 +31,14 @@ namespace SkinDialogs
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public InputDialog(string text)
+        {
+            InitializeComponent();
+            originalText = text;
+            SetControlText(GetInnerTextBox(inputTextBox), text);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public string EnteredText()
         {
             // This is null until OK has been clicked once. After that it holds the last trimmed

@@ -16,6 +16,12 @@ namespace UserAccount
 {
 	internal class ChangePasswordForm : SkinFormBase
 	{
+		public ChangePasswordForm(IRapidPassiveEngine engine)
+		{
+			InitializeComponent();
+			this.rapidPassiveEngine = engine;
+		}
+
 		private void cancelButton_Click(object sender, EventArgs e)
 		{
 			base.DialogResult = DialogResult.Cancel;

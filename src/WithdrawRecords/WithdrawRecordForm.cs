@@ -1,6 +1,5 @@
 using CCWin.SkinControl;
 using ESPlus.Serialization;
-using ESPlus.Serialization.Compact;
 using VeldeLia;
 using VeldeLia.TaskCtrls;
 using System;
@@ -9,11 +8,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ESPlus;
-using ESPlusDemo;
 using ESPlus.Application.Basic.Server;
 using ESBasic;
 using ESBasic.Security;
-using ESPlus.Application.CTP.Server;
 using RoomCommands;
 
 namespace WithdrawRecords

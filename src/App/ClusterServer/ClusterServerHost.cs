@@ -230,7 +230,7 @@ namespace App.ClusterServer
 
         public AcmsBaseInfo GetAcmsBaseInfo()
         {
-            AcmsBaseInfo baseInfo = new AcmsBaseInfo(Messaging.Protocol2.ChatMessage.ApplicationName, GetMaxMessageLength());
+            AcmsBaseInfo baseInfo = new AcmsBaseInfo(global::Messaging.Protocol2.ChatMessage.ApplicationName, GetMaxMessageLength());
             return baseInfo;
         }
 

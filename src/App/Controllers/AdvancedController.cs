@@ -220,6 +220,16 @@ namespace App.Controllers
             this.initialized = true;
         }
 
+        public void Attach(PortListener listener, ESPlus.Advanced.IDiagnosticsViewer viewer, WorkProcessorPool pool)
+        {
+            this.Initialize(listener, viewer, pool);
+        }
+
+        public void AttachDiagnostics(PortListener listener, ESPlus.Advanced.IDiagnosticsViewer viewer, WorkProcessorPool pool)
+        {
+            this.Initialize(listener, viewer, pool);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void GetTaskQueueInfo(out int a, out int b)
         {

@@ -57,7 +57,7 @@ namespace App.Listeners
                     // that.
                     send.ErrorMessage = ((SessionManager)Sender).BuildErrorText(ex, (PacketHandler)op);
                     send.SetFamily(ProtocolFamily.Basic);
-                    send.SetLabel(Networking.NetworkProtocol.ProtocolOne.Name);
+                    send.SetLabel(global::Networking.NetworkProtocol.ProtocolOne.Name);
                     ((SessionManager)Sender).GetChannel().Enqueue(send, send.GetLabel());
                 }
                 catch (Exception e2)

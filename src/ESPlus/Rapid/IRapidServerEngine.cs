@@ -26,8 +26,8 @@ namespace ESPlus.Rapid
         ICustomizeController CustomizeController { get; }
         IFileController FileController { get; }
         IServiceTypeNameMatcher ServiceTypeNameMatcher { get; }
-        IFriendsManager FriendsManager { get; set; }
-        IGroupManager GroupManager { get; set; }
+        IFriendsManager FriendsManager { set; }
+        IGroupManager GroupManager { set; }
         IGroupController GroupController { get; }
         IFriendsController FriendsController { get; }
         int HeartbeatTimeoutInSecs { get; set; }

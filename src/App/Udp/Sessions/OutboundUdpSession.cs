@@ -171,7 +171,7 @@ namespace App.Udp.Sessions
 		private void SendPacket(ulong id, byte[] buffer, int offset, int length, PacketKind kind)
 		{
 			DataBuffer dataBuffer = new DataBuffer(buffer, offset, length);
-			Messaging.Packets.Packet packet = Messaging.Packets.Packet.FromRequest(id, dataBuffer, kind);
+			global::Messaging.Packets.Packet packet = global::Messaging.Packets.Packet.FromRequest(id, dataBuffer, kind);
 			byte[] bytes = packet.Serialize();
 			// The packet is cached before it is sent, so it can already be resent when feedback
 			// about it arrives.
@@ -198,7 +198,7 @@ namespace App.Udp.Sessions
 		{
 			// An MTU of 1500 gives a probe payload of 1456.
 			ushort payloadSize = (ushort)(mtu - 40 - 4);
-			Messaging.Packets.Packet probe = Messaging.Packets.Packet.uTUlwrS1Bea(payloadSize);
+			global::Messaging.Packets.Packet probe = global::Messaging.Packets.Packet.uTUlwrS1Bea(payloadSize);
 			byte[] bytes = probe.Serialize();
 			transport.SendRaw(bytes, remoteEndPoint);
 		}
@@ -350,7 +350,7 @@ namespace App.Udp.Sessions
 
 		public void SendKeepAlive()
 		{
-			Messaging.Packets.Packet packet = Messaging.Packets.Packet.CreateControl();
+			global::Messaging.Packets.Packet packet = global::Messaging.Packets.Packet.CreateControl();
 			byte[] bytes = packet.Serialize();
 			transport.SendRaw(bytes, remoteEndPoint);
 		}

@@ -10,7 +10,6 @@ using PaintFramework.Application;
 using PaintFramework.Views;
 using PaintWorkSync;
 using SOLTADEX.Paint.Messages.Passive;
-using rZpIncJt1HlXPd3DZe4;
 
 
 

@@ -10,7 +10,6 @@ using PaintFramework.Application;
 using SOLTADEX.Paint.Messages.Passive;
 using Channel.Session;
 using MultimediaClient;
-using rZpIncJt1HlXPd3DZe4;
 
 
 namespace SOLTADEX.Passive.WhiteBoard

@@ -6,7 +6,6 @@ namespace SOLTADEX.Passive.WhiteBoard
     using System.Windows.Forms;
 
     using SOLTADEX.Paint.Messages.Passive;
-    using rZpIncJt1HlXPd3DZe4;
 
     public partial class WhiteBoardConnector
     {
