@@ -27,7 +27,6 @@ namespace CameraCapture
     /// </summary>
     internal class CameraStreamer : IGuestDevice
     {
-        private readonly string userID;
         private readonly ChannelSession session;
         private readonly IVideoCapturerFactory factory;
         private readonly int cameraIndex;
@@ -54,7 +53,6 @@ namespace CameraCapture
 
         public CameraStreamer(string userID, ChannelSession session, IVideoCapturerFactory factory, int cameraIndex, Size videoSize, int frameRate, int encodeQuality, FrameDisardedMode discardMode, bool useOriginFormatFirst, IAgileLogger logger)
         {
-            this.userID = userID;
             this.session = session;
             this.factory = factory;
             this.cameraIndex = cameraIndex;

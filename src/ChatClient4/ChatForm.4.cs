@@ -4,6 +4,7 @@ namespace ChatClient4 {
     using System.Windows.Forms;
     using System.Runtime.CompilerServices;
     using KbmWiuWhfl8uQsI5pS;
+    using ChatRecords;
     
     
     internal partial class ChatForm : 

@@ -26,6 +26,8 @@ namespace ChatRoomClient
 		public RoomChatWorkspace()
 		{
 			InitializeComponent();
+			this.inputChatBox.GotFocus += new EventHandler(this.ShareInput);
+			this.inputChatBox.LostFocus += new EventHandler(this.ReleaseSharedInput);
 		}
 
 		#region 界面元素

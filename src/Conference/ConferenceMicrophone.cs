@@ -19,7 +19,6 @@ namespace Conference
     /// </summary>
     internal class ConferenceMicrophone : IGuestDevice
     {
-        private readonly string userID;
         private readonly ChannelSession session;
         private readonly SingletonHost host;
         private readonly List<string> guests = new List<string>();
@@ -31,7 +30,6 @@ namespace Conference
 
         public ConferenceMicrophone(string userID, ChannelSession session, SingletonHost host)
         {
-            this.userID = userID;
             this.session = session;
             this.host = host;
         }

@@ -4,6 +4,7 @@ namespace ConnectionContext
 {
 	internal sealed partial class ConnectionContext2
 	{
+		partial void yK8TjhsjHD0Bt6y96lA6(ConnectionContext2 x);
 		private IBufferCodec codec;
 
 		private NetworkStream stream;

@@ -8,6 +8,7 @@ namespace Connections
 {
 	internal partial class PeerConnection
 	{
+		partial void raR1u9QlO6UTsmq1UfKp(PeerConnection x);
 		private object remoteEndpoint;
 
 		private object channel;

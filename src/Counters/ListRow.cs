@@ -96,7 +96,7 @@ namespace Counters
             // 继续绘画每个Item
             foreach (PageView item in items)
             {
-                item.SetGroupFilled(allFilled);
+                item.SetIsLoaded(allFilled);
                 item.DrawPage(graphics);
             }
 

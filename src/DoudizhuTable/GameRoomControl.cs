@@ -108,7 +108,7 @@ namespace DouDizhuTable
                                 }
                             }
                         }
-                        row.GetItems()[packet.SeatIndex].SetSeller(null);
+                        row.GetItems()[packet.SeatIndex].SetCurrentSeller(null);
                     }
                     break;
                 default:
@@ -277,10 +277,10 @@ namespace DouDizhuTable
                 MainForm form = new MainForm();
                 // Uses the last clicked seat, so this reply is applied to whatever seat was
                 // clicked most recently.
-                form.SetSeatView(this.DDZRoomDataGridView.GetClickTarget());
-                DDZZhuoItem zhuoItem = this.DDZRoomDataGridView.GetClickTarget().GetRow().GetTag() as DDZZhuoItem;
+                form.Room = this.DDZRoomDataGridView.GetClickTarget();
+                DDZZhuoItem zhuoItem = this.DDZRoomDataGridView.GetClickTarget().GetLayout().GetTag() as DDZZhuoItem;
                 zhuoItem.DDZUserItems = result.DDZUserItems;
-                form.Player(zhuoItem);
+                form.Player = zhuoItem;
                 // While this form stays undisposed, the checks on PendingForm block new joins and
                 // room entries.
                 RoomCommandHandler.GetInstance().RegisterPendingForm(form);
@@ -313,7 +313,7 @@ namespace DouDizhuTable
 
             RoomCommandHandler handler = RoomCommandHandler.GetInstance();
             // Only one pending game form is allowed; a disposed form no longer blocks.
-            if (handler.PendingForm != null && !handler.PendingForm.IsDisposed)
+            if (handler.PendingForm != null && !((Form)handler.PendingForm).IsDisposed)
             {
                 MessageBox.Show(StringTable.GetString(31104));
                 return;
@@ -337,7 +337,7 @@ namespace DouDizhuTable
             JionOrExitHSZhuoPacket packet = new JionOrExitHSZhuoPacket();
             packet.HSRoomID = this.m_CurrentRoom.DDZRoomID;
             packet.SeatIndex = target.GetPosition();
-            packet.ZhuoIndex = target.GetRow().GetIndex();
+            packet.ZhuoIndex = target.GetLayout().GetIndex();
             handler.SendSerialized(Type.GetTypeFromHandle(TypeHandleResolver.ResolveHandle(33555351)), packet, 251);
         }
 
@@ -360,7 +360,7 @@ namespace DouDizhuTable
             }
 
             RoomCommandHandler handler = RoomCommandHandler.GetInstance();
-            if (handler.PendingForm != null && !handler.PendingForm.IsDisposed)
+            if (handler.PendingForm != null && !((Form)handler.PendingForm).IsDisposed)
             {
                 MessageBox.Show(StringTable.GetString(31104));
                 return;
@@ -445,7 +445,7 @@ namespace DouDizhuTable
             }
 
             // The tree is cleared before updates are suspended.
-            this.m_TreeListView.Items.Clear();
+            this.m_TreeListView.Items.ClearItems();
             this.m_TreeListView.SuspendUpdate();
             try
             {
@@ -470,7 +470,7 @@ namespace DouDizhuTable
                 foreach (DDZRoomType type in Enum.GetValues(typeof(DDZRoomType)))
                 {
                     item = new TaskNode(DDZRoom.GetName(type));
-                    rootItem.Children.Add(item);
+                    rootItem.Children.AddNode(item);
                     foreach (DDZRoom room in rooms)
                     {
                         if (room.DDZRoomType != type)
@@ -481,11 +481,11 @@ namespace DouDizhuTable
                         roomItem = new TaskNode(DDZRoom.GetName(type) + room.DDZRoomIndex.ToString());
                         roomItem.SetBaseWidth(room.TotalCount);
                         roomItem.SetTag(room);
-                        item.Children.Add(roomItem);
+                        item.Children.AddNode(roomItem);
                     }
                 }
                 rootItem.Expanded = true;
-                this.m_TreeListView.Items.Add(rootItem);
+                this.m_TreeListView.Items.AddItem(rootItem);
             }
             finally
             {
@@ -586,7 +586,7 @@ namespace DouDizhuTable
             this.m_TreeListView.SubItemBackColor = System.Drawing.Color.FromArgb(249, 249, 249);
             this.m_TreeListView.TabIndex = 0;
             this.m_TreeListView.Text = StringTable.GetString(31306);
-            this.m_TreeListView.AddSelectedItemChangedHandler(new System.EventHandler(this.RoomList_SelectedItemChanged));
+            this.m_TreeListView.PanelMessageRespond += new System.EventHandler(this.RoomList_SelectedItemChanged);
             this.m_TreeListView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RoomList_MouseDown);
             // 
             // DDZRoomDataGridView

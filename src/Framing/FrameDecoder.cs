@@ -12,6 +12,7 @@ namespace Framing
 {
     internal partial class FrameDecoder : IDatagramHandler
     {
+        partial void InitializeInstance(FrameDecoder x);
         private IContractSerializer _key;
         private int _maxUdpPackageLength = 1024;
         private object _appID = "";

@@ -17,6 +17,7 @@ using Groups;
 using Groups.Members;
 using Handlers3;
 using InformationHandling;
+using CTYNoQ3Deio7eapSpvL;
 using InformationTransmit;
 using MemberSinks;
 using ObjectSerialization;
@@ -32,7 +33,7 @@ namespace GroupNotification
         SubscriptionRegistry m_subscriptionRegistry = new SubscriptionRegistry();
         BlobAssembler m_blobAssembler = new BlobAssembler();
         bool m_ownerControlled = false;
-        ChatClient6 m_userManager = null;
+        HHBUgYw30BcMLIXyDgn.ChatClient6 m_userManager = null;
         ChannelGuessCache m_channelGuessCache = new ChannelGuessCache(10, 0.4f, 120);
         GroupInfoTypes m_assignedValidInformationTypes = new GroupInfoTypes();
         bool m_groupNotifyEnabled = true;
@@ -143,7 +144,7 @@ namespace GroupNotification
             m_logger.LogWithTime(string.Format(StringTable.GetString(204896), userID));
         }
 
-        public void InitializeServices(ChatClient6 userManager, IInformationSender sender, IGroupmateNotifier groupContainer)
+        public void InitializeServices(HHBUgYw30BcMLIXyDgn.ChatClient6 userManager, IInformationSender sender, IGroupmateNotifier groupContainer)
         {
             m_userManager = userManager;
             m_waitedAckSender = sender;

@@ -11,6 +11,7 @@ using ESBasic;
 using ESBasic.Helpers;
 using ESBasic.ObjectManagement;
 using ESBasic.ObjectManagement.Managers;
+using CTYNoQ3Deio7eapSpvL;
 
 namespace InformationHandling
 {

@@ -7,6 +7,8 @@ namespace ItemList
 {
 	internal partial class ItemListView : Control
 	{
+		partial void PrepareControl(ItemListView a);
+
 		public ItemListView()
 		{
 			this.items = new List<Counters.ListRow>();
@@ -122,7 +124,7 @@ namespace ItemList
 					this.items[row].SetBounds(r);
 					if ((r.Bottom > 0) && (r.Top < this.Height))
 					{
-						this.items[row].Draw(g);
+						this.items[row].PaintBase(g);
 					}
 					row++;
 				}
@@ -260,6 +262,11 @@ namespace ItemList
 			{
 				this.clickTargetChanged(this, System.EventArgs.Empty);
 			}
+		}
+
+		public void AddItemClickHandler(EventHandler a)
+		{
+			this.clickTargetChanged = (EventHandler)Delegate.Combine(this.clickTargetChanged, a);
 		}
 
 		protected override void OnMouseUp(MouseEventArgs a)

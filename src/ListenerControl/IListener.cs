@@ -1,5 +1,6 @@
 using InformationTransmit;
 using SOLTADEX;
+using BYWPF8808Qcs1lINY2c;
 using System.Threading;
 using System.Windows.Forms;
 

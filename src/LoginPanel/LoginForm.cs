@@ -119,6 +119,12 @@ namespace LoginPanel
             this.DialogResult = DialogResult.OK;
         }
 
+        // Designer proxy for the skinned form's Special drawing option (the bool option set after ShowDrawIcon).
+        private void SetSkinOption(bool value)
+        {
+            this.Special = value;
+        }
+
         private void skinButtonState_Click(object sender, EventArgs e)
         {
             this.skinContextMenuStripState.Show(this.Left + this.skinPanel1.Left + this.skinPanelHead.Left + this.skinButtonState.Left, this.Top + this.skinPanel1.Top + this.skinPanelHead.Top + this.skinButtonState.Top + this.skinButtonState.Height + 5);

@@ -4,6 +4,7 @@ namespace MessageBodies
 {
     partial class EmptyBody : StreamEncoder.IStreamEncodable
     {
+        partial void ConstructBase(EmptyBody x);
         public int BodyTotalLength
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -4,6 +4,7 @@ namespace MessageFiltering
 {
     sealed partial class AcceptAllFilter : ChannelMonitor.IChannelMonitor
     {
+        partial void ConstructBase(AcceptAllFilter x);
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Watch(PacketContract.IPacketContract packet)
         {

@@ -4,6 +4,7 @@ namespace MessageProcessing2
 {
     sealed partial class PassthroughProcessor : Messaging.Relays.IRelayFilter
     {
+        partial void ConstructBase(PassthroughProcessor x);
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PacketContract.IPacketContract FilterRelayIncoming(PacketContract.IPacketContract packet)
         {

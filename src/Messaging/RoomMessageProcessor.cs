@@ -19,6 +19,7 @@ namespace Messaging
 {
     internal partial class RoomMessageProcessor : IMessageProcessor
     {
+        partial void InitializeInstance(RoomMessageProcessor x);
 		private object blobFragmentStore;
 		private object packetFactory;
 		private object roomType;

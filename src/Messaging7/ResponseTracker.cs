@@ -9,7 +9,6 @@ using Tracking;
 using PacketContract;
 using Rpc.Queues;
 using Messaging5;
-using EVVjKcj8w3N1CXcQogd;
 using wc9sk7LR6jWNhgyP4ep;
 using uRIdgTLYPVFGItpNCOC;
 

@@ -15,6 +15,7 @@ namespace Networking
 {
     internal partial class NetworkProtocol
     {
+        partial void InitializeInstance(NetworkProtocol x);
         [MethodImpl(MethodImplOptions.NoInlining)]
         static NetworkProtocol()
         {

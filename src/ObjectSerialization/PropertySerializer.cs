@@ -239,12 +239,12 @@ namespace ObjectSerialization
 
 		internal static object GetPropertyQuicker(object a)
 		{
-			return ((PropertyQuickerHolder)a).get_Quicker();
+			return ((PropertyQuickerHolder)a).Quicker;
 		}
 
 		internal static object GetMemberEntries(object a)
 		{
-			return ((PropertyQuickerHolder)a).get_PropertyInfos();
+			return ((PropertyQuickerHolder)a).PropertyInfos;
 		}
 
 		internal static object GetMemberName(object a)

@@ -8,6 +8,8 @@ namespace Packets2
 {
     partial class PageView
     {
+        partial void RegisterInstance(PageView a);
+
         public PageView()
         {
             RegisterInstance(this);

@@ -4,7 +4,6 @@ using ESBasic.ObjectManagement.Managers;
 using ESFramework;
 using ESFramework.Server.UserManagement;
 using ESPlus.Application.P2PSession;
-using EVVjKcj8w3N1CXcQogd;
 using AgileChannels;
 using Messaging5;
 using PacketContract;

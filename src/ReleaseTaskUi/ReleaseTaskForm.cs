@@ -16,7 +16,12 @@ namespace ReleaseTaskUi
         public ReleaseTaskForm()
         {
             InitializeComponent();
+            this.searchButton.Click += new EventHandler(this.SearchButtonClick);
+            this.prevButton.Click += new EventHandler(this.PrevButtonClick);
+            this.nextButton.Click += new EventHandler(this.NextButtonClick);
+            this.taskGrid.CellClick += new DataGridViewCellEventHandler(this.TaskGridCellClick);
             this.CurrentSession().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnInformationReceived));
+            this.CurrentSession().AddPacketListener(new ESBasic.CbGeneric<string, string, int, byte[]>(this.OnBroadcastReceived));
         }
 
         #region 控件

@@ -10,10 +10,10 @@ using ESBasic;
 using ESPlus.Serialization;
 using Resources3;
 using RoomCommands;
-using PasswordDialogs;
+using PasswordDialogs2;
 using TaskGrab.Ui;
 using TaskGrabber;
-using amACInmtiUam2pBst0;
+using UserAccount;
 namespace ReleaseTaskUi2
 {
     /// <summary>

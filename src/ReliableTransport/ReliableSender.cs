@@ -14,6 +14,7 @@ namespace ReliableTransport
 {
     partial class ReliableSender
     {
+        partial void GNGQQuQJTHocRbhe6Fjk(ReliableSender x);
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int PendingCount()
         {

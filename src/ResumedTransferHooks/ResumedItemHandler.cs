@@ -1,6 +1,6 @@
 using ESBasic.Loggers;
 using ESPlus.FileTransceiver;
-using ResumableTransfer;
+using Ng11xE5yMUEenitIjOy;
 
 namespace ResumedTransferHooks
 {

@@ -61,6 +61,8 @@ namespace SeatView
 
 		public AccountInfo Account => (AccountInfo)RoomCommandHandler.GetInstance().AccountInfo;
 
+		partial void PrepareControl(TablePanel panel);
+
 		public TablePanel()
 		{
 			RunStartupTask();

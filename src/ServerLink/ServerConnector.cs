@@ -32,6 +32,7 @@ namespace ServerLink
 {
     partial class ServerConnector : ICustomizeHandler, IGroupMessenger
     {
+        partial void InitializeInstance(ServerConnector x);
         private IRapidPassiveEngine rapidEngine = new RapidClient.Engine.RapidEngine();
         private IApplicationService remoteFramework;
         private IUserManager checker;

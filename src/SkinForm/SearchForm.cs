@@ -145,7 +145,7 @@ namespace SkinForm
             this.colorListBox.SubItemBackColor = Color.FromArgb(249, 249, 249);
             this.colorListBox.TabIndex = 144;
             this.colorListBox.Text = StringTable.GetString(31306);
-            this.colorListBox.ItemSourceChanged += new EventHandler(this.colorListBox_ItemSourceChanged);
+            this.colorListBox.SelectedValueChanged += new EventHandler(this.colorListBox_ItemSourceChanged);
             //
             // SearchForm
             //

@@ -11,7 +11,6 @@ using FriendSettings;
 using Group.Broadcast;
 using GroupMembership;
 using GroupNotification;
-using HHBUgYw30BcMLIXyDgn;
 using InformationHandling;
 using InformationTransmit;
 using Licensing4;
@@ -134,16 +133,16 @@ namespace SoltadexServerHost
 
                 // Status() and Channel() are taken only after Initialize has been called with the
                 // port, router and authenticator.
-                this.m_GroupNotifier.InitializeServices((ChatClient6)this.m_InnerHelper.Status(), (IInformationSender)this.m_InnerHelper.Channel(), groupRegistry);
-                authenticator.Initialize(verifier, (ChatClient6)this.m_InnerHelper.Status(), logger);
-                relationCache.SubscribeDisconnects((ChatClient6)this.m_InnerHelper.Status());
+                this.m_GroupNotifier.InitializeServices((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status(), (IInformationSender)this.m_InnerHelper.Channel(), groupRegistry);
+                authenticator.Initialize(verifier, (HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status(), logger);
+                relationCache.SubscribeDisconnects((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status());
                 // The room manager gets the same message type set that SendMicroMessage and
                 // OnTransmitFailed use.
                 this.m_RoomManager.Initialize(this.m_InnerHelper, this.GetInfoTypes(), conFig, relationCache);
                 paintRouter.Attach(this.Paint_MessageType, new PageStore(), this.m_GroupNotifier, (IInformationSender)this.m_InnerHelper.Channel());
 
-                ((ChatClient6)this.m_InnerHelper.Status()).SomeOneConnected += new CbGeneric<PeerSession>(this.OnSomeOneConnected);
-                ((ChatClient6)this.m_InnerHelper.Status()).SomeOneDisconnected += new CbGeneric<PeerSession, CloseReason>(this.OnSomeOneDisconnected);
+                ((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status()).SomeOneConnected += new CbGeneric<PeerSession>(this.OnSomeOneConnected);
+                ((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status()).SomeOneDisconnected += new CbGeneric<PeerSession, CloseReason>(this.OnSomeOneDisconnected);
             }
             catch (System.Exception error)
             {
@@ -214,13 +213,13 @@ namespace SoltadexServerHost
         {
             get
             {
-                return ((ChatClient6)this.m_InnerHelper.Status()).UserCount;
+                return ((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status()).UserCount;
             }
         }
 
         public bool IsUserOnLine(string user)
         {
-            return ((ChatClient6)this.m_InnerHelper.Status()).IsUserOnLine(user);
+            return ((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status()).IsUserOnLine(user);
         }
 
         #endregion

@@ -6,6 +6,8 @@ namespace StatusDisplay
 {
 	internal partial class MainForm : Form
 	{
+		partial void wpjS7LjeeoUtWfGRcEa3(MainForm form);
+
 		/// <summary>
 		/// Caption a[i] and count b[i] share row i, with the caption on the left.
 		/// </summary>

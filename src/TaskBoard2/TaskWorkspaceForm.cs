@@ -46,6 +46,7 @@ namespace TaskBoard2
         public TaskWorkspaceForm()
         {
             InitializeComponent();
+            this.ServiceHost.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(ProcessPacket));
         }
 
         public RoomCommandHandler ServiceHost

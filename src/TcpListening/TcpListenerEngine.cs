@@ -16,6 +16,7 @@ namespace TcpListening
 {
 	internal sealed partial class TcpListenerEngine : BaseCycleEngine, IDisposable
 	{
+		partial void CKi0ApQSMVLWla20lcU4(TcpListenerEngine x);
 		private AuthClient authClient;
 
 		private IAgileLogger logger;

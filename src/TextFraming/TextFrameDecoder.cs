@@ -12,6 +12,7 @@ namespace TextFraming
 {
     internal partial class TextFrameDecoder : IDatagramHandler
     {
+        partial void InitializeInstance(TextFrameDecoder x);
         private IKeyedSource _source;
         private int _maxUdpPackageLength = 1024;
         private object _appID = "";

@@ -10,6 +10,7 @@ namespace UdpTransport
 
     internal partial class UdpChannel : DatagramTransport.IDatagramChannel
     {
+        partial void InitializeInstance(UdpChannel x);
         /// <summary>
         /// Each client is held as object and cast to UdpClient at every use. Null means that
         /// address family is not open on this channel.

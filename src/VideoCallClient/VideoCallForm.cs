@@ -58,6 +58,26 @@ namespace VideoCallClient
         private DecibelDisplayer localDecibelDisplayer;
         private SkinLabel lblConnectResult;
 
+        /// <summary>
+        /// A call with destUserID; the small preview shows currentUserID's own camera. With
+        /// skipAutoConnect the devices are connected later through ConnectDevices.
+        /// </summary>
+        public VideoCallForm(string currentUserID, string destUserID, string destUserName, bool skipAutoConnect)
+        {
+            this.previewOwnerID = currentUserID;
+            this.destUserID = destUserID;
+            this.skipAutoConnect = skipAutoConnect;
+            this.needNotifyHungUp = true;
+            this.callbackTimer = new ESBasic.Threading.Timers.CallbackTimer<Size>();
+            this.InitializeComponent();
+            this.Text = this.Text + " " + destUserName;
+        }
+
+        public void AddHungUpHandler(ESBasic.CbGeneric<VeldeLia.HungUpCauseType> handler)
+        {
+            this.HungUp += handler;
+        }
+
         private void ShowVideoQuality()
         {
             this.lblVideoQuality.Text = this.dynamicCameraConnector.GetVideoQuality().ToString();

@@ -267,5 +267,22 @@ namespace App.Capture2
         public VideoCapturer()
         {
         }
+        // The interface names these as methods; they read and write the properties above.
+        IVideoCapturer IBufferVideoCapturer.Capturer()
+        {
+            return this.Capturer;
+        }
+        bool IBufferVideoCapturer.IsActive()
+        {
+            return this.IsActive;
+        }
+        int IBufferVideoCapturer.FrameBufferSize()
+        {
+            return this.FrameBufferSize;
+        }
+        void IBufferVideoCapturer.FrameBufferSize(int size)
+        {
+            this.FrameBufferSize = size;
+        }
     }
 }

@@ -284,12 +284,12 @@ namespace App.Designer
 
         public RoomCommandHandler GetSession()
         {
-            return (RoomCommandHandler)PlatForm.Manager.TaskMgr;
+            return (RoomCommandHandler)GetRoomCommandHandler();
         }
 
         public TBUser GetCurrentUser()
         {
-            return (TBUser)GetSession().Tbacc;
+            return (TBUser)GetSession().GetCurrentUser();
         }
 
         public TaskPlatform GetPlatform()
@@ -336,7 +336,7 @@ namespace App.Designer
             }
             // The dispute flag goes with the query, so the reply's IsDispute matches this panel's
             // view.
-            GetSession().QueryTasks(IsDisputed(), cur, st, end, sel, GetPlatform());
+            GetSession().ScheduleTaskPage(IsDisputed(), cur, st, end, sel, GetPlatform());
         }
 
         #endregion
@@ -348,7 +348,7 @@ namespace App.Designer
             {
                 return;
             }
-            ChatForm chat = (ChatForm)GetSession().ChatHost.GetChatForm(CurrentTask());
+            ChatForm chat = (ChatForm)GetSession().GetRoomRights().GetChatForm(CurrentTask());
             chat.Show();
             chat.Activate();
         }

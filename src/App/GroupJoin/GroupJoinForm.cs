@@ -98,5 +98,11 @@ namespace App.GroupJoin
             }
             base.Dispose(disposing);
         }
+
+        // Designer proxy for the form's one bool after Text (TopMost in designer order).
+        private void ApplySkinStyle(bool value)
+        {
+            this.TopMost = value;
+        }
     }
 }

@@ -29,7 +29,7 @@ namespace App.Ui2
 			{
 				return;
 			}
-			SetDecibelWorking(this.AcERRvemSb, enabled);
+			SetDecibelWorking(this.decibelMeter, enabled);
 			SetOutputAudio(this.multimediaManager, enabled);
         }
 		    
@@ -97,7 +97,7 @@ namespace App.Ui2
 
 		private void WriteReceived(byte[] data)
         {
-            DisplayAudioData4(this.AcERRvemSb, data);
+            DisplayAudioData4(this.decibelMeter, data);
         }
 		
         private void HandleEmptyText(string text)
@@ -229,10 +229,10 @@ namespace App.Ui2
 			}
 			// The hotkey and client listeners are released even when disposing is false.
 			UnregisterToggleHotKey();
-			this.GetClient().RemoveEmoteIconListener(new CbGeneric<string, int, byte[]>(CbSendEmoteIcon));
-			this.GetClient().RemovePacketListener(new CbGeneric<string, string, int, byte[]>(AddRecvEmoteIcon));
-			UnsubscribePropertyChanged(this.GetClient(), new System.ComponentModel.PropertyChangedEventHandler(Msn_PropertyChanged));
-			this.GetClient().RemoveSetUserStateListener(new CbGeneric<VeldeLia.SetUserStateBool>(CbSetUserStartComputerController));
+			this.GetClient().RemoveEmoteIconListener(new CbGeneric<string, int, byte[]>(OnInformationReceived));
+			this.GetClient().RemovePacketListener(new CbGeneric<string, string, int, byte[]>(OnBroadcastReceived));
+			UnsubscribePropertyChanged(this.GetClient(), new System.ComponentModel.PropertyChangedEventHandler(OnRoomPropertyChanged));
+			this.GetClient().RemoveSetUserStateListener(new CbGeneric<VeldeLia.SetUserStateBool>(OnUserStateChanged));
 			ReleaseResources();
 			base.Dispose(disposing);
         }

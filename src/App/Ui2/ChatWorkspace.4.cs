@@ -34,7 +34,7 @@ namespace App.Ui2
             InvokeOnControl(this, new ThreadStart(UpdateStatusText));
             // Passing -1 for both due time and period is Timeout.Infinite, which stops the timer
             // so this callback does not fire again.
-            ChangeTimer(pZoRs34cos, -1, -1);
+            ChangeTimer(speakTimer, -1, -1);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -140,7 +140,7 @@ namespace App.Ui2
         private void UpdateStatusText()
         {
             // Switches off the meter and audio output, then sets the label from the string table.
-            SetDecibelWorking(AcERRvemSb, false);
+            SetDecibelWorking(decibelMeter, false);
             SetOutputAudio(multimediaManager, false);
             SetControlText(queueLabel, Resources3.StringTable.GetString(47616));
         }
@@ -150,7 +150,7 @@ namespace App.Ui2
         {
             // The level meters are stopped before the capture and playback events are
             // unsubscribed.
-            SetDecibelWorking(AcERRvemSb, false);
+            SetDecibelWorking(decibelMeter, false);
             SetDecibelWorking(cameraToggle, false);
             ((IMultimediaManager)multimediaManager).AudioCaptured -= WriteReceived;
             ((IMultimediaManager)multimediaManager).AudioPlayed -= WriteOutput;
@@ -167,7 +167,7 @@ namespace App.Ui2
             {
                 // Records the sub-room id that was current when the handlers were attached.
                 currentSpeaker = GetSubRoomId(GetSubRoomSetting(GetClient()));
-                SetDecibelWorking(AcERRvemSb, true);
+                SetDecibelWorking(decibelMeter, true);
                 SetDecibelWorking(cameraToggle, true);
                 ((IMultimediaManager)multimediaManager).AudioCaptured += WriteReceived;
                 ((IMultimediaManager)multimediaManager).AudioPlayed += WriteOutput;
@@ -176,7 +176,7 @@ namespace App.Ui2
                 // This is set only after every subscription above succeeds. If any step throws,
                 // the member list on the worker loop is not rebuilt.
                 audioEnabled = true;
-                SetDecibelWorking(AcERRvemSb, false);
+                SetDecibelWorking(decibelMeter, false);
                 SetOutputAudio(multimediaManager, false);
             }
             catch
@@ -296,7 +296,7 @@ namespace App.Ui2
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetRoomCode(object handler)
         {
-            return ((RoomCommandHandler)handler).ActionCommand();
+            return ((RoomCommandHandler)handler).ActionCommand;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -556,6 +556,195 @@ namespace App.Ui2
         internal static object GetMemberByKey(object handler, object key)
         {
             return ((RoomCommandHandler)handler).FindItem((string)key);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetMainForm()
+        {
+            return RoomCommandHandler.GetInstance();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetHandleValue(object handler)
+        {
+            return ((RoomCommandHandler)handler).CreateMultimediaManager();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object InvokeOnControl(object control, object method)
+        {
+            return ((Control)control).Invoke((Delegate)method);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object BeginInvokeOnControl(object control, object method)
+        {
+            return ((Control)control).BeginInvoke((Delegate)method);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SleepThread(int milliseconds)
+        {
+            Thread.Sleep(milliseconds);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ClearChatUnits(object list)
+        {
+            ((System.Collections.Generic.List<ChatUnitAudioBinding>)list).Clear();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetChatUnitCount(object list)
+        {
+            return ((System.Collections.Generic.List<ChatUnitAudioBinding>)list).Count;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetChatUnitSession(object binding)
+        {
+            return (ChatUnitAudioBinding)binding;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsSessionOpen(object session)
+        {
+            return ((ChatUnitAudioBinding)session).Speaking;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsSessionActive(object session)
+        {
+            return ((ChatUnitAudioBinding)session).Active;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void Y0PohX7fd2OisewExigM(object session, bool speaking)
+        {
+            ((ChatUnitAudioBinding)session).Speaking = speaking;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetSessionActive(object session, bool active)
+        {
+            ((ChatUnitAudioBinding)session).Active = active;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetDataSource(object handler)
+        {
+            return ((RoomCommandHandler)handler).SubRoomItems();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void RefreshTarget(object control)
+        {
+            if (control != null) ((Control)control).Invalidate();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void RefreshMainForm(object handler)
+        {
+            RefreshTarget(GetDataSource(handler));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int GetControlWidth(object control)
+        {
+            return ((Control)control).Width;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlWidth(object control, int width)
+        {
+            ((Control)control).Width = width;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void CopyTextToClipboard(object text)
+        {
+            Clipboard.SetText((string)text);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object FormatText(object format, object[] args)
+        {
+            return string.Format((string)format, args);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetSubRoomId2(object belong)
+        {
+            return ((UserBelongRoom)belong).GetCurSubRoomID();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ShowTooltip(object toolTip, object text, object control)
+        {
+            ((ToolTip)toolTip).Show((string)text, (IWin32Window)control);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ShowDropDownAt(object menu, object control, Point position)
+        {
+            ((ContextMenuStrip)menu).Show((Control)control, position);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Point ToClientPoint(object control, Point point)
+        {
+            return ((Control)control).PointToClient(point);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Point GetMouseScreenPosition()
+        {
+            return Control.MousePosition;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetMuted(object manager, bool mute)
+        {
+            if (manager != null) ((IMultimediaManager)manager).Mute = mute;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetIsF2(object handler, bool value)
+        {
+            ((RoomCommandHandler)handler).IsF2 = value;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void UnsubscribePropertyChanged(object model, object handler)
+        {
+            ((ModelBaseCore<RoomCommandHandler>)model).PropertyChanged -= (PropertyChangedEventHandler)handler;
+        }
+
+        // The lost layout steps of UpdateLayout: the room header, then the speak state.
+        private void PrepareMembers()
+        {
+            RefreshRoomInfo();
+        }
+
+        private void PrepareControls()
+        {
+            RefreshSpeakState();
+        }
+
+        // Undoes what the constructor and AttachMultimediaManager set up.
+        private void ReleaseResources()
+        {
+            if (speakTimer != null)
+            {
+                ((System.Threading.Timer)speakTimer).Dispose();
+            }
+            try
+            {
+                DetachMultimediaManager();
+            }
+            catch
+            {
+            }
         }
     }
 }

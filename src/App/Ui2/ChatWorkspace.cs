@@ -24,18 +24,18 @@ namespace App.Ui2 {
         private bool audioEnabled;
         private List<ChatUnitAudioBinding> memberEntries;
         private Point panelLocation;
-        private object micIcon;
+        private IContainer micIcon;
         private object speakButton;
         private object queueButton;
         private object toolbarPanel;
         private object speakHint;
         private object statusLabel;
         private object queueLabel;
-        private object cameraToggle;
+        private ZenroNex.Controls.DecibelDisplayer cameraToggle;
         private object decibelMeter;
         private object roomTitle;
         private object measuredHeight;
-        private object muteButton;
+        private TalkControls.TalkWorkspace muteButton;
         private object hostLabel;
         private object roomInfoLabel;
         private object avatarImage;
@@ -48,13 +48,13 @@ namespace App.Ui2 {
         private object startButton;
         private object stopButton;
         private object micStatusLabel;
-        private object inviteButton;
-        private object buttonControl;
+        private Control inviteButton;
+        private Control buttonControl;
         private object banner;
         private object sendButton;
         private object inputBox;
         private object scrollPanel;
-        private object anchorControl;
+        private Control anchorControl;
         
         // Methods
         [DllImport("user32.dll", EntryPoint="RegisterHotKey")]

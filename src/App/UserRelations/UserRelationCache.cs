@@ -6,6 +6,7 @@ using ESBasic.Collections;
 
 using PeerSessions;
 using Closing;
+using BYWPF8808Qcs1lINY2c;
 
 namespace App.UserRelations
 {
@@ -32,7 +33,7 @@ namespace App.UserRelations
             this.relations = new SortedArray<string, SortedArray<string>>();
         }
 
-        public void SubscribeDisconnects(ChatClient6 client)
+        public void SubscribeDisconnects(HHBUgYw30BcMLIXyDgn.ChatClient6 client)
         {
             client.SomeOneDisconnected += new CbGeneric<PeerSession, CloseReason>(client_SomeOneDisconnected);
         }

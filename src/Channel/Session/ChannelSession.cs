@@ -23,6 +23,7 @@ using Paint.Broadcasting;
 using Resources3;
 using Serialization3;
 using A4vhSRD7f94A0v5rD7a;
+using CTYNoQ3Deio7eapSpvL;
 
 namespace Channel.Session
 {

@@ -25,7 +25,8 @@ namespace ESPlus.Core
             this.initialized = true;
             int start = this.StartKey;
             int max = start;
-            foreach (PropertyInfo property in this.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+            for (System.Type type = this.GetType(); type != typeof(MessageTypeRoomBase); type = type.BaseType)
+            foreach (PropertyInfo property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
             {
                 if (property.CanWrite && property.PropertyType == typeof(int))
                 {

@@ -6,6 +6,7 @@ using SOLTADEX.Communication.Plus.Application.CustomizeInfo;
 using SOLTADEX.Communication.Plus.Application;
 using SOLTADEX.Paint.Messages;
 using Broadcasting;
+using CTYNoQ3Deio7eapSpvL;
 using Handlers3;
 using PaintWorkSync;
 using Serialization;

@@ -27,6 +27,7 @@ namespace Relay.Client
 
     internal partial class MessageRelayClient : IMessageProcessor, IInformationSender
     {
+        partial void ConfigureInstance(MessageRelayClient x);
         // Fields
         private BlobFragmentStore blobFragmentStore;
         private IRpcClient responseCorrelator;

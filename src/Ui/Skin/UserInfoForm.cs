@@ -27,6 +27,13 @@ namespace Ui.Skin
         public UserInfoForm()
         {
             InitializeComponent();
+            // Both timers start stopped; OnLoad sets their due times and OnClosed stops and disposes them.
+            if (notifyTimerCallback == null)
+            {
+                notifyTimerCallback = new System.Threading.TimerCallback(NotifyTimer_Tick);
+            }
+            this.notifyTimer = new System.Threading.Timer(notifyTimerCallback, null, -1, -1);
+            this.closeTimer = new System.Threading.Timer(new System.Threading.TimerCallback(this.CloseTimer_Tick), null, -1, -1);
         }
 
         protected override void OnClosed(EventArgs a)

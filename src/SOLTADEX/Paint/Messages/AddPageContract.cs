@@ -18,6 +18,11 @@ namespace SOLTADEX.Paint.Messages
         {
         }
 
+        public AddPageContract(Page page)
+        {
+            this.page = page;
+        }
+
         public PaintFramework.Views.Page Page
         {
             get

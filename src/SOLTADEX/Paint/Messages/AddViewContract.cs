@@ -15,6 +15,16 @@ namespace SOLTADEX.Paint.Messages
         /// <summary>
         /// 页对应的索引。
         /// </summary>
+        public AddViewContract()
+        {
+        }
+
+        public AddViewContract(int pageID, IView view)
+        {
+            this.PageID = pageID;
+            this.View = view;
+        }
+
         public int PageID { get; set; }
 
         /// <summary>

@@ -14,6 +14,17 @@ namespace SOLTADEX.Paint.Messages
         /// <summary>
         /// 指定的Page的ID
         /// </summary>
+        public ChangeColorContract()
+        {
+        }
+
+        public ChangeColorContract(int pageID, string viewID, Color color)
+        {
+            this.PageID = pageID;
+            this.ViewID = viewID;
+            this.Color = color;
+        }
+
         public int PageID { get; set; }
         /// <summary>
         /// 指定的Page下的指定的View的ID

@@ -18,6 +18,13 @@ namespace SOLTADEX.Paint.Messages
         public ChangeFontContract()
         {
         }
+
+        public ChangeFontContract(int pageID, string viewID, TextFont font)
+        {
+            this.pageID = pageID;
+            this.viewID = viewID;
+            this.font = font;
+        }
         public int PageID
         {
             get

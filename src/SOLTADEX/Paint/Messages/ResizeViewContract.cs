@@ -15,6 +15,13 @@ namespace SOLTADEX.Paint.Messages
         public ResizeViewContract()
         { }
 
+        public ResizeViewContract(int pageID, IResizeAction action, Point endPt)
+        {
+            this._pageID = pageID;
+            this._action = action;
+            this._endPt = endPt;
+        }
+
         public int PageID
         {
             get { return _pageID; }

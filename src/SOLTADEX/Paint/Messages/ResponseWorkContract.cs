@@ -13,6 +13,16 @@ namespace SOLTADEX.Paint.Messages
     [Serializable]
     public class ResponseWorkContract : SOLTADEX.Communication.Basic.Engine.ContractStyle.Stream.BaseSerializeContract
     {
+        public ResponseWorkContract()
+        {
+        }
+
+        public ResponseWorkContract(string groupID, Work work)
+        {
+            this.GroupID = groupID;
+            this.Work = work;
+        }
+
         public string GroupID { get; set; }
         /// <summary>
         /// 小组的当前进度

@@ -41,6 +41,39 @@ namespace SOLTADEX.Paint.Messages
         /// constants. Two instances name the same action only if both were given the same number,
         /// so a sender and a receiver must be set up with matching values.
         /// </summary>
+        /// <summary>
+        /// Numbers the actions startKey + 1, startKey + 2, ... in the order of the properties
+        /// below and sets the range that Contains checks to startKey .. the last code.
+        /// </summary>
+        public WBBroadcastTypes(int startKey)
+        {
+            this.AddView = startKey + 1;
+            this.RemoveView = startKey + 2;
+            this.MoveViews = startKey + 3;
+            this.ResizeView = startKey + 4;
+            this.TopMost = startKey + 5;
+            this.BottomMost = startKey + 6;
+            this.TopMove = startKey + 7;
+            this.BottomMove = startKey + 8;
+            this.ChangeFilledColor = startKey + 9;
+            this.ChangeLineWidth = startKey + 10;
+            this.ChangeLineDash = startKey + 11;
+            this.ChangeLineColor = startKey + 12;
+            this.ChangeTextFont = startKey + 13;
+            this.ChangeContent = startKey + 14;
+            this.RemovePage = startKey + 15;
+            this.AddPage = startKey + 16;
+            this.ClearWork = startKey + 17;
+            this.ClearPage = startKey + 18;
+            this.CurrentPageIndexChanged = startKey + 19;
+            this.LaserPointerPositionChanged = startKey + 20;
+            this.ScrollPositionChanged = startKey + 21;
+            this.GetWork = startKey + 22;
+            // The codes are already final, so the shift made by Initialize is left at 0.
+            this.Initialize();
+            this.StartKey = startKey;
+        }
+
         public int AddView
         {
             get { return addView;}

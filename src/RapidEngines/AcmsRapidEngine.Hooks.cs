@@ -1,0 +1,26 @@
+using ESBasic;
+
+namespace RapidEngines
+{
+    // Own engine code: the construction hook the obfuscated build called, and the platform link
+    // events the engine raises from its handler fields.
+    internal partial class AcmsRapidEngine
+    {
+        public event CbGeneric PlatformConnectionInterrupted
+        {
+            add { this.connectionInterruptedHandler += value; }
+            remove { this.connectionInterruptedHandler -= value; }
+        }
+
+        public event CbGeneric PlatformRelogonCompleted
+        {
+            add { this.relogonCompletedHandler += value; }
+            remove { this.relogonCompletedHandler -= value; }
+        }
+
+        private static void RegisterInstance(AcmsRapidEngine instance)
+        {
+            // Nothing to register here.
+        }
+    }
+}
