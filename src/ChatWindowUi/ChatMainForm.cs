@@ -34,10 +34,13 @@ namespace ChatWindowUi
             this.statusColumn = new ColumnHeader();
             this.SuspendLayout();
             this.nameColumn.Name = "nameColumn";
+            this.nameColumn.Text = this.nameColumn.Name;
             this.nameColumn.Width = 110;
             this.idColumn.Name = "idColumn";
+            this.idColumn.Text = this.idColumn.Name;
             this.idColumn.Width = 90;
             this.statusColumn.Name = "statusColumn";
+            this.statusColumn.Text = this.statusColumn.Name;
             this.statusColumn.Width = 60;
             this.contactListView.Columns.AddRange(new ColumnHeader[] { this.nameColumn, this.idColumn, this.statusColumn });
             this.contactListView.Dock = DockStyle.Fill;
@@ -148,22 +151,25 @@ namespace ChatWindowUi
 
         private void FillItem(ListViewItem item, object contact)
         {
-            item.SubItems.Clear();
             item.Tag = contact;
+            while (item.SubItems.Count < 3)
+            {
+                item.SubItems.Add(string.Empty);
+            }
             TBUser user = contact as TBUser;
             if (user != null)
             {
                 item.Name = user.UserID;
                 item.Text = user.Name;
-                item.SubItems.Add(user.UserID);
-                item.SubItems.Add(user.UserStatus.ToString());
+                item.SubItems[1].Text = user.UserID;
+                item.SubItems[2].Text = user.UserStatus.ToString();
                 return;
             }
             TBGroup group = (TBGroup)contact;
             item.Name = group.ID;
             item.Text = group.Name;
-            item.SubItems.Add(group.ID);
-            item.SubItems.Add(string.Empty);
+            item.SubItems[1].Text = group.ID;
+            item.SubItems[2].Text = string.Empty;
         }
 
         private void OnUserChanged(TBUser user)

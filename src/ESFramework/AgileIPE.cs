@@ -55,6 +55,14 @@ namespace ESFramework
             set { port = value; }
         }
 
+        /// <summary>
+        /// Same as EndPoint.
+        /// </summary>
+        public IPEndPoint IPEndPoint_0
+        {
+            get { return this.EndPoint; }
+        }
+
         public IPEndPoint EndPoint
         {
             get

@@ -231,7 +231,7 @@ namespace FileTransfer3
         /// <param name="desp"></param>
         public void NotifyDisrupted(FileTransDisrupttedType disrupttedType, bool isCompeletDisruptted, string desp)
         {
-            this.receiver.imethod_1(disrupttedType, isCompeletDisruptted, desp);
+            this.receiver.NotifyDisrupted(disrupttedType, isCompeletDisruptted, desp);
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace FileTransfer3
             // receiver is null until the first file starts when the first constructor was used.
             if (this.receiver != null)
             {
-                this.receiver.imethod_3();
+                this.receiver.Disconnect();
             }
         }
 
@@ -305,6 +305,18 @@ namespace FileTransfer3
             remove { this.m_cbFileTransCompleted = (CbGeneric<string>)Delegate.Remove(this.m_cbFileTransCompleted, value); }
         }
 
+
+        public event CbFileTransDisruptted FileTransDisruptted
+        {
+            add { this.fileTransDisruptted = (CbFileTransDisruptted)Delegate.Combine(this.fileTransDisruptted, value); }
+            remove { this.fileTransDisruptted = (CbFileTransDisruptted)Delegate.Remove(this.fileTransDisruptted, value); }
+        }
+
+        public event CbFileSendedProgress FileTransProgress
+        {
+            add { this.fileTransProgress = (CbFileSendedProgress)Delegate.Combine(this.fileTransProgress, value); }
+            remove { this.fileTransProgress = (CbFileSendedProgress)Delegate.Remove(this.fileTransProgress, value); }
+        }
 
         public void AddFileTransCompletedListener(CbGeneric<string> value)
         {

@@ -38,6 +38,125 @@ namespace FileTransferClient3
 
         #endregion
 
+        public FileTransferSender(IAgileLogger logger, string projectID, ResumedProjectItem item)
+        {
+            // Resumes an interrupted file: the temporary file keeps the bytes already received.
+            this.Prepare(logger, projectID, GetLocalTempFileSavePath(item), GetLocalSavePath(item), GetOriginSize(item), GetReceivedCount(item));
+        }
+
+        public FileTransferSender(IAgileLogger logger, string projectID, string savePath, ulong totalSize, string tempSuffix)
+        {
+            this.Prepare(logger, projectID, ConcatStrings(savePath, tempSuffix), savePath, totalSize, 0);
+        }
+
+        public FileTransferSender(IAgileLogger logger, string projectID, string tempPath, string savePath, ulong totalSize, ulong receivedCount)
+        {
+            this.Prepare(logger, projectID, tempPath, savePath, totalSize, receivedCount);
+        }
+
+        private void Prepare(IAgileLogger logger, string projectID, object tempPath, object savePath, ulong totalSize, ulong receivedCount)
+        {
+            this.logger = logger ?? new EmptyAgileLogger();
+            this.CbTrigger = new EventSafeTrigger((IAgileLogger)this.logger, typeof(FileTransferSender).Name);
+            this.uploadingProjectID = projectID;
+            this.remoteTempFileName = tempPath;
+            this.remoteSavePath = savePath;
+            this.totleCount = totalSize;
+            this.sended = receivedCount;
+            this.fileNameNoPath = GetFileName(savePath);
+            this.lazyFillQ = new object[256];
+            string folder = Path.GetDirectoryName((string)savePath);
+            if (!string.IsNullOrEmpty(folder))
+            {
+                Directory.CreateDirectory(folder);
+            }
+            if (receivedCount == 0 && FileExists(tempPath))
+            {
+                DeleteFile(tempPath);
+            }
+            this.fileStream = new FileStream((string)tempPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read);
+            SetStreamLength(this.fileStream, (long)receivedCount);
+            SeekStream(this.fileStream, (long)receivedCount, SeekOrigin.Begin);
+            if (receivedCount >= totalSize)
+            {
+                // Nothing left to receive (an empty file): finish at once and report completion
+                // once the caller has had time to subscribe.
+                CloseStream(this.fileStream);
+                if (!FileExists(savePath))
+                {
+                    MoveFile(tempPath, savePath);
+                }
+                BeginInvokeCallback(new CbGeneric(this.EventTransCompleted), null, null);
+            }
+        }
+
+        public event CbFileTransDisruptted FileTransDisruptted
+        {
+            add { this.cbFileTransDisruptted = CombineHandlers(this.cbFileTransDisruptted, value); }
+            remove { this.cbFileTransDisruptted = RemoveHandler(this.cbFileTransDisruptted, value); }
+        }
+
+        public event CbFileSendedProgress FileTransProgress
+        {
+            add { this.cbFileSendedProgress = CombineHandlers(this.cbFileSendedProgress, value); }
+            remove { this.cbFileSendedProgress = RemoveHandler(this.cbFileSendedProgress, value); }
+        }
+
+        public void ProcessPackage(FilePackage package)
+        {
+            this.WritePackage(package);
+        }
+
+        public FileTransferingProgress GetProgress()
+        {
+            return this.CreateProgress();
+        }
+
+        /// <summary>
+        /// Stops receiving: the temporary file is closed (and deleted when asked, so no resume is
+        /// possible) and the interruption is reported.
+        /// </summary>
+        public void NotifyDisrupted(FileTransDisrupttedType disrupttedType, bool deleteTempFile, string cause)
+        {
+            if (this.disruption != null)
+            {
+                return;
+            }
+            this.disruption = disrupttedType;
+            this.Disconnect();
+            if (deleteTempFile && FileExists(this.remoteTempFileName))
+            {
+                DeleteFile(this.remoteTempFileName);
+            }
+            if (this.cbFileTransDisruptted != null)
+            {
+                InvokeDisrupted(this.cbFileTransDisruptted, this.uploadingProjectID, disrupttedType, cause);
+            }
+        }
+
+        public void Disconnect()
+        {
+            if (this.fileStream != null)
+            {
+                CloseStream(this.fileStream);
+            }
+        }
+
+        public bool IsRunning()
+        {
+            return false;
+        }
+
+        public string GetTempSavePath()
+        {
+            return (string)this.remoteTempFileName;
+        }
+
+        public string GetParentFolderName()
+        {
+            return (string)this.fileNameNoPath;
+        }
+
         public string GetTempFilePath()
         {
             return (string)this.remoteSavePath;

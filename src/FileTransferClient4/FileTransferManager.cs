@@ -10,6 +10,12 @@ namespace FileTransferClient4
 	using Journal;
 	using DeviceBridge;
 	using Dispatch2;
+	using dhi6GvxY5eJoZbl33Gp;
+	using Eey4iaxHPrqEGM2TRag;
+	using Gq3yNRxO5XdVaF6ir6r;
+	using JB2QgY98DNrk4Z4FZtB;
+	using n6NW4bxifxPw7MUQDIa;
+	using nXRVYRxwSorNBy9nEvX;
 	using FileTransferClient2;
 	using FileTransferReceiving;
 	
@@ -429,6 +435,12 @@ namespace FileTransferClient4
 				}
 				while (!object.ReferenceEquals(a, b));
 			}
+		}
+		
+		public event ProgressCallback FileTransProgress
+		{
+			add { fileTransProgress = CombineDelegates(fileTransProgress, value); }
+			remove { fileTransProgress = RemoveDelegate(fileTransProgress, value); }
 		}
 		
 		/// <summary>

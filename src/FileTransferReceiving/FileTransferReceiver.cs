@@ -52,6 +52,120 @@ namespace FileTransferReceiving
 		/// </summary>
 		private FilePackage[] pendingPackages;
 
+		public FileTransferReceiver(IAgileLogger logger, string projectId, Journal.JournalEntry entry)
+		{
+			// Resumes an interrupted file: the temporary file keeps the bytes already received.
+			this.Prepare(logger, projectId, (string)FileTransferReceiver.GetStreamFromSource(entry), entry.Target, FileTransferReceiver.GetSourcePosition(entry), FileTransferReceiver.GetSourceLength(entry));
+		}
+
+		public FileTransferReceiver(IAgileLogger logger, string projectId, string targetFilePath, ulong totalBytes, string tempSuffix)
+		{
+			this.Prepare(logger, projectId, (string)FileTransferReceiver.ConcatStrings(targetFilePath, tempSuffix), targetFilePath, totalBytes, 0);
+		}
+
+		public FileTransferReceiver(IAgileLogger logger, string projectId, string tempFilePath, string targetFilePath, ulong totalBytes, ulong transferredBytes)
+		{
+			this.Prepare(logger, projectId, tempFilePath, targetFilePath, totalBytes, transferredBytes);
+		}
+
+		private void Prepare(IAgileLogger logger, string projectId, string tempFilePath, string targetFilePath, ulong totalBytes, ulong transferredBytes)
+		{
+			this.logger = logger ?? new EmptyAgileLogger();
+			this.eventSafeTrigger = new EventSafeTrigger(this.logger, typeof(FileTransferReceiver).Name);
+			this.projectId = projectId;
+			this.tempFilePath = tempFilePath;
+			this.targetFilePath = targetFilePath;
+			this.totalBytes = totalBytes;
+			this.transferredBytes = transferredBytes;
+			this.displayName = (string)FileTransferReceiver.GetFileNameNoPath(targetFilePath);
+			this.pendingPackages = new FilePackage[256];
+			string folder = Path.GetDirectoryName(targetFilePath);
+			if (!string.IsNullOrEmpty(folder))
+			{
+				Directory.CreateDirectory(folder);
+			}
+			if (transferredBytes == 0 && FileTransferReceiver.FileExists(tempFilePath))
+			{
+				FileTransferReceiver.DeleteFile(tempFilePath);
+			}
+			this.fileStream = new FileStream(tempFilePath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read);
+			FileTransferReceiver.SetStreamLength(this.fileStream, (long)transferredBytes);
+			FileTransferReceiver.SeekStream(this.fileStream, (long)transferredBytes, SeekOrigin.Begin);
+			if (transferredBytes >= totalBytes)
+			{
+				// Nothing left to receive (an empty file): finish at once and report completion
+				// once the caller has had time to subscribe.
+				FileTransferReceiver.CloseStream(this.fileStream);
+				if (!FileTransferReceiver.FileExists(targetFilePath))
+				{
+					FileTransferReceiver.MoveFile(tempFilePath, targetFilePath);
+				}
+				FileTransferReceiver.BeginInvokeCallback(new CbGeneric(this.RaiseCompletedDelayed), null, null);
+			}
+		}
+
+		public event Gq3yNRxO5XdVaF6ir6r.DisruptedHandler FileTransDisruptted
+		{
+			add { this.disruptedHandler = (Gq3yNRxO5XdVaF6ir6r.DisruptedHandler)FileTransferReceiver.CombineDelegates(this.disruptedHandler, value); }
+			remove { this.disruptedHandler = (Gq3yNRxO5XdVaF6ir6r.DisruptedHandler)FileTransferReceiver.RemoveDelegate(this.disruptedHandler, value); }
+		}
+
+		public event nXRVYRxwSorNBy9nEvX.ProgressCallback FileTransProgress
+		{
+			add { this.progressCallback = (nXRVYRxwSorNBy9nEvX.ProgressCallback)FileTransferReceiver.CombineDelegates(this.progressCallback, value); }
+			remove { this.progressCallback = (nXRVYRxwSorNBy9nEvX.ProgressCallback)FileTransferReceiver.RemoveDelegate(this.progressCallback, value); }
+		}
+
+		public void ProcessPackage(FilePackage package)
+		{
+			this.ReceivePackage(package);
+		}
+
+		/// <summary>
+		/// Stops receiving: the temporary file is closed (and deleted when asked, so no resume is
+		/// possible) and the interruption is reported under this receiver's projectId.
+		/// </summary>
+		public void NotifyDisrupted(n6NW4bxifxPw7MUQDIa.DisruptedType disruptedType, bool deleteTempFile, string cause)
+		{
+			if (this.abortState != null)
+			{
+				return;
+			}
+			this.abortState = disruptedType;
+			if (this.fileStream != null)
+			{
+				FileTransferReceiver.CloseStream(this.fileStream);
+			}
+			if (deleteTempFile && FileTransferReceiver.FileExists(this.tempFilePath))
+			{
+				FileTransferReceiver.DeleteFile(this.tempFilePath);
+			}
+			if (this.disruptedHandler != null)
+			{
+				FileTransferReceiver.InvokeFailure(this.disruptedHandler, this.projectId, disruptedType, cause);
+			}
+		}
+
+		public bool IsTransferring()
+		{
+			return false;
+		}
+
+		public string GetFolderName()
+		{
+			return this.displayName;
+		}
+
+		public string GetCurrentFileName()
+		{
+			return this.tempFilePath;
+		}
+
+		public string GetPath()
+		{
+			return this.targetFilePath;
+		}
+
 		public string GetTargetFilePath()
 		{
 			return this.targetFilePath;

@@ -180,7 +180,7 @@ namespace FileTransferService
                 {
                     receiver = new FileTransferReceiver(this.logger, project.ProjectID, project.LocalSavePath, project.TotalSize, (string)ProtocolTag);
                 }
-                receiver.AddMessageListener(this.OnResumedRequest);
+                receiver.AddFileTransCompletedListener(this.OnResumedRequest);
                 trans = receiver;
             }
             else

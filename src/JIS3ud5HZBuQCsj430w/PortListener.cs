@@ -14,6 +14,11 @@ namespace JIS3ud5HZBuQCsj430w
         event CbGeneric<IPEndPoint> SomeOneConnected;
         event CbGeneric<IPEndPoint, DisconnectedType> SomeOneDisconnected;
 
+        /// <summary>
+        /// Raised by RegisterAddress: a connection identified itself as the user.
+        /// </summary>
+        event CbGeneric<IPEndPoint, string> UserRegistered;
+
         int ConnectionCount { get; }
         int MaxChannelCacheSize { get; set; }
         bool IdleFlag { get; set; }
@@ -35,6 +40,21 @@ namespace JIS3ud5HZBuQCsj430w
         void SetUserID(IPEndPoint endPoint, string userID);
 
         void CloseConnection(IPEndPoint endPoint, string reason);
+
+        /// <summary>
+        /// Closes the connection, reporting the given cause.
+        /// </summary>
+        void NotifyDisconnected(IPEndPoint endPoint, DisconnectedType cause);
+
+        /// <summary>
+        /// Marks the connection as the user's and raises UserRegistered.
+        /// </summary>
+        void RegisterAddress(IPEndPoint endPoint, string userID);
+
+        /// <summary>
+        /// Stops accepting new connections.
+        /// </summary>
+        void Shutdown();
         bool IsStopped();
         PortListenerState GetPortListenerState();
     }

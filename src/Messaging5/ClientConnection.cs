@@ -37,6 +37,11 @@ namespace Messaging5
         void CloseConnection(bool attemptReconnect);
 
         /// <summary>
+        /// The local endpoint of the link as text ("address:port"), null when not connected.
+        /// </summary>
+        string GetEndpointId();
+
+        /// <summary>
         /// The local port this link is bound to (0 when not connected).
         /// </summary>
         int imethod_18();

@@ -251,7 +251,7 @@ namespace P2PChannelManagement
                 }
                 else//通过服务器通道发送
                 {
-                    this.serverUserBridge.SendMessage(remoteUserID, msg, encrypt, ation);
+                    this.serverUserBridge.SendData(remoteUserID, msg, encrypt, ation);
                 }
 
                 // Counted as sent only when neither send path threw.

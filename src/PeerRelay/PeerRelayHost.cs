@@ -3,7 +3,6 @@ using System.Net;
 using System.Text;
 
 using ESPlus.Rapid;
-using ESPlus.Security;
 
 using ESBasic;
 using System.Web;

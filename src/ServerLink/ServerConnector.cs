@@ -5,7 +5,6 @@ using System.Threading;
 using ESBasic;
 using ESBasic.Loggers;
 using ESPlus;
-using ESPlus.Application.BusinessSuit;
 using ESPlus.Serialization;
 using ESPlus.Rapid;
 using ESPlus.Application.CustomizeInfo;
@@ -24,7 +23,7 @@ using Server.Nodes;
 using Messaging.Senders;
 using Messaging5;
 using Messaging.Protocol2;
-using Messaging.Packets;
+using ByteStreaming;
 using Resources3;
 
 

@@ -7,7 +7,7 @@ using ESFramework.Engine.Udp.Reliable;
 using ChannelProvider;
 using HXsWGlLHpKXJIKuvPgM;
 using ESPlus.Application.P2PSession;
-using sKs62AOpZxDN78l0cuA;
+using Bootstrap10;
 using PacketContract;
 using System.Net;
 using P2P.Users;

@@ -9,6 +9,9 @@ using Messaging5;
 using PacketContract;
 using ProviderFactories;
 using Server.Nodes;
+using Gd2hs95etX3hlMJpr7p;
+using JIS3ud5HZBuQCsj430w;
+using UserManager = UserRegistry.ServerUserManager;
 
 namespace UserConnectionBridge
 {
@@ -136,7 +139,7 @@ namespace UserConnectionBridge
             }
         }
 
-        public bool ProcessEnvelope(IPEndPoint iep, ConnectionState state, IPacketContract packet)
+        public bool AllowMessage(IPEndPoint iep, ConnectionState state, IPacketContract packet)
         {
             bool bAccepted = state != ConnectionState.None || packet.Header.MessageType == this.chatMessageRoom.TcpP2PChannelTest;
             if (!bAccepted)

@@ -64,6 +64,10 @@ namespace UserInfoUi
             this.memberGrid.Columns[3].Name = "Contribution";
             this.memberGrid.Columns[4].Name = "Orders";
             this.memberGrid.Columns[5].Name = "FailedOrders";
+            foreach (DataGridViewColumn column in this.memberGrid.Columns)
+            {
+                column.HeaderText = column.Name;
+            }
             this.memberGrid.CellDoubleClick += new DataGridViewCellEventHandler(this.OnMemberDoubleClick);
             this.Padding = new Padding(4, 28, 4, 4);
             this.ClientSize = new Size(620, 460);

@@ -23,6 +23,7 @@ namespace UserRegistry
         private int heartbeatTimeoutInSecs = 30;
         private Timer checker;
         private string serverID;
+        private int maxSessions;
 
         public event CbGeneric<UserData> SomeOneConnected;
         public event CbGeneric<UserData, DisconnectedType> SomeOneDisconnected;
@@ -35,12 +36,23 @@ namespace UserRegistry
         public void SetLogger(IAgileLogger value) { this.logger = value ?? new EmptyAgileLogger(); }
         public void SetListener(PortListener value) { this.listener = value; }
 
+        /// <summary>
+        /// Same as SetListener: the listener whose connections the users log on through.
+        /// </summary>
+        public void RegisterPeerSession(PortListener value) { this.listener = value; }
+
+        /// <summary>
+        /// The most users this manager takes; 0 means no limit.
+        /// </summary>
+        public void SetMaxSessions(int count) { this.maxSessions = count; }
+
         public void Initialize()
         {
             this.serverID = this.listener == null ? null : this.listener.ServerID;
             if (this.listener != null)
             {
                 this.listener.SomeOneDisconnected += new CbGeneric<IPEndPoint, DisconnectedType>(this.OnConnectionClosed);
+                this.listener.UserRegistered += new CbGeneric<IPEndPoint, string>(this.OnUserRegistered);
             }
             if (this.heartbeatTimeoutInSecs > 0)
             {
@@ -73,6 +85,10 @@ namespace UserRegistry
                 else if (old != null)
                 {
                     return true;
+                }
+                if (this.maxSessions > 0 && this.directory.GetUserCount() >= this.maxSessions)
+                {
+                    return false;
                 }
                 user = new UserData(userID, address, this.serverID);
                 user.AddTagChanged(new CbGeneric<UserData>(this.OnTagChanged));
@@ -127,6 +143,19 @@ namespace UserRegistry
                 this.closeReasons[address] = cause;
             }
             this.listener.CloseConnection(address, reason);
+        }
+
+        private void OnUserRegistered(IPEndPoint address, string userID)
+        {
+            UserData replaced;
+            if (!this.Logon(userID, address, out replaced))
+            {
+                this.listener.CloseConnection(address, "the user is already logged on");
+            }
+            else if (replaced != null)
+            {
+                this.listener.CloseConnection(replaced.Address, "logged on again elsewhere");
+            }
         }
 
         private void CheckHeartbeats(object state)

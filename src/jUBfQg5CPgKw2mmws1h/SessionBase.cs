@@ -67,6 +67,7 @@ namespace jUBfQg5CPgKw2mmws1h
         public event CbGeneric<IPEndPoint, MessageInvalidType> InvalidMessageReceived;
         public event CbGeneric<IPEndPoint> SomeOneConnected;
         public event CbGeneric<IPEndPoint, DisconnectedType> SomeOneDisconnected;
+        public event CbGeneric<IPEndPoint, string> UserRegistered;
 
         protected SessionBase()
         {
@@ -436,6 +437,34 @@ namespace jUBfQg5CPgKw2mmws1h
             if (h != null)
             {
                 h(endPoint, disconnectedType);
+            }
+        }
+
+        public void NotifyDisconnected(IPEndPoint endPoint, DisconnectedType cause)
+        {
+            IClientSession session = this.Find(endPoint);
+            if (session != null)
+            {
+                this.QqPls7gOxfK(session, cause);
+            }
+        }
+
+        public void RegisterAddress(IPEndPoint endPoint, string userID)
+        {
+            this.SetUserID(endPoint, userID);
+            CbGeneric<IPEndPoint, string> h = this.UserRegistered;
+            if (h != null)
+            {
+                h(endPoint, userID);
+            }
+        }
+
+        public void Shutdown()
+        {
+            this.q0OlsOx4jwH = true;
+            if (this.tcpListener != null)
+            {
+                this.tcpListener.Stop();
             }
         }
 

@@ -6,20 +6,13 @@ using ESBasic.Loggers;
 using ESBasic.ObjectManagement.Managers;
 using ESBasic.Emit.DynamicProxy;
 using ESPlatform.Core;
-using ESPlatform.Nodes;
 using ESFramework;
 using ESBasic;
 using ESFramework.Server.UserManagement;
-using ESFramework.Server.Platform;
 using ESFramework.Server;
 using ESPlus.Serialization;
 using ESPlus.Application.CustomizeInfo.Server;
-using ESFramework.Server.Authentication;
-using ESFramework.Server.Customize;
-using ESFramework.Server.Log;
-using ESFramework.Server.P2P;
 using ESPlus.Application.Basic.Server;
-using ESFramework.Server.PerformanceMonitor;
 using System.Net;
 
 namespace App.ClusterServer
@@ -230,7 +223,7 @@ namespace App.ClusterServer
 
         public AcmsBaseInfo GetAcmsBaseInfo()
         {
-            AcmsBaseInfo baseInfo = new AcmsBaseInfo(global::Messaging.Protocol2.ChatMessage.ApplicationName, GetMaxMessageLength());
+            AcmsBaseInfo baseInfo = new AcmsBaseInfo(global::Messaging.Protocol2.ChatMessage.HeaderLength, GetMaxMessageLength());
             return baseInfo;
         }
 

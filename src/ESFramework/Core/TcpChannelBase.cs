@@ -40,6 +40,7 @@ namespace ESFramework.Core
         private int socketSendBuffSize = 8192;
         private int writeTimeout = -1;
         private TcpClient tcpClient;
+        private string localEndPoint;
         private volatile bool connected;
         private volatile bool busy;
         private volatile bool disposed;
@@ -79,6 +80,11 @@ namespace ESFramework.Core
         public int Port { get { return this.localPort; } }
         public void SetPort(int port) { this.localPort = port; }
         public int imethod_18() { return this.localPort; }
+
+        public string GetEndpointId()
+        {
+            return this.connected ? this.localEndPoint : null;
+        }
         public void imethod_19(int port) { this.localPort = port; }
         public AgileIPE GetMode() { return this.serverAddress; }
         public void SetMode(AgileIPE address) { this.serverAddress = address; }
@@ -154,6 +160,7 @@ namespace ESFramework.Core
                     connection.ReceiveBufferSize = this.socketSendBuffSize;
                     s = connection.Connect3();
                     client = null;
+                    this.localEndPoint = connection.LocalAddress + ":" + connection.LocalPort;
                 }
                 else
                 {
@@ -161,6 +168,7 @@ namespace ESFramework.Core
                     client.Connect(this.sock5ProxyInfo.ProxyServerIP, this.sock5ProxyInfo.ProxyServerPort);
                     s = client.GetStream();
                     Socks5Connect(s, this.sock5ProxyInfo, this.serverAddress.Host, this.serverAddress.Port);
+                    this.localEndPoint = client.Client.LocalEndPoint.ToString();
                 }
                 s.WriteTimeout = this.writeTimeout;
                 this.tcpClient = client;

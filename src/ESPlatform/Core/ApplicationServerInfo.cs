@@ -8,6 +8,15 @@ namespace ESPlatform.Core
     [Serializable]
     public class ApplicationServerInfo : ServerConfiguration
     {
+        public ApplicationServerInfo()
+        {
+        }
+
+        public ApplicationServerInfo(ServerConfiguration config)
+            : base(config.IP, config.Port, config.ServerID)
+        {
+        }
+
         private IApplicationCallbackService callback;
         internal IApplicationCallbackService GetCallbackService()
         {

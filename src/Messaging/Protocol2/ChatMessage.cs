@@ -38,6 +38,11 @@ namespace Messaging.Protocol2
             DefaultKind = 255;
         }
 
+        public static int HeaderLength
+        {
+            get { return headerLength; }
+        }
+
         public static void SetMaxIdLength(byte maxLength)
         {
             if (maxLength < 1)

@@ -48,6 +48,7 @@ namespace VeldeLia.TaskCtrls
             this.roomIdColumn.Text = Resources3.StringTable.GetString(45872);
             this.roomIdColumn.Width = 160;
             this.roomNameColumn.Name = "roomNameColumn";
+            this.roomNameColumn.Text = this.roomNameColumn.Name;
             this.roomNameColumn.Width = 300;
             this.roomListView.Columns.AddRange(new ColumnHeader[] { this.roomIdColumn, this.roomNameColumn });
             this.roomListView.Dock = DockStyle.Fill;
@@ -76,7 +77,8 @@ namespace VeldeLia.TaskCtrls
         {
             this.roomListView.BeginUpdate();
             this.roomListView.Items.Clear();
-            foreach (ResRoom room in ClientState.GetRooms())
+            // A copy, since a pool thread may add a room to the list meanwhile.
+            foreach (ResRoom room in ClientState.GetRooms().ToArray())
             {
                 ListViewItem item = new ListViewItem(room.RoomID);
                 item.SubItems.Add(room.RoomName);

@@ -32,7 +32,7 @@ namespace ESFramework.Server.UserManagement
         public string AppServerID { get; set; }
 
         public DateTime TimeLogon { get; set; }
-        public object Tag { get; private set; }
+        public object Tag { get; set; }
         public P2PAddress P2PAddress_0 { get; private set; }
 
         public void SetTag(object tag)

@@ -43,5 +43,11 @@ namespace ESPlus.Application.P2PSession
         public ResUserDataContract()
             : base()
         { }
+
+        public ResUserDataContract(string userID, ESFramework.Server.UserManagement.P2PAddress address)
+        {
+            this.UserID = userID;
+            this.P2PAddress_0 = address;
+        }
     }
 }
