@@ -56,6 +56,46 @@ namespace FileTransferClient
 
 		private bool resumeCurrentFile;
 
+		/// <summary>
+		/// Sends sourceFolder to destinationId as transfer projectId. When resumeFilePath is set
+		/// (relative to sourceFolder), everything before that file is skipped and the file goes on
+		/// after resumeOffset bytes; transferredBytes counts what the receiver already holds.
+		/// </summary>
+		public FolderTransferTask(IAgileLogger logger, IFileReceiver receiver, string projectId, string sourceFolder, string destinationId, ulong totalBytes, string resumeFilePath, ulong resumeOffset, ulong transferredBytes)
+		{
+			this.logger = logger ?? new EmptyAgileLogger();
+			this.receiver = receiver;
+			this.currentPath = projectId;
+			this.sourceFolder = sourceFolder.TrimEnd('\\');
+			this.destinationId = destinationId;
+			this.totalBytes = totalBytes;
+			this.resumeFilePath = resumeFilePath;
+			this.resumeOffset = resumeOffset;
+			this.transferredBytes = transferredBytes > resumeOffset ? transferredBytes - resumeOffset : 0;
+			this.signal = new ManualResetEvent(false);
+			this.completedHandler = delegate { };
+			this.disruptedHandler = delegate { };
+			this.progressHandler = delegate { };
+		}
+
+		public event ILv9yiTQvUgrJU0ZaiG.CompletedHandler FileTransCompleted
+		{
+			add { this.completedHandler += value; }
+			remove { this.completedHandler -= value; }
+		}
+
+		public event Gq3yNRxO5XdVaF6ir6r.DisruptedHandler FileTransDisruptted
+		{
+			add { this.disruptedHandler += value; }
+			remove { this.disruptedHandler -= value; }
+		}
+
+		public event nXRVYRxwSorNBy9nEvX.ProgressCallback FileTransProgress
+		{
+			add { this.progressHandler += value; }
+			remove { this.progressHandler -= value; }
+		}
+
 		public bool IsEnabled()
 		{
 			return true;

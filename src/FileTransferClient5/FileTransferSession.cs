@@ -33,6 +33,112 @@ namespace FileTransferClient5
 
         // Methods
 
+        /// <summary>
+        /// Sends filePath to destinationId through the receiver, starting after resumeOffset bytes.
+        /// RetryCount carries the package size, BufferSize the pause between packages in
+        /// milliseconds, and ChunkIndex the index of the last package sent (the folder task sets
+        /// them in that order).
+        /// </summary>
+        public FileTransferSession(ESBasic.Loggers.IAgileLogger logger, FileTransfer.Receivers.IFileReceiver receiver, string filePath, string destinationId, ulong resumeOffset)
+        {
+            this.logger = logger ?? new ESBasic.Loggers.EmptyAgileLogger();
+            this.fileReceiver = receiver;
+            this.filePath = filePath;
+            this.destinationId = destinationId;
+            this.transferredSize = resumeOffset;
+            this.retryCount = 2048;
+            if (defaultCompletedHandler == null)
+            {
+                defaultCompletedHandler = new ILv9yiTQvUgrJU0ZaiG.CompletedHandler(OnCompletedNoop);
+                defaultDisruptedHandler = new Gq3yNRxO5XdVaF6ir6r.DisruptedHandler(OnDisruptedNoop);
+                defaultProgressCallback = new nXRVYRxwSorNBy9nEvX.ProgressCallback(OnProgressNoop);
+            }
+            this.fileCompleted = defaultCompletedHandler;
+            this.statusChanged = defaultDisruptedHandler;
+            this.progressChanged = defaultProgressCallback;
+        }
+
+        public event ILv9yiTQvUgrJU0ZaiG.CompletedHandler FileTransCompleted
+        {
+            add { this.fileCompleted = FileTransferSession.CombineHandlers(this.fileCompleted, value); }
+            remove { this.fileCompleted = FileTransferSession.RemoveHandler(this.fileCompleted, value); }
+        }
+
+        public event Gq3yNRxO5XdVaF6ir6r.DisruptedHandler FileTransDisruptted
+        {
+            add { this.statusChanged = FileTransferSession.CombineHandlers(this.statusChanged, value); }
+            remove { this.statusChanged = FileTransferSession.RemoveHandler(this.statusChanged, value); }
+        }
+
+        public event nXRVYRxwSorNBy9nEvX.ProgressCallback FileTransProgress
+        {
+            add { this.progressChanged = FileTransferSession.CombineHandlers(this.progressChanged, value); }
+            remove { this.progressChanged = FileTransferSession.RemoveHandler(this.progressChanged, value); }
+        }
+
+        private void ExecuteTransfer()
+        {
+            object stream = null;
+            try
+            {
+                stream = new System.IO.FileStream((string)this.filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
+                this.fileStream = stream;
+                ulong total = (ulong)FileTransferSession.StreamLength(stream);
+                FileTransferSession.StreamSeek(stream, (long)this.transferredSize, System.IO.SeekOrigin.Begin);
+                int packageSize = this.retryCount > 0 ? this.retryCount : 2048;
+                while (this.transferredSize < total)
+                {
+                    // ReportDisruption clears the stream field; the loop then stops quietly.
+                    if (this.fileStream == null)
+                    {
+                        return;
+                    }
+                    int count = (int)Math.Min((ulong)packageSize, total - this.transferredSize);
+                    byte[] data = new byte[count];
+                    FileTransferSession.ReadFileChunk(stream, data, 0, count);
+                    this.chunkIndex++;
+                    SOLTADEX.Communication.Plus.FileTransceiver.FilePackage package = new SOLTADEX.Communication.Plus.FileTransceiver.FilePackage((string)this.fileLabel, (byte)this.chunkIndex, data, SOLTADEX.Communication.Plus.FileTransceiver.PackageType.FileTransferingPackage);
+                    FileTransferSession.RaiseFileReceived(this.fileReceiver, this.destinationId, package);
+                    this.transferredSize += (ulong)count;
+                    FileTransferSession.RaiseProgress(this.progressChanged, this.fileLabel, total, this.transferredSize);
+                    if (this.bufferSize > 0)
+                    {
+                        FileTransferSession.SleepFor(this.bufferSize);
+                    }
+                }
+                this.fileStream = null;
+                FileTransferSession.CloseStream(stream);
+                FileTransferSession.RaiseStatus(this.fileCompleted, this.fileLabel);
+            }
+            catch (Exception ex)
+            {
+                if (this.fileStream == null && stream != null)
+                {
+                    return;
+                }
+                this.fileStream = null;
+                if (stream != null)
+                {
+                    FileTransferSession.CloseStream(stream);
+                }
+                FileTransferSession.LogError(this.logger, ex, typeof(FileTransferSession).Name, ESBasic.Loggers.ErrorLevel.Standard);
+                this.disruptedType = n6NW4bxifxPw7MUQDIa.DisruptedType.InnerError;
+                FileTransferSession.RaiseTransferEvent(this.statusChanged, this.fileLabel, this.disruptedType, FileTransferSession.GetExceptionMessage(ex));
+            }
+        }
+
+        public void ReportDisruption(n6NW4bxifxPw7MUQDIa.DisruptedType type, string cause)
+        {
+            object stream = this.fileStream;
+            this.fileStream = null;
+            this.disruptedType = type;
+            if (stream != null)
+            {
+                FileTransferSession.CloseStream(stream);
+            }
+            FileTransferSession.RaiseTransferEvent(this.statusChanged, this.fileLabel, type, cause);
+        }
+
         public bool CanResume()
         {
             // Always false: this session never offers to resume a transfer.

@@ -378,6 +378,95 @@ namespace App.Rendering
             ((ImageRendering.FrameReader)a).Dispose();
         }
 
+
+        private volatile bool disposed;
+
+        /// <summary>
+        /// Frames given to EnqueueBuffer are drawn from sourceBounds of the frame into the content
+        /// area of the control; decode says the frames arrive encoded and go through the frame
+        /// reader first. Without a content rectangle the content area follows the control size.
+        /// </summary>
+        public ControlPaintCache(System.Windows.Forms.Control control, App.Sizing.BitmapInfoHeader header, bool decode, System.Drawing.Rectangle sourceBounds, System.Nullable<System.Drawing.Rectangle> contentRect)
+        {
+            syncLock = new object();
+            bitmapHeader = header;
+            bounds = sourceBounds;
+            autoFit = !contentRect.HasValue;
+            if (contentRect.HasValue)
+            {
+                contentBounds = contentRect.Value;
+            }
+            bufferQueue = new ObjectQueuing.ObjectQueue<ESBasic.DataBuffer>();
+            if (decode)
+            {
+                processor = new ImageRendering.FrameReader(header, 0, CaptureMode.AudioBufferSource.Compressed, 0, 0);
+            }
+            sourceControl = control;
+            Attach(control);
+            System.Threading.Thread worker = new System.Threading.Thread(new System.Threading.ThreadStart(RenderLoop));
+            worker.IsBackground = true;
+            worker.Start();
+        }
+
+        // Takes the queued buffers in order, keeps the newest frame as the current one and repaints.
+        private void RenderLoop()
+        {
+            while (!disposed)
+            {
+                try
+                {
+                    ESBasic.DataBuffer buffer;
+                    if (!bufferQueue.TryDequeue(out buffer))
+                    {
+                        Pause(10);
+                        continue;
+                    }
+                    object frame = processor != null ? ProcessBuffer(processor, buffer) : GetBufferData(buffer);
+                    if (frame == null)
+                    {
+                        continue;
+                    }
+                    LockObject(syncLock);
+                    try
+                    {
+                        currentFrame = frame;
+                        dirty = true;
+                    }
+                    finally
+                    {
+                        UnlockObject(syncLock);
+                    }
+                    RefreshTarget();
+                }
+                catch (System.Exception)
+                {
+                }
+            }
+        }
+
+        // The current frame as a new bitmap (null before the first frame); the caller disposes it.
+        public System.Drawing.Bitmap GetCurrentFrame()
+        {
+            return GetSnapshot();
+        }
+
+        public System.Drawing.Bitmap GetFrame()
+        {
+            return GetSnapshot();
+        }
+
+        public void Dispose()
+        {
+            disposed = true;
+            // Attaching null unhooks the control and disposes the renderer.
+            Attach(null);
+            ReleaseBuffer(bufferQueue);
+            if (processor != null)
+            {
+                DisposeProcessor(processor);
+                processor = null;
+            }
+        }
     }
 
 }

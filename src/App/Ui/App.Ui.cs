@@ -22,10 +22,10 @@ namespace App.Ui
             this.retryCount++;
             this.cursorIndex = 0;
             this.UpdateHints(false);
-            this.ClearList(ReadLastItem(this.dataSource));
+            ClearList(ReadLastItem(this.dataSource));
             LoadPlayers(this.dataSource, (ArrayList) CloneList(ReadLastItem(this.alphabet)));
             // This clear must come after LoadPlayers, which takes its list from the same source.
-            this.ClearList(ReadLastItem(this.alphabet));
+            ClearList(ReadLastItem(this.alphabet));
             SetCaptionText(this.gLagtR7Z5q, StringTable.GetString(0x6e46));
             ResumeWorker(this.cachedState);
         }

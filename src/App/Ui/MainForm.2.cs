@@ -65,8 +65,8 @@ namespace App.Ui
 		{
 			ImageRecord[,] grid = new ImageRecord[4,13];
 			DispatchEvent(ReadRawValue(CreateNewSession()));
-			ImageRecord bigJoker = new ImageRecord(1,17,((GameImages)CreateNewSession()).Frames()[0]);
-			ImageRecord smallJoker = new ImageRecord(1,16,((GameImages)CreateNewSession()).Frames()[1]);
+			ImageRecord bigJoker = new ImageRecord(1,17,((GameImages)CreateNewSession()).Frames[0]);
+			ImageRecord smallJoker = new ImageRecord(1,16,((GameImages)CreateNewSession()).Frames[1]);
 			((object[])cardData)[0] = bigJoker;
 			((object[])cardData)[1] = smallJoker;
 			string[] names = new string[52];
@@ -81,7 +81,7 @@ namespace App.Ui
 				{
 					// Frame index equals the cardData index: suit 2, rank 0 gives 0 + 26 + 2 = 28.
 					// Ranks run 3..15, below both jokers.
-					SetGridItem(grid,suit,rank,new ImageRecord(suit + 1,rank + 3,((GameImages)CreateNewSession()).Frames()[rank + offset + 2]));
+					SetGridItem(grid,suit,rank,new ImageRecord(suit + 1,rank + 3,((GameImages)CreateNewSession()).Frames[rank + offset + 2]));
 					((object[])cardData)[offset + rank + 2] = GetGridItem(grid,suit,rank);
 				}
 				offset += 13;

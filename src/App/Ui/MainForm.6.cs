@@ -237,12 +237,12 @@ namespace App.Ui
 
         internal static object CreateNewSession()
         {
-            return AssetHub.Images();
+            return AssetHub.Images;
         }
 
         internal static object ReadNextValue(object _GameImages)
         {
-            return ((GameImages)_GameImages).ImageSlot6();
+            return ((GameImages)_GameImages).ImageSlot6;
         }
 
         internal static void ApplyBackgroundImage(object _Control, object image)
@@ -281,7 +281,7 @@ namespace App.Ui
 
         internal static object ReadRawValue(object _GameImages)
         {
-            return ((GameImages)_GameImages).ImageSlot1();
+            return ((GameImages)_GameImages).ImageSlot1;
         }
 
         internal static void DispatchEvent(object image)
@@ -633,6 +633,185 @@ namespace App.Ui
         internal static bool AlwaysFalse()
         {
             return false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ApplyTextColor(object _Control, Color color)
+        {
+            ((Control)_Control).ForeColor = color;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color OrangeTone()
+        {
+            return Color.Orange;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Color TomatoTone()
+        {
+            return Color.Tomato;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void CloseWindow(object _Form)
+        {
+            ((Form)_Form).Close();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsAltPressed(object _KeyEventArgs)
+        {
+            return ((KeyEventArgs)_KeyEventArgs).Alt;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static Keys ReadPressedKey(object _KeyEventArgs)
+        {
+            return ((KeyEventArgs)_KeyEventArgs).KeyCode;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void MarkKeyHandled(object _KeyEventArgs, bool handled)
+        {
+            ((KeyEventArgs)_KeyEventArgs).Handled = handled;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static MouseButtons ReadClickedButton(object _MouseEventArgs)
+        {
+            return ((MouseEventArgs)_MouseEventArgs).Button;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IsControlVisible(object _Control)
+        {
+            return ((Control)_Control).Visible;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object JoinObjects(object[] parts)
+        {
+            return string.Concat(parts);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object JoinStrings(string[] parts)
+        {
+            return string.Concat(parts);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int MeasureText(object text)
+        {
+            return ((string)text).Length;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetCaretPosition(object _TextBoxBase, int position)
+        {
+            ((TextBoxBase)_TextBoxBase).SelectionStart = position;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ScrollToCaretView(object _TextBoxBase)
+        {
+            ((TextBoxBase)_TextBoxBase).ScrollToCaret();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int PMbinOjp1XPyZjg8nRTt(object _Control)
+        {
+            return ((Control)_Control).Left;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int ReadControlY(object _Control)
+        {
+            return ((Control)_Control).Top;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlX(object _Control, int left)
+        {
+            ((Control)_Control).Left = left;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetControlY(object _Control, int top)
+        {
+            ((Control)_Control).Top = top;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object ReadBackdropImage(object _Control)
+        {
+            return ((Control)_Control).BackgroundImage;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object ReadControlLabel(object _Control)
+        {
+            return ((Control)_Control).Text;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static IntPtr ReadWindowHandle(object _Control)
+        {
+            return ((Control)_Control).Handle;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ReleaseResource(object disposable)
+        {
+            ((IDisposable)disposable).Dispose();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ResumeWorker(object _Thread)
+        {
+            ((Thread)_Thread).Resume();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static DialogResult RunDialog(object _Form)
+        {
+            return ((Form)_Form).ShowDialog();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetTimerRunning(object _Timer, bool enabled)
+        {
+            ((System.Windows.Forms.Timer)_Timer).Enabled = enabled;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool TextEquals(object left, object right)
+        {
+            return (string)left == (string)right;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static object GetGridItem(object grid, int row, int column)
+        {
+            return ((Array)grid).GetValue(row, column);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetGridItem(object grid, int row, int column, object item)
+        {
+            ((Array)grid).SetValue(item, row, column);
+        }
+
+        // base.OnClosed and base.Dispose, which a static proxy cannot reach.
+        private void RaiseFormClosed(object form, EventArgs e)
+        {
+            base.OnClosed(e);
+        }
+
+        private void ReleaseFormResources(object form, bool disposing)
+        {
+            base.Dispose(disposing);
         }
     }
 }

@@ -96,6 +96,8 @@ namespace App.Ui
 		private object onUserChanged;
 		private object onUserJoined;
 		private object firstUserControl;
+		private object statusLabel;
+		private object gLagtR7Z5q;
 
 		[DllImport("user32.dll")]
 		public static extern bool FlashWindow(IntPtr hWnd, bool bInvert);

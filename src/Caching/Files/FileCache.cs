@@ -1,0 +1,121 @@
+// Stands in for the lost resume store of the client engine's receiving side: interrupted
+// transfers are kept for DeviceIndex seconds so an offer of the same file can resume them.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using DeviceBridge;
+using Journal;
+using Transfers;
+
+namespace Caching.Files
+{
+    internal class FileCache : IDeviceBridge
+    {
+        private readonly List<JournalEntry> entries = new List<JournalEntry>();
+        private readonly Dictionary<JournalEntry, DateTime> storedAt = new Dictionary<JournalEntry, DateTime>();
+        private readonly object locker = new object();
+        private int ttlSeconds;
+
+        /// <summary>Seconds an interrupted transfer stays resumable; zero or less keeps nothing.</summary>
+        public int GetDeviceIndex()
+        {
+            return this.ttlSeconds;
+        }
+
+        public void SetDeviceIndex(int value)
+        {
+            this.ttlSeconds = value;
+        }
+
+        /// <summary>Keeps an interrupted transfer for a later resume.</summary>
+        public void Submit(JournalEntry entry)
+        {
+            if (this.ttlSeconds <= 0 || entry == null)
+            {
+                return;
+            }
+            lock (this.locker)
+            {
+                this.entries.Add(entry);
+                this.storedAt[entry] = DateTime.Now;
+                this.RemoveExpired();
+            }
+        }
+
+        /// <summary>The newest kept entry for the same sender, file, size and time, or null.</summary>
+        public JournalEntry Execute(TransferRecord record)
+        {
+            if (this.ttlSeconds <= 0)
+            {
+                return null;
+            }
+            lock (this.locker)
+            {
+                this.RemoveExpired();
+                JournalEntry latest = null;
+                foreach (JournalEntry entry in this.entries.ToArray())
+                {
+                    if (entry.ProjectID != record.Recipient || entry.Tag != record.Memo || entry.Sequence != record.Amount || entry.CreatedTime != record.CreatedAt)
+                    {
+                        continue;
+                    }
+                    if (entry.Owner == null || !File.Exists(entry.Owner))
+                    {
+                        this.Forget(entry);
+                        continue;
+                    }
+                    if (latest == null || this.storedAt[entry] > this.storedAt[latest])
+                    {
+                        latest = entry;
+                    }
+                }
+                return latest;
+            }
+        }
+
+        /// <summary>Drops an entry (its transfer was resumed), deleting its temporary file when asked.</summary>
+        public void Complete(JournalEntry entry, bool deleteFile)
+        {
+            if (entry == null)
+            {
+                return;
+            }
+            lock (this.locker)
+            {
+                if (deleteFile && entry.Owner != null && File.Exists(entry.Owner))
+                {
+                    File.Delete(entry.Owner);
+                }
+                this.Forget(entry);
+            }
+        }
+
+        private void RemoveExpired()
+        {
+            foreach (JournalEntry entry in this.entries.ToArray())
+            {
+                if ((DateTime.Now - this.storedAt[entry]).TotalSeconds < this.ttlSeconds)
+                {
+                    continue;
+                }
+                this.Forget(entry);
+                try
+                {
+                    if (entry.Owner != null && File.Exists(entry.Owner))
+                    {
+                        File.Delete(entry.Owner);
+                    }
+                }
+                catch (IOException)
+                {
+                }
+            }
+        }
+
+        private void Forget(JournalEntry entry)
+        {
+            this.entries.Remove(entry);
+            this.storedAt.Remove(entry);
+        }
+    }
+}
