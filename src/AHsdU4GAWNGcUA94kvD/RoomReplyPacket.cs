@@ -2,7 +2,7 @@ using App.Sso;
 using BinaryStreams;
 using Client.Messaging;
 using EblFjIvVIkaoY7u7Zrj;
-using OYvPvGGSa5wneDioUiM;
+using PacketCodec4;
 using Runtime.Sessions;
 using w51TlPraYeKl8V9Nm8K;
 

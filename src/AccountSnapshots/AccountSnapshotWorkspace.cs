@@ -12,55 +12,55 @@ namespace AccountSnapshots
 {
     internal partial class AccountSnapshotWorkspace : WorkSpace
     {
-        private object engineHandle;
+        private System.ComponentModel.IContainer engineHandle;
         private object cachedSessionKey;
-        private object averageBalance;
+        private CCWin.SkinControl.SkinLabel averageBalance;
         private object lastLoginStamp;
-        private object retryCountTotal;
+        private CCWin.SkinControl.SkinButton retryCountTotal;
         private object accountStatusText;
-        private object feeAmount;
+        private CCWin.SkinControl.SkinLabel feeAmount;
         private object sessionTimeoutSeconds;
         private object reservedLabel;
-        private object balanceText;
+        private CCWin.SkinControl.SkinLabel balanceText;
         private object pendingOrderCount;
         private object clientVersionText;
         private object depositTotal;
         private object withdrawalTotal;
-        private object userDisplayName;
-        private object accountTierName;
+        private CCWin.SkinControl.SkinLabel userDisplayName;
+        private CCWin.SkinControl.SkinLabel accountTierName;
         private object lastTransactionDate;
-        private object loginAttemptCount;
+        private CCWin.SkinControl.SkinLabel loginAttemptCount;
         private object ipAddressText;
-        private object errorMessageText;
-        private object reportTimestamp;
-        private object creationDate;
+        private CCWin.SkinControl.SkinLabel errorMessageText;
+        private CCWin.SkinControl.SkinLabel reportTimestamp;
+        private CCWin.SkinControl.SkinLabel creationDate;
         private object marginRatio;
         private object dailyLimitAmount;
-        private object accountNumberText;
+        private System.Windows.Forms.LinkLabel accountNumberText;
         private object interestRateText;
         private object overdraftLimit;
         private object branchCodeText;
-        private object statementPageIndex;
+        private CCWin.SkinControl.SkinLabel statementPageIndex;
         private object lockedBalance;
         private object trustScoreValue;
-        private object sessionStartCount;
-        private object rewardPointsText;
+        private CCWin.SkinControl.SkinLabel sessionStartCount;
+        private CCWin.SkinControl.SkinLabel rewardPointsText;
         private object securityLevelText;
         private object dividendTotal;
-        private object pendingPaymentsText;
-        private object transferLimitText;
-        private object lastTransferAmount;
+        private CCWin.SkinControl.SkinProgressBar pendingPaymentsText;
+        private CCWin.SkinControl.SkinProgressBar transferLimitText;
+        private CCWin.SkinControl.SkinProgressBar lastTransferAmount;
         private object taxYearText;
         private object regionTimeZone;
         private object customerSegmentText;
-        private object lastErrorCode;
-        private object generalCountText;
-        private object auditTrailCount;
-        private object lastAuditStamp;
-        private object requestWindowCount;
-        private object accountIdText;
-        private object dailyLoginCount;
-        private object vaultKeyText;
+        private CCWin.SkinControl.SkinLabel lastErrorCode;
+        private CCWin.SkinControl.SkinLabel generalCountText;
+        private CCWin.SkinControl.SkinLabel auditTrailCount;
+        private CCWin.SkinControl.SkinLabel lastAuditStamp;
+        private CCWin.SkinControl.SkinLabel requestWindowCount;
+        private CCWin.SkinControl.SkinLabel accountIdText;
+        private CCWin.SkinControl.SkinLabel dailyLoginCount;
+        private System.Windows.Forms.LinkLabel vaultKeyText;
         private object statementDateText;
         private object reserveAmount;
         private object loanBalanceText;
@@ -71,10 +71,98 @@ namespace AccountSnapshots
         private object cardExpiryText;
         private object settlementCount;
         private object auditNoteText;
-        private object summaryText;
+        private CCWin.SkinControl.SkinPictureBox summaryText;
         private object exportFormatText;
         private object batchIdText;
-        private object invoiceCountText;
+        private CCWin.SkinControl.SkinLabel invoiceCountText;
+
+        public AccountSnapshotWorkspace()
+        {
+            InitializeComponent();
+            // Shows the account the session already holds; OnSessionRefreshed asks the server again.
+            if (!DesignMode && this.GetCurrentSession() != null && this.AccountInfo != null && this.GetCurrentUser() != null)
+            {
+                SubmitIfEligible(this.AccountInfo);
+            }
+        }
+
+        // The designer part is lost: the value labels, the three balance bars, the head image,
+        // the profile and password links and the refresh button, in two columns of rows.
+        private void InitializeComponent()
+        {
+            this.engineHandle = new System.ComponentModel.Container();
+            this.summaryText = new CCWin.SkinControl.SkinPictureBox();
+            this.accountNumberText = new System.Windows.Forms.LinkLabel();
+            this.vaultKeyText = new System.Windows.Forms.LinkLabel();
+            this.retryCountTotal = new CCWin.SkinControl.SkinButton();
+            this.lastTransferAmount = new CCWin.SkinControl.SkinProgressBar();
+            this.transferLimitText = new CCWin.SkinControl.SkinProgressBar();
+            this.pendingPaymentsText = new CCWin.SkinControl.SkinProgressBar();
+            this.userDisplayName = new CCWin.SkinControl.SkinLabel();
+            this.invoiceCountText = new CCWin.SkinControl.SkinLabel();
+            this.accountTierName = new CCWin.SkinControl.SkinLabel();
+            this.creationDate = new CCWin.SkinControl.SkinLabel();
+            this.loginAttemptCount = new CCWin.SkinControl.SkinLabel();
+            this.reportTimestamp = new CCWin.SkinControl.SkinLabel();
+            this.errorMessageText = new CCWin.SkinControl.SkinLabel();
+            this.averageBalance = new CCWin.SkinControl.SkinLabel();
+            this.feeAmount = new CCWin.SkinControl.SkinLabel();
+            this.balanceText = new CCWin.SkinControl.SkinLabel();
+            this.statementPageIndex = new CCWin.SkinControl.SkinLabel();
+            this.rewardPointsText = new CCWin.SkinControl.SkinLabel();
+            this.sessionStartCount = new CCWin.SkinControl.SkinLabel();
+            this.dailyLoginCount = new CCWin.SkinControl.SkinLabel();
+            this.requestWindowCount = new CCWin.SkinControl.SkinLabel();
+            this.auditTrailCount = new CCWin.SkinControl.SkinLabel();
+            this.accountIdText = new CCWin.SkinControl.SkinLabel();
+            this.lastAuditStamp = new CCWin.SkinControl.SkinLabel();
+            this.generalCountText = new CCWin.SkinControl.SkinLabel();
+            this.lastErrorCode = new CCWin.SkinControl.SkinLabel();
+            this.SuspendLayout();
+
+            this.summaryText.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.summaryText.Location = new System.Drawing.Point(10, 10);
+            this.summaryText.Size = new System.Drawing.Size(64, 64);
+            this.Controls.Add(this.summaryText);
+            this.PlaceAt(this.userDisplayName, 90, 10);
+            this.PlaceAt(this.accountTierName, 90, 34);
+            this.PlaceAt(this.accountNumberText, 90, 58);
+            this.PlaceAt(this.vaultKeyText, 240, 58);
+
+            // Left column: user and money; right column: task counts and ratings.
+            System.Windows.Forms.Control[] left = { this.invoiceCountText, this.creationDate, this.loginAttemptCount, this.reportTimestamp, this.errorMessageText, this.averageBalance, this.feeAmount, this.balanceText, this.lastTransferAmount, this.transferLimitText, this.pendingPaymentsText };
+            System.Windows.Forms.Control[] right = { this.statementPageIndex, this.rewardPointsText, this.sessionStartCount, this.dailyLoginCount, this.requestWindowCount, this.auditTrailCount, this.accountIdText, this.lastAuditStamp, this.generalCountText, this.lastErrorCode };
+            for (int i = 0; i < left.Length; i++) this.PlaceAt(left[i], 10, 90 + i * 28);
+            for (int i = 0; i < right.Length; i++) this.PlaceAt(right[i], 260, 90 + i * 28);
+            this.retryCountTotal.Size = new System.Drawing.Size(100, 26);
+            this.PlaceAt(this.retryCountTotal, 260, 90 + right.Length * 28);
+
+            this.accountNumberText.Click += new EventHandler(this.OnEngineRequested);
+            this.vaultKeyText.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnLinkLabelClicked);
+            this.retryCountTotal.Click += new EventHandler(this.OnSessionRefreshed);
+
+            // Each control is named after its field; labels, links and the button show that name
+            // until the account data replaces the value texts.
+            foreach (System.Reflection.FieldInfo f in typeof(AccountSnapshotWorkspace).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+            {
+                Control c = f.GetValue(this) as Control;
+                if (c == null) continue;
+                c.Name = f.Name;
+                if (c is Label || c is ButtonBase) c.Text = f.Name;
+            }
+            this.Name = "AccountSnapshotWorkspace";
+            this.Size = new System.Drawing.Size(520, 440);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private void PlaceAt(Control c, int x, int y)
+        {
+            if (c is Label) c.AutoSize = true;
+            else if (c is ProgressBar) c.Size = new System.Drawing.Size(200, 18);
+            c.Location = new System.Drawing.Point(x, y);
+            this.Controls.Add(c);
+        }
 
         /// <summary>
         /// 加载数据

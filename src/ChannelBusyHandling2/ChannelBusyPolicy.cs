@@ -7,6 +7,9 @@ using ChannelModels;
 using ChannelSettings;
 using Messaging.Udp;
 using UdpTransport;
+using KGDZCOert9NXtG60hVw;
+using MvEMkjewo8IiAHdHnXL;
+using OZrlLAetPlHnRbQEf8S;
 
 namespace ChannelBusyHandling2
 

@@ -10,6 +10,8 @@ using ClientBridge;
 using Messaging.Udp;
 using Networking.Utilities;
 using UdpTransport;
+using KGDZCOert9NXtG60hVw;
+using MvEMkjewo8IiAHdHnXL;
 
 
 namespace ChannelEndPointResolution

@@ -1,4 +1,6 @@
 using System;
+using KGDZCOert9NXtG60hVw;
+using MvEMkjewo8IiAHdHnXL;
 
 namespace ChannelSettings
 {

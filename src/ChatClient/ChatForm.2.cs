@@ -169,7 +169,7 @@ namespace ChatClient
                             // This command opens a separate form instead of a panel, and no field
                             // keeps it. When PasswordMD5 is null or empty, the user name on it is
                             // hidden.
-                            amACInmtiUam2pBst0.ChangePasswordForm n = new amACInmtiUam2pBst0.ChangePasswordForm((ESPlus.Rapid.IRapidPassiveEngine)GetSessionEngine(GetCurrentSession()));
+                            UserAccount.ChangePasswordForm n = new UserAccount.ChangePasswordForm((ESPlus.Rapid.IRapidPassiveEngine)GetSessionEngine(GetCurrentSession()));
                             if (IsNullOrEmptyString(GetTbUserPasswordMd5(GetSessionTbUser(GetCurrentSession()))))
                             {
                                 SetPassiveEngineState(n, false);

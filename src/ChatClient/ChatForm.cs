@@ -111,7 +111,7 @@ namespace ChatClient
         /// </summary>
         internal static void SetPassiveEngineState(object a, bool b)
         {
-            ((amACInmtiUam2pBst0.ChangePasswordForm)a).UserNameVisible = b;
+            ((UserAccount.ChangePasswordForm)a).UserNameVisible = b;
         }
 
         internal static void ShowControl(object a)

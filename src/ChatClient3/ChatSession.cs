@@ -24,7 +24,6 @@ using FileTransfer2;
 using FileTransferClient4;
 using FriendSettings;
 using Group.Broadcast;
-using GroupMessaging2;
 using Groups.Members;
 using InformationHandlers;
 using InformationTransmit;
@@ -66,7 +65,7 @@ namespace ChatClient3
 
         private FileTransferManager fileTransferManager;
 
-        private FFlMfoCnEkamONS65VW.ONNVxRCr8W5CBmIBexM fileSession;
+        private FileTransferEngines.FileSessionEngine fileSession;
 
         private bool initialized = false;
 
@@ -502,25 +501,25 @@ namespace ChatClient3
             this.fileTransferManager = new FileTransferManager();
             this.fileTransferManager.SetLogger(this.logger);
 
-            this.fileSession = new FFlMfoCnEkamONS65VW.ONNVxRCr8W5CBmIBexM();
-            this.fileSession.method_0(this.logger);
+            this.fileSession = new FileTransferEngines.FileSessionEngine();
+            this.fileSession.SetLogger(this.logger);
 
             IDeviceBridge fileCache = new FileCache();
             fileCache.SetDeviceIndex(300);
             this.fileTransferManager.SetEngine(fileCache);
 
-            this.fileSession.method_2(peerSender);
-            this.fileSession.method_3(packetFactory);
-            this.fileSession.imethod_1(1048576);
-            this.fileSession.method_4(new BufferedChannel(2048));
+            this.fileSession.SetChannel(peerSender);
+            this.fileSession.SetPacketFactory(packetFactory);
+            this.fileSession.SetBlockSize(1048576);
+            this.fileSession.SetNameResolver(new BufferedChannel(2048));
             this.fileSession.Initialize(Resources3.StringTable.GetString(152308), fileRoom.FilePackageData);
 
             this.busyHandler = new ChannelBusyHandler();
             FileTransferBase fileTransfer = (FileTransferBase)this.busyHandler;
             fileTransfer.Logger = this.logger;
-            fileTransfer.Storage = (OXIISy9AoK2dxJibNnW.IFileSession)this.fileSession;
+            fileTransfer.set_Storage((OXIISy9AoK2dxJibNnW.IFileSession)this.fileSession);
             fileTransfer.MessageRoom = fileRoom;
-            fileTransfer.Manager = (JB2QgY98DNrk4Z4FZtB.IFileManager)this.fileTransferManager;
+            fileTransfer.set_Manager((JB2QgY98DNrk4Z4FZtB.IFileManager)this.fileTransferManager);
             fileTransfer.Sender = packetFactory;
             this.busyHandler.SetChannel(peerSender);
             fileTransfer.RegisterTransferHandlers(Resources3.StringTable.GetString(152308));
@@ -635,7 +634,7 @@ namespace ChatClient3
                 // Keyed by user ID. Both the transfer manager and the file session drop that
                 // user's activity when the peer disconnects.
                 this.fileTransferManager.PauseTransfers(session.UserID);
-                this.fileSession.imethod_9(session.UserID);
+                this.fileSession.PauseTransfers(session.UserID);
             }
         }
 

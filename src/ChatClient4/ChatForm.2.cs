@@ -12,8 +12,6 @@ using ZenroNex.Controls;
 using ZenroNex.Records;
 using VeldeLia;
 using ESPlus.Application;
-using ESPlus.Application.FileTransfer;
-using ESPlus.Application.FileTransfer.Passive;
 using ESPlus.Serialization;
 using KbmWiuWhfl8uQsI5pS;
 

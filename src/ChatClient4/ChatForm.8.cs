@@ -61,6 +61,10 @@ namespace ChatClient4
             contentControl = new FileTransferingViewer();
             AddAllTaskFinishedHandler(contentControl, new CbSimple(DrainPendingItems));
 
+            // The voice tab's panel: it connects to the other party's microphone.
+            idleTimer = new AudioMonitor.Forms.AudioMonitorPanel();
+            QueueTaskName(idleTimer, GetTbUserId(currentUser));
+
             // OnFormClosing stops and disposes this timer; its tick handler was lost.
             messageList = new Timer(errorMessage);
 

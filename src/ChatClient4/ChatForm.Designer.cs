@@ -248,7 +248,7 @@ namespace ChatClient4
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ConvertValueViaHelper(object value)
         {
-            return ClientCore.ClientState.BTEO5XcH53(value);
+            return ClientCore.ClientState.GetHeadIcon(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

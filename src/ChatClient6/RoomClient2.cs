@@ -42,6 +42,32 @@ namespace ChatClient6
 
 		private IChannel messageChannel = null;
 
+		/// <summary>
+		/// Raised when another logon of the same account pushes this one out.
+		/// </summary>
+		public event CbGeneric BeingPushedOut
+		{
+			add { connectionClosed = (CbGeneric)Delegate.Combine(connectionClosed, value); }
+			remove { connectionClosed = (CbGeneric)Delegate.Remove(connectionClosed, value); }
+		}
+
+		/// <summary>
+		/// Raised when the server kicks this account out.
+		/// </summary>
+		public event CbGeneric BeingKickedOut
+		{
+			add { channelBusy = (CbGeneric)Delegate.Combine(channelBusy, value); }
+			remove { channelBusy = (CbGeneric)Delegate.Remove(channelBusy, value); }
+		}
+
+		/// <summary>
+		/// The callback runs first whenever the server pushes or kicks this account out.
+		/// </summary>
+		public void SetForcedOfflineCallback(CbGeneric callback)
+		{
+			connectionInterrupted = callback;
+		}
+
 		public IPeerChannel Session
 		{
 			set

@@ -11,11 +11,11 @@ using ListenerControl;
 using App.ChatMembers;
 using App.UserRelations;
 using ObjectSerialization;
-using K9PV1H3ISAIcqCQy2wK;
+using Licensing4;
 
 namespace ChatGroupHandling
 {
-    class ChatGroupHandler : MgTZ9H3St8OIbarqlX4.IRequestHandler, CTYNoQ3Deio7eapSpvL.IInformationHandler
+    class ChatGroupHandler : Handlers3.IRequestHandler, CTYNoQ3Deio7eapSpvL.IInformationHandler
     {
         #region IRequestHandler 成员
 

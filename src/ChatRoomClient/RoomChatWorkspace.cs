@@ -320,6 +320,7 @@ namespace ChatRoomClient
 			this.outputChatBox.Size = new System.Drawing.Size(696, 339);
 			this.outputChatBox.TabIndex = 143;
 			this.outputChatBox.Text = "";
+			this.outputChatBox.LinkClicking += new System.EventHandler<ZenroNex.Controls.LinkClickingEventArgs>(this.outputChatBox_LinkClicking);
 			// 
 			// RoomChatWorkspace
 			// 

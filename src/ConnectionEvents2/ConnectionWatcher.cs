@@ -7,6 +7,8 @@ using Resources3;
 using ESBasic;
 using ESBasic.Loggers;
 using ESBasic.Threading.Engines;
+using MvEMkjewo8IiAHdHnXL;
+using TdZt8FexoBF9h8IemTf;
 
 namespace ConnectionEvents2
 {

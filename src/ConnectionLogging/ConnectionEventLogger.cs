@@ -13,19 +13,19 @@ namespace ConnectionLogging
     /// </summary>
     internal class ConnectionEventLogger
     {
-        private ChatClient6 socketServer;
+        private HHBUgYw30BcMLIXyDgn.ChatClient6 socketServer;
         public ConnectionEventLogger()
         { 
         
         }
         
-        public ConnectionEventLogger(ChatClient6 socketServer, ISecurityLogger logger)
+        public ConnectionEventLogger(HHBUgYw30BcMLIXyDgn.ChatClient6 socketServer, ISecurityLogger logger)
         {
             this.socketServer = socketServer;
             this.logger = logger;
         }
 
-        public ChatClient6 Host
+        public HHBUgYw30BcMLIXyDgn.ChatClient6 Host
         {
             set { this.socketServer = value; }
         }

@@ -1,5 +1,6 @@
 // Stands in for the lost tray icon of the chat client: it shows the user's status and caption,
-// keeps the messages no window has taken yet (per friend and per group), flashes while any wait,
+// hands a message to its chat window when that is open and keeps the others (per friend and per
+// group) until a window takes them, flashes while any wait,
 // and on a click hands the oldest one to the main form.
 using System;
 using System.Collections.Generic;
@@ -102,6 +103,21 @@ namespace ContextMenuHost
         /// <summary>Keeps a message from a friend until its window takes it.</summary>
         public void ho8KXkwpwY(string userID, int informationType, byte[] info, object tag)
         {
+            // A friend whose chat window is open gets the message there, on the window's thread.
+            Chat.Forms.IChatFormManager forms = this.owner as Chat.Forms.IChatFormManager;
+            ChatClient4.ChatForm form = forms == null ? null : forms.GetExistedChatForm(userID);
+            if (form != null)
+            {
+                if (form.InvokeRequired)
+                {
+                    form.BeginInvoke(new CbGeneric<int, byte[], object>(form.HandleReceivedMessage), informationType, info, tag);
+                }
+                else
+                {
+                    form.HandleReceivedMessage(informationType, info, tag);
+                }
+                return;
+            }
             NamedParameterSet set;
             if (!this.friendMessages.TryGetValue(userID, out set))
             {
@@ -115,6 +131,14 @@ namespace ContextMenuHost
         /// <summary>Keeps a message sent to a group until the group's window takes it.</summary>
         public void VGRKzYpLL4(string sourceUserID, string groupID, int informationType, byte[] info)
         {
+            // An open group window takes the message itself (it passes it to its own thread).
+            Chat.Forms.IChatFormManager forms = this.owner as Chat.Forms.IChatFormManager;
+            App.ChatListSkin.ChatFormAccessors groupForm = forms == null ? null : forms.GetExistedGroupChatForm(groupID);
+            if (groupForm != null)
+            {
+                groupForm.HandleReceivedMessage(sourceUserID, informationType, info);
+                return;
+            }
             DescribedParameterSet set;
             if (!this.groupMessages.TryGetValue(groupID, out set))
             {

@@ -1,6 +1,6 @@
 using BlobAssembly;
 using GroupChat2;
-using InformationHandling;
+using CTYNoQ3Deio7eapSpvL;
 using ObjectSerialization;
 using SOLTADEX.Communication.Plus.Raid.DynamicGroup;
 using Serialization3;
@@ -87,7 +87,7 @@ namespace DynamicGroupHandlers
             {
                 BroadcastAudioContract broadcastContract =
                     GetSerializerInstance().Deserialize<BroadcastAudioContract>(information, 0);
-                m_groupSession.RaiseAudioBroadcastReceived(broadcastContract.BroadcasterID,
+                m_groupSession.RaiseBroadcastAudioReceived(broadcastContract.BroadcasterID,
                                                     broadcastContract.GroupID,
                                                     broadcastContract.Data);
             }

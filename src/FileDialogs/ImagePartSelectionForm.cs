@@ -214,6 +214,7 @@ namespace FileDialogs
             SetControlName(imagePartSelector, StringTable.GetString(15744));
             SetSize(imagePartSelector, new Size(450, 302));
             SetTabIndex(imagePartSelector, 141);
+            ((PaintFramework.Application.ImagePartSelecter)imagePartSelector).ImageSelected += new ESBasic.CbGeneric<Bitmap>(SetSelectedImage);
 
             SetAutoScaleDimensions(this, new SizeF(6f, 12f));
             SetAutoScaleMode(this, AutoScaleMode.Font);

@@ -28,6 +28,7 @@ namespace FileTransferEngines
     {
         private IAgileLogger logger = new EmptyAgileLogger();
         private IChannel channel;
+        private ChannelMessaging.IChannelSender serverChannel;
         private IPacketFactory packetFactory;
         private INameResolver nameResolver;
         private int blockSize = 2048;
@@ -47,6 +48,12 @@ namespace FileTransferEngines
         public void SetChannel(IChannel value)
         {
             this.channel = value;
+        }
+
+        /// <summary>On the server, packages go out through its sender to the logged-on user.</summary>
+        public void SetChannel(ChannelMessaging.IChannelSender value)
+        {
+            this.serverChannel = value;
         }
 
         public void SetPacketFactory(IPacketFactory value)
@@ -195,6 +202,11 @@ namespace FileTransferEngines
         public void ReceiveFile(string destUserID, FilePackage package)
         {
             IPacket packet = this.packetFactory.Bind222<FilePackage>(this.currentUserID, this.filePackageType, package, destUserID);
+            if (this.serverChannel != null)
+            {
+                this.serverChannel.TrySendTo(packet, destUserID, ActionTypeOnChannelIsBusy.Continue);
+                return;
+            }
             this.channel.Send(packet, false, ActionTypeOnChannelIsBusy.Continue);
         }
 

@@ -1,12 +1,10 @@
 using System;
 using System.Net;
 using ESFramework.Core;
-using AbSgeYEWt7lEtVff6eM;
 using ByteStreaming;
 using Connections;
 using DatagramHandling;
 using PacketContract;
-using kocmEWEPFP65KgdM3bc;
 
 namespace Framing
 {

@@ -12,7 +12,6 @@ using Messaging4;
 using ObjectSerialization;
 using SOLTADEX.Communication.Basic;
 using SOLTADEX.Communication.Plus.Raid.DynamicGroup;
-using Qs672E1SsDcXNNC5JWc;
 using Serialization3;
 using vNmJZs9uftTRgPQjXLO;
 

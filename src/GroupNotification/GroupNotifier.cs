@@ -10,7 +10,6 @@ using SOLTADEX.Communication.ESPlus.Raid;
 using SOLTADEX.Communication.Plus.Raid.DynamicGroup;
 using BlobAssembly;
 using ChannelGuessing;
-using ChatClients;
 using Closing;
 using GroupBroadcast;
 using Groups;
@@ -19,7 +18,7 @@ using Handlers3;
 using InformationHandling;
 using CTYNoQ3Deio7eapSpvL;
 using InformationTransmit;
-using MemberSinks;
+using NES1BfUyCM84TPxKS3r;
 using ObjectSerialization;
 using PeerSessions;
 using Resources3;
@@ -157,7 +156,7 @@ namespace GroupNotification
 
             m_userManager.SomeOneDisconnected += new CbGeneric<PeerSession, CloseReason>(SomeOneDisconnected);
             m_groupContainer.AddPairNotifier(new CbGeneric<string, string>(OnSomeoneJoinGroup));
-            m_groupContainer.AddQuitNotifier(new CbGeneric<string, string>(OnSomeoneQuitGroup));
+            m_groupContainer.AddPairObserver(new CbGeneric<string, string>(OnSomeoneQuitGroup));
             m_groupContainer.GroupmateOffline += new CbGeneric<string, List<string>>(UserNotOnlineNotify_);
         }
 

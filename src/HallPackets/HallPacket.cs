@@ -9,6 +9,16 @@ namespace HallPackets
 {
 	internal abstract partial class HallPacket : LoginPacketHandler
 	{
+		protected HallPacket(QQCommand command, bool ack, Runtime.Sessions.SessionManager session) : base(command, ack, session)
+		{
+			ApplyHallDefaults();
+		}
+
+		protected HallPacket(BinaryStreams.SeekableBinaryWriter body, int length, Runtime.Sessions.SessionManager session, bool udp) : base(body, length, session, udp)
+		{
+			ApplyHallDefaults();
+		}
+
 		/// <summary>
 		/// Shared setup for lobby packets: the client version, the QTHall packet type, and the
 		/// entry name taken from ProtocolSeven.

@@ -1,4 +1,5 @@
 using SOLTADEX.Communication.Plus.Application;
+using u48tRl9p1WDndXM2Wel;
 
 namespace InformationTransmit
 {

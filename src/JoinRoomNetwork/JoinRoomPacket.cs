@@ -139,6 +139,6 @@ public override String ToString2() { return Resources3.StringTable.GetString(101
         internal static UInt32 ReadUInt32(Object a){return ((Client.Messaging.QqAccount)a).GetUin();}
         internal static Object ReadBuffer(Object a){return ((Client.Messaging.QqAccount)a).GetLink();}
         internal static Object ReadBufferBytes(Object a){return ((App.Sso.SsoKeyProvider)a).S4f56i0tuMn();}
-        internal static Object EncodeText(Object a){return DataCodec.BinaryHelpers.ParseHexString(a);}
+        internal static Object EncodeText(Object a){return DataCodec.BinaryHelpers.ParseHexString((String)a);}
     }
 }

@@ -3,6 +3,9 @@ using SOLTADEX;
 using BYWPF8808Qcs1lINY2c;
 using System.Threading;
 using System.Windows.Forms;
+using AVYOhv3gAfrv57OVMGM;
+using NES1BfUyCM84TPxKS3r;
+using aZD9dAwX2rdMd6V9hoj;
 
 namespace ListenerControl
 {
@@ -53,7 +56,7 @@ namespace ListenerControl
 
         int Retries();
 
-        ChatClient6 Status();
+        HHBUgYw30BcMLIXyDgn.ChatClient6 Status();
 
         IMemberSink Codec();
 

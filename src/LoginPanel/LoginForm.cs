@@ -105,6 +105,10 @@ namespace LoginPanel
                     {
                     }
                 }
+                else
+                {
+                    return;
+                }
             }
             catch (Exception exception)
             {

@@ -61,6 +61,15 @@ namespace MLPhNjeq84kvrlnrba1
             this.logger = logger;
         }
 
+        /// <summary>
+        /// Raised once the server has reported this client's public UDP port.
+        /// </summary>
+        public event CbGeneric PublicUdpPortReceived
+        {
+            add { this.publicUdpPortReceived = (CbGeneric)Delegate.Combine((CbGeneric)this.publicUdpPortReceived, value); }
+            remove { this.publicUdpPortReceived = (CbGeneric)Delegate.Remove((CbGeneric)this.publicUdpPortReceived, value); }
+        }
+
         public void SetPeerInfo(Connection2 clientEngine)
         {
             this.clientEngine = clientEngine;

@@ -11,6 +11,8 @@ using Notifications;
 using Rpc.Requests;
 using Sessions4;
 using Targets;
+using MvEMkjewo8IiAHdHnXL;
+using TdZt8FexoBF9h8IemTf;
 
 namespace MessageCorrelation
 {

@@ -1,3 +1,7 @@
+using Qh8Oit9th4om7qjcZvA;
+using u48tRl9p1WDndXM2Wel;
+using vNmJZs9uftTRgPQjXLO;
+
 namespace MessageSender
 {
     /// <summary>

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using AbSgeYEWt7lEtVff6eM;
+using ByteStreaming;
 using DatagramHandling;
 using Framing;
 using jWHKAXjAxZvRtEph3G9;

@@ -1,7 +1,7 @@
 using EventHandling;
 using P2PChannel;
 using ChannelEvents;
-using P2PContracts;
+using egmMiie3siFalXw3wql;
 using Messaging14;
 using SOLTADEX;
 using Channels.Peers;
@@ -11,7 +11,8 @@ using Connections;
 using SOLTADEX.Communication.Basic;
 using SncYnnCtHCb3HZCgaZO;
 using ChannelModels;
-using Sending;
+using vNmJZs9uftTRgPQjXLO;
+using TdZt8FexoBF9h8IemTf;
 
 namespace P2PChannels
 {
@@ -19,7 +20,7 @@ namespace P2PChannels
     /// Routes each packet through the message handler, then tries a direct peer-to-peer channel,
     /// and may fall back to the server channel.
     /// </summary>
-    class P2PChannelSession : SncYnnCtHCb3HZCgaZO.IP2PSession
+    class P2PChannelSession : SncYnnCtHCb3HZCgaZO.IP2PChannelSession
     {
         private IMessageHandler messageHandler;
         private IP2PChannelBase p2pChannels;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SOLTADEX.Communication.Plus.Application.Files;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using ESBasic.Helpers;

@@ -13,11 +13,11 @@ using ESPlus.Application.P2PSession.Passive;
 namespace P2PChannels4
 {
     using ChannelEvents;
-    using ChannelHandles;
+    using Client.Transport;
     using MessageSending;
     using Network.Peering;
     using P2P.Users;
-    using P2PConfig;
+    using Messaging5;
     using PacketContract;
     using SessionClose;
     using SessionServers;
@@ -26,14 +26,14 @@ namespace P2PChannels4
     /// <summary>
     /// 该类管理与其它用户之间的P2P通道。
     /// </summary>
-    internal class P2PChannelManager : IDisposable, IP2PSessionHost, IP2PChannelEvents, IUdpChannelHandle
+    internal class P2PChannelManager : IDisposable, IP2PSessionHost, IP2PChannelEvents, IReliableUdpCallbacks
     {
         #region 域
 
         /// <summary>
         /// 用于转发地址及反馈信息的发送器。
         /// </summary>
-        private IUdpPacketSender packetSender;
+        private IP2PUserDirectory packetSender;
 
         /// <summary>
         /// 是否允许中转服务器将数据转发给当前进程。
@@ -48,7 +48,7 @@ namespace P2PChannels4
         /// <summary>
         /// P2P消息发送器。
         /// </summary>
-        private UdpP2PSender cUdpManager;
+        private PeerSender cUdpManager;
 
         /// <summary>
         /// 本方的UserID。
@@ -78,7 +78,7 @@ namespace P2PChannels4
         /// <summary>
         /// Read only when the sender is built.
         /// </summary>
-        private P2PSessionConfig config;
+        private IPeerConnection config;
 
         /// <summary>
         /// 新建立的P2P通道是否可用。
@@ -97,7 +97,7 @@ namespace P2PChannels4
         /// <summary>
         /// 用于探测外网Udp端口的套接字。
         /// </summary>
-        private ReliableUdpSocket udpSocket;
+        private UdpSocketWrapper udpSocket;
 
         /// <summary>
         /// 当需要进行UDP连接时将激发的事件。
@@ -144,7 +144,7 @@ namespace P2PChannels4
         /// <param name="typeRoomManager">类型处理中心</param>
         /// <param name="enableForwarding">是否允许中转服务器将数据转发给当前进程。</param>
         /// <param name="logger">日志记录器。</param>
-        public P2PChannelManager(AgileIPE serverIPE, P2PSessionConfig config, P2PSessionMessageTypeRoom typeRoomManager, bool enableForwarding, IAgileLogger logger)
+        public P2PChannelManager(AgileIPE serverIPE, IPeerConnection config, P2PSessionMessageTypeRoom typeRoomManager, bool enableForwarding, IAgileLogger logger)
         {
             // This only stores settings; no socket is opened until InitializeP2PService.
             this.serverIPE = serverIPE;
@@ -161,7 +161,7 @@ namespace P2PChannels4
         /// <summary>
         /// P2P会话配置。
         /// </summary>
-        public P2PSessionConfig Config
+        public IPeerConnection Config
         {
             // Config is read only in InitializeSender, so a new value affects only the next sender
             // built.
@@ -227,7 +227,7 @@ namespace P2PChannels4
         /// <param name="myUserID">本方的UserID。</param>
         /// <param name="publicIP">本机的公网IP。</param>
         /// <param name="packetSender">用于转发地址及反馈信息的发送器。</param>
-        public void InitializeP2PService(string myUserID, string publicIP, IUdpPacketSender packetSender)
+        public void InitializeP2PService(string myUserID, string publicIP, IP2PUserDirectory packetSender)
         {
             // These fields are set before detection starts because the reply handler builds
             // natAgileIPE from PublicIP, and Configure passes myUserID to the sender.
@@ -243,7 +243,7 @@ namespace P2PChannels4
         private void StartNatDetection()
         {
             // Every call builds a new socket and subscribes the reply handler again.
-            this.udpSocket = new ReliableUdpSocket(0);
+            this.udpSocket = new UdpSocketWrapper(0);
             this.udpSocket.DataReceived += new CbGeneric<IPEndPoint, byte[]>(this.udpSocket_DataReceived);
             this.udpSocket.Initialize();
             byte[] data = BitConverter.GetBytes(123456);
@@ -261,7 +261,7 @@ namespace P2PChannels4
         /// </summary>
         private void InitializeSender()
         {
-            this.cUdpManager = new UdpP2PSender();
+            this.cUdpManager = new PeerSender();
             this.cUdpManager.State = this.config.GetEncoder();
             this.cUdpManager.SetSettings(this.config.GetSettings());
             this.cUdpManager.SetLogger(this.logger);
@@ -273,15 +273,15 @@ namespace P2PChannels4
             // The probe socket is handed to the sender, so peer traffic leaves from the same local
             // port the server observed, and natUdpPort stays the port reported to peers.
             this.cUdpManager.Configure(this.udpSocket, true, this, this.myUserID);
-            ((IUdpSessionServer)this.cUdpManager.GetStatus()).UdpSessionClosed += new CbGeneric<UdpSessionEndPoint, SessionClosedCause>(this.sessionServer_UdpSessionClosed);
-            ((IUdpSessionServer)this.cUdpManager.GetStatus()).UdpSessionOpened += new CbGeneric<UdpSessionEndPoint>(this.sessionServer_UdpSessionOpened);
+            ((IUdpSessionServer)this.cUdpManager.GetStatus()).UdpSessionClosed += new CbGeneric<ISessionClose, SessionClosedCause>(this.sessionServer_UdpSessionClosed);
+            ((IUdpSessionServer)this.cUdpManager.GetStatus()).UdpSessionOpened += new CbGeneric<ISessionClose>(this.sessionServer_UdpSessionOpened);
         }
 
         /// <summary>
         /// 当Udp会话建立后，添加相应的P2P通道记录。
         /// </summary>
         /// <param name="session"></param>
-        private void sessionServer_UdpSessionOpened(UdpSessionEndPoint session)
+        private void sessionServer_UdpSessionOpened(ISessionClose session)
         {
             if (!session.IsClosed())
             {
@@ -307,7 +307,7 @@ namespace P2PChannels4
         /// </summary>
         /// <param name="session"></param>
         /// <param name="cause"></param>
-        private void sessionServer_UdpSessionClosed(UdpSessionEndPoint session, SessionClosedCause cause)
+        private void sessionServer_UdpSessionClosed(ISessionClose session, SessionClosedCause cause)
         {
             if (!session.IsClosed())
             {
@@ -563,7 +563,7 @@ namespace P2PChannels4
         /// <param name="secondChance">为true时使用异步发送，否则使用阻塞发送。</param>
         /// <param name="actionTypeOnChannelIsBusy"></param>
         /// <returns>是否正确申请了发送</returns>
-        public bool SendMessage(string userID, UdpMessage msgPacket, bool secondChance, ActionTypeOnChannelIsBusy actionTypeOnChannelIsBusy)
+        public bool SendMessage(string userID, IPacketContract msgPacket, bool secondChance, ActionTypeOnChannelIsBusy actionTypeOnChannelIsBusy)
         {
             if (this.cUdpManager == null)
             {

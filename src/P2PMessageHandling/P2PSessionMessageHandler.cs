@@ -85,7 +85,7 @@ namespace P2PMessageHandling
                 FeedbackVacancyBody fb = FeedbackVacancyBody.Parse(r.Buff, 0, r.Buff.Length);
                 if (this.pm_KcpRetransport != null)
                 {
-                    ((P2PChannels4.P2PChannelManager)this.pm_KcpRetransport).HandleFeedbackVacancy(message.Header.UserID, fb);
+                    ((P2PChannels4.P2PChannelManager)this.pm_KcpRetransport).RaiseFeedbackVacancy(message.Header.UserID, fb);
                 }
             }
             else if (message.Header.MessageType == ((P2PSessionMessageTypeRoom)this.pm_P2PSessionMessageTypeRoom).Help4UDP_SynAck)
@@ -94,7 +94,7 @@ namespace P2PMessageHandling
                 {
                     // IPAddress.Parse throws on a malformed or null IP string.
                     PublicIPEResponseContract resp = ((IChannelProvider)this.pm_MessageIDRep).CreateChannel<PublicIPEResponseContract>(message);
-                    ((P2PChannels4.P2PChannelManager)this.pm_KcpRetransport).HandleSynAck(new IPEndPoint(IPAddress.Parse(resp.IP), resp.PublicPort), message.Header.UserID);
+                    ((P2PChannels4.P2PChannelManager)this.pm_KcpRetransport).RaisePeerConnected(new IPEndPoint(IPAddress.Parse(resp.IP), resp.PublicPort), message.Header.UserID);
                 }
             }
             else if (message.Header.MessageType == ((P2PSessionMessageTypeRoom)this.pm_P2PSessionMessageTypeRoom).Help4UDP_Exit)
@@ -104,7 +104,7 @@ namespace P2PMessageHandling
                     // HandleExit takes the user ID first and the endpoint second, the reverse of
                     // HandleSynAck.
                     PublicIPEResponseContract resp1 = ((IChannelProvider)this.pm_MessageIDRep).CreateChannel<PublicIPEResponseContract>(message);
-                    ((P2PChannels4.P2PChannelManager)this.pm_KcpRetransport).HandleExit(message.Header.UserID, new IPEndPoint(IPAddress.Parse(resp1.IP), resp1.PublicPort));
+                    ((P2PChannels4.P2PChannelManager)this.pm_KcpRetransport).RaisePeerDisconnected(message.Header.UserID, new IPEndPoint(IPAddress.Parse(resp1.IP), resp1.PublicPort));
                 }
             }
             else if (message.Header.MessageType == ((P2PSessionMessageTypeRoom)this.pm_P2PSessionMessageTypeRoom).Help4UDP_PMTUTestAck)
@@ -112,7 +112,7 @@ namespace P2PMessageHandling
                 if (this.pm_KcpRetransport != null)
                 {
                     PathMtuContract r1 = ((IChannelProvider)this.pm_MessageIDRep).CreateChannel<PathMtuContract>(message);
-                    ((P2PChannels4.P2PChannelManager)this.pm_KcpRetransport).SetPmtu(message.Header.UserID, r1.Pmtu);
+                    ((P2PChannels4.P2PChannelManager)this.pm_KcpRetransport).RaiseTransferFailed(message.Header.UserID, r1.Pmtu);
                 }
             }
 

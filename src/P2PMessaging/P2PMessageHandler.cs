@@ -68,10 +68,10 @@ namespace P2PMessaging
             if (message.Header.MessageType == this.messageTypes.ReqUserData)
             {
                 ReqUserDataContract request = this.packetFactory.Create<ReqUserDataContract>(message);
-                PeerSession friend = (PeerSession) this.userDirectory.imethod_0(request.FriendID);
+                PeerSession friend = (PeerSession) this.userDirectory.GetSession(request.FriendID);
                 header = (IMessage) this.packetFactory.Normalize(message.Header);
                 // A friend who is not found still gets a reply, only with a null body.
-                return this.packetFactory.Attach222<ResUserDataContract>(header, (friend == null) ? null : new ResUserDataContract(request.FriendID, (P2PAddress) friend.get_Address()));
+                return this.packetFactory.Attach222<ResUserDataContract>(header, (friend == null) ? null : new ResUserDataContract(request.FriendID, (P2PAddress) friend.Address));
             }
             if (message.Header.MessageType == this.messageTypes.InviteTcpP2P)
             {

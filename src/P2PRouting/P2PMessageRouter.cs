@@ -243,7 +243,7 @@ namespace P2PRouting
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void UpdatePeerAddress(object table, object userAddressInfo)
 		{
-			((MLPhNjeq84kvrlnrba1.NODns7e69QvmMFkcrKs)table).ConnectToUserIfAbsent((SOLTADEX.Communication.Plus.Application.P2PSession.UserAddressInfo)userAddressInfo);
+			((MLPhNjeq84kvrlnrba1.P2PChannelConnector)table).ConnectToUserIfAbsent((SOLTADEX.Communication.Plus.Application.P2PSession.UserAddressInfo)userAddressInfo);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -267,7 +267,7 @@ namespace P2PRouting
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void RecordPeerEndPoints(object table, object userId, object sourceEndPoint, object endingEndPoint)
 		{
-			((MLPhNjeq84kvrlnrba1.NODns7e69QvmMFkcrKs)table).AddChannel((string)userId, (SOLTADEX.Communication.Basic.AgileIPEndPoint)sourceEndPoint, (SOLTADEX.Communication.Basic.AgileIPEndPoint)endingEndPoint);
+			((MLPhNjeq84kvrlnrba1.P2PChannelConnector)table).AddChannel((string)userId, (SOLTADEX.Communication.Basic.AgileIPEndPoint)sourceEndPoint, (SOLTADEX.Communication.Basic.AgileIPEndPoint)endingEndPoint);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -279,7 +279,7 @@ namespace P2PRouting
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void StoreAddressEntry(object book, object userAddressInfo)
 		{
-			((P2PChannels2.P2PChannelManager)book).RemoveUserAddress((SOLTADEX.Communication.Plus.Application.P2PSession.UserAddressInfo)userAddressInfo);
+			((MLPhNjeq84kvrlnrba1.P2PChannelConnector)book).RemoveUserAddress((SOLTADEX.Communication.Plus.Application.P2PSession.UserAddressInfo)userAddressInfo);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -291,7 +291,7 @@ namespace P2PRouting
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void AddPeerAddress(object table, object userAddressInfo)
 		{
-			((MLPhNjeq84kvrlnrba1.NODns7e69QvmMFkcrKs)table).RemoveUserAddress((SOLTADEX.Communication.Plus.Application.P2PSession.UserAddressInfo)userAddressInfo);
+			((MLPhNjeq84kvrlnrba1.P2PChannelConnector)table).RemoveUserAddress((SOLTADEX.Communication.Plus.Application.P2PSession.UserAddressInfo)userAddressInfo);
 		}
 	}
 }

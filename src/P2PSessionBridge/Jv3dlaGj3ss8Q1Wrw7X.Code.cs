@@ -5,6 +5,8 @@ using SOLTADEX.Communication.Plus.Application.P2PSession;
 using P2P.Sessions;
 using PacketFactories;
 using ChannelModels;
+using Luq9Hp9P2JOwreQ0yvp;
+using UQ3MwrPnN12MYDxrfeO;
 
 namespace P2PSessionBridge
 {
@@ -102,7 +104,7 @@ namespace P2PSessionBridge
 
             ReqUserDataContract reqUserDataContract = new ReqUserDataContract( userName );
             IPacket request = m_PacketFactory.Resolve222<ReqUserDataContract>( m_LogonUserName , m_SessionMessageType.ReqUserData , reqUserDataContract );
-            IPacket response = m_Channel.SendRequest( request , m_SessionMessageType.ReqUserData );
+            IPacket response = m_Channel.imethod_2( request , m_SessionMessageType.ReqUserData );
             ResUserDataContract userDataContract = m_PacketFactory.Create<ResUserDataContract>( response );
             addressInfo = userDataContract;
 
@@ -117,7 +119,7 @@ namespace P2PSessionBridge
         public void RemoveUser( string userName )
         {
             IPacket message = m_PacketFactory.Bind222<DefaultPayload>( m_LogonUserName , m_SessionMessageType.InviteTcpP2P , null , userName );
-            m_Channel.SendRequestAsync( message , null );
+            m_Channel.imethod_4( message , null );
         }
 
         /// <summary>
@@ -128,7 +130,7 @@ namespace P2PSessionBridge
             P2PSessionMessageTypeRoom room = m_SessionMessageType;
 
             IPacket message = m_PacketFactory.Bind222<DefaultPayload>( m_LogonUserName , room.InviteUdpP2P , null , userName );
-            m_Channel.SendRequestAsync( message , null );
+            m_Channel.imethod_4( message , null );
         }
 
         /// <summary>
@@ -140,7 +142,7 @@ namespace P2PSessionBridge
             P2PSessionMessageTypeRoom room = m_SessionMessageType;
 
             IPacket request = m_PacketFactory.Find( m_LogonUserName , room.GetMyPublicIPE );
-            IPacket response = m_Channel.SendRequest( request , room.GetMyPublicIPE );
+            IPacket response = m_Channel.imethod_2( request , room.GetMyPublicIPE );
             PublicIPEResponseContract ipeResponse = m_PacketFactory.Create<PublicIPEResponseContract>( response );
 
             // IPAddress.Parse throws FormatException if the returned IP text is not a valid
@@ -159,7 +161,7 @@ namespace P2PSessionBridge
 
             ReceiveP2PProbeNotifyContract notifyContract = new ReceiveP2PProbeNotifyContract(localPrivateIPE, localPublicIPE);
             IPacket packet = m_PacketFactory.Bind222<ReceiveP2PProbeNotifyContract>( m_LogonUserName , room.ReceiveUdpP2PProbe , notifyContract , targetUserName );
-            m_Channel.SendRequestAsync( packet , null );
+            m_Channel.imethod_4( packet , null );
         }
 
 

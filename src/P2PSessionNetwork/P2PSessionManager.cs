@@ -199,7 +199,7 @@ namespace P2PSessionNetwork
             }
         }
 
-        public bool ValidateChannelRequest(IPEndPoint endPoint, ChannelRequestType dir, IPacket packet)
+        public bool IsMessageValid(IPEndPoint endPoint, ChannelRequestType dir, IPacket packet)
         {
             // Requests that are not sends are always accepted.
             if (dir != ChannelRequestType.Send)
@@ -347,7 +347,7 @@ namespace P2PSessionNetwork
 
         internal static object GetUserEndPoint(object a)
         {
-            return ((PeerSession)a).get_EndPoint();
+            return ((PeerSession)a).EndPoint;
         }
 
         internal static void DisposeObject(object a)

@@ -4,8 +4,6 @@ namespace PacketCodec
 	using System.Text;
 
 	using QQRobot;
-	using QQRobot.Code;
-	using QQRobot.Utilities;
 
 	class PacketBuilder
 	{

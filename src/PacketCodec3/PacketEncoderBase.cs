@@ -4,6 +4,18 @@ namespace PacketCodec3
 
     internal abstract class PacketEncoderBase : Packets.Core.PacketBase
     {
+        protected PacketEncoderBase()
+        {
+        }
+
+        protected PacketEncoderBase(QQRobot.QQCommand a, Runtime.Sessions.SessionManager b) : base(a, b)
+        {
+        }
+
+        protected PacketEncoderBase(BinaryStreams.SeekableBinaryWriter a, int b, Runtime.Sessions.SessionManager c, bool e) : base(a, b, c, e)
+        {
+        }
+
         /// <summary>
         /// Fields are consumed in the same order WriteBody emits them, so both methods must change
         /// together.

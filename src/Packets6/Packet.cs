@@ -5,6 +5,7 @@ namespace Packets6
 {
     partial class Packet
     {
+        partial void ConstructBase(Packet x);
         DateTime createdTime;
         ulong id;
         object payload;

@@ -15,6 +15,7 @@ using SocketSessions;
 using jWHKAXjAxZvRtEph3G9;
 using Messaging5;
 using JIS3ud5HZBuQCsj430w;
+using SihTKHXOa2gGkecfJi5;
 
 
 namespace ProviderFactories

@@ -11,7 +11,7 @@ namespace ProxyClient
     using Connections;
     using Cryptography;
     using DataCodec;
-    using Logging;
+    using BdsvAToanaUZ0LdKquM;
     using Org.Mentalis.Network.ProxySocket;
     using Packets.Core;
     using ProxyConfig;

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using QQRobot;
-using QQRobot.Logs;
 using QQRobot.Packets;
 
 namespace QQProtocolCodec
@@ -20,6 +19,24 @@ namespace QQProtocolCodec
         // Fields
         private uint expectedUin;
         private bool lengthPrefixed;
+
+        protected PacketCodec4() : base(null, null)
+        {
+        }
+
+        /// <summary>A packet to send: the command, whether it waits for an answer, and the next sequence number.</summary>
+        protected PacketCodec4(QQRobot.QQCommand a, bool b, Runtime.Sessions.SessionManager c) : base(null, c)
+        {
+            SetCommand(a);
+            IsComplete = b;
+            SetSequence(ReadCounter());
+            InitializeDefaults();
+        }
+
+        protected PacketCodec4(BinaryStreams.SeekableBinaryWriter a, int b, Runtime.Sessions.SessionManager c, bool e) : base(a, b, c, e)
+        {
+            InitializeDefaults();
+        }
 
         // Methods
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -357,7 +374,7 @@ namespace QQProtocolCodec
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InvokeWriteByte(object a, byte b)
         {
-            ((Cryptography.CipherTransform) a).WriteByte(b);
+            ((PacketCodec4) a).SetMode(b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -381,13 +398,13 @@ namespace QQProtocolCodec
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InvokeWriteHeader(object a, object b)
         {
-            ((ofDpHj0cPOBFALOvxbR.PacketHandler) a).WriteHeader((BinaryStreams.SeekableBinaryWriter) b);
+            ((PacketCodec4) a).WriteHeader((BinaryStreams.SeekableBinaryWriter) b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InvokeWriteBody(object a, object b)
         {
-            ((ofDpHj0cPOBFALOvxbR.PacketHandler) a).WriteBody((BinaryStreams.SeekableBinaryWriter) b);
+            ((PacketCodec4) a).WriteBody((BinaryStreams.SeekableBinaryWriter) b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -405,7 +422,7 @@ namespace QQProtocolCodec
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object InvokeDecodeIncoming(object a, object b, int c, int e)
         {
-            return ((ofDpHj0cPOBFALOvxbR.PacketHandler) a).DecodeIncoming((byte[]) b, c, e);
+            return ((PacketCodec4) a).DecodeIncoming((byte[]) b, c, e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -429,13 +446,13 @@ namespace QQProtocolCodec
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InvokeWriteVersion(object a, object b)
         {
-            ((ofDpHj0cPOBFALOvxbR.PacketHandler) a).WriteVersion((BinaryStreams.SeekableBinaryWriter) b);
+            ((PacketCodec4) a).WriteVersion((BinaryStreams.SeekableBinaryWriter) b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InvokePatchLengthField(object a, object b, int c)
         {
-            ((Cryptography.CipherTransform) a).ProcessBlock((BinaryStreams.SeekableBinaryWriter) b, c);
+            ((PacketCodec4) a).ProcessBlock((BinaryStreams.SeekableBinaryWriter) b, c);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -501,7 +518,7 @@ namespace QQProtocolCodec
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static byte PeekByte(object a)
         {
-            return ((Cryptography.CipherTransform) a).GetMode();
+            return ((PacketCodec4) a).GetMode();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

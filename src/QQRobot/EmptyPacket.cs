@@ -1,5 +1,5 @@
 using BinaryStreams;
-using Protocol.Packets3;
+using PacketCodec3;
 using Runtime.Sessions;
 
 namespace QQRobot
@@ -7,7 +7,7 @@ namespace QQRobot
     /// <summary>
     /// Carries no body fields of its own; only the command and session given to the base are used.
     /// </summary>
-    class EmptyPacket : PacketBuilderBase
+    class EmptyPacket : PacketEncoderBase
     {
         public EmptyPacket(QQCommand qqCommand, SessionManager sender)
             : base(qqCommand, sender)

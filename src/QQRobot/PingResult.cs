@@ -3,7 +3,6 @@ using System.Drawing.Imaging;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using QQRobot.Resources;
 using App.Network;
 
 namespace QQRobot

@@ -3,6 +3,12 @@ namespace RYq1pibsiqrkeFRqRCD
     internal class LoginPacketHandler : PacketCodec4.ProtocolPacket
     {
         private QQRobot.ReplyCode responseCode;
+
+        public LoginPacketHandler(BinaryStreams.SeekableBinaryWriter stream, int length, Runtime.Sessions.SessionManager session, bool udp)
+            : base(stream, length, session, udp)
+        {
+        }
+
         public QQRobot.ReplyCode GetResponseCode()
         {
             return responseCode;

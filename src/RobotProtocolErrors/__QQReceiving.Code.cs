@@ -3,9 +3,7 @@ namespace RobotProtocolErrors
 	using System;
 
 	using QQRobot;
-	using QQRobot.Code;
 	using QQRobot.Packets;
-	using QQRobot.Utilities;
 
 	/// <summary>
 	/// Error reply packet. Each of its values is only what the matching setter last stored.
@@ -22,6 +20,12 @@ namespace RobotProtocolErrors
 		Exception failure;
 
 		Cryptography.CipherTransform response;
+
+		public ErrorResponse(ErrorPacketType type, Runtime.Sessions.SessionManager session, Exception error) : base(session)
+		{
+			ErrorType = type;
+			SetFailure(error);
+		}
 
 		public ProtocolFamily GetFamily2()
 		{

@@ -204,17 +204,17 @@ namespace RoomCommands
         }
 
         /// <summary>
-        /// Despite the name, this hands the delegate to SetCompleted rather than subscribing to an
+        /// Despite the name, this hands the delegate to Completed rather than subscribing to an
         /// event. Only a System.EventHandler is accepted; other delegate types fail the cast.
         /// </summary>
         internal void AddHostEventHandler(object target, object value)
         {
-            ((App.Waiting.WaitPanel)target).SetCompleted((System.EventHandler)value);
+            ((App.Waiting.WaitPanel)target).Completed = (System.EventHandler)value;
         }
 
         internal void SetHostValue(object target, int num)
         {
-            ((App.Waiting.WaitPanel)target).SetInterval(num);
+            ((App.Waiting.WaitPanel)target).Interval = num;
         }
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace RoomCommands
 
         internal static void ProcessUserBelongRoom(object target, object value)
         {
-            ((RoomMemberUi.RoomMemberForm)target).SetCurrentUser((VeldeLia.UserBelongRoom)value);
+            ((RoomMemberUi.RoomMemberForm)target).CurrentUser = (VeldeLia.UserBelongRoom)value;
         }
 
         internal static bool IsRoomManager(object target)

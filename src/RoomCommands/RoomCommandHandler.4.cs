@@ -24,6 +24,18 @@ current=Interlocked.CompareExchange(ref onGrabTaskResult,updated,previous);
 }
 while(current!=previous);
 }
+public void AddGrabTaskListener(CbGeneric<GrabTaskPacket> handler)
+{
+CbGeneric<GrabTaskPacket> current=onGrabTaskResult;
+CbGeneric<GrabTaskPacket> previous;
+do
+{
+previous=current;
+CbGeneric<GrabTaskPacket> updated=(CbGeneric<GrabTaskPacket>)Delegate.Combine(previous,handler);
+current=Interlocked.CompareExchange(ref onGrabTaskResult,updated,previous);
+}
+while(current!=previous);
+}
 /// <summary>
 /// Same compare-and-swap retry as the remove methods, so concurrent adds never lose a handler.
 /// </summary>
@@ -48,6 +60,30 @@ do
 previous=current;
 CbGeneric<GrabOtherTaskPacket> updated=(CbGeneric<GrabOtherTaskPacket>)Delegate.Remove(previous,handler);
 current=Interlocked.CompareExchange(ref grabOtherTaskListeners,updated,previous);
+}
+while(current!=previous);
+}
+public void AddAccountUpdatedListener(CbGeneric<AccountInfo> handler)
+{
+CbGeneric<AccountInfo> current=onAccountUpdated;
+CbGeneric<AccountInfo> previous;
+do
+{
+previous=current;
+CbGeneric<AccountInfo> updated=(CbGeneric<AccountInfo>)Delegate.Combine(previous,handler);
+current=Interlocked.CompareExchange(ref onAccountUpdated,updated,previous);
+}
+while(current!=previous);
+}
+public void RemoveAccountUpdatedListener(CbGeneric<AccountInfo> handler)
+{
+CbGeneric<AccountInfo> current=onAccountUpdated;
+CbGeneric<AccountInfo> previous;
+do
+{
+previous=current;
+CbGeneric<AccountInfo> updated=(CbGeneric<AccountInfo>)Delegate.Remove(previous,handler);
+current=Interlocked.CompareExchange(ref onAccountUpdated,updated,previous);
 }
 while(current!=previous);
 }

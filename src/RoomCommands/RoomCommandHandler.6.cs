@@ -124,6 +124,14 @@ internal partial class RoomCommandHandler : ModelEntity<RoomCommandHandler>
     private void HandleOtherTaskUpdate(string a, int b, byte[] c)
     {
         GrabOtherTaskPacket packet = ((ICompactSerializer)this.GetDefaultSerializer()).Deserialize<GrabOtherTaskPacket>(c, 0);
+        // As with a released task's request, a user other than the requesting buyer (the seller)
+        // gets a grab window to answer it; the buyer's own window was opened when it was sent.
+        if (packet != null && packet.State == GrabTaskState.Request && !this.AreStringsEqual(packet.BuyerID, this.GetUserId(this.GetCurrentUser())))
+        {
+            TaskGrab.Ui.GrabTaskForm grabForm = new TaskGrab.Ui.GrabTaskForm();
+            grabForm.SetCurrentOtherPacket(packet);
+            this.AttachGrabForm(this.GetGrabHandlerInstance(), grabForm);
+        }
         if (packet != null && this.grabOtherTaskListeners != null)
             this.grabOtherTaskListeners(packet);
     }

@@ -112,7 +112,7 @@ namespace RoomCommands
 
         void ApplyUserBelongRooms(List<UserBelongRoom> ack)
         {
-            SubRoomItems().BeginUpdate();
+            SubRoomItems().SuspendUpdate();
             try
             {
                 try
@@ -144,13 +144,13 @@ namespace RoomCommands
                                         SubRoomSeting = subRoom.GetTag() as SubRoom;
                                         subRoom.AttachNode(subRoom);
                                     }
-                                    subRoom.Children.UpdateNewUser(state);
+                                    subRoom.Children.AddNode(state);
                                 }
                             }
                         }
                         // Sorting once after all users are added avoids re-sorting on every
                         // insert.
-                        subRoom.Children.QuickSortRoot();
+                        subRoom.Children.SortAndNotify();
                     }
                 }
                 catch
@@ -161,7 +161,7 @@ namespace RoomCommands
             {
                 // Runs in finally, so the list always leaves update mode even when the body throws
                 // or the sub-room is not found.
-                SubRoomItems().EndUpdate();
+                SubRoomItems().ResumeUpdate();
             }
         }
 

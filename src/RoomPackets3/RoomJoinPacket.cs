@@ -257,7 +257,7 @@ namespace RoomPackets3
         /// <returns>A return value whose type is byte[]</returns>        
         internal static object ToByteArray(object f1)
         {
-            return DataCodec.BinaryHelpers.Utf8GetBytes(f1);
+            return DataCodec.BinaryHelpers.Utf8GetBytes((string)f1);
         }
 
         /// <summary>
@@ -289,7 +289,7 @@ namespace RoomPackets3
         {
             // The argument is parsed as hex text, so string-table entries passed here must be hex
             // strings.
-            return DataCodec.BinaryHelpers.ParseHexString(f1);
+            return DataCodec.BinaryHelpers.ParseHexString((string)f1);
         }
     }
 }

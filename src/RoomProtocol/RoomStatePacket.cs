@@ -198,7 +198,7 @@ namespace RoomProtocol
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Object ResolveLookup (System.Object value)
         {
-            return DataCodec.BinaryHelpers.ParseHexString (value);
+            return DataCodec.BinaryHelpers.ParseHexString ((string)value);
         }
         #endregion
     }

@@ -9,7 +9,7 @@ using ZenroNex.Caches;
 
 namespace SessionStore
 {
-    public class ChatEvent : BaseGlobalUserCache<TBUser, TBGroup>
+    public class ChatEvent : BaseGlobalUserCache<TBUser, TBGroup>, TextEncoding.ITextEncoder
     {
         // Query numbers for the three look-ups. The original numbering is lost; these are taken
         // from numbers no other request of the client uses, and the server must answer them.
@@ -37,6 +37,13 @@ namespace SessionStore
         protected override ContactRTDatas DoGetContactsRTData()
         {
             return this.Query<ContactRTDatas>(QueryContactsRTData, null);
+        }
+
+        /// <summary>Group history shows each speaker by the name group members see.</summary>
+        string TextEncoding.ITextEncoder.Encode(string userID)
+        {
+            TBUser user = this.GetUser(userID);
+            return user == null ? userID : user.GetShowName();
         }
 
         private T Query<T>(int informationType, byte[] request) where T : class, new()

@@ -97,7 +97,7 @@ namespace StatusPackets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object EncodeString(object value)
 		{
-			return DataCodec.BinaryHelpers.ParseHexString(value);
+			return DataCodec.BinaryHelpers.ParseHexString((string)value);
 		}
 	}
 }

@@ -71,7 +71,7 @@ namespace TextPackets2
         internal static object EncodeToBytes(object f1)
         {
             // Parses hex text into bytes, so Body is expected in hex form and not as plain text.
-            return DataCodec.BinaryHelpers.ParseHexString(f1);
+            return DataCodec.BinaryHelpers.ParseHexString((string)f1);
         }
 
         /// <summary>

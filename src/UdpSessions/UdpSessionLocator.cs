@@ -32,12 +32,12 @@ namespace UdpSessions
 				{
 					return new SizedBuffer(2048, 0);
 				}
-				if (message.Mode != ChannelState.Udp)
+				if (message.Mode != ChannelState.UdpP2P)
 				{
 					// Any mode other than UDP is treated as relayed and gets a large fixed buffer.
 					return new SizedBuffer(40960, 0);
 				}
-				P2PChannelEngine engine = (P2PChannelEngine)((ISessionSource)channelManager).GetP2PChannelEngine();
+				P2PChannelConnector engine = (P2PChannelConnector)((ISessionSource)channelManager).GetP2PChannelEngine();
 				BusyCheckableChannel channel = (BusyCheckableChannel)engine.GetUdpSessionManager();
 				SessionState session = (SessionState)channel.GetUdpSessionState(((AgileIPEndPoint)message.Endpoint).EndPoint);
 				// A UDP link gets the session's Code minus 120 for overhead. For example, Code

@@ -133,7 +133,7 @@ namespace UserPropertyPackets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object UnwrapValue(object value)
 		{
-			return DataCodec.BinaryHelpers.Utf8GetBytes(value);
+			return DataCodec.BinaryHelpers.Utf8GetBytes((string)value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -157,7 +157,7 @@ namespace UserPropertyPackets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object EncodeString(object value)
 		{
-			return DataCodec.BinaryHelpers.ParseHexString(value);
+			return DataCodec.BinaryHelpers.ParseHexString((string)value);
 		}
 	}
 }

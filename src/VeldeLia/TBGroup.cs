@@ -9,6 +9,8 @@ namespace VeldeLia
     {
         public string ID { get; set; }
         public string Name { get; set; }
+        public string Announce { get; set; }
+        public System.Collections.Generic.List<string> MemberList { get; set; }
 
         public ESBasic.Parameter<string, string> GetIDName()
         {

@@ -52,6 +52,11 @@ namespace Wire
             return (IBufferChunk)this._header;
         }
 
+        public IBufferChunk GetHead()
+        {
+            return (IBufferChunk)this._header;
+        }
+
         public void SetRequestSerializeHeader(IBufferChunk header)
         {
             this._header = header;

@@ -1,5 +1,6 @@
 // Stands in for PaintFramework.Application's ImagePartSelecter: shows a picture scaled to fit and
-// a square frame (side set by Initialize) that the user drags over the part to keep.
+// a square frame (side set by Initialize) that the user drags over the part to keep; ImageSelected
+// hands over that part whenever a picture is set or the frame is let go.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -13,6 +14,8 @@ namespace PaintFramework.Application
         private Point frameCenter = new Point(-1, -1);
         private Point? dragFrom;
 
+        public event ESBasic.CbGeneric<Bitmap> ImageSelected;
+
         public void Initialize(int frameLength)
         {
             this.frameLength = Math.Max(1, frameLength);
@@ -24,6 +27,7 @@ namespace PaintFramework.Application
             source = image;
             frameCenter = new Point(-1, -1);
             Invalidate();
+            RaiseImageSelected();
         }
 
         // Designer set-up, run by the subclass's constructor.
@@ -84,7 +88,30 @@ namespace PaintFramework.Application
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            dragFrom = null;
+            if (dragFrom.HasValue)
+            {
+                dragFrom = null;
+                RaiseImageSelected();
+            }
+        }
+
+        // The part of the picture under the frame, at the picture's own resolution.
+        private void RaiseImageSelected()
+        {
+            Rectangle image = ImageBounds();
+            if (source == null || ImageSelected == null || image.Width == 0 || image.Height == 0)
+            {
+                return;
+            }
+            Rectangle frame = Frame();
+            float scale = (float)source.Width / image.Width;
+            Rectangle part = new Rectangle((int)((frame.X - image.X) * scale), (int)((frame.Y - image.Y) * scale), Math.Max(1, (int)(frame.Width * scale)), Math.Max(1, (int)(frame.Height * scale)));
+            Bitmap bitmap = new Bitmap(part.Width, part.Height);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.DrawImage(source, new Rectangle(0, 0, part.Width, part.Height), part, GraphicsUnit.Pixel);
+            }
+            ImageSelected(bitmap);
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -83,7 +83,7 @@ namespace App.ChatClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ResolveCachedItem(object key)
         {
-            return ClientCore.ClientState.GetCachedItem(key);
+            return ClientCore.ClientState.GetHeadIcon(key);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object LoadCachedList()

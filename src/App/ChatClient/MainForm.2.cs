@@ -120,7 +120,7 @@ namespace App.ChatClient
 						AppUpdater.UpdateForm updateForm = new AppUpdater.UpdateForm(checker);
 						SetUpdateState(updateForm, GetHState(response));
 						ProcessUpdateAction(updateForm, Actions.FormShowMode.Dialog);
-						SetDocumentText(updateForm.whatsNewBrowser, GetWhatsNewHtml(response));
+						SetDocumentText(updateForm.webBrowserNotes, GetWhatsNewHtml(response));
 						ShowDialogForm(updateForm);
 					}
 					return;

@@ -187,7 +187,7 @@ namespace App.ChatClient
             // cleared.
             try
             {
-                ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).SetCurrentRoom(null);
+                ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).SetCurrentSubRoom(null);
                 SendMainWindowText(GetCurrentEngine(), FormatText(Resources3.StringTable.GetString(36504), message));
             }
             catch
@@ -309,7 +309,7 @@ namespace App.ChatClient
             AddRoomToWindow(GetCurrentEngine(), null);
             SetCurrentBelongRoom(GetEngineSessionId(GetCurrentEngine()), null);
             ApplyUserPowerInfo(GetCurrentEngine(), null);
-            ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).SetCurrentRoom(null);
+            ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).SetCurrentSubRoom(null);
             // This is registered as an error callback. The panel update is passed to
             // BeginInvokeOnControl for this form instead of running inline.
             BeginInvokeOnControl(this, new ThreadStart(UpdatePanelVisibility));
@@ -322,7 +322,7 @@ namespace App.ChatClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnClosed(EventArgs e)
         {
-            ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).RemoveDataCallback(new CbGeneric<string, int, byte[]>(ReleaseResources));
+            ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).Calmia4E45(new CbGeneric<string, int, byte[]>(ReleaseResources));
             ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).RemoveStatusCallback(new CbGeneric<string, string>(LogPair));
             ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).RemoveErrorCallback(new CbGeneric<string, string>(HandleRoomReset));
             RemoveConnectionInterruptedHandler(GetEngineResult(GetCurrentEngine()), new CbGeneric(OnIdle));

@@ -249,12 +249,12 @@ namespace App.ChatClient
 
         internal static void SetUpdateState(object a, UpdateHState b)
         {
-            ((UpdateForm)a).SsuqiS2P8Yw(b);
+            ((UpdateForm)a).UpdateState = b;
         }
 
         internal static void ProcessUpdateAction(object a, FormShowMode b)
         {
-            ((UpdateForm)a).msnqiQqSTU0(b);
+            ((UpdateForm)a).ShowMode = b;
         }
 
         internal static object GetWhatsNewHtml(object a)

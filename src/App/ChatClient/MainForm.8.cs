@@ -90,7 +90,7 @@ namespace App.ChatClient
         /// back.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetCancelFlag(object a, bool b) { ((System.ComponentModel.CancelEventArgs)a).Cancel = b; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void InvokeMainWindowAction(object a) { ((RoomCommands.RoomCommandHandler)a).AicrL0VOjO(); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void InvokeMainWindowAction(object a) { ((RoomCommands.RoomCommandHandler)a).Logout(); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void RaiseClosingCancelable(object a, object b) { ((MainForm)a).BaseOnClosing((System.ComponentModel.CancelEventArgs)b); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static bool GetSystemSettingFlag(object a) { return ((SystemSettings)a).ZHengPing; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetControlWidth(object a, int b) { ((Control)a).Width = b; }

@@ -949,7 +949,17 @@ namespace App.ChatListSkin
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void BroadcastBlobToGroup(object outter, object groupID, int broadcastType, object content, int fragmentSize, object handler, object state)
         {
-            ((IGroupOutter)outter).BroadcastBlob((string)groupID, broadcastType, (byte[])content, fragmentSize, (ResultHandler)handler, state);
+            // The group outter sends all fragments before it returns; the handler hears the outcome.
+            try
+            {
+                ((IGroupOutter)outter).BroadcastBlob((string)groupID, broadcastType, (byte[])content, fragmentSize);
+            }
+            catch
+            {
+                ((ResultHandler)handler)(false, state);
+                return;
+            }
+            ((ResultHandler)handler)(true, state);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

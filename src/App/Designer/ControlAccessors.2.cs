@@ -19,7 +19,7 @@ namespace App.Designer
                 if (this.CurrentTask() == null) return;
                 if (this.IsDisputed())
                 {
-                    TaskState state = this.CurrentTask().State;
+                    TaskState state = this.CurrentTask().TaskState;
                     switch (state)
                     {
                         case TaskState.Working:
@@ -27,7 +27,7 @@ namespace App.Designer
                             // and the prompt still appears. Example: delivered 90 seconds ago
                             // gives 1.5, which is under 2, so the user must answer Yes to
                             // continue.
-                            TimeSpan timeSpan = DateTime.Now - this.CurrentTask().DeliverTime;
+                            TimeSpan timeSpan = DateTime.Now - this.CurrentTask().LastUpdateTime;
                             if (timeSpan.TotalMinutes < 2)
                             {
                                 if (MessageBox.Show("于收货确认后 2 分钟内，您不可确认收货。这是为了防止任务超时不能投诉卖家，确定直接确认收货吗？", "提醒", MessageBoxButtons.YesNo) != DialogResult.Yes)
@@ -37,10 +37,10 @@ namespace App.Designer
                             }
                             // This is reached either when 2 or more minutes have passed or when
                             // the user answered Yes.
-                            this.CurrentTask().SetState(TaskState.BuyerPayed);
+                            this.CurrentTask().TaskState = TaskState.BuyerPayed;
                             break;
                         case TaskState.SelerSended:
-                            this.CurrentTask().SetState(TaskState.BuyerSign);
+                            this.CurrentTask().TaskState = TaskState.BuyerSign;
                             break;
                         default:
                             return;
@@ -48,17 +48,17 @@ namespace App.Designer
                 }
                 else
                 {
-                    TaskState state = this.CurrentTask().State;
+                    TaskState state = this.CurrentTask().TaskState;
                     switch (state)
                     {
                         case TaskState.BuyerApplyCancel:
-                            this.CurrentTask().SetState(TaskState.SellerAgree);
+                            this.CurrentTask().TaskState = TaskState.SellerAgree;
                             break;
                         case TaskState.BuyerPayed:
-                            this.CurrentTask().SetState(TaskState.SelerSended);
+                            this.CurrentTask().TaskState = TaskState.SelerSended;
                             break;
                         case TaskState.BuyerSign:
-                            this.CurrentTask().SetState(TaskState.Success);
+                            this.CurrentTask().TaskState = TaskState.Success;
                             break;
                         default:
                             return;
@@ -68,7 +68,7 @@ namespace App.Designer
                 // This is reached only after a case called SetState. Every failure in the try
                 // block, including this call, is caught below and shown as the full exception text
                 // rather than thrown.
-                this.GetSession().UpdateTaskFromServer(this.CurrentTask());
+                this.GetSession().LogTask(this.CurrentTask());
             }
             catch (Exception x)
             {
@@ -82,7 +82,7 @@ namespace App.Designer
             NotificationHost.TaskReleaseForm form = new NotificationHost.TaskReleaseForm();
             try
             {
-                form.Initialize(this.CurrentTask().Order);
+                form.SessionId = this.CurrentTask().ReleaseTaskID;
                 // ShowDialog hides the form on close instead of disposing it, so the finally block
                 // releases it.
                 form.ShowDialog();
@@ -104,15 +104,15 @@ namespace App.Designer
             VeldeLia.DisputeTask task = null;
             if (this.IsDisputed())
             {
-                TaskState state = this.CurrentTask().State;
+                TaskState state = this.CurrentTask().TaskState;
                 switch (state)
                 {
                     // In the disputed branch, Working is handled by a state change alone. It
                     // returns early and no DisputeTask is saved.
                     case TaskState.Working:
                         if (MessageBox.Show("任务未支付，确定申请异议吗？", "提醒", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-                        this.CurrentTask().SetState(TaskState.BuyerApplyCancel);
-                        this.GetSession().UpdateTaskFromServer(this.CurrentTask());
+                        this.CurrentTask().TaskState = TaskState.BuyerApplyCancel;
+                        this.GetSession().LogTask(this.CurrentTask());
                         return;
                     // These states are terminal or already cancelling, so no dispute record is
                     // created. States not listed here, such as BuyerPayed and BuyerSign, fall
@@ -127,19 +127,19 @@ namespace App.Designer
 
                 if (MessageBox.Show("确定申请异议吗？", "提醒", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
                 task = new VeldeLia.DisputeTask();
-                task.RespondMemberID = this.GetCurrentUser().MemberID;
+                task.BuyerID = this.GetCurrentUser().UserID;
                 // The time comes from the server rather than the local clock, so the two parties'
                 // records share one time base.
-                task.RespondTime = this.GetSession().Server.GetNetDateTime();
+                task.CreateTime = RoomCommands.RoomCommandHandler.GetCurrentTime();
                 // The disputed branch fills the Respond fields and RespondState. The other branch
                 // fills the Apply fields and State, so each side writes only its own half of the
                 // record.
-                task.RespondState = VeldeLia.DisputeTaskState.ApplyCancel;
-                task.TaskID = this.CurrentTask().ID;
+                task.BuyerState = VeldeLia.DisputeTaskState.ApplyCancel;
+                task.TaskID = this.CurrentTask().TaskID;
             }
             else
             {
-                TaskState state = this.CurrentTask().State;
+                TaskState state = this.CurrentTask().TaskState;
                 switch (state)
                 {
                     case TaskState.BuyerApplyCancel:
@@ -152,15 +152,15 @@ namespace App.Designer
 
                 if (MessageBox.Show("确定申请异议吗？", "提醒", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
                 task = new VeldeLia.DisputeTask();
-                task.ApplyMemberID = this.GetCurrentUser().MemberID;
-                task.ApplyTime = this.GetSession().Server.GetNetDateTime();
-                task.State = VeldeLia.DisputeTaskState.ApplyCancel;
-                task.TaskID = this.CurrentTask().ID;
+                task.SelerID = this.GetCurrentUser().UserID;
+                task.CreateTime = RoomCommands.RoomCommandHandler.GetCurrentTime();
+                task.SelerState = VeldeLia.DisputeTaskState.ApplyCancel;
+                task.TaskID = this.CurrentTask().TaskID;
             }
 
             // Both branches reach this line only after the user confirmed and task was assigned,
             // so task is never null here.
-            this.GetSession().SaveObject(typeof(VeldeLia.DisputeTask), task, 559);
+            this.GetSession().SendSerialized(typeof(VeldeLia.DisputeTask), task, 559);
             LocalMessageBox.Show(Resources3.StringTable.GetString(142782));
         }
 
@@ -178,7 +178,7 @@ namespace App.Designer
                 this.ReleaseButton.Enabled = true;
                 this.DisputeButton.Enabled = false;
                 this.RefreshButton.Enabled = true;
-                TaskState state = this.CurrentTask().State;
+                TaskState state = this.CurrentTask().TaskState;
                 // A state without a case keeps the defaults above and leaves ActionButton's
                 // Enabled value and Text unchanged.
                 switch (state)
@@ -229,7 +229,7 @@ namespace App.Designer
                 this.ReleaseButton.Enabled = false;
                 this.DisputeButton.Enabled = true;
                 this.RefreshButton.Enabled = false;
-                TaskState state = this.CurrentTask().State;
+                TaskState state = this.CurrentTask().TaskState;
                 switch (state)
                 {
                     case TaskState.Working:

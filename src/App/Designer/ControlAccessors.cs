@@ -53,6 +53,105 @@ namespace App.Designer
         private Task selectedTask;
         private bool isDisputed;
 
+        public ControlAccessors()
+        {
+            InitializeComponent();
+            // Task pages (570) and task changes (571) come back through the room handler; Dispose
+            // removes this listener.
+            GetSession().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(ImportTaskPage));
+        }
+
+        // The designer part is lost: the query row (dates, key, first/previous/next page), the task
+        // grid whose action column opens the task menu, and a row of task-step buttons.
+        private void InitializeComponent()
+        {
+            System.ComponentModel.Container container = new System.ComponentModel.Container();
+            this.ownedResource = container;
+            this.startDateBox = new DateTimePicker();
+            this.endDateBox = new DateTimePicker();
+            this.reportTitle = new ComboBox();
+            this.refreshButton = new Button();
+            this.prevButton = new Button();
+            this.nextButton = new Button();
+            this.gridDataSource = new DataGridView();
+            this.PayButton = new Button();
+            this.ConfirmButton = new Button();
+            this.ActionButton = new Button();
+            this.SignButton = new Button();
+            this.ReleaseButton = new Button();
+            this.DisputeButton = new Button();
+            this.RefreshButton = new Button();
+            ContextMenuStrip menu = new ContextMenuStrip(container);
+            this.sourceOwner = menu;
+            this.SuspendLayout();
+
+            int x = 4;
+            foreach (Control c in new Control[] { this.startDateBox, this.endDateBox, this.reportTitle, this.refreshButton, this.prevButton, this.nextButton })
+            {
+                c.Location = new System.Drawing.Point(x, 6);
+                c.Width = c is Button ? 90 : 140;
+                this.Controls.Add(c);
+                x += c.Width + 6;
+            }
+
+            this.gridDataSource.Location = new System.Drawing.Point(4, 40);
+            this.gridDataSource.Size = new System.Drawing.Size(940, 380);
+            this.gridDataSource.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.gridDataSource.AllowUserToAddRows = false;
+            this.gridDataSource.AllowUserToDeleteRows = false;
+            this.gridDataSource.ReadOnly = true;
+            this.gridDataSource.RowHeadersVisible = false;
+            this.gridDataSource.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            // The seven columns CreateTaskRow fills, named after the task members they show.
+            foreach (string name in new string[] { "TBAccount", "ShopPrice", "Money", "CreateTime", "LastUpdateTime", "TaskState", "Action" })
+            {
+                this.gridDataSource.Columns.Add(name, name);
+            }
+            this.Controls.Add(this.gridDataSource);
+
+            x = 4;
+            foreach (Button b in new Button[] { this.PayButton, this.ConfirmButton, this.ActionButton, this.SignButton, this.ReleaseButton, this.DisputeButton, this.RefreshButton })
+            {
+                b.Location = new System.Drawing.Point(x, 428);
+                b.Size = new System.Drawing.Size(120, 28);
+                b.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+                this.Controls.Add(b);
+                x += 126;
+            }
+
+            // The task menu of a row: its handlers named after what they do.
+            menu.Items.Add("ExportSelectedTask", null, new EventHandler(this.ExportSelectedTask));
+            menu.Items.Add("NotifyHandshake", null, new EventHandler(this.OnNotifyHandshake));
+            menu.Items.Add("EditChatContent", null, new EventHandler(this.OnEditChatContent));
+            menu.Items.Add("RefreshStatusRetry", null, new EventHandler(this.OnRefreshStatusRetry));
+            // The step buttons follow the current task's state each time its menu opens.
+            menu.Opening += new System.ComponentModel.CancelEventHandler(this.OnWorkspaceClosing);
+
+            this.refreshButton.Click += new EventHandler(this.ShowFirstPage);
+            this.prevButton.Click += new EventHandler(this.ShowPreviousPage);
+            this.nextButton.Click += new EventHandler(this.ShowNextPage);
+            this.gridDataSource.CellClick += new DataGridViewCellEventHandler(this.OnGridCellClick);
+            this.PayButton.Click += new EventHandler(this.OnPlatformChanged);
+            this.ConfirmButton.Click += new EventHandler(this.OnTaskStateChanged);
+            this.ActionButton.Click += new EventHandler(this.HandleTaskStateChange);
+            this.SignButton.Click += new EventHandler(this.OnSendChatMessage);
+            this.ReleaseButton.Click += new EventHandler(this.SendTaskNotification);
+            this.DisputeButton.Click += new EventHandler(this.HandleDisputeFlow);
+            this.RefreshButton.Click += new EventHandler(this.OnRefreshStatus);
+
+            // Each control is named after its field; buttons show that name.
+            foreach (System.Reflection.FieldInfo f in typeof(ControlAccessors).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+            {
+                Control c = f.GetValue(this) as Control;
+                if (c == null) continue;
+                c.Name = f.Name;
+                if (c is ButtonBase) c.Text = f.Name;
+            }
+            this.Name = "ControlAccessors";
+            this.Size = new System.Drawing.Size(950, 462);
+            this.ResumeLayout(false);
+        }
+
         [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
         private static extern bool SetForegroundWindow(IntPtr hWnd);
 
@@ -155,8 +254,8 @@ namespace App.Designer
                 // seller and buyer nicks.
                 if (t.TaskState == TaskState.ForceCancel || t.TaskState == TaskState.SellerAgree)
                 {
-                    ClientState.LocalDataDir.Remove(t.SellerNick);
-                    ClientState.LocalDataDir.Remove(t.BuyerNick);
+                    ((App.ChatClient.MainForm)ClientState.LocalDataDir).CloseChatForm(t.SelerID);
+                    ((App.ChatClient.MainForm)ClientState.LocalDataDir).CloseChatForm(t.BuyerID);
                 }
                 GetSession().GetSecondaryTaskList().Add(t);
 
@@ -190,7 +289,7 @@ namespace App.Designer
                     {
                         // Column 5 is the state column, the same one CreateTaskRow fills. The Tag
                         // is replaced so later reads see the new task.
-                        gridDataSource.Rows[i].Cells[5].Value = t.StateText;
+                        gridDataSource.Rows[i].Cells[5].Value = t.GetTaskStateStr();
                         gridDataSource.Rows[i].Tag = t;
                         bAlreadyComplete = true;
                         TaskNotice updatedNotice = new TaskNotice();
@@ -206,9 +305,9 @@ namespace App.Designer
                 // normal view.
                 if (!bAlreadyComplete)
                 {
-                    string nick = GetCurrentUser().Nick;
-                    bool showAsSeller = t.SellerNick == nick && IsDisputed();
-                    bool showAsBuyer = t.BuyerNick == nick && !IsDisputed();
+                    string nick = GetCurrentUser().UserID;
+                    bool showAsSeller = t.SelerID == nick && IsDisputed();
+                    bool showAsBuyer = t.BuyerID == nick && !IsDisputed();
                     if (showAsSeller || showAsBuyer)
                     {
                         DataGridViewRow row = CreateTaskRow(t);
@@ -223,6 +322,25 @@ namespace App.Designer
 
             }
 
+        }
+
+        /// <summary>A finished task has left the grid: the notice only brings the panel forward.</summary>
+        private void OnFinishedNoticeClick(object sender, EventArgs e)
+        {
+            ActivateForm();
+        }
+
+        /// <summary>Brings the panel forward and makes the notice's task the current one, its row selected.</summary>
+        private void OnUpdatedNoticeClick(object sender, EventArgs e)
+        {
+            ActivateForm();
+            Task t = ((TaskNotice)sender).Task;
+            SetCurrentTask(t);
+            foreach (DataGridViewRow row in gridDataSource.Rows)
+            {
+                Task old = row.Tag as Task;
+                row.Selected = old != null && t != null && old.TaskID == t.TaskID;
+            }
         }
 
         public void FillTaskGrid(TaskPage page)
@@ -269,14 +387,14 @@ namespace App.Designer
             // CreateCells gives the row the grid's column layout. The grid needs at least seven
             // columns for the cell writes below.
             row.CreateCells(gridDataSource);
-            row.Cells[0].Value = task.Title;
-            decimal amount = task.Amount;
+            row.Cells[0].Value = task.TBAccount;
+            decimal amount = task.ShopPrice;
             row.Cells[1].Value = amount.ToString();
             // The third column shows deposit and compensation as one sum.
-            row.Cells[2].Value = (task.Deposit + task.Compensation).ToString();
+            row.Cells[2].Value = (task.Money + task.AddedMoney).ToString();
             row.Cells[3].Value = task.CreateTime.ToString();
-            row.Cells[4].Value = task.UpdateTime.ToString();
-            row.Cells[5].Value = task.StateText;
+            row.Cells[4].Value = task.LastUpdateTime.ToString();
+            row.Cells[5].Value = task.GetTaskStateStr();
             row.Cells[6].Value = StringTable.GetString(15128);
             row.Tag = task;
             return row;

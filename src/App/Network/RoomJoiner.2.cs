@@ -1,5 +1,5 @@
 using App.Sessions;
-using BodyPackets;
+using BodyPacket = TextPackets2.TextPacket;
 using Cryptography;
 using JoinRoomNetwork;
 using NickPackets;
@@ -96,7 +96,7 @@ namespace App.Network
                         this.SetMessageBody2(body, StringTable.GetString(110414));
                         this.ProcessEvent(this.GetBuffer(this.GetJob()), body);
 
-                        addfokHHq39yr41TBoQ.JoinNoticePacket notice = new addfokHHq39yr41TBoQ.JoinNoticePacket(this.GetJob());
+                        addfokHHq39yr41TBoQ.HallQueryPacket notice = new addfokHHq39yr41TBoQ.HallQueryPacket(this.GetJob());
                         this.ProcessEvent(this.GetBuffer(this.GetJob()), notice);
 
                         body = new BodyPacket(this.GetJob(), (QQCommand)12804);

@@ -8,9 +8,9 @@ using System.Net.Sockets;
 using QQRobot;
 using QQRobot.Packets.QTalk.Out;
 using BinaryStreams;
-using BodyPackets;
+using BodyPacket = TextPackets2.TextPacket;
 using JoinRoomNetwork;
-using LoginPackets;
+using RYq1pibsiqrkeFRqRCD;
 using UserPropertyPackets;
 using StringTable = Resources3.StringTable;
 

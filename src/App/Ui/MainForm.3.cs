@@ -184,5 +184,459 @@ namespace App.Ui
             // True only when GetRandomNumber returns 0.
             return GetRandomNumber(random, 2) == 0;
         }
+
+        // The round's threads and table drawing are lost; what follows is rebuilt from the handlers,
+        // fields and proxies that use them. The round is played on this window: this client's hand
+        // against the two other hands, which the computer plays with SequenceBuilder (leads) and
+        // the pattern matchers (answers). Nothing of a round goes over the network.
+
+        /// <summary>The round's main thread: shows the hands, runs the bidding thread, then lets the
+        /// seats play in turn, from the bid's winner, until a hand is empty, and shows the result.</summary>
+        private void RunStateMachine()
+        {
+            System.Threading.Thread.CurrentThread.IsBackground = true;
+            OnUi(delegate { ShowHands(); });
+            StartThread(progressBar);
+            WaitForThread(progressBar);
+            WorkflowRunner seat = IsReadyFlag(dataSource) ? dataSource : IsReadyFlag(dealerCards) ? dealerCards : alphabet;
+            while (true)
+            {
+                OnUi(delegate { RefreshLayout(ReadTotalCount(seat)); });
+                if (seat == alphabet && !isDirty)
+                {
+                    // This client's turn: the play buttons show (no pass when it leads), and the
+                    // play or the pass resumes this thread.
+                    bool lead = retryCount == 2 || !isLoaded2;
+                    InvokeOnUiThread(commandTarget, lead ? memberName : matchTimer, new object[] { true });
+                    SuspendThread(System.Threading.Thread.CurrentThread);
+                }
+                else
+                {
+                    DelayMilliseconds(700);
+                    OnUi(delegate { PlaySeat(seat); });
+                }
+                if (GetListLength(ReadNextItem(seat)) == 0)
+                {
+                    break;
+                }
+                seat = NextSeat(seat);
+            }
+            OnUi(delegate { BuildSummary(); });
+        }
+
+        /// <summary>The bidding thread: from this client each seat bids once, higher than the bid
+        /// before, or passes; a bid of 3 ends it. This client bids with the bid buttons
+        /// (OnNextButtonClick resumes this thread), the other seats bid by chance. With no bid this
+        /// client takes the round at 1.</summary>
+        private void RunProgressLoop()
+        {
+            System.Threading.Thread.CurrentThread.IsBackground = true;
+            int best = 0;
+            WorkflowRunner lord = null;
+            WorkflowRunner seat = alphabet;
+            for (int turn = 0; turn < 3 && best < 3; turn++)
+            {
+                int bid = 0;
+                OnUi(delegate { RefreshLayout(ReadTotalCount(seat)); });
+                if (seat == alphabet)
+                {
+                    isLoaded = false;
+                    InvokeOnUiThread(commandTarget, chatInput, new object[] { true });
+                    SuspendThread(System.Threading.Thread.CurrentThread);
+                    if (isLoaded)
+                    {
+                        bid = ReadCounterCapacity(configValue);
+                    }
+                }
+                else
+                {
+                    DelayMilliseconds(700);
+                    if (TryShuffle(seat))
+                    {
+                        bid = best + 1;
+                    }
+                }
+                bool taken = bid > best;
+                if (taken)
+                {
+                    best = bid;
+                    lord = seat;
+                }
+                WorkflowRunner bidder = seat;
+                object text = taken ? GetCaptionText(bid == 1 ? flagOne : bid == 2 ? flagTwo : flagThree) : Resources3.StringTable.GetString(0x6e46);
+                OnUi(delegate { SetCaptionText(SeatLabel(bidder), text); });
+                seat = NextSeat(seat);
+            }
+            if (lord == null)
+            {
+                lord = alphabet;
+                best = 1;
+            }
+            WorkflowRunner winner = lord;
+            OnUi(delegate { TakeBid(winner, best); });
+        }
+
+        /// <summary>Turns this client's cards face up at the bottom and stacks the other hands at
+        /// their sides.</summary>
+        private void ShowHands()
+        {
+            foreach (object id in (ArrayList)ReadNextItem(alphabet))
+            {
+                PictureBox card = cardControls[(int)id];
+                ApplySizeValue(card, new Size(80, 120));
+                ApplyBackgroundImage(card, ReadCurrentPacket(((object[])cardData)[(int)id]));
+                SetTopPosition(card, 565);
+            }
+            PlaceCards(alphabet, 460);
+            foreach (object id in (ArrayList)ReadNextItem(dataSource))
+            {
+                SetLeftPosition(cardControls[(int)id], 690);
+            }
+            foreach (object id in (ArrayList)ReadNextItem(dealerCards))
+            {
+                SetLeftPosition(cardControls[(int)id], 18);
+            }
+            PlaceCards(dataSource, 0);
+            PlaceCards(dealerCards, 0);
+            SetCaptionText(dateLabel, "");
+            SetCaptionText(gLagtR7Z5q, "");
+            SetCaptionText(statusLabel, "");
+        }
+
+        /// <summary>The bid's winner takes the three kept cards and leads; the play starts.</summary>
+        private void TakeBid(WorkflowRunner lord, int scale)
+        {
+            ApplyTableIndex(configValue, scale);
+            SetCaptionText(bidCache, ConcatTwoObjects(Resources3.StringTable.GetString(28530), (object)ReadCounterCapacity(configValue)));
+            SetCaptionText(bidSlot, ReadHolderValue(LoadDataItems(lord)));
+            SetActiveFlag(lord, true);
+            ConfigureCards(lord);
+            ApplyBackgroundImage(lord == alphabet ? footerLabel : lord == dataSource ? headerLabel : labelCache, CreateDefaultSource());
+            isBidding = true;
+            isBusy = true;
+            isBusy2 = true;
+        }
+
+        /// <summary>A computer move for the seat (or for this client while the toggle is on): a lead
+        /// is the play SequenceBuilder picks from the hand; an answer is the first of the matcher's
+        /// candidates that beats the play before it; with none the seat passes.</summary>
+        private void PlaySeat(WorkflowRunner seat)
+        {
+            ArrayList play = null;
+            if (retryCount == 2 || !isLoaded2)
+            {
+                ClearList(ReadLastItem(dataSource));
+                ClearList(ReadLastItem(alphabet));
+                ClearList(ReadLastItem(dealerCards));
+                try
+                {
+                    play = (ArrayList)ResolvePlayers(randomSource, CloneList(ReadPendingItem(seat)));
+                }
+                catch (Exception)
+                {
+                    // A hand the picker cannot read leads with its lowest card below.
+                    play = null;
+                }
+                if (play == null || GetListLength(play) == 0 || !Holds(seat, play) || !ContainsPlayers(bitReader, play))
+                {
+                    // The lowest card alone always makes a lead.
+                    int[] values = (int[])ReorderList(arrayReader, ReadPendingItem(seat));
+                    play = new ArrayList();
+                    AppendToList(play, (object)values[0]);
+                    ContainsPlayers(bitReader, play);
+                }
+            }
+            else
+            {
+                ArrayList plays;
+                try
+                {
+                    plays = FindPlays((ArrayList)ProcessMergedBatch(arrayReader, ReadSessionCount(bitReader), ReadLastItem(seat), ReadPendingItem(seat)), seat);
+                }
+                catch (Exception)
+                {
+                    // A play the matcher cannot answer is passed.
+                    plays = new ArrayList();
+                }
+                if (GetListLength(plays) > 0)
+                {
+                    play = (ArrayList)GetListItem(plays, 0);
+                    ContainsPlayers(bitReader, play);
+                }
+            }
+            if (play == null)
+            {
+                PassSeat(seat);
+                return;
+            }
+            retryCount = 0;
+            ClearList(ReadLastItem(NextSeat(seat)));
+            offsetY -= GetListLength(play) * 9;
+            DrawCellRow(seat, (int[])ProcessBatch(arrayReader, play));
+            RenderFooter();
+            offsetY = 109;
+        }
+
+        /// <summary>The same as HandleLoad for a computer seat: the play to beat goes on to the next seat.</summary>
+        private void PassSeat(WorkflowRunner seat)
+        {
+            retryCount++;
+            WorkflowRunner next = NextSeat(seat);
+            ClearList(ReadLastItem(next));
+            LoadPlayers(next, CloneList(ReadLastItem(seat)));
+            ClearList(ReadLastItem(seat));
+            SetCaptionText(SeatLabel(seat), Resources3.StringTable.GetString(0x6e46));
+        }
+
+        /// <summary>Moves the played cards (by value; this client's raised cards first) from the
+        /// seat's hand to its row on the table, face up, hides the seat's previous row, and hands the
+        /// play on as the one the next seat has to beat. A bomb or rocket doubles the stake.</summary>
+        private void DrawCellRow(WorkflowRunner runner, int[] values)
+        {
+            ArrayList hand = (ArrayList)ReadNextItem(runner);
+            ArrayList shown = runner.GetShown();
+            foreach (object id in shown)
+            {
+                SetVisibility(cardControls[(int)id], false);
+            }
+            ClearList(shown);
+            int left = offsetY + (ReadTotalCount(runner) == 1 ? 451 : ReadTotalCount(runner) == 2 ? 281 : 111);
+            int top = ReadTotalCount(runner) == 2 ? 400 : 290;
+            ArrayList played = new ArrayList();
+            foreach (int value in values)
+            {
+                int at = -1;
+                for (int i = 0; i < GetListLength(hand); i++)
+                {
+                    if (ReadSlotCount(((object[])cardData)[(int)GetListItem(hand, i)]) != value)
+                    {
+                        continue;
+                    }
+                    if (at == -1 || GetTopPosition(cardControls[(int)GetListItem(hand, i)]) == 545)
+                    {
+                        at = i;
+                    }
+                }
+                if (at == -1)
+                {
+                    continue;
+                }
+                int card = (int)GetListItem(hand, at);
+                hand.RemoveAt(at);
+                ((ArrayList)ReadPendingItem(runner)).Remove(value);
+                PictureBox picture = cardControls[card];
+                picture.Click -= new EventHandler(UpdatePictureState);
+                ApplyBackgroundImage(picture, ReadCurrentPacket(((object[])cardData)[card]));
+                ApplyLayoutRect(picture, left, top, 65, 100);
+                SetVisibility(picture, true);
+                MoveControlToFront(picture);
+                AppendToList(shown, (object)card);
+                AppendToList(runner.GetPlayed(), (object)card);
+                AppendToList(played, (object)value);
+                left += 18;
+            }
+            LoadPlayers(NextSeat(runner), played);
+            isLoaded2 = true;
+            SetCaptionText(SeatLabel(runner), "");
+            if (ReadSessionCount(bitReader) == 61 || ReadSessionCount(bitReader) == 62)
+            {
+                AdvanceCounter(configValue, ReadHeaderLength(configValue) * 2);
+                SetCaptionText(multiplier, ConcatTwoObjects(Resources3.StringTable.GetString(28066), (object)ReadHeaderLength(configValue)));
+            }
+        }
+
+        /// <summary>Lays the hands out again after a play and shows how many cards each seat holds
+        /// (left, this client, right).</summary>
+        private void RenderFooter()
+        {
+            int count = GetListLength(ReadNextItem(alphabet));
+            int left = IsReadyFlag(alphabet) ? 490 - (20 - count) / 2 * 16 : 460 - (17 - count) / 2 * 16;
+            PlaceCards(alphabet, left);
+            PlaceCards(dataSource, 0);
+            PlaceCards(dealerCards, 0);
+            SetCaptionText(footerLabel2, string.Join(" ", new string[] { GetListLength(ReadNextItem(dealerCards)).ToString(), count.ToString(), GetListLength(ReadNextItem(dataSource)).ToString() }));
+        }
+
+        /// <summary>The hint: of the matcher's candidates that beat the play before, the one at
+        /// cursorIndex is raised in the hand (when raise is set); false when there is none left.</summary>
+        private bool ProcessBlocks(ArrayList candidates, WorkflowRunner runner, bool raise)
+        {
+            ArrayList plays = FindPlays(candidates, runner);
+            if (cursorIndex >= GetListLength(plays))
+            {
+                return false;
+            }
+            if (raise)
+            {
+                ArrayList ids = (ArrayList)CloneList(ReadNextItem(runner));
+                foreach (object id in ids)
+                {
+                    SetTopPosition(cardControls[(int)id], 565);
+                }
+                foreach (object value in (ArrayList)GetListItem(plays, cursorIndex))
+                {
+                    for (int i = 0; i < GetListLength(ids); i++)
+                    {
+                        if (ReadSlotCount(((object[])cardData)[(int)GetListItem(ids, i)]) == (int)value)
+                        {
+                            SetTopPosition(cardControls[(int)GetListItem(ids, i)], 545);
+                            ids.RemoveAt(i);
+                            break;
+                        }
+                    }
+                }
+            }
+            return true;
+        }
+
+        /// <summary>Every list of card values in the candidates, at any depth, that the seat holds
+        /// and that beats the play the seat has to beat, in the order found.</summary>
+        private ArrayList FindPlays(ArrayList candidates, WorkflowRunner runner)
+        {
+            ArrayList plays = new ArrayList();
+            if (candidates != null)
+            {
+                CollectPlays(candidates, runner, plays);
+            }
+            return plays;
+        }
+
+        private void CollectPlays(ArrayList list, WorkflowRunner runner, ArrayList plays)
+        {
+            bool values = GetListLength(list) > 0;
+            foreach (object item in list)
+            {
+                if (item is ArrayList)
+                {
+                    CollectPlays((ArrayList)item, runner, plays);
+                    values = false;
+                }
+                else if (!(item is int))
+                {
+                    values = false;
+                }
+            }
+            if (values && Holds(runner, list) && MergeListsWithIndex(arrayReader, ReadLastItem(runner), list, ReadSessionCount(bitReader)))
+            {
+                AppendToList(plays, list);
+            }
+        }
+
+        /// <summary>Whether the seat's hand holds every value of the play, as often as it occurs.</summary>
+        private bool Holds(WorkflowRunner runner, ArrayList play)
+        {
+            ArrayList rest = (ArrayList)CloneList(ReadPendingItem(runner));
+            foreach (object value in play)
+            {
+                if (!rest.Contains(value))
+                {
+                    return false;
+                }
+                rest.Remove(value);
+            }
+            return true;
+        }
+
+        /// <summary>The seat after the given one: this client, then the right seat, then the left seat.</summary>
+        private WorkflowRunner NextSeat(WorkflowRunner runner)
+        {
+            if (runner == alphabet)
+            {
+                return dataSource;
+            }
+            return runner == dataSource ? dealerCards : alphabet;
+        }
+
+        /// <summary>The label that shows the seat's bid or pass.</summary>
+        private Label SeatLabel(WorkflowRunner runner)
+        {
+            if (runner == alphabet)
+            {
+                return gLagtR7Z5q;
+            }
+            return runner == dataSource ? dateLabel : statusLabel;
+        }
+
+        private void OnUi(MethodInvoker method)
+        {
+            InvokeOnUiThread(commandTarget, method, new object[0]);
+        }
+
+        /// <summary>Shows or hides the bid buttons.</summary>
+        private void UpdateFlags(bool show)
+        {
+            SetVisibility(flagOne, show);
+            SetVisibility(flagTwo, show);
+            SetVisibility(flagThree, show);
+            SetVisibility(countSlot, show);
+        }
+
+        /// <summary>Shows or hides the play buttons for an answer: play, pass and hint.</summary>
+        private void UpdateHints(bool show)
+        {
+            SetVisibility(contextMenu, show);
+            SetVisibility(handSlot, show);
+            SetVisibility(scoreSlot, show);
+        }
+
+        /// <summary>Shows or hides the play buttons for a lead: play only.</summary>
+        private void UpdateProgress(bool show)
+        {
+            SetVisibility(contextMenu, show);
+            SetVisibility(handSlot, false);
+            SetVisibility(scoreSlot, false);
+        }
+
+        /// <summary>1 to 3: the turn marker goes to that seat; 0: it is hidden; 4: the round's
+        /// result (deckState) is shown.</summary>
+        private void RefreshLayout(int value)
+        {
+            if (value == 4)
+            {
+                RunDialog(deckState);
+                return;
+            }
+            SetVisibility(chatBufferSlot, value > 0);
+            if (value == 1)
+            {
+                ApplyLayoutRect(chatBufferSlot, 660, 240, 24, 24);
+            }
+            else if (value == 2)
+            {
+                ApplyLayoutRect(chatBufferSlot, 320, 515, 24, 24);
+            }
+            else if (value == 3)
+            {
+                ApplyLayoutRect(chatBufferSlot, 10, 240, 24, 24);
+            }
+        }
+
+        /// <summary>Ends the round's threads when the window closes; a thread waiting for this
+        /// client is resumed so that its abort can take effect.</summary>
+        private void WatchWorkerThread()
+        {
+            foreach (object worker in new object[] { cachedState, progressBar })
+            {
+                System.Threading.Thread thread = worker as System.Threading.Thread;
+                if (thread == null || !thread.IsAlive)
+                {
+                    continue;
+                }
+                try
+                {
+                    AbortThread(thread);
+                }
+                catch (Exception)
+                {
+                }
+                try
+                {
+                    ResumeWorker(thread);
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
     }
 }

@@ -212,7 +212,7 @@ namespace App.Ui
 
         internal static object ReadCurrentItem(object _PageView)
         {
-            return ((PageView)_PageView).GetCurrentItem();
+            return ((PageView)_PageView).GetLayout();
         }
 
         internal static int ReadStateCode(object _ListRow)
@@ -222,17 +222,17 @@ namespace App.Ui
 
         internal static void HandleUserEnter(object _DoudizhuSeatPanel, object _DDZUserItem)
         {
-            ((DoudizhuSeatPanel)_DoudizhuSeatPanel).HandleUserEnter((DDZUserItem)_DDZUserItem);
+            ((DoudizhuSeatPanel)_DoudizhuSeatPanel).User = (DDZUserItem)_DDZUserItem;
         }
 
         internal static void HandleIncomingPacket(object _DoudizhuSeatPanel, object _PageView)
         {
-            ((DoudizhuSeatPanel)_DoudizhuSeatPanel).HandleIncomingPacket((PageView)_PageView);
+            ((DoudizhuSeatPanel)_DoudizhuSeatPanel).View = (PageView)_PageView;
         }
 
         internal static void HandleTableUpdate(object _DoudizhuSeatPanel, object _DDZZhuoItem)
         {
-            ((DoudizhuSeatPanel)_DoudizhuSeatPanel).HandleTableUpdate((DDZZhuoItem)_DDZZhuoItem);
+            ((DoudizhuSeatPanel)_DoudizhuSeatPanel).Table = (DDZZhuoItem)_DDZZhuoItem;
         }
 
         internal static object CreateNewSession()
@@ -801,6 +801,51 @@ namespace App.Ui
         internal static void SetGridItem(object grid, int row, int column, object item)
         {
             ((Array)grid).SetValue(item, row, column);
+        }
+
+        internal static object LoadDataItems(object _WorkflowRunner)
+        {
+            return ((WorkflowRunner)_WorkflowRunner).GetPlayer();
+        }
+
+        internal static object ReadHolderValue(object _Player)
+        {
+            return ((OKrxPxIwG1xUDjy5ptX.CHUw9HITMskWIB2OUIF)_Player).Name;
+        }
+
+        internal static object ReadDataSource(object _WorkflowRunner)
+        {
+            return ((WorkflowRunner)_WorkflowRunner).GetPlayed();
+        }
+
+        internal static int ReadCounterTotal(object _Multiplier)
+        {
+            return ((Multiplier)_Multiplier).GetTotal();
+        }
+
+        internal static void SetCounterLimit(object _Multiplier, int total)
+        {
+            ((Multiplier)_Multiplier).SetTotal(total);
+        }
+
+        internal static void AdvanceCounter(object _Multiplier, int value)
+        {
+            ((Multiplier)_Multiplier).SetMultiplier(value);
+        }
+
+        internal static int ReadCounterIndex(object _Multiplier)
+        {
+            return ((Multiplier)_Multiplier).GetStake();
+        }
+
+        internal static int ReadCounterCapacity(object _Multiplier)
+        {
+            return ((Multiplier)_Multiplier).GetScale();
+        }
+
+        internal static bool MergeListsWithIndex(object _PatternMatcher, object previous, object current, int previousType)
+        {
+            return ((Batching.PatternMatcher)_PatternMatcher).MatchRule((ArrayList)previous, (ArrayList)current, previousType);
         }
 
         // base.OnClosed and base.Dispose, which a static proxy cannot reach.

@@ -20,12 +20,12 @@ namespace App.Ui
 		private DDZZhuoItem player;
 		private AutoResetEvent seatEvent = new AutoResetEvent(true);
 		private AutoResetEvent connectEvent = new AutoResetEvent(true);
-		private object cardControls;
+		private PictureBox[] cardControls;
 		private Multiplier configValue;
 		private object cardData;
-		private object dataSource;
-		private object alphabet;
-		private object dealerCards;
+		private Lists.WorkflowRunner dataSource;
+		private Lists.WorkflowRunner alphabet;
+		private Lists.WorkflowRunner dealerCards;
 		private object bitReader;
 		private object arrayReader;
 		private object cachedState;
@@ -52,52 +52,52 @@ namespace App.Ui
 		private int firstCount;
 		private int leadSeat;
 		private int thirdCount;
-		private object disposable;
+		private System.ComponentModel.IContainer disposable;
 		private object bottomCards;
-		private object multiplier;
-		private object bidCache;
+		private System.Windows.Forms.Label multiplier;
+		private System.Windows.Forms.Label bidCache;
 		private object seatCache;
-		private object cardCache;
+		private System.Windows.Forms.Label cardCache;
 		private object trickCache;
 		private object scoreCache;
 		private object chatCache;
-		private object inputCache;
-		private object headerLabel;
-		private object footerLabel;
-		private object labelCache;
-		private object deckCache;
-		private object outputPath;
+		private System.Windows.Forms.Button inputCache;
+		private System.Windows.Forms.Label headerLabel;
+		private System.Windows.Forms.Label footerLabel;
+		private System.Windows.Forms.Label labelCache;
+		private System.Windows.Forms.Button deckCache;
+		private TextBox outputPath;
 		private object roomCache;
-		private object sessionSlot;
-		private object seatSlot;
-		private object handSlot;
-		private object trickSlot;
-		private object scoreSlot;
-		private object chatSlot;
-		private object contextMenu;
-		private object flagOne;
-		private object flagTwo;
-		private object flagThree;
+		private System.Windows.Forms.Label sessionSlot;
+		private System.Windows.Forms.Button seatSlot;
+		private System.Windows.Forms.Button handSlot;
+		private System.Windows.Forms.Button trickSlot;
+		private System.Windows.Forms.Button scoreSlot;
+		private System.Windows.Forms.Button chatSlot;
+		private Panel contextMenu;
+		private System.Windows.Forms.Button flagOne;
+		private System.Windows.Forms.Button flagTwo;
+		private System.Windows.Forms.Button flagThree;
 		private object deckSlot;
-		private object bidSlot;
+		private System.Windows.Forms.Label bidSlot;
 		private object commandTarget;
-		private object statusSlot;
-		private object roomSlot;
-		private object dealSlot;
-		private object footerLabel2;
-		private object titleSlot;
-		private object hintLabel;
-		private object resultLabel;
-		private object dateLabel;
-		private object countSlot;
-		private object chatBufferSlot;
-		private object lobbySlot;
-		private object currentItem;
-		private object onUserChanged;
-		private object onUserJoined;
-		private object firstUserControl;
-		private object statusLabel;
-		private object gLagtR7Z5q;
+		private System.Windows.Forms.Button statusSlot;
+		private System.Windows.Forms.Button roomSlot;
+		private System.Windows.Forms.Label dealSlot;
+		private System.Windows.Forms.Label footerLabel2;
+		private System.Windows.Forms.Button titleSlot;
+		private System.Windows.Forms.Label hintLabel;
+		private System.Windows.Forms.Label resultLabel;
+		private System.Windows.Forms.Label dateLabel;
+		private System.Windows.Forms.Button countSlot;
+		private PictureBox chatBufferSlot;
+		private System.Windows.Forms.Timer lobbySlot;
+		private TextBox currentItem;
+		private DoudizhuTable.DoudizhuSeatPanel onUserChanged;
+		private DoudizhuTable.DoudizhuSeatPanel onUserJoined;
+		private DoudizhuTable.DoudizhuSeatPanel firstUserControl;
+		private System.Windows.Forms.Label statusLabel;
+		private System.Windows.Forms.Label gLagtR7Z5q;
 
 		[DllImport("user32.dll")]
 		public static extern bool FlashWindow(IntPtr hWnd, bool bInvert);
@@ -110,6 +110,162 @@ namespace App.Ui
 
 		[DllImport("user32.dll")]
 		public static extern uint DestroyCursor(IntPtr cursor);
+
+		// The designer part is lost: the three seat panels, the score and status labels, the start,
+		// bid and play buttons, the table chat (log, input, send) and the window's own buttons.
+		// Controls without a string of their own show their field's name.
+		private void InitializeComponent()
+		{
+			this.disposable = new System.ComponentModel.Container();
+			this.commandTarget = this;
+			this.firstUserControl = new DoudizhuTable.DoudizhuSeatPanel();
+			this.onUserJoined = new DoudizhuTable.DoudizhuSeatPanel();
+			this.onUserChanged = new DoudizhuTable.DoudizhuSeatPanel();
+			this.cardCache = new Label();
+			this.multiplier = new Label();
+			this.bidCache = new Label();
+			this.bidSlot = new Label();
+			this.footerLabel2 = new Label();
+			this.dealSlot = new Label();
+			this.dateLabel = new Label();
+			this.gLagtR7Z5q = new Label();
+			this.statusLabel = new Label();
+			this.headerLabel = new Label();
+			this.footerLabel = new Label();
+			this.labelCache = new Label();
+			this.sessionSlot = new Label();
+			this.hintLabel = new Label();
+			this.resultLabel = new Label();
+			this.chatBufferSlot = new PictureBox();
+			this.chatSlot = new Button();
+			this.flagOne = new Button();
+			this.flagTwo = new Button();
+			this.flagThree = new Button();
+			this.countSlot = new Button();
+			this.contextMenu = new Panel();
+			this.trickSlot = new Button();
+			this.handSlot = new Button();
+			this.scoreSlot = new Button();
+			this.seatSlot = new Button();
+			this.roomSlot = new Button();
+			this.titleSlot = new Button();
+			this.deckCache = new Button();
+			this.statusSlot = new Button();
+			this.inputCache = new Button();
+			this.currentItem = new TextBox();
+			this.outputPath = new TextBox();
+			this.lobbySlot = new System.Windows.Forms.Timer(this.disposable);
+			this.SuspendLayout();
+
+			// Each control is named after its field; labels and buttons show that name until the
+			// game writes their text.
+			foreach (System.Reflection.FieldInfo f in typeof(MainForm).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+			{
+				Control c = f.GetValue(this) as Control;
+				if (c == null || c == this) continue;
+				c.Name = f.Name;
+				if (c is Label || c is ButtonBase) c.Text = f.Name;
+			}
+			// The bid buttons carry the three texts OnNextButtonClick tells apart (bids 1, 2, 3).
+			this.flagOne.Text = Resources3.StringTable.GetString(28462);
+			this.flagTwo.Text = Resources3.StringTable.GetString(28484);
+			this.flagThree.Text = Resources3.StringTable.GetString(28506);
+			this.sessionSlot.Text = Resources3.StringTable.GetString(28324);
+			this.sessionSlot.ForeColor = System.Drawing.Color.Orange;
+
+			// Seats: left (index 0), this client (index 1, bottom), right (index 2).
+			this.Place(this.firstUserControl, 10, 60, 113, 151);
+			this.Place(this.onUserJoined, 10, 560, 113, 151);
+			this.Place(this.onUserChanged, 660, 60, 113, 151);
+			this.Place(this.cardCache, 10, 8, 130, 20);
+			this.Place(this.multiplier, 150, 8, 130, 20);
+			this.Place(this.bidCache, 290, 8, 130, 20);
+			this.Place(this.bidSlot, 430, 8, 130, 20);
+			this.Place(this.footerLabel2, 570, 8, 200, 20);
+			this.Place(this.dealSlot, 10, 32, 760, 20);
+			this.Place(this.statusLabel, 10, 215, 113, 20);
+			this.Place(this.gLagtR7Z5q, 350, 515, 120, 20);
+			this.Place(this.dateLabel, 660, 215, 113, 20);
+			this.Place(this.labelCache, 128, 60, 20, 20);
+			this.Place(this.footerLabel, 128, 560, 20, 20);
+			this.Place(this.headerLabel, 635, 60, 20, 20);
+			this.chatBufferSlot.BackgroundImageLayout = ImageLayout.Stretch;
+			this.chatBufferSlot.Visible = false;
+			this.Place(this.chatBufferSlot, 320, 515, 24, 24);
+			this.Place(this.chatSlot, 340, 300, 100, 32);
+
+			// Bidding: bid 1, 2, 3, or no bid.
+			int x = 240;
+			foreach (Button b in new Button[] { this.flagOne, this.flagTwo, this.flagThree, this.countSlot })
+			{
+				this.Place(b, x, 480, 85, 28);
+				b.Visible = false;
+				b.Click += new EventHandler(this.OnNextButtonClick);
+				x += 90;
+			}
+
+			// Playing: play the raised cards, pass, hint.
+			this.Place(this.contextMenu, 240, 478, 320, 32);
+			this.contextMenu.Visible = false;
+			this.Place(this.trickSlot, 0, 0, 100, 28, this.contextMenu);
+			this.Place(this.handSlot, 105, 0, 100, 28, this.contextMenu);
+			this.Place(this.scoreSlot, 210, 0, 100, 28, this.contextMenu);
+
+			// Table chat and the window's own buttons on the right.
+			this.currentItem.Multiline = true;
+			this.currentItem.ReadOnly = true;
+			this.currentItem.ScrollBars = ScrollBars.Vertical;
+			this.Place(this.currentItem, 790, 60, 200, 480);
+			this.Place(this.outputPath, 790, 550, 140, 24);
+			this.Place(this.inputCache, 935, 548, 55, 28);
+			this.Place(this.seatSlot, 790, 590, 97, 28);
+			this.Place(this.roomSlot, 893, 590, 97, 28);
+			this.Place(this.statusSlot, 790, 622, 97, 28);
+			this.Place(this.deckCache, 893, 622, 97, 28);
+			this.Place(this.titleSlot, 790, 654, 97, 28);
+			this.Place(this.sessionSlot, 893, 660, 97, 20);
+			this.Place(this.hintLabel, 790, 688, 97, 20);
+			this.Place(this.resultLabel, 893, 688, 97, 20);
+			this.lobbySlot.Interval = 500;
+
+			this.chatSlot.Click += new EventHandler(this.HandleClosing);
+			this.trickSlot.Click += new EventHandler(this.RebuildPageGrid);
+			this.handSlot.Click += new EventHandler(this.HandleLoad);
+			this.scoreSlot.Click += new EventHandler(this.ProcessPendingLoads);
+			this.seatSlot.Click += new EventHandler(this.LayoutThumbnails);
+			this.roomSlot.Click += new EventHandler(this.CollectPageImages);
+			this.statusSlot.Click += new EventHandler(this.AnimateFormPosition);
+			this.deckCache.Click += new EventHandler(this.CloseForm);
+			this.titleSlot.Click += new EventHandler(this.HandleExitClick);
+			this.sessionSlot.Click += new EventHandler(this.OnToggleButtonClick);
+			this.hintLabel.Click += new EventHandler(this.ShowAboutMessage);
+			this.resultLabel.Click += new EventHandler(this.OnPlaceholderClick);
+			this.inputCache.Click += new EventHandler(this.BuildReport);
+			this.currentItem.TextChanged += new EventHandler(this.RefreshListing);
+			this.lobbySlot.Tick += new EventHandler(this.FlashFormWindow);
+			// The window flashes while it is inactive; FlashWindow is a Windows call, so only there.
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+			{
+				this.Deactivate += new EventHandler(this.StartTimer);
+				this.Activated += new EventHandler(this.StopTimer);
+			}
+			this.MouseDown += new MouseEventHandler(this.OnPageMouseDown);
+			this.KeyDown += new KeyEventHandler(this.HandleKeyDown);
+			this.FormClosing += new FormClosingEventHandler(this.HandleFormClosing);
+
+			this.KeyPreview = true;
+			this.ClientSize = new System.Drawing.Size(1000, 720);
+			this.Name = "MainForm";
+			this.StartPosition = FormStartPosition.CenterScreen;
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+
+		private void Place(Control c, int x, int y, int width, int height, Control parent = null)
+		{
+			c.SetBounds(x, y, width, height);
+			(parent ?? this).Controls.Add(c);
+		}
 
 		#region 初始化
 
@@ -124,7 +280,7 @@ namespace App.Ui
 			// runs with it.
 			SetCrossThreadCheck(false);
 			((RoomCommandHandler)CreateSessionToken()).AddPacketListener(new CbGeneric<string, string, int, byte[]>(HandleLobbyPacket));
-			((RoomCommandHandler)CreateSessionToken()).AddMessageListener(new CbGeneric<string, int, byte[]>(OnPacketReceived));
+			((RoomCommandHandler)CreateSessionToken()).puumA5rl9l(new CbGeneric<string, int, byte[]>(OnPacketReceived));
 			configValue = new Multiplier();
 		}
 

@@ -229,7 +229,7 @@ namespace App.Ui2
 			}
 			// The hotkey and client listeners are released even when disposing is false.
 			UnregisterToggleHotKey();
-			this.GetClient().RemoveEmoteIconListener(new CbGeneric<string, int, byte[]>(OnInformationReceived));
+			this.GetClient().Calmia4E45(new CbGeneric<string, int, byte[]>(OnInformationReceived));
 			this.GetClient().RemovePacketListener(new CbGeneric<string, string, int, byte[]>(OnBroadcastReceived));
 			UnsubscribePropertyChanged(this.GetClient(), new System.ComponentModel.PropertyChangedEventHandler(OnRoomPropertyChanged));
 			this.GetClient().RemoveSetUserStateListener(new CbGeneric<VeldeLia.SetUserStateBool>(OnUserStateChanged));

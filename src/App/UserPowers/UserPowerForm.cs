@@ -148,41 +148,41 @@ namespace App.UserPowers
                 return;
             }
             RoomCommandHandler session = CurrentSession();
-            // Each guard pairs a power found in info with a CxpraFVlFT call on the session. All
+            // Each guard pairs a power found in info with a HasManagerPowerFor call on the session. All
             // guards share message 22396, and the first one to fail ends the click.
             if ((info.Containt(UserPower.RecvTask) || info.Containt(UserPower.RecvAdvanceTask))
-                && !session.CxpraFVlFT(UserPower.RecvTask))
+                && !session.HasManagerPowerFor(UserPower.RecvTask))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
             }
             if ((info.Containt(UserPower.SendTask) || info.Containt(UserPower.NotSendAdvanceTask))
-                && !session.CxpraFVlFT(UserPower.SendTask))
+                && !session.HasManagerPowerFor(UserPower.SendTask))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
             }
-            if (info.Containt(UserPower.Recharge) && !session.CxpraFVlFT(UserPower.Recharge))
+            if (info.Containt(UserPower.Recharge) && !session.HasManagerPowerFor(UserPower.Recharge))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
             }
-            if (info.Containt(UserPower.Verify) && !session.CxpraFVlFT(UserPower.Verify))
+            if (info.Containt(UserPower.Verify) && !session.HasManagerPowerFor(UserPower.Verify))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
             }
-            if (info.Containt(UserPower.ManagerRecvTask) && !session.CxpraFVlFT(UserPower.ManagerRecvTask))
+            if (info.Containt(UserPower.ManagerRecvTask) && !session.HasManagerPowerFor(UserPower.ManagerRecvTask))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
             }
-            if (info.Containt(UserPower.ManagerSendTask) && !session.CxpraFVlFT(UserPower.ManagerRecvTask))
+            if (info.Containt(UserPower.ManagerSendTask) && !session.HasManagerPowerFor(UserPower.ManagerRecvTask))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;
             }
-            if (info.Containt(UserPower.ManagerMgr) && !session.CxpraFVlFT(UserPower.ManagerMgr))
+            if (info.Containt(UserPower.ManagerMgr) && !session.HasManagerPowerFor(UserPower.ManagerMgr))
             {
                 MessageBox.Show(StringTable.GetString(22396));
                 return;

@@ -29,6 +29,18 @@ namespace App.UserProfile
 		private CCWin.SkinControl.SkinLabel idValueLabel;
 		private System.Windows.Forms.LinkLabel fileImageLink;
 		private System.Windows.Forms.ToolTip toolTip;
+		public UserInfoForm(ESPlus.Rapid.IRapidPassiveEngine engine, SessionStore.ChatEvent userCache, VeldeLia.TBUser user)
+		{
+			InitializeComponent();
+			this.rapidPassiveEngine = engine;
+			this.extraState = userCache;
+			this.currentUser = user;
+			this.idValueLabel.Text = user.UserID;
+			this.nameTextBox.SkinTxt.Text = user.Name;
+			this.signatureTextBox.SkinTxt.Text = user.Signature;
+			this.headImageIndex = user.HeadImageIndex;
+			this.headImagePanel.BackgroundImage = (System.Drawing.Image)ClientCore.ClientState.GetHeadImage(user);
+		}
 		private void cancelButton_Click(object sender,EventArgs e)
 		{
 			this.Close();

@@ -24,6 +24,7 @@ using Resources3;
 using Serialization3;
 using A4vhSRD7f94A0v5rD7a;
 using CTYNoQ3Deio7eapSpvL;
+using Bj7joa3QEtsOnqr1PGi;
 
 namespace Channel.Session
 {

@@ -46,5 +46,10 @@ namespace Messaging.Routing
                 return result;
             }
         }
+
+        IPacket ChannelEvent.Resolve(IPacket a)
+        {
+            return this.RouteMessage(a);
+        }
     }
 }

@@ -25,7 +25,7 @@ using ChannelModels;
 
 namespace Messaging.Udp
 {
-    internal abstract class UdpChannelBase : IDisposable, ConnectionSource, IChannelSettings
+    internal abstract partial class UdpChannelBase : IDisposable, ConnectionSource, IChannelSettings
     {
         private const int SIO_UDP_CONNRESET = unchecked((int)0x9800000C);
 
@@ -105,6 +105,10 @@ namespace Messaging.Udp
 
         public int ListenPort
         {
+            get
+            {
+                return listenPort;
+            }
             set
             {
                 listenPort = value;
@@ -235,14 +239,11 @@ namespace Messaging.Udp
             }
         }
 
-        public BusyCheckableChannel Options
+        public BusyCheckableChannel Options()
         {
-            get
-            {
-                // This is null before Initialize, and also when the transport is not a
-                // BusyCheckableChannel.
-                return Transport as BusyCheckableChannel;
-            }
+            // This is null before Initialize, and also when the transport is not a
+            // BusyCheckableChannel.
+            return Transport as BusyCheckableChannel;
         }
 
         public bool IsClosed

@@ -7,6 +7,7 @@ using SOLTADEX.Communication.Basic;
 using ChannelModels;
 using ClientSession2;
 using Dispatching;
+using hElZLiYPUlBM6wl8Otn;
 
 namespace Networking.Base
 {

@@ -191,7 +191,7 @@ namespace Networking.Transport
                         BeginReadStream(GetConnectionStream(connection), GetBuffer(connection), 0, GetBufferSize(session), new System.AsyncCallback(OnReceiveCompleted), connection);
                     }
 
-                    ((Queueing.QueueProcessor<ChannelModels.IPacket>)GetInnerResult(connection)).Enqueue(message);
+                    ((Dispatch.QueuedDispatcher<ChannelModels.IPacket>)GetInnerResult(connection)).Enqueue(message);
                 }
                 else
                 {
@@ -374,7 +374,7 @@ namespace Networking.Transport
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void CompleteRequest(object queue)
         {
-            ((Queueing.QueueProcessor<ChannelModels.IPacket>)queue).WaitWhileFull();
+            ((Dispatch.QueuedDispatcher<ChannelModels.IPacket>)queue).WaitWhileFull();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,4 +1,4 @@
-using Protocol.Packets3;
+using PacketCodec3;
 using BinaryStreams;
 using Runtime.Sessions;
 using Resources3;
@@ -8,7 +8,7 @@ namespace Protocol.KeepAlive
     /// A basic-family packet that adds only its display name. Header layout, lengths and key choice
     /// are inherited.
     /// </summary>
-    internal class KeepAlivePacket : PacketBuilderBase
+    internal class KeepAlivePacket : PacketEncoderBase
     {
         public KeepAlivePacket(SeekableBinaryWriter sr, int size, SessionManager session, bool received) : base(sr, size, session, received)
         {

@@ -1,4 +1,4 @@
-using Protocol.Packets3;
+using PacketCodec3;
 using BinaryStreams;
 using Runtime.Sessions;
 using Resources3;
@@ -8,7 +8,7 @@ namespace Protocol.Probes
     /// Adds only a display name and an empty ApplyState. Everything else is inherited from
     /// PacketBuilderBase.
     /// </summary>
-    internal class ProbePacket : PacketBuilderBase
+    internal class ProbePacket : PacketEncoderBase
     {
         public ProbePacket(SeekableBinaryWriter sr, int size, SessionManager session, bool received) : base(sr, size, session, received)
         {

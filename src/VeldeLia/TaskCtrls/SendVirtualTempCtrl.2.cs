@@ -156,5 +156,121 @@ namespace VeldeLia.TaskCtrls
             }
             base.Dispose(disposing);
         }
+
+        // The designer part is lost: the controls the other parts use, one row each (label, inputs).
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.confirmButton = new CCWin.SkinControl.SkinButton();
+            this.amountTextBox = new CCWin.SkinControl.SkinTextBox();
+            this.equipmentComboBox = new CCWin.SkinControl.SkinComboBox();
+            this.platformLabel = new CCWin.SkinControl.SkinLabel();
+            this.equipmentLabel = new CCWin.SkinControl.SkinLabel();
+            this.titleLabel = new CCWin.SkinControl.SkinLabel();
+            this.nameTextBox = new CCWin.SkinControl.SkinTextBox();
+            this.priceLabel = new CCWin.SkinControl.SkinLabel();
+            this.remarkLabel = new CCWin.SkinControl.SkinLabel();
+            this.codeTextBox = new CCWin.SkinControl.SkinTextBox();
+            this.materialLabel = new CCWin.SkinControl.SkinLabel();
+            this.remarkTextBox = new CCWin.SkinControl.SkinTextBox();
+            this.activeCheckBox = new CCWin.SkinControl.SkinCheckBox();
+            this.lockCheckBox = new CCWin.SkinControl.SkinCheckBox();
+            this.printCheckBox = new CCWin.SkinControl.SkinCheckBox();
+            this.itemsComboBox = new CCWin.SkinControl.SkinComboBox();
+            this.categoryComboBox = new CCWin.SkinControl.SkinComboBox();
+            this.categoryComboBox2 = new CCWin.SkinControl.SkinComboBox();
+            this.autoCheckBox = new CCWin.SkinControl.SkinCheckBox();
+            this.requiredCheckBox = new CCWin.SkinControl.SkinCheckBox();
+            this.versionLabel = new CCWin.SkinControl.SkinLabel();
+            this.checkBoxItems = new CheckBoxComboBox();
+            this.addButton = new CCWin.SkinControl.SkinButton();
+            this.removeButton = new CCWin.SkinControl.SkinButton();
+            this.archivedCheckBox = new CCWin.SkinControl.SkinCheckBox();
+            this.platformComboBox = new CCWin.SkinControl.SkinComboBox();
+            this.pageLabel = new CCWin.SkinControl.SkinLabel();
+            this.pickupCheckBox = new CCWin.SkinControl.SkinCheckBox();
+            this.sourceComboBox = new CCWin.SkinControl.SkinComboBox();
+            this.timeLabel = new CCWin.SkinControl.SkinLabel();
+            this.stockLabel = new CCWin.SkinControl.SkinLabel();
+            this.countLabel = new CCWin.SkinControl.SkinLabel();
+            this.descriptionTextBox = new CCWin.SkinControl.SkinTextBox();
+            this.sellerLabel = new CCWin.SkinControl.SkinLabel();
+            this.cancelButton = new CCWin.SkinControl.SkinButton();
+            this.SuspendLayout();
+
+            // Lists in the order the code reads them: the enums by index, the scores as number text.
+            this.platformComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            foreach (object v in Enum.GetValues(typeof(OtherTaskPlatform))) this.platformComboBox.Items.Add(v);
+            this.equipmentComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            foreach (object v in Enum.GetValues(typeof(TaskEquipment))) this.equipmentComboBox.Items.Add(v);
+            for (int i = 1; i <= 10; i++)
+            {
+                this.categoryComboBox2.Items.Add(i.ToString());
+                this.categoryComboBox.Items.Add(i.ToString());
+                this.itemsComboBox.Items.Add(i.ToString());
+            }
+            this.sourceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.nameTextBox.SkinTxt.Multiline = true;
+
+            this.AddRow(0, this.titleLabel, this.codeTextBox);
+            this.AddRow(1, this.priceLabel, this.amountTextBox);
+            this.AddRow(2, this.countLabel, this.descriptionTextBox);
+            this.AddRow(3, this.platformLabel, this.platformComboBox);
+            this.AddRow(4, this.equipmentLabel, this.equipmentComboBox);
+            this.AddRow(5, this.pageLabel, this.remarkTextBox);
+            this.AddRow(6, this.versionLabel, this.printCheckBox, this.categoryComboBox2);
+            this.AddRow(7, this.timeLabel, this.lockCheckBox, this.categoryComboBox);
+            this.AddRow(8, this.stockLabel, this.activeCheckBox, this.itemsComboBox);
+            this.AddRow(9, this.materialLabel, this.archivedCheckBox, this.checkBoxItems, this.addButton, this.removeButton);
+            this.AddRow(10, this.sellerLabel, this.requiredCheckBox, this.autoCheckBox);
+            this.AddRow(11, this.remarkLabel, this.nameTextBox);
+            this.nameTextBox.Height = 60;
+            this.AddRow(13, null, this.sourceComboBox, this.cancelButton);
+            this.AddRow(14, null, this.pickupCheckBox, this.confirmButton);
+
+            this.confirmButton.Click += new EventHandler(this.OnConfirmClick);
+            this.amountTextBox.SkinTxt.KeyPress += new KeyPressEventHandler(this.OnPriceKeyPress);
+            this.addButton.Click += new EventHandler(this.SelectAllItems);
+            this.removeButton.Click += new EventHandler(this.DeselectAllItems);
+            this.cancelButton.Click += new EventHandler(this.ShowReleasedTaskPage);
+            this.platformComboBox.SelectedIndexChanged += new EventHandler(this.OnPlatformChanged);
+            this.sourceComboBox.SelectedIndexChanged += new EventHandler(this.OnReleaseTaskTempChanged);
+
+            // Each control is named after its field; labels, check boxes and buttons show that name.
+            foreach (System.Reflection.FieldInfo f in typeof(SendVirtualTempCtrl).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+            {
+                Control c = f.GetValue(this) as Control;
+                if (c == null) continue;
+                c.Name = f.Name;
+                if (c is Label || c is ButtonBase) c.Text = f.Name;
+            }
+            this.Name = "SendVirtualTempCtrl";
+            this.Size = new System.Drawing.Size(640, 500);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        /// <summary>Puts one row of the form: its label (text = the control's name) and its inputs left to right.</summary>
+        private void AddRow(int row, Control label, params Control[] inputs)
+        {
+            int y = 10 + row * 32;
+            if (label != null)
+            {
+                label.AutoSize = true;
+                label.Location = new System.Drawing.Point(10, y + 5);
+                this.Controls.Add(label);
+            }
+            int x = 130;
+            foreach (Control c in inputs)
+            {
+                if (c is CheckBox || c is Label) c.AutoSize = true;
+                else if (c is ButtonBase) c.Size = new System.Drawing.Size(100, 26);
+                else if (c is ComboBox) c.Width = 120;
+                else c.Size = new System.Drawing.Size(240, 28);
+                c.Location = new System.Drawing.Point(x, y);
+                this.Controls.Add(c);
+                x += c.Width + 8;
+            }
+        }
     }
 }

@@ -32,6 +32,22 @@ namespace ZenroNex.Controls
 
         public bool PopoutImageWhenDoubleClick { get; set; }
 
+        /// <summary>Raised before a clicked link goes on to LinkClicked; a handler that sets Handle keeps it.</summary>
+        public event EventHandler<LinkClickingEventArgs> LinkClicking;
+
+        protected override void OnLinkClicked(LinkClickedEventArgs e)
+        {
+            LinkClickingEventArgs args = new LinkClickingEventArgs(e.LinkText);
+            if (this.LinkClicking != null)
+            {
+                this.LinkClicking(this, args);
+            }
+            if (!args.Handle)
+            {
+                base.OnLinkClicked(e);
+            }
+        }
+
         public ChatBoxContextMenuMode ContextMenuMode
         {
             get { return this.contextMenuMode; }

@@ -13,45 +13,45 @@ namespace App.Ui.Accessors
     internal partial class ControlPropertySetters : SkinFormBase
     {
         private int forbidLogCount;
-        private object nameTextBox;
+        private ChangeRoomInfoReq nameTextBox;
         private NavigationCommand currentCommand;
         private int pageIndex;
-        private object roomIdTextBox;
+        private UserBelongRoom roomIdTextBox;
         private object descriptionTextBox;
         private object ownerLabel;
-        private object lblPageInfo;
-        private object addButton;
-        private object resultValueLabel;
-        private object btnBanMember;
-        private object roomBindingSource;
+        private CCWin.SkinControl.SkinLabel lblPageInfo;
+        private CCWin.SkinControl.SkinLabel addButton;
+        private CCWin.SkinControl.SkinPictureBox resultValueLabel;
+        private CCWin.SkinControl.SkinPanel btnBanMember;
+        private CCWin.SkinControl.SkinTextBox roomBindingSource;
         private object pageSizeBox;
-        private object cancelButton;
-        private object okButton;
-        private object titleLabel;
+        private CCWin.SkinControl.SkinButton cancelButton;
+        private CCWin.SkinControl.SkinButton okButton;
+        private CCWin.SkinControl.SkinLabel titleLabel;
         private object statusLabel;
-        private object btnNextPage;
+        private CCWin.SkinControl.SkinPanel btnNextPage;
         private object refreshButton;
-        private object previousPageButton;
-        private object btnLeaveRoom;
-        private object gridView;
+        private CCWin.SkinControl.SkinButton previousPageButton;
+        private CCWin.SkinControl.SkinButton btnLeaveRoom;
+        private DataGridView gridView;
         private object filterComboBox;
-        private object exportButton;
-        private object printButton;
+        private CCWin.SkinControl.SkinButton exportButton;
+        private CCWin.SkinControl.SkinButton printButton;
         private object rowCountLabel;
-        private object adminPanel;
-        private object banButton;
+        private CCWin.SkinControl.SkinCheckBox adminPanel;
+        private CCWin.SkinControl.SkinCheckBox banButton;
         private object unbanButton;
         private object muteButton;
-        private object userIdBox;
+        private NumericUpDown userIdBox;
         private object kickButton;
         private object inviteButton;
         private object moderatorCheckBox;
-        private object lblSelectedName;
-        private object btnSetLevel;
+        private CCWin.SkinControl.SkinLabel lblSelectedName;
+        private CCWin.SkinControl.SkinPanel btnSetLevel;
         private object logoPictureBox;
         private object headerPanel;
-        private object pageGrid;
-        private object footerPanel;
+        private DataGridView pageGrid;
+        private ContextMenuStrip footerPanel;
         private object dateFromPicker;
         private object dateToPicker;
         private object tooltipHelper;
@@ -60,16 +60,16 @@ namespace App.Ui.Accessors
         private object durationBox;
         private object resetButton;
         private object applyButton;
-        private object loadingIndicator;
-        private object autoRefreshCheckBox;
+        private CCWin.SkinControl.SkinCheckBox loadingIndicator;
+        private CCWin.SkinControl.SkinButton autoRefreshCheckBox;
         private object confirmDialog;
         private object selectionCombo;
-        private object searchButton;
+        private CCWin.SkinControl.SkinButton searchButton;
         private object exportPathBox;
         private object refreshTimer;
         private object contextMenu;
         private object toolStrip;
-        private object acmeJRSUJK;
+        private CCWin.SkinControl.SkinTextBox acmeJRSUJK;
         private Room currentRoom;
 
         public Room CurrentRoom
@@ -78,12 +78,165 @@ namespace App.Ui.Accessors
             set { currentRoom = value; }
         }
 
+        public ControlPropertySetters()
+        {
+            InitializeComponent();
+            // The room change request that OnBrowseClicked and OnApplyClicked fill and send.
+            this.nameTextBox = new ChangeRoomInfoReq();
+            // Member (510) and ban-log (511) pages come back through the room handler; OnClosed
+            // removes this listener.
+            GetClientSession().puumA5rl9l(new CbGeneric<string, int, byte[]>(PopulateRoomData));
+        }
+
+        // The designer part is lost: three header labels switch three pages (room settings,
+        // member pages, ban log); the member grid's action column opens the rank/ban menu.
+        private void InitializeComponent()
+        {
+            this.addButton = new CCWin.SkinControl.SkinLabel();
+            this.lblPageInfo = new CCWin.SkinControl.SkinLabel();
+            this.lblSelectedName = new CCWin.SkinControl.SkinLabel();
+            this.btnBanMember = new CCWin.SkinControl.SkinPanel();
+            this.btnNextPage = new CCWin.SkinControl.SkinPanel();
+            this.btnSetLevel = new CCWin.SkinControl.SkinPanel();
+            this.titleLabel = new CCWin.SkinControl.SkinLabel();
+            this.roomBindingSource = new CCWin.SkinControl.SkinTextBox();
+            this.banButton = new CCWin.SkinControl.SkinCheckBox();
+            this.adminPanel = new CCWin.SkinControl.SkinCheckBox();
+            this.loadingIndicator = new CCWin.SkinControl.SkinCheckBox();
+            this.userIdBox = new NumericUpDown();
+            this.resultValueLabel = new CCWin.SkinControl.SkinPictureBox();
+            this.autoRefreshCheckBox = new CCWin.SkinControl.SkinButton();
+            this.okButton = new CCWin.SkinControl.SkinButton();
+            this.cancelButton = new CCWin.SkinControl.SkinButton();
+            this.acmeJRSUJK = new CCWin.SkinControl.SkinTextBox();
+            this.searchButton = new CCWin.SkinControl.SkinButton();
+            this.exportButton = new CCWin.SkinControl.SkinButton();
+            this.printButton = new CCWin.SkinControl.SkinButton();
+            this.pageGrid = new DataGridView();
+            this.gridView = new DataGridView();
+            this.btnLeaveRoom = new CCWin.SkinControl.SkinButton();
+            this.previousPageButton = new CCWin.SkinControl.SkinButton();
+            this.footerPanel = new ContextMenuStrip();
+            this.SuspendLayout();
+
+            // Header labels, one per page.
+            this.PlaceAt(this, this.addButton, 10, 40);
+            this.PlaceAt(this, this.lblPageInfo, 140, 40);
+            this.PlaceAt(this, this.lblSelectedName, 270, 40);
+            foreach (Panel page in new Panel[] { this.btnBanMember, this.btnNextPage, this.btnSetLevel })
+            {
+                page.Location = new System.Drawing.Point(4, 66);
+                page.Size = new System.Drawing.Size(592, 330);
+                this.Controls.Add(page);
+            }
+
+            // Room settings page.
+            this.PlaceAt(this.btnBanMember, this.titleLabel, 10, 10);
+            this.PlaceAt(this.btnBanMember, this.roomBindingSource, 10, 40);
+            this.PlaceAt(this.btnBanMember, this.banButton, 10, 76);
+            this.PlaceAt(this.btnBanMember, this.adminPanel, 10, 104);
+            this.PlaceAt(this.btnBanMember, this.loadingIndicator, 10, 132);
+            this.userIdBox.Maximum = 100;
+            this.PlaceAt(this.btnBanMember, this.userIdBox, 10, 160);
+            this.resultValueLabel.BackgroundImageLayout = ImageLayout.Stretch;
+            this.resultValueLabel.Size = new System.Drawing.Size(80, 80);
+            this.PlaceAt(this.btnBanMember, this.resultValueLabel, 300, 10);
+            this.PlaceAt(this.btnBanMember, this.autoRefreshCheckBox, 300, 100);
+            this.PlaceAt(this.btnBanMember, this.okButton, 370, 290);
+            this.PlaceAt(this.btnBanMember, this.cancelButton, 480, 290);
+
+            // Member pages: user id to look for, first/previous/next page, the member grid.
+            this.PlaceAt(this.btnNextPage, this.acmeJRSUJK, 10, 6);
+            this.PlaceAt(this.btnNextPage, this.searchButton, 260, 6);
+            this.PlaceAt(this.btnNextPage, this.exportButton, 370, 6);
+            this.PlaceAt(this.btnNextPage, this.printButton, 480, 6);
+            this.BuildGrid(this.pageGrid, "UserID", "UserNick", null, "OperatorID", "UpDateTime", "Action");
+            this.PlaceAt(this.btnNextPage, this.pageGrid, 10, 40);
+
+            // Ban log: the grid and its previous/next page buttons.
+            this.BuildGrid(this.gridView, "UserID", "OperatorNick", "CreateTime", "Action");
+            this.PlaceAt(this.btnSetLevel, this.gridView, 10, 6);
+            this.PlaceAt(this.btnSetLevel, this.btnLeaveRoom, 370, 290);
+            this.PlaceAt(this.btnSetLevel, this.previousPageButton, 480, 290);
+
+            // The rank and ban menu of a member row.
+            this.AddMenuItem(VeldeLia.MemberVIP.SubAdmin.ToString(), this.OnSetSubAdmin);
+            this.AddMenuItem(VeldeLia.MemberVIP.MainMgr.ToString(), this.OnSetMainManager);
+            this.AddMenuItem(VeldeLia.MemberVIP.SubMgr.ToString(), this.OnSetSubManager);
+            this.AddMenuItem(VeldeLia.MemberVIP.Member.ToString(), this.OnSetMember);
+            this.AddMenuItem(VeldeLia.MemberVIP.Guest.ToString(), this.OnSetGuest);
+            this.AddMenuItem(VeldeLia.MemberVIP.None.ToString(), this.OnSetNoLevel);
+            this.AddMenuItem("BanMember", this.OnBanMember);
+            this.AddMenuItem("ConfirmBan", this.OnConfirmBan);
+
+            this.addButton.Click += new EventHandler(this.OnFirstCommand);
+            this.lblPageInfo.Click += new EventHandler(this.OnSecondCommand);
+            this.lblSelectedName.Click += new EventHandler(this.OnThirdCommand);
+            this.autoRefreshCheckBox.Click += new EventHandler(this.OnBrowseClicked);
+            this.okButton.Click += new EventHandler(this.OnApplyClicked);
+            this.cancelButton.Click += new EventHandler(this.btnCancel_Click);
+            this.searchButton.Click += new EventHandler(this.OnGoToFirstPage);
+            this.exportButton.Click += new EventHandler(this.OnGoToPreviousPage);
+            this.printButton.Click += new EventHandler(this.OnGoToNextPage);
+            this.pageGrid.CellClick += new DataGridViewCellEventHandler(this.OnPageGridCellClick);
+            this.gridView.CellClick += new DataGridViewCellEventHandler(this.OnMemberGridCellClick);
+            this.btnLeaveRoom.Click += new EventHandler(this.OnLeaveRoom);
+            this.previousPageButton.Click += new EventHandler(this.OnEnterRoom);
+
+            // Each control is named after its field; labels, check boxes and buttons show that name.
+            foreach (System.Reflection.FieldInfo f in typeof(ControlPropertySetters).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+            {
+                Control c = f.GetValue(this) as Control;
+                if (c == null) continue;
+                c.Name = f.Name;
+                if (c is Label || c is ButtonBase) c.Text = f.Name;
+            }
+            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.Name = "ControlPropertySetters";
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private void PlaceAt(Control parent, Control c, int x, int y)
+        {
+            if (c is Label || c is CheckBox) c.AutoSize = true;
+            else if (c is ButtonBase) c.Size = new System.Drawing.Size(100, 26);
+            else if (c is DataGridView) c.Size = new System.Drawing.Size(570, 240);
+            else if (c is TextBoxBase || c is CCWin.SkinControl.SkinTextBox) c.Size = new System.Drawing.Size(240, 28);
+            c.Location = new System.Drawing.Point(x, y);
+            parent.Controls.Add(c);
+        }
+
+        /// <summary>A read-only grid with one column per name; a null name is the image column of the rank.</summary>
+        private void BuildGrid(DataGridView grid, params string[] columns)
+        {
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToDeleteRows = false;
+            grid.ReadOnly = true;
+            grid.RowHeadersVisible = false;
+            foreach (string name in columns)
+            {
+                DataGridViewColumn column = name == null ? (DataGridViewColumn)new DataGridViewImageColumn() : new DataGridViewTextBoxColumn();
+                column.Name = name ?? "MemberVip";
+                column.HeaderText = column.Name;
+                grid.Columns.Add(column);
+            }
+        }
+
+        private void AddMenuItem(string text, EventHandler handler)
+        {
+            ToolStripMenuItem item = new ToolStripMenuItem(text);
+            item.Click += handler;
+            this.footerPanel.Items.Add(item);
+        }
+
         protected override void OnClosed(EventArgs e)
         {
             // Unregistering stops server replies from reaching this form's controls after it
             // closes. A new delegate for the same method and target compares equal, so it matches
             // the registered one.
-            GetClientSession().UnregisterCallback(new CbGeneric<string, int, byte[]>(PopulateRoomData));
+            GetClientSession().Calmia4E45(new CbGeneric<string, int, byte[]>(PopulateRoomData));
             base.OnClosed(e);
         }
 

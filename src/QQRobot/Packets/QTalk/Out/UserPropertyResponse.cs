@@ -1,6 +1,6 @@
 using System.Text;
 using BinaryStreams;
-using Protocol.Packets3;
+using PacketCodec3;
 using Resources3;
 using Runtime.Sessions;
 
@@ -9,7 +9,7 @@ namespace QQRobot.Packets.QTalk.Out
     /// <summary>
     /// Holds one field, the operation type.
     /// </summary>
-    class UserPropertyResponse : PacketBuilderBase
+    class UserPropertyResponse : PacketEncoderBase
     {
         private UserPropertyOpType0A opType0AProperty;
 

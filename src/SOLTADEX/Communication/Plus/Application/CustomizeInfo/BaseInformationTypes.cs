@@ -35,8 +35,8 @@ namespace SOLTADEX.Communication.Plus.Application.CustomizeInfo
             for (int i = 0; i < properties.Length; i++)
             {
                 // Only writable public int properties are shifted; the one named by the string
-                // table entry is skipped.
-                if (array[i].CanWrite && array[i].PropertyType == typeof(int) && array[i].Name != Resources3.StringTable.GetString(186720))
+                // table entry is skipped, and so is this base class's own StartKey.
+                if (array[i].CanWrite && array[i].PropertyType == typeof(int) && array[i].Name != Resources3.StringTable.GetString(186720) && array[i].DeclaringType != typeof(BaseInformationTypes))
                 {
                     int tempInt = (int)array[i].GetValue(this, null);
                     // Example: StartKey 1000 and a value of 5 give 1005, which becomes MaxKeyValue

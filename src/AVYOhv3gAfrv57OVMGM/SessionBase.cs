@@ -1,0 +1,7 @@
+// Stands in for the lost role interface of the server engine; no caller uses a member through it.
+namespace AVYOhv3gAfrv57OVMGM
+{
+    internal interface SessionBase
+    {
+    }
+}

@@ -1,0 +1,20 @@
+// Stands in for the lost contract of a UDP session layer that can tell whether the link to an end
+// point is still busy sending, and report the state of the session to it.
+using System.Net;
+using Sessions;
+
+namespace KGDZCOert9NXtG60hVw
+{
+    internal interface BusyCheckableChannel
+    {
+        bool ChannelIsBusy(IPEndPoint endPoint);
+
+        SessionState GetUdpSessionState(IPEndPoint endPoint);
+
+        bool SecurityLogEnabled { set; }
+
+        void CloseUdpSession(IPEndPoint endPoint);
+
+        void CloseAllUdpSession();
+    }
+}

@@ -1,0 +1,37 @@
+// Stands in for the lost interface of the client's message channel: sending to the server or to
+// another user (over a P2P channel when one exists), and requests that wait for their reply.
+using ChannelModels;
+using Rpc.Requests;
+using SOLTADEX.Communication.Basic;
+using Targets;
+using vNmJZs9uftTRgPQjXLO;
+
+namespace Luq9Hp9P2JOwreQ0yvp
+{
+    internal interface IChannel
+    {
+        bool Connected { get; }
+
+        /// <summary>Sends the packet; one addressed to a user goes over a P2P channel when one exists.</summary>
+        void Send(IPacket packet, bool post, ActionTypeOnChannelIsBusy action);
+
+        /// <summary>Sends the packet over the server connection only.</summary>
+        void imethod_0(IPacket packet, bool post, ActionTypeOnChannelIsBusy action);
+
+        /// <summary>Sends the packet to the user, choosing the path by mode.</summary>
+        void imethod_1(IPacket packet, SendMode mode, bool post, string destUserID, ActionTypeOnChannelIsBusy action);
+
+        /// <summary>Sends the request and blocks for its reply of responseType (null: no reply awaited).</summary>
+        IPacket imethod_2(IPacket packet, int? responseType);
+
+        /// <summary>Sends the request; its reply of responseType goes to the handler.</summary>
+        void imethod_3(IPacket packet, int responseType, NotificationTarget handler, object state);
+
+        /// <summary>As imethod_2, but on a pool thread, so the caller does not wait.</summary>
+        void imethod_4(IPacket packet, int? responseType);
+
+        IRpcClient imethod_7();
+
+        bool IsP2PChannelExist(string userID);
+    }
+}

@@ -1,0 +1,61 @@
+// The engine contracts of UdpChannelBase (ConnectionSource, IChannelSettings), mapped onto the
+// channel's own properties; the numbered names are the ones the callers of the contract use.
+using ESBasic;
+using ESBasic.Loggers;
+using ChannelHost;
+using ChannelSettings;
+using Modes;
+using MvEMkjewo8IiAHdHnXL;
+using Sessions5;
+
+namespace Messaging.Udp
+{
+    internal abstract partial class UdpChannelBase
+    {
+        ClientKind ConnectionSource.imethod_1() { return this.Mode; }
+
+        void ConnectionSource.imethod_5(int port) { this.ListenPort = port; }
+
+        void ConnectionSource.imethod_7(string address) { this.Label = address; }
+
+        IAgileLogger ConnectionSource.imethod_8() { return this.Logger; }
+
+        int ConnectionSource.imethod_9() { return this.ReceiveBufferSize; }
+
+        void ConnectionSource.imethod_10(int size) { this.ReceiveBufferSize = size; }
+
+        int ConnectionSource.imethod_11() { return this.SendBufferSize; }
+
+        void ConnectionSource.imethod_12(int size) { this.SendBufferSize = size; }
+
+        int ConnectionSource.imethod_13() { return this.MaxMessageSize; }
+
+        void ConnectionSource.imethod_14(int length) { this.MaxMessageSize = length; }
+
+        IChannelHost ConnectionSource.imethod_15() { return this.Codec; }
+
+        void ConnectionSource.imethod_16(IChannelHost host) { this.Codec = host; }
+
+        ChannelCodec ConnectionSource.imethod_17() { return this.PeerInfo; }
+
+        void ConnectionSource.TyBbjaUfki2(ChannelCodec codec) { this.PeerInfo = codec; }
+
+        void ConnectionSource.SetCodec(ChannelCodec codec) { this.PeerInfo = codec; }
+
+        void ConnectionSource.SetChannelHost(IChannelHost host) { this.Codec = host; }
+
+        void ConnectionSource.SetMaxMessageLength(int length) { this.MaxMessageSize = length; }
+
+        void ConnectionSource.Shutdown() { this.Dispose(); }
+
+        void ConnectionSource.PEA6F3lef7i(CbGeneric<ConnectionSource> handler) { this.AddClosedListener(handler); }
+
+        ClientKind IChannelSettings.Mode() { return this.Mode; }
+
+        void IChannelSettings.Mode(ClientKind mode) { this.Mode = mode; }
+
+        bool IChannelSettings.Enabled() { return this.Enabled; }
+
+        void IChannelSettings.Enabled(bool enabled) { this.Enabled = enabled; }
+    }
+}

@@ -1,0 +1,37 @@
+// Stands in for the lost interface of the server TCP engine as the server parts configure it,
+// with the member names its callers use.
+using System.Net;
+using B4MBKnY12hcwYT1d1ES;
+using Closing;
+
+namespace OP1MvbPXtT8S2keIwUZ
+{
+    internal interface IPeerConnection
+    {
+        /// <summary>The host asked before each received message is handed on.</summary>
+        void imethod_20(SessionBase host);
+
+        /// <summary>Connections waiting to be accepted.</summary>
+        int imethod_23();
+
+        /// <summary>Connections open now.</summary>
+        int imethod_24();
+
+        /// <summary>Write timeout in milliseconds (-1: none).</summary>
+        void imethod_28(int milliseconds);
+
+        /// <summary>Receive buffer size per connection.</summary>
+        void imethod_32(int size);
+
+        void imethod_37(bool enabled);
+
+        /// <summary>Binds the connection at the endpoint to the user.</summary>
+        void a5S6Fbky2dm(IPEndPoint endPoint, string userID);
+
+        /// <summary>Closes the connection at the endpoint.</summary>
+        void les6FyudTWM(IPEndPoint endPoint, CloseReason reason);
+
+        /// <summary>Stops listening and closes every connection.</summary>
+        void Ny96FTx0EtL();
+    }
+}

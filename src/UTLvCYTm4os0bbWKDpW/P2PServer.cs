@@ -1,0 +1,42 @@
+// Stands in for the lost user manager of the server engine: the registry of the users logged on
+// (HHBUgYw30BcMLIXyDgn.ChatClient6) with the settings the engine gives it.
+using ESBasic.Loggers;
+using OP1MvbPXtT8S2keIwUZ;
+using tEycRJwSWBNKmD0bpCm;
+
+namespace UTLvCYTm4os0bbWKDpW
+{
+    internal class P2PServer : HHBUgYw30BcMLIXyDgn.ChatClient6
+    {
+        private ConnectionMode connectionMode;
+        private int maxUsers;
+        private IAgileLogger logger = new EmptyAgileLogger();
+        private IPeerConnection engine;
+
+        public void imethod_5(ConnectionMode mode)
+        {
+            this.connectionMode = mode;
+        }
+
+        /// <summary>Most users at once; zero or less means no limit.</summary>
+        public void method_1(int count)
+        {
+            this.maxUsers = count;
+        }
+
+        public void mWketDuHiD(IAgileLogger value)
+        {
+            this.logger = value ?? new EmptyAgileLogger();
+        }
+
+        public void method_2(IPeerConnection value)
+        {
+            this.engine = value;
+        }
+
+        public void Initialize()
+        {
+            this.logger.LogWithTime(typeof(P2PServer).Name + " " + this.connectionMode + " " + this.maxUsers);
+        }
+    }
+}

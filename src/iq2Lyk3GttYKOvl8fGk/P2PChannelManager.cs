@@ -1,0 +1,30 @@
+// Stands in for the lost interface of the client's P2P controller (the renamed twin of
+// ESPlus.Application.P2PSession.Passive.IP2PController), with the member names its callers use.
+using System.Collections.Generic;
+using ESBasic;
+using Messaging4;
+using Uwt1mk3mom5fB3F5Y0v;
+
+namespace iq2Lyk3GttYKOvl8fGk
+{
+    internal interface P2PChannelManager
+    {
+        event CbGeneric<string> P2PConnectFailed;
+        event CbGeneric<RelayMessage> P2PChannelOpened;
+        event CbGeneric<RelayMessage> P2PChannelClosed;
+
+        YCyabL3foebUMLLC026 imethod_1();
+        void imethod_2(YCyabL3foebUMLLC026 value);
+
+        /// <summary>Starts connecting to the user in the background, unless a channel exists.</summary>
+        void imethod_3(string userID);
+
+        bool IsP2PChannelExist(string userID);
+
+        /// <summary>Whether the channel to the user is busy; null when there is none.</summary>
+        bool? imethod_4(string userID);
+
+        Dictionary<string, RelayMessage> imethod_5();
+        RelayMessage imethod_6(string userID);
+    }
+}

@@ -1,0 +1,26 @@
+// Stands in for the lost transport factory of the server parts (named LoggerProvider by the
+// obfuscator): the server's TCP engine for a contract style, and the UDP engine.
+using System;
+using Modes;
+
+namespace o0hcuVepJdWR1ow5yaA
+{
+    internal static class LoggerProvider
+    {
+        /// <summary>The server TCP engine; only the stream contract style has one.</summary>
+        public static object WndSPacu7FR(ClientKind mode)
+        {
+            if (mode != ClientKind.Stream)
+            {
+                throw new NotSupportedException(mode.ToString());
+            }
+            return new Networking.Transport.StreamReceiver();
+        }
+
+        /// <summary>The UDP engine (P2P channels and the server's P2P port).</summary>
+        public static object gL3SPjjYuB5()
+        {
+            return new ChannelBusyHandling2.ChannelBusyPolicy();
+        }
+    }
+}
