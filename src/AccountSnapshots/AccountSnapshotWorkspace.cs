@@ -79,8 +79,14 @@ namespace AccountSnapshots
         public AccountSnapshotWorkspace()
         {
             InitializeComponent();
-            // Shows the account the session already holds; OnSessionRefreshed asks the server again.
-            if (!DesignMode && this.GetCurrentSession() != null && this.AccountInfo != null && this.GetCurrentUser() != null)
+            if (DesignMode || this.GetCurrentSession() == null)
+            {
+                return;
+            }
+            // Every account reply (OnSessionRefreshed asks for one) comes through SubmitIfEligible;
+            // Dispose removes this listener. The account the session already holds is shown at once.
+            this.GetCurrentSession().AddAccountUpdatedListener(new ESBasic.CbGeneric<AccountInfo>(SubmitIfEligible));
+            if (this.AccountInfo != null && this.GetCurrentUser() != null)
             {
                 SubmitIfEligible(this.AccountInfo);
             }
@@ -302,6 +308,7 @@ namespace AccountSnapshots
             {
                 DisposeObject(this.engineHandle);
             }
+            if (a && ObtainSessionObject() != null) this.GetCurrentSession().RemoveAccountUpdatedListener(new ESBasic.CbGeneric<AccountInfo>(SubmitIfEligible));
             // The base class is disposed after this class's own handle, even when there was no
             // handle.
             base.Dispose(a);

@@ -74,7 +74,7 @@ namespace App.ChatClient
         /// FormatException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object FormatText(object a, object b) { return string.Format((string)a, b); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void SendMainWindowText(object a, object b) { ((RoomCommands.RoomCommandHandler)a).B19r5TArrw((string)b); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void SendMainWindowText(object a, object b) { ((RoomCommands.RoomCommandHandler)a).SendTextRequest((string)b); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetSystemSettingsInstance() { return SystemSettings.Singleton; }
         /// <summary>
         /// When this setting is false, closing the main window does not exit the application.

@@ -33,6 +33,7 @@ namespace ESPlus.Rapid
         bool ChannelIsBusy { get; }
         bool StressTesting { get; set; }
         bool AutoReconnect { get; set; }
+        bool SecurityLogEnabled { get; set; }
         AdvancedOptions Advanced { get; }
 
         IBasicOutter BasicOutter { get; }
