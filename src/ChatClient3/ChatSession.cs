@@ -483,7 +483,7 @@ namespace ChatClient3
             // Timeout is passed as seconds, taken from the timeout setting at start.
             relay.SetTimeoutSeconds(this.timeout);
             relay.SetOnlineUserList(memberSink);
-            relay.wnal3EFDFDo();
+            relay.Initialize();
             this.relayClient = relay;
             #endregion
 

@@ -6,7 +6,6 @@ using ESBasic.Loggers;
 using ESBasic.ObjectManagement;
 using ESBasic.Threading.Engines;
 using SOLTADEX.Communication.Basic;
-using SOLTADEX.Communication.ESPlus.Raid;
 using SOLTADEX.Communication.Plus.Raid.DynamicGroup;
 using BlobAssembly;
 using ChannelGuessing;

@@ -1,7 +1,9 @@
+using ESBasic.Security;
+
 namespace SOLTADEX
 {
     // Own engine type, written from its callers: the settings the multimedia server hands its
-    // clients (frame rates, the system token and whether the check code hash is checked).
+    // clients (frame rates, the system token and the check code the server made for the user).
     public class SOLTADEXConfiguration
     {
         public SOLTADEXConfiguration()
@@ -9,7 +11,6 @@ namespace SOLTADEX
             this.CameraFramerate = 10;
             this.DesktopFramerate = 5;
             this.SystemToken = "";
-            this.CheckCodeHash = true;
         }
 
         public SOLTADEXConfiguration(SOLTADEXConfiguration other)
@@ -17,12 +18,22 @@ namespace SOLTADEX
             this.CameraFramerate = other.CameraFramerate;
             this.DesktopFramerate = other.DesktopFramerate;
             this.SystemToken = other.SystemToken;
-            this.CheckCodeHash = other.CheckCodeHash;
+            this.Code = other.Code;
         }
 
         public int CameraFramerate { get; set; }
         public int DesktopFramerate { get; set; }
         public string SystemToken { get; set; }
-        public bool CheckCodeHash { get; set; }
+
+        /// <summary>The server sets it to the MD5 of the ID of the user who asked; null until then.</summary>
+        public string Code { get; set; }
+
+        /// <summary>
+        /// True only when the code is the MD5 of this user's ID; a configuration without a code fails.
+        /// </summary>
+        public bool CheckCodeHash(string userID)
+        {
+            return this.Code != null && this.Code == SecurityHelper.MD5String(userID);
+        }
     }
 }

@@ -81,6 +81,16 @@ namespace SoltadexServerHost
 
         #region 构造
 
+        public MultimediaServer(int port, IUserVerifier verifier, SOLTADEXConfiguration conFig, bool securityLogEnabled)
+            : this(port, verifier, conFig, securityLogEnabled, (IAgileLogger)null)
+        {
+        }
+
+        public MultimediaServer(int port, IUserVerifier verifier, SOLTADEXConfiguration conFig, bool securityLogEnabled, string logFilePath)
+            : this(port, verifier, conFig, securityLogEnabled, new FileAgileLogger(logFilePath))
+        {
+        }
+
         public MultimediaServer(int port, IUserVerifier verifier, SOLTADEXConfiguration conFig, bool securityLogEnabled, IAgileLogger logger)
         {
             this.m_GroupNotifier = new GroupNotifier();

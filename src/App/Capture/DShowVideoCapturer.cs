@@ -1,6 +1,6 @@
 namespace App.Capture
 {
-    using Devices;
+    using global::Devices;
     using Enumeration;
     using ESBasic;
     using ESBasic.Loggers;

@@ -302,7 +302,7 @@ namespace App.Ui2
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void BindCommand(object command, object eventName, object target)
         {
-            ((ICommand)command).BindEvent((string)eventName, target);
+            VeldeLia.Models.BindingHelper.BindEvent((ICommand)command, (string)eventName, target);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -48,7 +48,7 @@ namespace ESPlatform.Core
         }
         
         
-        private Performance performance;
+        private Performance performance = new Performance();
         internal Performance GetPerformance()
         {
             return performance;
@@ -66,8 +66,8 @@ namespace ESPlatform.Core
         }
 
         /// <summary>
-        /// Throws NullReferenceException until SetPerformance has stored a non-null reading;
-        /// CpuUsage and MemoryUsage behave the same way.
+        /// The latest reading the platform stored (UpdatePerformance); before the first one, zero
+        /// usage stamped with the creation time. CpuUsage and MemoryUsage read the same reading.
         /// </summary>
         public DateTime LastUpdateTime
         {

@@ -8,5 +8,9 @@ namespace SOLTADEX.Contracts
     {
         public SOLTADEXConfigurationContract()
         { }
+
+        public SOLTADEXConfigurationContract(SOLTADEXConfiguration configuration)
+            : base(configuration)
+        { }
     }
 }

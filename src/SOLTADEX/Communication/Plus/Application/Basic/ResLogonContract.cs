@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using qqeJabgGUysZ3w1sFON;
 
 namespace SOLTADEX.Communication.Plus.Application.Basic
 {

@@ -9,7 +9,8 @@ namespace SOLTADEX.Communication.Plus.Application.FileTransfering
         {
         }
 
-        public BeginSendFileContract(string projectID, bool isFolder, string originPath, DateTime lastUpdateTime, ulong totalSize, string comment)
+        // The renamed copy's callers give the arguments in this order.
+        public BeginSendFileContract(string originPath, bool isFolder, ulong totalSize, DateTime lastUpdateTime, string comment, string projectID)
             : base(projectID, isFolder, originPath, lastUpdateTime, totalSize, comment)
         {
         }
@@ -21,10 +22,19 @@ namespace SOLTADEX.Communication.Plus.Application.FileTransfering
         {
         }
 
-        public RejectOrAcceptFileContract(string projectID, bool agree, string rejectCause, ulong receivedCount, string disrupttedFileRelativePath, ulong disrupttedFileReceivedCount)
-            : base(projectID, agree, rejectCause, receivedCount, disrupttedFileRelativePath, disrupttedFileReceivedCount)
+        public RejectOrAcceptFileContract(string projectID, bool agree, ulong receivedCount, string rejectCause)
+            : base(projectID, agree, rejectCause, receivedCount, null, 0)
         {
         }
+
+        // A resumed folder transfer also names the file it stopped in, the bytes of it received and its length.
+        public RejectOrAcceptFileContract(string projectID, bool agree, ulong receivedCount, string rejectCause, string disrupttedFileRelativePath, ulong disrupttedFileReceivedCount, ulong disrupttedFileSize)
+            : base(projectID, agree, rejectCause, receivedCount, disrupttedFileRelativePath, disrupttedFileReceivedCount)
+        {
+            this.DisrupttedFileSize = disrupttedFileSize;
+        }
+
+        public ulong DisrupttedFileSize { get; set; }
     }
 
     public class CancelFileContract : ESPlus.Application.FileTransfering.CancelFileContract

@@ -33,6 +33,14 @@ namespace SOLTADEX.Communication.Plus.Application.P2PSession
     /// </summary>
     public class ResUserDataContract : UserAddressInfo
     {
+        public ResUserDataContract()
+        {
+        }
+
+        public ResUserDataContract(string userID, P2PAddress address)
+            : base(userID, address)
+        {
+        }
     }
 
     /// <summary>
