@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using ESBasic;
+using ESFramework;
+using ESFramework.Engine.Tcp.Passive;
+using ESPlus.Application;
+using ESPlus.Application.Basic;
+using ESPlus.Application.Basic.Passive;
+using ESPlus.Application.CustomizeInfo;
+using ESPlus.Application.CustomizeInfo.Passive;
+using ESPlus.Application.FileTransfering.Passive;
+using ESPlus.Application.Friends.Passive;
+using ESPlus.Application.Group.Passive;
+using ESPlus.Application.P2PSession.Passive;
+using ESPlus.Rapid;
+using ESPlus.Serialization;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// The server side of a client test: the client's real code runs as the program joins it, and
+    /// its engine is this recorder, which keeps what the client sends and answers its queries with
+    /// what the test put up. Tests begin behind the logon (the licence check stays in force).
+    /// </summary>
+    internal class RecordingEngine : IRapidPassiveEngine, ICustomizeOutter
+    {
+        internal class Sent
+        {
+            public string Target;
+            public int Type;
+            public byte[] Body;
+        }
+
+        internal readonly List<Sent> SentMessages = new List<Sent>();
+        internal readonly Dictionary<int, byte[]> Replies = new Dictionary<int, byte[]>();
+        internal readonly List<int> Queries = new List<int>();
+        private readonly string userID;
+
+        internal RecordingEngine(string userID)
+        {
+            this.userID = userID;
+        }
+
+        internal T Last<T>(int type) where T : new()
+        {
+            Sent sent = this.SentMessages.FindLast(s => s.Type == type);
+            return sent == null ? default(T) : CompactPropertySerializer.Default.Deserialize<T>(sent.Body, 0);
+        }
+
+        internal void Reply<T>(int type, T body)
+        {
+            this.Replies[type] = CompactPropertySerializer.Default.Serialize<T>(body);
+        }
+
+        public void Send(int informationType, byte[] info) { this.Send(null, informationType, info); }
+        public void Send(string targetUserID, int informationType, byte[] info)
+        {
+            lock (this.SentMessages) this.SentMessages.Add(new Sent { Target = targetUserID, Type = informationType, Body = info });
+        }
+        public bool Send(string targetUserID, int informationType, byte[] info, bool post, ActionTypeOnChannelIsBusy action)
+        {
+            this.Send(targetUserID, informationType, info);
+            return true;
+        }
+        public void SendCertainly(string targetUserID, int informationType, byte[] info) { this.Send(targetUserID, informationType, info); }
+        public void SendBlob(string targetUserID, int informationType, byte[] blob, int fragmentSize) { this.Send(targetUserID, informationType, blob); }
+        public byte[] Query(int informationType, byte[] info) { return this.Query(null, informationType, info); }
+        public byte[] Query(string targetUserID, int informationType, byte[] info)
+        {
+            this.Queries.Add(informationType);
+            byte[] reply;
+            return this.Replies.TryGetValue(informationType, out reply) ? reply : null;
+        }
+
+        public event CbGeneric<LogonResponse> RelogonCompleted { add { } remove { } }
+        public event CbGeneric<string, int, byte[], string> MessageReceived { add { } remove { } }
+        public event CbGeneric ConnectionInterrupted { add { } remove { } }
+        public event CbGeneric ConnectionRebuildStart { add { } remove { } }
+        public AgileIPE ServerAddress { get { return null; } }
+        public bool Connected { get { return true; } }
+        public string CurrentUserID { get { return this.userID; } }
+        public string SystemToken { get; set; }
+        public int HeartBeatSpanInSecs { get; set; }
+        public int WaitResponseTimeoutInSecs { get; set; }
+        public Sock5ProxyInfo Sock5ProxyInfo { get; set; }
+        public AgileIPE P2PServerAddress { get; set; }
+        public bool ChannelIsBusy { get { return false; } }
+        public bool StressTesting { get; set; }
+        public bool AutoReconnect { get; set; }
+        public bool SecurityLogEnabled { get; set; }
+        public AdvancedOptions Advanced { get { return null; } }
+        public IBasicOutter BasicOutter { get { return null; } }
+        public ICustomizeOutter CustomizeOutter { get { return this; } }
+        public IFileOutter FileOutter { get { return null; } }
+        public IP2PController P2PController { get { return null; } }
+        public IFriendsOutter FriendsOutter { get { return null; } }
+        public IGroupOutter GroupOutter { get { return null; } }
+        public LogonResponse Initialize(string userName, string password, string serverIP, int serverPort, ICustomizeHandler customizeHandler) { throw new NotSupportedException(); }
+        public void Close() { }
+        public void CloseConnection(bool attemptReconnect) { }
+        public void SendMessage(string receiverName, int type, byte[] msg, string tag) { this.Send(receiverName, type, msg); }
+        public void SendMessage(string receiverName, int type, byte[] msg, string tag, int maxPackageDataLen) { this.Send(receiverName, type, msg); }
+        public void SendMessage(string receiverName, int type, byte[] msg, string tag, int maxPackageDataLen, ResultHandler resultHandler, object state) { this.Send(receiverName, type, msg); }
+    }
+}
