@@ -142,7 +142,7 @@ namespace App.SysNotifications
 				{
 					if (bodyReader != null)
 					{
-						bodyReader.Dispose();
+						((System.IDisposable)bodyReader).Dispose();
 					}
 				}
 			}

@@ -37,6 +37,7 @@ namespace JpDKxxkzCfcQsIIy5ji
         public event CbGeneric<string> P2PConnectFailed;
         public event CbGeneric<RelayMessage> P2PChannelOpened;
         public event CbGeneric<RelayMessage> P2PChannelClosed;
+        public event CbGeneric AllP2PChannelClosed;
 
         public void SetP2PServerEndPoint(AgileIPEndPoint value) { this.serverEndPoint = value; }
         public void SetLogger(IAgileLogger value) { this.logger = value ?? new EmptyAgileLogger(); }
@@ -199,6 +200,10 @@ namespace JpDKxxkzCfcQsIIy5ji
             {
                 this.connector.ClearChannels();
                 this.connector.Close();
+                if (this.AllP2PChannelClosed != null)
+                {
+                    this.AllP2PChannelClosed();
+                }
             }
         }
     }

@@ -1,6 +1,7 @@
 // Stands in for the lost contract of a UDP session layer that can tell whether the link to an end
-// point is still busy sending, and report the state of the session to it.
+// point is still busy sending, and report the state of the session to it and its closing.
 using System.Net;
+using ESBasic;
 using Sessions;
 
 namespace KGDZCOert9NXtG60hVw
@@ -16,5 +17,7 @@ namespace KGDZCOert9NXtG60hVw
         void CloseUdpSession(IPEndPoint endPoint);
 
         void CloseAllUdpSession();
+
+        event CbGeneric<IPEndPoint, kxkwKNPyariEbNLd7Gf.ConnectionState> UdpSessionClosed;
     }
 }

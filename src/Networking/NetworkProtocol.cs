@@ -264,29 +264,29 @@ namespace Networking
             return ((IPHostEntry)a).AddressList;
         }
 
-        public static object ProtocolOne;
+        public static NetworkProtocol ProtocolOne;
 
-        public static object ProtocolTwo;
+        public static NetworkProtocol ProtocolTwo;
 
-        public static object ProtocolThree;
+        public static NetworkProtocol ProtocolThree;
 
-        public static object ProtocolFour;
+        public static NetworkProtocol ProtocolFour;
 
-        public static object ProtocolFive;
+        public static NetworkProtocol ProtocolFive;
 
-        public static object ProtocolSix;
+        public static NetworkProtocol ProtocolSix;
 
-        public static object ProtocolSeven;
+        public static NetworkProtocol ProtocolSeven;
 
-        public static object ProtocolEight;
+        public static NetworkProtocol ProtocolEight;
 
-        public static object ProtocolNine;
+        public static NetworkProtocol ProtocolNine;
 
-        public static object ProtocolTen;
+        public static NetworkProtocol ProtocolTen;
 
-        public static object ProtocolEleven;
+        public static NetworkProtocol ProtocolEleven;
 
-        public static object ProtocolTwelve;
+        public static NetworkProtocol ProtocolTwelve;
 
         private static Dictionary<string, NetworkProtocol> protocolsByName;
 

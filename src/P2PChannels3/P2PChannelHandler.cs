@@ -14,7 +14,7 @@ namespace P2PChannels3
         #region P2P
 
         /// <summary>
-        /// Nothing in this class raises these three events, so handlers attached to them are never
+        /// Nothing in this class raises these four events, so handlers attached to them are never
         /// called.
         /// </summary>
         public event ESBasic.CbGeneric<string> P2PConnectFailed;
@@ -22,6 +22,8 @@ namespace P2PChannels3
         public event ESBasic.CbGeneric<Messaging4.RelayMessage> P2PChannelOpened;
 
         public event ESBasic.CbGeneric<Messaging4.RelayMessage> P2PChannelClosed;
+
+        public event ESBasic.CbGeneric AllP2PChannelClosed;
 
         public bool method_0()
         {

@@ -262,7 +262,7 @@ namespace P2PChannels4
         private void InitializeSender()
         {
             this.cUdpManager = new PeerSender();
-            this.cUdpManager.State = this.config.GetEncoder();
+            this.cUdpManager.set_State(this.config.GetEncoder());
             this.cUdpManager.SetSettings(this.config.GetSettings());
             this.cUdpManager.SetLogger(this.logger);
             this.cUdpManager.SetReceiveBufferSize(this.config.GetReceiveBufferSize());

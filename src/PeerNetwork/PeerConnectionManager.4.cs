@@ -23,7 +23,7 @@ namespace PeerNetwork
         /// </summary>
         private void CreateChannel(string userID, AgileIPEndPoint remoteEP)
         {
-            Connection2 temp = (Connection2)LoggerProvider.JenSP0NQXZS(((ConnectionSource)this.proxyPassive).imethod_1());
+            Connection2 temp = (Connection2)LoggerProvider.CreateConnection(((ConnectionSource)this.proxyPassive).imethod_1());
             try
             {
                 ConnectionSource source = (ConnectionSource)this.proxyPassive;

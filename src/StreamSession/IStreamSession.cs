@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using p1chRW01wkVWb232Mu0;
 
 namespace StreamSession
 {

@@ -80,7 +80,7 @@ namespace addfokHHq39yr41TBoQ
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object EncodeString(object value)
 		{
-			return DataCodec.BinaryHelpers.ParseHexString(value);
+			return DataCodec.BinaryHelpers.ParseHexString((string)value);
 		}
 	}
 }

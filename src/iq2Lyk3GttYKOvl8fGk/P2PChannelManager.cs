@@ -13,6 +13,9 @@ namespace iq2Lyk3GttYKOvl8fGk
         event CbGeneric<RelayMessage> P2PChannelOpened;
         event CbGeneric<RelayMessage> P2PChannelClosed;
 
+        /// <summary>Raised when every P2P channel has been closed at once.</summary>
+        event CbGeneric AllP2PChannelClosed;
+
         YCyabL3foebUMLLC026 imethod_1();
         void imethod_2(YCyabL3foebUMLLC026 value);
 

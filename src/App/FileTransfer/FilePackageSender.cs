@@ -4,7 +4,7 @@ namespace App.FileTransfer
     using Client.FileTransfer;
     using ESFramework;
     using ESPlus.FileTransceiver;
-    using Messaging.Senders;
+    using global::Messaging.Senders;
     using PacketContract;
 
     internal class FilePackageSender : IFileSender

@@ -10,6 +10,8 @@ using SOLTADEX.Communication.Basic;
 using MessageSender;
 using Messaging4;
 using Client.Connection.Management;
+using iq2Lyk3GttYKOvl8fGk;
+using Qh8Oit9th4om7qjcZvA;
 
 namespace App.PeerChannels
 {
@@ -63,7 +65,7 @@ namespace App.PeerChannels
             pManager.P2PChannelClosed += new CbGeneric<RelayMessage>(pManager_P2PChannelClosed);
             pManager.AllP2PChannelClosed += new CbGeneric(pManager_AllP2PChannelClosed);
 
-            Dictionary<string, RelayMessage> channels = pManager.GetAllChannels();
+            Dictionary<string, RelayMessage> channels = pManager.imethod_5();
             foreach (RelayMessage info in channels.Values)
             {
                 bool isOnline = this.IsUnderDetected(info.DestUserID);
@@ -169,13 +171,13 @@ namespace App.PeerChannels
         public void SendMessage(string userID, int informationType, byte[] info, bool post, ActionTypeOnChannelIsBusy action)
         {
             // Uses the last recorded state, which can be up to one detection span old.
-            DeliveryMode mode = this.onlineUsers.Get(userID) ? DeliveryMode.P2PDirectly : DeliveryMode.TransferByServer;
+            DeliveryMode mode = this.onlineUsers.Get(userID) ? DeliveryMode.Relay : DeliveryMode.Direct;
             this.messageSender.Send(userID, informationType, info, post, action, mode);
         }
 
         public void SendData(string userID, int informationType, byte[] info, int fragmentSize)
         {
-            DeliveryMode mode = this.onlineUsers.Get(userID) ? DeliveryMode.P2PDirectly : DeliveryMode.TransferByServer;
+            DeliveryMode mode = this.onlineUsers.Get(userID) ? DeliveryMode.Relay : DeliveryMode.Direct;
             this.messageSender.SendFragmentedWithCallback(userID, informationType, info, fragmentSize, mode);
         }
 

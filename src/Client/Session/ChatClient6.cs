@@ -1,4 +1,14 @@
 using System;
+using AVYOhv3gAfrv57OVMGM;
+using Bj7joa3QEtsOnqr1PGi;
+using egmMiie3siFalXw3wql;
+using iq2Lyk3GttYKOvl8fGk;
+using JpDKxxkzCfcQsIIy5ji;
+using MvEMkjewo8IiAHdHnXL;
+using o0hcuVepJdWR1ow5yaA;
+using rBnyWfFvp5W0eL8itcn;
+using TdZt8FexoBF9h8IemTf;
+using zbY47gC8isw3SjJVe2x;
 
 namespace Client.Session
 {
@@ -40,7 +50,7 @@ namespace Client.Session
 
 		private Messaging3.MessageSender2 messageSender;
 
-		private Messaging.Dispatch.MessageSender2 fileSender;
+		private global::Messaging.Dispatch.MessageSender2 fileSender;
 
 		private ISessionSource sessionSource;
 
@@ -67,6 +77,22 @@ namespace Client.Session
 		private bool autoReconnect = true;
 
 		public event ESBasic.CbGeneric<SOLTADEX.Communication.Plus.Application.Basic.LogonResponse> RelogonCompleted;
+
+		public event ESBasic.CbGeneric ConnectionInterrupted
+		{
+			add { connectionInterrupted = Delegate.Combine((Delegate)connectionInterrupted, value); }
+			remove { connectionInterrupted = Delegate.Remove((Delegate)connectionInterrupted, value); }
+		}
+
+		public MessageSender.IMessageSender imethod_14()
+		{
+			return MessageRouter;
+		}
+
+		public P2PChannelManager imethod_16()
+		{
+			return P2PChannel;
+		}
 
 		public SOLTADEX.Communication.Basic.AgileIPEndPoint RemoteEndPoint
 		{
@@ -174,7 +200,7 @@ namespace Client.Session
 			}
 		}
 
-		public GroupBroadcasting.IGroupBroadcaster GroupChannel
+		public Group.Broadcast.IGroupBroadcaster GroupChannel
 		{
 			get
 			{
@@ -184,7 +210,7 @@ namespace Client.Session
 				{
 					throw new Exception(Resources3.StringTable.GetString(185236));
 				}
-				return (GroupBroadcasting.IGroupBroadcaster)chatClient;
+				return (Group.Broadcast.IGroupBroadcaster)chatClient;
 			}
 		}
 
@@ -385,12 +411,12 @@ namespace Client.Session
 			basicProcessor.BusyNotifier = channel;
 
 			messageSender = new Messaging3.MessageSender2();
-			messageSender.Channel = channel;
-			messageSender.Connection = codec;
-			messageSender.Message = customizeRoom;
+			messageSender.Channel(channel);
+			messageSender.Connection(codec);
+			messageSender.Message(customizeRoom);
 			messageSender.SetChannelName(userID);
 
-			Messaging.RoomMessageProcessor customizeProcessor = new Messaging.RoomMessageProcessor();
+			global::Messaging.RoomMessageProcessor customizeProcessor = new global::Messaging.RoomMessageProcessor();
 			customizeProcessor.SetChannel(codec);
 			customizeProcessor.SetHandler(customizeHandler);
 			customizeProcessor.SetRoomType(customizeRoom);
@@ -420,13 +446,13 @@ namespace Client.Session
 			// Initialize is called last, after channel, packet factory and block size are set.
 			fileSessionEngine.Initialize(userID, fileRoom.FilePackageData);
 
-			fileSender = new Messaging.Dispatch.MessageSender2();
+			fileSender = new global::Messaging.Dispatch.MessageSender2();
 			fileSender.Logger = logger;
 			fileSender.MessageRoom = fileRoom;
 			fileSender.Sender = codec;
 			fileSender.SetChannel(channel);
-			fileSender.Manager = fileTransferManager;
-			fileSender.Storage = fileSessionEngine;
+			fileSender.set_Manager(fileTransferManager);
+			fileSender.set_Storage(fileSessionEngine);
 			fileSender.Initialize(userID);
 
 			MessageHandlers.PassthroughMessageHandler fileHandler = new MessageHandlers.PassthroughMessageHandler();
@@ -444,7 +470,7 @@ namespace Client.Session
 			friendsManager.FriendOffline += new ESBasic.CbGeneric<string>(OnFriendOffline);
 			friendsManager.Initialize(userID);
 
-			FriendsMessaging.FriendsMessageHandler friendsHandler = new FriendsMessaging.FriendsMessageHandler();
+			Friends.FriendsMessageHandler friendsHandler = new Friends.FriendsMessageHandler();
 			friendsHandler.SetPacketFactory(codec);
 			friendsHandler.SetFriendsManager(friendsManager);
 			friendsHandler.SetMessageTypeRoom(friendsRoom);
@@ -492,7 +518,7 @@ namespace Client.Session
 			PropertyKeyIndex.KeyedPropertyIndex propertyIndex = new PropertyKeyIndex.KeyedPropertyIndex((System.Collections.Generic.IEnumerable<KeyAllocator.IKeyAllocator>)allocators, keyReceiver);
 			propertyIndex.BuildIndex();
 
-			ServiceBinding.ServiceBinder serviceBinder = new ServiceBinding.ServiceBinder((Sources.ChannelEvent)new Messaging.Routing.MessageForwarder((KeyRangeSource.IKeyRangeSource)new Messaging.Handlers2.MessageRegistry((MessageRouting.IMessageProcessor)keyReceiver)), (ChannelEvents.IMessageHandler)eventHub);
+			ServiceBinding.ServiceBinder serviceBinder = new ServiceBinding.ServiceBinder((Sources.ChannelEvent)new global::Messaging.Routing.MessageForwarder((KeyRangeSource.IKeyRangeSource)new global::Messaging.Handlers2.MessageRegistry((MessageRouting.IMessageProcessor)keyReceiver)), (ChannelEvents.IMessageHandler)eventHub);
 			serviceBinder.EsfLogger = logger;
 
 			((ConnectionSource)connection).EsfLogger = logger;

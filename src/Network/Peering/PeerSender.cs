@@ -28,10 +28,27 @@ namespace Network.Peering
 			return result;
 		}
 
+		private Transport3.UdpSocketWrapper sharedSocket;
+
+		/// <summary>
+		/// Runs the engine over the given, already bound socket, so its traffic leaves from that
+		/// socket's local port, and starts it. The reliable session layer that the flag, the
+		/// callbacks and the user ID are meant for is lost, so GetStatus() stays null.
+		/// </summary>
+		public void Configure(Transport3.UdpSocketWrapper socket, bool reliable, Client.Transport.IReliableUdpCallbacks callbacks, string userID)
+		{
+			this.sharedSocket = socket;
+			this.Initialize();
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override Transport3.UdpSocketWrapper CreateProtocolHandler()
 		{
 			Transport3.UdpSocketWrapper handler;
+			if (this.sharedSocket != null)
+			{
+				return this.sharedSocket;
+			}
 			// A remote host, when set, is passed along with the port; otherwise only the port is
 			// used.
 			if (GetRemoteHost() != null)
