@@ -30,6 +30,8 @@ namespace Activation
         private bool onlineCheckEnabled;
         private CertificateStore certificateMode;
 
+        partial void MnkdKmqIQ3vRLAcATAMo(LicenseChecker checker);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static LicenseChecker GetInstance()
         {

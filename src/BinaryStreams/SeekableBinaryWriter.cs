@@ -151,7 +151,7 @@ namespace BinaryStreams
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void IDisposable.Dispose()
+        public void Dispose()
         {
             DisposeWriter(this, true);
         }
@@ -403,25 +403,18 @@ namespace BinaryStreams
             return ((long)num << 32) | num2;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [SpecialName]
-        public int get_Length()
+        public int Length
         {
-            return (int)GetStreamLength(BaseStream);
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return (int)GetStreamLength(BaseStream); }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [SpecialName]
-        public int get_Position()
+        public int Position
         {
-            return (int)GetStreamPosition(BaseStream);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [SpecialName]
-        public void set_Position(int value)
-        {
-            SetStreamPosition(BaseStream, value);
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return (int)GetStreamPosition(BaseStream); }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { SetStreamPosition(BaseStream, value); }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

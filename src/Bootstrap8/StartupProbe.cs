@@ -4,6 +4,8 @@ namespace Bootstrap8
 {
     partial class StartupProbe
     {
+        partial void ConstructBase(StartupProbe instance);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StartupProbe()
         {

@@ -1,4 +1,4 @@
-using Activation;
+using Licensing2;
 using ChannelModels;
 using Channels.Peers;
 using Client.Connection.Management;
@@ -204,7 +204,7 @@ namespace ChatClient6
 
 		public LogonResponse Logon(string pwd, string userId)
 		{
-			ReqLogonContract reqLogonContract = new ReqLogonContract(userId, pwd, (string)LicenseChecker.GetInstance().currentUser);
+			ReqLogonContract reqLogonContract = new ReqLogonContract(userId, pwd, (string)LicenseChecker.GetInstance().serverAddress);
 			// The request goes out under the stored account, while userId and pwd travel in the
 			// payload.
 			IPacket request = requestSender.Resolve222<ReqLogonContract>(account, currentRoom.Logon, reqLogonContract);

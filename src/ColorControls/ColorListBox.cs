@@ -569,7 +569,7 @@ namespace ColorControls
             c = false;
             foreach (TaskNode e in Items)
             {
-                e.fbfzEabegA(b, ref c);
+                e.OnPointDown(b, ref c);
                 if (c)
                     break;
             }

@@ -5,7 +5,6 @@ namespace ConnectionOrdering
     using QTHelperSvrClient;
     using System.Runtime.CompilerServices;
     using Bootstrap5;
-    using UPsrD5Bl0ZvikMnlRlk;
 
     /// <summary>
     /// Orders by first endpoint, second endpoint, number, then protocol; fully equal entries return

@@ -37,7 +37,7 @@ namespace DongleNative {
 		[DllImport("sdog.dll", EntryPoint = "LIV_get_hardware_info")]
 		 internal static extern int LIV_get_hardware_info(int handle, ref Interop.Blocks.HeaderBlock info);
 		[DllImport("sdog.dll", EntryPoint = "LIV_get_software_info")]
-		 internal static extern int LIV_get_software_info(ref PayloadLayouts.IntPairValue info);
+		 internal static extern int LIV_get_software_info(ref IntPair.IIntPair info);
 		[DllImport("sdog.dll", EntryPoint = "LIV_hmac")]
 		 internal static extern int LIV_hmac(int handle, byte[] data, int length, byte[] digest);
 		[DllImport("sdog.dll", EntryPoint = "LIV_hmac_software")]

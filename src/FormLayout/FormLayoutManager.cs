@@ -135,6 +135,8 @@ namespace FormLayout
         }
         #endregion
 
+        partial void RegisterInstance(FormLayoutManager instance);
+
         public FormLayoutManager()
         {
             RunBootstrap();

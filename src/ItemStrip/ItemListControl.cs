@@ -88,6 +88,8 @@ namespace ItemStrip
 			columnCount = value;
 		}
 
+		partial void InitializeControl(ItemListControl instance);
+
 		public ItemListControl()
 		{
 			items = new List<RoomTiles.RoomTile>();

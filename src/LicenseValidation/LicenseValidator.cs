@@ -131,7 +131,7 @@ internal class LicenseValidator
     private bool VerifyOnline(string url)
     {
         // Errors from the service call are not caught here and reach the caller.
-        return (bool)CallWebService(url, Resources3.StringTable.GetString(189206), new object[] { StateHolder.iZularJHyeb, this.publicKey });
+        return (bool)CallWebService(url, Resources3.StringTable.GetString(189206), new object[] { StateHolder.Current, this.publicKey });
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -23,7 +23,7 @@ namespace Licensing {
             try {
 				string password = StringTable.GetString(203188);
 				DeviceErrors.DeviceError result = DeviceErrors.DeviceError.SUCCESS;
-                PayloadLayouts.IntPairValue softwareInfo = new PayloadLayouts.IntPairValue();
+                IntPair.IIntPair softwareInfo = new IntPair.IIntPair();
                 result = (DeviceErrors.DeviceError)LIV_get_software_info(ref softwareInfo);
                 result = (DeviceErrors.DeviceError)LIV_open(0, slot, ref handle);
                 if (result != DeviceErrors.DeviceError.SUCCESS){

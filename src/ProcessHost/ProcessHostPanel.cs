@@ -23,6 +23,8 @@ internal partial class ProcessHostPanel : SkinPanel
 
 	public int LastResult;
 
+	partial void PreparePanel(ProcessHostPanel panel);
+
 	private Process hostedProcess;
 
 	private bool reparentEnabled;

@@ -110,6 +110,8 @@ namespace RoomTiles
         {
             this.bounds = a;
         }
+        partial void InitializeInstance(RoomTile instance);
+
         public RoomTile()
         {
             Bootstrap5.StartupHelper.Run2();

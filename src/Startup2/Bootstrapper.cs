@@ -2,6 +2,8 @@ namespace Startup2
 {
     internal partial class Bootstrapper
     {
+		partial void InitializeInstance(Bootstrapper instance);
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Bootstrapper()
         {

@@ -46,6 +46,8 @@ namespace k7UmQH6enV6kw8s8Ie7
             return this.prefix;
         }
 
+        partial void eOWWSG7UB3NmKcDaKFgK(RandomTextGenerator instance);
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RandomTextGenerator()
         {

@@ -66,7 +66,7 @@ namespace App.Capture
                 this.logger.LogWithTime(string.Format(@"正在创建视频捕获器，相机编号：[{0}]，尺寸：[{1}X{2}]", this.cameraIndex, size.Width, size.Height));
             }
             this.device = deviceList.GetDevice(camId);
-            this.deviceName = this.device.DisplayName;
+            this.deviceName = (string)this.device.DisplayName;
             this.SetFrameSize(size);
             // The empty handlers are added after SetFrameSize, so the VideoSizeChanged call made
             // during construction still goes through the null check.

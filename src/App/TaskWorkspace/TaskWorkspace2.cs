@@ -71,10 +71,10 @@ namespace App.TaskWorkspace
             this.SubWOPan.UseVisualStyleBackColor = true;
 
             this.subWOForm.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.subWOForm.SetBusy(false);
+            this.subWOForm.IsBuyer = false;
             this.subWOForm.Location = new System.Drawing.Point(3, 3);
             this.subWOForm.Name = StringTable.GetString(87766);
-            this.subWOForm.SelectedTask(null);
+            this.subWOForm.SelectedTask = null;
             this.subWOForm.Size = new System.Drawing.Size(853, 601);
             this.subWOForm.TabIndex = 0;
             this.subWOForm.Load += new System.EventHandler(this.subWOForm_Load);
@@ -89,10 +89,10 @@ namespace App.TaskWorkspace
             this.WODetailPan.UseVisualStyleBackColor = true;
 
             this.woDetailForm.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.woDetailForm.SetBusy(true);
+            this.woDetailForm.IsBuyer = true;
             this.woDetailForm.Location = new System.Drawing.Point(3, 3);
             this.woDetailForm.Name = StringTable.GetString(87848);
-            this.woDetailForm.SelectedTask(null);
+            this.woDetailForm.SelectedTask = null;
             this.woDetailForm.Size = new System.Drawing.Size(853, 601);
             this.woDetailForm.TabIndex = 0;
 

@@ -15,6 +15,7 @@ namespace AudioMonitor.Forms
         private string connectionName;
         private IMultimediaManager multimediaManager;
         private MicrophoneConnector microphoneConnector;
+        private CbGeneric<ZenroNex.mftguOUsrAEhuefYvW> chatEnded;
 
         public AudioMonitorPanel()
         {
@@ -41,6 +42,15 @@ namespace AudioMonitor.Forms
         public void SetConnectionName(string name)
         {
             this.connectionName = name;
+        }
+
+        /// <summary>
+        /// Adds a handler for the lost end-of-voice-chat notice the chat window names. Its values
+        /// are lost, so the panel never raises it.
+        /// </summary>
+        public void rmT521pUqE(CbGeneric<ZenroNex.mftguOUsrAEhuefYvW> handler)
+        {
+            this.chatEnded = (CbGeneric<ZenroNex.mftguOUsrAEhuefYvW>)System.Delegate.Combine(this.chatEnded, handler);
         }
 
         public void AttachMultimediaManager(IMultimediaManager manager)

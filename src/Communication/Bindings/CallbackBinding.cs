@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using u48tRl9p1WDndXM2Wel;
 
 namespace Communication.Bindings
 {

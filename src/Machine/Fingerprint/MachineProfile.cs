@@ -85,7 +85,7 @@ namespace Machine.Fingerprint
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSystemIdentifier()
         {
-            return (Networking.Utilities.NetworkHelper2.Pepl9RJ0UJI());
+            return (Networking.Utilities.NetworkHelper2.GetLocalIPAddress());
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCurrentDomain()

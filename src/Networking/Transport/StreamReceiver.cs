@@ -245,13 +245,13 @@ namespace Networking.Transport
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object CreateDefaultKey()
         {
-            return Activation.LicenseChecker.GetInstance();
+            return Licensing2.LicenseChecker.GetInstance();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ResolveText(object checker)
         {
-            return ((Activation.LicenseChecker)checker).GetLicenseMessage();
+            return ((Licensing2.LicenseChecker)checker).GetValidationMessage();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
