@@ -359,7 +359,7 @@ namespace ChatClient3
 
         public int Retries()
         {
-            return this.serverEngine.imethod_3();
+            return ((Protocols.ProtocolSessionBase)this.serverEngine).ConnectionCount;
         }
         #endregion
 

@@ -16,5 +16,10 @@ namespace VeldeLia
         public string UserID { get; set; }//加入者ID
 
         public string Password { get; set; }
+
+        /// <summary>
+        /// Set when the joiner moves to another sub-room of the room it is already in.
+        /// </summary>
+        public bool IsJump { get; set; }
     }
 }

@@ -17,6 +17,8 @@ namespace Yu9ZxkQ5CoEs25aRae
         bool resetRequested;
         private System.ComponentModel.IContainer components;
 
+        partial void Y5URw4QQsRauRnySG9(FormDockHide instance);
+
         public FormDockHide()
         {
             this.status = FormDockHideStatus.ShowNormally;
