@@ -1,6 +1,11 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using ClientCore;
+using ESPlus.Application.CustomizeInfo;
+using RapidClient.Engine;
+using RoomCommands;
+using VeldeLia;
 
 namespace ChatClientLauncher
 {
@@ -15,8 +20,45 @@ namespace ChatClientLauncher
         [STAThread]
         private static void Main(string[] args)
         {
+            Bootstrap5.StartupHelper.Run2();
+            ResourceLoader.AssemblyLoader.Initialize();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+
+            ClientState.LoadResources();
+            ClientState.LoadServerConfig();
+            // --server host:port points the client at a server of the user's choosing.
+            int at = Array.IndexOf(args, "--server");
+            if (at >= 0 && at + 1 < args.Length)
+            {
+                string[] parts = args[at + 1].Split(':');
+                ClientState.ServerUrl = parts[0];
+                if (parts.Length > 1)
+                {
+                    ClientState.ServerPort = int.Parse(parts[1]);
+                }
+            }
+            ClientState.CleanupOldDirectories();
+            ClientState.LoadRoomsFromDefaultFile();
+
+            RapidEngine engine = new RapidEngine();
+            RoomCommandHandler handler = RoomCommandHandler.GetInstance();
+            handler.SetRapidEngine(engine);
+            handler.ComplexCustomizer = new ComplexCustomizeHandler();
+
+            if (!SystemSettings.Singleton.IsRemberLoginType && new Login.Forms.LoginForm().ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            LoginPanel.LoginForm loginForm = new LoginPanel.LoginForm();
+            if (loginForm.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            App.ChatClient.MainForm mainForm = new App.ChatClient.MainForm();
+            mainForm.Initialize(engine, loginForm.UserStatus, handler.ComplexCustomizer);
+            handler.ComplexCustomizer.AddHandler(mainForm);
+            Application.Run(mainForm);
         }
     }
 }
