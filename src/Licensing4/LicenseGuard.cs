@@ -9,6 +9,7 @@ namespace Licensing4
         /// <summary>
         /// Throws: there is no active licence.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void RequireActiveLicense(bool serverSide)
         {
             throw new InvalidOperationException("No active licence for the multimedia components.");

@@ -104,3 +104,51 @@ namespace Program.Tests
         public void SendMessage(string receiverName, int type, byte[] msg, string tag, int maxPackageDataLen, ResultHandler resultHandler, object state) { this.Send(receiverName, type, msg); }
     }
 }
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// Answers the modal windows a client path opens (message boxes, dialogs) so the test goes on:
+    /// while it lives, a UI timer, which ticks inside the modal loop, keeps each message box's text
+    /// and closes it, and answers any other modal form with Answer (Cancel when not set).
+    /// </summary>
+    internal sealed class ModalWatcher : System.IDisposable
+    {
+        internal readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
+        internal readonly System.Collections.Generic.List<System.Windows.Forms.Form> Dialogs = new System.Collections.Generic.List<System.Windows.Forms.Form>();
+        internal System.Func<System.Windows.Forms.Form, System.Windows.Forms.DialogResult> Answer;
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 30 };
+
+        internal ModalWatcher()
+        {
+            this.timer.Tick += this.OnTick;
+            this.timer.Start();
+        }
+
+        private void OnTick(object sender, System.EventArgs e)
+        {
+            foreach (System.Windows.Forms.Form form in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
+            {
+                if (!form.Modal || !form.Visible)
+                {
+                    continue;
+                }
+                System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                if (text != null)
+                {
+                    this.Messages.Add((string)text.GetValue(form));
+                    form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    continue;
+                }
+                this.Dialogs.Add(form);
+                form.DialogResult = this.Answer == null ? System.Windows.Forms.DialogResult.Cancel : this.Answer(form);
+            }
+        }
+
+        public void Dispose()
+        {
+            this.timer.Stop();
+            this.timer.Dispose();
+        }
+    }
+}

@@ -35,6 +35,16 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void StartStopsAtThePlatformAddressFromTheStringTable()
+        {
+            string output;
+            int exitCode = ServerTestSupport.RunStart("ClusterNodeServer", "node1 " + ServerTestSupport.FreePort(), out output);
+            Assert.Equal(2, exitCode);
+            Assert.Contains("stopped", output);
+            Assert.DoesNotContain("listening", output);
+        }
+
+        [Fact]
         public void PlatformCallbacksReachTheNodesHandlerAndUsers()
         {
             RecordingHandler handler = new RecordingHandler();

@@ -14,6 +14,15 @@ namespace Program.Tests
     public class MultimediaServerTests
     {
         [Fact]
+        public void StartStopsAtTheLicenceCheck()
+        {
+            string output;
+            int exitCode = ServerTestSupport.RunStart("MultimediaServer", ServerTestSupport.FreePort().ToString(), out output);
+            Assert.Equal(2, exitCode);
+            Assert.Contains("stopped by the licence check", output);
+        }
+
+        [Fact]
         public void LogonNeedsTheServersIdPrefixAndAListedLoginWithItsPassword()
         {
             string list = Path.GetTempFileName();
