@@ -10,22 +10,27 @@ namespace ChatClient
     {
 
         /// <summary>
-        /// These fields are typed object and must hold Controls. If one is null, SetSelectedSubItem
+        /// InitializeComponent creates these panels in contentPanel. If one is null, SetSelectedSubItem
         /// fails at its SetControlVisible call and stops there.
         /// </summary>
-        private object deletePanel;
-        private object cancelTalkLimitPanel;
-        private object personalInfoPanel;
-        private object cancelAdminPanel;
-        private object muteTalkPanel;
-        private object setAdminPanel;
-        private object stopRecordPanel;
-        private object shutdownPanel;
-        private object restartServerPanel;
-        private object factoryResetPanel;
-        private object serverParamPanel;
+        private AccountSnapshots.AccountSnapshotWorkspace deletePanel;
+        private LoginRecordsView.LoginRecordForm cancelTalkLimitPanel;
+        private PersonalInfoUi.PersonalInfoWorkSpace personalInfoPanel;
+        private RechargeReports.RechargeRecordForm cancelAdminPanel;
+        private WithdrawRecords.WithdrawRecordForm muteTalkPanel;
+        private WithdrawalUI.WithdrawForm setAdminPanel;
+        private global::SubCertManagePanel stopRecordPanel;
+        private RoomLogView.RoomFCLogForm shutdownPanel;
+        private DisputeManagement.DisputeListForm restartServerPanel;
+        private FcLogReports.FcLogReportForm factoryResetPanel;
+        private UserOpLogViews.UserOpLogForm serverParamPanel;
         private object selectedSubItem;
         private object components;
+
+        public ChatForm()
+        {
+            InitializeComponent();
+        }
 
         protected override void OnLoad(EventArgs a)
         {

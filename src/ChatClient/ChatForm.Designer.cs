@@ -45,6 +45,17 @@ namespace ChatClient
             CCWin.SkinControl.ChatListSubItem chatListSubItem13 = new CCWin.SkinControl.ChatListSubItem();
             this.chatListBox = new CCWin.SkinControl.ChatListBox();
             this.contentPanel = new CCWin.SkinControl.SkinPanel();
+            this.deletePanel = new AccountSnapshots.AccountSnapshotWorkspace();
+            this.cancelTalkLimitPanel = new LoginRecordsView.LoginRecordForm();
+            this.personalInfoPanel = new PersonalInfoUi.PersonalInfoWorkSpace();
+            this.cancelAdminPanel = new RechargeReports.RechargeRecordForm();
+            this.muteTalkPanel = new WithdrawRecords.WithdrawRecordForm();
+            this.setAdminPanel = new WithdrawalUI.WithdrawForm();
+            this.stopRecordPanel = new global::SubCertManagePanel();
+            this.shutdownPanel = new RoomLogView.RoomFCLogForm();
+            this.restartServerPanel = new DisputeManagement.DisputeListForm();
+            this.factoryResetPanel = new FcLogReports.FcLogReportForm();
+            this.serverParamPanel = new UserOpLogViews.UserOpLogForm();
             base.SuspendLayout();
 
             this.chatListBox.BackColor = System.Drawing.Color.FromArgb(50, 255, 255, 255);
@@ -364,6 +375,8 @@ namespace ChatClient
             this.contentPanel.NormlBack = null;
             this.contentPanel.Size = new System.Drawing.Size(495, 456);
             this.contentPanel.TabIndex = 1;
+            this.contentPanel.Controls.AddRange(new System.Windows.Forms.Control[] { this.deletePanel, this.cancelTalkLimitPanel, this.personalInfoPanel, this.cancelAdminPanel, this.muteTalkPanel, this.setAdminPanel, this.stopRecordPanel, this.shutdownPanel, this.restartServerPanel, this.factoryResetPanel, this.serverParamPanel });
+            foreach (System.Windows.Forms.Control panel in this.contentPanel.Controls) { panel.Dock = System.Windows.Forms.DockStyle.Fill; panel.Visible = false; }
 
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -179,6 +179,7 @@ namespace LoginPanel
             this.skinCheckBoxRemberPwd.TabIndex = 3;
             this.skinCheckBoxRemberPwd.Text = StringTable.GetString(17284);
             this.skinCheckBoxRemberPwd.UseVisualStyleBackColor = false;
+            this.skinCheckBoxRemberPwd.CheckedChanged += new System.EventHandler(this.skinCheckBoxRemberPwd_CheckedChanged);
             // 
             // checkBoxAutoLogin
             // 

@@ -46,6 +46,15 @@ namespace LoginPanel
         public LoginForm()
         {
             InitializeComponent();
+            // The last user, and with "remember" the password, come back from the settings, so
+            // auto-login on Load has them.
+            this.skinTextBoxUserID.SkinTxt.Text = SystemSettings.Singleton.LastLoginUserID ?? string.Empty;
+            this.skinCheckBoxRemberPwd.Checked = SystemSettings.Singleton.RememberPwd;
+            this.checkBoxAutoLogin.Checked = SystemSettings.Singleton.AutoLogin && SystemSettings.Singleton.RememberPwd;
+            if (SystemSettings.Singleton.RememberPwd)
+            {
+                this.skinTextBoxPwd.SkinTxt.Text = SystemSettings.Singleton.LastLoginPwdMD5;
+            }
         }
 
         public CCWin.SkinControl.ChatListSubItem.UserStatus UserStatus
@@ -97,7 +106,7 @@ namespace LoginPanel
                     {
                         SystemSettings.Singleton.LastLoginUserID = userID;
                         SystemSettings.Singleton.RememberPwd = this.skinCheckBoxRemberPwd.Checked;
-                        SystemSettings.Singleton.LastLoginPwdMD5 = this.password;
+                        SystemSettings.Singleton.LastLoginPwdMD5 = this.skinCheckBoxRemberPwd.Checked ? this.password : null;
                         SystemSettings.Singleton.AutoLogin = this.checkBoxAutoLogin.Checked;
                         SystemSettings.Singleton.Save();
                     }

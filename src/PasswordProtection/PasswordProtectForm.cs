@@ -103,7 +103,7 @@ namespace PasswordProtection
             }
             try
             {
-                byte[] response = RoomCommandHandler.GetInstance().GetRapidEngine().CustomizeOutter.Query(554, null);
+                byte[] response = RoomCommandHandler.GetInstance().GetRapidEngine().CustomizeOutter.Query(554, System.Text.Encoding.UTF8.GetBytes(userId));
                 ICompactSerializer serializer = CompactPropertySerializer.Default;
                 VeldeLia.UserPwdProtect protect = serializer.Deserialize<VeldeLia.UserPwdProtect>(response, 0);
                 if (protect != null)

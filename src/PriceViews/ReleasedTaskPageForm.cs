@@ -219,9 +219,9 @@ namespace PriceViews
             {
                 return;
             }
-            // Only clicks in the cell at index 8 go on to submit; clicks in any other column do
-            // nothing.
-            if (e.ColumnIndex != 8)
+            // Only clicks on the action button (colAction, index 9) go on to submit; clicks in any
+            // other column do nothing.
+            if (e.ColumnIndex != 9)
             {
                 return;
             }

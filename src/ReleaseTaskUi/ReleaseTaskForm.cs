@@ -60,8 +60,9 @@ namespace ReleaseTaskUi
                 {
                     bool success = false;
                     OtherReleaseTask model = ESPlus.Serialization.CompactPropertySerializer.Default.Deserialize<OtherReleaseTask>(content, 0);
-                    // Broadcasts about the current user's own tasks leave the grid unchanged.
-                    if (model.CreatorID == this.CurrentUser().UserID)
+                    // Broadcasts about other users' tasks leave the grid unchanged; it lists only the
+                    // current user's own tasks.
+                    if (model.CreatorID != this.CurrentUser().UserID)
                     {
                         return;
                     }

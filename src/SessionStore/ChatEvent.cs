@@ -12,8 +12,9 @@ namespace SessionStore
     public class ChatEvent : BaseGlobalUserCache<TBUser, TBGroup>, TextEncoding.ITextEncoder
     {
         // Query numbers for the three look-ups. The original numbering is lost; these are taken
-        // from numbers no other request of the client uses, and the server must answer them.
-        public const int QueryUser = 31;
+        // from numbers no other request of the client uses (31 is the account query), and the
+        // server must answer them.
+        public const int QueryUser = 39;
         public const int QueryGroup = 32;
         public const int QueryContactsRTData = 34;
 

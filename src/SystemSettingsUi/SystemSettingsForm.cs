@@ -42,6 +42,28 @@ namespace SystemSettingsUi
 		public SystemSettingsForm()
 		{
 			InitializeComponent();
+			// The controls show the stored settings, so Save keeps whatever the user leaves alone.
+			SystemSettings settings = SystemSettings.Singleton;
+			try
+			{
+				SOLTADEX.Tools.Camera.GetCameras().ForEach(c => skinComboBoxCamera.Items.Add(c.Name));
+				SOLTADEX.Tools.SoundDevice.GetMicrophones().ForEach(m => skinComboBoxMicrophone.Items.Add(m.Name));
+			}
+			catch (System.Exception)
+			{
+			}
+			skinComboBoxCamera.SelectedIndex = settings.WebcamIndex < skinComboBoxCamera.Items.Count ? settings.WebcamIndex : -1;
+			skinComboBoxMicrophone.SelectedIndex = settings.MicrophoneIndex < skinComboBoxMicrophone.Items.Count ? settings.MicrophoneIndex : -1;
+			skinCheckBoxAutoRun.Checked = settings.AutoRun;
+			skinCheckBoxAutoLogin.Checked = settings.AutoLogin;
+			skinRadioButtonMinimize.Checked = !settings.ExitWhenCloseMainForm;
+			skinRadioButtonExit.Checked = settings.ExitWhenCloseMainForm;
+			skinCheckBoxPlayMessageSound.Checked = settings.PlayAudio4Message;
+			skinCheckBoxPlayCallSound.Checked = settings.PlayAudio4CallTask;
+			skinCheckBoxZhengPing.Checked = settings.ZHengPing;
+			skinTextBoxFanKuanInfo.SkinTxt.Text = settings.ZFanKuanInfo;
+			skinCheckBoxLoadLastWords.Checked = settings.LoadLastWordsWhenChatFormOpened;
+			skinCheckBoxRememberLoginType.Checked = settings.IsRemberLoginType;
 		}
 
 		[DllImport("User32", EntryPoint = "SendMessage", CharSet = CharSet.Auto, SetLastError = true)]

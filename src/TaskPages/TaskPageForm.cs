@@ -101,7 +101,7 @@ namespace TaskPages
                 bool found = false;
                 for (int i = 0; i < this.taskGrid.Rows.Count; i++)
                 {
-                    Task existing = this.taskGrid.Rows[i].Tag as Task;
+                    OtherTask existing = this.taskGrid.Rows[i].Tag as OtherTask;
                     if (task.TaskID == existing.TaskID)
                     {
                         found = true;

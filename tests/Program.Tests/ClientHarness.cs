@@ -110,13 +110,15 @@ namespace Program.Tests
     /// <summary>
     /// Answers the modal windows a client path opens (message boxes, dialogs) so the test goes on:
     /// while it lives, a UI timer, which ticks inside the modal loop, keeps each message box's text
-    /// and closes it, and answers any other modal form with Answer (Cancel when not set).
+    /// and answers it with MessageAnswer (OK when not set), and answers any other modal form with
+    /// Answer (Cancel when not set).
     /// </summary>
     internal sealed class ModalWatcher : System.IDisposable
     {
         internal readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
         internal readonly System.Collections.Generic.List<System.Windows.Forms.Form> Dialogs = new System.Collections.Generic.List<System.Windows.Forms.Form>();
         internal System.Func<System.Windows.Forms.Form, System.Windows.Forms.DialogResult> Answer;
+        internal System.Windows.Forms.DialogResult MessageAnswer = System.Windows.Forms.DialogResult.OK;
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 30 };
 
         internal ModalWatcher()
@@ -137,7 +139,7 @@ namespace Program.Tests
                 if (text != null)
                 {
                     this.Messages.Add((string)text.GetValue(form));
-                    form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    form.DialogResult = this.MessageAnswer;
                     continue;
                 }
                 this.Dialogs.Add(form);
