@@ -47,6 +47,7 @@ namespace Batching
 			{
 				// Candidates found below must be strictly higher than this value.
 				int leadValue = GetLeadValue(previousType, previous);
+				int kind = KindOf(previousType);
 				ArrayList result = new ArrayList();
 				ArrayList groups = SplitGroups(leadValue, hand);
 				if (groups == null)
@@ -56,7 +57,7 @@ namespace Batching
 				// The result shape depends on the type: types 1 to 3 give a list of group lists,
 				// type 4 gives a flat list of values, and types 5 and 6 give a list of card
 				// windows.
-				switch (previousType)
+				switch (kind)
 				{
 				case 1:
 					result = groups;
@@ -84,11 +85,11 @@ namespace Batching
 				}
 				// Types 7 to 10 need a window of consecutive triples whose length grows with the
 				// type.
-				if (previousType > 6 && previousType < 11)
+				if (kind > 6 && kind < 11)
 				{
-					result = FindPlaneWindows(leadValue, previousType, hand);
+					result = FindPlaneWindows(leadValue, kind, hand);
 				}
-				if (previousType > 10 && previousType < 20)
+				if (kind > 10 && kind < 20)
 				{
 					result = BuildAttachedGroup(leadValue, previousType, hand);
 				}
@@ -122,6 +123,7 @@ namespace Batching
 			{
 				return false;
 			}
+			currentType = KindOf(currentType);
 			int[] previousValues = ToIntArray(previous);
 			int[] currentValues = ToIntArray(current);
 			if (currentType > 0 && currentType < 11)
@@ -152,6 +154,37 @@ namespace Batching
 				return (int)GetItem(currentBombs, GetCount(currentBombs) - 1) > (int)GetItem(previousBombs, GetCount(previousBombs) - 1);
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// The play kind Beats, GetLeadValue and CollectMatches count in (1 single, 2 pair, 3 triple,
+		/// 4 bomb, 5 straight, 6 pairs in a row, 7 to 10 planes of 2 to 5 triples, 11 to 19 plays with
+		/// attached cards, by where their key card sits) for a play type as ArrayPatterns.PatternMatcher
+		/// reports it, which is the type the table passes in; -1 for a type that is never compared.
+		/// </summary>
+		private static int KindOf(int type)
+		{
+			switch (type)
+			{
+			case 0: return 1;
+			case 27: return 2;
+			case 56: return 3;
+			case 62: return 4;
+			case 57: return 5;
+			case 53: return 6;
+			case 40: return 7;
+			case 41: return 8;
+			case 42: return 9;
+			case 43: return 10;
+			case 54: return 11;
+			case 55: return 12;
+			case 44: return 15;
+			case 48: return 16;
+			case 45: return 17;
+			case 46: case 47: case 49: return 18;
+			case 58: case 59: return 19;
+			default: return -1;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -223,6 +256,7 @@ namespace Batching
 			// Sorted in ascending order, unlike Beats, so for types 1 to 10 the lead is the lowest
 			// card of the previous play.
 			int[] values = StoreIntArray(cards);
+			type = KindOf(type);
 			// Used as the lead for any type outside 1 to 19.
 			int lead = 18;
 			if (type > 0 && type < 11)

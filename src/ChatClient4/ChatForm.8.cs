@@ -27,6 +27,11 @@ namespace ChatClient4
         public ChatForm(ESPlus.Rapid.IRapidPassiveEngine engine, VeldeLia.Task task, SessionStore.ChatEvent userCache, VeldeLia.TBUser me, VeldeLia.TBUser friend)
         {
             BuildControls();
+            // The voice, video-request and transfer tabs are found by these titles; their texts
+            // were lost, so each tab is titled by its name.
+            displayName = "audioTab";
+            AlaSimMmdy = "videoTab";
+            clipboardMonitor = "transferTab";
             fileController = engine;
             contactInfo = me;
             currentUser = friend;
@@ -98,7 +103,9 @@ namespace ChatClient4
 
         /// <summary>
         /// One message from the friend. The tag is what the main window made of it: the chat content
-        /// of a live message (type 0), or content and send time of an offline one (type 15).
+        /// of a live message (type 0), or content and send time of an offline one (type 15). The
+        /// friend's answers to a voice chat (19 asks, 20 accepts, 21 refuses, 22 hangs up) and the
+        /// result of an offline file (17) go to their handlers.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void HandleReceivedMessage(int informationType, byte[] info, object tag)
@@ -126,6 +133,27 @@ namespace ChatClient4
             {
                 // The friend's shake (HandleContactStatus sends 1).
                 ConnectChatSession();
+                return;
+            }
+            if (informationType == 17)
+            {
+                VeldeLia.OfflineFileResultNotifyContract result = ((ESPlus.Serialization.ICompactSerializer)GetCompactSerializerDefault()).Deserialize<VeldeLia.OfflineFileResultNotifyContract>(info, 0);
+                ShowStatusText(result.FileName, result.Accept);
+                return;
+            }
+            if (informationType == 19)
+            {
+                BuildTabPage();
+                return;
+            }
+            if (informationType == 20 || informationType == 21)
+            {
+                UpdateCallState(informationType == 20);
+                return;
+            }
+            if (informationType == 22)
+            {
+                ShowPresenceMessage();
             }
         }
 

@@ -17,6 +17,22 @@ namespace ChatClientLauncher
             return Assembly.GetExecutingAssembly().GetName().Version;
         }
 
+        /// <summary>
+        /// The status pictures (the ones the login's status menu shows, in its order) that the
+        /// contact list and the chat windows draw beside each user.
+        /// </summary>
+        internal static void LoadStatusImages()
+        {
+            ClientState.SetStatusImages(new System.Collections.Generic.Dictionary<ZenroNex.UserStatus, System.Drawing.Image>
+            {
+                { ZenroNex.UserStatus.Online, VeldeLia.Properties.Resources.BitmapResource38() },
+                { ZenroNex.UserStatus.Away, VeldeLia.Properties.Resources.Bitmap47 },
+                { ZenroNex.UserStatus.Busy, VeldeLia.Properties.Resources.LoadBitmap38() },
+                { ZenroNex.UserStatus.DontDisturb, VeldeLia.Properties.Resources.LoadBitmap482() },
+                { ZenroNex.UserStatus.Hide, VeldeLia.Properties.Resources.BitmapResource41() },
+            });
+        }
+
         [STAThread]
         private static void Main(string[] args)
         {
@@ -26,6 +42,7 @@ namespace ChatClientLauncher
             Application.SetCompatibleTextRenderingDefault(false);
 
             ClientState.LoadResources();
+            LoadStatusImages();
             ClientState.LoadServerConfig();
             // --server host:port points the client at a server of the user's choosing.
             int at = Array.IndexOf(args, "--server");

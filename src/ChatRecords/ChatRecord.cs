@@ -29,8 +29,8 @@ namespace ChatRecords
         private Button nextPageButton;
         private RichTextBox recordTextBox;
 
-        /// <summary>History of a private chat between me and the friend.</summary>
-        public ChatRecord(IChatRecordPersister remote, IChatRecordPersister local, Parameter<string, string> friend, Parameter<string, string> me)
+        /// <summary>History of a private chat between me and the friend (the chat window passes its own user first).</summary>
+        public ChatRecord(IChatRecordPersister remote, IChatRecordPersister local, Parameter<string, string> me, Parameter<string, string> friend)
             : this(remote, local, friend, me, null, false)
         {
         }

@@ -26,6 +26,8 @@ namespace ChatRoomClient
 		public RoomChatWorkspace()
 		{
 			InitializeComponent();
+			// The sender/time line of each message is written in the panel's own font.
+			this.messageFont = this.Font;
 			this.inputChatBox.GotFocus += new EventHandler(this.ShareInput);
 			this.inputChatBox.LostFocus += new EventHandler(this.ReleaseSharedInput);
 		}

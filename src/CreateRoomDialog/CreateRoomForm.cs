@@ -127,9 +127,8 @@ namespace CreateRoomDialog
             request.CreateID = (string)this.TouchResult.CreateID;
             request.RoomID = (string)this.TouchResult.RoomID;
             request.RoomName = this.roomNameTextBox.SkinTxt.Text;
-            // The dialog closes right after sending and does not wait for the 509 reply.
+            // The dialog stays open for the 509 reply, which joins the new room and closes it.
             RoomCommandHandler.GetInstance().SendSerialized(typeof(CreateRoomReq), request, 509);
-            this.Close();
         }
 
         private void CancelButton_Click(object sender, EventArgs e)

@@ -82,7 +82,7 @@ namespace DisputeManagement
 		        DisputeTask task = CompactPropertySerializer.Default.Deserialize<DisputeTask>(info, 0);
 		        for(int i = 0; i < this.taskGrid.Rows.Count; i++)
 		        {
-		            VeldeLia.Task rowTask = this.taskGrid.Rows[i].Tag as VeldeLia.Task;
+		            DisputeTask rowTask = this.taskGrid.Rows[i].Tag as DisputeTask;
 		            if(task.TaskID == rowTask.TaskID)
 		            {
 		                this.taskGrid.Rows.RemoveAt(i);

@@ -413,6 +413,8 @@ namespace RoomBroadcast
             // 
             imageList.ImageStream = (ImageListStreamer)resources.GetObject(StringTable.GetString(8952));
             imageList.TransparentColor = Color.Fuchsia;
+            // The six pictures are lost: blank placeholders stand for them.
+            while (imageList.Images.Count < 6) imageList.Images.Add(new Bitmap(16, 16));
             imageList.Images.SetKeyName(0, "");
             imageList.Images.SetKeyName(1, "");
             imageList.Images.SetKeyName(2, "");

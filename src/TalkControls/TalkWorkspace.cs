@@ -59,6 +59,11 @@ namespace TalkControls
 
 		private object adminSpeakMenuItem;
 
+		public TalkWorkspace()
+		{
+			InitializeComponent();
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void UpdateTalkState()
 		{

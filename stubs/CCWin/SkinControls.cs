@@ -155,6 +155,12 @@ namespace CCWin.SkinControl
 
     public class SkinProgressBar : ProgressBar
     {
+        public SkinProgressBar()
+        {
+            // The skinned bar draws itself, so it may sit on a transparent background.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public Image Back { get; set; }
         public Image BarBack { get; set; }
         public Color Border { get; set; }

@@ -37,6 +37,21 @@ namespace Program.Tests
         internal readonly List<int> Queries = new List<int>();
         private readonly string userID;
 
+        /// <summary>
+        /// Exceptions thrown in the UI's event handlers. Left unhandled, Mono answers one by closing
+        /// the next modal window at once, so they are kept (and printed) here instead.
+        /// </summary>
+        internal static readonly List<Exception> UiErrors = new List<Exception>();
+
+        static RecordingEngine()
+        {
+            System.Windows.Forms.Application.ThreadException += (sender, e) =>
+            {
+                lock (UiErrors) UiErrors.Add(e.Exception);
+                Console.WriteLine(e.Exception);
+            };
+        }
+
         internal RecordingEngine(string userID)
         {
             this.userID = userID;
@@ -45,6 +60,17 @@ namespace Program.Tests
         internal T Last<T>(int type) where T : new()
         {
             Sent sent = this.SentMessages.FindLast(s => s.Type == type);
+            return sent == null ? default(T) : CompactPropertySerializer.Default.Deserialize<T>(sent.Body, 0);
+        }
+
+        /// <summary>Every query the client made, with the body it asked with.</summary>
+        internal readonly List<Sent> QueryBodies = new List<Sent>();
+
+        /// <summary>The body of the last query made with that code, deserialized.</summary>
+        internal T LastQuery<T>(int type) where T : new()
+        {
+            Sent sent;
+            lock (this.QueryBodies) sent = this.QueryBodies.FindLast(s => s.Type == type);
             return sent == null ? default(T) : CompactPropertySerializer.Default.Deserialize<T>(sent.Body, 0);
         }
 
@@ -69,6 +95,7 @@ namespace Program.Tests
         public byte[] Query(string targetUserID, int informationType, byte[] info)
         {
             this.Queries.Add(informationType);
+            lock (this.QueryBodies) this.QueryBodies.Add(new Sent { Target = targetUserID, Type = informationType, Body = info });
             byte[] reply;
             return this.Replies.TryGetValue(informationType, out reply) ? reply : null;
         }
@@ -111,7 +138,7 @@ namespace Program.Tests
     /// Answers the modal windows a client path opens (message boxes, dialogs) so the test goes on:
     /// while it lives, a UI timer, which ticks inside the modal loop, keeps each message box's text
     /// and answers it with MessageAnswer (OK when not set), and answers any other modal form with
-    /// Answer (Cancel when not set).
+    /// Answer (Cancel when not set; None leaves the form open, for an answer the test posts itself).
     /// </summary>
     internal sealed class ModalWatcher : System.IDisposable
     {
@@ -143,7 +170,11 @@ namespace Program.Tests
                     continue;
                 }
                 this.Dialogs.Add(form);
-                form.DialogResult = this.Answer == null ? System.Windows.Forms.DialogResult.Cancel : this.Answer(form);
+                System.Windows.Forms.DialogResult answer = this.Answer == null ? System.Windows.Forms.DialogResult.Cancel : this.Answer(form);
+                if (answer != System.Windows.Forms.DialogResult.None)
+                {
+                    form.DialogResult = answer;
+                }
             }
         }
 

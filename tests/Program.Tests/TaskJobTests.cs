@@ -16,24 +16,66 @@ namespace Program.Tests
     [Collection("client")]
     public class TaskJobTests : IDisposable
     {
-        private readonly RecordingEngine engine;
+        /// <summary>The recorder, keeping also the body of each query (the harness keeps only its code).</summary>
+        private sealed class QueryRecorder : RecordingEngine, ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter
+        {
+            internal readonly Dictionary<int, byte[]> Asked = new Dictionary<int, byte[]>();
+
+            internal QueryRecorder(string userID) : base(userID)
+            {
+            }
+
+            byte[] ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter.Query(int informationType, byte[] info)
+            {
+                this.Asked[informationType] = info;
+                return this.Query(informationType, info);
+            }
+
+            byte[] ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter.Query(string targetUserID, int informationType, byte[] info)
+            {
+                this.Asked[informationType] = info;
+                return this.Query(targetUserID, informationType, info);
+            }
+        }
+
+        private readonly QueryRecorder engine;
         private readonly RoomCommandHandler handler;
         private readonly TBUser user;
+        private readonly Dictionary<string, object> listeners = new Dictionary<string, object>();
+        // The handler's listener lists: most panels never leave them, so each test puts them back.
+        private static readonly string[] ListenerFields = { "PacketReceived", "onRoomMessageReceived", "grabOtherTaskListeners", "onGrabTaskResult" };
 
         public TaskJobTests()
         {
-            this.engine = new RecordingEngine("u1");
+            this.engine = new QueryRecorder("u1");
             this.engine.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one" });
             this.handler = RoomCommandHandler.GetInstance();
             this.handler.SetRapidEngine(this.engine);
             this.handler.SetSession(new ChatEvent(this.engine));
             this.user = this.handler.GetCurrentUser();
+            foreach (string name in ListenerFields)
+            {
+                // Panels of other test classes stay listening; each test here starts with none.
+                this.listeners[name] = Field<object>(this.handler, name);
+                SetField(this.handler, name, null);
+            }
             this.engine.Replies.Clear();
             this.engine.Queries.Clear();
         }
 
         public void Dispose()
         {
+            foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+            {
+                form.Close();
+            }
+            foreach (string name in ListenerFields)
+            {
+                SetField(this.handler, name, this.listeners[name]);
+            }
+            this.handler.SetShareGroupPrices(null);
+            this.handler.SetReleasedTaskTempPage(null);
+            this.handler.SetOtherReleasedTaskTempPage(null);
             this.handler.SetRoom(null);
             this.handler.AccountInfo = null;
             this.handler.ClearUserPowerInfo(null);
@@ -61,13 +103,39 @@ namespace Program.Tests
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
             }
         }
 
         private static void Click(object owner, string name)
         {
             Call(owner, name, owner, EventArgs.Empty);
+        }
+
+        /// <summary>A click on a grid cell, handed to the panel's CellClick handler.</summary>
+        private static void ClickCell(object owner, string name, int row, int column)
+        {
+            Call(owner, name, null, new DataGridViewCellEventArgs(column, row));
+        }
+
+        /// <summary>The current user stands in room r1 with the given rights (query 202 answers them).</summary>
+        private void Powers(UserPower power)
+        {
+            this.user.CurrentBelongRoom = new UserBelongRoom { RoomID = "r1", UserID = "u1", MemberVip = MemberVIP.Member };
+            this.handler.SetRoom(new Room { RoomID = "r1" });
+            this.engine.Reply(202, new UserPowerInfo { UserID = "u1", RoomID = "r1", UserPower = power });
+            this.handler.ClearUserPowerInfo(null);
+        }
+
+        /// <summary>The share-group prices the handler holds (581), one group, id 7, for Taobao.</summary>
+        private void PriceGroup()
+        {
+            this.handler.SetShareGroupPrices(new List<ShareGroupPrices> { new ShareGroupPrices { AutoID = 7, StrPrices = "1,2,3,4,5,6,7,8,9,10,11", Name = "S136710 A" } });
+        }
+
+        private int CountSent(int code)
+        {
+            return this.engine.SentMessages.FindAll(s => s.Type == code).Count;
         }
 
         private void Push<T>(int code, T body)
@@ -100,6 +168,971 @@ namespace Program.Tests
                 Assert.Equal(3, this.engine.Last<LoginRecordPage>(563).PageIndex);
                 Push(563, new LoginRecordPage { PageIndex = 3, PageSize = 2, TotalCount = 5, LoginRecords = records });
                 Assert.False(Field<Control>(form, "btnPageNext").Enabled);
+            }
+        }
+
+        private static T OpenForm<T>() where T : Form
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form is T && form.Visible)
+                {
+                    return (T)form;
+                }
+            }
+            return null;
+        }
+
+        // 35: the "other" task hall: refresh asks page 1 of 276; the reply lists only open tasks;
+        // grabbing one checks the claimant (here too few points) before 274 goes out with the
+        // request, and the seller's window answers it on 274.
+        [Fact]
+        public void OtherTaskHallListsOpenTasksAndGrabsOne()
+        {
+            Powers(UserPower.RecvTask);
+            this.user.PasswordMD5 = "pw";
+            this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 9 };
+            using (var panel = new ReleaseTaskUi2.ReleaseTaskPanel())
+            using (var modal = new ModalWatcher())
+            {
+                panel.CreateControl();
+                Click(panel, "btnRefresh_Click");
+                OtherReleasedTaskPage asked = this.engine.Last<OtherReleasedTaskPage>(276);
+                Assert.Equal(1, asked.PageIndex);
+                Assert.Equal("u1", asked.UserID);
+
+                var open = new OtherReleaseTask { AutoID = 5, CreatorID = "s1", BuyersCount = 2, TakeOver = 1, Money = 3 };
+                var full = new OtherReleaseTask { AutoID = 6, CreatorID = "s1", BuyersCount = 2, TakeOver = 2 };
+                Push(276, new OtherReleasedTaskPage { PageIndex = 1, PageSize = 2, TotalCount = 3, ReleaseTasks = new List<OtherReleaseTask> { open, full } });
+                DataGridView grid = Field<DataGridView>(panel, "dataGridView1");
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal(5L, ((OtherReleaseTask)grid.Rows[0].Tag).AutoID);
+                Assert.True(Field<Control>(panel, "btnNext").Enabled);
+                Assert.False(Field<Control>(panel, "btnPre").Enabled);
+
+                modal.Answer = dialog =>
+                {
+                    Field<CCWin.SkinControl.SkinTextBox>(dialog, "PasswordInput").SkinTxt.Text = "pw";
+                    Click(dialog, "Btn_Ok_Click");
+                    return DialogResult.OK;
+                };
+                ClickCell(panel, "dataGridView1_CellClick", 0, 8);
+                Assert.Equal(new[] { "S132508" }, modal.Messages);
+                Assert.Equal(0, CountSent(274));
+
+                this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 10 };
+                ClickCell(panel, "dataGridView1_CellClick", 0, 8);
+                GrabOtherTaskPacket request = this.engine.Last<GrabOtherTaskPacket>(274);
+                Assert.Equal(GrabTaskState.Request, request.State);
+                Assert.Equal(5L, request.TaskID);
+                Assert.Equal("s1", request.SelerID);
+                Assert.Equal("u1", request.BuyerID);
+                Assert.NotNull(OpenForm<TaskGrab.Ui.GrabTaskForm>());
+            }
+        }
+
+        // 35, the seller's side: a pushed request opens the answer window, whose Agree goes back on 274.
+        [Fact]
+        public void SellerAnswersAnOtherTaskRequest()
+        {
+            Push(274, new GrabOtherTaskPacket { BuyerID = "b2", SelerID = "u1", TaskID = 8, State = GrabTaskState.Request });
+            TaskGrab.Ui.GrabTaskForm window = OpenForm<TaskGrab.Ui.GrabTaskForm>();
+            Assert.NotNull(window);
+            Click(window, "OnAgreeClick");
+            GrabOtherTaskPacket answer = this.engine.Last<GrabOtherTaskPacket>(274);
+            Assert.Equal(GrabTaskState.Agree, answer.State);
+            Assert.Equal("b2", answer.BuyerID);
+            Assert.Equal(8L, answer.TaskID);
+        }
+
+        // 36: the local accounts go to the JSON file and back; the pick list shows only those that
+        // pass the score, limit and seller filters, and a click returns the chosen account.
+        [Fact]
+        public void LocalAccountPickerFiltersAndReturnsTheChoice()
+        {
+            string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "S32430");
+            FieldInfo cache = typeof(ClientCore.ClientState).GetField("localAccounts", BindingFlags.Static | BindingFlags.NonPublic);
+            byte[] before = System.IO.File.Exists(path) ? System.IO.File.ReadAllBytes(path) : null;
+            try
+            {
+                cache.SetValue(null, new List<LocalTBAccount>
+                {
+                    new LocalTBAccount { Account = "good", Rate = 50, DayTasks = 2 },
+                    new LocalTBAccount { Account = "lowrate", Rate = 10 },
+                    new LocalTBAccount { Account = "busy", Rate = 50, DayTasks = 3 },
+                    new LocalTBAccount { Account = "seller", Rate = 50, IsSeler = true },
+                });
+                ClientCore.ClientState.SaveLocalAccounts();
+                cache.SetValue(null, null);
+                Assert.Equal(4, ClientCore.ClientState.GetLocalAccounts().Count);
+
+                using (var form = new AccountLevelViews.AccountListForm { Score = 20, DayLimit = 2 })
+                {
+                    form.Show();
+                    var labels = new List<CCWin.SkinControl.SkinLabel>();
+                    foreach (Control c in form.Controls)
+                    {
+                        if (c is CCWin.SkinControl.SkinLabel && c.Tag is LocalTBAccount) labels.Add((CCWin.SkinControl.SkinLabel)c);
+                    }
+                    Assert.Single(labels);
+                    Assert.Equal("good", labels[0].Text);
+                    Call(form, "SkinLblClick", labels[0], EventArgs.Empty);
+                    Assert.Equal("good", form.SelectedLabelText);
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+            }
+            finally
+            {
+                cache.SetValue(null, null);
+                if (before == null) System.IO.File.Delete(path); else System.IO.File.WriteAllBytes(path, before);
+            }
+        }
+
+        private static void Enter(object owner, string name, string text)
+        {
+            Field<Control>(owner, name).Text = text;
+        }
+
+        // 37: releasing a platform task: the price groups are filtered by platform; without the
+        // platform's send right nothing goes out; with it, the template (567) and then the task
+        // (560) are sent, built from the form.
+        [Fact]
+        public void ReleasingAPlatformTaskNeedsTheSendRight()
+        {
+            this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 100 };
+            this.handler.SetShareGroupPrices(new List<ShareGroupPrices>
+            {
+                new ShareGroupPrices { AutoID = 7, StrPrices = "1,2,3,4,5,6,7,8,9,10,11", Name = "S136710 A" },
+                new ShareGroupPrices { AutoID = 8, StrPrices = "1,2,3,4,5,6,7,8,9,10,11", Name = "S136718 B" },
+            });
+            using (var ctrl = new VeldeLia.MTalk.SendingTasksCtrl { TaskPlatform = TaskPlatform.Taobao })
+            using (var modal = new ModalWatcher())
+            {
+                ctrl.CreateControl();
+                ctrl.FillPriceGroups();
+                Assert.Equal(1, Field<ComboBox>(ctrl, "groupComboBox").Items.Count);
+                Enter(ctrl, "AmountTextBox", "50");
+                Enter(ctrl, "QuantityTextBox", "3");
+                Enter(ctrl, "accountTextBox", "note");
+                Field<CheckBox>(ctrl, "resetCheck").Checked = true;
+                Enter(ctrl, "linkTextBox", "tpl");
+
+                Powers(UserPower.SendLL);
+                Click(ctrl, "SubmitTasks");
+                Assert.Equal(new[] { "S136768" }, modal.Messages);
+                Assert.Empty(this.engine.SentMessages);
+
+                Powers(UserPower.SendTask);
+                Click(ctrl, "SubmitTasks");
+                Assert.Equal(new[] { 567, 560 }, this.engine.SentMessages.ConvertAll(m => m.Type).ToArray());
+                Assert.Equal("tpl", this.engine.Last<ReleaseTaskTemp>(567).Name);
+                ReleaseTask task = this.engine.Last<ReleaseTask>(560);
+                Assert.Equal("r1", task.RoomID);
+                Assert.Equal("u1", task.CreatorID);
+                Assert.Equal(7, task.PeiceGroupID);
+                Assert.Equal(3, task.BuyersCount);
+                Assert.Equal(50m, task.ShopPrice);
+                Assert.Equal("note", task.Remark);
+                Assert.Equal((AccountLevel)2, task.AccountLevel);
+                Assert.Equal(TaskPlatform.Taobao, task.TaskPlatform);
+            }
+        }
+
+        // 37: a traffic task needs ten buyers and four points a buyer.
+        [Fact]
+        public void TrafficTaskNeedsTenBuyersAndTheirPoints()
+        {
+            Powers(UserPower.SendLL);
+            this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 39 };
+            this.handler.SetShareGroupPrices(new List<ShareGroupPrices> { new ShareGroupPrices { AutoID = 9, StrPrices = "1,2,3,4,5,6,7,8,9,10,11", Name = "x S136702", Remarks = "shop" } });
+            using (var ctrl = new VeldeLia.MTalk.SendingTasksCtrl { TaskPlatform = TaskPlatform.TBLiuLiang })
+            using (var modal = new ModalWatcher())
+            {
+                ctrl.CreateControl();
+                ctrl.FillPriceGroups();
+                Enter(ctrl, "AmountTextBox", "5");
+                Enter(ctrl, "QuantityTextBox", "9");
+                Click(ctrl, "SubmitTasks");
+                Enter(ctrl, "QuantityTextBox", "10");
+                Click(ctrl, "SubmitTasks");
+                Assert.Equal(new[] { "S136996", "S137104" }, modal.Messages);
+                Assert.Empty(this.engine.SentMessages);
+
+                this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 40 };
+                Click(ctrl, "SubmitTasks");
+                ReleaseTask task = this.engine.Last<ReleaseTask>(560);
+                Assert.Equal(10, task.BuyersCount);
+                Assert.Equal("shop", task.Remark);
+                Assert.Equal(TaskPlatform.TBLiuLiang, task.TaskPlatform);
+            }
+        }
+
+        // 38: a virtual task from a template: the pushed template page (272) fills the template
+        // list, picking one fills the form, and the release goes out on 273; a price under 1 is refused.
+        [Fact]
+        public void VirtualTaskIsReleasedFromATemplate()
+        {
+            Powers(UserPower.SendTask);
+            using (var ctrl = new VeldeLia.TaskCtrls.SendVirtualTempCtrl())
+            using (var modal = new ModalWatcher())
+            {
+                ctrl.CreateControl();
+                var template = new OtherReleaseTaskTemp { AutoID = 3, Name = "t1", Money = 0.5m, BuyersCount = 4 };
+                Push(272, new OtherReleasedTaskTempPage { ReleaseTasks = new List<OtherReleaseTaskTemp> { template } });
+                ComboBox templates = Field<ComboBox>(ctrl, "sourceComboBox");
+                Assert.Equal(2, templates.Items.Count);
+                templates.SelectedIndex = 1;
+                Assert.Equal("t1", Field<Control>(ctrl, "codeTextBox").Text);
+                Assert.Equal("4", Field<Control>(ctrl, "descriptionTextBox").Text);
+                Enter(ctrl, "nameTextBox", "note");
+
+                Click(ctrl, "OnConfirmClick");
+                Assert.Equal(new[] { "S143638" }, modal.Messages);
+                Assert.Equal(0, CountSent(273));
+
+                Enter(ctrl, "amountTextBox", "2");
+                Click(ctrl, "OnConfirmClick");
+                OtherReleaseTask task = this.engine.Last<OtherReleaseTask>(273);
+                Assert.Equal("t1", task.Name);
+                Assert.Equal(2m, task.Money);
+                Assert.Equal(4, task.BuyersCount);
+                Assert.Equal("r1", task.RoomID);
+                Assert.Equal("note", task.Remark);
+            }
+        }
+
+        // 38: the released-template list (272 page) releases an approved template on its action
+        // column only, and refuses one not yet approved.
+        [Fact]
+        public void ApprovedTemplateIsReleasedFromItsActionCell()
+        {
+            using (var form = new PriceViews.ReleasedTaskPageForm())
+            using (var modal = new ModalWatcher())
+            {
+                form.CreateControl();
+                Click(form, "btnReduceBeginTime_Click");
+                Assert.Equal("u1", this.engine.Last<OtherReleasedTaskTempPage>(272).UserID);
+                Push(272, new OtherReleasedTaskTempPage
+                {
+                    PageIndex = 1, PageSize = 20, TotalCount = 2,
+                    ReleaseTasks = new List<OtherReleaseTaskTemp>
+                    {
+                        new OtherReleaseTaskTemp { AutoID = 1, Name = "ok", IsThrough = true, Money = 2 },
+                        new OtherReleaseTaskTemp { AutoID = 2, Name = "new", IsThrough = false },
+                    }
+                });
+                DataGridView grid = Field<DataGridView>(form, "List");
+                Assert.Equal(2, grid.Rows.Count);
+                int action = Field<DataGridViewColumn>(form, "colAction").Index;
+                Assert.Equal("S21896", grid.Rows[0].Cells[action].Value);
+
+                ClickCell(form, "List_CellClick", 0, action - 1);
+                Assert.Equal(0, CountSent(273));
+                ClickCell(form, "List_CellClick", 0, action);
+                Assert.Equal("ok", this.engine.Last<OtherReleaseTask>(273).Name);
+                ClickCell(form, "List_CellClick", 1, action);
+                Assert.Equal(new[] { "S141012" }, modal.Messages);
+                Assert.Equal(1, CountSent(273));
+            }
+        }
+
+        private void PushGroup<T>(int code, T body)
+        {
+            this.handler.DispatchPacket("server", "g1", code, ESPlus.Serialization.CompactPropertySerializer.Default.Serialize<T>(body));
+        }
+
+        // 39: my released platform tasks: search asks my own page (566, IsMy); only my page for this
+        // platform is shown; a cancel is confirmed and sent on 560, and a pushed change (36)
+        // ends the task so it cannot be cancelled again.
+        [Fact]
+        public void MyReleasedTasksAreListedAndCancelled()
+        {
+            using (var form = new TaskListing.ReleaseTaskForm())
+            using (var modal = new ModalWatcher { MessageAnswer = DialogResult.Yes })
+            {
+                form.SetPlatform(TaskPlatform.Taobao);
+                form.CreateControl();
+                Click(form, "btnSearch_Click");
+                ReleasedTaskPage asked = this.engine.Last<ReleasedTaskPage>(566);
+                Assert.True(asked.IsMy);
+                Assert.Equal(1, asked.PageIndex);
+
+                PriceGroup();
+                var mine = new ReleaseTask { TaskID = 4, PeiceGroupID = 7, AccountLevel = (AccountLevel)2, CreatorID = "u1", TaskState = ReleaseTaskState.Release, BuyersCount = 2, TaskPlatform = TaskPlatform.Taobao };
+                Push(566, new ReleasedTaskPage { IsMy = true, TaskPlatform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<ReleaseTask> { mine } });
+                DataGridView grid = Field<DataGridView>(form, "dgvPurchase");
+                Assert.Equal(0, grid.Rows.Count);
+                Push(566, new ReleasedTaskPage { IsMy = true, TaskPlatform = TaskPlatform.Taobao, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<ReleaseTask> { mine } });
+                Assert.Equal(1, grid.Rows.Count);
+
+                ClickCell(form, "dgvPurchase_CellClick", 0, 9);
+                Assert.Equal(4L, this.engine.Last<ReleaseTask>(560).TaskID);
+
+                PushGroup(36, new ReleaseTaskChanged { TaskID = 4, BuyerCount = 2, TakeOver = 0, IsCancel = true });
+                Assert.Equal("S38994", grid.Rows[0].Cells[9].Value);
+                ClickCell(form, "dgvPurchase_CellClick", 0, 9);
+                Assert.Equal(1, CountSent(560));
+            }
+        }
+
+        // 40: my released "other" tasks: my page (276, IsMy) is listed; a pushed task (35) joins the
+        // list only when it is mine; a change (37) fills a task; a cancel is confirmed and sent on 273.
+        [Fact]
+        public void MyReleasedOtherTasksFollowPushes()
+        {
+            using (var form = new ReleaseTaskUi.ReleaseTaskForm())
+            using (var modal = new ModalWatcher { MessageAnswer = DialogResult.Yes })
+            {
+                form.CreateControl();
+                Click(form, "SearchButtonClick");
+                Assert.True(this.engine.Last<OtherReleasedTaskPage>(276).IsMy);
+
+                var first = new OtherReleaseTask { AutoID = 1, CreatorID = "u1", BuyersCount = 2 };
+                Push(276, new OtherReleasedTaskPage { IsMy = false, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<OtherReleaseTask> { first, first } });
+                DataGridView grid = Field<DataGridView>(form, "taskGrid");
+                Assert.Equal(0, grid.Rows.Count);
+                Push(276, new OtherReleasedTaskPage { IsMy = true, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<OtherReleaseTask> { first } });
+                Assert.Equal(1, grid.Rows.Count);
+
+                PushGroup(35, new OtherReleaseTask { AutoID = 9, CreatorID = "someone", BuyersCount = 1 });
+                Assert.Equal(1, grid.Rows.Count);
+                PushGroup(35, new OtherReleaseTask { AutoID = 2, CreatorID = "u1", BuyersCount = 1 });
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal(2L, ((OtherReleaseTask)grid.Rows[0].Tag).AutoID);
+
+                PushGroup(37, new ReleaseTaskChanged { TaskID = 1, BuyerCount = 2, TakeOver = 2 });
+                Assert.Equal("S38994", grid.Rows[1].Cells[8].Value);
+
+                ClickCell(form, "TaskGridCellClick", 0, 8);
+                Assert.Equal(2L, this.engine.Last<OtherReleaseTask>(273).AutoID);
+            }
+        }
+
+        // 41: task templates: the query asks 568; the pushed page is kept by the handler and listed;
+        // voiding a template (confirmed) sends it on 567 marked deleted, and the echo drops it.
+        [Fact]
+        public void TemplateIsVoidedAndDropped()
+        {
+            using (var form = new ProductViews.ReleaseTaskForm())
+            using (var modal = new ModalWatcher { MessageAnswer = DialogResult.Yes })
+            {
+                PriceGroup();
+                form.CreateControl();
+                Click(form, "btnQuery_Click");
+                Assert.Equal("u1", this.engine.Last<ReleasedTaskTempPage>(568).UserID);
+
+                Push(568, new ReleasedTaskTempPage
+                {
+                    PageIndex = 1, PageSize = 20, TotalCount = 2,
+                    ReleaseTasks = new List<ReleaseTaskTemp> { new ReleaseTaskTemp { ID = 1, Name = "a", PeiceGroupID = 7, AccountLevel = (AccountLevel)2 }, new ReleaseTaskTemp { ID = 2, Name = "b", PeiceGroupID = 7, AccountLevel = (AccountLevel)2 } }
+                });
+                DataGridView grid = Field<DataGridView>(form, "gridTasks");
+                Assert.Equal(2, grid.Rows.Count);
+
+                ClickCell(form, "gridTasks_CellClick", 0, 8);
+                ReleaseTaskTemp voided = this.engine.Last<ReleaseTaskTemp>(567);
+                Assert.Equal(1L, voided.ID);
+                Assert.True(voided.IsDelete);
+
+                Push(567, voided);
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("b", ((ReleaseTaskTemp)grid.Rows[0].Tag).Name);
+            }
+        }
+
+        // 42: managing tasks as the seller: the page query (570) and its reply; the step button
+        // moves the task on by the seller's rules and sends it on 571; a pushed change (571) updates
+        // the row; the release button opens the task's details, asked on 572.
+        [Fact]
+        public void SellerStepsATaskInProgress()
+        {
+            using (var panel = new App.Designer.ControlAccessors())
+            using (var modal = new ModalWatcher())
+            {
+                PriceGroup();
+                panel.SetPlatform(TaskPlatform.Taobao);
+                panel.CreateControl();
+                Click(panel, "ShowFirstPage");
+                TaskPage asked = this.engine.Last<TaskPage>(570);
+                Assert.False(asked.IsBuyser);
+                Assert.Equal(TaskPlatform.Taobao, asked.TaskPlatform);
+
+                var task = new Task { TaskID = 4, ReleaseTaskID = 40, SelerID = "u1", BuyerID = "b1", TaskState = TaskState.BuyerPayed, Platform = TaskPlatform.Taobao };
+                Push(570, new TaskPage { Platform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
+                DataGridView grid = Field<DataGridView>(panel, "gridDataSource");
+                Assert.Equal(0, grid.Rows.Count);
+                Push(570, new TaskPage { Platform = TaskPlatform.Taobao, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
+                Assert.Equal(1, grid.Rows.Count);
+
+                ClickCell(panel, "OnGridCellClick", 0, 6);
+                Assert.Equal(4L, panel.CurrentTask().TaskID);
+                Click(panel, "HandleTaskStateChange");
+                Assert.Equal(TaskState.SelerSended, this.engine.Last<Task>(571).TaskState);
+                Click(panel, "HandleTaskStateChange");
+                Assert.Equal(1, CountSent(571));
+
+                task.TaskState = TaskState.BuyerSign;
+                Push(571, task);
+                Assert.Equal(TaskState.BuyerSign, ((Task)grid.Rows[0].Tag).TaskState);
+                ClickCell(panel, "OnGridCellClick", 0, 6);
+                Click(panel, "HandleTaskStateChange");
+                Assert.Equal(TaskState.Success, this.engine.Last<Task>(571).TaskState);
+
+                string details = null;
+                modal.Answer = dialog =>
+                {
+                    Push(572, new ReleaseTask { TaskID = 41, Remark = "other", PeiceGroupID = 7, AccountLevel = (AccountLevel)2 });
+                    Push(572, new ReleaseTask { TaskID = 40, Remark = "the remark", PeiceGroupID = 7, AccountLevel = (AccountLevel)2 });
+                    details = Field<Control>(dialog, "skinTextBox").Text;
+                    return DialogResult.Cancel;
+                };
+                Click(panel, "SendTaskNotification");
+                Assert.Equal(40L, BitConverter.ToInt64(this.engine.SentMessages.FindLast(m => m.Type == 572).Body, 0));
+                Assert.Contains("the remark", details);
+                Assert.DoesNotContain("other", details);
+            }
+        }
+
+        // 43: finished orders: the query asks finished pages (570); only a finished page of this
+        // platform and side is shown; a pushed success (571) adds an order once; rating it sends
+        // 578, and a cheat rating needs the warning confirmed.
+        [Fact]
+        public void FinishedOrderIsRated()
+        {
+            using (var form = new TaskPageViews.TaskBrowserForm())
+            using (var modal = new ModalWatcher())
+            {
+                form.SetPlatform(TaskPlatform.Taobao);
+                form.CreateControl();
+                Click(form, "btnSearch_Click");
+                TaskPage asked = this.engine.Last<TaskPage>(570);
+                Assert.True(asked.IsFinished);
+                Assert.False(asked.IsBuyser);
+
+                var done = new Task { TaskID = 4, SelerID = "u1", BuyerID = "b1", TaskState = TaskState.Success, Platform = TaskPlatform.Taobao };
+                Push(570, new TaskPage { TaskPlatform = TaskPlatform.Taobao, IsFinished = false, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { done } });
+                DataGridView grid = Field<DataGridView>(form, "dgv");
+                Assert.Equal(0, grid.Rows.Count);
+                Push(570, new TaskPage { TaskPlatform = TaskPlatform.Taobao, IsFinished = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { done } });
+                Assert.Equal(1, grid.Rows.Count);
+                Push(571, done);
+                Push(571, new Task { TaskID = 5, SelerID = "u1", BuyerID = "b2", TaskState = TaskState.Success, Platform = TaskPlatform.Taobao });
+                Assert.Equal(2, grid.Rows.Count);
+
+                ClickCell(form, "dgv_CellClick", 1, 6);
+                Click(form, "miGood_Click");
+                ScorePacket score = this.engine.Last<ScorePacket>(578);
+                Assert.Equal(ScoreType.Satisfied, score.ScoreType);
+                Assert.Equal(4L, score.TaskID);
+                Assert.Equal("b1", score.BuyerID);
+
+                Click(form, "miChenge_Click");
+                Assert.Equal(1, CountSent(578));
+            }
+        }
+
+        // 43: finished "other" orders: only a finished page of this side is shown (277), and a
+        // pushed finished task (275) joins the list once.
+        [Fact]
+        public void FinishedOtherOrdersFollowPushes()
+        {
+            using (var form = new TaskPages.TaskPageForm())
+            {
+                form.CreateControl();
+                Click(form, "QueryButton_Click");
+                Assert.True(this.engine.Last<OtherTaskPage>(277).IsFinished);
+
+                var done = new OtherTask { TaskID = 4, Name = "a", TaskState = TaskState.Success };
+                Push(277, new OtherTaskPage { IsBuyser = true, IsFinished = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<OtherTask> { done } });
+                DataGridView grid = Field<DataGridView>(form, "taskGrid");
+                Assert.Equal(0, grid.Rows.Count);
+                Push(277, new OtherTaskPage { IsFinished = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<OtherTask> { done } });
+                Assert.Equal(1, grid.Rows.Count);
+
+                Push(275, done);
+                Push(275, new OtherTask { TaskID = 5, Name = "b", TaskState = TaskState.Working });
+                Assert.Equal(1, grid.Rows.Count);
+                Push(275, new OtherTask { TaskID = 6, Name = "c", TaskState = TaskState.Success });
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("c", grid.Rows[0].Cells[0].Value);
+            }
+        }
+
+        // 44: the buyer's trade items: a pushed item (584) is stored and listed, a second copy of
+        // the same task only merges the other side's contact; an edited fee is saved and sent back
+        // on 584, and a fee that is not a number is refused.
+        [Fact]
+        public void TradeItemsAreMergedAndEdited()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            TradeCache.TradeItemStore store = TradeCache.TradeItemStore.GetInstance();
+            SetField(store, "_HandledTradeList", new Dictionary<string, TradeItem>());
+            store.SetFilePath(file);
+            try
+            {
+                using (var form = new TradeGrid.TradeGridForm())
+                using (var modal = new ModalWatcher())
+                {
+                    form.CreateControl();
+                    Push(584, new TradeItem { TaskID = 3, TradeNo = "n3", CreateTime = "t", YongJin = 1 });
+                    Push(584, new TradeItem { TaskID = 3, TradeNo = "n3", CreateTime = "t", YongJin = 9, SelerQQ = "qq" });
+                    DataGridView grid = Field<DataGridView>(form, "dgvTradeItem");
+                    Assert.Equal(1, grid.Rows.Count);
+                    Assert.Equal("qq", grid.Rows[0].Cells[13].Value);
+                    Assert.Equal(1f, grid.Rows[0].Cells[8].Value);
+
+                    System.IO.File.Delete(file);
+                    grid.Rows[0].Cells[8].Value = "2.5";
+                    Call(form, "dg_EditTradeItem", grid, new DataGridViewCellEventArgs(8, 0));
+                    Assert.Equal(2.5f, this.engine.Last<TradeItem>(584).YongJin);
+                    Assert.True(System.IO.File.Exists(file));
+
+                    grid.Rows[0].Cells[8].Value = "x";
+                    Call(form, "dg_EditTradeItem", grid, new DataGridViewCellEventArgs(8, 0));
+                    Assert.Equal(new[] { "S135112" }, modal.Messages);
+                    Assert.Equal(1, CountSent(584));
+                }
+            }
+            finally
+            {
+                typeof(TradeCache.TradeItemStore).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                System.IO.File.Delete(file);
+            }
+        }
+
+        // 45: the HS work board: both boards of the work space ask and show page 192; each side maps
+        // the seller ring its own way (buyer: own slot, friend the next; seller: the slot before);
+        // the buyer's operate step goes out on 199 marked as the buyer's.
+        [Fact]
+        public void WorkBoardMapsTheRingPerSide()
+        {
+            using (var space = new App.TaskWorkspace.TaskWorkspace2())
+            {
+                space.CreateControl();
+                var seller = Field<TaskBoard2.TaskWorkspaceForm>(space, "subWOForm");
+                var buyer = Field<TaskBoard2.TaskWorkspaceForm>(space, "woDetailForm");
+                Click(buyer, "btnQueryTask_Click");
+                Assert.Equal("u1", this.engine.Last<HSTaskPage>(192).UserID);
+
+                var task = new HSTask
+                {
+                    TaskID = 6,
+                    SelerID1 = "a", TBAccount1 = "acc1", Seler1State = TaskState.BuyerPayed,
+                    SelerID2 = "u1", TBAccount2 = "acc2", Seler2State = TaskState.Working,
+                    SelerID3 = "c", TBAccount3 = "acc3", Seler3State = TaskState.Working,
+                };
+                Push(192, new HSTaskPage { PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<HSTask> { task } });
+                DataGridView buyerGrid = Field<DataGridView>(buyer, "dgvTasks");
+                DataGridView sellerGrid = Field<DataGridView>(seller, "dgvTasks");
+                Assert.Equal("acc2", buyerGrid.Rows[0].Cells[0].Value);
+                Assert.Equal("c", ((IMPTask)buyerGrid.Rows[0].Tag).FriendUserID);
+                Assert.Equal("acc1", sellerGrid.Rows[0].Cells[0].Value);
+                Assert.Equal("a", ((IMPTask)sellerGrid.Rows[0].Tag).FriendUserID);
+
+                ClickCell(buyer, "dgvTasks_CellClick", 0, 4);
+                Click(buyer, "operateTaskToolStripMenuItem_Click");
+                IMPTask step = this.engine.Last<IMPTask>(199);
+                Assert.Equal(TaskState.BuyerPayed, step.TaskState);
+                Assert.True(step.IsBuyer);
+                Assert.Equal(6L, step.TaskID);
+            }
+        }
+
+        // 46: disputes: the query asks 558; a pushed change (557) replaces its row at the top; the
+        // buyer agrees once (559), a second answer is refused.
+        [Fact]
+        public void DisputeIsAnsweredOnce()
+        {
+            using (var form = new DisputeManagement.DisputeListForm())
+            using (var modal = new ModalWatcher())
+            {
+                form.CreateControl();
+                Click(form, "SearchButton_Click");
+                Assert.Equal(1, this.engine.Last<DisputeTaskPage>(558).PageIndex);
+
+                Push(558, new DisputeTaskPage
+                {
+                    PageIndex = 1, PageSize = 20, TotalCount = 2,
+                    Tasks = new List<DisputeTask> { new DisputeTask { TaskID = 1, BuyerID = "u1", SelerID = "s" }, new DisputeTask { TaskID = 2, BuyerID = "u1", SelerID = "s" } }
+                });
+                DataGridView grid = Field<DataGridView>(form, "taskGrid");
+                Assert.Equal(2, grid.Rows.Count);
+                Push(557, new DisputeTask { TaskID = 2, BuyerID = "u1", SelerID = "s", SelerState = DisputeTaskState.Refuse });
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal(DisputeTaskState.Refuse, ((DisputeTask)grid.Rows[0].Tag).SelerState);
+
+                ClickCell(form, "TaskGrid_CellClick", 0, 9);
+                Click(form, "AgreeMenuItem_Click");
+                DisputeTask answer = this.engine.Last<DisputeTask>(559);
+                Assert.Equal(2L, answer.TaskID);
+                Assert.Equal(DisputeTaskState.AgreeCancel, answer.BuyerState);
+                Click(form, "RefuseMenuItem_Click");
+                Assert.Equal(new[] { "S129104" }, modal.Messages);
+                Assert.Equal(1, CountSent(559));
+            }
+        }
+
+        // 47: task statistics: the seller query (285) carries the room and the chosen platform; the
+        // reply fills the grid of the side it names only.
+        [Fact]
+        public void StatisticsReplyFillsItsSide()
+        {
+            Powers(UserPower.Admin);
+            using (var form = new TaskStatistics.TaskStatisticsForm())
+            {
+                form.Show();
+                Field<ComboBox>(form, "sellerPlatformComboBox").SelectedIndex = 1;
+                Click(form, "SellerQueryButton_Click");
+                TongJiRecvAndSendTasksPacket asked = this.engine.Last<TongJiRecvAndSendTasksPacket>(285);
+                Assert.False(asked.IsBuyer);
+                Assert.Equal("r1", asked.RoomID);
+                Assert.Equal(TaskPlatform.JingDong, asked.TaskPlatform);
+
+                Push(285, new TongJiRecvAndSendTasksPacket { IsBuyer = false, Results = new List<TongJiRSTP> { new TongJiRSTP { UserID = "x", Count = 3 } } });
+                DataGridView sellers = Field<DataGridView>(form, "sellerGrid");
+                Assert.Equal(1, sellers.Rows.Count);
+                Assert.Equal("x", sellers.Rows[0].Cells[0].Value);
+                Assert.Equal("3", sellers.Rows[0].Cells[1].Value);
+                Assert.Equal(0, Field<DataGridView>(form, "buyerGrid").Rows.Count);
+            }
+        }
+
+        private T Asked<T>(int code) where T : new()
+        {
+            return ESPlus.Serialization.CompactPropertySerializer.Default.Deserialize<T>(this.engine.Asked[code], 0);
+        }
+
+        // 52: user powers: the list asks 203 (send-task managers) and shows that kind of page only;
+        // removing needs a manager (215); the edit dialog shows the user's powers ticked, lets the
+        // operator change only those he manages, and sends the change on 204.
+        [Fact]
+        public void UserPowersAreListedRemovedAndEdited()
+        {
+            Powers(UserPower.SendTask);
+            using (var form = new UserPowerManagement.UserPowerForm())
+            using (var modal = new ModalWatcher())
+            {
+                form.CreateControl();
+                Click(form, "searchButton_Click");
+                Assert.Equal(UPISeachType.SendTaskMgr, this.engine.Last<UserPowerInfoPage>(203).UPISeachType);
+
+                var target = new UserPowerInfo { AutoID = 70, UserID = "m1", RoomID = "r1", UserPower = UserPower.SendTask };
+                var page = new UserPowerInfoPage { UPISeachType = UPISeachType.SendTaskMgr, PageIndex = 1, PageSize = 20, TotalCount = 2, UserPowerInfos = new List<UserPowerInfo> { target, new UserPowerInfo { UserID = "m2" } } };
+                page.UPISeachType = (UPISeachType)99;
+                Push(203, page);
+                DataGridView grid = Field<DataGridView>(form, "powerGrid");
+                Assert.Equal(0, grid.Rows.Count);
+                page.UPISeachType = UPISeachType.SendTaskMgr;
+                Push(203, page);
+                Assert.Equal(2, grid.Rows.Count);
+
+                ClickCell(form, "powerGrid_CellClick", 0, 6);
+                Click(form, "toolStripMenuItem2_Click");
+                Assert.Equal(new[] { "S40160" }, modal.Messages);
+                Assert.Equal(0, CountSent(215));
+
+                Powers(UserPower.ManagerSendTask);
+                this.engine.Replies[204] = System.Text.Encoding.UTF8.GetBytes("done");
+                bool enabled = false, ticked = false, rechargeEnabled = true, answered = false;
+                modal.Answer = dialog =>
+                {
+                    if (!answered)
+                    {
+                        answered = true;
+                        enabled = Field<CheckBox>(dialog, "sendTaskCheckBox").Enabled;
+                        ticked = Field<CheckBox>(dialog, "sendTaskCheckBox").Checked;
+                        rechargeEnabled = Field<CheckBox>(dialog, "rechargeCheckBox").Enabled;
+                        Field<Control>(dialog, "remarkTextBox").Text = "why";
+                        using (var inner = new ModalWatcher())
+                        {
+                            Click(dialog, "OkButtonClick");
+                            Assert.Equal(new[] { "done" }, inner.Messages);
+                        }
+                    }
+                    return DialogResult.None;
+                };
+                Click(form, "toolStripMenuItem3_Click");
+                Assert.True(enabled);
+                Assert.True(ticked);
+                Assert.False(rechargeEnabled);
+                ChangeUserPowserPacket change = Asked<ChangeUserPowserPacket>(204);
+                Assert.Equal(70L, change.UPID);
+                Assert.Equal("why", change.Remark);
+                Assert.True(change.UserPower.HasFlag(UserPower.SendTask));
+
+                Click(form, "toolStripMenuItem2_Click");
+                Assert.Equal("m1", System.Text.Encoding.UTF8.GetString(this.engine.SentMessages.FindLast(m => m.Type == 215).Body));
+                Assert.Equal(1, grid.Rows.Count);
+            }
+        }
+
+        /// <summary>One of the three admin lists: asked on its code, filled by the reply, an entry removed on its code.</summary>
+        private void ListRemovesAnEntry<TPage>(Control list, string search, int pageCode, TPage page, string grid, string cellClick, int column, string remove, int removeCode)
+        {
+            list.CreateControl();
+            int asked = CountSent(pageCode);
+            Click(list, search);
+            Assert.Equal(asked + 1, CountSent(pageCode));
+            Push(pageCode, page);
+            DataGridView rows = Field<DataGridView>(list, grid);
+            Assert.Equal(2, rows.Rows.Count);
+            ClickCell(list, cellClick, 0, column);
+            Click(list, remove);
+            Assert.Equal("x1", System.Text.Encoding.UTF8.GetString(this.engine.SentMessages.FindLast(m => m.Type == removeCode).Body));
+            Assert.Equal(1, rows.Rows.Count);
+        }
+
+        // 54: the white, black and flagged-buyer lists: each asks its page, lists the reply and lets
+        // a manager remove an entry (white 217/211, black 216/212, flagged 210/212); a non-manager is refused.
+        [Fact]
+        public void AdminListsRemoveEntries()
+        {
+            Powers(UserPower.SendTask);
+            using (var white = new UserWhiteListView.UserWhiteListControl())
+            using (var black = new BlackListUi.BlackListControl())
+            using (var flagged = new HelperLibrary.UserAlarmListControl())
+            using (var modal = new ModalWatcher())
+            {
+                white.CreateControl();
+                Click(white, "btnGet_Click");
+                Push(217, new UserWhiteListPage { PageIndex = 1, PageSize = 20, TotalCount = 1, UserWhiteLists = new List<UserWhiteList> { new UserWhiteList { UserID = "x1" } } });
+                ClickCell(white, "dataGridView1_CellClick", 0, 3);
+                Click(white, "removeMenuItem_Click");
+                Assert.Equal(new[] { "S40160" }, modal.Messages);
+                Assert.Equal(0, CountSent(211));
+
+                Powers(UserPower.ManagerMgr);
+                ListRemovesAnEntry(white, "btnGet_Click", 217, new UserWhiteListPage { PageIndex = 1, PageSize = 20, TotalCount = 2, UserWhiteLists = new List<UserWhiteList> { new UserWhiteList { UserID = "x1" }, new UserWhiteList { UserID = "x2" } } }, "dataGridView1", "dataGridView1_CellClick", 3, "removeMenuItem_Click", 211);
+                ListRemovesAnEntry(black, "OnSearchClick", 216, new UserBlackListPage { PageIndex = 1, PageSize = 20, TotalCount = 2, UserBlackLists = new List<UserBlackList> { new UserBlackList { UserID = "x1" }, new UserBlackList { UserID = "x2" } } }, "grid", "OnCellClick", 3, "OnRemoveClick", 212);
+                ListRemovesAnEntry(flagged, "btnSearch_Click", 210, new UserAlarmListPage { PageIndex = 1, PageSize = 20, TotalCount = 2, UserAlarmLists = new List<UserAlarmList> { new UserAlarmList { UserID = "x1" }, new UserAlarmList { UserID = "x2" } } }, "dataGridView1", "dataGridView1_CellClick", 6, "mnuRemove_Click", 212);
+            }
+        }
+
+        // 55: the operation log (201) shows only the user's own kind of page; the cash-back logs ask
+        // only when the room rank allows: own log (576) for any member, room log (577) for a sub-admin up.
+        [Fact]
+        public void LogViewsFollowRankAndKind()
+        {
+            Powers(UserPower.None);
+            using (var ops = new UserOpLogViews.UserOpLogForm())
+            using (var own = new FcLogReports.FcLogReportForm())
+            using (var room = new RoomLogView.RoomFCLogForm())
+            {
+                ops.CreateControl();
+                own.CreateControl();
+                room.CreateControl();
+                Click(ops, "SearchButton_Click");
+                Assert.False(this.engine.Last<UserOpLogPage>(201).IsMgr);
+                var logs = new List<UserOPLog> { new UserOPLog { UserID = "a" } };
+                Push(201, new UserOpLogPage { IsMgr = true, PageIndex = 1, PageSize = 20, TotalCount = 1, UserOPLogs = logs });
+                Assert.Equal(0, Field<DataGridView>(ops, "logGrid").Rows.Count);
+                Push(201, new UserOpLogPage { IsMgr = false, PageIndex = 1, PageSize = 20, TotalCount = 1, UserOPLogs = logs });
+                Assert.Equal(1, Field<DataGridView>(ops, "logGrid").Rows.Count);
+
+                this.user.CurrentBelongRoom.MemberVip = MemberVIP.None;
+                Click(own, "skinButton3_Click");
+                this.user.CurrentBelongRoom.MemberVip = MemberVIP.SubMgr;
+                Click(room, "QueryButton_Click");
+                Assert.Equal(0, CountSent(576) + CountSent(577));
+
+                Click(own, "skinButton3_Click");
+                Assert.Equal("u1", this.engine.Last<UserFCLogPage>(576).UserID);
+                this.user.CurrentBelongRoom.MemberVip = MemberVIP.SubAdmin;
+                Click(room, "QueryButton_Click");
+                Assert.Equal("r1", this.engine.Last<RoomFCLogPage>(577).RoomID);
+            }
+        }
+
+        // 56: the helper counts: the query asks 580 for the user; the reply fills the grid and paging.
+        [Fact]
+        public void HelperCountsArePaged()
+        {
+            using (var form = new DouInfoDashboard.DouInfoForm())
+            {
+                form.CreateControl();
+                Click(form, "OnGetInfoClick");
+                Assert.Equal("u1", this.engine.Last<HelperDouInfoPage>(580).UserID);
+                Push(580, new HelperDouInfoPage { PageIndex = 1, PageSize = 1, TotalCount = 2, HelperDouLogs = new List<HelperDouLog> { new HelperDouLog { ToUserID = "t", DouCount = 4 } } });
+                DataGridView grid = Field<DataGridView>(form, "contentView");
+                Assert.Equal("4", grid.Rows[0].Cells[1].Value);
+                Assert.True(Field<Control>(form, "nextButton").Enabled);
+                Click(form, "OnNextClick");
+                Assert.Equal(2, this.engine.Last<HelperDouInfoPage>(580).PageIndex);
+            }
+        }
+
+        // 57: the game account: an unbound account shows the bind panel; binding sends 189 and then
+        // shows the account; publishing points is capped by the user's points and asks 587.
+        [Fact]
+        public void GameAccountIsBoundAndPointsPublished()
+        {
+            this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 5 };
+            using (var host = new Form())
+            using (var modal = new ModalWatcher())
+            {
+                var panel = new GameLobby.GameRoomPanel();
+                host.Controls.Add(panel);
+                host.Show();
+                this.engine.Reply(586, new GameInfo { GIErrorType = GIErrorType.AccountExsit });
+                panel.LoadGameInfo();
+                Assert.True(Field<Control>(panel, "pnlBind").Visible);
+                Assert.False(Field<Control>(panel, "pnlMain").Visible);
+
+                Field<Control>(panel, "tbxGameAccount").Text = "g1";
+                Field<Control>(panel, "tbxGamePassword").Text = "pw";
+                this.engine.Replies[189] = BitConverter.GetBytes(true);
+                this.engine.Reply(586, new GameInfo { GameAccount = "g1", Score = 7 });
+                Click(panel, "btnBind_Click");
+                Assert.Equal("g1", Asked<GameInfo>(189).GameAccount);
+                Assert.True(Field<Control>(panel, "pnlMain").Visible);
+                Assert.Equal("g1", Field<Control>(panel, "lblAccount").Text);
+
+                this.engine.Replies[587] = BitConverter.GetBytes(true);
+                Field<Control>(panel, "tbxPublishCount").Text = "6";
+                Click(panel, "btnPublish_Click");
+                Assert.False(this.engine.Asked.ContainsKey(587));
+                Field<Control>(panel, "tbxPublishCount").Text = "5";
+                Click(panel, "btnPublish_Click");
+                Assert.Equal(5, BitConverter.ToInt32(this.engine.Asked[587], 0));
+                Assert.Equal(new[] { "S129510", "S129384", "S129338" }, modal.Messages);
+            }
+        }
+
+        // 58: the card hall: the room list (258), entering a room (191) when the points cover its
+        // minimum, its tables (250), a seat click asks to sit (251), and the answer opens the table window.
+        [Fact]
+        public void CardHallSeatsThePlayerAtATable()
+        {
+            this.user.CurrentBelongRoom = new UserBelongRoom { RoomID = "r1", UserID = "u1", MemberVip = MemberVIP.Guest };
+            this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 20 };
+            object pending = this.handler.PendingForm;
+            this.handler.PendingForm = null;
+            using (var hall = new DouDizhuTable.GameRoomControl())
+            using (var modal = new ModalWatcher())
+            {
+                try
+                {
+                    hall.CreateControl();
+                    var rooms = new List<DDZRoom> { new DDZRoom { DDZRoomID = "d1", DDZRoomType = DDZRoomType.DDZ100, PeopleCount = 3 }, new DDZRoom { DDZRoomID = "d2", DDZRoomType = DDZRoomType.DDZ20, PeopleCount = 3 } };
+                    Push(258, rooms);
+                    SetField(hall, "m_SelectedRoom", Field<ESBasic.ObjectManagement.Managers.ObjectManager<string, DDZRoom>>(hall, "m_DDZRoomManager").Get("d1"));
+                    Click(hall, "EnterRoomMenuItem_Click");
+                    Assert.Equal(0, CountSent(191));
+                    SetField(hall, "m_SelectedRoom", Field<ESBasic.ObjectManagement.Managers.ObjectManager<string, DDZRoom>>(hall, "m_DDZRoomManager").Get("d2"));
+                    Click(hall, "EnterRoomMenuItem_Click");
+                    Assert.Equal("d2", System.Text.Encoding.UTF8.GetString(this.engine.SentMessages.FindLast(m => m.Type == 191).Body));
+
+                    Push(250, new List<DDZZhuoItem> { new DDZZhuoItem { DDZRoomID = "d2", ZhuoIndex = 4, DDZUserItems = new List<DDZUserItem>() } });
+                    var tables = Field<ItemList.ItemListView>(hall, "DDZRoomDataGridView");
+                    Assert.Single(tables.GetItems());
+                    tables.SetClickTarget(tables.GetItems()[0].GetItems()[1]);
+                    JionOrExitHSZhuoPacket sit = this.engine.Last<JionOrExitHSZhuoPacket>(251);
+                    Assert.Equal("d2", sit.HSRoomID);
+                    Assert.Equal(4, sit.ZhuoIndex);
+                    Assert.Equal(1, sit.SeatIndex);
+
+                    Push(251, new JionOrExitDDZZhuoResultPacket { DDZRoomID = "d2", IsOK = true, DDZUserItems = new List<DDZUserItem> { new DDZUserItem { UserID = "u1", SeatIndex = 1 } } });
+                    Assert.IsType<App.Ui.MainForm>(this.handler.PendingForm);
+                    Assert.Equal(new[] { "发布积分不足" }, modal.Messages);
+                }
+                finally
+                {
+                    if (this.handler.PendingForm is Form) ((Form)this.handler.PendingForm).Dispose();
+                    this.handler.PendingForm = pending;
+                }
+            }
+        }
+
+        private static int PlayType(params int[] cards)
+        {
+            var matcher = new ArrayPatterns.PatternMatcher();
+            Assert.True(matcher.CheckArrayList(new System.Collections.ArrayList(cards)));
+            return matcher.ResultCode;
+        }
+
+        private static bool Beats(int[] previous, params int[] current)
+        {
+            return new Batching.PatternMatcher().MatchRule(new System.Collections.ArrayList(previous), new System.Collections.ArrayList(current), PlayType(previous));
+        }
+
+        // 58: the card rules as the table window joins them: the previous play's type comes from
+        // the pattern matcher, and a play beats it only when it is the same type and higher, or a bomb.
+        [Fact]
+        public void CardPlaysBeatTheSameTypeWhenHigher()
+        {
+            Assert.True(Beats(new[] { 3 }, 5));
+            Assert.False(Beats(new[] { 5 }, 3));
+            Assert.True(Beats(new[] { 4, 4 }, 6, 6));
+            Assert.False(Beats(new[] { 6, 6 }, 4, 4));
+            Assert.False(Beats(new[] { 6, 6 }, 9));
+            Assert.True(Beats(new[] { 7, 7, 7, 3 }, 8, 8, 8, 2));
+            Assert.False(Beats(new[] { 7, 7, 7, 3 }, 14, 6, 6, 6));
+            Assert.True(Beats(new[] { 3, 4, 5, 6, 7 }, 4, 5, 6, 7, 8));
+            Assert.True(Beats(new[] { 14, 14 }, 5, 5, 5, 5));
+            Assert.True(Beats(new[] { 5, 5, 5, 5 }, 9, 9, 9, 9));
+            Assert.False(Beats(new[] { 9, 9, 9, 9 }, 5, 5, 5, 5));
+            System.Collections.ArrayList hints = new Batching.PatternMatcher().CollectMatches(PlayType(5), new System.Collections.ArrayList { 5 }, new System.Collections.ArrayList { 3, 9, 9, 12 });
+            Assert.NotEmpty(hints);
+        }
+
+        // 34: the task hall asks a page of released tasks (566) filtered by the levels ticked (one
+        // bit each, none ticked meaning every level), device, pay method and platform. The panel's
+        // designer is lost, so the test gives it the controls its code reads.
+        [Fact]
+        public void TaskHallAsksTheTickedLevels()
+        {
+            using (var hall = new App.TaskRows.CallForwarders())
+            {
+                var levels = new ZenroNex.Controls.Combox.CheckBoxComboBox();
+                levels.Items.AddRange(new object[] { "a", "b", "c" });
+                var device = new ComboBox();
+                device.Items.AddRange(new object[] { "pc", "phone" });
+                var pay = new ComboBox();
+                pay.Items.AddRange(new object[] { "p0", "p1", "p2" });
+                device.SelectedIndex = 1;
+                pay.SelectedIndex = 2;
+                SetField(hall, "comboItemsSource", levels);
+                SetField(hall, "amountBox", device);
+                SetField(hall, "channelBox", pay);
+                hall.SetPlatform(TaskPlatform.JingDong);
+
+                Click(hall, "ResetToFirstPage");
+                Assert.Equal((AccountLevel)65535, this.engine.Last<ReleasedTaskPage>(566).AccountLevel);
+                levels.CheckBoxItems[0].Checked = true;
+                levels.CheckBoxItems[2].Checked = true;
+                Click(hall, "OnNextPage");
+                ReleasedTaskPage asked = this.engine.Last<ReleasedTaskPage>(566);
+                Assert.Equal((AccountLevel)5, asked.AccountLevel);
+                Assert.Equal((TaskEquipment)1, asked.TaskEquipment);
+                Assert.Equal((TaskPayMethods)2, asked.TaskPayMethods);
+                Assert.Equal(TaskPlatform.JingDong, asked.TaskPlatform);
+                Assert.Equal(2, asked.PageIndex);
+                Assert.Equal("u1", asked.UserID);
+            }
+        }
+
+        // 34: a grab of a released task: the seller gets the pushed request (569) in a window whose
+        // Agree goes back on 569; the buyer's answer closes the buyer's window and tells him.
+        [Fact]
+        public void ReleasedTaskGrabIsAnswered()
+        {
+            using (var modal = new ModalWatcher())
+            {
+                Push(569, new GrabTaskPacket { BuyerID = "b1", SelerID = "u1", TaskID = 9, State = GrabTaskState.Request });
+                TaskGrab.Ui.GrabTaskForm window = OpenForm<TaskGrab.Ui.GrabTaskForm>();
+                Assert.Equal(9L, window.GetCurrentTaskPacket().TaskID);
+                Click(window, "OnAgreeClick");
+                GrabTaskPacket answer = this.engine.Last<GrabTaskPacket>(569);
+                Assert.Equal(GrabTaskState.Agree, answer.State);
+                Assert.Equal("b1", answer.BuyerID);
+                Assert.Null(OpenForm<TaskGrab.Ui.GrabTaskForm>());
+
+                var mine = new TaskGrab.Ui.GrabTaskForm();
+                mine.SetCurrentTaskPacket(new GrabTaskPacket { BuyerID = "u1", SelerID = "s1", TaskID = 3, State = GrabTaskState.Request });
+                TaskGrabber.FormManager2.GetInstance().TrackForm(mine);
+                Push(569, new GrabTaskPacket { BuyerID = "u1", SelerID = "s1", TaskID = 3, State = GrabTaskState.Reject });
+                Assert.True(mine.IsDisposed || !mine.Visible);
+                Assert.Equal(new[] { "S48484" }, modal.Messages);
             }
         }
     }

@@ -83,7 +83,8 @@ namespace App.ChatClient
             // raised.
             CheckProductVersion();
             SetControlCursor(this, GetDefaultCursor());
-            RaiseFormShown(this, e);
+            // The base raises Shown; a call back into this override would never end.
+            base.OnShown(e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -17,6 +17,11 @@ namespace App.TaskWorkspace
         private TaskWorkspaceForm subWOForm;
         private TaskWorkspaceForm woDetailForm;
 
+        public TaskWorkspace2()
+        {
+            InitializeComponent();
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void subWOForm_Load(object sender, EventArgs e)
         {

@@ -38,14 +38,15 @@ namespace App.Ui2
         {
             // Id 0xE1 must match the one in UnregisterToggleHotKey. Modifier 0 means plain F2 with
             // no Ctrl, Alt or Shift.
-            RegisterHotKey(this.Handle, 0xE1, 0, Keys.F2);
+            // Without user32 (under Mono) there is no F2 hotkey; the room view loads on without it.
+            try { RegisterHotKey(this.Handle, 0xE1, 0, Keys.F2); } catch (TypeLoadException) { }
         }
 		#endregion
         		    
         #region unRegisterHotKeyF2
         public void UnregisterToggleHotKey()
         {
-            UnregisterHotKey(this.Handle, 0xE1);
+            try { UnregisterHotKey(this.Handle, 0xE1); } catch (TypeLoadException) { }
         }
 		#endregion
         

@@ -36,6 +36,11 @@ namespace App.UserPowers
         private UserPowerInfo userInfo;
         private bool isLocked;
 
+        public UserPowerForm()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// The title is built once, here, so SetUserInfo and SetIsLocked must be called before the
         /// form is shown. Later calls leave the title unchanged.
@@ -45,6 +50,9 @@ namespace App.UserPowers
             if (GetUserInfo() != null)
             {
                 Text = Text + GetUserInfo().RoomNick;
+                // The boxes start from the powers the user holds, so viewing shows them and an
+                // edit changes only what the operator unticks or ticks.
+                ApplyCheckedStates(GetUserInfo().UserPower);
             }
             if (GetIsLocked())
             {

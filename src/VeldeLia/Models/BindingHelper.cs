@@ -301,13 +301,14 @@ namespace VeldeLia.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BindEvent(ICommand cmd, string eventName, object org)
         {
-            // An unknown event name makes GetEvent return null, so AddEventHandler below throws.
-            // Non-public events are searched too.
+            // Non-public events are searched too. A name that names no event (the string table's
+            // stand-in gives no real names) binds nothing, rather than throwing out of a Load.
             EventInfo ei = org.GetType().GetEvent(eventName
                 , BindingFlags.Instance
                 | BindingFlags.Public
                 | BindingFlags.NonPublic
                 );
+            if (ei == null) return;
             // The handler is an EventHandler, so the event's delegate type must be EventHandler or
             // AddEventHandler throws. Each call adds another handler, and nothing here removes it,
             // so binding twice runs the command twice.

@@ -221,8 +221,10 @@ namespace VeldeLia.TaskCtrls
             }
             SetRoomName(b, GetRoomName(GetRoomInfo(GetClientInstance())));
             SetSubRoomId(b, GetCurrentSubRoomId(GetCurrentRoom(GetClientInstance())));
-            // The assembled ResRoom is passed to ClientState.UpsertRoom.
+            // The assembled ResRoom is passed to ClientState.UpsertRoom, and the recent rooms are
+            // written at once, so the hall lists them again after a restart.
             ReleaseResource(b);
+            ClientCore.ClientState.SaveRoomsToDefaultFile();
         }
 
         internal static object GetClientInstance()

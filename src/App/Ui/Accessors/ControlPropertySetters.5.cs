@@ -60,7 +60,8 @@ namespace App.Ui.Accessors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static RoomCommands.RoomCommandHandler GetClientSession() => RoomCommands.RoomCommandHandler.GetInstance();
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetSessionData(object session) => ((RoomCommands.RoomCommandHandler)session).GetUserBelongRoom();
+		// The operator's own membership of the open room (whose rank the dialog checks), not a selected member.
+		internal static object GetSessionData(object session) => ((RoomCommands.RoomCommandHandler)session).GetUserBelongRoom2();
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetSessionInfo(object session) => ((RoomCommands.RoomCommandHandler)session).GetCurrentUser();
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,739 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using ESPlus.Application.Basic;
+using ESPlus.Application.CustomizeInfo;
+using ESPlus.Rapid;
+using ESPlus.Serialization;
+using RoomCommands;
+using SessionStore;
+using VeldeLia;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// The engine of the account tests: the recording engine, which also answers a logon with Logon
+    /// (without it the engine cannot reach a server and throws) and keeps each user it logs on.
+    /// </summary>
+    internal class AccountEngine : RecordingEngine, IRapidPassiveEngine
+    {
+        internal readonly List<string> LogonUsers = new List<string>();
+        internal Func<string, string, LogonResponse> Logon;
+
+        internal AccountEngine(string userID) : base(userID)
+        {
+        }
+
+        public new LogonResponse Initialize(string userName, string password, string serverIP, int serverPort, ICustomizeHandler customizeHandler)
+        {
+            this.LogonUsers.Add(userName);
+            if (this.Logon == null)
+            {
+                throw new IOException("no server");
+            }
+            return this.Logon(userName, password);
+        }
+    }
+
+    /// <summary>
+    /// The account jobs of the client (client.md §5: 1–4, 31–33, 48–51, 59), each through its real
+    /// form or panel joined to the real RoomCommandHandler, behind the logon. The local settings file
+    /// is set aside for each test and put back afterwards.
+    /// </summary>
+    [Collection("client")]
+    public class AccountJobTests : IDisposable
+    {
+        private static readonly string SettingsFile = Path.Combine(SystemSettings.SystemSettingsDir, "SystemSettings.xml");
+        private readonly byte[] savedSettings;
+        private readonly AccountEngine engine;
+        private readonly RoomCommandHandler handler;
+
+        public AccountJobTests()
+        {
+            this.savedSettings = File.Exists(SettingsFile) ? File.ReadAllBytes(SettingsFile) : null;
+            File.Delete(SettingsFile);
+            ReloadSettings();
+            this.engine = new AccountEngine("u1");
+            this.engine.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one", PasswordMD5 = "old" });
+            this.handler = RoomCommandHandler.GetInstance();
+            this.handler.SetRapidEngine(this.engine);
+            this.handler.SetSession(new ChatEvent(this.engine));
+        }
+
+        public void Dispose()
+        {
+            SetField(this.handler, "systemConfig", null);
+            SetField(this.handler, "heartbeatState", null);
+            this.handler.SetPersonalInfo(null);
+            this.handler.AccountInfo = null;
+            this.handler.SetRoom(null);
+            this.handler.SetSession(null);
+            this.handler.SetRapidEngine(null);
+            File.Delete(SettingsFile);
+            if (this.savedSettings != null)
+            {
+                File.WriteAllBytes(SettingsFile, this.savedSettings);
+            }
+            ReloadSettings();
+        }
+
+        /// <summary>Drops the settings in memory, so the next use reads the file as at the start.</summary>
+        private static void ReloadSettings()
+        {
+            typeof(SystemSettings).GetField("singleton", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
+        }
+
+        private static void Click(object owner, string name)
+        {
+            try
+            {
+                owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, new object[] { owner, EventArgs.Empty });
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        private static void Type(object owner, string box, string text)
+        {
+            Field<CCWin.SkinControl.SkinTextBox>(owner, box).SkinTxt.Text = text;
+        }
+
+        private void Push<T>(int code, T body)
+        {
+            this.handler.DispatchPacket("server", code, CompactPropertySerializer.Default.Serialize<T>(body));
+        }
+
+        private static byte[] Int(int value)
+        {
+            return BitConverter.GetBytes(value);
+        }
+
+        private T Sent<T>(int code) where T : new()
+        {
+            return this.engine.Last<T>(code);
+        }
+
+        // 1: the login-type dialog, shown modally as the start shows it: a picture stores its type
+        // and closes the dialog with OK; the remember box is stored as it is ticked.
+        [Fact]
+        public void LoginTypeChoiceIsStoredAndClosesTheDialog()
+        {
+            using (Login.Forms.LoginForm form = new Login.Forms.LoginForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                modals.Answer = f =>
+                {
+                    Field<CheckBox>(f, "chkRememberLoginType").Checked = true;
+                    Click(f, "picQtLogin_Click");
+                    return f.DialogResult;
+                };
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+            }
+            Assert.Equal(LoginType.LoginQT, SystemSettings.Singleton.LoginType);
+            Assert.True(SystemSettings.Singleton.IsRemberLoginType);
+        }
+
+        private LoginPanel.LoginForm ShowLogin()
+        {
+            LoginPanel.LoginForm form = new LoginPanel.LoginForm();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        // 2: a logon the server accepts closes the login window with OK and only then stores the
+        // user, the password and both boxes in the settings file.
+        [Fact]
+        public void SuccessfulLogonClosesTheWindowAndSavesTheSettings()
+        {
+            this.engine.Logon = (user, pwd) => new LogonResponse(LogonResult.Succeed, null);
+            using (LoginPanel.LoginForm form = this.ShowLogin())
+            {
+                Type(form, "skinTextBoxUserID", "u1");
+                Type(form, "skinTextBoxPwd", "secret");
+                Field<CheckBox>(form, "checkBoxAutoLogin").Checked = true;
+                Field<Button>(form, "skinButtonLogin").PerformClick();
+                Assert.Equal(new[] { "u1" }, this.engine.LogonUsers);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            ReloadSettings();
+            Assert.Equal("u1", SystemSettings.Singleton.LastLoginUserID);
+            Assert.Equal("secret", SystemSettings.Singleton.LastLoginPwdMD5);
+            Assert.True(SystemSettings.Singleton.RememberPwd);
+            Assert.True(SystemSettings.Singleton.AutoLogin);
+        }
+
+        // 2: a refused logon (the server says failed, or no server answers at either address)
+        // keeps the login window open and stores nothing.
+        [Fact]
+        public void RefusedLogonKeepsTheWindowOpenAndSavesNothing()
+        {
+            using (LoginPanel.LoginForm form = this.ShowLogin())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                Type(form, "skinTextBoxUserID", "u1");
+                Type(form, "skinTextBoxPwd", "wrong");
+                this.engine.Logon = (user, pwd) => new LogonResponse(LogonResult.Failed, "bad password");
+                Field<Button>(form, "skinButtonLogin").PerformClick();
+                Assert.Equal(new[] { "bad password" }, modals.Messages);
+                this.engine.Logon = null;
+                Field<Button>(form, "skinButtonLogin").PerformClick();
+                Assert.Equal(new[] { "u1", "u1", "u1" }, this.engine.LogonUsers);
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.True(form.Visible);
+                Assert.True(Field<Button>(form, "skinButtonLogin").Enabled);
+            }
+            Assert.False(File.Exists(SettingsFile));
+        }
+
+        // 2: with auto-login stored, the login window fills in the stored user and password and
+        // logs on by itself as it loads.
+        [Fact]
+        public void AutoLoginLogsOnWithTheStoredUserAsTheWindowLoads()
+        {
+            SystemSettings.Singleton.LastLoginUserID = "u1";
+            SystemSettings.Singleton.LastLoginPwdMD5 = "secret";
+            SystemSettings.Singleton.RememberPwd = true;
+            SystemSettings.Singleton.AutoLogin = true;
+            SystemSettings.Singleton.Save();
+            ReloadSettings();
+            string password = null;
+            this.engine.Logon = (user, pwd) =>
+            {
+                password = pwd;
+                return new LogonResponse(LogonResult.Succeed, null);
+            };
+            using (LoginPanel.LoginForm form = this.ShowLogin())
+            {
+                Assert.Equal(new[] { "u1" }, this.engine.LogonUsers);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal("secret", Field<CCWin.SkinControl.SkinTextBox>(form, "skinTextBoxPwd").SkinTxt.Text);
+            }
+        }
+
+        // 2: auto-login needs the remembered password: ticking auto-login ticks remember, untick
+        // remember unticks auto-login, and a logon without remember keeps no password.
+        [Fact]
+        public void RememberPasswordAndAutoLoginGoTogether()
+        {
+            this.engine.Logon = (user, pwd) => new LogonResponse(LogonResult.Succeed, null);
+            using (LoginPanel.LoginForm form = this.ShowLogin())
+            {
+                CheckBox remember = Field<CheckBox>(form, "skinCheckBoxRemberPwd");
+                CheckBox auto = Field<CheckBox>(form, "checkBoxAutoLogin");
+                auto.Checked = true;
+                Assert.True(remember.Checked);
+                remember.Checked = false;
+                Assert.False(auto.Checked);
+                Type(form, "skinTextBoxUserID", "u1");
+                Type(form, "skinTextBoxPwd", "secret");
+                Field<Button>(form, "skinButtonLogin").PerformClick();
+            }
+            ReloadSettings();
+            Assert.Equal("u1", SystemSettings.Singleton.LastLoginUserID);
+            Assert.False(SystemSettings.Singleton.RememberPwd);
+            Assert.True(string.IsNullOrEmpty(SystemSettings.Singleton.LastLoginPwdMD5));
+        }
+        // 3: forgot password: the login window's link opens the security-question dialog; the
+        // query asks for the question of the account typed in and selects it; a new password with
+        // the question and answer goes out as 553 and closes the dialog with OK.
+        [Fact]
+        public void ForgotPasswordShowsTheQuestionAndSetsTheNewPassword()
+        {
+            using (LoginPanel.LoginForm login = this.ShowLogin())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                Click(login, "labelForgotPwd_Click");
+                Assert.IsType<PasswordProtection.PasswordProtectForm>(Assert.Single(modals.Dialogs));
+            }
+            using (PasswordProtection.PasswordProtectForm form = new PasswordProtection.PasswordProtectForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                ComboBox question = Field<ComboBox>(form, "comboBoxQuestion");
+                string asked = (string)question.Items[2];
+                this.engine.Reply(554, new UserPwdProtect { UserID = "u100", Question = asked });
+                Type(form, "textBoxUserId", "u100");
+                Field<Button>(form, "buttonQuery").PerformClick();
+                Assert.Equal("u100", Encoding.UTF8.GetString(this.engine.QueryBodies.FindLast(q => q.Type == 554)?.Body ?? new byte[0]));
+                Assert.Equal(asked, question.SelectedItem);
+                Type(form, "textBoxPassword", "new");
+                Type(form, "textBoxConfirmPassword", "new");
+                Type(form, "textBoxAnswer", "blue");
+                this.engine.Replies[553] = Int((int)ChangePasswordResult.Succeed);
+                Field<Button>(form, "buttonOk").PerformClick();
+                ChangePwdProtectContract sent = this.engine.LastQuery<ChangePwdProtectContract>(553);
+                Assert.Equal(new[] { "u100", "new", asked, "blue" }, new[] { sent.UserID, sent.NewPasswordMD5, sent.Question, sent.Answer });
+                Assert.Equal(new[] { "S11378" }, modals.Messages);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        // 3: the dialog refuses unequal passwords and a missing question without asking the server,
+        // and stays open with the server's refusal (wrong answer, unknown account).
+        [Fact]
+        public void ForgotPasswordRefusalsKeepTheDialogOpen()
+        {
+            using (PasswordProtection.PasswordProtectForm form = new PasswordProtection.PasswordProtectForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                Button ok = Field<Button>(form, "buttonOk");
+                Type(form, "textBoxUserId", "u1");
+                Type(form, "textBoxPassword", "new");
+                Type(form, "textBoxConfirmPassword", "other");
+                ok.PerformClick();
+                Type(form, "textBoxConfirmPassword", "new");
+                ok.PerformClick();
+                Assert.Empty(this.engine.QueryBodies);
+                Field<ComboBox>(form, "comboBoxQuestion").SelectedIndex = 1;
+                this.engine.Replies[553] = Int((int)ChangePasswordResult.PwdProtectError);
+                ok.PerformClick();
+                this.engine.Replies[553] = Int((int)ChangePasswordResult.UserNotExist);
+                ok.PerformClick();
+                Assert.Equal(new[] { "S11320", "S11976", "S12008", "S11362" }, modals.Messages);
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.True(form.Visible);
+                Assert.Equal("old", this.handler.GetCurrentUser().PasswordMD5);
+            }
+        }
+
+        // 4: the shown main window sends 280 with the product and the running version; a 280
+        // answer without releases shows nothing, one with a release opens the update window
+        // offering the new version.
+        [Fact]
+        public void VersionCheckIsSentAndANewReleaseIsOffered()
+        {
+            using (App.ChatClient.MainForm main = new App.ChatClient.MainForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                main.Initialize(this.engine, CCWin.SkinControl.ChatListSubItem.UserStatus.Online, this.handler.ComplexCustomizer);
+                // The recording engine has no file, basic or group channel for Initialize to hook,
+                // so the window is marked ready as the real engine would leave it.
+                SetField(main, "isReady", true);
+                main.Show();
+                Application.DoEvents();
+                CheckProductVersionPacket check = Sent<CheckProductVersionPacket>(280);
+                Assert.Equal(2, check.PID);
+                Assert.Equal(ChatClientLauncher.StartupHost.GetExecutableVersion().ToString(), check.Version);
+                bool offered = false;
+                VeldeLia.Updater.UpdateHState state = VeldeLia.Updater.UpdateHState.LastVersion;
+                modals.Answer = f =>
+                {
+                    AppUpdater.UpdateForm update = (AppUpdater.UpdateForm)f;
+                    offered = update.panelNewVersion.Visible && update.btnUpdate.Visible;
+                    state = update.UpdateState;
+                    Click(update, "btnCancel_Click");
+                    return DialogResult.Cancel;
+                };
+                main.HandleInformation("server", 280, CompactPropertySerializer.Default.Serialize(new List<ProductrRlease>()));
+                Assert.Empty(modals.Dialogs);
+                List<ProductrRlease> releases = new List<ProductrRlease> { new ProductrRlease { PID = 2, Version = "9.9.9.9", Whatnew = "fixes", State = 0, PackageURL = "http://localhost/p.zip", PackageType = "zip" } };
+                main.HandleInformation("server", 280, CompactPropertySerializer.Default.Serialize(releases));
+                Assert.Single(modals.Dialogs);
+                Assert.Equal(VeldeLia.Updater.UpdateHState.HasNewVersion, state);
+                Assert.True(offered);
+            }
+        }
+
+        private static Form Host(Control page)
+        {
+            Form host = new Form();
+            host.Controls.Add(page);
+            host.Show();
+            Application.DoEvents();
+            return host;
+        }
+
+        // 31: with no personal info on record the page opens for editing; save sends the five
+        // boxes as 29; the server's 30 shows the stored info read-only.
+        [Fact]
+        public void PersonalInfoIsEnteredSavedAndShown()
+        {
+            using (PersonalInfoUi.PersonalInfoWorkSpace page = new PersonalInfoUi.PersonalInfoWorkSpace())
+            using (Host(page))
+            {
+                Control edit = Field<Control>(page, "editPanel");
+                Control info = Field<Control>(page, "infoPanel");
+                Assert.True(edit.Visible);
+                Assert.False(info.Visible);
+                Type(page, "phoneTextBox", "123");
+                Type(page, "qqTextBox", "456");
+                Type(page, "aliPayAccountTextBox", "a@b");
+                Type(page, "aliPayUserNameTextBox", "Ann");
+                Type(page, "addressTextBox", "Street 1");
+                Click(page, "OnSaveButtonClick");
+                PersonalInfo sent = Sent<PersonalInfo>(29);
+                Assert.Equal(new[] { "123", "456", "a@b", "Ann", "Street 1" }, new[] { sent.PhoneNum, sent.QQ, sent.AliPayAccount, sent.AliPayUserName, sent.Addr });
+                Push(30, new PersonalInfo { UserID = "u1", PhoneNum = "123", QQ = "456", AliPayAccount = "a@b", AliPayUserName = "Ann", Addr = "Street 1" });
+                Assert.False(edit.Visible);
+                Assert.True(info.Visible);
+                Assert.Equal(new[] { "u1", "one", "123", "456", "a@b", "Ann" }, new[] { "userIdValueLabel", "userNameLabel", "phoneValueLabel", "qqValueLabel", "aliPayAccountValueLabel", "aliPayUserNameValueLabel" }.Select(n => Field<Control>(page, n).Text));
+            }
+        }
+
+        // 31: save names the first empty box and sends nothing; the server's 29 text is shown.
+        [Fact]
+        public void PersonalInfoSaveRefusesEmptyBoxes()
+        {
+            using (PersonalInfoUi.PersonalInfoWorkSpace page = new PersonalInfoUi.PersonalInfoWorkSpace())
+            using (Host(page))
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                Click(page, "OnSaveButtonClick");
+                Type(page, "phoneTextBox", "123");
+                Type(page, "qqTextBox", "456");
+                Type(page, "aliPayAccountTextBox", "a@b");
+                Type(page, "aliPayUserNameTextBox", "Ann");
+                Click(page, "OnSaveButtonClick");
+                Assert.Null(Sent<PersonalInfo>(29));
+                this.handler.DispatchPacket("server", 29, Encoding.UTF8.GetBytes("saved"));
+                Assert.Equal(new[] { "S147082", "S147204", "saved" }, modals.Messages);
+            }
+        }
+
+        // 31: the security question: the page offers the change dialog when a question is set and
+        // the recovery dialog when none is; the change sends old and new question and answer as
+        // 555 and the server's 555 text closes the dialog.
+        [Fact]
+        public void SecurityQuestionIsChangedThroughThePersonalPage()
+        {
+            this.handler.SetPersonalInfo(new PersonalInfo { UserID = "u1" });
+            using (PersonalInfoUi.PersonalInfoWorkSpace page = new PersonalInfoUi.PersonalInfoWorkSpace())
+            using (Host(page))
+            {
+                page.UpdateAccountState();
+                Assert.True(Field<Control>(page, "passwordRecoveryButton").Visible);
+                Assert.False(Field<Control>(page, "passwordProtectButton").Visible);
+                this.engine.Reply(554, new UserPwdProtect { UserID = "u1", Question = "S12068" });
+                page.UpdateAccountState();
+                Assert.False(Field<Control>(page, "passwordRecoveryButton").Visible);
+                Assert.True(Field<Control>(page, "passwordProtectButton").Visible);
+            }
+            using (PasswordProtectForms.PasswordProtectForm form = new PasswordProtectForms.PasswordProtectForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                Assert.Equal("S12068", Field<ComboBox>(form, "comboBox1").SelectedItem);
+                Type(form, "textBox1", "blue");
+                Field<ComboBox>(form, "comboBox2").SelectedIndex = 0;
+                Click(form, "onButton1Clicked");
+                Assert.Null(Sent<ModifyUserPwdProtect>(555));
+                Type(form, "textBox2", "red");
+                Click(form, "onButton1Clicked");
+                ModifyUserPwdProtect sent = Sent<ModifyUserPwdProtect>(555);
+                Assert.Equal(new[] { "S12068", "blue", (string)Field<ComboBox>(form, "comboBox2").Items[0], "red" }, new[] { sent.OldQuestion, sent.OldAnswer, sent.NewQuestion, sent.NewAnswer });
+                Assert.False(Field<Button>(form, "button1").Enabled);
+                this.handler.DispatchPacket("server", 555, Encoding.UTF8.GetBytes("changed"));
+                Assert.Equal(new[] { "S18334", "changed" }, modals.Messages);
+                Assert.False(form.Visible);
+            }
+        }
+
+        // 32: the overview shows the user and the account the server holds: the total is money
+        // plus frozen plus occupied capital.
+        [Fact]
+        public void AccountOverviewShowsTheUsersAccount()
+        {
+            this.handler.SetSession(null);
+            AccountEngine server = new AccountEngine("u1");
+            server.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one" });
+            server.Reply(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100m, FrozenCapital = 20m, OccupiedCapital = 5m, FabuPoint = 7 });
+            this.handler.SetRapidEngine(server);
+            this.handler.SetSession(new ChatEvent(server));
+            using (AccountSnapshots.AccountSnapshotWorkspace page = new AccountSnapshots.AccountSnapshotWorkspace())
+            {
+                Assert.Equal(new[] { "one", "u1", "7", "125", "25", "100" }, new[] { "userDisplayName", "accountTierName", "invoiceCountText", "averageBalance", "feeAmount", "balanceText" }.Select(n => Field<Control>(page, n).Text));
+            }
+        }
+
+        // 32: refresh asks 31 for the current user; a pushed account of another user leaves the
+        // overview as it is, the user's own one is shown.
+        [Fact]
+        public void AccountOverviewRefreshShowsOnlyTheOwnAccount()
+        {
+            this.handler.AccountInfo = new AccountInfo { UserID = "u1", AmountOfMoney = 1m };
+            using (AccountSnapshots.AccountSnapshotWorkspace page = new AccountSnapshots.AccountSnapshotWorkspace())
+            {
+                Click(page, "OnSessionRefreshed");
+                Assert.Equal("u1", Encoding.UTF8.GetString(this.engine.SentMessages.FindLast(m => m.Type == 31).Body));
+                Push(31, new AccountInfo { UserID = "u2", AmountOfMoney = 50m });
+                Assert.Equal("1", Field<Control>(page, "balanceText").Text);
+                Push(31, new AccountInfo { UserID = "u1", AmountOfMoney = 60m });
+                Assert.Equal("60", Field<Control>(page, "balanceText").Text);
+            }
+        }
+
+        // 33: the new password goes to the server as 38 for the account typed in; on success the
+        // dialog closes with OK and the current user keeps the new password.
+        [Fact]
+        public void PasswordIsChanged()
+        {
+            using (UserAccount.ChangePasswordForm form = new UserAccount.ChangePasswordForm(this.engine))
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                Type(form, "userNameBox", " u1 ");
+                Type(form, "newPasswordBox", "new");
+                Type(form, "confirmPasswordBox", "new");
+                this.engine.Replies[38] = Int((int)ChangePasswordResult.Succeed);
+                Field<Button>(form, "okButton").PerformClick();
+                ChangePasswordContract sent = this.engine.LastQuery<ChangePasswordContract>(38);
+                Assert.Equal(new[] { "u1", "new" }, new[] { sent.UserID, sent.NewPasswordMD5 });
+                Assert.Equal(new[] { "S11378" }, modals.Messages);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal("new", this.handler.GetCurrentUser().PasswordMD5);
+            }
+        }
+
+        // 33: unequal passwords are refused without a query; the server's refusals and a missing
+        // answer keep the dialog open and the old password.
+        [Fact]
+        public void PasswordChangeRefusalsKeepTheDialogOpen()
+        {
+            using (UserAccount.ChangePasswordForm form = new UserAccount.ChangePasswordForm(this.engine))
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                Button ok = Field<Button>(form, "okButton");
+                Type(form, "userNameBox", "u1");
+                Type(form, "newPasswordBox", "new");
+                Type(form, "confirmPasswordBox", "other");
+                ok.PerformClick();
+                Assert.Empty(this.engine.QueryBodies);
+                Type(form, "confirmPasswordBox", "new");
+                this.engine.Replies[38] = Int((int)ChangePasswordResult.OldPasswordWrong);
+                ok.PerformClick();
+                this.engine.Replies[38] = Int((int)ChangePasswordResult.UserNotExist);
+                ok.PerformClick();
+                this.engine.Replies.Remove(38);
+                ok.PerformClick();
+                Assert.Equal(4, modals.Messages.Count);
+                Assert.Equal(new[] { "S11320", "S11344", "S11362" }, modals.Messages.Take(3));
+                Assert.StartsWith("S11396", modals.Messages[3]);
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.Equal("old", this.handler.GetCurrentUser().PasswordMD5);
+            }
+        }
+
+        // 48: points are the whole amount-over-rate times ten; recharge asks 525 for the user, the
+        // points and the current room, and shows the server's answer.
+        [Fact]
+        public void RechargeSendsThePointsForTheCurrentRoom()
+        {
+            this.handler.SetRoom(new Room { RoomID = "r1" });
+            this.engine.Replies[525] = Encoding.UTF8.GetBytes("done");
+            using (RechargeClient.RechargeForm form = new RechargeClient.RechargeForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                Type(form, "amountTextBox", "25");
+                Type(form, "rateTextBox", "2");
+                Click(form, "CalculateButton_Click");
+                Assert.Equal("120", Field<CCWin.SkinControl.SkinTextBox>(form, "pointsTextBox").SkinTxt.Text);
+                Type(form, "toUserIdTextBox", "u2");
+                Click(form, "RechargeButton_Click");
+                ChongZhiToOtherPacket sent = this.engine.LastQuery<ChongZhiToOtherPacket>(525);
+                Assert.Equal(new object[] { "u2", 120, "r1" }, new object[] { sent.ToUserID, sent.FabuPoint, sent.RoomID });
+                Assert.Equal(new[] { "done" }, modals.Messages);
+            }
+        }
+
+        // 48: a zero rate leaves the points; no user, no points, bad points or no current room are
+        // refused without a query.
+        [Fact]
+        public void RechargeRefusesIncompleteInput()
+        {
+            using (RechargeClient.RechargeForm form = new RechargeClient.RechargeForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                Type(form, "pointsTextBox", "30");
+                Type(form, "amountTextBox", "25");
+                Type(form, "rateTextBox", "0");
+                Click(form, "CalculateButton_Click");
+                Assert.Equal("30", Field<CCWin.SkinControl.SkinTextBox>(form, "pointsTextBox").SkinTxt.Text);
+                Click(form, "RechargeButton_Click");
+                Type(form, "toUserIdTextBox", "u2");
+                Click(form, "RechargeButton_Click");
+                this.handler.SetRoom(new Room { RoomID = "r1" });
+                Type(form, "pointsTextBox", "0");
+                Click(form, "RechargeButton_Click");
+                Type(form, "pointsTextBox", "x");
+                Click(form, "RechargeButton_Click");
+                Assert.DoesNotContain(this.engine.QueryBodies, q => q.Type == 525);
+                Assert.Equal(Enumerable.Repeat("S20470", 4), modals.Messages);
+            }
+        }
+
+        private static int Rows(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
+        }
+
+        // 49: search asks 561 for page 1 of the current user's records in the chosen dates; the
+        // reply fills the grid and enables paging onwards; the next page asks for page 2, whose
+        // reply ends the paging onwards and enables going back.
+        [Fact]
+        public void RechargeRecordsArePagedFromTheReply()
+        {
+            using (RechargeReports.RechargeRecordForm page = new RechargeReports.RechargeRecordForm())
+            using (Host(page))
+            {
+                DataGridView grid = Field<DataGridView>(page, "dgvWorkLog");
+                Button onwards = Field<Button>(page, "btnPrev");
+                Button back = Field<Button>(page, "btnNext");
+                Click(page, "btnSearch_Click");
+                RechargePage asked = Sent<RechargePage>(561);
+                Assert.Equal(1, asked.PageIndex);
+                Assert.Equal("u1", asked.UserID);
+                Assert.Equal(Field<DateTimePicker>(page, "dtpStart").Value.Date, asked.StartTime.Date);
+                Assert.Equal(Field<DateTimePicker>(page, "dtpEnd").Value.Date, asked.EndTime.Date);
+                RechargeRecord r = new RechargeRecord { TradeNum = "t1", Amcount = 5m, PayType = "card" };
+                Push(561, new RechargePage { PageIndex = 1, PageSize = 2, TotalCount = 3, RechargeRecords = new List<RechargeRecord> { r, r } });
+                Assert.Equal(2, Rows(grid));
+                Assert.Equal("t1", grid.Rows[0].Cells[1].Value);
+                Assert.True(onwards.Enabled);
+                Assert.False(back.Enabled);
+                Click(page, "btnPrev_Click");
+                Assert.Equal(2, Sent<RechargePage>(561).PageIndex);
+                Push(561, new RechargePage { PageIndex = 2, PageSize = 2, TotalCount = 3, RechargeRecords = new List<RechargeRecord> { r } });
+                Assert.Equal(1, Rows(grid));
+                Assert.False(onwards.Enabled);
+                Assert.True(back.Enabled);
+                Click(page, "btnNext_Click");
+                Assert.Equal(1, Sent<RechargePage>(561).PageIndex);
+            }
+        }
+
+        // 50: a withdrawal within the whole balance and above the minimum goes out as 565 for the
+        // current user and is taken off the shown balance.
+        [Fact]
+        public void WithdrawalIsSentAndTakenOffTheBalance()
+        {
+            this.engine.Reply(564, new SystemConfig { MinWithdrawal = 10 });
+            this.engine.Reply(30, new PersonalInfo { UserID = "u1" });
+            using (WithdrawalUI.WithdrawForm page = new WithdrawalUI.WithdrawForm())
+            using (Host(page))
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                Push(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100.75m });
+                Control balance = Field<Control>(page, "lbPrice");
+                Assert.Equal("100.75", balance.Text);
+                Type(page, "skinTextBox1v_amount", "50");
+                Click(page, "BtnOK_Click");
+                WithdrawCash sent = Sent<WithdrawCash>(565);
+                Assert.Equal(50, sent.Money);
+                Assert.Equal("u1", sent.UserID);
+                Assert.Equal("50.75", balance.Text);
+                Assert.Equal(new[] { "S148278" }, modals.Messages);
+            }
+        }
+
+        // 50: more than the whole balance, less than the minimum, zero, no number, or no personal
+        // info of the user: refused with its message, nothing sent, the balance kept.
+        [Fact]
+        public void WithdrawalRefusals()
+        {
+            this.engine.Reply(564, new SystemConfig { MinWithdrawal = 10 });
+            this.handler.SetPersonalInfo(new PersonalInfo { UserID = "u1" });
+            using (WithdrawalUI.WithdrawForm page = new WithdrawalUI.WithdrawForm())
+            using (Host(page))
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                Push(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100.75m });
+                foreach (string amount in new[] { "101", "5", "0", "" })
+                {
+                    Type(page, "skinTextBox1v_amount", amount);
+                    Click(page, "BtnOK_Click");
+                }
+                this.handler.SetPersonalInfo(new PersonalInfo { UserID = "u2" });
+                Type(page, "skinTextBox1v_amount", "50");
+                Click(page, "BtnOK_Click");
+                Assert.Null(Sent<WithdrawCash>(565));
+                Assert.Equal(new[] { "S148148", "S148180", "S148124", "S148124", "S148216" }, modals.Messages);
+                Assert.Equal("100.75", Field<Control>(page, "lbPrice").Text);
+            }
+        }
+
+        // 51: the withdrawal records page the same way from the 562 reply, with the review state.
+        [Fact]
+        public void WithdrawalRecordsArePagedFromTheReply()
+        {
+            using (WithdrawRecords.WithdrawRecordForm page = new WithdrawRecords.WithdrawRecordForm())
+            using (Host(page))
+            {
+                DataGridView grid = Field<DataGridView>(page, "dataGridViewPosition");
+                Button next = Field<Button>(page, "skinButtonNextPage");
+                Button previous = Field<Button>(page, "skinButtonUpPage");
+                Click(page, "skinButtonQuery_Click");
+                WithdrawCashRecordPage asked = Sent<WithdrawCashRecordPage>(562);
+                Assert.Equal(1, asked.PageIndex);
+                Assert.Equal("u1", asked.UserID);
+                Assert.Equal(Field<DateTimePicker>(page, "skinTextBoxBeginDate").Value.Date, asked.StartTime.Date);
+                WithdrawCashRecord done = new WithdrawCashRecord { TradeNum = "w1", Money = 20m, State = true };
+                WithdrawCashRecord waiting = new WithdrawCashRecord { TradeNum = "w2", Money = 30m, State = false };
+                Push(562, new WithdrawCashRecordPage { PageIndex = 1, PageSize = 2, TotalCount = 3, WithdrawCashRecords = new List<WithdrawCashRecord> { done, waiting } });
+                Assert.Equal(2, Rows(grid));
+                Assert.Equal("w2", grid.Rows[1].Cells[1].Value);
+                Assert.NotEqual(grid.Rows[0].Cells[3].Value, grid.Rows[1].Cells[3].Value);
+                Assert.True(next.Enabled);
+                Assert.False(previous.Enabled);
+                Click(page, "skinButtonNextPage_Click");
+                Assert.Equal(2, Sent<WithdrawCashRecordPage>(562).PageIndex);
+                Push(562, new WithdrawCashRecordPage { PageIndex = 2, PageSize = 2, TotalCount = 3, WithdrawCashRecords = new List<WithdrawCashRecord> { done } });
+                Assert.Equal(1, Rows(grid));
+                Assert.False(next.Enabled);
+                Assert.True(previous.Enabled);
+            }
+        }
+
+        // 59: the settings window shows the stored settings, and Save writes what it shows (with
+        // the user's change) to the settings file, which the next start reads back.
+        [Fact]
+        public void SettingsWindowShowsAndSavesTheStoredSettings()
+        {
+            SystemSettings s = SystemSettings.Singleton;
+            s.AutoRun = true;
+            s.AutoLogin = true;
+            s.ExitWhenCloseMainForm = false;
+            s.PlayAudio4Message = false;
+            s.ZHengPing = true;
+            s.ZFanKuanInfo = "note";
+            s.LoadLastWordsWhenChatFormOpened = false;
+            s.IsRemberLoginType = true;
+            s.Save();
+            ReloadSettings();
+            using (SystemSettingsUi.SystemSettingsForm form = new SystemSettingsUi.SystemSettingsForm())
+            {
+                form.Show();
+                Assert.True(Field<CheckBox>(form, "skinCheckBoxAutoLogin").Checked);
+                Assert.True(Field<RadioButton>(form, "skinRadioButtonMinimize").Checked);
+                Assert.True(Field<CheckBox>(form, "skinCheckBoxRememberLoginType").Checked);
+                Assert.Equal("note", Field<CCWin.SkinControl.SkinTextBox>(form, "skinTextBoxFanKuanInfo").SkinTxt.Text);
+                Field<CheckBox>(form, "skinCheckBoxPlayCallSound").Checked = false;
+                Click(form, "skinButtonSave_Click");
+                Assert.False(form.Visible);
+            }
+            ReloadSettings();
+            s = SystemSettings.Singleton;
+            Assert.Equal(new[] { true, true, false, false, false, true, false, true }, new[] { s.AutoRun, s.AutoLogin, s.ExitWhenCloseMainForm, s.PlayAudio4Message, s.PlayAudio4CallTask, s.ZHengPing, s.LoadLastWordsWhenChatFormOpened, s.IsRemberLoginType });
+            Assert.Equal("note", s.ZFanKuanInfo);
+        }
+    }
+}
