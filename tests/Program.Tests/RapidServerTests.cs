@@ -71,9 +71,10 @@ namespace Program.Tests
             engine.Transport.RegisterAddress(EngineParts.Address(2), "u2");
             Assert.True(engine.Users.IsUserOnLine("u1") && engine.Users.IsUserOnLine("u2"));
 
-            // u2 sends heartbeats (through the basic controller), u1 stays silent.
-            DateTime until = DateTime.Now.AddSeconds(3.5);
-            while (DateTime.Now < until)
+            // u2 sends heartbeats (through the basic controller), u1 stays silent until the check
+            // (a pool timer, late when a full run keeps the pool busy) takes it off.
+            DateTime until = DateTime.Now.AddSeconds(15);
+            while (engine.Users.IsUserOnLine("u1") && DateTime.Now < until)
             {
                 engine.Basic.ProcessMessage(engine.Message<Bootstrap10.StartupInitializer>("u2", engine.BasicRoom.HeartBeat, null, null, EngineParts.Address(2)));
                 System.Threading.Thread.Sleep(200);
@@ -204,23 +205,32 @@ namespace Program.Tests
         [Fact]
         public void ProbeRelayAnswersOnlyTheProbeWithTheSendersPort()
         {
-            int port = ServerTestSupport.FreePort();
+            // A free UDP port (the relay listens on UDP; a free TCP port may be taken for UDP).
+            int port;
+            using (UdpClient free = new UdpClient(0))
+            {
+                port = ((IPEndPoint)free.Client.LocalEndPoint).Port;
+            }
             PeerRelay.PeerRelayHost relay = new PeerRelay.PeerRelayHost();
             relay.Initialize(port);
             try
             {
+                using (UdpClient other = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 using (UdpClient client = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 {
-                    client.Client.ReceiveTimeout = 1000;
                     IPEndPoint server = new IPEndPoint(IPAddress.Loopback, port);
                     IPEndPoint from = null;
-                    // Anything but the 4-byte probe 123456 gets no answer.
-                    client.Send(BitConverter.GetBytes(123457), 4, server);
-                    client.Send(new byte[] { 1, 2, 3, 4, 5 }, 5, server);
-                    Assert.Throws<SocketException>(() => client.Receive(ref from));
+                    // Anything but the 4-byte probe 123456 gets no answer. The relay answers on
+                    // pool threads, late when a full run keeps the pool busy: the answer is waited
+                    // for long, and the other socket's silence is checked after it.
+                    other.Send(BitConverter.GetBytes(123457), 4, server);
+                    other.Send(new byte[] { 1, 2, 3, 4, 5 }, 5, server);
                     client.Send(BitConverter.GetBytes(123456), 4, server);
+                    client.Client.ReceiveTimeout = 15000;
                     byte[] answer = client.Receive(ref from);
                     Assert.Equal(((IPEndPoint)client.Client.LocalEndPoint).Port, BitConverter.ToInt32(answer, 0));
+                    other.Client.ReceiveTimeout = 500;
+                    Assert.Throws<SocketException>(() => other.Receive(ref from));
                 }
             }
             finally

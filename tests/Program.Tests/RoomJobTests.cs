@@ -1,0 +1,1124 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ClientCore;
+using RoomCommands;
+using SessionStore;
+using VeldeLia;
+using VeldeLia.TaskCtrls;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// The room jobs of the client (client.md §5, 5–18 and 53), each through its real panel or
+    /// dialog joined to the real RoomCommandHandler, behind the logon.
+    /// </summary>
+    [Collection("client")]
+    public class RoomJobTests : IDisposable
+    {
+        private readonly RecordingEngine engine;
+        private readonly RoomCommandHandler handler;
+        private readonly TBUser user;
+
+        public RoomJobTests()
+        {
+            // Every panel subscribes to the handler for good, so each test gets a fresh one.
+            SetStatic(typeof(RoomCommandHandler), "instance", null);
+            this.engine = new RecordingEngine("u1");
+            this.engine.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one" });
+            this.handler = RoomCommandHandler.GetInstance();
+            this.handler.SetRapidEngine(this.engine);
+            this.handler.SetSession(new ChatEvent(this.engine));
+            this.user = this.handler.GetCurrentUser();
+            this.engine.Replies.Clear();
+            this.engine.Queries.Clear();
+            ClientState.GetRooms().Clear();
+        }
+
+        public void Dispose()
+        {
+            this.handler.SetSession(null);
+            this.handler.SetRapidEngine(null);
+            SetStatic(typeof(RoomCommandHandler), "instance", null);
+        }
+
+        private static void SetStatic(Type type, string name, object value)
+        {
+            type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Runs a private handler of a panel the way its control's event would.</summary>
+        private static void Call(object owner, string name, params object[] args)
+        {
+            MethodInfo method = null;
+            for (Type type = owner.GetType(); method == null; type = type.BaseType)
+            {
+                method = type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+            }
+            try
+            {
+                method.Invoke(owner, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        private static void Click(object owner, string name)
+        {
+            Call(owner, name, owner, EventArgs.Empty);
+        }
+
+        private static void CellClick(object owner, string name, int row, int column)
+        {
+            Call(owner, name, owner, new DataGridViewCellEventArgs(column, row));
+        }
+
+        private static void SetText(object owner, string box, string text)
+        {
+            Field<CCWin.SkinControl.SkinTextBox>(owner, box).SkinTxt.Text = text;
+        }
+
+        /// <summary>Waits for work the client hands to the thread pool, pumping the UI meanwhile.</summary>
+        private static void WaitFor(Func<bool> done)
+        {
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private void Push<T>(int code, T body)
+        {
+            this.handler.DispatchPacket("server", code, ESPlus.Serialization.CompactPropertySerializer.Default.Serialize<T>(body));
+        }
+
+        private int Count(int code)
+        {
+            lock (this.engine.SentMessages) return this.engine.SentMessages.Count(s => s.Type == code);
+        }
+
+        private bool Asked(int code)
+        {
+            lock (this.engine.QueryBodies) return this.engine.QueryBodies.Any(q => q.Type == code);
+        }
+
+        private string LastAskedText(int code)
+        {
+            lock (this.engine.QueryBodies) return System.Text.Encoding.UTF8.GetString(this.engine.QueryBodies.Last(q => q.Type == code).Body);
+        }
+
+        private List<RecordingEngine.Sent> SentTo(int code)
+        {
+            lock (this.engine.SentMessages) return this.engine.SentMessages.Where(s => s.Type == code).ToList();
+        }
+
+        /// <summary>The current user inside room r1 (external id x1), sub-room s1, at the given rank.</summary>
+        private UserBelongRoom EnterRoom(MemberVIP rank)
+        {
+            this.handler.SetRoom(new Room { RoomID = "r1", ExternalID = "x1", Name = "Room one" });
+            this.user.CurrentBelongRoom = new UserBelongRoom { UserID = "u1", UserNick = "me", RoomID = "r1", SubRoomID = "s1", MemberVip = rank };
+            this.handler.SubRoomSeting = new SubRoom { RoomID = "r1", SubRoomID = "s1", Name = "Sub one" };
+            return this.user.CurrentBelongRoom;
+        }
+
+        private static JionRoomCtrls NewRoomPanel()
+        {
+            JionRoomCtrls panel = new JionRoomCtrls();
+            panel.CreateControl();
+            return panel;
+        }
+
+        private static App.Waiting.WaitPanel WaitPanelOf(Control panel)
+        {
+            return panel.Controls.OfType<App.Waiting.WaitPanel>().FirstOrDefault();
+        }
+
+        // 5: the room hall. A room the user is in (504 push) becomes the first recent room, under
+        // its external id, is written to the recent-rooms file, and the hall lists it again after
+        // leaving; a double click on it joins it (420) with its sub-room.
+        [Fact]
+        public void Hall_KeepsTheRoomsVisitedAndJoinsOneOnDoubleClick()
+        {
+            string file = Path.Combine(SystemSettings.SystemSettingsDir, "S31880");
+            byte[] saved = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            File.Delete(file);
+            try
+            {
+                ClientState.UpsertRoom(new ResRoom { RoomID = "r0", RoomName = "Room zero" });
+                using (JionRoomCtrls panel = NewRoomPanel())
+                {
+                    this.handler.JoinRoom("r1", "s1");
+                    this.EnterRoom(MemberVIP.Member);
+                    this.Push(501, this.handler.GetRoom());
+                    this.Push(504, new GetSubRoomsPacket());
+                    WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 0);
+                    Thread.Sleep(50);
+                    Assert.Equal(new[] { "x1", "r0" }, ClientState.GetRooms().Select(r => r.RoomID));
+                    Assert.Equal("s1", ClientState.GetRooms()[0].SubRoomID);
+
+                    ClientState.GetRooms().Clear();
+                    ClientState.LoadRoomsFromDefaultFile();
+                    Assert.Equal(new[] { "x1", "r0" }, ClientState.GetRooms().Select(r => r.RoomID));
+
+                    this.handler.Logout();
+                    TDHallCtrls hall = Field<TDHallCtrls>(panel, "hallCtrls");
+                    Assert.True(hall.Visible);
+                    ListView list = Field<ListView>(hall, "roomListView");
+                    Assert.Equal(new[] { "x1", "r0" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.Equal("Room one", list.Items[0].SubItems[1].Text);
+
+                    list.Items[0].Selected = true;
+                    Click(hall, "OnRoomDoubleClick");
+                    JionRoomReq join = this.engine.Last<JionRoomReq>(420);
+                    Assert.Equal("x1", join.RoomID);
+                    Assert.Equal("s1", join.SubRoomID);
+                    Assert.Equal("u1", join.UserID);
+                }
+            }
+            finally
+            {
+                if (saved == null)
+                {
+                    File.Delete(file);
+                }
+                else
+                {
+                    File.WriteAllBytes(file, saved);
+                }
+            }
+        }
+
+        // 6: joining. The request (420) hides the hall behind the wait panel; the room state (501)
+        // ends the wait and shows the room.
+        [Fact]
+        public void JoinRoom_WaitsAndShowsTheRoomWhenItsStateArrives()
+        {
+            using (JionRoomCtrls panel = NewRoomPanel())
+            {
+                this.handler.JoinRoom("r1", "s1");
+
+                JionRoomReq join = this.engine.Last<JionRoomReq>(420);
+                Assert.Equal("r1", join.RoomID);
+                Assert.Equal("s1", join.SubRoomID);
+                Assert.Equal("u1", join.UserID);
+                Assert.Equal(string.Empty, join.Password);
+                App.Waiting.WaitPanel wait = WaitPanelOf(panel);
+                Assert.Equal(WaitResult.Wait, wait.State);
+                Assert.True(wait.Visible);
+                Assert.False(Field<Control>(panel, "hallCtrls").Visible);
+                Assert.False(Field<Control>(panel, "chatWorkspace").Visible);
+
+                this.Push(501, new Room { RoomID = "r1", Name = "Room one" });
+
+                Assert.Equal("r1", this.handler.GetRoom().RoomID);
+                Assert.Equal(WaitResult.Success, wait.State);
+                Assert.False(wait.Visible);
+                Assert.True(Field<Control>(panel, "chatWorkspace").Visible);
+                Assert.False(Field<Control>(panel, "hallCtrls").Visible);
+            }
+        }
+
+        // 6: the join replies (503). A room that needs a password asks for it and sends the join
+        // again with it (cancelling sends nothing); a wrong password or a refused join ends the
+        // wait, tells the user and brings back the hall.
+        [Fact]
+        public void JoinRoom_AsksForThePasswordAndReturnsToTheHallWhenRefused()
+        {
+            using (JionRoomCtrls panel = NewRoomPanel())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                this.handler.JoinRoom("r1", string.Empty);
+                modals.Answer = form =>
+                {
+                    SetText(form, "PasswordInput", "secret");
+                    Click(form, "Btn_Ok_Click");
+                    return DialogResult.OK;
+                };
+                this.Push(503, new JionRoomHResult { HResult = JionHResult.NeedPassword, RoomID = "r1", SubRoomID = "s2" });
+
+                Assert.IsType<PasswordDialogs2.PasswordDialog>(modals.Dialogs.Single());
+                JionRoomReq join = this.engine.Last<JionRoomReq>(420);
+                Assert.Equal("r1", join.RoomID);
+                Assert.Equal("s2", join.SubRoomID);
+                Assert.Equal("secret", join.Password);
+
+                modals.Answer = form => DialogResult.Cancel;
+                this.Push(503, new JionRoomHResult { HResult = JionHResult.NeedPassword, RoomID = "r1", SubRoomID = "s2" });
+                Assert.Equal(2, this.Count(420));
+
+                this.Push(503, new JionRoomHResult { HResult = JionHResult.PasswordError, RoomID = "r1" });
+                Assert.Equal(new[] { "S131578" }, modals.Messages);
+                Assert.Equal(WaitResult.Cancel, WaitPanelOf(panel).State);
+                Assert.True(Field<Control>(panel, "hallCtrls").Visible);
+                Assert.False(Field<Control>(panel, "chatWorkspace").Visible);
+
+                this.Push(503, new JionRoomHResult { HResult = JionHResult.Forbid, ForbidAdmin = "boss" });
+                this.Push(503, new JionRoomHResult { HResult = JionHResult.NoExist });
+                Assert.Equal(3, modals.Messages.Count);
+                Assert.Equal(2, this.Count(420));
+            }
+        }
+
+        // 7: leaving. Logout sends who leaves which room and sub-room (502), forgets the room and
+        // brings back the hall; a second Logout sends nothing.
+        [Fact]
+        public void LeaveRoom_SendsTheExitAndShowsTheHall()
+        {
+            this.EnterRoom(MemberVIP.Member);
+            using (JionRoomCtrls panel = NewRoomPanel())
+            {
+                Field<Control>(panel, "chatWorkspace").Visible = true;
+                Field<Control>(panel, "hallCtrls").Visible = false;
+
+                this.handler.Logout();
+
+                ExitRoomPacket exit = this.engine.Last<ExitRoomPacket>(502);
+                Assert.Equal("u1", exit.UserID);
+                Assert.Equal("r1", exit.RoomID);
+                Assert.Equal("s1", exit.SubRoomID);
+                Assert.Null(this.user.CurrentBelongRoom);
+                Assert.True(Field<Control>(panel, "hallCtrls").Visible);
+                Assert.False(Field<Control>(panel, "chatWorkspace").Visible);
+
+                this.handler.Logout();
+                Assert.Equal(1, this.Count(502));
+            }
+        }
+
+        // 8: creating a room. Opening asks whether the user may create one (508); the reply names
+        // the new room's number; Create sends it with the name typed (509), and the server's
+        // confirmation joins the new room (420).
+        [Fact]
+        public void CreateRoom_ChecksThenCreatesAndJoinsTheNewRoom()
+        {
+            using (CreateRoomDialog.CreateRoomForm form = new CreateRoomDialog.CreateRoomForm())
+            {
+                form.Show();
+                Assert.Equal("u1", this.engine.Last<CreateRoomTouchReq>(508).CreateID);
+
+                this.Push(508, new CreateRoomTouchHResult { CreateID = "u1", RoomID = "r7", LeftCount = 2 });
+                Assert.Equal("r7", Field<Control>(form, "roomIdLabel").Text);
+
+                SetText(form, "roomNameTextBox", "New room");
+                Click(form, "CreateButton_Click");
+                CreateRoomReq create = this.engine.Last<CreateRoomReq>(509);
+                Assert.Equal("u1", create.CreateID);
+                Assert.Equal("r7", create.RoomID);
+                Assert.Equal("New room", create.RoomName);
+
+                this.Push(509, create);
+                Assert.Equal("r7", this.engine.Last<JionRoomReq>(420).RoomID);
+                Assert.False(form.Visible);
+            }
+        }
+
+        // 8: the create rules: no name is refused with a message, and nothing is created before the
+        // check's reply or when the user has no rooms left to create.
+        [Fact]
+        public void CreateRoom_RefusesWithoutNameReplyOrRoomsLeft()
+        {
+            using (CreateRoomDialog.CreateRoomForm form = new CreateRoomDialog.CreateRoomForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                Click(form, "CreateButton_Click");
+                Assert.Equal(new[] { "S38632" }, modals.Messages);
+
+                SetText(form, "roomNameTextBox", "New room");
+                Click(form, "CreateButton_Click");
+                this.Push(508, new CreateRoomTouchHResult { CreateID = "u1", RoomID = "r7", LeftCount = 0 });
+                Assert.Equal("S38584", Field<Control>(form, "roomIdLabel").Text);
+                Click(form, "CreateButton_Click");
+                Assert.Equal(0, this.Count(509));
+            }
+        }
+
+        // 9: the room view loads without error, and its header shows the room
+        // once the sub-room list (504) arrives, staying as it is while no room is known.
+        [Fact]
+        public void RoomView_ShowsTheRoomInItsHeaderWhenTheSubRoomListArrives()
+        {
+            lock (RecordingEngine.UiErrors) RecordingEngine.UiErrors.Clear();
+            using (App.Ui2.ChatWorkspace view = new App.Ui2.ChatWorkspace())
+            {
+                view.CreateControl();
+                Assert.Empty(RecordingEngine.UiErrors);
+                Control header = Field<Control>(view, "roomInfoLabel");
+                this.Push(504, new GetSubRoomsPacket());
+                Assert.Equal(string.Empty, header.Text);
+
+                this.EnterRoom(MemberVIP.Member);
+                this.Push(504, new GetSubRoomsPacket());
+                Assert.Equal("S7442", header.Text);
+            }
+        }
+
+        private static byte[] Zipped(ZenroNex.Controls.ChatBoxContent content)
+        {
+            return CZipUtil.GZipCompress(ESPlus.Serialization.CompactPropertySerializer.Default.Serialize(content));
+        }
+
+        /// <summary>The current user and three others: u2 in the same sub-room, u3 in another, u4 a manager of u1's.</summary>
+        private void FillRoom(MemberVIP rank)
+        {
+            UserBelongRoom me = this.EnterRoom(rank);
+            this.handler.UserRooms.Add("u1", me);
+            this.handler.UserRooms.Add("u2", new UserBelongRoom { UserID = "u2", UserNick = "two", RoomID = "r1", SubRoomID = "s1", MemberVip = MemberVIP.Member });
+            this.handler.UserRooms.Add("u3", new UserBelongRoom { UserID = "u3", UserNick = "three", RoomID = "r1", SubRoomID = "s2", MemberVip = MemberVIP.Member });
+            this.handler.UserRooms.Add("u4", new UserBelongRoom { UserID = "u4", UserNick = "four", RoomID = "r1", SubRoomID = "s1", MemberVip = MemberVIP.MainMgr });
+        }
+
+        // 10: the room's text chat. A message goes gzipped (421) to every other member of the
+        // user's sub-room and is echoed; messages from the same sub-room are shown with their
+        // sender, those from another sub-room are not.
+        [Fact]
+        public void RoomChat_SendsToTheSubRoomAndShowsWhatItsMembersSay()
+        {
+            this.FillRoom(MemberVIP.Member);
+            using (ChatRoomClient.RoomChatWorkspace chat = new ChatRoomClient.RoomChatWorkspace())
+            {
+                chat.CreateControl();
+                ZenroNex.Controls.ChatBox input = Field<ZenroNex.Controls.ChatBox>(chat, "inputChatBox");
+                ZenroNex.Controls.ChatBox output = Field<ZenroNex.Controls.ChatBox>(chat, "outputChatBox");
+                input.Text = "hello room";
+                Click(chat, "sendSplitButton_ButtonClick");
+
+                WaitFor(() => this.Count(421) == 2);
+                Thread.Sleep(50);
+                List<RecordingEngine.Sent> sent = this.SentTo(421);
+                Assert.Equal(new[] { "u2", "u4" }, sent.Select(m => m.Target).OrderBy(t => t));
+                ZenroNex.Controls.ChatBoxContent content = ESPlus.Serialization.CompactPropertySerializer.Default.Deserialize<ZenroNex.Controls.ChatBoxContent>(CZipUtil.GZipDecompress(sent[0].Body), 0);
+                Assert.Equal("hello room", content.Text);
+                Assert.Contains("me(u1)", output.Text);
+                Assert.Contains("hello room", output.Text);
+                Assert.Equal(string.Empty, input.Text);
+
+                this.handler.DispatchPacket("u2", 421, Zipped(new ZenroNex.Controls.ChatBoxContent("hi from two", chat.Font, System.Drawing.Color.Black)));
+                this.handler.DispatchPacket("u3", 421, Zipped(new ZenroNex.Controls.ChatBoxContent("hi from three", chat.Font, System.Drawing.Color.Black)));
+                Assert.Contains("two(u2)", output.Text);
+                Assert.Contains("hi from two", output.Text);
+                Assert.DoesNotContain("hi from three", output.Text);
+            }
+        }
+
+        // 10: a member the managers forbade to send text or pictures sends nothing.
+        [Fact]
+        public void RoomChat_SendsNothingForAMemberForbiddenToSend()
+        {
+            this.FillRoom(MemberVIP.Member);
+            this.user.CurrentBelongRoom.IsNoSendText = true;
+            using (ChatRoomClient.RoomChatWorkspace chat = new ChatRoomClient.RoomChatWorkspace())
+            {
+                chat.CreateControl();
+                Field<ZenroNex.Controls.ChatBox>(chat, "inputChatBox").Text = "hello room";
+                Click(chat, "sendSplitButton_ButtonClick");
+                this.user.CurrentBelongRoom.IsNoSendText = false;
+                this.user.CurrentBelongRoom.IsNoSendPic = true;
+                Click(chat, "sendSplitButton_ButtonClick");
+                Thread.Sleep(200);
+                Assert.Equal(0, this.Count(421));
+                Assert.DoesNotContain("hello room", Field<ZenroNex.Controls.ChatBox>(chat, "outputChatBox").Text);
+            }
+        }
+
+        // 11: the talk panel of a manager in a queued sub-room offers join, close-queue and
+        // take-the-microphone, and sends the queue (134), microphone (131), queue setting (132)
+        // and talk mode (135) requests for the user's sub-room.
+        [Fact]
+        public void TalkPanel_OffersTheManagersButtonsAndSendsTheirRequests()
+        {
+            this.EnterRoom(MemberVIP.SubMgr);
+            this.handler.SubRoomSeting.TalkMode = TalkMode.QueueSpeek;
+            this.handler.SubRoomSeting.QSState = QueueSpeekState.CanQueue;
+            using (TalkControls.TalkWorkspace talk = new TalkControls.TalkWorkspace())
+            {
+                talk.UpdateTalkState();
+                Assert.True(Field<Control>(talk, "joinQueueButton").Visible);
+                Assert.False(Field<Control>(talk, "leaveQueueButton").Visible);
+                Assert.True(Field<Control>(talk, "closeQueueButton").Visible);
+                Assert.False(Field<Control>(talk, "openQueueButton").Visible);
+                Assert.True(Field<Control>(talk, "controlMicButton").Visible);
+                Assert.Equal("S85968", Field<Control>(talk, "talkModeButton").Text);
+
+                Field<Button>(talk, "joinQueueButton").PerformClick();
+                UserQueue queue = this.engine.Last<UserQueue>(134);
+                Assert.True(queue.InQueue);
+                Assert.Equal("u1", queue.OperatorID);
+                Assert.Equal("s1", queue.SubRoomID);
+
+                Field<Button>(talk, "controlMicButton").PerformClick();
+                Assert.Equal(QueueSpeekMicroState.ControlMicro, this.engine.Last<Microphone>(131).State);
+                Field<Button>(talk, "closeQueueButton").PerformClick();
+                Assert.Equal(QueueSpeekState.NoQueue, this.engine.Last<QueueSetting>(132).State);
+
+                Field<ToolStripMenuItem>(talk, "allSpeakMenuItem").PerformClick();
+                TalkModeSet mode = this.engine.Last<TalkModeSet>(135);
+                Assert.Equal(TalkMode.AllSpeek, mode.State);
+                Assert.Equal("r1", mode.RoomID);
+                Assert.Equal("s1", mode.SubRoomID);
+                Assert.Equal("u1", mode.OperatorID);
+            }
+        }
+
+        // 11: a plain member in the queue sees only "leave the queue" and cannot take the
+        // microphone; a mode already in force is not sent again, and outside queue mode nobody
+        // joins a queue.
+        [Fact]
+        public void TalkPanel_RefusesWhatTheUserOrTheModeDoesNotAllow()
+        {
+            UserBelongRoom me = this.EnterRoom(MemberVIP.Member);
+            me.IsInTalkQue = true;
+            this.handler.SubRoomSeting.TalkMode = TalkMode.QueueSpeek;
+            using (TalkControls.TalkWorkspace talk = new TalkControls.TalkWorkspace())
+            {
+                talk.UpdateTalkState();
+                Assert.True(Field<Control>(talk, "leaveQueueButton").Visible);
+                Assert.False(Field<Control>(talk, "joinQueueButton").Visible);
+                Assert.False(Field<Control>(talk, "closeQueueButton").Visible);
+                Assert.False(Field<Control>(talk, "controlMicButton").Visible);
+
+                Field<Button>(talk, "controlMicButton").PerformClick();
+                Field<Button>(talk, "openQueueButton").PerformClick();
+                Click(talk, "OnQueueSpeakClick");
+                this.handler.SubRoomSeting.TalkMode = TalkMode.AllSpeek;
+                Field<Button>(talk, "joinQueueButton").PerformClick();
+                Assert.Equal(0, this.Count(131) + this.Count(132) + this.Count(134) + this.Count(135));
+            }
+        }
+
+        // 11: the talk settings pushed to the room (talk mode 13, queue 10, microphone 9) change the
+        // sub-room they name, and the talk panel follows them.
+        [Fact]
+        public void TalkPanel_FollowsTheTalkSettingsPushedToTheRoom()
+        {
+            this.LoadSubRoomList();
+            using (TalkControls.TalkWorkspace talk = new TalkControls.TalkWorkspace())
+            {
+                talk.UpdateTalkState();
+                Assert.False(Field<Control>(talk, "joinQueueButton").Visible);
+
+                this.handler.DispatchPacket("server", "r1", 13, Bytes(new TalkModeSet { RoomID = "r1", SubRoomID = "s1", State = TalkMode.QueueSpeek }));
+                this.handler.DispatchPacket("server", "r1", 10, Bytes(new QueueSetting { RoomID = "r1", SubRoomID = "s1", State = QueueSpeekState.NoQueue }));
+                this.handler.DispatchPacket("server", "r1", 9, Bytes(new Microphone { RoomID = "r1", SubRoomID = "s1", State = QueueSpeekMicroState.ControlMicro }));
+                this.handler.DispatchPacket("server", "r1", 13, Bytes(new TalkModeSet { RoomID = "r1", SubRoomID = "s2", State = TalkMode.AdminSpeek }));
+                talk.UpdateTalkState();
+
+                Assert.Equal(TalkMode.QueueSpeek, this.handler.SubRoomSeting.TalkMode);
+                Assert.True(Field<Control>(talk, "joinQueueButton").Visible);
+                Assert.True(Field<Control>(talk, "openQueueButton").Visible);
+                Assert.True(Field<Control>(talk, "releaseMicButton").Visible);
+                Assert.Equal("S85968", Field<Control>(talk, "talkModeButton").Text);
+            }
+        }
+
+        // 12: the room manager dialog, opened by the room view's command: it asks for the ban log
+        // (511) of the room; a sub-admin pages the members (510), and a rank chosen for a member
+        // row is sent (133) for that member.
+        [Fact]
+        public void RoomManager_PagesTheMembersAndSetsARank()
+        {
+            this.EnterRoom(MemberVIP.SubAdmin);
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                App.Ui.Accessors.ControlPropertySetters opened = null;
+                modals.Answer = form =>
+                {
+                    opened = form as App.Ui.Accessors.ControlPropertySetters;
+                    return DialogResult.Cancel;
+                };
+                this.handler.ActionCommand.Execute(new VeldeLia.Models.CommandEventArgs());
+                Assert.Equal("r1", opened.CurrentRoom.RoomID);
+                ForbidLogPage log = this.engine.Last<ForbidLogPage>(511);
+                Assert.Equal("r1", log.RoomID);
+                Assert.Equal("u1", log.UserID);
+            }
+
+            using (App.Ui.Accessors.ControlPropertySetters form = new App.Ui.Accessors.ControlPropertySetters { CurrentRoom = this.handler.GetRoom() })
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                SetText(form, "acmeJRSUJK", "u2");
+                Click(form, "OnGoToFirstPage");
+                UserBelongRoomPage asked = this.engine.Last<UserBelongRoomPage>(510);
+                Assert.Equal("u2", asked.UserID);
+                Assert.Equal(1, asked.PageIndex);
+                Assert.Equal("r1", asked.RoomID);
+                Assert.Equal("u1", asked.OPID);
+
+                this.Push(510, new UserBelongRoomPage
+                {
+                    RoomID = "r1",
+                    UserBelongRooms = new List<UserBelongRoom> { new UserBelongRoom { UserID = "u2", UserNick = "two", RoomID = "r1", SubRoomID = "s2", MemberVip = MemberVIP.Member } },
+                });
+                DataGridView grid = Field<DataGridView>(form, "pageGrid");
+                Assert.Equal("u2", grid.Rows[0].Cells[0].Value);
+
+                CellClick(form, "OnPageGridCellClick", 0, 5);
+                Field<ContextMenuStrip>(form, "footerPanel").Close();
+                Click(form, "OnSetSubManager");
+                SetUserStateBool rank = this.engine.Last<SetUserStateBool>(133);
+                Assert.Equal(UserStateInRoomCmd.MemberVip, rank.Cmd);
+                Assert.Equal(MemberVIP.SubMgr, rank.MemberVip);
+                Assert.Equal("u2", rank.RecvID);
+                Assert.Equal("r1", rank.RoomID);
+                Assert.Equal("s2", rank.SubRoomID);
+                Assert.Equal("u1", rank.OperatorID);
+                Assert.Equal(new[] { "S40212" }, modals.Messages);
+            }
+        }
+
+        // 12: below sub-admin the member pages are refused; only the room admin bans (512), and
+        // nobody bans or ranks himself.
+        [Fact]
+        public void RoomManager_RefusesPagesAndBansToLowerRanksAndTheUserHimself()
+        {
+            UserBelongRoom me = this.EnterRoom(MemberVIP.MainMgr);
+            using (App.Ui.Accessors.ControlPropertySetters form = new App.Ui.Accessors.ControlPropertySetters { CurrentRoom = this.handler.GetRoom() })
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                Click(form, "OnGoToFirstPage");
+                Assert.Equal(0, this.Count(510));
+
+                me.MemberVip = MemberVIP.SubAdmin;
+                Click(form, "OnGoToFirstPage");
+                this.Push(510, new UserBelongRoomPage
+                {
+                    RoomID = "r1",
+                    UserBelongRooms = new List<UserBelongRoom>
+                    {
+                        new UserBelongRoom { UserID = "u2", UserNick = "two", RoomID = "r1", SubRoomID = "s1" },
+                        new UserBelongRoom { UserID = "u1", UserNick = "me", RoomID = "r1", SubRoomID = "s1" },
+                    },
+                });
+                CellClick(form, "OnPageGridCellClick", 0, 5);
+                Field<ContextMenuStrip>(form, "footerPanel").Close();
+                Click(form, "OnBanMember");
+                Assert.Equal(0, this.Count(512));
+
+                me.MemberVip = MemberVIP.Admin;
+                Click(form, "OnBanMember");
+                ForbidLog ban = this.engine.Last<ForbidLog>(512);
+                Assert.Equal("u2", ban.UserID);
+                Assert.Equal("r1", ban.RoomID);
+                Assert.Equal("u1", ban.OperatorID);
+
+                CellClick(form, "OnPageGridCellClick", 1, 5);
+                Field<ContextMenuStrip>(form, "footerPanel").Close();
+                Click(form, "OnBanMember");
+                Click(form, "OnSetMember");
+                Assert.Equal(1, this.Count(512));
+                Assert.Equal(0, this.Count(133));
+                Assert.Equal(new[] { "S40132", "S40160", "S40200", "S40178", "S40178" }, modals.Messages);
+            }
+        }
+
+        // 12: the member commands of the room: a rank is given only by a higher rank, above the
+        // rank given, never to oneself; a mute flips the member's state (133); a move brings the
+        // member into the operator's sub-room (136).
+        [Fact]
+        public void MemberCommands_NeedAHigherRankAndActOnTheSelectedMember()
+        {
+            UserBelongRoom me = this.EnterRoom(MemberVIP.MainMgr);
+            UserBelongRoom other = new UserBelongRoom { UserID = "u2", RoomID = "r1", SubRoomID = "s2", MemberVip = MemberVIP.Member };
+            this.handler.SetUserBelongRoom(other);
+            VeldeLia.Models.CommandEventArgs args = new VeldeLia.Models.CommandEventArgs();
+
+            this.handler.CreateCommand13().Execute(args);
+            Assert.Equal(0, this.Count(133));
+            me.MemberVip = MemberVIP.Admin;
+            this.handler.CreateCommand13().Execute(args);
+            SetUserStateBool rank = this.engine.Last<SetUserStateBool>(133);
+            Assert.Equal(MemberVIP.MainMgr, rank.MemberVip);
+            Assert.Equal("u2", rank.RecvID);
+            other.MemberVip = MemberVIP.Admin;
+            this.handler.CreateCommand12().Execute(args);
+            this.handler.SetUserBelongRoom(me);
+            this.handler.CreateCommand15().Execute(args);
+            Assert.Equal(1, this.Count(133));
+
+            other.MemberVip = MemberVIP.Member;
+            this.handler.SetUserBelongRoom(other);
+            this.handler.CreateCommand06().Execute(args);
+            SetUserStateBool mute = this.engine.Last<SetUserStateBool>(133);
+            Assert.Equal(UserStateInRoomCmd.Speek, mute.Cmd);
+            Assert.True(mute.Status);
+            Assert.Equal("u2", mute.RecvID);
+
+            this.handler.CreateCommand11().Execute(args);
+            MoveToMyRoomReq move = this.engine.Last<MoveToMyRoomReq>(136);
+            Assert.Equal(new[] { "u2" }, move.UserIDs);
+            Assert.Equal("s2", move.FromRoomID);
+            Assert.Equal("s1", move.ToRoomID);
+            Assert.Equal("u1", move.OperatorID);
+        }
+
+        // 13: sub-rooms. A manager creates one under the selected top-level sub-room (506),
+        // changes the selected one's settings (505; its password only while one is needed) and
+        // deletes it after confirming (507).
+        [Fact]
+        public void SubRooms_AreCreatedChangedAndDeleted()
+        {
+            this.EnterRoom(MemberVIP.MainMgr);
+            this.handler.SetCurrentSubRoom(new SubRoom { RoomID = "r1", SubRoomID = "s1", Name = "Sub one", IsNeedPassword = true, Password = "pw", VirtualPeopleNum = 3 });
+            VeldeLia.Models.CommandEventArgs args = new VeldeLia.Models.CommandEventArgs();
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                modals.Answer = form =>
+                {
+                    SetText(form, "skinTextBox3", "Sub two");
+                    Click(form, "skinButton1_Click");
+                    return DialogResult.OK;
+                };
+                this.handler.CreateCommand21().Execute(args);
+                CreateSubRoomReq create = this.engine.Last<CreateSubRoomReq>(506);
+                Assert.Equal("u1", create.CreateID);
+                Assert.Equal("r1", create.RoomID);
+                Assert.Equal("Sub two", create.RoomName);
+                Assert.Equal("s1", create.ParentID);
+                Assert.Null(create.Password);
+
+                using (SubRoomManagement.SubRoomSettingsForm settings = new SubRoomManagement.SubRoomSettingsForm())
+                {
+                    settings.Show();
+                    Assert.Equal("Sub one", Field<CCWin.SkinControl.SkinTextBox>(settings, "textBox_Name").SkinTxt.Text);
+                    SetText(settings, "textBox_Name", "Sub 1");
+                    Click(settings, "button3_Click");
+                    ChangeSubRoomInfoReq change = this.engine.Last<ChangeSubRoomInfoReq>(505);
+                    Assert.Equal("r1", change.RoomID);
+                    Assert.Equal("s1", change.SubRoomID);
+                    Assert.Equal("Sub 1", change.Name);
+                    Assert.Equal("pw", change.SubRoomPWD);
+                    Assert.Equal(3, change.VirtualPeopleNum);
+                }
+
+                modals.Answer = form => DialogResult.OK;
+                this.handler.CreateCommand23().Execute(args);
+                DeleteSubRoomReq delete = this.engine.Last<DeleteSubRoomReq>(507);
+                Assert.Equal("r1", delete.RoomID);
+                Assert.Equal("s1", delete.SubRoomID);
+                Assert.Equal("u1", delete.OperatorID);
+            }
+        }
+
+        // 13: a plain member creates no sub-room, a sub-manager deletes none but his own, and a
+        // delete not confirmed is not sent.
+        [Fact]
+        public void SubRooms_RefuseMembersOtherSubRoomsAndUnconfirmedDeletes()
+        {
+            UserBelongRoom me = this.EnterRoom(MemberVIP.Member);
+            this.handler.SetCurrentSubRoom(new SubRoom { RoomID = "r1", SubRoomID = "s2", Name = "Sub two" });
+            VeldeLia.Models.CommandEventArgs args = new VeldeLia.Models.CommandEventArgs();
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                modals.Answer = form => DialogResult.OK;
+                this.handler.CreateCommand21().Execute(args);
+                me.MemberVip = MemberVIP.SubMgr;
+                this.handler.CreateCommand23().Execute(args);
+                Assert.Empty(modals.Dialogs);
+
+                me.MemberVip = MemberVIP.MainMgr;
+                modals.Answer = form => DialogResult.Cancel;
+                this.handler.CreateCommand23().Execute(args);
+                Assert.IsType<SkinDialogs2.ConfirmDialog>(modals.Dialogs.Single());
+                Assert.Equal(0, this.Count(506) + this.Count(507));
+            }
+        }
+
+        private static byte[] Bytes<T>(T body)
+        {
+            return ESPlus.Serialization.CompactPropertySerializer.Default.Serialize<T>(body);
+        }
+
+        /// <summary>
+        /// Sends the room's sub-room list (504) to a handler holding a member list: s1 with the
+        /// user, s2 under it with u2. The member list the program gives the handler is lost, so the
+        /// test gives it one.
+        /// </summary>
+        private void LoadSubRoomList()
+        {
+            this.handler.SetSubRoomItems(new ColorControls.ColorListBox());
+            GetSubRoomsPacket list = new GetSubRoomsPacket
+            {
+                Room = new Room { RoomID = "r1", Name = "Room one" },
+                SubRooms = new List<SubRoom>
+                {
+                    new SubRoom { RoomID = "r1", SubRoomID = "s1", Name = "Sub one" },
+                    new SubRoom { RoomID = "r1", SubRoomID = "s2", ParentID = "s1", Name = "Sub two" },
+                },
+                UserBelongRooms = new List<UserBelongRoom>
+                {
+                    new UserBelongRoom { UserID = "u1", UserNick = "me", RoomID = "r1", SubRoomID = "s1", MemberVip = MemberVIP.SubMgr },
+                    new UserBelongRoom { UserID = "u2", UserNick = "two", RoomID = "r1", SubRoomID = "s2", MemberVip = MemberVIP.Member },
+                },
+            };
+            this.handler.DispatchPacket("server", 504, CZipUtil.GZipCompress(Bytes(list)));
+        }
+
+        // 13: the sub-room list (504) builds the room's member tree, each member under his
+        // sub-room, and remembers the room, the user's own entry and sub-room; a member-state push
+        // (133) then changes the member it names and reaches the room's listeners.
+        [Fact]
+        public void SubRoomList_BuildsTheMemberTreeThatStatePushesChange()
+        {
+            this.LoadSubRoomList();
+            Assert.Equal("r1", this.handler.GetRoom().RoomID);
+            Assert.Equal("s1", this.handler.SubRoomSeting.SubRoomID);
+            Assert.Equal("me", this.user.CurrentBelongRoom.UserNick);
+            Assert.NotNull(this.handler.FindItem("u2"));
+            Assert.Equal(new[] { "u1", "u2" }, this.handler.UserRooms.GetAll().Select(u => u.UserID).OrderBy(id => id));
+
+            SetUserStateBool seen = null;
+            this.handler.AddSetUserStateListener(state => seen = state);
+            this.Push(133, new SetUserStateBool { Cmd = UserStateInRoomCmd.Speek, RecvID = "u2", Status = true });
+            Assert.True(this.handler.UserRooms.Get("u2").IsNoSpeek);
+            Assert.Equal("u2", seen.RecvID);
+            this.Push(133, new SetUserStateBool { Cmd = UserStateInRoomCmd.UserNick, RecvID = "u1", UserNick = "me too" });
+            Assert.Equal("me too", this.user.CurrentBelongRoom.UserNick);
+        }
+
+        // 14: the room broadcast goes (514) to the members of the ranks and sub-rooms chosen, not to
+        // the sender, and the room view shows a broadcast only when it comes from a manager.
+        [Fact]
+        public void Broadcast_ReachesTheChosenRanksInTheChosenSubRooms()
+        {
+            this.FillRoom(MemberVIP.Admin);
+            using (RoomBroadcast.BroadcastForm form = new RoomBroadcast.BroadcastForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                TreeNode root = new TreeNode("Room one");
+                root.Nodes.Add(new TreeNode("Sub one") { Tag = new SubRoom { SubRoomID = "s1" } });
+                root.Nodes.Add(new TreeNode("Sub two") { Tag = new SubRoom { SubRoomID = "s2" } });
+                form.GetRoomTree().Nodes.Add(root);
+                SetText(form, "broadcastTextBox", "notice");
+                Click(form, "SendButton_Click");
+                root.Nodes[0].Checked = true;
+                // Every rank starts checked: with none the form refuses; then members and admins
+                // (u1, the sender, is the admin).
+                string[] ranks = { "vip0CheckBox", "vip1CheckBox", "vip2CheckBox", "vip7CheckBox", "vip8CheckBox", "vip13CheckBox", "vip15CheckBox" };
+                Assert.All(ranks, r => Assert.True(Field<CheckBox>(form, r).Checked));
+                foreach (string rank in ranks) Field<CheckBox>(form, rank).Checked = false;
+                Click(form, "SendButton_Click");
+                Field<CheckBox>(form, "vip1CheckBox").Checked = true;
+                Field<CheckBox>(form, "vip15CheckBox").Checked = true;
+                Click(form, "SendButton_Click");
+
+                List<RecordingEngine.Sent> sent = this.SentTo(514);
+                Assert.Equal(new[] { "u2" }, sent.Select(m => m.Target));
+                Assert.Equal("notice", System.Text.Encoding.UTF8.GetString(sent[0].Body));
+                Assert.Equal(new[] { "S39620", "S39646", "S39676" }, modals.Messages);
+                Assert.Equal(string.Empty, Field<CCWin.SkinControl.SkinTextBox>(form, "broadcastTextBox").SkinTxt.Text);
+            }
+
+            using (ChatRoomClient.RoomChatWorkspace chat = new ChatRoomClient.RoomChatWorkspace())
+            {
+                chat.CreateControl();
+                this.handler.DispatchPacket("u2", 514, System.Text.Encoding.UTF8.GetBytes("from a member"));
+                this.handler.DispatchPacket("u4", 514, System.Text.Encoding.UTF8.GetBytes("from a manager"));
+                string shown = Field<ZenroNex.Controls.ChatBox>(chat, "outputChatBox").Text;
+                Assert.Contains("four", shown);
+                Assert.Contains("from a manager", shown);
+                Assert.DoesNotContain("from a member", shown);
+            }
+        }
+
+        // 15: applying for membership asks the server (205) with the nick and the group chosen
+        // from the room's groups (138) and shows its answer; a missing nick or group asks nothing.
+        [Fact]
+        public void Apply_SendsTheNickAndGroupAndShowsTheAnswer()
+        {
+            this.EnterRoom(MemberVIP.None);
+            this.engine.Reply(138, new List<RoomGroup> { new RoomGroup { AutoID = 4, RoomID = "r1", Name = "G4" } });
+            this.engine.Replies[205] = System.Text.Encoding.UTF8.GetBytes("applied");
+            using (RoomSelection.RoomSelectForm form = new RoomSelection.RoomSelectForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                Assert.Equal("u1", this.LastAskedText(138));
+                Click(form, "skinBtnOK_Click");
+                SetText(form, "skinTxtRoomID", "Nick");
+                Click(form, "skinBtnOK_Click");
+                Assert.False(this.Asked(205));
+
+                Field<ComboBox>(form, "skinCmbGroup").SelectedIndex = 0;
+                Click(form, "skinBtnOK_Click");
+                WaitVerifyInfo info = this.engine.LastQuery<WaitVerifyInfo>(205);
+                Assert.Equal("u1", info.UserID);
+                Assert.Equal("r1", info.RoomID);
+                Assert.Equal("Nick", info.RoomNick);
+                Assert.Equal(4, info.GroupID);
+                Assert.Equal(new[] { "S23660", "S23684", "applied" }, modals.Messages);
+                Assert.False(form.Visible);
+            }
+        }
+
+        // 16: the pending members: a search asks for page 1 (206) by the key typed; the reply
+        // fills the grid with each one's group and sets the paging; a row opens the review only
+        // for a user whose rights are known.
+        [Fact]
+        public void PendingMembers_ArePagedAndOpenTheirReview()
+        {
+            this.EnterRoom(MemberVIP.Admin);
+            this.handler.RoomGroups = new List<RoomGroup> { new RoomGroup { AutoID = 4, Name = "G4" } };
+            using (WaitVerifyUi.WaitVerifyForm panel = new WaitVerifyUi.WaitVerifyForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                panel.CreateControl();
+                SetText(panel, "keyTextBox", "1234");
+                Click(panel, "OnSearchClick");
+                WaitVerifyPage asked = this.engine.Last<WaitVerifyPage>(206);
+                Assert.Equal(1, asked.PageIndex);
+                Assert.Equal("1234", asked.Key);
+                Assert.Equal(1234u, asked.UserID);
+
+                this.Push(206, new WaitVerifyPage
+                {
+                    PageIndex = 1,
+                    PageSize = 1,
+                    TotalCount = 2,
+                    WaitVerifyInfos = new List<WaitVerifyInfo>
+                    {
+                        new WaitVerifyInfo { AutoID = 9, UserID = "u2", GroupID = 4, RoomNick = "two" },
+                        new WaitVerifyInfo { AutoID = 10, UserID = "u3", GroupID = 5, RoomNick = "three" },
+                    },
+                });
+                DataGridView grid = Field<DataGridView>(panel, "verifyGrid");
+                Assert.Equal("G4", grid.Rows[0].Cells[2].Value);
+                Assert.Equal("S148728", grid.Rows[1].Cells[2].Value);
+                Assert.True(Field<Control>(panel, "nextPageButton").Enabled);
+                Assert.False(Field<Control>(panel, "previousPageButton").Enabled);
+                Click(panel, "OnNextPageClick");
+                Assert.Equal(2, this.engine.Last<WaitVerifyPage>(206).PageIndex);
+
+                CellClick(panel, "OnGridCellClick", 0, 5);
+                Assert.Equal(new[] { "S11088" }, modals.Messages);
+                this.engine.Reply(202, new UserPowerInfo { UserID = "u1", RoomID = "r1", UserPower = UserPower.ManagerMgr });
+                VerifyPermissionUi.VerifyPermissionForm review = null;
+                modals.Answer = form =>
+                {
+                    review = form as VerifyPermissionUi.VerifyPermissionForm;
+                    return DialogResult.Cancel;
+                };
+                CellClick(panel, "OnGridCellClick", 0, 5);
+                Assert.Equal(9, review.GetVerifyInfo().AutoID);
+            }
+        }
+
+        // 16: the review approves (207) only rights the reviewer may grant, and needs a remark.
+        [Fact]
+        public void Review_ApprovesOnlyRightsTheReviewerMayGrant()
+        {
+            this.EnterRoom(MemberVIP.Admin);
+            this.engine.Reply(202, new UserPowerInfo { UserID = "u1", RoomID = "r1", UserPower = UserPower.ManagerRecvTask });
+            this.engine.Replies[207] = System.Text.Encoding.UTF8.GetBytes("approved");
+            using (VerifyPermissionUi.VerifyPermissionForm form = new VerifyPermissionUi.VerifyPermissionForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.SetVerifyInfo(new WaitVerifyInfo { AutoID = 9, RoomNick = "two" });
+                form.Show();
+                Click(form, "approveButton_Click");
+                SetText(form, "remarkTextBox", "ok");
+                Field<CheckBox>(form, "recvTaskCheckBox").Checked = true;
+                Field<CheckBox>(form, "sendTaskCheckBox").Checked = true;
+                Click(form, "approveButton_Click");
+                Assert.False(this.Asked(207));
+
+                Field<CheckBox>(form, "sendTaskCheckBox").Checked = false;
+                Click(form, "approveButton_Click");
+                SetVerifyInfoPacket packet = this.engine.LastQuery<SetVerifyInfoPacket>(207);
+                Assert.Equal(9, packet.VID);
+                Assert.Equal(UserPower.RecvTask, packet.UserPower);
+                Assert.True(packet.IsOK);
+                Assert.Equal("ok", packet.Remark);
+                Assert.Equal(new[] { "S11068", "S22396", "approved" }, modals.Messages);
+            }
+        }
+
+        private static void Photo(object form, string box)
+        {
+            Field<Control>(form, box).BackgroundImage = new System.Drawing.Bitmap(4, 4);
+        }
+
+        // 17: the identity certificate is sent (515) with the user, the room, every field and the
+        // four photos only once each check passes: the referee is asked for once, and a phone
+        // number shorter than ten digits is refused.
+        [Fact]
+        public void Certificate_IsSentOnceItsChecksPass()
+        {
+            this.EnterRoom(MemberVIP.Member);
+            using (CertificateEntry.CertificateEntryForm form = new CertificateEntry.CertificateEntryForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                SetText(form, "nameTextBox", "Li Lei");
+                Field<ComboBox>(form, "genderComboBox").SelectedIndex = 1;
+                SetText(form, "phoneTextBox", "123456789");
+                SetText(form, "idNumberTextBox", "11010119900101123X");
+                SetText(form, "addressTextBox", "Street 1");
+                foreach (string box in new[] { "frontPictureBox", "backPictureBox", "holdingPictureBox", "lifePictureBox" })
+                {
+                    Photo(form, box);
+                }
+                Click(form, "OkButton_Click");
+                Click(form, "OkButton_Click");
+                Assert.Equal(0, this.Count(515));
+
+                SetText(form, "phoneTextBox", "1381234567");
+                Click(form, "OkButton_Click");
+                CertificatesInfo info = this.engine.Last<CertificatesInfo>(515);
+                Assert.Equal("u1", info.UserID);
+                Assert.Equal("r1", info.RoomID);
+                Assert.Equal("Li Lei", info.Name);
+                Assert.Equal(1, info.Gender);
+                Assert.Equal("1381234567", info.PhoneNum);
+                Assert.Equal("11010119900101123X", info.CertificatesID);
+                Assert.Equal("Street 1", info.Addr);
+                Assert.Equal(string.Empty, info.RefereeID);
+                Assert.NotEmpty(info.CertPositive);
+                Assert.NotEmpty(info.LifePotho);
+                Assert.Equal(new[] { "S42872", "S42920", "S43154" }, modals.Messages);
+            }
+        }
+
+        // 18: certificate review. A sub-admin pages the pending certificates (573); the history
+        // needs the room admin; a plain member asks nothing. The review asks for the whole record
+        // (574), and once it is waiting, the decision is sent (575).
+        [Fact]
+        public void CertificateReview_PagesPendingOnesAndSendsTheDecision()
+        {
+            UserBelongRoom me = this.EnterRoom(MemberVIP.SubAdmin);
+            using (SubCertManagePanel panel = new SubCertManagePanel())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                panel.CreateControl();
+                SetText(panel, "txtNotVerifyCertId", "110");
+                Click(panel, "btnNotVerifySearch_Click");
+                SubCertInfoPage asked = this.engine.Last<SubCertInfoPage>(573);
+                Assert.Equal(1, asked.PageIndex);
+                Assert.True(asked.IsVerfyter);
+                Assert.Equal("r1", asked.RoomID);
+                Assert.Equal("u1", asked.UserID);
+                Assert.Equal("110", asked.CertID);
+                Click(panel, "btnHistorySearch_Click");
+                Assert.Equal(new[] { "S146870" }, modals.Messages);
+
+                this.Push(573, new SubCertInfoPage
+                {
+                    IsVerfyter = true,
+                    PageIndex = 1,
+                    PageSize = 20,
+                    TotalCount = 1,
+                    SubCertInfos = new List<SubCertInfo> { new SubCertInfo { AutoID = 5, Name = "Li", Gender = 0, Addr = "A" } },
+                });
+                DataGridView grid = Field<DataGridView>(panel, "dgvNotVerify");
+                Assert.Equal("Li", grid.Rows[0].Cells[0].Value);
+                Assert.Equal("S21498", grid.Rows[0].Cells[1].Value);
+                Assert.False(Field<Control>(panel, "btnNotVerifyNext").Enabled);
+
+                me.MemberVip = MemberVIP.Member;
+                Click(panel, "btnNotVerifySearch_Click");
+                Assert.Equal(1, this.Count(573));
+            }
+
+            using (CertVerification.CertVerifyForm form = new CertVerification.CertVerifyForm { CurrentSubCertificate = new SubCertInfo { AutoID = 5, Name = "Li", Gender = 0 } })
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                Assert.Equal(BitConverter.GetBytes(5L), this.SentTo(574).Single().Body);
+                Assert.False(Field<Control>(form, "approveButton").Enabled);
+                byte[] photo = ESBasic.Helpers.ImageHelper.Convert(new System.Drawing.Bitmap(4, 4));
+                this.Push(574, new CertificatesInfo { AutoID = 5, Name = "Li", Gender = 0, Addr = "A", VerifyState = VerifyState.WaitVerify, CertPositive = photo, CertReverse = photo, HodCertPotho = photo, LifePotho = photo });
+                Assert.Equal("A", Field<CCWin.SkinControl.SkinTextBox>(form, "addressTextBox").SkinTxt.Text);
+                Assert.True(Field<Control>(form, "approveButton").Enabled);
+
+                Click(form, "OnApproveClick");
+                SetCertInfoStatePacket state = this.engine.Last<SetCertInfoStatePacket>(575);
+                Assert.Equal(5, state.CertID);
+                Assert.Equal("u1", state.VID);
+                Assert.Equal(VerifyState.Success, state.VS);
+                Assert.Equal(new[] { "S46272" }, modals.Messages);
+            }
+        }
+
+        // 53: room groups. The list shows the room's groups (138); a new group is saved (139) and
+        // added; an edited one is saved (141) under the open room and shown changed; a failed save
+        // (140) is told; a plain member may not create one.
+        [Fact]
+        public void RoomGroups_AreListedCreatedEditedAndSaved()
+        {
+            UserBelongRoom me = this.EnterRoom(MemberVIP.SubAdmin);
+            this.engine.Reply(138, new List<RoomGroup>
+            {
+                new RoomGroup { AutoID = 4, RoomID = "r1", Name = "G4", GroupOwer = "o4", ParentID = 0 },
+                new RoomGroup { AutoID = 5, RoomID = "r1", Name = "G5", GroupOwer = "o5", ParentID = 4 },
+            });
+            this.engine.Replies[139] = BitConverter.GetBytes(true);
+            this.engine.Replies[140] = BitConverter.GetBytes(false);
+            this.engine.Replies[141] = BitConverter.GetBytes(true);
+            using (RoomGroups.RoomGroupForm form = new RoomGroups.RoomGroupForm())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                form.Show();
+                DataGridView grid = Field<DataGridView>(form, "dataGridViewMain");
+                Assert.Equal(new object[] { "G4", "G5" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+
+                modals.Answer = dialog =>
+                {
+                    SetText(dialog, "textName", "G6");
+                    Click(dialog, "buttonOk_Click");
+                    return DialogResult.OK;
+                };
+                Click(form, "skinButtonCreateGroup_Click");
+                Assert.Equal("G6", this.engine.LastQuery<RoomGroup>(139).Name);
+                Assert.Equal("G6", grid.Rows[2].Cells[0].Value);
+
+                CellClick(form, "dataGridViewMain_CellClick", 1, 3);
+                Field<ContextMenuStrip>(form, "contextMenuStrip").Close();
+                modals.Answer = dialog =>
+                {
+                    SetText(dialog, "textName", "G5 renamed");
+                    Click(dialog, "buttonOk_Click");
+                    return DialogResult.OK;
+                };
+                Click(form, "editToolStripMenuItem_Click");
+                RoomGroup saved = this.engine.LastQuery<RoomGroup>(141);
+                Assert.Equal(5, saved.AutoID);
+                Assert.Equal("G5 renamed", saved.Name);
+                Assert.Equal("r1", saved.RoomID);
+                Assert.Equal(4, saved.ParentID);
+                Assert.Equal("G5 renamed", grid.Rows[1].Cells[0].Value);
+
+                Click(form, "saveToolStripMenuItem_Click");
+                Assert.Equal(5, this.engine.LastQuery<RoomGroup>(140).AutoID);
+
+                me.MemberVip = MemberVIP.Member;
+                modals.Dialogs.Clear();
+                Click(form, "skinButtonCreateGroup_Click");
+                Assert.Empty(modals.Dialogs);
+                Assert.Equal(new[] { "S15182", "S15170", "S15136" }, modals.Messages);
+            }
+        }
+    }
+}
