@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using Catalog;
-using ChannelProvider;
 using ESBasic;
 using ESFramework;
-using ESFramework.Server;
 using ESFramework.Server.UserManagement;
+using ESPlus.Application;
 using ESPlus.Application.Basic;
 using ESPlus.Application.Basic.Server;
-using Messaging.Senders;
 using PacketContract;
 using UserRegistry;
 using uRIdgTLYPVFGItpNCOC;
@@ -24,14 +22,9 @@ namespace BasicServer
     // Own engine type, written from its callers: the server's handler of the basic messages:
     // logon (checked by the application's IBasicHandler), heartbeat, pings, address and online
     // queries, and kick-out.
-    internal class BasicServerController : IMessageHandler, IBasicController
+    internal class BasicServerController : ServerControllerBase<BasicMessageTypeRoom>, IMessageHandler, IBasicController
     {
         private CbGeneric<string, IPEndPoint> closeConnection;
-        private BasicMessageTypeRoom room;
-        private IChannelProvider channelProvider;
-        private IUserManager userManager;
-        private IPlatformUserManager platformUserManager;
-        private IMessageSender messageSender;
         private IBasicHandler basicHandler = new EmptyBasicHandler();
         private bool autoRespondHeartBeat;
         private bool groupEnabled;
@@ -43,11 +36,6 @@ namespace BasicServer
         /// </summary>
         public void SetCloseConnectionHandler(CbGeneric<string, IPEndPoint> value) { this.closeConnection = value; }
         public void SetCloseConnectionCallback(CbGeneric<string, IPEndPoint> value) { this.closeConnection = value; }
-        public void SetMessageTypeRoom(BasicMessageTypeRoom value) { this.room = value; }
-        public void SetChannelProvider(IChannelProvider value) { this.channelProvider = value; }
-        public void SetUserManager(IUserManager value) { this.userManager = value; }
-        public void SetPlatformUserManager(IPlatformUserManager value) { this.platformUserManager = value; }
-        public void SetMessageSender(IMessageSender value) { this.messageSender = value; }
         public void SetBasicHandler(IBasicHandler value) { this.basicHandler = value ?? new EmptyBasicHandler(); }
         public void SetAutoRespondHeartBeat(bool value) { this.autoRespondHeartBeat = value; }
         public void SetGroupEnabled(bool value) { this.groupEnabled = value; }
@@ -69,11 +57,6 @@ namespace BasicServer
             {
                 this.platformUserManager = new PlatformUsers.ServerPlatformUserManager(this.userManager);
             }
-        }
-
-        public bool CanProcess(int messageType)
-        {
-            return this.room.Contains(messageType);
         }
 
         private IPacketContract Answer<T>(IPacketContract request, int messageType, T body) where T : class

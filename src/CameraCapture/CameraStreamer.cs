@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using App.Capture;
 using Channel.Session;
@@ -25,7 +24,7 @@ namespace CameraCapture
     /// quality, and ask to change the output, the size, the quality and the automatic quality
     /// adjustment.
     /// </summary>
-    internal class CameraStreamer : IGuestDevice
+    internal class CameraStreamer : GuestDeviceBase, IGuestDevice
     {
         private readonly ChannelSession session;
         private readonly IVideoCapturerFactory factory;
@@ -33,8 +32,6 @@ namespace CameraCapture
         private readonly int frameRate;
         private readonly bool useOriginFormatFirst;
         private readonly IAgileLogger logger;
-        private readonly List<string> guests = new List<string>();
-        private readonly object locker = new object();
         private Size videoSize;
         private int encodeQuality;
         private FrameDisardedMode discardMode;
@@ -265,12 +262,6 @@ namespace CameraCapture
             return this.adapter != null && !this.disposed;
         }
 
-        public bool IsOpen()
-        {
-            // Any number of guests may share the camera.
-            return false;
-        }
-
         public void Connect(string guestID)
         {
             lock (this.locker)
@@ -295,22 +286,6 @@ namespace CameraCapture
                 {
                     this.adapter.Stop();
                 }
-            }
-        }
-
-        public bool TryAuthenticate(string guestID)
-        {
-            lock (this.locker)
-            {
-                return this.guests.Contains(guestID);
-            }
-        }
-
-        public List<string> GetGuests()
-        {
-            lock (this.locker)
-            {
-                return new List<string>(this.guests);
             }
         }
 

@@ -24,6 +24,10 @@ namespace ChatClient
         private DisputeManagement.DisputeListForm restartServerPanel;
         private FcLogReports.FcLogReportForm factoryResetPanel;
         private UserOpLogViews.UserOpLogForm serverParamPanel;
+        private WaitVerifyUi.WaitVerifyForm waitVerifyPanel;
+        private UserPowerManagement.UserPowerForm userPowerPanel;
+        private DouInfoDashboard.DouInfoForm douInfoPanel;
+        private GameLobby.GameRoomPanel gameRoomPanel;
         private object selectedSubItem;
         private object components;
 
@@ -82,6 +86,10 @@ namespace ChatClient
                 SetControlVisible(restartServerPanel, false);
                 SetControlVisible(factoryResetPanel, false);
                 SetControlVisible(serverParamPanel, false);
+                SetControlVisible(waitVerifyPanel, false);
+                SetControlVisible(userPowerPanel, false);
+                SetControlVisible(douInfoPanel, false);
+                SetControlVisible(gameRoomPanel, false);
                 if (selectedSubItem == null) return;
                 int b;
                 string c;
@@ -92,7 +100,7 @@ namespace ChatClient
                 // strings exactly, or the command falls through to the empty page.
                 if (ProtocolIndex.fb == null)
                 {
-                    ProtocolIndex.fb = new Dictionary<string, int>(13) { { "服务器参数", 0 }, { "恢复出厂设置", 1 }, { "停止远程录制", 2 }, { "重启服务器", 3 }, { "关机", 4 }, { "删除", 5 }, { "对讲", 6 }, { "设置管理员", 7 }, { "取消管理员", 8 }, { "禁止发言", 9 }, { "解除禁言", 10 }, { "限制发言", 11 }, { "取消发言限制", 12 } };
+                    ProtocolIndex.fb = new Dictionary<string, int>(13) { { "服务器参数", 0 }, { "恢复出厂设置", 1 }, { "停止远程录制", 2 }, { "重启服务器", 3 }, { "关机", 4 }, { "删除", 5 }, { "对讲", 6 }, { "设置管理员", 7 }, { "取消管理员", 8 }, { "禁止发言", 9 }, { "解除禁言", 10 }, { "限制发言", 11 }, { "取消发言限制", 12 }, { waitVerifyPanel.Name, 13 }, { userPowerPanel.Name, 14 }, { douInfoPanel.Name, 15 }, { gameRoomPanel.Name, 16 } };
                 }
                 //判断是我们的什么按钮，然后对应执行相关的事件
                 if (ProtocolIndex.fb.TryGetValue(c, out b))
@@ -183,6 +191,20 @@ namespace ChatClient
                             break;
                         case 12:
                             SetControlVisible(cancelTalkLimitPanel, true);
+                            break;
+                        case 13:
+                            SetControlVisible(waitVerifyPanel, true);
+                            break;
+                        case 14:
+                            SetControlVisible(userPowerPanel, true);
+                            break;
+                        case 15:
+                            SetControlVisible(douInfoPanel, true);
+                            break;
+                        case 16:
+                            // The game panel loads the account's game info (586) before it shows.
+                            gameRoomPanel.LoadGameInfo();
+                            SetControlVisible(gameRoomPanel, true);
                             break;
                         default:
                             break;

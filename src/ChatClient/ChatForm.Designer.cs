@@ -56,6 +56,10 @@ namespace ChatClient
             this.restartServerPanel = new DisputeManagement.DisputeListForm();
             this.factoryResetPanel = new FcLogReports.FcLogReportForm();
             this.serverParamPanel = new UserOpLogViews.UserOpLogForm();
+            this.waitVerifyPanel = new WaitVerifyUi.WaitVerifyForm();
+            this.userPowerPanel = new UserPowerManagement.UserPowerForm();
+            this.douInfoPanel = new DouInfoDashboard.DouInfoForm();
+            this.gameRoomPanel = new GameLobby.GameRoomPanel();
             base.SuspendLayout();
 
             this.chatListBox.BackColor = System.Drawing.Color.FromArgb(50, 255, 255, 255);
@@ -346,6 +350,11 @@ namespace ChatClient
             chatListSubItem13.UpdPort = 0;
 
             chatListItem4.SubItems.AddRange(new CCWin.SkinControl.ChatListSubItem[] { chatListSubItem12, chatListSubItem13 });
+            // Four panels nothing else opens have an entry here too, each named by the panel's own name.
+            foreach (System.Windows.Forms.Control panel in new System.Windows.Forms.Control[] { this.waitVerifyPanel, this.userPowerPanel, this.douInfoPanel, this.gameRoomPanel })
+            {
+                chatListItem4.SubItems.Add(new CCWin.SkinControl.ChatListSubItem { DisplayName = panel.Name, HeadImage = VeldeLia.Properties.Resources.Bitmap16, OwnerListItem = chatListItem4 });
+            }
             chatListItem4.Text = Resources3.StringTable.GetString(144822);
             chatListItem4.TwinkleSubItemNumber = 0;
 
@@ -375,7 +384,7 @@ namespace ChatClient
             this.contentPanel.NormlBack = null;
             this.contentPanel.Size = new System.Drawing.Size(495, 456);
             this.contentPanel.TabIndex = 1;
-            this.contentPanel.Controls.AddRange(new System.Windows.Forms.Control[] { this.deletePanel, this.cancelTalkLimitPanel, this.personalInfoPanel, this.cancelAdminPanel, this.muteTalkPanel, this.setAdminPanel, this.stopRecordPanel, this.shutdownPanel, this.restartServerPanel, this.factoryResetPanel, this.serverParamPanel });
+            this.contentPanel.Controls.AddRange(new System.Windows.Forms.Control[] { this.deletePanel, this.cancelTalkLimitPanel, this.personalInfoPanel, this.cancelAdminPanel, this.muteTalkPanel, this.setAdminPanel, this.stopRecordPanel, this.shutdownPanel, this.restartServerPanel, this.factoryResetPanel, this.serverParamPanel, this.waitVerifyPanel, this.userPowerPanel, this.douInfoPanel, this.gameRoomPanel });
             foreach (System.Windows.Forms.Control panel in this.contentPanel.Controls) { panel.Dock = System.Windows.Forms.DockStyle.Fill; panel.Visible = false; }
 
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);

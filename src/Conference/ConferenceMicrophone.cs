@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Channel.Session;
 using ESBasic;
 using GuestDevices;
@@ -17,12 +16,10 @@ namespace Conference
     /// while output is on, answers their state query, switches output on request, and passes on
     /// the playback positions guests report. The audio device runs while there are guests.
     /// </summary>
-    internal class ConferenceMicrophone : IGuestDevice
+    internal class ConferenceMicrophone : GuestDeviceBase, IGuestDevice
     {
         private readonly ChannelSession session;
         private readonly SingletonHost host;
-        private readonly List<string> guests = new List<string>();
-        private readonly object locker = new object();
         private bool output = true;
         private bool disposed;
         private CbGeneric<MultimediaDeviceType, string> errorOccurred;
@@ -93,12 +90,6 @@ namespace Conference
             return !this.disposed && !this.host.GetStore().GetIsDisposed();
         }
 
-        public bool IsOpen()
-        {
-            // Any number of guests may share the microphone.
-            return false;
-        }
-
         public void Connect(string guestID)
         {
             lock (this.locker)
@@ -131,22 +122,6 @@ namespace Conference
                 {
                     this.host.SetActive(false);
                 }
-            }
-        }
-
-        public bool TryAuthenticate(string guestID)
-        {
-            lock (this.locker)
-            {
-                return this.guests.Contains(guestID);
-            }
-        }
-
-        public List<string> GetGuests()
-        {
-            lock (this.locker)
-            {
-                return new List<string>(this.guests);
             }
         }
 

@@ -89,19 +89,8 @@ namespace CustomizeClient
 
         private void SendFragments(string targetUserID, int informationType, byte[] blob, int fragmentSize, int messageType)
         {
-            if (fragmentSize <= 0)
+            foreach (BlobFragmentContract contract in BlobFragmentContract.Split(Interlocked.Increment(ref this.blobID), informationType, blob, fragmentSize))
             {
-                throw new ArgumentOutOfRangeException("fragmentSize");
-            }
-            blob = blob ?? new byte[0];
-            int id = Interlocked.Increment(ref this.blobID);
-            int count = Math.Max(1, (blob.Length + fragmentSize - 1) / fragmentSize);
-            for (int i = 0; i < count; i++)
-            {
-                int length = Math.Min(fragmentSize, blob.Length - i * fragmentSize);
-                byte[] fragment = new byte[length];
-                Buffer.BlockCopy(blob, i * fragmentSize, fragment, 0, length);
-                BlobFragmentContract contract = new BlobFragmentContract(id, informationType, i, fragment, i == count - 1);
                 IPacketContract message = this.channelProvider.ConnectChannel222<BlobFragmentContract>(this.currentUserID, messageType, contract, Target(targetUserID));
                 if (!this.Deliver(message, targetUserID, false, ActionTypeOnChannelIsBusy.Continue))
                 {

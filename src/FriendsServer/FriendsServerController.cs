@@ -1,30 +1,21 @@
 using System.Collections.Generic;
-using System.Threading;
 using Catalog;
-using ChannelProvider;
 using ESBasic;
-using ESFramework;
 using ESFramework.Server;
 using ESFramework.Server.UserManagement;
+using ESPlus.Application;
 using ESPlus.Application.Friends;
 using ESPlus.Application.Friends.Server;
-using Messaging.Senders;
 using PacketContract;
 using uRIdgTLYPVFGItpNCOC;
-using UserContract = SOLTADEX.Communication.Plus.Application.Group.UserContract;
 
 namespace FriendsServer
 {
     // Own engine type, written from its callers: answers the friend list requests and tells a
     // user's online friends when the user comes online or goes offline.
-    internal class FriendsServerController : IMessageHandler, IFriendsController
+    internal class FriendsServerController : ServerControllerBase<FriendsMessageTypeRoom>, IMessageHandler, IFriendsController
     {
         private IFriendsManager friendsManager;
-        private FriendsMessageTypeRoom room;
-        private IPlatformUserManager platformUserManager;
-        private IChannelProvider channelProvider;
-        private IMessageSender messageSender;
-        private IUserManager userManager;
 
         public FriendsServerController()
         {
@@ -35,11 +26,6 @@ namespace FriendsServer
         public bool UseFriendNotifyThread { get; set; }
 
         public void SetFriendsManager(IFriendsManager value) { this.friendsManager = value; }
-        public void SetMessageTypeRoom(FriendsMessageTypeRoom value) { this.room = value; }
-        public void SetPlatformUserManager(IPlatformUserManager value) { this.platformUserManager = value; }
-        public void SetChannelProvider(IChannelProvider value) { this.channelProvider = value; }
-        public void SetMessageSender(IMessageSender value) { this.messageSender = value; }
-        public void SetUserManager(IUserManager value) { this.userManager = value; }
 
         public void Initialize()
         {
@@ -53,11 +39,6 @@ namespace FriendsServer
         private List<string> Friends(string userID, string tag)
         {
             return this.friendsManager == null ? new List<string>() : (this.friendsManager.GetFriendsList(userID, tag) ?? new List<string>());
-        }
-
-        public bool CanProcess(int messageType)
-        {
-            return this.room.Contains(messageType);
         }
 
         public IPacketContract ProcessMessage(IPacketContract message)
@@ -93,29 +74,10 @@ namespace FriendsServer
 
         private void NotifyFriends(string userID, int messageType)
         {
-            if (!this.FriendNotifyEnabled || this.friendsManager == null)
+            if (this.FriendNotifyEnabled && this.friendsManager != null)
             {
-                return;
+                this.NotifyContacts(userID, messageType, this.UseFriendNotifyThread, delegate { return this.Friends(userID, null); });
             }
-            if (this.UseFriendNotifyThread)
-            {
-                ThreadPool.QueueUserWorkItem(delegate { this.DoNotify(userID, messageType); });
-            }
-            else
-            {
-                this.DoNotify(userID, messageType);
-            }
-        }
-
-        private void DoNotify(string userID, int messageType)
-        {
-            List<string> online = this.platformUserManager.SelectOnlineUserFrom(this.Friends(userID, null));
-            if (online.Count == 0)
-            {
-                return;
-            }
-            IPacketContract notice = this.channelProvider.ConnectChannel222<UserContract>(NetServer.SystemUserID, messageType, new UserContract(userID), NetServer.SystemUserID);
-            this.messageSender.SendMessage(notice, online, ActionTypeOnChannelIsBusy.Continue);
         }
     }
 }

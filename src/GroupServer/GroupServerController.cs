@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Threading;
 using Catalog;
-using ChannelProvider;
 using ESBasic;
 using ESFramework;
 using ESFramework.Server;
@@ -10,23 +8,16 @@ using ESFramework.Server.UserManagement;
 using ESPlus.Application;
 using ESPlus.Application.Group;
 using ESPlus.Application.Group.Server;
-using Messaging.Senders;
 using PacketContract;
 using ytAYlPKrTWpIsuRIJO8;
-using UserContract = SOLTADEX.Communication.Plus.Application.Group.UserContract;
 
 namespace GroupServer
 {
     // Own engine type, written from its callers: sends group broadcasts on to the online members
     // of the group and tells a user's groupmates when the user comes online or goes offline.
-    internal class GroupServerController : IMessageHandler, IGroupController
+    internal class GroupServerController : ServerControllerBase<GroupMessageTypeRoom>, IMessageHandler, IGroupController
     {
-        private GroupMessageTypeRoom room;
-        private IChannelProvider channelProvider;
-        private IMessageSender messageSender;
-        private IUserManager userManager;
         private IGroupManager groupManager;
-        private IPlatformUserManager platformUserManager;
         private readonly BlobFragmentService blobs = new BlobFragmentService();
         private int blobID;
 
@@ -44,12 +35,7 @@ namespace GroupServer
         public bool GroupNotifyEnabled { get; set; }
         public bool UseGroupNotifyThread { get; set; }
 
-        public void SetMessageTypeRoom(GroupMessageTypeRoom value) { this.room = value; }
-        public void SetChannelProvider(IChannelProvider value) { this.channelProvider = value; }
-        public void SetMessageSender(IMessageSender value) { this.messageSender = value; }
-        public void SetUserManager(IUserManager value) { this.userManager = value; }
         public void SetGroupManager(IGroupManager value) { this.groupManager = value; }
-        public void SetPlatformUserManager(IPlatformUserManager value) { this.platformUserManager = value; }
 
         public void Initialize()
         {
@@ -58,11 +44,6 @@ namespace GroupServer
                 this.userManager.SomeOneConnected += new CbGeneric<UserData>(this.OnConnected);
                 this.userManager.SomeOneDisconnected += new CbGeneric<UserData, DisconnectedType>(this.OnDisconnected);
             }
-        }
-
-        public bool CanProcess(int messageType)
-        {
-            return this.room.Contains(messageType);
         }
 
         private List<string> OnlineMembers(string groupID, string except)
@@ -127,20 +108,10 @@ namespace GroupServer
 
         public void BroadcastBlob(string groupID, int broadcastType, byte[] blobContent, int fragmentSize)
         {
-            if (fragmentSize <= 0)
-            {
-                throw new ArgumentOutOfRangeException("fragmentSize");
-            }
-            blobContent = blobContent ?? new byte[0];
+            List<BlobFragmentContract> fragments = BlobFragmentContract.Split(Interlocked.Increment(ref this.blobID), broadcastType, blobContent, fragmentSize);
             List<string> members = this.OnlineMembers(groupID, null);
-            int id = Interlocked.Increment(ref this.blobID);
-            int count = Math.Max(1, (blobContent.Length + fragmentSize - 1) / fragmentSize);
-            for (int i = 0; i < count; i++)
+            foreach (BlobFragmentContract contract in fragments)
             {
-                int length = Math.Min(fragmentSize, blobContent.Length - i * fragmentSize);
-                byte[] fragment = new byte[length];
-                Buffer.BlockCopy(blobContent, i * fragmentSize, fragment, 0, length);
-                BlobFragmentContract contract = new BlobFragmentContract(id, broadcastType, i, fragment, i == count - 1);
                 IPacketContract message = this.channelProvider.ConnectChannel222<BlobFragmentContract>(NetServer.SystemUserID, this.room.BroadcastBlob, contract, groupID);
                 this.messageSender.SendMessage(message, members, ActionTypeOnChannelIsBusy.Continue);
             }
@@ -159,30 +130,10 @@ namespace GroupServer
 
         private void NotifyGroupmates(string userID, int messageType)
         {
-            if (!this.GroupNotifyEnabled || this.groupManager == null)
+            if (this.GroupNotifyEnabled && this.groupManager != null)
             {
-                return;
+                this.NotifyContacts(userID, messageType, this.UseGroupNotifyThread, delegate { return this.groupManager.GetGroupmates(userID); });
             }
-            if (this.UseGroupNotifyThread)
-            {
-                ThreadPool.QueueUserWorkItem(delegate { this.DoNotify(userID, messageType); });
-            }
-            else
-            {
-                this.DoNotify(userID, messageType);
-            }
-        }
-
-        private void DoNotify(string userID, int messageType)
-        {
-            List<string> online = this.platformUserManager.SelectOnlineUserFrom(this.groupManager.GetGroupmates(userID));
-            online.Remove(userID);
-            if (online.Count == 0)
-            {
-                return;
-            }
-            IPacketContract notice = this.channelProvider.ConnectChannel222<UserContract>(NetServer.SystemUserID, messageType, new UserContract(userID), NetServer.SystemUserID);
-            this.messageSender.SendMessage(notice, online, ActionTypeOnChannelIsBusy.Continue);
         }
     }
 }

@@ -1,19 +1,15 @@
-// Stands in for the lost base of the TCP listener of the renamed engine side (StreamReceiver),
-// written from the subclass's calls and from its twin jUBfQg5CPgKw2mmws1h.SessionBase: it accepts
-// connections, keeps one session per end point, lets the subclass read the frames, passes each
-// message to the channel host and sends the host's answer back over the same connection.
+// Stands in for the lost base of the TCP listener of the renamed engine side (StreamReceiver):
+// the listening, sessions and writes are those of jUBfQg5CPgKw2mmws1h.TcpSessionListener; this
+// passes each message to the channel host and sends the host's answer back over the same connection.
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using ESBasic;
 using ESBasic.Loggers;
 using ChannelHost;
 using ChannelModels;
 using ClientSession2;
 using Closing;
+using jUBfQg5CPgKw2mmws1h;
 using Modes;
 using MvEMkjewo8IiAHdHnXL;
 using Sessions5;
@@ -21,20 +17,11 @@ using Status;
 
 namespace Protocols
 {
-    internal abstract class ProtocolSessionBase : ConnectionSource, IDisposable
+    internal abstract class ProtocolSessionBase : TcpSessionListener<IUserSession, CloseReason>, ConnectionSource
     {
-        private readonly Dictionary<IPEndPoint, IUserSession> sessions = new Dictionary<IPEndPoint, IUserSession>();
-        private TcpListener tcpListener;
         private ChannelCodec codec;
         private IChannelHost host;
-        private IAgileLogger logger = new EmptyAgileLogger();
-        private string bindingHost;
-        private int port;
-        private int receiveBufferSize = 8192;
-        private int sendBufferSize = 8192;
         private int maxMessageLength = 1024 * 1024;
-        private volatile bool stopped = true;
-        private bool disposed;
         private CbGeneric<ConnectionSource> closedHandlers;
         private readonly CbGeneric<IUserSession, IPacket> settings;
 
@@ -45,28 +32,31 @@ namespace Protocols
 
         public event CbGeneric<IPEndPoint, ConnectionState> InvalidMessageReceived;
 
-        public event CbGeneric<IPEndPoint> SomeOneConnected;
-
-        public event CbGeneric<IPEndPoint, CloseReason> SomeOneDisconnected;
-
-        protected ProtocolSessionBase()
+        protected ProtocolSessionBase() : base(CloseReason.Disconnected, CloseReason.Send)
         {
+            this.socketReceiveBuffSize = 8192;
             this.settings = new CbGeneric<IUserSession, IPacket>(this.HandleMessage);
         }
 
         #region what the subclasses provide
         public abstract ClientKind GetMode();
 
-        internal abstract IUserSession CreateConnection(NetworkStream stream, IPEndPoint endPoint);
-
-        /// <summary>Starts the next read of the session's stream.</summary>
-        internal abstract void BeginReceive(IUserSession session);
-
-        protected abstract void OnReceiveCompleted(IAsyncResult result);
-
         public virtual void SetSession(ChannelCodec value) { this.codec = value; }
 
         public virtual ChannelCodec GetSession() { return this.codec; }
+
+        protected override bool IsClosed(IUserSession session) { return session.IsConnected(); }
+
+        protected override void MarkClosed(IUserSession session) { session.SetConnected(true); }
+
+        protected override void SetWriting(IUserSession session, bool writing)
+        {
+            if (writing) { session.Disconnect(); } else { session.Reconnect(); }
+        }
+
+        protected override System.Net.Sockets.NetworkStream StreamOf(IUserSession session) { return session.GetStream(); }
+
+        protected override IPEndPoint EndPointOf(IUserSession session) { return session.GetEndPoint(); }
         #endregion
 
         #region settings
@@ -78,23 +68,18 @@ namespace Protocols
 
         protected IAgileLogger Logger
         {
-            get { return this.logger; }
+            get { return this.Qvqls38k552; }
         }
 
         public IAgileLogger EsfLogger
         {
-            set { this.logger = value ?? new EmptyAgileLogger(); }
-        }
-
-        public int Port
-        {
-            get { return this.port; }
+            set { this.Qvqls38k552 = value ?? new EmptyAgileLogger(); }
         }
 
         /// <summary>True until Initialize has started listening, and again once the listener stops.</summary>
         public bool IsStopped
         {
-            get { return this.stopped; }
+            get { return this.Stopped; }
         }
 
         /// <summary>Longest message (header and body) a connection may send.</summary>
@@ -107,99 +92,6 @@ namespace Protocols
         protected bool UseMessageQueue()
         {
             return false;
-        }
-
-        public int ConnectionCount
-        {
-            get
-            {
-                lock (this.sessions)
-                {
-                    return this.sessions.Count;
-                }
-            }
-        }
-        #endregion
-
-        #region listening
-        /// <summary>Starts listening on the port (on the bound address, or on all addresses).</summary>
-        public virtual void Initialize()
-        {
-            IPAddress address = string.IsNullOrEmpty(this.bindingHost) ? IPAddress.Any : IPAddress.Parse(this.bindingHost);
-            this.tcpListener = new TcpListener(address, this.port);
-            this.tcpListener.Start();
-            if (this.port == 0)
-            {
-                this.port = ((IPEndPoint)this.tcpListener.LocalEndpoint).Port;
-            }
-            this.stopped = false;
-            this.tcpListener.BeginAcceptTcpClient(new AsyncCallback(this.OnAccepted), this.tcpListener);
-        }
-
-        private void OnAccepted(IAsyncResult result)
-        {
-            TcpListener listener = (TcpListener)result.AsyncState;
-            TcpClient client;
-            try
-            {
-                client = listener.EndAcceptTcpClient(result);
-            }
-            catch (Exception)
-            {
-                return;
-            }
-            if (!this.stopped)
-            {
-                try
-                {
-                    listener.BeginAcceptTcpClient(new AsyncCallback(this.OnAccepted), listener);
-                }
-                catch (Exception ex)
-                {
-                    this.logger.Log(ex, GetType().ToString() + ".OnAccepted", ErrorLevel.High);
-                }
-            }
-            if (this.stopped)
-            {
-                client.Close();
-                return;
-            }
-            try
-            {
-                client.SendBufferSize = this.sendBufferSize;
-                client.ReceiveBufferSize = this.receiveBufferSize;
-                NetworkStream stream = client.GetStream();
-                IPEndPoint endPoint = (IPEndPoint)client.Client.RemoteEndPoint;
-                IUserSession session = this.CreateConnection(stream, endPoint);
-                lock (this.sessions)
-                {
-                    this.sessions[endPoint] = session;
-                }
-                CbGeneric<IPEndPoint> h = this.SomeOneConnected;
-                if (h != null)
-                {
-                    h(endPoint);
-                }
-                this.BeginReceive(session);
-            }
-            catch (Exception ex)
-            {
-                this.logger.Log(ex, GetType().ToString() + ".OnAccepted", ErrorLevel.Standard);
-                client.Close();
-            }
-        }
-
-        private IUserSession Find(IPEndPoint endPoint)
-        {
-            if (endPoint == null)
-            {
-                return null;
-            }
-            lock (this.sessions)
-            {
-                IUserSession session;
-                return this.sessions.TryGetValue(endPoint, out session) ? session : null;
-            }
         }
         #endregion
 
@@ -222,12 +114,12 @@ namespace Protocols
                 IPacket answer = target.Route(message);
                 if (answer != null)
                 {
-                    this.Write(session, answer, SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy.Continue);
+                    this.Write(session, answer.GetBody(), false);
                 }
             }
             catch (Exception ex)
             {
-                this.logger.Log(ex, GetType().ToString() + ".HandleMessage", ErrorLevel.Standard);
+                this.Qvqls38k552.Log(ex, GetType().ToString() + ".HandleMessage", ErrorLevel.Standard);
             }
         }
 
@@ -240,128 +132,21 @@ namespace Protocols
             }
         }
 
-        private bool Write(IUserSession session, IPacket message, SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy action)
-        {
-            byte[] data = message.GetBody();
-            if (action == SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy.Discard)
-            {
-                if (!Monitor.TryEnter(session))
-                {
-                    return false;
-                }
-            }
-            else
-            {
-                Monitor.Enter(session);
-            }
-            try
-            {
-                // IsConnected reports that the session was closed.
-                if (session.IsConnected())
-                {
-                    return false;
-                }
-                session.Disconnect();
-                try
-                {
-                    session.GetStream().Write(data, 0, data.Length);
-                }
-                finally
-                {
-                    session.Reconnect();
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                if (ex is IOException || ex is ObjectDisposedException)
-                {
-                    this.CloseConnection(session, CloseReason.Disconnected);
-                    return false;
-                }
-                throw;
-            }
-            finally
-            {
-                Monitor.Exit(session);
-            }
-        }
-
         public bool SendToEndPoint(IPEndPoint endPoint, IPacket message, SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy action)
         {
             IUserSession session = this.Find(endPoint);
-            return session != null && this.Write(session, message, action);
+            return session != null && this.Write(session, message.GetBody(), action == SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy.Discard);
         }
         #endregion
 
-        #region closing
-        /// <summary>Closes the session once and reports why.</summary>
-        protected void CloseConnection(IUserSession session, CloseReason reason)
+        protected override void OnDisposed()
         {
-            lock (session)
-            {
-                if (session.IsConnected())
-                {
-                    return;
-                }
-                session.SetConnected(true);
-            }
-            try
-            {
-                session.GetStream().Close();
-            }
-            catch
-            {
-            }
-            IPEndPoint endPoint = session.GetEndPoint();
-            lock (this.sessions)
-            {
-                IUserSession current;
-                if (this.sessions.TryGetValue(endPoint, out current) && current == session)
-                {
-                    this.sessions.Remove(endPoint);
-                }
-            }
-            CbGeneric<IPEndPoint, CloseReason> h = this.SomeOneDisconnected;
-            if (h != null)
-            {
-                h(endPoint, reason);
-            }
-        }
-
-        public void Shutdown()
-        {
-            this.stopped = true;
-            if (this.tcpListener != null)
-            {
-                this.tcpListener.Stop();
-            }
-        }
-
-        public void Dispose()
-        {
-            if (this.disposed)
-            {
-                return;
-            }
-            this.disposed = true;
-            this.Shutdown();
-            List<IUserSession> all;
-            lock (this.sessions)
-            {
-                all = new List<IUserSession>(this.sessions.Values);
-            }
-            foreach (IUserSession session in all)
-            {
-                this.CloseConnection(session, CloseReason.Send);
-            }
-            CbGeneric<ConnectionSource> closed = Interlocked.Exchange(ref this.closedHandlers, null);
+            CbGeneric<ConnectionSource> closed = System.Threading.Interlocked.Exchange(ref this.closedHandlers, null);
             if (closed != null)
             {
                 closed(this);
             }
         }
-        #endregion
 
         #region ConnectionSource
         ClientKind ConnectionSource.imethod_1() { return this.GetMode(); }
@@ -370,15 +155,15 @@ namespace Protocols
 
         void ConnectionSource.imethod_7(string address) { this.bindingHost = address; }
 
-        IAgileLogger ConnectionSource.imethod_8() { return this.logger; }
+        IAgileLogger ConnectionSource.imethod_8() { return this.Qvqls38k552; }
 
-        int ConnectionSource.imethod_9() { return this.receiveBufferSize; }
+        int ConnectionSource.imethod_9() { return this.socketReceiveBuffSize; }
 
-        void ConnectionSource.imethod_10(int size) { this.receiveBufferSize = size; }
+        void ConnectionSource.imethod_10(int size) { this.socketReceiveBuffSize = size; }
 
-        int ConnectionSource.imethod_11() { return this.sendBufferSize; }
+        int ConnectionSource.imethod_11() { return this.socketSendBuffSize; }
 
-        void ConnectionSource.imethod_12(int size) { this.sendBufferSize = size; }
+        void ConnectionSource.imethod_12(int size) { this.socketSendBuffSize = size; }
 
         int ConnectionSource.imethod_13() { return this.maxMessageLength; }
 

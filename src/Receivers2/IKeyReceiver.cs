@@ -1,30 +1,23 @@
 // Stands in for the lost receiving end of the client of the renamed engine side; the twin of
-// SWHk0tLWWByp2gtCTd0.KeySink. Answers to requests (the push key types the message type rooms
-// list) go to the response correlator; every other message goes to the processor of its room, on
-// a worker thread when parallel dispatch is on, and the processor's answer is sent back.
-using System;
+// SWHk0tLWWByp2gtCTd0.KeySink, sharing its core KeySinkBase. Answers to requests (the push key types
+// the message type rooms list) go to the response correlator; every other message goes to the
+// processor of its room, on a worker thread when parallel dispatch is on, and the processor's
+// answer is sent back.
 using System.Collections.Generic;
-using System.Threading;
-using ESBasic.Loggers;
 using ChannelModels;
 using Luq9Hp9P2JOwreQ0yvp;
 using MessageRouting;
 using Rpc.Requests;
 using SOLTADEX.Communication.Basic;
+using SWHk0tLWWByp2gtCTd0;
 
 namespace Receivers2
 {
-    internal class IKeyReceiver : IMessageProcessor, IDisposable
+    internal class IKeyReceiver : KeySinkBase<IPacket>, IMessageProcessor
     {
         private readonly List<IMessageProcessor> processors;
         private readonly IRpcClient correlator;
-        private readonly Dictionary<int, bool> responseTypes = new Dictionary<int, bool>();
-        private readonly Queue<IPacket> queue = new Queue<IPacket>();
-        private bool parallelDispatch = true;
         private IChannel channel;
-        private IAgileLogger logger = new EmptyAgileLogger();
-        private Thread worker;
-        private volatile bool disposed;
 
         public IKeyReceiver(IEnumerable<IMessageProcessor> processors, IRpcClient correlator)
         {
@@ -33,60 +26,33 @@ namespace Receivers2
         }
 
         /// <summary>Marks a message type as an answer to a request.</summary>
-        public void AddEntity(int messageType)
-        {
-            lock (this.responseTypes)
-            {
-                this.responseTypes[messageType] = true;
-            }
-        }
+        public void AddEntity(int messageType) { this.AddCallbackType(messageType); }
 
-        public void SetParallelDispatch(bool enabled) { this.parallelDispatch = enabled; }
+        public void SetParallelDispatch(bool enabled) { this.SetQueueEnabled(enabled); }
 
         public void SetChannel(IChannel value) { this.channel = value; }
 
-        public void SetLogger(IAgileLogger value) { this.logger = value ?? new EmptyAgileLogger(); }
+        protected override int MessageTypeOf(IPacket message) { return message.Header.MessageType; }
 
-        public void Initialize()
+        protected override bool PushResponse(IPacket message)
         {
-            if (this.parallelDispatch && this.worker == null)
+            if (this.correlator == null)
             {
-                this.worker = new Thread(new ThreadStart(this.Work));
-                this.worker.IsBackground = true;
-                this.worker.Start();
+                return false;
             }
-        }
-
-        public bool CanProcess(int messageType)
-        {
+            this.correlator.PushResponse(message);
             return true;
         }
 
-        public IPacket ProcessMessage(IPacket message)
+        protected override void SendBack(IPacket answer)
         {
-            bool isResponse;
-            lock (this.responseTypes)
+            if (this.channel != null)
             {
-                isResponse = this.responseTypes.ContainsKey(message.Header.MessageType);
+                this.channel.Send(answer, false, ActionTypeOnChannelIsBusy.Continue);
             }
-            if (isResponse && this.correlator != null)
-            {
-                this.correlator.PushResponse(message);
-                return null;
-            }
-            if (!this.parallelDispatch || this.worker == null)
-            {
-                return this.Dispatch(message);
-            }
-            lock (this.queue)
-            {
-                this.queue.Enqueue(message);
-                Monitor.Pulse(this.queue);
-            }
-            return null;
         }
 
-        private IPacket Dispatch(IPacket message)
+        protected override IPacket Dispatch(IPacket message)
         {
             int messageType = message.Header.MessageType;
             foreach (IMessageProcessor processor in this.processors)
@@ -98,47 +64,6 @@ namespace Receivers2
             }
             this.logger.LogWithTime("No processor for message type " + messageType + ".");
             return null;
-        }
-
-        private void Work()
-        {
-            while (!this.disposed)
-            {
-                IPacket message;
-                lock (this.queue)
-                {
-                    while (this.queue.Count == 0 && !this.disposed)
-                    {
-                        Monitor.Wait(this.queue);
-                    }
-                    if (this.disposed)
-                    {
-                        return;
-                    }
-                    message = this.queue.Dequeue();
-                }
-                try
-                {
-                    IPacket answer = this.Dispatch(message);
-                    if (answer != null && this.channel != null)
-                    {
-                        this.channel.Send(answer, false, ActionTypeOnChannelIsBusy.Continue);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    this.logger.Log(ex, "Handling message type " + message.Header.MessageType + " failed.", ErrorLevel.Standard);
-                }
-            }
-        }
-
-        public void Dispose()
-        {
-            this.disposed = true;
-            lock (this.queue)
-            {
-                Monitor.PulseAll(this.queue);
-            }
         }
     }
 }

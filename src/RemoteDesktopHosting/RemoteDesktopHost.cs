@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
@@ -25,13 +24,11 @@ namespace RemoteDesktopHosting
     /// Guests may query the picture size, output flag, quality and control permission, and ask to
     /// change the output and the quality.
     /// </summary>
-    internal class RemoteDesktopHost : IGuestDevice
+    internal class RemoteDesktopHost : GuestDeviceBase, IGuestDevice
     {
         private readonly ChannelSession session;
         private readonly int frameRate;
         private readonly IAgileLogger logger;
-        private readonly List<string> guests = new List<string>();
-        private readonly object locker = new object();
         private System.Threading.Timer timer;
         private FrameReader encoder;
         private Size encoderSize;
@@ -180,12 +177,6 @@ namespace RemoteDesktopHosting
             return !this.disposed;
         }
 
-        public bool IsOpen()
-        {
-            // Any number of guests may watch the desktop.
-            return false;
-        }
-
         public void Connect(string guestID)
         {
             lock (this.locker)
@@ -219,22 +210,6 @@ namespace RemoteDesktopHosting
             {
                 this.timer.Dispose();
                 this.timer = null;
-            }
-        }
-
-        public bool TryAuthenticate(string guestID)
-        {
-            lock (this.locker)
-            {
-                return this.guests.Contains(guestID);
-            }
-        }
-
-        public List<string> GetGuests()
-        {
-            lock (this.locker)
-            {
-                return new List<string>(this.guests);
             }
         }
 

@@ -6,16 +6,28 @@ using System.Collections.Generic;
 
 namespace VeldeLia
 {
+    /// <summary>The query's page and, on the way back, how many rows there are in all.</summary>
     [Serializable]
-    public class TaskPage
+    public class PageBase
     {
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
         public int TotalCount { get; set; }
-        public string UserID { get; set; }
-        public string Key { get; set; }
+    }
+
+    /// <summary>A page of the rows of a time range.</summary>
+    [Serializable]
+    public class TimedPage : PageBase
+    {
         public DateTime StartTime { get; set; }
         public DateTime EndTime { get; set; }
+    }
+
+    [Serializable]
+    public class TaskPage : TimedPage
+    {
+        public string UserID { get; set; }
+        public string Key { get; set; }
         public bool IsBuyser { get; set; }
         public bool IsDispute { get; set; }
         public bool IsFinished { get; set; }
@@ -26,51 +38,31 @@ namespace VeldeLia
     }
 
     [Serializable]
-    public class OtherTaskPage
+    public class OtherTaskPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public bool IsBuyser { get; set; }
         public bool IsFinished { get; set; }
         public List<OtherTask> Tasks { get; set; }
     }
 
     [Serializable]
-    public class HSTaskPage
+    public class HSTaskPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<HSTask> Tasks { get; set; }
     }
 
     [Serializable]
-    public class DisputeTaskPage
+    public class DisputeTaskPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<DisputeTask> Tasks { get; set; }
     }
 
     [Serializable]
-    public class ReleasedTaskPage
+    public class ReleasedTaskPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public bool IsMy { get; set; }
         public AccountLevel AccountLevel { get; set; }
         public TaskEquipment TaskEquipment { get; set; }
@@ -80,198 +72,126 @@ namespace VeldeLia
     }
 
     [Serializable]
-    public class OtherReleasedTaskPage
+    public class OtherReleasedTaskPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public bool IsMy { get; set; }
         public TaskEquipment TaskEquipment { get; set; }
         public List<OtherReleaseTask> ReleaseTasks { get; set; }
     }
 
     [Serializable]
-    public class OtherReleasedTaskTempPage
+    public class OtherReleasedTaskTempPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<OtherReleaseTaskTemp> ReleaseTasks { get; set; }
     }
 
     [Serializable]
-    public class UserPowerInfoPage
+    public class UserPowerInfoPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public uint UserID { get; set; }
         public string Key { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public UPISeachType UPISeachType { get; set; }
         public List<UserPowerInfo> UserPowerInfos { get; set; }
     }
 
     [Serializable]
-    public class RechargePage
+    public class RechargePage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<RechargeRecord> RechargeRecords { get; set; }
     }
 
     [Serializable]
-    public class WithdrawCashRecordPage
+    public class WithdrawCashRecordPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<WithdrawCashRecord> WithdrawCashRecords { get; set; }
     }
 
     [Serializable]
-    public class LoginRecordPage
+    public class LoginRecordPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<LoginRecord> LoginRecords { get; set; }
     }
 
     [Serializable]
-    public class UserOpLogPage
+    public class UserOpLogPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public uint UserID { get; set; }
         public string Key { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public bool IsMgr { get; set; }
         public List<UserOPLog> UserOPLogs { get; set; }
     }
 
     [Serializable]
-    public class RoomFCLogPage
+    public class RoomFCLogPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string RoomID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<RoomFCLog> RoomFCLogs { get; set; }
     }
 
     [Serializable]
-    public class UserFCLogPage
+    public class UserFCLogPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<UserFCLog> UserFCLogs { get; set; }
     }
 
     [Serializable]
-    public class HelperDouInfoPage
+    public class HelperDouInfoPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<HelperDouLog> HelperDouLogs { get; set; }
     }
 
     [Serializable]
-    public class SubCertInfoPage
+    public class SubCertInfoPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
         public string RoomID { get; set; }
         public string CertID { get; set; }
         public bool IsVerfyter { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<SubCertInfo> SubCertInfos { get; set; }
     }
 
     [Serializable]
-    public class WaitVerifyPage
+    public class WaitVerifyPage : TimedPage
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public uint UserID { get; set; }
         public string Key { get; set; }
-        public DateTime StartTime { get; set; }
-        public DateTime EndTime { get; set; }
         public List<WaitVerifyInfo> WaitVerifyInfos { get; set; }
     }
 
     [Serializable]
-    public class UserAlarmListPage
+    public class UserAlarmListPage : PageBase
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public uint UserID { get; set; }
         public string Key { get; set; }
         public List<UserAlarmList> UserAlarmLists { get; set; }
     }
 
     [Serializable]
-    public class UserBlackListPage
+    public class UserBlackListPage : PageBase
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public uint UserID { get; set; }
         public string Key { get; set; }
         public List<UserBlackList> UserBlackLists { get; set; }
     }
 
     [Serializable]
-    public class UserWhiteListPage
+    public class UserWhiteListPage : PageBase
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public uint UserID { get; set; }
         public string Key { get; set; }
         public List<UserWhiteList> UserWhiteLists { get; set; }
     }
 
     [Serializable]
-    public class ForbidLogPage
+    public class ForbidLogPage : PageBase
     {
-        public int PageIndex { get; set; }
-        public int PageSize { get; set; }
-        public int TotalCount { get; set; }
         public string UserID { get; set; }
         public string RoomID { get; set; }
         public List<ForbidLog> ForbidLogs { get; set; }

@@ -1,4 +1,3 @@
-using System;
 using System.Threading;
 using ChannelProvider;
 using ESBasic;
@@ -51,19 +50,8 @@ namespace ebIml4uqFfkWAc9pYIl
 
         public void BroadcastBlob(string groupID, int broadcastType, byte[] content, int fragmentSize)
         {
-            if (fragmentSize <= 0)
+            foreach (BlobFragmentContract contract in BlobFragmentContract.Split(Interlocked.Increment(ref this.blobID), broadcastType, content, fragmentSize))
             {
-                throw new ArgumentOutOfRangeException("fragmentSize");
-            }
-            content = content ?? new byte[0];
-            int id = Interlocked.Increment(ref this.blobID);
-            int count = Math.Max(1, (content.Length + fragmentSize - 1) / fragmentSize);
-            for (int i = 0; i < count; i++)
-            {
-                int length = Math.Min(fragmentSize, content.Length - i * fragmentSize);
-                byte[] fragment = new byte[length];
-                Buffer.BlockCopy(content, i * fragmentSize, fragment, 0, length);
-                BlobFragmentContract contract = new BlobFragmentContract(id, broadcastType, i, fragment, i == count - 1);
                 IPacketContract message = this.channelProvider.ConnectChannel222<BlobFragmentContract>(this.currentUserID, this.room.BroadcastBlob, contract, groupID);
                 this.sender.Send(message, false, ActionTypeOnChannelIsBusy.Continue);
             }

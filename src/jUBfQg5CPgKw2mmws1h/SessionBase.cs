@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -10,7 +9,6 @@ using ESBasic.Loggers;
 using ESFramework;
 using ESFramework.Core;
 using ESFramework.Server;
-using Gd2hs95etX3hlMJpr7p;
 using JIS3ud5HZBuQCsj430w;
 using jWHKAXjAxZvRtEph3G9;
 using LoggerBinding;
@@ -20,34 +18,21 @@ using PacketContract;
 
 namespace jUBfQg5CPgKw2mmws1h
 {
-    // Own engine type, written from its callers: the server's TCP listener. It accepts
-    // connections, keeps one client session per endpoint, lets the subclass read the frames
-    // (BeginReceive / OnReceiveCompleted), passes each message the server host allows to the
+    // Own engine type, written from its callers: the server's TCP listener. TcpSessionListener
+    // accepts connections, keeps one client session per endpoint, lets the subclass read the frames
+    // (BeginReceive / OnReceiveCompleted); this passes each message the server host allows to the
     // handler set by SetState, sends the handler's answer back, and writes messages to endpoints.
     // The obfuscated member names are the ones the subclasses call.
-    internal abstract class SessionBase : PortListener
+    internal abstract class SessionBase : TcpSessionListener<IClientSession, DisconnectedType>, PortListener
     {
-        private readonly Dictionary<IPEndPoint, IClientSession> sessions = new Dictionary<IPEndPoint, IClientSession>();
         private readonly List<CbGeneric<IPeerConnection>> closedHandlers = new List<CbGeneric<IPeerConnection>>();
-        private TcpListener tcpListener;
         private ClientContext codec;
         private ILoggerBinding handler;
         private IServerHost host;
-        private string bindingHost;
         private string serverID = "";
         private string peerID;
-        private int port;
         private int receiveBufferSize = 1024 * 1024;
         private int sendBufferSize = 1024 * 1024;
-        private int socketSendBuffSize = 8192;
-        private int writeTimeout = -1;
-        private bool active = true;
-        private bool disposed;
-
-        /// <summary>
-        /// The logger.
-        /// </summary>
-        protected IAgileLogger Qvqls38k552 = new EmptyAgileLogger();
 
         /// <summary>
         /// Whether Initialize checks the licence before it listens.
@@ -55,39 +40,30 @@ namespace jUBfQg5CPgKw2mmws1h
         protected bool w7xlsbdK3aa = true;
 
         /// <summary>
-        /// True once the listener was stopped.
-        /// </summary>
-        protected volatile bool q0OlsOx4jwH;
-
-        /// <summary>
         /// Given to every session: called with each message it holds.
         /// </summary>
         protected CbGeneric<IClientSession, IPacketContract> FOYlsGe5p9v;
 
         public event CbGeneric<IPEndPoint, MessageInvalidType> InvalidMessageReceived;
-        public event CbGeneric<IPEndPoint> SomeOneConnected;
-        public event CbGeneric<IPEndPoint, DisconnectedType> SomeOneDisconnected;
         public event CbGeneric<IPEndPoint, string> UserRegistered;
 
-        protected SessionBase()
+        protected SessionBase() : base(DisconnectedType.NetworkInterrupted, DisconnectedType.ServerClosed)
         {
             this.FOYlsGe5p9v = new CbGeneric<IClientSession, IPacketContract>(this.wRRls2LY05c);
         }
 
         #region what the subclasses provide
-        /// <summary>
-        /// Starts the next read of the session's stream.
-        /// </summary>
-        internal abstract void BeginReceive(IClientSession session);
-
-        protected abstract void OnReceiveCompleted(IAsyncResult result);
-
         public virtual ChannelHandle GetDefaultResult() { return this.ConnectionStatus(); }
         public virtual ChannelHandle ConnectionStatus() { return ChannelHandle.Default; }
         public virtual void SetClientContext(ClientContext value) { this.SetSession(value); }
         public virtual void SetSession(ClientContext value) { this.codec = value; }
         public virtual ClientContext GetClientContext() { return this.GetSession(); }
         public virtual ClientContext GetSession() { return this.codec; }
+
+        internal override IClientSession CreateConnection(NetworkStream stream, IPEndPoint endPoint)
+        {
+            return this.CreateReceiveState(stream, endPoint);
+        }
 
         internal virtual IClientSession CreateReceiveState(NetworkStream stream, IPEndPoint endPoint)
         {
@@ -98,6 +74,15 @@ namespace jUBfQg5CPgKw2mmws1h
         {
             throw new NotSupportedException("This listener has no session type.");
         }
+
+        protected override bool IsClosed(IClientSession session) { return session.IsConnected(); }
+        protected override void MarkClosed(IClientSession session) { session.SetConnected(true); }
+        protected override void SetWriting(IClientSession session, bool writing)
+        {
+            if (writing) { session.Disconnect(); } else { session.Reconnect(); }
+        }
+        protected override NetworkStream StreamOf(IClientSession session) { return session.GetStream(); }
+        protected override IPEndPoint EndPointOf(IClientSession session) { return session.GetEndPoint(); }
         #endregion
 
         #region settings
@@ -115,13 +100,11 @@ namespace jUBfQg5CPgKw2mmws1h
         public ILoggerBinding GetState() { return this.handler; }
         public void SetState(ILoggerBinding value) { this.handler = value; }
         public int SocketSendBuffSize { get { return this.socketSendBuffSize; } set { this.socketSendBuffSize = value; } }
-        public int Port { get { return this.port; } }
         public void SetPort(int value) { this.port = value; }
         public string ServerID { get { return this.serverID; } }
         public void SetServerID(string value) { this.serverID = value; }
         public int MaxChannelCacheSize { get; set; }
         public bool IdleFlag { get; set; }
-        public bool AsynConnectionEvent { get; set; }
         public void SetHost(IServerHost value) { this.host = value; }
         public void SetServerHost(IServerHost value) { this.host = value; }
         public void SetActive(bool value) { this.active = value; }
@@ -153,122 +136,14 @@ namespace jUBfQg5CPgKw2mmws1h
             return false;
         }
 
-        public int ConnectionCount
-        {
-            get
-            {
-                lock (this.sessions)
-                {
-                    return this.sessions.Count;
-                }
-            }
-        }
-
         public bool IsStopped()
         {
-            return this.q0OlsOx4jwH || this.tcpListener == null;
+            return this.Stopped;
         }
 
         public PortListenerState GetPortListenerState()
         {
             return new PortListenerState(this.port, !this.IsStopped(), this.ConnectionCount, this.MaxChannelCacheSize);
-        }
-        #endregion
-
-        #region listening
-        /// <summary>
-        /// Starts listening on the port (on the bound address, or on all addresses).
-        /// </summary>
-        public virtual void Initialize()
-        {
-            IPAddress address = string.IsNullOrEmpty(this.bindingHost) ? IPAddress.Any : IPAddress.Parse(this.bindingHost);
-            this.tcpListener = new TcpListener(address, this.port);
-            this.tcpListener.Start();
-            if (this.port == 0)
-            {
-                this.port = ((IPEndPoint)this.tcpListener.LocalEndpoint).Port;
-            }
-            this.q0OlsOx4jwH = false;
-            this.tcpListener.BeginAcceptTcpClient(new AsyncCallback(this.OnAccepted), this.tcpListener);
-        }
-
-        private void OnAccepted(IAsyncResult result)
-        {
-            TcpListener listener = (TcpListener)result.AsyncState;
-            TcpClient client;
-            try
-            {
-                client = listener.EndAcceptTcpClient(result);
-            }
-            catch (Exception)
-            {
-                return;
-            }
-            if (!this.q0OlsOx4jwH)
-            {
-                try
-                {
-                    listener.BeginAcceptTcpClient(new AsyncCallback(this.OnAccepted), listener);
-                }
-                catch (Exception ex)
-                {
-                    this.Qvqls38k552.Log(ex, "The listener stopped accepting connections.", ErrorLevel.High);
-                }
-            }
-            if (this.q0OlsOx4jwH || !this.active)
-            {
-                client.Close();
-                return;
-            }
-            try
-            {
-                client.SendBufferSize = this.socketSendBuffSize;
-                NetworkStream stream = client.GetStream();
-                stream.WriteTimeout = this.writeTimeout;
-                IPEndPoint endPoint = (IPEndPoint)client.Client.RemoteEndPoint;
-                IClientSession session = this.CreateReceiveState(stream, endPoint);
-                lock (this.sessions)
-                {
-                    this.sessions[endPoint] = session;
-                }
-                this.RaiseConnected(endPoint);
-                this.BeginReceive(session);
-            }
-            catch (Exception ex)
-            {
-                this.Qvqls38k552.Log(ex, "Accepting a connection failed.", ErrorLevel.Standard);
-                client.Close();
-            }
-        }
-
-        private void RaiseConnected(IPEndPoint endPoint)
-        {
-            CbGeneric<IPEndPoint> h = this.SomeOneConnected;
-            if (h == null)
-            {
-                return;
-            }
-            if (this.AsynConnectionEvent)
-            {
-                ThreadPool.QueueUserWorkItem(delegate { h(endPoint); });
-            }
-            else
-            {
-                h(endPoint);
-            }
-        }
-
-        private IClientSession Find(IPEndPoint endPoint)
-        {
-            if (endPoint == null)
-            {
-                return null;
-            }
-            lock (this.sessions)
-            {
-                IClientSession session;
-                return this.sessions.TryGetValue(endPoint, out session) ? session : null;
-            }
         }
         #endregion
 
@@ -294,7 +169,7 @@ namespace jUBfQg5CPgKw2mmws1h
                 IPacketContract answer = target.Relay(message);
                 if (answer != null)
                 {
-                    this.Write(session, answer, ActionTypeOnChannelIsBusy.Continue);
+                    this.Write(session, answer.ToStream(), false);
                 }
             }
             catch (Exception ex)
@@ -315,56 +190,10 @@ namespace jUBfQg5CPgKw2mmws1h
             }
         }
 
-        private bool Write(IClientSession session, IPacketContract message, ActionTypeOnChannelIsBusy action)
-        {
-            byte[] data = message.ToStream();
-            if (action == ActionTypeOnChannelIsBusy.Discard)
-            {
-                if (!Monitor.TryEnter(session))
-                {
-                    return false;
-                }
-            }
-            else
-            {
-                Monitor.Enter(session);
-            }
-            try
-            {
-                if (session.IsConnected())
-                {
-                    return false;
-                }
-                session.Disconnect();
-                try
-                {
-                    session.GetStream().Write(data, 0, data.Length);
-                }
-                finally
-                {
-                    session.Reconnect();
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                if (ex is IOException || ex is ObjectDisposedException)
-                {
-                    this.QqPls7gOxfK(session, DisconnectedType.NetworkInterrupted);
-                    return false;
-                }
-                throw;
-            }
-            finally
-            {
-                Monitor.Exit(session);
-            }
-        }
-
         public bool SendToEndPoint(IPEndPoint endPoint, IPacketContract message, ActionTypeOnChannelIsBusy action)
         {
             IClientSession session = this.Find(endPoint);
-            return session != null && this.Write(session, message, action);
+            return session != null && this.Write(session, message.ToStream(), action == ActionTypeOnChannelIsBusy.Discard);
         }
 
         public bool SendToEndPointAsync(IPEndPoint endPoint, IPacketContract message, ActionTypeOnChannelIsBusy action)
@@ -378,7 +207,7 @@ namespace jUBfQg5CPgKw2mmws1h
             {
                 try
                 {
-                    this.Write(session, message, action);
+                    this.Write(session, message.ToStream(), action == ActionTypeOnChannelIsBusy.Discard);
                 }
                 catch (Exception ex)
                 {
@@ -409,35 +238,7 @@ namespace jUBfQg5CPgKw2mmws1h
         /// </summary>
         internal void QqPls7gOxfK(IClientSession session, DisconnectedType disconnectedType)
         {
-            lock (session)
-            {
-                if (session.IsConnected())
-                {
-                    return;
-                }
-                session.SetConnected(true);
-            }
-            try
-            {
-                session.GetStream().Close();
-            }
-            catch
-            {
-            }
-            IPEndPoint endPoint = session.GetEndPoint();
-            lock (this.sessions)
-            {
-                IClientSession current;
-                if (this.sessions.TryGetValue(endPoint, out current) && current == session)
-                {
-                    this.sessions.Remove(endPoint);
-                }
-            }
-            CbGeneric<IPEndPoint, DisconnectedType> h = this.SomeOneDisconnected;
-            if (h != null)
-            {
-                h(endPoint, disconnectedType);
-            }
+            this.CloseConnection(session, disconnectedType);
         }
 
         public void NotifyDisconnected(IPEndPoint endPoint, DisconnectedType cause)
@@ -459,15 +260,6 @@ namespace jUBfQg5CPgKw2mmws1h
             }
         }
 
-        public void Shutdown()
-        {
-            this.q0OlsOx4jwH = true;
-            if (this.tcpListener != null)
-            {
-                this.tcpListener.Stop();
-            }
-        }
-
         public void CloseConnection(IPEndPoint endPoint, string reason)
         {
             IClientSession session = this.Find(endPoint);
@@ -482,27 +274,8 @@ namespace jUBfQg5CPgKw2mmws1h
             this.QqPls7gOxfK(session, DisconnectedType.BeingKickedOut);
         }
 
-        public void Dispose()
+        protected override void OnDisposed()
         {
-            if (this.disposed)
-            {
-                return;
-            }
-            this.disposed = true;
-            this.q0OlsOx4jwH = true;
-            if (this.tcpListener != null)
-            {
-                this.tcpListener.Stop();
-            }
-            List<IClientSession> all;
-            lock (this.sessions)
-            {
-                all = new List<IClientSession>(this.sessions.Values);
-            }
-            foreach (IClientSession session in all)
-            {
-                this.QqPls7gOxfK(session, DisconnectedType.ServerClosed);
-            }
             CbGeneric<IPeerConnection>[] list;
             lock (this.closedHandlers)
             {

@@ -20,6 +20,23 @@ namespace CCWin.SkinControl
         public ChatListSubItem SelectSubItem { get; private set; }
     }
 
+    /// <summary>A list that hands each item added to its owner and tells the owner of every change.</summary>
+    public abstract class OwnedCollection<T> : Collection<T>
+    {
+        protected abstract void Adopt(T item);
+        protected abstract void Changed();
+
+        public void AddRange(T[] items)
+        {
+            foreach (T i in items) Add(i);
+        }
+
+        protected override void InsertItem(int index, T item) { Adopt(item); base.InsertItem(index, item); Changed(); }
+        protected override void SetItem(int index, T item) { Adopt(item); base.SetItem(index, item); Changed(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Changed(); }
+        protected override void ClearItems() { base.ClearItems(); Changed(); }
+    }
+
     /// <summary>One contact of a group.</summary>
     public class ChatListSubItem
     {
@@ -61,16 +78,14 @@ namespace CCWin.SkinControl
     /// <summary>A group of contacts, shown as a header row that opens and closes.</summary>
     public class ChatListItem
     {
-        public class ChatListSubItemCollection : Collection<ChatListSubItem>
+        public class ChatListSubItemCollection : OwnedCollection<ChatListSubItem>
         {
             private readonly ChatListItem owner;
 
             public ChatListSubItemCollection(ChatListItem owner) { this.owner = owner; }
 
-            public void AddRange(ChatListSubItem[] subItems)
-            {
-                foreach (ChatListSubItem s in subItems) Add(s);
-            }
+            protected override void Adopt(ChatListSubItem item) { item.OwnerListItem = owner; }
+            protected override void Changed() { owner.Changed(); }
 
             /// <summary>Adds the sub-item after the last one whose status is the same or more present.</summary>
             public void AddAccordingToStatus(ChatListSubItem subItem)
@@ -78,32 +93,6 @@ namespace CCWin.SkinControl
                 int i = 0;
                 while (i < Count && this[i].Status <= subItem.Status) i++;
                 Insert(i, subItem);
-            }
-
-            protected override void InsertItem(int index, ChatListSubItem item)
-            {
-                item.OwnerListItem = owner;
-                base.InsertItem(index, item);
-                owner.Changed();
-            }
-
-            protected override void SetItem(int index, ChatListSubItem item)
-            {
-                item.OwnerListItem = owner;
-                base.SetItem(index, item);
-                owner.Changed();
-            }
-
-            protected override void RemoveItem(int index)
-            {
-                base.RemoveItem(index);
-                owner.Changed();
-            }
-
-            protected override void ClearItems()
-            {
-                base.ClearItems();
-                owner.Changed();
             }
         }
 
@@ -130,42 +119,14 @@ namespace CCWin.SkinControl
     {
         public delegate void ChatListEventHandler(object sender, ChatListEventArgs e);
 
-        public class ChatListItemCollection : Collection<ChatListItem>
+        public class ChatListItemCollection : OwnedCollection<ChatListItem>
         {
             private readonly ChatListBox owner;
 
             public ChatListItemCollection(ChatListBox owner) { this.owner = owner; }
 
-            public void AddRange(ChatListItem[] items)
-            {
-                foreach (ChatListItem i in items) Add(i);
-            }
-
-            protected override void InsertItem(int index, ChatListItem item)
-            {
-                item.OwnerChatListBox = owner;
-                base.InsertItem(index, item);
-                owner.Invalidate();
-            }
-
-            protected override void SetItem(int index, ChatListItem item)
-            {
-                item.OwnerChatListBox = owner;
-                base.SetItem(index, item);
-                owner.Invalidate();
-            }
-
-            protected override void RemoveItem(int index)
-            {
-                base.RemoveItem(index);
-                owner.Invalidate();
-            }
-
-            protected override void ClearItems()
-            {
-                base.ClearItems();
-                owner.Invalidate();
-            }
+            protected override void Adopt(ChatListItem item) { item.OwnerChatListBox = owner; }
+            protected override void Changed() { owner.Invalidate(); }
         }
 
         private const int HeaderHeight = 25;

@@ -263,16 +263,9 @@ namespace Gecko.Events
         public Uri Uri { get; private set; }
     }
 
-    public class GeckoRequestProgressEventArgs : EventArgs
+    public class GeckoRequestProgressEventArgs : GeckoProgressEventArgs
     {
-        public GeckoRequestProgressEventArgs(long current, long max)
-        {
-            CurrentProgress = current;
-            MaximumProgress = max;
-        }
-
-        public long CurrentProgress { get; private set; }
-        public long MaximumProgress { get; private set; }
+        public GeckoRequestProgressEventArgs(long current, long max) : base(current, max) { }
     }
 
     // Raised when a page opens a new window; no page runs here, so never.

@@ -251,14 +251,31 @@ namespace App.ChatClient
         
         private void OnHistoryClick(object sender, System.EventArgs e)
         {
+            ShowListWindow(vaultKey, new UserWhiteListView.UserWhiteListControl());
         }
         
         private void OnNoticeClick(object sender, System.EventArgs e)
         {
+            ShowListWindow(fontSettings, new BlackListUi.BlackListControl());
         }
         
         private void OnFriendClick(object sender, System.EventArgs e)
         {
+            ShowListWindow(colorScheme, new HelperLibrary.UserAlarmListControl());
+        }
+        
+        /// <summary>
+        /// The white, black and flagged-buyer lists are plain UserControls, not content panels; each
+        /// opens in a window of its own, titled with its menu item's text.
+        /// </summary>
+        private void ShowListWindow(ToolStripItem item, Control list)
+        {
+            Forms2.SkinFormBase window = new Forms2.SkinFormBase();
+            window.Text = item.Text;
+            window.ClientSize = list.Size;
+            list.Dock = DockStyle.Fill;
+            window.Controls.Add(list);
+            ShowControl2(window);
         }
         
         private void OpenAdminDialog(object sender, System.EventArgs e)
