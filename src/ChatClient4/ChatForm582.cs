@@ -967,7 +967,8 @@ namespace ChatClient4
 		private Control contentControl;
 		private System.Windows.Forms.Timer messageList;
 		private Form inputBox;
-		private Control KPalloN7L5;
+		// Lost with its designer lines; a blank stands in, by which LayoutControls parks the empty tab control.
+		private Control KPalloN7L5 = new Control();
 		private VeldeLia.Task currentTask;
 
 		// The buyer label under its older name: OnCopyBuyerClick, the click handler of buyerLabel,

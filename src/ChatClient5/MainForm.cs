@@ -20,6 +20,15 @@ namespace ChatClient5
         private List<Form> listHadOpenForm = null;
         private ChatForm currentChatForm;
 
+        public MainForm()
+        {
+            this.listHadOpenForm = new List<Form>();
+            this.InitializeComponent();
+            // A click on an entry shows its conversation; a press elsewhere in the list drags the frame.
+            this.skinChatListBox1.MouseDown += new MouseEventHandler(this.vichatForm_MouseDown);
+            this.skinChatListBox1.MouseUp += new MouseEventHandler(this.vichatForm_MouseUp);
+        }
+
         private ChatForm CurrentChatForm
         {
             get
@@ -164,8 +173,9 @@ namespace ChatClient5
             chatForm.MouseDown += new MouseEventHandler(this.chatForm_MouseDown);
             chatForm.SizeChanged += new EventHandler(this.chatForm_SizeChanged);
             chatForm.LocationChanged += new EventHandler(this.chatForm_LocationChanged);
-            this.CurrentChatForm = chatForm;
+            // Listed before it is shown: under Mono, Show raises Shown at once, which comes back here.
             this.listHadOpenForm.Add(chatForm);
+            this.CurrentChatForm = chatForm;
             this.skinChatListBox1.Items[0].SubItems.Add(item);
         }
 

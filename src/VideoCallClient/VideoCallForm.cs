@@ -476,6 +476,8 @@ namespace VideoCallClient
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.GetString(8952))));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+            // The six pictures are lost: blank placeholders stand for them.
+            while (this.imageList1.Images.Count < 6) this.imageList1.Images.Add(new Bitmap(16, 16));
             this.imageList1.Images.SetKeyName(0, StringTable.GetString(9000));
             this.imageList1.Images.SetKeyName(1, StringTable.GetString(9046));
             this.imageList1.Images.SetKeyName(2, StringTable.GetString(9094));

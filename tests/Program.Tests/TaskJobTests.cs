@@ -1076,38 +1076,103 @@ namespace Program.Tests
         }
 
         // 34: the task hall asks a page of released tasks (566) filtered by the levels ticked (one
-        // bit each, none ticked meaning every level), device, pay method and platform. The panel's
-        // designer is lost, so the test gives it the controls its code reads.
+        // bit each, none ticked meaning every level), device, pay method and platform.
         [Fact]
         public void TaskHallAsksTheTickedLevels()
         {
             using (var hall = new App.TaskRows.CallForwarders())
             {
-                var levels = new ZenroNex.Controls.Combox.CheckBoxComboBox();
-                levels.Items.AddRange(new object[] { "a", "b", "c" });
-                var device = new ComboBox();
-                device.Items.AddRange(new object[] { "pc", "phone" });
-                var pay = new ComboBox();
-                pay.Items.AddRange(new object[] { "p0", "p1", "p2" });
-                device.SelectedIndex = 1;
-                pay.SelectedIndex = 2;
-                SetField(hall, "comboItemsSource", levels);
-                SetField(hall, "amountBox", device);
-                SetField(hall, "channelBox", pay);
                 hall.SetPlatform(TaskPlatform.JingDong);
-
                 Click(hall, "ResetToFirstPage");
                 Assert.Equal((AccountLevel)65535, this.engine.Last<ReleasedTaskPage>(566).AccountLevel);
+                var levels = Field<ZenroNex.Controls.Combox.CheckBoxComboBox>(hall, "comboItemsSource");
                 levels.CheckBoxItems[0].Checked = true;
                 levels.CheckBoxItems[2].Checked = true;
+                Field<ComboBox>(hall, "amountBox").SelectedIndex = 1;
+                Field<ComboBox>(hall, "channelBox").SelectedIndex = 1;
                 Click(hall, "OnNextPage");
                 ReleasedTaskPage asked = this.engine.Last<ReleasedTaskPage>(566);
-                Assert.Equal((AccountLevel)5, asked.AccountLevel);
-                Assert.Equal((TaskEquipment)1, asked.TaskEquipment);
-                Assert.Equal((TaskPayMethods)2, asked.TaskPayMethods);
+                Assert.Equal(AccountLevel.None | AccountLevel.Two, asked.AccountLevel);
+                Assert.Equal(TaskEquipment.Phone, asked.TaskEquipment);
+                Assert.Equal(TaskPayMethods.Advance, asked.TaskPayMethods);
                 Assert.Equal(TaskPlatform.JingDong, asked.TaskPlatform);
                 Assert.Equal(2, asked.PageIndex);
                 Assert.Equal("u1", asked.UserID);
+            }
+        }
+
+        // 34: the task hall as the main window's tab panel holds it: each platform's panel asks the
+        // first page (566) of its platform when first shown; that platform's reply fills only its
+        // grid, with the open tasks priced by their group; the paging buttons step from the page shown.
+        [Fact]
+        public void TaskHallShowsItsPlatformsPageAndPages()
+        {
+            PriceGroup();
+            using (var host = new Form())
+            {
+                var tabs = new TabPagesLayout.TabbedWorkspacePanel { Dock = DockStyle.Fill };
+                host.Controls.Add(tabs);
+                host.Show();
+                ReleasedTaskPage asked = this.engine.Last<ReleasedTaskPage>(566);
+                Assert.Equal(TaskPlatform.Taobao, asked.TaskPlatform);
+                Assert.Equal(1, asked.PageIndex);
+                Assert.Equal("u1", asked.UserID);
+                Field<TabControl>(tabs, "tabControl").SelectedTab = Field<TabPage>(tabs, "jingDongTabPage");
+                Application.DoEvents();
+                Assert.Equal(TaskPlatform.JingDong, this.engine.Last<ReleasedTaskPage>(566).TaskPlatform);
+
+                var open = new ReleaseTask { TaskID = 5, CreatorID = "s1", BuyersCount = 2, TakeOver = 1, Money = 0, PeiceGroupID = 7, AccountLevel = AccountLevel.None, TaskPlatform = TaskPlatform.JingDong };
+                var full = new ReleaseTask { TaskID = 6, CreatorID = "s1", BuyersCount = 2, TakeOver = 2, TaskPlatform = TaskPlatform.JingDong };
+                Push(566, new ReleasedTaskPage { TaskPlatform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 2, TotalCount = 3, ReleaseTasks = new List<ReleaseTask> { open, full } });
+                var panel = Field<App.TaskRows.CallForwarders>(tabs, "jingDongPanel");
+                DataGridView grid = Field<DataGridView>(panel, "rowSource");
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal(5L, ((ReleaseTask)grid.Rows[0].Tag).TaskID);
+                Assert.Equal("1", grid.Rows[0].Cells[4].Value);
+                Assert.Equal("S132138", grid.Rows[0].Cells[9].Value);
+                Assert.Equal(0, Field<DataGridView>(Field<object>(tabs, "taobaoPanel"), "rowSource").Rows.Count);
+
+                Button previous = Field<Button>(panel, "pageNavControl"), next = Field<Button>(panel, "nextPageButton");
+                Assert.False(previous.Enabled);
+                next.PerformClick();
+                Assert.Equal(2, this.engine.Last<ReleasedTaskPage>(566).PageIndex);
+                Push(566, new ReleasedTaskPage { TaskPlatform = TaskPlatform.JingDong, PageIndex = 2, PageSize = 2, TotalCount = 3, ReleaseTasks = new List<ReleaseTask> { full } });
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.False(next.Enabled);
+                previous.PerformClick();
+                ReleasedTaskPage back = this.engine.Last<ReleasedTaskPage>(566);
+                Assert.Equal(1, back.PageIndex);
+                Assert.Equal(TaskPlatform.JingDong, back.TaskPlatform);
+            }
+        }
+
+        // 34: what the hall keeps: not the own list (IsMy) nor another platform's page; a pushed
+        // task (14) of its platform and a red packet (38) come on top; a change (36) that fills a
+        // task and a red packet fully taken take their rows away.
+        [Fact]
+        public void TaskHallKeepsOnlyOpenTasksOfItsPlatform()
+        {
+            PriceGroup();
+            using (var hall = new App.TaskRows.CallForwarders())
+            {
+                hall.SetPlatform(TaskPlatform.Taobao);
+                DataGridView grid = Field<DataGridView>(hall, "rowSource");
+                var tasks = new List<ReleaseTask> { new ReleaseTask { TaskID = 4, BuyersCount = 1, PeiceGroupID = 7 } };
+                Push(566, new ReleasedTaskPage { IsMy = true, PageIndex = 1, PageSize = 5, TotalCount = 1, ReleaseTasks = tasks });
+                Push(566, new ReleasedTaskPage { TaskPlatform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 5, TotalCount = 1, ReleaseTasks = tasks });
+                Assert.Equal(0, grid.Rows.Count);
+
+                PushGroup(14, new ReleaseTask { TaskID = 5, BuyersCount = 2, PeiceGroupID = 7 });
+                PushGroup(14, new ReleaseTask { TaskID = 6, BuyersCount = 2, PeiceGroupID = 7, TaskPlatform = TaskPlatform.JingDong });
+                PushGroup(38, new HongBaoTask { AutoID = 12, TotalCount = 3, TakeOver = 1 });
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal(12L, ((HongBaoTask)grid.Rows[0].Tag).AutoID);
+                Assert.Equal(5L, ((ReleaseTask)grid.Rows[1].Tag).TaskID);
+
+                PushGroup(36, new ReleaseTaskChanged { TaskID = 5, TakeOver = 2, BuyerCount = 2 });
+                Assert.Equal(1, grid.Rows.Count);
+                PushGroup(38, new HongBaoTask { AutoID = 12, TotalCount = 3, TakeOver = 3 });
+                Assert.Equal(0, grid.Rows.Count);
             }
         }
 
@@ -1133,6 +1198,113 @@ namespace Program.Tests
                 Push(569, new GrabTaskPacket { BuyerID = "u1", SelerID = "s1", TaskID = 3, State = GrabTaskState.Reject });
                 Assert.True(mine.IsDisposed || !mine.Visible);
                 Assert.Equal(new[] { "S48484" }, modal.Messages);
+            }
+        }
+
+        /// <summary>The task hall with one row on its grid, built by its own row builder.</summary>
+        private static App.TaskRows.CallForwarders HallWithRow(object task)
+        {
+            var hall = new App.TaskRows.CallForwarders();
+            string builder = task is HongBaoTask ? "BuildHongBaoRow" : "BuildReleaseRow";
+            Field<DataGridView>(hall, "rowSource").Rows.Add((DataGridViewRow)hall.GetType().GetMethod(builder, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hall, new[] { task }));
+            return hall;
+        }
+
+        /// <summary>Types the user's password "pw" into the panel's password dialog.</summary>
+        private static DialogResult EnterPassword(Form dialog)
+        {
+            Field<CCWin.SkinControl.SkinTextBox>(dialog, "PasswordInput").SkinTxt.Text = "pw";
+            Click(dialog, "Btn_Ok_Click");
+            return DialogResult.OK;
+        }
+
+        // 34 and 36: the grab cell (column 9) of a released-task row asks the password, then offers
+        // only the local Taobao accounts that meet the task's lowest level (Three: score 41), its day
+        // limit and its seller rule; the request (569) carries the task, its seller and the chosen
+        // account, and the buyer's grab window opens with it. The task's own seller and a buyer from
+        // outside the task's area are refused before any request.
+        [Fact]
+        public void ReleasedTaskIsGrabbedWithAChosenLocalAccount()
+        {
+            FieldInfo cache = typeof(ClientCore.ClientState).GetField("localAccounts", BindingFlags.Static | BindingFlags.NonPublic);
+            cache.SetValue(null, new List<LocalTBAccount>
+            {
+                new LocalTBAccount { Account = "low", Rate = 40 },
+                new LocalTBAccount { Account = "good", Rate = 50, DayTasks = 2, WeekTasks = 5 },
+                new LocalTBAccount { Account = "busy", Rate = 50, DayTasks = 3 },
+                new LocalTBAccount { Account = "seller", Rate = 50, IsSeler = true },
+            });
+            this.user.PasswordMD5 = "pw";
+            this.user.LoginCountry = "AAA-1";
+            this.user.CurrentBelongRoom = new UserBelongRoom { RoomID = "r1", UserID = "u1", MemberVip = MemberVIP.Member };
+            this.handler.AccountInfo = new AccountInfo { UserID = "u1", RecvTasks = 4 };
+            var task = new ReleaseTask { TaskID = 9, CreatorID = "s1", BuyersCount = 2, Scroe = 20, MaxTasksOfDay = 2, AccountLevel = AccountLevel.Three | AccountLevel.Four, TaskPlatform = TaskPlatform.Taobao };
+            task.GroupPrice = new ShareGroupPrices { StrPrices = "1,2,3,4,5,6,7,8,9,10,11" };
+            try
+            {
+                using (var hall = HallWithRow(task))
+                using (var modal = new ModalWatcher())
+                {
+                    var offered = new List<string>();
+                    modal.Answer = dialog =>
+                    {
+                        if (dialog is PasswordDialogs2.PasswordDialog) return EnterPassword(dialog);
+                        var labels = new List<Control>();
+                        foreach (Control c in dialog.Controls)
+                        {
+                            if (c.Tag is LocalTBAccount) labels.Add(c);
+                        }
+                        offered.AddRange(labels.ConvertAll(c => c.Text));
+                        Call(dialog, "SkinLblClick", labels[0], EventArgs.Empty);
+                        return DialogResult.None;
+                    };
+                    ClickCell(hall, "HandleCellClick", 0, 9);
+                    Assert.Equal(new[] { "good" }, offered);
+                    GrabTaskPacket sent = this.engine.Last<GrabTaskPacket>(569);
+                    Assert.Equal(GrabTaskState.Request, sent.State);
+                    Assert.Equal(9L, sent.TaskID);
+                    Assert.Equal("s1", sent.SelerID);
+                    Assert.Equal("u1", sent.BuyerID);
+                    Assert.Equal(TaskPlatform.Taobao, sent.TaskPlatform);
+                    Assert.Equal("good", sent.TBAccount.Account);
+                    Assert.Equal(TBAccountLevel.Three, sent.TBAccount.AccountLevel);
+                    Assert.Equal(2, sent.TBAccount.DayTasks);
+                    Assert.Equal(9L, OpenForm<TaskGrab.Ui.GrabTaskForm>().GetCurrentTaskPacket().TaskID);
+
+                    task.CreatorID = "u1";
+                    ClickCell(hall, "HandleCellClick", 0, 9);
+                    task.CreatorID = "s1";
+                    task.LimitAddress = "BBB";
+                    ClickCell(hall, "HandleCellClick", 0, 9);
+                    Assert.Equal(new[] { "S132650", "S132672" }, modal.Messages);
+                    Assert.Equal(1, CountSent(569));
+                }
+            }
+            finally
+            {
+                cache.SetValue(null, null);
+            }
+        }
+
+        // 34: a red packet's grab cell takes it with query 286 carrying its id, and the reply's text
+        // is shown; without the account's data the take is refused before any query.
+        [Fact]
+        public void RedPacketIsTakenByItsId()
+        {
+            this.user.PasswordMD5 = "pw";
+            this.user.CurrentBelongRoom = new UserBelongRoom { RoomID = "r1", UserID = "u1", MemberVip = MemberVIP.Member };
+            using (var hall = HallWithRow(new HongBaoTask { AutoID = 12, TotalCount = 3, TakeOver = 1 }))
+            using (var modal = new ModalWatcher())
+            {
+                modal.Answer = EnterPassword;
+                ClickCell(hall, "HandleCellClick", 0, 9);
+                Assert.False(this.engine.Asked.ContainsKey(286));
+
+                this.handler.AccountInfo = new AccountInfo { UserID = "u1" };
+                this.engine.Replies[286] = System.Text.Encoding.UTF8.GetBytes("no 5");
+                ClickCell(hall, "HandleCellClick", 0, 9);
+                Assert.Equal(12L, BitConverter.ToInt64(this.engine.Asked[286], 0));
+                Assert.Equal(new[] { "S133016", "no 5" }, modal.Messages);
             }
         }
     }

@@ -234,12 +234,12 @@ namespace App.TaskRows
         }
 
 
-        // The designer part of this panel is lost; these are the controls and state its code names.
-        private object rowSource;
-        private object comboItemsSource;
-        private object amountBox;
-        private object channelBox;
-        private object pageNavControl;
+        // The controls its code names (made in CallForwarders.3.cs) and its state.
+        private DataGridView rowSource;
+        private ZenroNex.Controls.Combox.CheckBoxComboBox comboItemsSource;
+        private ComboBox amountBox;
+        private ComboBox channelBox;
+        private Button pageNavControl;
         private bool isBusy;
         private int currentPage;
         private TaskPlatform platform;
@@ -254,18 +254,77 @@ namespace App.TaskRows
             return this.platform;
         }
 
+        /// <summary>
+        /// Grabs a released task as the "other" task hall grabs its own (ReleaseTaskPanel): the
+        /// panel's password and the checks, then a local Taobao account that meets the task's
+        /// lowest level, score, task limits and seller rule; the request goes out on 569 and the
+        /// grab window is given the same packet.
+        /// </summary>
         private void GrabTask(ReleaseTask task)
         {
-            // Lost: the grab window for a release task (TaskGrab.Ui.GrabTaskForm and the account
-            // choice that fills the request) is not in the sources.
-            throw new NotImplementedException();
+            if (IsTextEmpty(GetUserPasswordHash(User)))
+            {
+                ShowMessage(Resources3.StringTable.GetString(132906));
+                return;
+            }
+            if (!isBusy)
+            {
+                PasswordDialogs2.PasswordDialog f = new PasswordDialogs2.PasswordDialog();
+                isBusy = ShowFormDialog(f) == DialogResult.OK && !IsTextEmpty(ReadProviderValue(f)) && AreStringsEqual(GetUserPasswordHash(User), ReadProviderValue(f));
+            }
+            string message = null;
+            string country = User.LoginCountry;
+            if (!isBusy) message = Resources3.StringTable.GetString(132950);
+            else if (task.TaskState != ReleaseTaskState.Normal || task.TakeOver == task.BuyersCount) message = Resources3.StringTable.GetString(132404);
+            else if (GetAccountInfo(Account) == null) message = Resources3.StringTable.GetString(133016);
+            else if (GetCurrentBelongRoom(User) == null) message = Resources3.StringTable.GetString(132474);
+            else if (task.CreatorID == User.UserID) message = Resources3.StringTable.GetString(132650);
+            else if (!string.IsNullOrEmpty(task.LimitAddress) && !string.IsNullOrEmpty(country) && country.Length > 3 && !task.LimitAddress.Contains(country.Substring(0, 3))) message = Resources3.StringTable.GetString(132672);
+            if (message != null)
+            {
+                ShowMessage(message);
+                return;
+            }
+
+            AccountLevelViews.AccountListForm form = new AccountLevelViews.AccountListForm();
+            // Every level of the mask is allowed, so the lowest one (its lowest bit) sets the least score.
+            form.Score = Math.Max(task.Scroe, form.GetLevelThreshold(task.AccountLevel & (AccountLevel)(-(int)task.AccountLevel)));
+            form.DayLimit = task.MaxTasksOfDay;
+            form.WeekLimit = task.MaxTasksOfWeek;
+            form.MonthLimit = task.MaxTasksOfMonth;
+            form.IncludeSellers = task.IsAllowSeler;
+            if (ShowFormDialog(form) != DialogResult.OK)
+            {
+                return;
+            }
+            LocalTBAccount chosen = ClientCore.ClientState.GetLocalAccounts().Find(a => a.Account == form.SelectedLabelText);
+            AccountInfo info = (AccountInfo)GetAccountInfo(Account);
+
+            GrabTaskPacket packet = new GrabTaskPacket();
+            packet.BuyerID = User.UserID;
+            packet.SelerID = task.CreatorID;
+            packet.TaskID = task.TaskID;
+            packet.State = GrabTaskState.Request;
+            packet.LoginCountry = country;
+            packet.Manyidu = info.GetManyiDu();
+            packet.RecvTasks = info.RecvTasks;
+            packet.TaskPlatform = task.TaskPlatform;
+            packet.TBAccount = new TBAccount { Account = chosen.Account, Rate = chosen.Rate, AccountLevel = chosen.GetLevel(), DayTasks = chosen.DayTasks, WeekTasks = chosen.WeekTasks, MonthTask = chosen.MonthTask };
+            Account.SendSerialized(typeof(GrabTaskPacket), packet, 569);
+
+            TaskGrab.Ui.GrabTaskForm grabForm = new TaskGrab.Ui.GrabTaskForm();
+            grabForm.SetCurrentTaskPacket(packet);
+            TaskGrabber.FormManager2.GetInstance().TrackForm(grabForm);
         }
 
+        /// <summary>
+        /// Takes a red packet: the handler's query 286 sends the packet's id and answers with the
+        /// text to show (empty without a reply).
+        /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object FindAccountRecord(object handler, long hongBaoId)
         {
-            // Lost: the session call that takes a red-packet task is declared nowhere in src.
-            throw new NotImplementedException();
+            return ((RoomCommandHandler)handler).GetNameById(hongBaoId);
         }
 
         /// <summary>The highest fee among the account levels set in the task's level mask.</summary>

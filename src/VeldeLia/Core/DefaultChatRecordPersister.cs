@@ -83,13 +83,14 @@ namespace VeldeLia.Core
         }
 
         /// <summary>
-        /// Adds a parameter and returns the name to write in the SQL text, as the data source spells it.
+        /// Adds a parameter and returns the name to write in the SQL text, as the data source spells it;
+        /// a name without a parameter mark gets ':' (SQLite would read the bare word as a column).
         /// </summary>
         private string Add(List<IDataParameter> ps, string name, object value)
         {
             IDataParameter p = this.dataSource.CreateParameter(name, value);
             ps.Add(p);
-            return p.ParameterName;
+            return ":@$".IndexOf(p.ParameterName[0]) >= 0 ? p.ParameterName : ":" + p.ParameterName;
         }
     }
 }

@@ -1,0 +1,731 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using ESBasic;
+using ESFramework;
+using ESFramework.Engine.Udp.Reliable;
+using ESPlus.Application.Basic;
+using ESPlus.Application.Basic.Passive;
+using ESPlus.Application.CustomizeInfo.Passive;
+using ESPlus.Application.FileTransfering;
+using ESPlus.Application.FileTransfering.Passive;
+using ESPlus.Application.Group.Passive;
+using ESPlus.Application.P2PSession.Passive;
+using ESPlus.FileTransceiver;
+using ESPlus.Rapid;
+using ESPlus.Serialization;
+using RoomCommands;
+using VeldeLia;
+using Xunit;
+using ZenroNex;
+using ZenroNex.Controls;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// The recorder with the engine parts the chat window uses: users answered by id, file sending,
+    /// P2P and group broadcasts kept, and group pushes raised as the engine raises them.
+    /// </summary>
+    internal class ChatEngine : RecordingEngine, IRapidPassiveEngine, ICustomizeOutter, IFileOutter, IP2PController, IBasicOutter, IGroupOutter
+    {
+        internal readonly Dictionary<string, TBUser> Users = new Dictionary<string, TBUser>();
+        internal readonly Dictionary<string, TBGroup> Groups = new Dictionary<string, TBGroup>();
+        internal readonly List<string[]> FilesSent = new List<string[]>();
+        internal readonly List<string> P2PRequests = new List<string>();
+        internal readonly List<Sent> Broadcasts = new List<Sent>();
+        internal bool IsConnected = true;
+
+        internal ChatEngine(string userID) : base(userID) { }
+
+        internal TBUser AddUser(string id, string name, UserStatus status)
+        {
+            TBUser user = new TBUser(id, "", name, "", 0);
+            user.UserStatus = status;
+            this.Users[id] = user;
+            return user;
+        }
+
+        public new byte[] Query(int informationType, byte[] info)
+        {
+            string id = info == null ? null : Encoding.UTF8.GetString(info);
+            if (informationType == SessionStore.ChatEvent.QueryUser && id != null && this.Users.ContainsKey(id))
+            {
+                return CompactPropertySerializer.Default.Serialize<TBUser>(this.Users[id]);
+            }
+            if (informationType == SessionStore.ChatEvent.QueryGroup && id != null && this.Groups.ContainsKey(id))
+            {
+                return CompactPropertySerializer.Default.Serialize<TBGroup>(this.Groups[id]);
+            }
+            return base.Query(informationType, info);
+        }
+
+        public new bool Connected { get { return this.IsConnected; } }
+        public new IFileOutter FileOutter { get { return this; } }
+        public new IP2PController P2PController { get { return this; } }
+        public new IBasicOutter BasicOutter { get { return this; } }
+        public new IGroupOutter GroupOutter { get { return this; } }
+
+        // file sending
+        public event CbFileRequestReceived FileRequestReceived { add { } remove { } }
+        public event CbGeneric<TransferingProject, bool> FileResponseReceived { add { } remove { } }
+        public IFileTransferingEvents FileTransferingEvents { get { return null; } }
+        public void BeginSendFile(string accepterID, string filePath, string comment, SendingFileParas paras, out string projectID)
+        {
+            projectID = "p" + this.FilesSent.Count;
+            this.FilesSent.Add(new[] { accepterID, filePath, comment });
+        }
+        public void BeginReceiveFile(string projectID, string savePath) { }
+        public void RejectFile(string projectID, string cause) { }
+        public void CancelSending(string projectID, string cause) { }
+        public void CancelReceiving(string projectID, string cause) { }
+
+        // P2P
+        public event CbGeneric<P2PChannelState> P2PChannelOpened { add { } remove { } }
+        public event CbGeneric<P2PChannelState> P2PChannelClosed { add { } remove { } }
+        public void P2PConnectAsyn(string userID) { this.P2PRequests.Add(userID); }
+        public void CloseP2PChannel(string userID) { }
+        public bool IsP2PChannelExist(string userID) { return false; }
+        public P2PChannelState GetP2PChannelState(string userID) { return null; }
+        public Dictionary<string, P2PChannelState> GetP2PChannelState() { return new Dictionary<string, P2PChannelState>(); }
+        public IUdpSessionStateViewer GetUdpSessionStateViewer() { return null; }
+
+        // basic
+        public event CbGeneric BeingKickedOut { add { } remove { } }
+        public event CbGeneric BeingPushedOut { add { } remove { } }
+        public int Ping() { return 0; }
+        public int PingByServer(string toUser) { return 0; }
+        public int PingByP2PChannel(string userNo) { return 0; }
+        public System.Net.IPEndPoint GetMyIPE() { return null; }
+        public System.Net.IPEndPoint QueryUserIpe(string userNo) { return null; }
+        public List<string> GetAllOnlineUsers() { return new List<string>(); }
+        public bool IsUserOnline(string userNo) { return true; }
+        public Dictionary<string, bool> IsUserOnline(List<string> userList) { return new Dictionary<string, bool>(); }
+        public LogonFullResponse Logon(string systemToken, string password) { throw new NotSupportedException(); }
+        public void SendHeartBeatMessage() { }
+        public void KickOut(string targetUser) { }
+
+        // groups
+        public event CbGeneric<string, string, int, byte[]> BroadcastReceived;
+        public event CbGeneric<string> GroupmateConnected { add { } remove { } }
+        public event CbGeneric<string> GroupmateOffline { add { } remove { } }
+        public void Broadcast(string groupID, int broadcastType, byte[] content, ActionTypeOnChannelIsBusy action)
+        {
+            this.Broadcasts.Add(new Sent { Target = groupID, Type = broadcastType, Body = content });
+        }
+        public void BroadcastBlob(string groupID, int broadcastType, byte[] content, int fragmentSize)
+        {
+            this.Broadcasts.Add(new Sent { Target = groupID, Type = broadcastType, Body = content });
+        }
+
+        /// <summary>A group broadcast reaching this client, as the engine hands it on.</summary>
+        internal void PushBroadcast(string sourceUserID, string groupID, int type, byte[] content)
+        {
+            this.BroadcastReceived(sourceUserID, groupID, type, content);
+        }
+    }
+
+    /// <summary>
+    /// The client behind its logon: the engine above, the room handler pointed at it and the main
+    /// window initialized as the start does. Dispose undoes what the main window hooked into the
+    /// shared handler.
+    /// </summary>
+    internal class ChatSetUp : IDisposable
+    {
+        internal readonly ChatEngine Engine;
+        internal readonly RoomCommandHandler Handler;
+        internal readonly App.ChatClient.MainForm Main;
+        internal readonly TBUser Me;
+        internal readonly TBUser Friend;
+        private readonly string RecordFile;
+
+        static ChatSetUp()
+        {
+            // The program's start loads the pictures from its install folder first.
+            System.IO.Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + Resources3.StringTable.GetString(31508));
+            Chat.Modals(ClientCore.ClientState.LoadResources, f => f.Close());
+            typeof(App.ChatClient.MainForm).Assembly.GetType("ChatClientLauncher.StartupHost").GetMethod("LoadStatusImages", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+        }
+
+        internal ChatSetUp()
+        {
+            string me = "me" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            this.Engine = new ChatEngine(me);
+            this.Me = this.Engine.AddUser(me, "Me", UserStatus.Online);
+            this.Friend = this.Engine.AddUser("f" + me, "Friend", UserStatus.Online);
+            // The user's chat-record file as a start after the first finds it: on a new file the store
+            // first runs its schema script, a hidden string the stand-in table cannot give.
+            this.RecordFile = VeldeLia.SystemSettings.SystemSettingsDir + me + Resources3.StringTable.GetString(31870);
+            File.WriteAllBytes(this.RecordFile, new byte[0]);
+            this.Handler = RoomCommandHandler.GetInstance();
+            this.Handler.SetRapidEngine(this.Engine);
+            // The main window's user-center panels read the current user while it is built.
+            this.Handler.SetSession(new SessionStore.ChatEvent(this.Engine));
+            this.Main = new App.ChatClient.MainForm();
+            this.Main.Initialize(this.Engine, CCWin.SkinControl.ChatListSubItem.UserStatus.Online, null);
+            Assert.True(Chat.Get<bool>(this.Main, "isReady"));
+        }
+
+        internal byte[] Content(string text)
+        {
+            return CompactPropertySerializer.Default.Serialize(new ChatBoxContent(text, new System.Drawing.Font("Arial", 9), System.Drawing.Color.Black));
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Dispose();
+            }
+            Chat.Call(this.Main, "OnClosed", EventArgs.Empty);
+            this.Main.Dispose();
+            typeof(ChatClient4.ChatForm).GetField("activeDialog", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            this.Handler.SetRoomRights(null);
+            this.Handler.SetSession(null);
+            this.Handler.SetRapidEngine(null);
+            File.Delete(this.RecordFile);
+        }
+    }
+
+    internal static class Chat
+    {
+        internal static object Call(object target, string name, params object[] args)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (m.Name == name && m.GetParameters().Length == args.Length)
+                    {
+                        try
+                        {
+                            return m.Invoke(m.IsStatic ? null : target, args);
+                        }
+                        catch (TargetInvocationException ex)
+                        {
+                            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                        }
+                    }
+                }
+            }
+            throw new MissingMethodException(target.GetType().Name, name);
+        }
+
+        internal static T Get<T>(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (f != null)
+                {
+                    return (T)f.GetValue(target);
+                }
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        internal static void Click(object form, string handler)
+        {
+            Call(form, handler, form, EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        internal static string Shown(Form form)
+        {
+            return Get<ChatBox>(form, "chatBox").Text;
+        }
+
+        internal static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().LastOrDefault();
+        }
+
+        /// <summary>Runs the action; every modal window it opens is handed to onModal (closed when null). Returns their type names.</summary>
+        internal static List<string> Modals(Action action, Action<Form> onModal = null)
+        {
+            List<string> seen = new List<string>();
+            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.Modal && before.Add(f))
+                    {
+                        seen.Add(f.GetType().Name);
+                        if (onModal != null) onModal(f); else f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        /// <summary>Answers a file dialog as a user would: types the path and presses its open button.</summary>
+        internal static DialogResult PickFile(Form dialog, string path)
+        {
+            // The file is chosen as the open button does it, without the button's own checks.
+            FileDialog owner = (FileDialog)dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            owner.FileName = path;
+            typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(owner, true);
+            return DialogResult.OK;
+        }
+
+        internal static string[] Tabs(Form form)
+        {
+            return Get<TabControl>(form, "accountState").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
+        }
+
+        internal static void Pump(Func<bool> done)
+        {
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+    }
+
+    [Collection("client")]
+    public class ChatJobTests
+    {
+        // Job 19: a friend's message opens in the chat window the main window gives for the friend,
+        // and a typed reply and a shake go out as customize 0 and 1 to that friend.
+        [Fact]
+        public void PrivateChatShowsIncomingAndSendsReplyAndShake()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                Assert.NotNull(form);
+                Assert.Contains(c.Friend.UserID, c.Engine.P2PRequests);
+
+                c.Main.HandleInformation(c.Friend.UserID, 0, c.Content("hello from friend"));
+                Assert.Contains("hello from friend", Chat.Shown(form));
+
+                Chat.Get<ChatBox>(form, "avatarPictureBox").Text = "my reply";
+                Chat.Click(form, "OnSendClicked");
+                RecordingEngine.Sent sent = c.Engine.SentMessages.Last(s => s.Type == 0);
+                Assert.Equal(c.Friend.UserID, sent.Target);
+                Assert.Equal("my reply", CompactPropertySerializer.Default.Deserialize<ChatBoxContent>(sent.Body, 0).Text);
+                Assert.Contains("my reply", Chat.Shown(form));
+                Assert.Equal("", Chat.Get<ChatBox>(form, "avatarPictureBox").Text);
+
+                Chat.Click(form, "HandleContactStatus");
+                Assert.Contains(c.Engine.SentMessages, s => s.Type == 1 && s.Target == c.Friend.UserID);
+
+                // The friend's shake is shown in the window.
+                int before = Chat.Shown(form).Length;
+                c.Main.HandleInformation(c.Friend.UserID, 1, null);
+                Assert.True(Chat.Shown(form).Length > before);
+            }
+        }
+
+        // Job 19 rules: a message to a friend whose window is closed waits and is shown when the
+        // window opens; nothing goes out while disconnected or when the input is empty; a chat
+        // bound to a task tells the friend the task once.
+        [Fact]
+        public void PrivateChatWaitingMessagesAndSendGuards()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                c.Main.HandleInformation(c.Friend.UserID, 0, c.Content("while closed"));
+                Assert.Null(c.Main.GetExistedChatForm(c.Friend.UserID));
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                Assert.Contains("while closed", Chat.Shown(form));
+
+                ChatBox input = Chat.Get<ChatBox>(form, "avatarPictureBox");
+                c.Engine.IsConnected = false;
+                input.Text = "offline text";
+                Chat.Click(form, "OnSendClicked");
+                Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 0);
+                Assert.Equal("offline text", input.Text);
+
+                c.Engine.IsConnected = true;
+                input.Text = "";
+                Chat.Click(form, "OnSendClicked");
+                Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 0);
+
+                VeldeLia.Task task = new VeldeLia.Task { TaskID = 77, SelerID = c.Me.UserID, BuyerID = c.Friend.UserID };
+                Chat.Call(form, "SetCurrentTask", task);
+                input.Text = "first";
+                Chat.Click(form, "OnSendClicked");
+                input.Text = "second";
+                Chat.Click(form, "OnSendClicked");
+                Assert.Equal(77L, c.Engine.SentMessages.Where(s => s.Type == 0).Select(s => CompactPropertySerializer.Default.Deserialize<ChatBoxContent>(s.Body, 0).TaskID).Last());
+                RecordingEngine.Sent link = Assert.Single(c.Engine.SentMessages, s => s.Type == 27);
+                Assert.Equal(77L, BitConverter.ToInt64(link.Body, 0));
+            }
+        }
+
+        // Job 20: every chat window, once shown, joins the one tabbed window; the newest is the one
+        // shown, a click on an entry shows that one, closing it shows the one left, and closing the
+        // last closes the tabbed window.
+        [Fact]
+        public void ChatWindowsJoinTheTabbedWindow()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                TBUser other = c.Engine.AddUser("o" + c.Me.UserID, "Other", UserStatus.Online);
+                ChatClient4.ChatForm first = c.Main.GetChatForm(c.Friend.UserID);
+                Application.DoEvents();
+                ChatClient4.ChatForm second = c.Main.GetChatForm(other.UserID);
+                Application.DoEvents();
+
+                ChatClient5.MainForm tabs = Chat.Open<ChatClient5.MainForm>();
+                Assert.NotNull(tabs);
+                CCWin.SkinControl.ChatListBox list = Chat.Get<CCWin.SkinControl.ChatListBox>(tabs, "skinChatListBox1");
+                Assert.Equal(2, list.Items[0].SubItems.Count);
+                Assert.Equal(new[] { "Friend", "Other" }, list.Items[0].SubItems.Cast<CCWin.SkinControl.ChatListSubItem>().Select(i => i.DisplayName).ToArray());
+                Assert.False(first.TopLevel);
+                Assert.True(second.Visible);
+                Assert.False(first.Visible);
+
+                // A click on the first entry shows its conversation again.
+                System.Drawing.Point at = list.Items[0].SubItems[0].Bounds.Location + new System.Drawing.Size(5, 5);
+                Cursor.Position = list.PointToScreen(at);
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
+                Chat.Call(list, "OnMouseDown", click);
+                Chat.Call(list, "OnMouseUp", click);
+                Assert.True(first.Visible);
+                Assert.False(second.Visible);
+
+                first.Close();
+                Application.DoEvents();
+                Assert.Equal(1, list.Items[0].SubItems.Count);
+                Assert.True(second.Visible);
+
+                second.Close();
+                Application.DoEvents();
+                Assert.True(tabs.IsDisposed || !tabs.Visible);
+                Assert.Null(typeof(ChatClient4.ChatForm).GetField("activeDialog", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+            }
+        }
+
+        // Job 21: the history button opens the week's records of this chat from the local store,
+        // oldest first, each under its speaker's name.
+        [Fact]
+        public void ChatHistoryShowsTheStoredConversation()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                c.Main.HandleInformation(c.Friend.UserID, 0, c.Content("question"));
+                Chat.Get<ChatBox>(form, "avatarPictureBox").Text = "answer";
+                Chat.Click(form, "OnSendClicked");
+
+                Chat.Click(form, "OnOpenChatRecord");
+                ChatRecords.ChatRecord history = Chat.Open<ChatRecords.ChatRecord>();
+                Assert.NotNull(history);
+                Assert.Equal("Friend", history.Text);
+                string[] lines = Chat.Get<RichTextBox>(history, "recordTextBox").Lines;
+                Assert.StartsWith("Friend", lines[0]);
+                Assert.Equal("question", lines[1]);
+                Assert.StartsWith("Me", lines[2]);
+                Assert.Equal("answer", lines[3]);
+            }
+        }
+
+        // Job 21 rules: pages of 20 newest first, a week back only, and the page buttons follow.
+        [Fact]
+        public void ChatHistoryPagesAWeekBack()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                VeldeLia.Core.DefaultChatRecordPersister store = ClientCore.ClientState.GetConnection();
+                ZenroNex.Records.ChatMessageRecord old = new ZenroNex.Records.ChatMessageRecord(c.Friend.UserID, c.Me.UserID, c.Content("too old"), false);
+                old.OccureTime = DateTime.Now.AddDays(-8);
+                store.InsertChatMessageRecord(old);
+                for (int i = 0; i < 25; i++)
+                {
+                    ZenroNex.Records.ChatMessageRecord r = new ZenroNex.Records.ChatMessageRecord(c.Friend.UserID, c.Me.UserID, c.Content("m" + i), false);
+                    r.OccureTime = DateTime.Now.AddMinutes(i - 30);
+                    store.InsertChatMessageRecord(r);
+                }
+                ChatRecords.ChatRecord history = new ChatRecords.ChatRecord(null, store, c.Me.GetIDName(), c.Friend.GetIDName());
+                history.Show();
+                RichTextBox box = Chat.Get<RichTextBox>(history, "recordTextBox");
+                Button prev = Chat.Get<Button>(history, "prevPageButton"), next = Chat.Get<Button>(history, "nextPageButton");
+                string[] texts = box.Lines.Where((l, i) => i % 2 == 1 && l.Length > 0).ToArray();
+                Assert.Equal(Enumerable.Range(5, 20).Select(i => "m" + i), texts);
+                Assert.True(prev.Enabled);
+                Assert.False(next.Enabled);
+
+                prev.PerformClick();
+                texts = box.Lines.Where((l, i) => i % 2 == 1 && l.Length > 0).ToArray();
+                Assert.Equal(Enumerable.Range(0, 5).Select(i => "m" + i), texts);
+                Assert.False(prev.Enabled);
+                Assert.True(next.Enabled);
+                history.Close();
+            }
+        }
+
+        // Job 22: a phrase added in the quick-reply editor is kept in the user's file, offered in
+        // the chat window's menu, and sent to the friend when picked.
+        [Fact]
+        public void QuickReplyPhraseIsStoredOfferedAndSent()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                typeof(Storage.MessageStore).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                QuickMessages.QuickMessageForm editor = new QuickMessages.QuickMessageForm();
+                editor.Show();
+                Chat.Get<CCWin.SkinControl.SkinTextBox>(editor, "extendWebBrowser").SkinTxt.Text = "on my way";
+                Chat.Click(editor, "SubmitBtn_Click");
+                editor.Close();
+
+                string path = Storage.MessageStore.Instance().GetFilePath();
+                Assert.EndsWith(c.Me.UserID + ".dat3", path);
+                Storage.MessageStore reread = new Storage.MessageStore();
+                reread.LoadFromFile(path);
+                Assert.Equal("on my way", reread.GetItems().Last().Msg);
+                File.Delete(path);
+
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                ContextMenuStrip menu = Chat.Get<ContextMenuStrip>(form, "menuHost");
+                Chat.Call(form, "BuildContextMenu", menu, new System.ComponentModel.CancelEventArgs());
+                ToolStripItem phrase = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "on my way");
+                phrase.PerformClick();
+                Assert.Equal("on my way", c.Engine.Last<ChatBoxContent>(0).Text);
+                typeof(Storage.MessageStore).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            }
+        }
+
+        // Job 23: a file picked in the chat window goes to the server as an offline file whose
+        // comment names the friend, and the window opens its transfer tab; a cancelled pick sends nothing.
+        [Fact]
+        public void SendFileGoesOutAsAnOfflineFileForTheFriend()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                string path = Path.GetTempFileName();
+                try
+                {
+                    modals.Answer = dialog => Chat.PickFile(dialog, path);
+                    Chat.Click(form, "OnSendFileClick");
+                    Assert.Equal(new[] { null, path, VeldeLia.Core.Comment4OfflineFile.BuildComment(c.Friend.UserID) }, Assert.Single(c.Engine.FilesSent));
+                    Assert.Equal(new[] { "transferTab" }, Chat.Tabs(form));
+
+                    modals.Answer = null;
+                    Chat.Click(form, "OnSendFileClick");
+                    Assert.Single(c.Engine.FilesSent);
+                }
+                finally
+                {
+                    File.Delete(path);
+                }
+            }
+        }
+
+        // Job 24: the friend's voice request (19) opens the voice tab and the friend's hang-up (22)
+        // closes it; the own voice button, with no multimedia settings from the server (query 23),
+        // says so in a message box and asks the friend nothing.
+        [Fact]
+        public void VoiceChatTabFollowsTheFriend()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                c.Main.HandleInformation(c.Friend.UserID, 19, null);
+                Assert.Equal(new[] { "audioTab" }, Chat.Tabs(form));
+                c.Main.HandleInformation(c.Friend.UserID, 22, null);
+                Assert.Empty(Chat.Tabs(form));
+
+                Chat.Click(form, "OnFormShown2");
+                Assert.Contains(23, c.Engine.Queries);
+                Assert.Equal(new[] { Resources3.StringTable.GetString(2416) }, modals.Messages);
+                Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 19);
+                Assert.Empty(Chat.Tabs(form));
+            }
+        }
+
+        // Job 25: the video button, with no multimedia manager, says so, closes the call window it
+        // opened and sends neither the request (2) nor a hang-up (5).
+        [Fact]
+        public void VideoCallWithoutMultimediaClosesTheCallWindow()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                Chat.Click(form, "InitializeCallSession");
+                Assert.Equal(new[] { Resources3.StringTable.GetString(2416) }, modals.Messages);
+                Assert.Empty(Application.OpenForms.OfType<VideoCallClient.VideoCallForm>());
+                Assert.Null(Chat.Get<Form>(form, "callSession"));
+                Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 2 || s.Type == 5);
+            }
+        }
+
+        // Job 26: the group window shows a member's broadcast, broadcasts a typed message to the
+        // group as type 0, and keeps both in the group's history.
+        [Fact]
+        public void GroupChatShowsAndBroadcastsMessages()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                c.Engine.Groups["g1"] = new TBGroup { ID = "g1", Name = "Team", MemberList = new List<string> { c.Me.UserID, c.Friend.UserID } };
+                App.ChatListSkin.ChatFormAccessors form = c.Main.GetGroupChatForm("g1");
+                ChatBox shown = Chat.Get<ChatBox>(form, "chatBox");
+                c.Engine.PushBroadcast(c.Friend.UserID, "g1", 0, c.Content("hi all"));
+                Chat.Pump(() => shown.Text.Contains("hi all"));
+                Assert.Contains("hi all", shown.Text);
+
+                Chat.Get<ChatBox>(form, "activeChatTarget").Text = "hello team";
+                Chat.Click(form, "SendChatMessage");
+                RecordingEngine.Sent sent = Assert.Single(c.Engine.Broadcasts);
+                Assert.Equal("g1", sent.Target);
+                Assert.Equal(0, sent.Type);
+                Assert.Equal("hello team", CompactPropertySerializer.Default.Deserialize<ChatBoxContent>(sent.Body, 0).Text);
+                Assert.Contains("hello team", shown.Text);
+
+                ZenroNex.Records.ChatRecordPage page = ClientCore.ClientState.GetConnection().GetGroupChatRecordPage(ZenroNex.Records.ChatRecordTimeScope.RecentWeek, "g1", 20, 0);
+                Assert.Equal(new[] { c.Me.UserID, c.Friend.UserID }, page.Content.Select(r => r.SpeakerID).ToArray());
+            }
+        }
+
+        // Job 27: the contacts window lists the friends the server reports, follows a friend's
+        // status push (37) and removal push (45), and opens a friend's chat window on a double click.
+        [Fact]
+        public void ContactsFollowThePushes()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                TBUser other = c.Engine.AddUser("o" + c.Me.UserID, "Other", UserStatus.Online);
+                ContactRTDatas contacts = new ContactRTDatas { UserStatusDictionary = new Dictionary<string, UserRTData>() };
+                foreach (TBUser u in new[] { c.Me, c.Friend, other })
+                {
+                    contacts.UserStatusDictionary[u.UserID] = new UserRTData(UserStatus.Online, 0);
+                }
+                c.Engine.Reply(SessionStore.ChatEvent.QueryContactsRTData, contacts);
+                Chat.Call(c.Main, "OpenProfileDialog", c.Main, EventArgs.Empty);
+                ChatWindowUi.ChatMainForm window = Chat.Open<ChatWindowUi.ChatMainForm>();
+                ListView list = Chat.Get<ListView>(window, "contactListView");
+                Chat.Pump(() => list.Items.Count == 2);
+                Assert.Equal(new[] { "Friend", "Other" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t).ToArray());
+
+                c.Main.HandleInformation(null, 37, CompactPropertySerializer.Default.Serialize(new UserStatusChangedContract { UserID = other.UserID, NewStatus = (int)UserStatus.Busy }));
+                Application.DoEvents();
+                Assert.Equal(UserStatus.Busy.ToString(), list.Items[other.UserID].SubItems[2].Text);
+                c.Main.HandleInformation(null, 45, Encoding.UTF8.GetBytes(other.UserID));
+                Application.DoEvents();
+                Assert.Null(list.Items[other.UserID]);
+
+                list.Items[0].Selected = true;
+                Chat.Call(window, "OnContactDoubleClick", list, EventArgs.Empty);
+                Assert.Same(c.Main.GetExistedChatForm(c.Friend.UserID), Chat.Open<ChatClient4.ChatForm>());
+            }
+        }
+
+        // Job 28: an offline message waits until its window opens, shows with the time it was sent,
+        // and is kept in the history; an offline file's result is told in the sender's window.
+        [Fact]
+        public void OfflineMessageAndOfflineFileResult()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                OfflineMessage offline = new OfflineMessage(c.Friend.UserID, c.Me.UserID, 0, c.Content("sent yesterday"));
+                offline.Time = new DateTime(2020, 5, 6, 7, 8, 9);
+                c.Main.HandleInformation(null, 15, CompactPropertySerializer.Default.Serialize(offline));
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                Assert.Contains("sent yesterday", Chat.Shown(form));
+                Assert.Contains(string.Format(Resources3.StringTable.GetString(2160), offline.Time.ToString()), Chat.Shown(form));
+                ZenroNex.Records.ChatRecordPage page = ClientCore.ClientState.GetConnection().GetChatRecordPage(ZenroNex.Records.ChatRecordTimeScope.RecentWeek, c.Me.UserID, c.Friend.UserID, 20, 0);
+                Assert.Equal(c.Friend.UserID, Assert.Single(page.Content).SpeakerID);
+
+                OfflineFileResultNotifyContract result = new OfflineFileResultNotifyContract { AccepterID = c.Friend.UserID, FileName = "report.doc", Accept = true };
+                c.Main.HandleInformation(null, 17, CompactPropertySerializer.Default.Serialize(result));
+                Assert.Contains(string.Format(Resources3.StringTable.GetString(2334), Resources3.StringTable.GetString(2376), "report.doc"), Chat.Shown(form));
+            }
+        }
+
+        // Job 29: a system broadcast, pushed to the user or to a group, pops up in the screen's
+        // lower right corner with its text; only an auto-closing one starts its close timer.
+        [Fact]
+        public void SystemBroadcastPopsUp()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                VeldeLia.Core.SystemBroadcastPacket packet = new VeldeLia.Core.SystemBroadcastPacket { Text = "maintenance tonight", Description = "d", IsAutoClose = true };
+                c.Main.HandleInformation(null, 24, CompactPropertySerializer.Default.Serialize(packet));
+                AdPopup.AdPopupForm popup = Chat.Open<AdPopup.AdPopupForm>();
+                Assert.NotNull(popup);
+                Assert.Equal("maintenance tonight", Chat.Get<LinkLabel>(popup, "textLink").Text);
+                System.Drawing.Rectangle area = Screen.PrimaryScreen.WorkingArea;
+                Assert.Equal(new System.Drawing.Point(area.Width - popup.Width, area.Height - popup.Height), popup.Location);
+                Assert.True(Chat.Get<Timer>(popup, "closeTimer").Enabled);
+                popup.Close();
+
+                packet.Text = "group notice";
+                packet.IsAutoClose = false;
+                c.Engine.PushBroadcast(c.Friend.UserID, "g1", 26, CompactPropertySerializer.Default.Serialize(packet));
+                popup = Chat.Open<AdPopup.AdPopupForm>();
+                Assert.Equal("group notice", Chat.Get<LinkLabel>(popup, "textLink").Text);
+                Assert.False(Chat.Get<Timer>(popup, "closeTimer").Enabled);
+            }
+        }
+
+        // Job 30: the profile editor sends the edited record as customize 33; offline it sends
+        // nothing and leaves the record as it was.
+        [Fact]
+        public void OwnProfileEditSendsTheRecord()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                TBUser me = c.Handler.GetCurrentUser();
+                App.UserProfile.UserInfoForm editor = new App.UserProfile.UserInfoForm(c.Engine, c.Handler.GetSession(), me);
+                editor.Show();
+                c.Engine.IsConnected = false;
+                Chat.Get<CCWin.SkinControl.SkinTextBox>(editor, "nameTextBox").SkinTxt.Text = "New Name";
+                Chat.Click(editor, "okButton_Click");
+                Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 33);
+                Assert.Equal("Me", me.Name);
+
+                c.Engine.IsConnected = true;
+                Chat.Get<CCWin.SkinControl.SkinTextBox>(editor, "signatureTextBox").SkinTxt.Text = "busy";
+                Chat.Click(editor, "okButton_Click");
+                RecordingEngine.Sent sent = Assert.Single(c.Engine.SentMessages, s => s.Type == 33);
+                Assert.Null(sent.Target);
+                TBUser record = CompactPropertySerializer.Default.Deserialize<TBUser>(sent.Body, 0);
+                Assert.Equal(new[] { me.UserID, "New Name", "busy" }, new[] { record.UserID, record.Name, record.Signature });
+                Assert.Null(record.HeadImageData);
+                editor.Dispose();
+            }
+        }
+
+        // Job 60: the alert shows the task's account and state, only the state of an "other" task,
+        // and closes at once with neither.
+        [Fact]
+        public void TaskStateAlertShowsTheTask()
+        {
+            A73DIxdJFioPO0gsLrm.PrintServerNotifyForm alert = new A73DIxdJFioPO0gsLrm.PrintServerNotifyForm();
+            VeldeLia.Task task = new VeldeLia.Task { TBAccount = "shop-account", TaskState = TaskState.Success };
+            alert.SetCurrentTask(task);
+            alert.Show();
+            Assert.Equal("shop-account", Chat.Get<Control>(alert, "accountLabel").Text);
+            Assert.Equal(task.GetTaskStateStr(), Chat.Get<Control>(alert, "stateLabel").Text);
+            alert.Dispose();
+
+            alert = new A73DIxdJFioPO0gsLrm.PrintServerNotifyForm();
+            OtherTask other = new OtherTask();
+            alert.SetSecondaryTask(other);
+            alert.Show();
+            Assert.False(Chat.Get<Control>(alert, "accountLabel").Visible);
+            Assert.Equal(other.GetTaskStateStr(), Chat.Get<Control>(alert, "stateLabel").Text);
+            alert.Dispose();
+
+            alert = new A73DIxdJFioPO0gsLrm.PrintServerNotifyForm();
+            alert.Show();
+            Application.DoEvents();
+            Assert.False(alert.Visible);
+            alert.Dispose();
+        }
+    }
+}

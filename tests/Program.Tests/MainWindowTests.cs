@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RoomCommands;
+using VeldeLia;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// Issue 8: every panel and form of the client opens from where the main window reaches it
+    /// (its header picture-buttons, its drop-down menu and the content panels' tabs).
+    /// </summary>
+    [Collection("client")]
+    public class MainWindowTests
+    {
+        /// <summary>
+        /// The main window as the start builds it, for a user in room r1 who holds every power,
+        /// with room state 501 received (which shows the header buttons) and the window shown.
+        /// </summary>
+        private static ChatSetUp Start()
+        {
+            // A fresh room handler, so no rights are cached from another test.
+            typeof(RoomCommandHandler).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            ChatSetUp c = new ChatSetUp();
+            c.Handler.SetRoom(new Room { RoomID = "r1", ExternalID = "x1", Name = "Room one" });
+            c.Engine.Reply(516, new UserBelongRoom { UserID = c.Me.UserID, UserNick = "me", RoomID = "r1", SubRoomID = "s1", MemberVip = MemberVIP.Admin });
+            c.Engine.Reply(202, new UserPowerInfo { UserID = c.Me.UserID, RoomID = "r1", UserPower = UserPower.Recharge | UserPower.ManagerMgr | UserPower.Admin });
+            Assert.NotNull(c.Handler.GetUserBelongRoom2());
+            c.Main.Show();
+            c.Handler.DispatchPacket(c.Me.UserID, 501, new byte[0]);
+            Chat.Pump(() => false == Chat.Get<Control>(c.Main, "footerPanel").Visible);
+            return c;
+        }
+
+        private static void Stop(ChatSetUp c)
+        {
+            c.Dispose();
+            typeof(RoomCommandHandler).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+
+        private static int UiErrorCount()
+        {
+            lock (RecordingEngine.UiErrors) return RecordingEngine.UiErrors.Count;
+        }
+
+        // Each header button, clicked as the user clicks it, shows its one content panel, docked
+        // in the content area; the settings button (shown without power info) opens the room choice.
+        [Fact]
+        public void HeaderButtonsShowTheirPanels()
+        {
+            ChatSetUp c = Start();
+            try
+            {
+                int errors = UiErrorCount();
+                var buttons = new[]
+                {
+                    new { Button = "emptyPanel", Panel = "contactList", Type = typeof(TaskDashboard.TaskDashboardForm) },
+                    new { Button = "closeButton", Panel = "emoticonTable", Type = typeof(TabPagesLayout.TabbedWorkspacePanel) },
+                    new { Button = "cancelButton", Panel = "groupList", Type = typeof(CRcRDKniChjaPtkjwo0.PlatformTabForm) },
+                    new { Button = "retryTimer", Panel = "avatarCache", Type = typeof(ChatClient.ChatForm) },
+                    new { Button = "pendingTimer", Panel = "fileTransferQueue", Type = typeof(HallRoomClient.RoomHallForm) },
+                    new { Button = "mainPanel", Panel = "footerControl", Type = typeof(App.TaskWorkspace.TaskWorkspace2) },
+                    new { Button = "pendingControl", Panel = "cameraDevice", Type = typeof(VeldeLia.TaskCtrls.JionRoomCtrls) },
+                };
+                Control content = Chat.Get<Control>(c.Main, "clipboardHistory");
+                foreach (var b in buttons)
+                {
+                    Control button = Chat.Get<Control>(c.Main, b.Button);
+                    Assert.True(button.Visible, b.Button);
+                    Chat.Call(button, "OnClick", EventArgs.Empty);
+                    Application.DoEvents();
+                    Control panel = Chat.Get<Control>(c.Main, b.Panel);
+                    Assert.IsType(b.Type, panel);
+                    Assert.Same(content, panel.Parent);
+                    Assert.Equal(DockStyle.Fill, panel.Dock);
+                    Assert.True(panel.Created && panel.Visible, b.Panel);
+                    Assert.Same(panel, c.Main.FocusedControl());
+                    Assert.Single(content.Controls.Cast<Control>().Where(p => p.Visible));
+                }
+
+                List<string> modals = Chat.Modals(() => Chat.Call(Chat.Get<Control>(c.Main, "footerPanel"), "OnClick", EventArgs.Empty));
+                Assert.Equal(new[] { "RoomSelectForm" }, modals);
+                Assert.Equal(errors, UiErrorCount());
+            }
+            finally
+            {
+                Stop(c);
+            }
+        }
+
+        // The drop-down menu, opened from the skin's menu button, enables the gated items for a
+        // user with the powers, and each item opens its form (modal ones are answered).
+        [Fact]
+        public void MenuItemsOpenTheirForms()
+        {
+            ChatSetUp c = Start();
+            try
+            {
+                int errors = UiErrorCount();
+                ContextMenuStrip menu = Chat.Get<ContextMenuStrip>(c.Main, "hotkeyRegistry");
+                CCWin.CmSysButton menuButton = c.Main.ControlBoxs[0];
+                Chat.Call(c.Main, "OnMenuButtonClick", null, new CCWin.SkinControl.SysButtonEventArgs(menuButton));
+                Application.DoEvents();
+                foreach (string gated in new[] { "profileCache", "adminButton", "encodingProfile", "vipButton", "audioDevice" })
+                {
+                    Assert.True(Chat.Get<ToolStripItem>(c.Main, gated).Enabled, gated);
+                }
+                menu.Close();
+
+                var items = new[]
+                {
+                    new { Item = "pluginHost", Opens = "ChatMainForm" },
+                    new { Item = "encodingProfile", Opens = "RoomUserInfoForm" },
+                    new { Item = "vipButton", Opens = "RoomGroupForm" },
+                    new { Item = "adminButton", Opens = "RechargeForm" },
+                    new { Item = "dialogState", Opens = "ProfileDialog" },
+                    new { Item = "audioDevice", Opens = "TaskStatisticsForm" },
+                    new { Item = "profileCache", Opens = "RoomSelectForm" },
+                    new { Item = "draftMessages", Opens = "SystemSettingsForm" },
+                };
+                using (ModalWatcher watcher = new ModalWatcher())
+                {
+                    // The about item hands its text to UpdateChecker.ReportStatus, whose body is
+                    // empty in the given source: it runs, and nothing opens.
+                    Chat.Get<ToolStripItem>(c.Main, "traySettings").PerformClick();
+                    foreach (var i in items)
+                    {
+                        HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+                        int dialogs = watcher.Dialogs.Count, messages = watcher.Messages.Count;
+                        Chat.Get<ToolStripItem>(c.Main, i.Item).PerformClick();
+                        Application.DoEvents();
+                        List<string> opened = Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f)).Select(f => f.GetType().Name)
+                            .Concat(watcher.Dialogs.Skip(dialogs).Select(f => f.GetType().Name))
+                            .Concat(watcher.Messages.Skip(messages).Select(m => "MessageBox")).ToList();
+                        Assert.True(opened.Contains(i.Opens), i.Item + " opened [" + string.Join(",", opened) + "]");
+                    }
+                }
+
+                // The expand toggle widens the window by 120 and back; exit ends the window.
+                int width = c.Main.Width;
+                Chat.Get<ToolStripItem>(c.Main, "backupSchedule").PerformClick();
+                Assert.Equal(120, Math.Abs(c.Main.Width - width));
+                Chat.Get<ToolStripItem>(c.Main, "backupSchedule").PerformClick();
+                Assert.Equal(width, c.Main.Width);
+                Chat.Get<ToolStripItem>(c.Main, "statusCache").PerformClick();
+                Application.DoEvents();
+                Assert.False(c.Main.Visible);
+                Assert.Equal(errors, UiErrorCount());
+            }
+            finally
+            {
+                Stop(c);
+            }
+        }
+
+        // Each content panel's tabs and sub-panels are built with it and come up without error:
+        // the dashboard's six tabs, the platform panel's three groups, the workspace's five pages,
+        // the work board's two boards, the game hall's table view and the room hall with the room view.
+        [Fact]
+        public void ContentPanelTabsAreCreated()
+        {
+            ChatSetUp c = Start();
+            try
+            {
+                int errors = UiErrorCount();
+                var panels = new[]
+                {
+                    new { Panel = "contactList", Tabs = 6, Holds = typeof(TradeItemViews.TradeItemForm) },
+                    new { Panel = "groupList", Tabs = 3, Holds = typeof(TradeGrid.TradeGridForm) },
+                    new { Panel = "emoticonTable", Tabs = 5, Holds = typeof(ReleaseTaskUi2.ReleaseTaskPanel) },
+                    new { Panel = "footerControl", Tabs = 2, Holds = typeof(TaskBoard2.TaskWorkspaceForm) },
+                    new { Panel = "fileTransferQueue", Tabs = 0, Holds = typeof(ItemList.ItemListView) },
+                    new { Panel = "cameraDevice", Tabs = 0, Holds = typeof(VeldeLia.TaskCtrls.TDHallCtrls) },
+                    new { Panel = "cameraDevice", Tabs = 0, Holds = typeof(App.Ui2.ChatWorkspace) },
+                };
+                foreach (var p in panels)
+                {
+                    Control panel = Chat.Get<Control>(c.Main, p.Panel);
+                    c.Main.LayoutControls(panel);
+                    Application.DoEvents();
+                    TabControl top = All(panel).OfType<TabControl>().FirstOrDefault();
+                    Assert.Equal(p.Tabs, top == null ? 0 : top.TabCount);
+                    foreach (TabControl tabs in All(panel).OfType<TabControl>())
+                    {
+                        for (int i = 0; i < tabs.TabCount; i++)
+                        {
+                            tabs.SelectedIndex = i;
+                            Application.DoEvents();
+                            Assert.NotEmpty(tabs.TabPages[i].Controls);
+                        }
+                    }
+                    Assert.Contains(All(panel).Prepend(panel), x => p.Holds.IsInstanceOfType(x) && x.Created);
+                    Assert.All(All(panel).Where(x => x is UserControl || x is TabPage), u => Assert.True(u.Created, p.Panel + ": " + u.GetType().Name));
+                }
+                Assert.Equal(errors, UiErrorCount());
+            }
+            finally
+            {
+                Stop(c);
+            }
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+    }
+}
