@@ -78,6 +78,11 @@ namespace A73DIxdJFioPO0gsLrm
             this.secondaryTask = a;
         }
 
+        public void AddSaveHandler(System.EventHandler a)
+        {
+            this.okClicked = (System.EventHandler)CombineHandlers(this.okClicked, a);
+        }
+
         private void okButton_Click(object a, System.EventArgs b)
         {
             if (this.okClicked != null)

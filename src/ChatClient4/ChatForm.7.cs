@@ -1059,16 +1059,19 @@ namespace ChatClient4
             ((VideoCallClient.VideoCallForm)session).Setup((ESPlus.Rapid.IRapidPassiveEngine)engine, (SOLTADEX.Passive.IMultimediaManager)manager);
         }
 
+        // The friend hung up (ReleaseCall): the call window closes without telling the friend back.
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void InvokeSessionStep(object session)
         {
-            ((VideoCallClient.VideoCallForm)session).ConnectDevices();
+            ((VideoCallClient.VideoCallForm)session).ResetDevices();
         }
 
+        // The friend accepted (EndCallSession(true), a second after the answer, while the friend's
+        // call window sets up): the asking side's window, made with skipAutoConnect, connects now.
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void CloseChatSession(object session)
         {
-            ((VideoCallClient.VideoCallForm)session).ResetDevices();
+            ((VideoCallClient.VideoCallForm)session).ConnectDevices();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

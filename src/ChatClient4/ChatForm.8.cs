@@ -66,9 +66,27 @@ namespace ChatClient4
             contentControl = new FileTransferingViewer();
             AddAllTaskFinishedHandler(contentControl, new CbSimple(DrainPendingItems));
 
+            // The send-file and send-folder buttons were lost with their designer lines: plain ones
+            // on the friend toolbar, after the video and voice buttons, reach their handlers.
+            sendFileButton = new ToolStripButton(null, new Bitmap(16, 16), new EventHandler(OnSendFileClick));
+            sendFolderButton = new ToolStripButton(null, new Bitmap(16, 16), new EventHandler(OnPickAndSendFile));
+            AddToolStripItems(GetToolStripItems(targetUser), new ToolStripItem[] { sendFileButton, sendFolderButton });
+
             // The voice tab's panel: it connects to the other party's microphone.
             idleTimer = new AudioMonitor.Forms.AudioMonitorPanel();
             QueueTaskName(idleTimer, GetTbUserId(currentUser));
+            HandleTaskCompleted(idleTimer, new CbGeneric<mftguOUsrAEhuefYvW>(OnVoicePanelChoice));
+
+            // The video tab's request panel (LayoutTabPages shows it on the friend's request) was
+            // lost with its designer lines: plain accept and refuse buttons answer through StartVoiceCall.
+            Button acceptVideo = new Button(), refuseVideo = new Button();
+            acceptVideo.Name = acceptVideo.Text = "acceptVideo";
+            refuseVideo.Name = refuseVideo.Text = "refuseVideo";
+            acceptVideo.Click += delegate { StartVoiceCall(true); };
+            refuseVideo.Click += delegate { StartVoiceCall(false); };
+            acceptVideo.Dock = refuseVideo.Dock = DockStyle.Top;
+            busyTimer = new Panel();
+            busyTimer.Controls.AddRange(new Control[] { refuseVideo, acceptVideo });
 
             // OnFormClosing stops and disposes this timer; its tick handler was lost.
             messageList = new Timer(errorMessage);
@@ -105,7 +123,9 @@ namespace ChatClient4
         /// One message from the friend. The tag is what the main window made of it: the chat content
         /// of a live message (type 0), or content and send time of an offline one (type 15). The
         /// friend's answers to a voice chat (19 asks, 20 accepts, 21 refuses, 22 hangs up) and the
-        /// result of an offline file (17) go to their handlers.
+        /// result of an offline file (17) go to their handlers, and so do the friend's answers to a
+        /// video call (2 asks, 3 accepts, 4 refuses, 5 hangs up), as StartVoiceCall, OnHungUp and
+        /// InitializeCallSession send them.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void HandleReceivedMessage(int informationType, byte[] info, object tag)
@@ -154,7 +174,34 @@ namespace ChatClient4
             if (informationType == 22)
             {
                 ShowPresenceMessage();
+                return;
             }
+            if (informationType == 2)
+            {
+                LayoutTabPages();
+                return;
+            }
+            if (informationType == 3 || informationType == 4)
+            {
+                EndCallSession(informationType == 3);
+                return;
+            }
+            if (informationType == 5)
+            {
+                ReleaseCall();
+            }
+        }
+
+        /// <summary>The voice panel's buttons: accept or refuse the friend's request, or hang up.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnVoicePanelChoice(mftguOUsrAEhuefYvW choice)
+        {
+            if (choice == mftguOUsrAEhuefYvW.HangUp)
+            {
+                ShowStatusMessage();
+                return;
+            }
+            AttachMultimediaManager(choice == mftguOUsrAEhuefYvW.Accept);
         }
 
         /// <summary>The friend's record changed in the user cache: show the new one.</summary>
@@ -236,6 +283,9 @@ namespace ChatClient4
             object value = ((System.ComponentModel.ComponentResourceManager)resources).GetObject((string)name);
             return value == null ? PointF.Empty : (PointF)value;
         }
+
+        private ToolStripButton sendFileButton;
+        private ToolStripButton sendFolderButton;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnEmotionClicked(int emotionIndex, Image emotion)

@@ -275,6 +275,14 @@ namespace Program.Tests
             return DialogResult.OK;
         }
 
+        /// <summary>Answers a folder dialog as a user would: the folder is chosen and OK pressed.</summary>
+        internal static DialogResult PickFolder(Form dialog, string path)
+        {
+            FolderBrowserDialog owner = (FolderBrowserDialog)dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(owner, path);
+            return DialogResult.OK;
+        }
+
         internal static string[] Tabs(Form form)
         {
             return Get<TabControl>(form, "accountState").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
@@ -496,8 +504,9 @@ namespace Program.Tests
             }
         }
 
-        // Job 23: a file picked in the chat window goes to the server as an offline file whose
-        // comment names the friend, and the window opens its transfer tab; a cancelled pick sends nothing.
+        // Job 23: a file picked through the friend toolbar's send-file button goes to the server as
+        // an offline file whose comment names the friend, and the window opens its transfer tab; a
+        // cancelled pick sends nothing; the send-folder button sends the picked folder the same way.
         [Fact]
         public void SendFileGoesOutAsAnOfflineFileForTheFriend()
         {
@@ -505,17 +514,24 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                ToolStripItemCollection toolbar = Chat.Get<ToolStrip>(form, "targetUser").Items;
+                ToolStripButton sendFile = Chat.Get<ToolStripButton>(form, "sendFileButton"), sendFolder = Chat.Get<ToolStripButton>(form, "sendFolderButton");
+                Assert.True(toolbar.Contains(sendFile) && toolbar.Contains(sendFolder));
                 string path = Path.GetTempFileName();
                 try
                 {
                     modals.Answer = dialog => Chat.PickFile(dialog, path);
-                    Chat.Click(form, "OnSendFileClick");
+                    sendFile.PerformClick();
                     Assert.Equal(new[] { null, path, VeldeLia.Core.Comment4OfflineFile.BuildComment(c.Friend.UserID) }, Assert.Single(c.Engine.FilesSent));
                     Assert.Equal(new[] { "transferTab" }, Chat.Tabs(form));
 
                     modals.Answer = null;
-                    Chat.Click(form, "OnSendFileClick");
+                    sendFile.PerformClick();
                     Assert.Single(c.Engine.FilesSent);
+
+                    modals.Answer = dialog => Chat.PickFolder(dialog, Path.GetTempPath());
+                    sendFolder.PerformClick();
+                    Assert.Equal(new[] { null, Path.GetTempPath(), VeldeLia.Core.Comment4OfflineFile.BuildComment(c.Friend.UserID) }, c.Engine.FilesSent[1]);
                 }
                 finally
                 {
@@ -524,9 +540,10 @@ namespace Program.Tests
             }
         }
 
-        // Job 24: the friend's voice request (19) opens the voice tab and the friend's hang-up (22)
-        // closes it; the own voice button, with no multimedia settings from the server (query 23),
-        // says so in a message box and asks the friend nothing.
+        // Job 24: the friend's voice request (19) opens the voice tab; its panel's refuse answers 21
+        // and closes it; its accept, with no multimedia settings from the server (query 23), says so
+        // and answers 21, not 20; its hang-up sends 22 and closes the tab; the friend's hang-up (22)
+        // closes it too. The own voice button without settings says so and asks the friend nothing.
         [Fact]
         public void VoiceChatTabFollowsTheFriend()
         {
@@ -534,15 +551,54 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                Control panel = Chat.Get<Control>(form, "idleTimer");
                 c.Main.HandleInformation(c.Friend.UserID, 19, null);
                 Assert.Equal(new[] { "audioTab" }, Chat.Tabs(form));
+                ((Button)panel.Controls["Refuse"]).PerformClick();
+                Assert.Equal(c.Friend.UserID, c.Engine.SentMessages.Last(s => s.Type == 21).Target);
+                Assert.Empty(Chat.Tabs(form));
+
+                c.Main.HandleInformation(c.Friend.UserID, 19, null);
+                ((Button)panel.Controls["Accept"]).PerformClick();
+                Assert.Equal(new[] { Resources3.StringTable.GetString(2416) }, modals.Messages);
+                Assert.Equal(2, c.Engine.SentMessages.Count(s => s.Type == 21));
+                Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 20);
+                ((Button)panel.Controls["HangUp"]).PerformClick();
+                Assert.Contains(c.Engine.SentMessages, s => s.Type == 22 && s.Target == c.Friend.UserID);
+                Assert.Empty(Chat.Tabs(form));
+
+                c.Main.HandleInformation(c.Friend.UserID, 19, null);
                 c.Main.HandleInformation(c.Friend.UserID, 22, null);
                 Assert.Empty(Chat.Tabs(form));
 
                 Chat.Click(form, "OnFormShown2");
                 Assert.Contains(23, c.Engine.Queries);
-                Assert.Equal(new[] { Resources3.StringTable.GetString(2416) }, modals.Messages);
+                Assert.Equal(2, modals.Messages.Count);
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 19);
+                Assert.Empty(Chat.Tabs(form));
+            }
+        }
+
+        // Job 24 rules: the friend's answers to the own request (19, sent once the request passes
+        // the multimedia check): accept (20) keeps the tab, hang-up (22) and refuse (21) close it.
+        [Fact]
+        public void VoiceChatFriendAnswersTheRequest()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                Chat.Call(form, "RebuildLayout", false);
+                Assert.Equal(c.Friend.UserID, Assert.Single(c.Engine.SentMessages, s => s.Type == 19).Target);
+                c.Main.HandleInformation(c.Friend.UserID, 20, null);
+                Assert.Contains(Resources3.StringTable.GetString(2634), Chat.Shown(form));
+                Assert.Equal(new[] { "audioTab" }, Chat.Tabs(form));
+                c.Main.HandleInformation(c.Friend.UserID, 22, null);
+                Assert.Contains(Resources3.StringTable.GetString(2742), Chat.Shown(form));
+                Assert.Empty(Chat.Tabs(form));
+
+                Chat.Call(form, "RebuildLayout", false);
+                c.Main.HandleInformation(c.Friend.UserID, 21, null);
+                Assert.Contains(Resources3.StringTable.GetString(2602), Chat.Shown(form));
                 Assert.Empty(Chat.Tabs(form));
             }
         }
@@ -561,6 +617,50 @@ namespace Program.Tests
                 Assert.Empty(Application.OpenForms.OfType<VideoCallClient.VideoCallForm>());
                 Assert.Null(Chat.Get<Form>(form, "callSession"));
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 2 || s.Type == 5);
+            }
+        }
+
+        // Job 25 rules: the friend's video request (2) opens the request tab; refuse answers 4; accept
+        // without a multimedia manager says so, answers 4, not 3, and closes the call window; the
+        // friend's hang-up (5) withdraws a waiting request. With a call window open for the own
+        // request, the friend's accept (3) connects it and the friend's refusal (4) closes it.
+        [Fact]
+        public void VideoCallFriendRequestAndAnswers()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                Control request = Chat.Get<Control>(form, "busyTimer");
+                c.Main.HandleInformation(c.Friend.UserID, 2, null);
+                Assert.Equal(new[] { "videoTab" }, Chat.Tabs(form));
+                ((Button)request.Controls["refuseVideo"]).PerformClick();
+                Assert.Equal(c.Friend.UserID, Assert.Single(c.Engine.SentMessages, s => s.Type == 4).Target);
+                Assert.Empty(Chat.Tabs(form));
+
+                c.Main.HandleInformation(c.Friend.UserID, 2, null);
+                ((Button)request.Controls["acceptVideo"]).PerformClick();
+                Assert.Equal(new[] { Resources3.StringTable.GetString(2416) }, modals.Messages);
+                Assert.Equal(2, c.Engine.SentMessages.Count(s => s.Type == 4));
+                Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 3);
+                Assert.Null(Chat.Get<Form>(form, "callSession"));
+                Assert.Empty(Chat.Tabs(form));
+
+                c.Main.HandleInformation(c.Friend.UserID, 2, null);
+                c.Main.HandleInformation(c.Friend.UserID, 5, null);
+                Assert.Empty(Chat.Tabs(form));
+                Assert.Contains(Resources3.StringTable.GetString(2818), Chat.Shown(form));
+
+                // The own request's call window (its multimedia set-up stops at the licence check).
+                VideoCallClient.VideoCallForm call = new VideoCallClient.VideoCallForm(c.Me.UserID, c.Friend.UserID, "Friend", true);
+                typeof(ChatClient4.ChatForm).GetField("callSession", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, call);
+                call.Show();
+                c.Main.HandleInformation(c.Friend.UserID, 3, null);
+                Assert.Equal(Resources3.StringTable.GetString(282), Chat.Get<Label>(call, "lblStatus").Text);
+                c.Main.HandleInformation(c.Friend.UserID, 4, null);
+                Assert.True(call.IsDisposed);
+                Assert.Null(Chat.Get<Form>(form, "callSession"));
+                Assert.Contains(Resources3.StringTable.GetString(2766), Chat.Shown(form));
             }
         }
 

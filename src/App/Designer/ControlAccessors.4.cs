@@ -349,12 +349,12 @@ namespace App.Designer
 
         internal static void SetMemoTask(object form, object task)
         {
-            ((TaskMemoForm)form).SetCurrentTask((VeldeLia.Task)task);
+            ((PrintServerNotifyForm)form).SetCurrentTask((VeldeLia.Task)task);
         }
 
         internal static void AddMemoSaveHandler(object form, object handler)
         {
-            ((TaskMemoForm)form).AddSaveHandler((EventHandler)handler);
+            ((PrintServerNotifyForm)form).AddSaveHandler((EventHandler)handler);
         }
 
         internal static object GetFormManager()

@@ -178,7 +178,8 @@ namespace App.Designer
                 if (father != null)
                 {
                     father.Show();
-                    SetForegroundWindow(father.Handle);
+                    // Off Windows there is no user32; the tab pages below are still brought forward.
+                    try { SetForegroundWindow(father.Handle); } catch (DllNotFoundException) { } catch (EntryPointNotFoundException) { }
                 }
                 // Every tab page on the way up is selected, so the panel shows even inside nested
                 // tab controls.
@@ -279,10 +280,10 @@ namespace App.Designer
                         gridDataSource.Rows.RemoveAt(i);
                         if (IsDisputed())
                         {
-                            TaskNotice finishedNotice = new TaskNotice();
-                            finishedNotice.Task = t;
-                            finishedNotice.Click += OnFinishedNoticeClick;
-                            TaskNotice.Manager.Show(finishedNotice);
+                            PrintServerNotifyForm finishedNotice = new PrintServerNotifyForm();
+                            SetMemoTask(finishedNotice, t);
+                            AddMemoSaveHandler(finishedNotice, new EventHandler(OnActivateRequested));
+                            TrackForm(GetFormManager(), finishedNotice);
                         }
                     }
                     else
@@ -292,10 +293,10 @@ namespace App.Designer
                         gridDataSource.Rows[i].Cells[5].Value = t.GetTaskStateStr();
                         gridDataSource.Rows[i].Tag = t;
                         bAlreadyComplete = true;
-                        TaskNotice updatedNotice = new TaskNotice();
-                        updatedNotice.Task = t;
-                        updatedNotice.Click += OnUpdatedNoticeClick;
-                        TaskNotice.Manager.Show(updatedNotice);
+                        PrintServerNotifyForm updatedNotice = new PrintServerNotifyForm();
+                        SetMemoTask(updatedNotice, t);
+                        AddMemoSaveHandler(updatedNotice, new EventHandler(OnActivateRequested2));
+                        TrackForm(GetFormManager(), updatedNotice);
                     }
                     break;
                 }
@@ -322,25 +323,6 @@ namespace App.Designer
 
             }
 
-        }
-
-        /// <summary>A finished task has left the grid: the notice only brings the panel forward.</summary>
-        private void OnFinishedNoticeClick(object sender, EventArgs e)
-        {
-            ActivateForm();
-        }
-
-        /// <summary>Brings the panel forward and makes the notice's task the current one, its row selected.</summary>
-        private void OnUpdatedNoticeClick(object sender, EventArgs e)
-        {
-            ActivateForm();
-            Task t = ((TaskNotice)sender).Task;
-            SetCurrentTask(t);
-            foreach (DataGridViewRow row in gridDataSource.Rows)
-            {
-                Task old = row.Tag as Task;
-                row.Selected = old != null && t != null && old.TaskID == t.TaskID;
-            }
         }
 
         public void FillTaskGrid(TaskPage page)

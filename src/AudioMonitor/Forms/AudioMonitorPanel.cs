@@ -1,6 +1,7 @@
 // Stands in for the lost voice-chat panel the private chat window puts in its voice tab: once the
 // chat has a multimedia manager it connects to the contact's microphone (the owner named by
-// SetConnectionName) and shows how the connection stands; ReleaseMultimedia hangs up.
+// SetConnectionName) and shows how the connection stands; ReleaseMultimedia hangs up. Its accept,
+// refuse and hang-up buttons report the user's choice to the chat window.
 using System.Drawing;
 using System.Windows.Forms;
 using ESBasic;
@@ -15,7 +16,7 @@ namespace AudioMonitor.Forms
         private string connectionName;
         private IMultimediaManager multimediaManager;
         private MicrophoneConnector microphoneConnector;
-        private CbGeneric<ZenroNex.mftguOUsrAEhuefYvW> chatEnded;
+        private CbGeneric<ZenroNex.mftguOUsrAEhuefYvW> choiceMade;
 
         public AudioMonitorPanel()
         {
@@ -24,6 +25,14 @@ namespace AudioMonitor.Forms
             this.stateLabel.Dock = DockStyle.Fill;
             this.stateLabel.TextAlign = ContentAlignment.MiddleCenter;
             this.Controls.Add(this.stateLabel);
+            foreach (ZenroNex.mftguOUsrAEhuefYvW choice in new[] { ZenroNex.mftguOUsrAEhuefYvW.Accept, ZenroNex.mftguOUsrAEhuefYvW.Refuse, ZenroNex.mftguOUsrAEhuefYvW.HangUp })
+            {
+                Button button = new Button();
+                button.Name = button.Text = choice.ToString();
+                button.Dock = DockStyle.Bottom;
+                button.Click += delegate { if (this.choiceMade != null) this.choiceMade(choice); };
+                this.Controls.Add(button);
+            }
             this.Name = "AudioMonitorPanel";
             this.Size = new Size(300, 120);
             this.ResumeLayout(false);
@@ -44,13 +53,10 @@ namespace AudioMonitor.Forms
             this.connectionName = name;
         }
 
-        /// <summary>
-        /// Adds a handler for the lost end-of-voice-chat notice the chat window names. Its values
-        /// are lost, so the panel never raises it.
-        /// </summary>
+        /// <summary>Adds a handler for the user's choice on the panel's buttons.</summary>
         public void rmT521pUqE(CbGeneric<ZenroNex.mftguOUsrAEhuefYvW> handler)
         {
-            this.chatEnded = (CbGeneric<ZenroNex.mftguOUsrAEhuefYvW>)System.Delegate.Combine(this.chatEnded, handler);
+            this.choiceMade = (CbGeneric<ZenroNex.mftguOUsrAEhuefYvW>)System.Delegate.Combine(this.choiceMade, handler);
         }
 
         public void AttachMultimediaManager(IMultimediaManager manager)
