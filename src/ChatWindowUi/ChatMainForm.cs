@@ -1,7 +1,9 @@
 // Stands in for the lost contacts window (main menu item pluginHost). It lists the user's friends
 // and groups as the server reports them (the contact status query of SessionStore.ChatEvent, read
 // through the user cache), follows the cache's changes, and opens a private or group chat window
-// through the main window on a double click.
+// through the main window on a double click; its join button asks to join a group (App.GroupJoin)
+// and opens the group's chat window; a friend the mouse rests on shows in the hover card
+// (UserInformation.UserInfoForm).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -24,6 +26,8 @@ namespace ChatWindowUi
         private ColumnHeader nameColumn;
         private ColumnHeader idColumn;
         private ColumnHeader statusColumn;
+        private Button joinGroupButton;
+        private UserInformation.UserInfoForm userCard;
 
         public ChatMainForm(IChatFormManager manager)
         {
@@ -48,9 +52,16 @@ namespace ChatWindowUi
             this.contactListView.MultiSelect = false;
             this.contactListView.View = View.Details;
             this.contactListView.DoubleClick += new EventHandler(this.OnContactDoubleClick);
+            this.contactListView.ItemMouseHover += new ListViewItemMouseHoverEventHandler(this.OnContactMouseHover);
+            this.joinGroupButton = new Button();
+            this.joinGroupButton.Name = "joinGroupButton";
+            this.joinGroupButton.Text = this.joinGroupButton.Name;
+            this.joinGroupButton.Dock = DockStyle.Bottom;
+            this.joinGroupButton.Click += new EventHandler(this.OnJoinGroupClick);
             this.Padding = new Padding(4, 28, 4, 4);
             this.ClientSize = new Size(280, 520);
             this.Controls.Add(this.contactListView);
+            this.Controls.Add(this.joinGroupButton);
             this.Name = "ChatMainForm";
             this.ResumeLayout(false);
         }
@@ -206,6 +217,32 @@ namespace ChatWindowUi
                 return;
             }
             this.contactListView.Items.RemoveByKey(userId);
+        }
+
+        private void OnContactMouseHover(object sender, ListViewItemMouseHoverEventArgs e)
+        {
+            TBUser user = e.Item.Tag as TBUser;
+            if (user == null)
+            {
+                return;
+            }
+            if (this.userCard == null || this.userCard.IsDisposed)
+            {
+                this.userCard = new UserInformation.UserInfoForm();
+            }
+            this.userCard.SetUser(user);
+            this.userCard.Show();
+        }
+
+        private void OnJoinGroupClick(object sender, EventArgs e)
+        {
+            using (App.GroupJoin.GroupJoinForm form = new App.GroupJoin.GroupJoinForm(RoomCommandHandler.GetInstance().GetRapidEngine(), this.chatFormManager))
+            {
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    this.chatFormManager.GetGroupChatForm(form.GetGroupName());
+                }
+            }
         }
 
         private void OnContactDoubleClick(object sender, EventArgs e)

@@ -691,8 +691,51 @@ namespace Program.Tests
             }
         }
 
-        // Job 27: the contacts window lists the friends the server reports, follows a friend's
-        // status push (37) and removal push (45), and opens a friend's chat window on a double click.
+        // Job 26: the contacts window's join button asks the server (52) for the group typed in and
+        // opens the group's window; a group the user is already in is refused without asking.
+        [Fact]
+        public void JoinGroupFromTheContactsWindow()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                c.Engine.Groups["g1"] = new TBGroup { ID = "g1", Name = "Team", MemberList = new List<string> { c.Me.UserID } };
+                c.Engine.Replies[52] = BitConverter.GetBytes((int)JoinGroupResult.Succeed);
+                string typed = "g1";
+                HashSet<Form> clicked = new HashSet<Form>();
+                modals.Answer = dialog =>
+                {
+                    if (!clicked.Add(dialog))
+                    {
+                        // Still open after its click: refused; the user gives up.
+                        return DialogResult.Cancel;
+                    }
+                    Chat.Get<CCWin.SkinControl.SkinTextBox>(dialog, "_skinName").SkinTxt.Text = typed;
+                    // Clicked once the watcher's tick returns, so the watcher answers a refusal's message box.
+                    dialog.BeginInvoke(new Action(() =>
+                    {
+                        Chat.Get<Button>(dialog, "_loginButton").PerformClick();
+                        // The server knows the group once the user has joined it.
+                        c.Engine.Groups[typed] = new TBGroup { ID = typed, Name = "Club", MemberList = new List<string> { c.Me.UserID } };
+                    }));
+                    return DialogResult.None;
+                };
+                Chat.Call(c.Main, "OpenProfileDialog", c.Main, EventArgs.Empty);
+                ChatWindowUi.ChatMainForm window = Chat.Open<ChatWindowUi.ChatMainForm>();
+                Chat.Click(window, "OnJoinGroupClick");
+                Assert.Single(modals.Messages);
+                Assert.DoesNotContain(52, c.Engine.Queries);
+
+                typed = "g2";
+                Chat.Click(window, "OnJoinGroupClick");
+                Assert.Equal("g2", Encoding.UTF8.GetString(c.Engine.QueryBodies.Single(q => q.Type == 52).Body));
+                Assert.NotNull(c.Main.GetExistedGroupChatForm("g2"));
+            }
+        }
+
+        // Job 27: the contacts window lists the friends the server reports, shows the one the mouse
+        // rests on in the hover card, follows a friend's status push (37) and removal push (45), and
+        // opens a friend's chat window on a double click.
         [Fact]
         public void ContactsFollowThePushes()
         {
@@ -710,6 +753,8 @@ namespace Program.Tests
                 ListView list = Chat.Get<ListView>(window, "contactListView");
                 Chat.Pump(() => list.Items.Count == 2);
                 Assert.Equal(new[] { "Friend", "Other" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t).ToArray());
+                Chat.Call(window, "OnContactMouseHover", list, new ListViewItemMouseHoverEventArgs(list.Items[c.Friend.UserID]));
+                Assert.Equal("Friend", Chat.Get<CCWin.SkinControl.SkinLabel>(Chat.Open<UserInformation.UserInfoForm>(), "labelUser").Text);
 
                 c.Main.HandleInformation(null, 37, CompactPropertySerializer.Default.Serialize(new UserStatusChangedContract { UserID = other.UserID, NewStatus = (int)UserStatus.Busy }));
                 Application.DoEvents();

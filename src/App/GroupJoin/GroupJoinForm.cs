@@ -17,6 +17,15 @@ namespace App.GroupJoin
         private Chat.Forms.IChatFormManager _pConnector;
         private string _blank;
 
+        // Lost with the contacts window that opened it: the engine asks the server (52) and the
+        // chat-form manager knows the groups the user is in.
+        public GroupJoinForm(IRapidPassiveEngine engine, Chat.Forms.IChatFormManager manager)
+        {
+            InitializeComponent();
+            this._rapidPassiveEngine = engine;
+            this._pConnector = manager;
+        }
+
         /// <summary>
         /// 群组名称
         /// </summary>
