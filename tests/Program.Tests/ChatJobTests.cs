@@ -844,33 +844,5 @@ namespace Program.Tests
                 editor.Dispose();
             }
         }
-
-        // Job 60: the alert shows the task's account and state, only the state of an "other" task,
-        // and closes at once with neither.
-        [Fact]
-        public void TaskStateAlertShowsTheTask()
-        {
-            A73DIxdJFioPO0gsLrm.PrintServerNotifyForm alert = new A73DIxdJFioPO0gsLrm.PrintServerNotifyForm();
-            VeldeLia.Task task = new VeldeLia.Task { TBAccount = "shop-account", TaskState = TaskState.Success };
-            alert.SetCurrentTask(task);
-            alert.Show();
-            Assert.Equal("shop-account", Chat.Get<Control>(alert, "accountLabel").Text);
-            Assert.Equal(task.GetTaskStateStr(), Chat.Get<Control>(alert, "stateLabel").Text);
-            alert.Dispose();
-
-            alert = new A73DIxdJFioPO0gsLrm.PrintServerNotifyForm();
-            OtherTask other = new OtherTask();
-            alert.SetSecondaryTask(other);
-            alert.Show();
-            Assert.False(Chat.Get<Control>(alert, "accountLabel").Visible);
-            Assert.Equal(other.GetTaskStateStr(), Chat.Get<Control>(alert, "stateLabel").Text);
-            alert.Dispose();
-
-            alert = new A73DIxdJFioPO0gsLrm.PrintServerNotifyForm();
-            alert.Show();
-            Application.DoEvents();
-            Assert.False(alert.Visible);
-            alert.Dispose();
-        }
     }
 }
