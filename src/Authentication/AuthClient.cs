@@ -7,12 +7,10 @@ namespace Authentication
 {
     internal class AuthClient
     {
-        private readonly string productKey;
         private CbGeneric<bool, bool> statusChanged;
 
         public AuthClient(string productKey, bool challenge)
         {
-            this.productKey = productKey;
         }
 
         /// <summary>The handler gets (connected, authorized).</summary>

@@ -166,7 +166,7 @@ namespace CameraCapture
             }
         }
 
-        // The wrapper hands every raw frame to its buffer handlers; only encoded frames are sent.
+        // The adapter calls its buffer handler without a null check, so one is set; only encoded frames are sent.
         private void OnRawFrame(IBufferVideoCapturer source, DataBuffer frame)
         {
         }

@@ -26,8 +26,8 @@ namespace FileSendingControl
         }
 
         private readonly Dictionary<string, Sending> projects = new Dictionary<string, Sending>();
-        protected IAgileLogger logger = new EmptyAgileLogger();
-        protected IChannelProvider channelProvider;
+        private IAgileLogger logger = new EmptyAgileLogger();
+        private IChannelProvider channelProvider;
         private Channel2 sender;
         private IFileSender parasProvider;
         private int bufferSize = 1024 * 1024;

@@ -3,7 +3,6 @@ using System.IO;
 using ChannelProvider;
 using ESBasic;
 using ESBasic.Loggers;
-using ESFramework;
 using ESPlus.Application.FileTransfering;
 using ESPlus.FileTransceiver;
 using FileTransferNotifications;

@@ -1,6 +1,6 @@
 // Stands in for the lost friend part of the multimedia client engine (Client.Session.ChatClient6;
-// the renamed twin of the rapid engine's FriendsClient.FriendsOutterClient): it raises the friend
-// notices that Friends.FriendsMessageHandler passes in.
+// the renamed twin of the rapid engine's FriendsClient.FriendsOutterClient): it raises the
+// friend-offline notice that Friends.FriendsMessageHandler passes in.
 using ESBasic;
 using Luq9Hp9P2JOwreQ0yvp;
 using PacketFactories;
@@ -15,7 +15,6 @@ namespace Friends
         private FriendsMessageTypeRoom room;
         private string currentUserID;
 
-        public event CbGeneric<string> FriendConnected;
         public event CbGeneric<string> FriendOffline;
 
         public void SetChannel(IChannel value) { this.channel = value; }
@@ -25,15 +24,6 @@ namespace Friends
         public void Initialize(string userID)
         {
             this.currentUserID = userID;
-        }
-
-        internal void OnFriendConnected(string userID)
-        {
-            CbGeneric<string> h = this.FriendConnected;
-            if (h != null)
-            {
-                h(userID);
-            }
         }
 
         internal void OnFriendOffline(string userID)

@@ -1,6 +1,6 @@
 // Stands in for the lost friend-notice handler of the multimedia client engine (the renamed twin
 // of FriendsMessaging.FriendsMessageHandler, on the SOLTADEX message stack): it passes the
-// server's friend online/offline notices to Friends.FriendsManager.
+// server's friend-offline notices to Friends.FriendsManager.
 using ChannelModels;
 using Messaging14;
 using PacketFactories;
@@ -25,12 +25,8 @@ namespace Friends
 
         public IPacket ProcessMessage(IPacket packet)
         {
-            int messageType = ((IMessage)packet.Header).MessageType;
-            if (messageType == this.room.FriendConnectedNotify)
-            {
-                this.friendsManager.OnFriendConnected(this.packetFactory.Create<FriendNotifyContract>(packet).FriendUserID);
-            }
-            else if (messageType == this.room.FriendOfflineNotify)
+            // Only the offline notice has a listener (ChatClient6); the online notice is dropped.
+            if (((IMessage)packet.Header).MessageType == this.room.FriendOfflineNotify)
             {
                 this.friendsManager.OnFriendOffline(this.packetFactory.Create<FriendNotifyContract>(packet).FriendUserID);
             }

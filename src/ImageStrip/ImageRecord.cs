@@ -7,14 +7,13 @@ namespace ImageStrip
     internal class ImageRecord
     {
         private static Image sharedImage;
-        private readonly int suit;
         private readonly int column;
         private readonly Image picture;
         private int slot;
 
+        // The suit is given by the dealer but not read.
         public ImageRecord(int suit, int column, Image picture)
         {
-            this.suit = suit;
             this.column = column;
             this.picture = picture;
         }
@@ -30,8 +29,6 @@ namespace ImageStrip
         {
             return sharedImage;
         }
-
-        public int GetSuit() { return this.suit; }
 
         /// <summary>The card's value: 3 to 15 for the suits, 16 and 17 for the jokers.</summary>
         public int GetColumn() { return this.column; }

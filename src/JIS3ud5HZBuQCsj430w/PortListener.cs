@@ -55,7 +55,6 @@ namespace JIS3ud5HZBuQCsj430w
         /// Stops accepting new connections.
         /// </summary>
         void Shutdown();
-        bool IsStopped();
         PortListenerState GetPortListenerState();
     }
 }

@@ -31,7 +31,6 @@ namespace JpDKxxkzCfcQsIIy5ji
         private P2PSessionMessageTypeRoom messageTypeRoom;
         private P2PChannelConnector connector;
         private YCyabL3foebUMLLC026 setting;
-        private string currentUserID;
         private string publicIP;
 
         public event CbGeneric<string> P2PConnectFailed;
@@ -51,7 +50,6 @@ namespace JpDKxxkzCfcQsIIy5ji
         /// </summary>
         public void Initialize(string userID, bool securityLogEnabled)
         {
-            this.currentUserID = userID;
             this.connector = new P2PChannelConnector(this.serverEndPoint, this.connection, this.messageTypeRoom, securityLogEnabled, this.logger);
             this.connector.P2PChannelOpened += new CbGeneric<RelayMessage>(this.OnChannelOpened);
             this.connector.P2PChannelClosed += new CbGeneric<RelayMessage>(this.OnChannelClosed);

@@ -34,14 +34,15 @@ namespace Messaging9
         public static Message2 Deserialize(byte[] data, int offset)
         {
             ChatMessage parsed = ChatMessage.Parse(data, offset);
-            if (parsed == null)
-            {
-                return null;
-            }
-            Message2 header = new Message2(parsed.UserID, parsed.MessageType, parsed.GetOffset(), parsed.DestUserID, parsed.MessageID);
-            header.SetKind(parsed.GetKind());
-            header.SetClientType(parsed.GetClientType());
-            return header;
+            return parsed == null ? null : CopyOf(parsed);
+        }
+
+        private static Message2 CopyOf(ChatMessage source)
+        {
+            Message2 copy = new Message2(source.UserID, source.MessageType, source.GetOffset(), source.DestUserID, source.MessageID);
+            copy.SetKind(source.GetKind());
+            copy.SetClientType(source.GetClientType());
+            return copy;
         }
 
         public byte GetChunkByte()
@@ -76,10 +77,7 @@ namespace Messaging9
 
         object ICloneable.Clone()
         {
-            Message2 copy = new Message2(UserID, MessageType, GetOffset(), DestUserID, MessageID);
-            copy.SetKind(GetKind());
-            copy.SetClientType(GetClientType());
-            return copy;
+            return CopyOf(this);
         }
     }
 }

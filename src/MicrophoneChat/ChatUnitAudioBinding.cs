@@ -7,30 +7,16 @@ namespace MicrophoneChat
 {
     internal class ChatUnitAudioBinding
     {
-        private readonly IChatUnit unit;
         private readonly TaskNode node;
-        private readonly string memberID;
         private bool active;
 
         public ChatUnitAudioBinding(IChatUnit unit, TaskNode node, string memberID)
         {
-            this.unit = unit;
             this.node = node;
-            this.memberID = memberID;
             if (unit != null && unit.MicrophoneConnector != null)
             {
                 unit.MicrophoneConnector.AudioDataReceived += new ESBasic.CbGeneric<byte[]>(this.OnAudioDataReceived);
             }
-        }
-
-        public IChatUnit ChatUnit
-        {
-            get { return this.unit; }
-        }
-
-        public string MemberID
-        {
-            get { return this.memberID; }
         }
 
         // True while the member's row shows the speaking mark.

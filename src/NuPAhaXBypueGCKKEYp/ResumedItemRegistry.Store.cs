@@ -17,9 +17,7 @@ namespace NuPAhaXBypueGCKKEYp
             this.RemoveResumedItem(item, deleteFile);
         }
 
-        private static void InitializeInstance(ResumedItemRegistry instance)
-        {
-            // Construction hook of the obfuscated build; nothing to register here.
-        }
+        // Construction hook of the obfuscated build; it does nothing here.
+        static partial void InitializeInstance(ResumedItemRegistry instance);
     }
 }

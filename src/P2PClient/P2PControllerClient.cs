@@ -24,7 +24,6 @@ namespace P2PClient
         private IP2PUserDirectory userDirectory;
         private P2PSessionMessageTypeRoom room;
         private P2PChannelManagement.P2PChannelManager tcpManager;
-        private string currentUserID;
 
         public event CbGeneric<P2PChannelState> P2PChannelOpened;
         public event CbGeneric<P2PChannelState> P2PChannelClosed;
@@ -42,7 +41,6 @@ namespace P2PClient
 
         public void Initialize(string userID, bool securityLogEnabled)
         {
-            this.currentUserID = userID;
             this.tcpManager = new P2PChannelManagement.P2PChannelManager();
             this.tcpManager.SetLogger(this.logger);
             this.tcpManager.SetRemoteEndPoint(this.connection);

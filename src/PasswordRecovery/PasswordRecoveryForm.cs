@@ -1,8 +1,9 @@
-// Stands in for the lost dialog that the personal-info page opens while no security question is set.
-// Its fields and its request are not known, so the dialog opens empty and sends nothing.
+// The dialog the personal-info page opens while no security question is set, under the name that
+// page gives it: the password-protection dialog of PasswordProtection (the question of an account
+// looked up, answered, and a new password set with it, 553).
 namespace PasswordRecovery
 {
-    internal class PasswordRecoveryForm : Forms2.SkinFormBase
+    internal class PasswordRecoveryForm : PasswordProtection.PasswordProtectForm
     {
     }
 }

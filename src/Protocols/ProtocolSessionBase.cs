@@ -131,12 +131,6 @@ namespace Protocols
                 h(endPoint, state);
             }
         }
-
-        public bool SendToEndPoint(IPEndPoint endPoint, IPacket message, SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy action)
-        {
-            IUserSession session = this.Find(endPoint);
-            return session != null && this.Write(session, message.GetBody(), action == SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy.Discard);
-        }
         #endregion
 
         protected override void OnDisposed()

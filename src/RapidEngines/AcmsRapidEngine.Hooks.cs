@@ -2,8 +2,8 @@ using ESBasic;
 
 namespace RapidEngines
 {
-    // Own engine code: the construction hook the obfuscated build called, and the platform link
-    // events the engine raises from its handler fields.
+    // Own engine code: the construction hook the obfuscated build called (it does nothing here),
+    // and the platform link events the engine raises from its handler fields.
     internal partial class AcmsRapidEngine
     {
         public event CbGeneric PlatformConnectionInterrupted
@@ -18,9 +18,6 @@ namespace RapidEngines
             remove { this.relogonCompletedHandler -= value; }
         }
 
-        private static void RegisterInstance(AcmsRapidEngine instance)
-        {
-            // Nothing to register here.
-        }
+        static partial void RegisterInstance(AcmsRapidEngine instance);
     }
 }

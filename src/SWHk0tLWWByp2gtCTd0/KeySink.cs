@@ -6,10 +6,8 @@ using PacketContract;
 
 namespace SWHk0tLWWByp2gtCTd0
 {
-    // Own engine type, written from its callers: the client's receiving end. Answers to requests
-    // (the callback types the message type rooms list) go to the response tracker; every other
-    // message goes to the handler of its room, on a worker thread when the queue is enabled, and
-    // the handler's answer is sent back (KeySinkBase).
+    // Own engine type, written from its callers: the client's receiving end (see KeySinkBase); a
+    // message goes to the first handler that takes its type.
     internal class KeySink : KeySinkBase<IPacketContract>, IMessageHandler
     {
         private readonly IMessageHandler[] handlers;

@@ -1,7 +1,6 @@
 // Stands in for the lost friends handler of the server engine: it answers the friend list
 // requests from the relations the application gives it, and tells a user's online friends when
 // the user comes online or goes offline.
-using System;
 using System.Collections.Generic;
 using System.Threading;
 using BYWPF8808Qcs1lINY2c;

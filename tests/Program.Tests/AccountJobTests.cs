@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ESPlus.Application.Basic;
@@ -13,6 +12,7 @@ using RoomCommands;
 using SessionStore;
 using VeldeLia;
 using Xunit;
+using static Program.Tests.Ui;
 
 namespace Program.Tests
 {
@@ -60,20 +60,12 @@ namespace Program.Tests
             ReloadSettings();
             this.engine = new AccountEngine("u1");
             this.engine.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one", PasswordMD5 = "old" });
-            this.handler = RoomCommandHandler.GetInstance();
-            this.handler.SetRapidEngine(this.engine);
-            this.handler.SetSession(new ChatEvent(this.engine));
+            this.handler = LogOn(this.engine);
         }
 
         public void Dispose()
         {
-            SetField(this.handler, "systemConfig", null);
-            SetField(this.handler, "heartbeatState", null);
-            this.handler.SetPersonalInfo(null);
-            this.handler.AccountInfo = null;
-            this.handler.SetRoom(null);
-            this.handler.SetSession(null);
-            this.handler.SetRapidEngine(null);
+            DropHandler();
             File.Delete(SettingsFile);
             if (this.savedSettings != null)
             {
@@ -85,49 +77,7 @@ namespace Program.Tests
         /// <summary>Drops the settings in memory, so the next use reads the file as at the start.</summary>
         private static void ReloadSettings()
         {
-            typeof(SystemSettings).GetField("singleton", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        private static void SetField(object owner, string name, object value)
-        {
-            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
-        }
-
-        private static void Click(object owner, string name)
-        {
-            try
-            {
-                owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, new object[] { owner, EventArgs.Empty });
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
-        }
-
-        private static void Type(object owner, string box, string text)
-        {
-            Field<CCWin.SkinControl.SkinTextBox>(owner, box).SkinTxt.Text = text;
-        }
-
-        private void Push<T>(int code, T body)
-        {
-            this.handler.DispatchPacket("server", code, CompactPropertySerializer.Default.Serialize<T>(body));
-        }
-
-        private static byte[] Int(int value)
-        {
-            return BitConverter.GetBytes(value);
-        }
-
-        private T Sent<T>(int code) where T : new()
-        {
-            return this.engine.Last<T>(code);
+            SetStatic(typeof(SystemSettings), "singleton", null);
         }
 
         // 1: the login-type dialog, shown modally as the start shows it: a picture stores its type
@@ -140,7 +90,7 @@ namespace Program.Tests
             {
                 modals.Answer = f =>
                 {
-                    Field<CheckBox>(f, "chkRememberLoginType").Checked = true;
+                    Get<CheckBox>(f, "chkRememberLoginType").Checked = true;
                     Click(f, "picQtLogin_Click");
                     return f.DialogResult;
                 };
@@ -166,10 +116,10 @@ namespace Program.Tests
             this.engine.Logon = (user, pwd) => new LogonResponse(LogonResult.Succeed, null);
             using (LoginPanel.LoginForm form = this.ShowLogin())
             {
-                Type(form, "skinTextBoxUserID", "u1");
-                Type(form, "skinTextBoxPwd", "secret");
-                Field<CheckBox>(form, "checkBoxAutoLogin").Checked = true;
-                Field<Button>(form, "skinButtonLogin").PerformClick();
+                SetText(form, "skinTextBoxUserID", "u1");
+                SetText(form, "skinTextBoxPwd", "secret");
+                Get<CheckBox>(form, "checkBoxAutoLogin").Checked = true;
+                Get<Button>(form, "skinButtonLogin").PerformClick();
                 Assert.Equal(new[] { "u1" }, this.engine.LogonUsers);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
@@ -188,17 +138,17 @@ namespace Program.Tests
             using (LoginPanel.LoginForm form = this.ShowLogin())
             using (ModalWatcher modals = new ModalWatcher())
             {
-                Type(form, "skinTextBoxUserID", "u1");
-                Type(form, "skinTextBoxPwd", "wrong");
+                SetText(form, "skinTextBoxUserID", "u1");
+                SetText(form, "skinTextBoxPwd", "wrong");
                 this.engine.Logon = (user, pwd) => new LogonResponse(LogonResult.Failed, "bad password");
-                Field<Button>(form, "skinButtonLogin").PerformClick();
+                Get<Button>(form, "skinButtonLogin").PerformClick();
                 Assert.Equal(new[] { "bad password" }, modals.Messages);
                 this.engine.Logon = null;
-                Field<Button>(form, "skinButtonLogin").PerformClick();
+                Get<Button>(form, "skinButtonLogin").PerformClick();
                 Assert.Equal(new[] { "u1", "u1", "u1" }, this.engine.LogonUsers);
                 Assert.Equal(DialogResult.None, form.DialogResult);
                 Assert.True(form.Visible);
-                Assert.True(Field<Button>(form, "skinButtonLogin").Enabled);
+                Assert.True(Get<Button>(form, "skinButtonLogin").Enabled);
             }
             Assert.False(File.Exists(SettingsFile));
         }
@@ -224,7 +174,7 @@ namespace Program.Tests
             {
                 Assert.Equal(new[] { "u1" }, this.engine.LogonUsers);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
-                Assert.Equal("secret", Field<CCWin.SkinControl.SkinTextBox>(form, "skinTextBoxPwd").SkinTxt.Text);
+                Assert.Equal("secret", Get<CCWin.SkinControl.SkinTextBox>(form, "skinTextBoxPwd").SkinTxt.Text);
             }
         }
 
@@ -236,15 +186,15 @@ namespace Program.Tests
             this.engine.Logon = (user, pwd) => new LogonResponse(LogonResult.Succeed, null);
             using (LoginPanel.LoginForm form = this.ShowLogin())
             {
-                CheckBox remember = Field<CheckBox>(form, "skinCheckBoxRemberPwd");
-                CheckBox auto = Field<CheckBox>(form, "checkBoxAutoLogin");
+                CheckBox remember = Get<CheckBox>(form, "skinCheckBoxRemberPwd");
+                CheckBox auto = Get<CheckBox>(form, "checkBoxAutoLogin");
                 auto.Checked = true;
                 Assert.True(remember.Checked);
                 remember.Checked = false;
                 Assert.False(auto.Checked);
-                Type(form, "skinTextBoxUserID", "u1");
-                Type(form, "skinTextBoxPwd", "secret");
-                Field<Button>(form, "skinButtonLogin").PerformClick();
+                SetText(form, "skinTextBoxUserID", "u1");
+                SetText(form, "skinTextBoxPwd", "secret");
+                Get<Button>(form, "skinButtonLogin").PerformClick();
             }
             ReloadSettings();
             Assert.Equal("u1", SystemSettings.Singleton.LastLoginUserID);
@@ -267,18 +217,18 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 form.Show();
-                ComboBox question = Field<ComboBox>(form, "comboBoxQuestion");
+                ComboBox question = Get<ComboBox>(form, "comboBoxQuestion");
                 string asked = (string)question.Items[2];
                 this.engine.Reply(554, new UserPwdProtect { UserID = "u100", Question = asked });
-                Type(form, "textBoxUserId", "u100");
-                Field<Button>(form, "buttonQuery").PerformClick();
+                SetText(form, "textBoxUserId", "u100");
+                Get<Button>(form, "buttonQuery").PerformClick();
                 Assert.Equal("u100", Encoding.UTF8.GetString(this.engine.QueryBodies.FindLast(q => q.Type == 554)?.Body ?? new byte[0]));
                 Assert.Equal(asked, question.SelectedItem);
-                Type(form, "textBoxPassword", "new");
-                Type(form, "textBoxConfirmPassword", "new");
-                Type(form, "textBoxAnswer", "blue");
-                this.engine.Replies[553] = Int((int)ChangePasswordResult.Succeed);
-                Field<Button>(form, "buttonOk").PerformClick();
+                SetText(form, "textBoxPassword", "new");
+                SetText(form, "textBoxConfirmPassword", "new");
+                SetText(form, "textBoxAnswer", "blue");
+                this.engine.Replies[553] = BitConverter.GetBytes((int)ChangePasswordResult.Succeed);
+                Get<Button>(form, "buttonOk").PerformClick();
                 ChangePwdProtectContract sent = this.engine.LastQuery<ChangePwdProtectContract>(553);
                 Assert.Equal(new[] { "u100", "new", asked, "blue" }, new[] { sent.UserID, sent.NewPasswordMD5, sent.Question, sent.Answer });
                 Assert.Equal(new[] { "S11378" }, modals.Messages);
@@ -295,18 +245,18 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 form.Show();
-                Button ok = Field<Button>(form, "buttonOk");
-                Type(form, "textBoxUserId", "u1");
-                Type(form, "textBoxPassword", "new");
-                Type(form, "textBoxConfirmPassword", "other");
+                Button ok = Get<Button>(form, "buttonOk");
+                SetText(form, "textBoxUserId", "u1");
+                SetText(form, "textBoxPassword", "new");
+                SetText(form, "textBoxConfirmPassword", "other");
                 ok.PerformClick();
-                Type(form, "textBoxConfirmPassword", "new");
+                SetText(form, "textBoxConfirmPassword", "new");
                 ok.PerformClick();
                 Assert.Empty(this.engine.QueryBodies);
-                Field<ComboBox>(form, "comboBoxQuestion").SelectedIndex = 1;
-                this.engine.Replies[553] = Int((int)ChangePasswordResult.PwdProtectError);
+                Get<ComboBox>(form, "comboBoxQuestion").SelectedIndex = 1;
+                this.engine.Replies[553] = BitConverter.GetBytes((int)ChangePasswordResult.PwdProtectError);
                 ok.PerformClick();
-                this.engine.Replies[553] = Int((int)ChangePasswordResult.UserNotExist);
+                this.engine.Replies[553] = BitConverter.GetBytes((int)ChangePasswordResult.UserNotExist);
                 ok.PerformClick();
                 Assert.Equal(new[] { "S11320", "S11976", "S12008", "S11362" }, modals.Messages);
                 Assert.Equal(DialogResult.None, form.DialogResult);
@@ -327,10 +277,10 @@ namespace Program.Tests
                 main.Initialize(this.engine, CCWin.SkinControl.ChatListSubItem.UserStatus.Online, this.handler.ComplexCustomizer);
                 // The recording engine has no file, basic or group channel for Initialize to hook,
                 // so the window is marked ready as the real engine would leave it.
-                SetField(main, "isReady", true);
+                Set(main, "isReady", true);
                 main.Show();
                 Application.DoEvents();
-                CheckProductVersionPacket check = Sent<CheckProductVersionPacket>(280);
+                CheckProductVersionPacket check = this.engine.Last<CheckProductVersionPacket>(280);
                 Assert.Equal(2, check.PID);
                 Assert.Equal(ChatClientLauncher.StartupHost.GetExecutableVersion().ToString(), check.Version);
                 bool offered = false;
@@ -370,22 +320,22 @@ namespace Program.Tests
             using (PersonalInfoUi.PersonalInfoWorkSpace page = new PersonalInfoUi.PersonalInfoWorkSpace())
             using (Host(page))
             {
-                Control edit = Field<Control>(page, "editPanel");
-                Control info = Field<Control>(page, "infoPanel");
+                Control edit = Get<Control>(page, "editPanel");
+                Control info = Get<Control>(page, "infoPanel");
                 Assert.True(edit.Visible);
                 Assert.False(info.Visible);
-                Type(page, "phoneTextBox", "123");
-                Type(page, "qqTextBox", "456");
-                Type(page, "aliPayAccountTextBox", "a@b");
-                Type(page, "aliPayUserNameTextBox", "Ann");
-                Type(page, "addressTextBox", "Street 1");
+                SetText(page, "phoneTextBox", "123");
+                SetText(page, "qqTextBox", "456");
+                SetText(page, "aliPayAccountTextBox", "a@b");
+                SetText(page, "aliPayUserNameTextBox", "Ann");
+                SetText(page, "addressTextBox", "Street 1");
                 Click(page, "OnSaveButtonClick");
-                PersonalInfo sent = Sent<PersonalInfo>(29);
+                PersonalInfo sent = this.engine.Last<PersonalInfo>(29);
                 Assert.Equal(new[] { "123", "456", "a@b", "Ann", "Street 1" }, new[] { sent.PhoneNum, sent.QQ, sent.AliPayAccount, sent.AliPayUserName, sent.Addr });
-                Push(30, new PersonalInfo { UserID = "u1", PhoneNum = "123", QQ = "456", AliPayAccount = "a@b", AliPayUserName = "Ann", Addr = "Street 1" });
+                this.handler.Push(30, new PersonalInfo { UserID = "u1", PhoneNum = "123", QQ = "456", AliPayAccount = "a@b", AliPayUserName = "Ann", Addr = "Street 1" });
                 Assert.False(edit.Visible);
                 Assert.True(info.Visible);
-                Assert.Equal(new[] { "u1", "one", "123", "456", "a@b", "Ann" }, new[] { "userIdValueLabel", "userNameLabel", "phoneValueLabel", "qqValueLabel", "aliPayAccountValueLabel", "aliPayUserNameValueLabel" }.Select(n => Field<Control>(page, n).Text));
+                Assert.Equal(new[] { "u1", "one", "123", "456", "a@b", "Ann" }, new[] { "userIdValueLabel", "userNameLabel", "phoneValueLabel", "qqValueLabel", "aliPayAccountValueLabel", "aliPayUserNameValueLabel" }.Select(n => Get<Control>(page, n).Text));
             }
         }
 
@@ -398,12 +348,12 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 Click(page, "OnSaveButtonClick");
-                Type(page, "phoneTextBox", "123");
-                Type(page, "qqTextBox", "456");
-                Type(page, "aliPayAccountTextBox", "a@b");
-                Type(page, "aliPayUserNameTextBox", "Ann");
+                SetText(page, "phoneTextBox", "123");
+                SetText(page, "qqTextBox", "456");
+                SetText(page, "aliPayAccountTextBox", "a@b");
+                SetText(page, "aliPayUserNameTextBox", "Ann");
                 Click(page, "OnSaveButtonClick");
-                Assert.Null(Sent<PersonalInfo>(29));
+                Assert.Null(this.engine.Last<PersonalInfo>(29));
                 this.handler.DispatchPacket("server", 29, Encoding.UTF8.GetBytes("saved"));
                 Assert.Equal(new[] { "S147082", "S147204", "saved" }, modals.Messages);
             }
@@ -420,27 +370,27 @@ namespace Program.Tests
             using (Host(page))
             {
                 page.UpdateAccountState();
-                Assert.True(Field<Control>(page, "passwordRecoveryButton").Visible);
-                Assert.False(Field<Control>(page, "passwordProtectButton").Visible);
+                Assert.True(Get<Control>(page, "passwordRecoveryButton").Visible);
+                Assert.False(Get<Control>(page, "passwordProtectButton").Visible);
                 this.engine.Reply(554, new UserPwdProtect { UserID = "u1", Question = "S12068" });
                 page.UpdateAccountState();
-                Assert.False(Field<Control>(page, "passwordRecoveryButton").Visible);
-                Assert.True(Field<Control>(page, "passwordProtectButton").Visible);
+                Assert.False(Get<Control>(page, "passwordRecoveryButton").Visible);
+                Assert.True(Get<Control>(page, "passwordProtectButton").Visible);
             }
             using (PasswordProtectForms.PasswordProtectForm form = new PasswordProtectForms.PasswordProtectForm())
             using (ModalWatcher modals = new ModalWatcher())
             {
                 form.Show();
-                Assert.Equal("S12068", Field<ComboBox>(form, "comboBox1").SelectedItem);
-                Type(form, "textBox1", "blue");
-                Field<ComboBox>(form, "comboBox2").SelectedIndex = 0;
+                Assert.Equal("S12068", Get<ComboBox>(form, "comboBox1").SelectedItem);
+                SetText(form, "textBox1", "blue");
+                Get<ComboBox>(form, "comboBox2").SelectedIndex = 0;
                 Click(form, "onButton1Clicked");
-                Assert.Null(Sent<ModifyUserPwdProtect>(555));
-                Type(form, "textBox2", "red");
+                Assert.Null(this.engine.Last<ModifyUserPwdProtect>(555));
+                SetText(form, "textBox2", "red");
                 Click(form, "onButton1Clicked");
-                ModifyUserPwdProtect sent = Sent<ModifyUserPwdProtect>(555);
-                Assert.Equal(new[] { "S12068", "blue", (string)Field<ComboBox>(form, "comboBox2").Items[0], "red" }, new[] { sent.OldQuestion, sent.OldAnswer, sent.NewQuestion, sent.NewAnswer });
-                Assert.False(Field<Button>(form, "button1").Enabled);
+                ModifyUserPwdProtect sent = this.engine.Last<ModifyUserPwdProtect>(555);
+                Assert.Equal(new[] { "S12068", "blue", (string)Get<ComboBox>(form, "comboBox2").Items[0], "red" }, new[] { sent.OldQuestion, sent.OldAnswer, sent.NewQuestion, sent.NewAnswer });
+                Assert.False(Get<Button>(form, "button1").Enabled);
                 this.handler.DispatchPacket("server", 555, Encoding.UTF8.GetBytes("changed"));
                 Assert.Equal(new[] { "S18334", "changed" }, modals.Messages);
                 Assert.False(form.Visible);
@@ -452,15 +402,13 @@ namespace Program.Tests
         [Fact]
         public void AccountOverviewShowsTheUsersAccount()
         {
-            this.handler.SetSession(null);
             AccountEngine server = new AccountEngine("u1");
             server.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one" });
             server.Reply(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100m, FrozenCapital = 20m, OccupiedCapital = 5m, FabuPoint = 7 });
-            this.handler.SetRapidEngine(server);
-            this.handler.SetSession(new ChatEvent(server));
+            LogOn(server);
             using (AccountSnapshots.AccountSnapshotWorkspace page = new AccountSnapshots.AccountSnapshotWorkspace())
             {
-                Assert.Equal(new[] { "one", "u1", "7", "125", "25", "100" }, new[] { "userDisplayName", "accountTierName", "invoiceCountText", "averageBalance", "feeAmount", "balanceText" }.Select(n => Field<Control>(page, n).Text));
+                Assert.Equal(new[] { "one", "u1", "7", "125", "25", "100" }, new[] { "userDisplayName", "accountTierName", "invoiceCountText", "averageBalance", "feeAmount", "balanceText" }.Select(n => Get<Control>(page, n).Text));
             }
         }
 
@@ -474,10 +422,10 @@ namespace Program.Tests
             {
                 Click(page, "OnSessionRefreshed");
                 Assert.Equal("u1", Encoding.UTF8.GetString(this.engine.SentMessages.FindLast(m => m.Type == 31).Body));
-                Push(31, new AccountInfo { UserID = "u2", AmountOfMoney = 50m });
-                Assert.Equal("1", Field<Control>(page, "balanceText").Text);
-                Push(31, new AccountInfo { UserID = "u1", AmountOfMoney = 60m });
-                Assert.Equal("60", Field<Control>(page, "balanceText").Text);
+                this.handler.Push(31, new AccountInfo { UserID = "u2", AmountOfMoney = 50m });
+                Assert.Equal("1", Get<Control>(page, "balanceText").Text);
+                this.handler.Push(31, new AccountInfo { UserID = "u1", AmountOfMoney = 60m });
+                Assert.Equal("60", Get<Control>(page, "balanceText").Text);
             }
         }
 
@@ -490,11 +438,11 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 form.Show();
-                Type(form, "userNameBox", " u1 ");
-                Type(form, "newPasswordBox", "new");
-                Type(form, "confirmPasswordBox", "new");
-                this.engine.Replies[38] = Int((int)ChangePasswordResult.Succeed);
-                Field<Button>(form, "okButton").PerformClick();
+                SetText(form, "userNameBox", " u1 ");
+                SetText(form, "newPasswordBox", "new");
+                SetText(form, "confirmPasswordBox", "new");
+                this.engine.Replies[38] = BitConverter.GetBytes((int)ChangePasswordResult.Succeed);
+                Get<Button>(form, "okButton").PerformClick();
                 ChangePasswordContract sent = this.engine.LastQuery<ChangePasswordContract>(38);
                 Assert.Equal(new[] { "u1", "new" }, new[] { sent.UserID, sent.NewPasswordMD5 });
                 Assert.Equal(new[] { "S11378" }, modals.Messages);
@@ -512,16 +460,16 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 form.Show();
-                Button ok = Field<Button>(form, "okButton");
-                Type(form, "userNameBox", "u1");
-                Type(form, "newPasswordBox", "new");
-                Type(form, "confirmPasswordBox", "other");
+                Button ok = Get<Button>(form, "okButton");
+                SetText(form, "userNameBox", "u1");
+                SetText(form, "newPasswordBox", "new");
+                SetText(form, "confirmPasswordBox", "other");
                 ok.PerformClick();
                 Assert.Empty(this.engine.QueryBodies);
-                Type(form, "confirmPasswordBox", "new");
-                this.engine.Replies[38] = Int((int)ChangePasswordResult.OldPasswordWrong);
+                SetText(form, "confirmPasswordBox", "new");
+                this.engine.Replies[38] = BitConverter.GetBytes((int)ChangePasswordResult.OldPasswordWrong);
                 ok.PerformClick();
-                this.engine.Replies[38] = Int((int)ChangePasswordResult.UserNotExist);
+                this.engine.Replies[38] = BitConverter.GetBytes((int)ChangePasswordResult.UserNotExist);
                 ok.PerformClick();
                 this.engine.Replies.Remove(38);
                 ok.PerformClick();
@@ -543,11 +491,11 @@ namespace Program.Tests
             using (RechargeClient.RechargeForm form = new RechargeClient.RechargeForm())
             using (ModalWatcher modals = new ModalWatcher())
             {
-                Type(form, "amountTextBox", "25");
-                Type(form, "rateTextBox", "2");
+                SetText(form, "amountTextBox", "25");
+                SetText(form, "rateTextBox", "2");
                 Click(form, "CalculateButton_Click");
-                Assert.Equal("120", Field<CCWin.SkinControl.SkinTextBox>(form, "pointsTextBox").SkinTxt.Text);
-                Type(form, "toUserIdTextBox", "u2");
+                Assert.Equal("120", Get<CCWin.SkinControl.SkinTextBox>(form, "pointsTextBox").SkinTxt.Text);
+                SetText(form, "toUserIdTextBox", "u2");
                 Click(form, "RechargeButton_Click");
                 ChongZhiToOtherPacket sent = this.engine.LastQuery<ChongZhiToOtherPacket>(525);
                 Assert.Equal(new object[] { "u2", 120, "r1" }, new object[] { sent.ToUserID, sent.FabuPoint, sent.RoomID });
@@ -563,18 +511,18 @@ namespace Program.Tests
             using (RechargeClient.RechargeForm form = new RechargeClient.RechargeForm())
             using (ModalWatcher modals = new ModalWatcher())
             {
-                Type(form, "pointsTextBox", "30");
-                Type(form, "amountTextBox", "25");
-                Type(form, "rateTextBox", "0");
+                SetText(form, "pointsTextBox", "30");
+                SetText(form, "amountTextBox", "25");
+                SetText(form, "rateTextBox", "0");
                 Click(form, "CalculateButton_Click");
-                Assert.Equal("30", Field<CCWin.SkinControl.SkinTextBox>(form, "pointsTextBox").SkinTxt.Text);
+                Assert.Equal("30", Get<CCWin.SkinControl.SkinTextBox>(form, "pointsTextBox").SkinTxt.Text);
                 Click(form, "RechargeButton_Click");
-                Type(form, "toUserIdTextBox", "u2");
+                SetText(form, "toUserIdTextBox", "u2");
                 Click(form, "RechargeButton_Click");
                 this.handler.SetRoom(new Room { RoomID = "r1" });
-                Type(form, "pointsTextBox", "0");
+                SetText(form, "pointsTextBox", "0");
                 Click(form, "RechargeButton_Click");
-                Type(form, "pointsTextBox", "x");
+                SetText(form, "pointsTextBox", "x");
                 Click(form, "RechargeButton_Click");
                 Assert.DoesNotContain(this.engine.QueryBodies, q => q.Type == 525);
                 Assert.Equal(Enumerable.Repeat("S20470", 4), modals.Messages);
@@ -595,29 +543,29 @@ namespace Program.Tests
             using (RechargeReports.RechargeRecordForm page = new RechargeReports.RechargeRecordForm())
             using (Host(page))
             {
-                DataGridView grid = Field<DataGridView>(page, "dgvWorkLog");
-                Button onwards = Field<Button>(page, "btnPrev");
-                Button back = Field<Button>(page, "btnNext");
+                DataGridView grid = Get<DataGridView>(page, "dgvWorkLog");
+                Button onwards = Get<Button>(page, "btnPrev");
+                Button back = Get<Button>(page, "btnNext");
                 Click(page, "btnSearch_Click");
-                RechargePage asked = Sent<RechargePage>(561);
+                RechargePage asked = this.engine.Last<RechargePage>(561);
                 Assert.Equal(1, asked.PageIndex);
                 Assert.Equal("u1", asked.UserID);
-                Assert.Equal(Field<DateTimePicker>(page, "dtpStart").Value.Date, asked.StartTime.Date);
-                Assert.Equal(Field<DateTimePicker>(page, "dtpEnd").Value.Date, asked.EndTime.Date);
+                Assert.Equal(Get<DateTimePicker>(page, "dtpStart").Value.Date, asked.StartTime.Date);
+                Assert.Equal(Get<DateTimePicker>(page, "dtpEnd").Value.Date, asked.EndTime.Date);
                 RechargeRecord r = new RechargeRecord { TradeNum = "t1", Amcount = 5m, PayType = "card" };
-                Push(561, new RechargePage { PageIndex = 1, PageSize = 2, TotalCount = 3, RechargeRecords = new List<RechargeRecord> { r, r } });
+                this.handler.Push(561, new RechargePage { PageIndex = 1, PageSize = 2, TotalCount = 3, RechargeRecords = new List<RechargeRecord> { r, r } });
                 Assert.Equal(2, Rows(grid));
                 Assert.Equal("t1", grid.Rows[0].Cells[1].Value);
                 Assert.True(onwards.Enabled);
                 Assert.False(back.Enabled);
                 Click(page, "btnPrev_Click");
-                Assert.Equal(2, Sent<RechargePage>(561).PageIndex);
-                Push(561, new RechargePage { PageIndex = 2, PageSize = 2, TotalCount = 3, RechargeRecords = new List<RechargeRecord> { r } });
+                Assert.Equal(2, this.engine.Last<RechargePage>(561).PageIndex);
+                this.handler.Push(561, new RechargePage { PageIndex = 2, PageSize = 2, TotalCount = 3, RechargeRecords = new List<RechargeRecord> { r } });
                 Assert.Equal(1, Rows(grid));
                 Assert.False(onwards.Enabled);
                 Assert.True(back.Enabled);
                 Click(page, "btnNext_Click");
-                Assert.Equal(1, Sent<RechargePage>(561).PageIndex);
+                Assert.Equal(1, this.engine.Last<RechargePage>(561).PageIndex);
             }
         }
 
@@ -632,12 +580,12 @@ namespace Program.Tests
             using (Host(page))
             using (ModalWatcher modals = new ModalWatcher())
             {
-                Push(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100.75m });
-                Control balance = Field<Control>(page, "lbPrice");
+                this.handler.Push(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100.75m });
+                Control balance = Get<Control>(page, "lbPrice");
                 Assert.Equal("100.75", balance.Text);
-                Type(page, "skinTextBox1v_amount", "50");
+                SetText(page, "skinTextBox1v_amount", "50");
                 Click(page, "BtnOK_Click");
-                WithdrawCash sent = Sent<WithdrawCash>(565);
+                WithdrawCash sent = this.engine.Last<WithdrawCash>(565);
                 Assert.Equal(50, sent.Money);
                 Assert.Equal("u1", sent.UserID);
                 Assert.Equal("50.75", balance.Text);
@@ -656,18 +604,18 @@ namespace Program.Tests
             using (Host(page))
             using (ModalWatcher modals = new ModalWatcher())
             {
-                Push(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100.75m });
+                this.handler.Push(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100.75m });
                 foreach (string amount in new[] { "101", "5", "0", "" })
                 {
-                    Type(page, "skinTextBox1v_amount", amount);
+                    SetText(page, "skinTextBox1v_amount", amount);
                     Click(page, "BtnOK_Click");
                 }
                 this.handler.SetPersonalInfo(new PersonalInfo { UserID = "u2" });
-                Type(page, "skinTextBox1v_amount", "50");
+                SetText(page, "skinTextBox1v_amount", "50");
                 Click(page, "BtnOK_Click");
-                Assert.Null(Sent<WithdrawCash>(565));
+                Assert.Null(this.engine.Last<WithdrawCash>(565));
                 Assert.Equal(new[] { "S148148", "S148180", "S148124", "S148124", "S148216" }, modals.Messages);
-                Assert.Equal("100.75", Field<Control>(page, "lbPrice").Text);
+                Assert.Equal("100.75", Get<Control>(page, "lbPrice").Text);
             }
         }
 
@@ -678,25 +626,25 @@ namespace Program.Tests
             using (WithdrawRecords.WithdrawRecordForm page = new WithdrawRecords.WithdrawRecordForm())
             using (Host(page))
             {
-                DataGridView grid = Field<DataGridView>(page, "dataGridViewPosition");
-                Button next = Field<Button>(page, "skinButtonNextPage");
-                Button previous = Field<Button>(page, "skinButtonUpPage");
+                DataGridView grid = Get<DataGridView>(page, "dataGridViewPosition");
+                Button next = Get<Button>(page, "skinButtonNextPage");
+                Button previous = Get<Button>(page, "skinButtonUpPage");
                 Click(page, "skinButtonQuery_Click");
-                WithdrawCashRecordPage asked = Sent<WithdrawCashRecordPage>(562);
+                WithdrawCashRecordPage asked = this.engine.Last<WithdrawCashRecordPage>(562);
                 Assert.Equal(1, asked.PageIndex);
                 Assert.Equal("u1", asked.UserID);
-                Assert.Equal(Field<DateTimePicker>(page, "skinTextBoxBeginDate").Value.Date, asked.StartTime.Date);
+                Assert.Equal(Get<DateTimePicker>(page, "skinTextBoxBeginDate").Value.Date, asked.StartTime.Date);
                 WithdrawCashRecord done = new WithdrawCashRecord { TradeNum = "w1", Money = 20m, State = true };
                 WithdrawCashRecord waiting = new WithdrawCashRecord { TradeNum = "w2", Money = 30m, State = false };
-                Push(562, new WithdrawCashRecordPage { PageIndex = 1, PageSize = 2, TotalCount = 3, WithdrawCashRecords = new List<WithdrawCashRecord> { done, waiting } });
+                this.handler.Push(562, new WithdrawCashRecordPage { PageIndex = 1, PageSize = 2, TotalCount = 3, WithdrawCashRecords = new List<WithdrawCashRecord> { done, waiting } });
                 Assert.Equal(2, Rows(grid));
                 Assert.Equal("w2", grid.Rows[1].Cells[1].Value);
                 Assert.NotEqual(grid.Rows[0].Cells[3].Value, grid.Rows[1].Cells[3].Value);
                 Assert.True(next.Enabled);
                 Assert.False(previous.Enabled);
                 Click(page, "skinButtonNextPage_Click");
-                Assert.Equal(2, Sent<WithdrawCashRecordPage>(562).PageIndex);
-                Push(562, new WithdrawCashRecordPage { PageIndex = 2, PageSize = 2, TotalCount = 3, WithdrawCashRecords = new List<WithdrawCashRecord> { done } });
+                Assert.Equal(2, this.engine.Last<WithdrawCashRecordPage>(562).PageIndex);
+                this.handler.Push(562, new WithdrawCashRecordPage { PageIndex = 2, PageSize = 2, TotalCount = 3, WithdrawCashRecords = new List<WithdrawCashRecord> { done } });
                 Assert.Equal(1, Rows(grid));
                 Assert.False(next.Enabled);
                 Assert.True(previous.Enabled);
@@ -722,11 +670,11 @@ namespace Program.Tests
             using (SystemSettingsUi.SystemSettingsForm form = new SystemSettingsUi.SystemSettingsForm())
             {
                 form.Show();
-                Assert.True(Field<CheckBox>(form, "skinCheckBoxAutoLogin").Checked);
-                Assert.True(Field<RadioButton>(form, "skinRadioButtonMinimize").Checked);
-                Assert.True(Field<CheckBox>(form, "skinCheckBoxRememberLoginType").Checked);
-                Assert.Equal("note", Field<CCWin.SkinControl.SkinTextBox>(form, "skinTextBoxFanKuanInfo").SkinTxt.Text);
-                Field<CheckBox>(form, "skinCheckBoxPlayCallSound").Checked = false;
+                Assert.True(Get<CheckBox>(form, "skinCheckBoxAutoLogin").Checked);
+                Assert.True(Get<RadioButton>(form, "skinRadioButtonMinimize").Checked);
+                Assert.True(Get<CheckBox>(form, "skinCheckBoxRememberLoginType").Checked);
+                Assert.Equal("note", Get<CCWin.SkinControl.SkinTextBox>(form, "skinTextBoxFanKuanInfo").SkinTxt.Text);
+                Get<CheckBox>(form, "skinCheckBoxPlayCallSound").Checked = false;
                 Click(form, "skinButtonSave_Click");
                 Assert.False(form.Visible);
             }

@@ -23,6 +23,7 @@ using VeldeLia;
 using Xunit;
 using ZenroNex;
 using ZenroNex.Controls;
+using static Program.Tests.Ui;
 
 namespace Program.Tests
 {
@@ -146,8 +147,11 @@ namespace Program.Tests
         {
             // The program's start loads the pictures from its install folder first.
             System.IO.Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + Resources3.StringTable.GetString(31508));
-            Chat.Modals(ClientCore.ClientState.LoadResources, f => f.Close());
-            typeof(App.ChatClient.MainForm).Assembly.GetType("ChatClientLauncher.StartupHost").GetMethod("LoadStatusImages", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            using (new ModalWatcher())
+            {
+                ClientCore.ClientState.LoadResources();
+            }
+            ChatClientLauncher.StartupHost.LoadStatusImages();
         }
 
         internal ChatSetUp()
@@ -160,13 +164,25 @@ namespace Program.Tests
             // first runs its schema script, a hidden string the stand-in table cannot give.
             this.RecordFile = VeldeLia.SystemSettings.SystemSettingsDir + me + Resources3.StringTable.GetString(31870);
             File.WriteAllBytes(this.RecordFile, new byte[0]);
-            this.Handler = RoomCommandHandler.GetInstance();
-            this.Handler.SetRapidEngine(this.Engine);
             // The main window's user-center panels read the current user while it is built.
-            this.Handler.SetSession(new SessionStore.ChatEvent(this.Engine));
+            this.Handler = LogOn(this.Engine);
             this.Main = new App.ChatClient.MainForm();
             this.Main.Initialize(this.Engine, CCWin.SkinControl.ChatListSubItem.UserStatus.Online, null);
-            Assert.True(Chat.Get<bool>(this.Main, "isReady"));
+            Assert.True(Get<bool>(this.Main, "isReady"));
+        }
+
+        /// <summary>
+        /// The user in room r1 at the given rank with every power, the main window shown and the
+        /// room state (501) received, which shows the header buttons.
+        /// </summary>
+        internal void EnterRoom(MemberVIP rank)
+        {
+            this.Handler.SetRoom(new Room { RoomID = "r1", ExternalID = "x1", Name = "Room one" });
+            this.Engine.Reply(516, new UserBelongRoom { UserID = this.Me.UserID, UserNick = "me", RoomID = "r1", SubRoomID = "s1", MemberVip = rank });
+            this.Engine.Reply(202, new UserPowerInfo { UserID = this.Me.UserID, RoomID = "r1", UserPower = UserPower.Recharge | UserPower.ManagerMgr | UserPower.Admin });
+            Assert.NotNull(this.Handler.GetUserBelongRoom2());
+            this.Main.Show();
+            this.Handler.DispatchPacket(this.Me.UserID, 501, new byte[0]);
         }
 
         internal byte[] Content(string text)
@@ -180,122 +196,41 @@ namespace Program.Tests
             {
                 form.Dispose();
             }
-            Chat.Call(this.Main, "OnClosed", EventArgs.Empty);
+            Call(this.Main, "OnClosed", EventArgs.Empty);
             this.Main.Dispose();
-            typeof(ChatClient4.ChatForm).GetField("activeDialog", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            this.Handler.SetRoomRights(null);
-            this.Handler.SetSession(null);
-            this.Handler.SetRapidEngine(null);
+            SetStatic(typeof(ChatClient4.ChatForm), "activeDialog", null);
+            DropHandler();
             File.Delete(this.RecordFile);
         }
     }
 
     internal static class Chat
     {
-        internal static object Call(object target, string name, params object[] args)
-        {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (m.Name == name && m.GetParameters().Length == args.Length)
-                    {
-                        try
-                        {
-                            return m.Invoke(m.IsStatic ? null : target, args);
-                        }
-                        catch (TargetInvocationException ex)
-                        {
-                            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-                        }
-                    }
-                }
-            }
-            throw new MissingMethodException(target.GetType().Name, name);
-        }
-
-        internal static T Get<T>(object target, string name)
-        {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (f != null)
-                {
-                    return (T)f.GetValue(target);
-                }
-            }
-            throw new MissingFieldException(target.GetType().Name, name);
-        }
-
-        internal static void Click(object form, string handler)
-        {
-            Call(form, handler, form, EventArgs.Empty);
-            Application.DoEvents();
-        }
-
         internal static string Shown(Form form)
         {
             return Get<ChatBox>(form, "chatBox").Text;
-        }
-
-        internal static T Open<T>() where T : Form
-        {
-            return Application.OpenForms.OfType<T>().LastOrDefault();
-        }
-
-        /// <summary>Runs the action; every modal window it opens is handed to onModal (closed when null). Returns their type names.</summary>
-        internal static List<string> Modals(Action action, Action<Form> onModal = null)
-        {
-            List<string> seen = new List<string>();
-            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (f.Modal && before.Add(f))
-                    {
-                        seen.Add(f.GetType().Name);
-                        if (onModal != null) onModal(f); else f.Close();
-                    }
-                }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Stop(); timer.Dispose(); }
-            return seen;
         }
 
         /// <summary>Answers a file dialog as a user would: types the path and presses its open button.</summary>
         internal static DialogResult PickFile(Form dialog, string path)
         {
             // The file is chosen as the open button does it, without the button's own checks.
-            FileDialog owner = (FileDialog)dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            FileDialog owner = Get<FileDialog>(dialog, "owner");
             owner.FileName = path;
-            typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(owner, true);
+            Set(owner, "disable_form_closed_event", true);
             return DialogResult.OK;
         }
 
         /// <summary>Answers a folder dialog as a user would: the folder is chosen and OK pressed.</summary>
         internal static DialogResult PickFolder(Form dialog, string path)
         {
-            FolderBrowserDialog owner = (FolderBrowserDialog)dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-            typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(owner, path);
+            Set(Get<FolderBrowserDialog>(dialog, "owner"), "selectedPath", path);
             return DialogResult.OK;
         }
 
         internal static string[] Tabs(Form form)
         {
             return Get<TabControl>(form, "accountState").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
-        }
-
-        internal static void Pump(Func<bool> done)
-        {
-            DateTime until = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
         }
     }
 
@@ -316,15 +251,15 @@ namespace Program.Tests
                 c.Main.HandleInformation(c.Friend.UserID, 0, c.Content("hello from friend"));
                 Assert.Contains("hello from friend", Chat.Shown(form));
 
-                Chat.Get<ChatBox>(form, "avatarPictureBox").Text = "my reply";
-                Chat.Click(form, "OnSendClicked");
+                Get<ChatBox>(form, "avatarPictureBox").Text = "my reply";
+                Click(form, "OnSendClicked");
                 RecordingEngine.Sent sent = c.Engine.SentMessages.Last(s => s.Type == 0);
                 Assert.Equal(c.Friend.UserID, sent.Target);
                 Assert.Equal("my reply", CompactPropertySerializer.Default.Deserialize<ChatBoxContent>(sent.Body, 0).Text);
                 Assert.Contains("my reply", Chat.Shown(form));
-                Assert.Equal("", Chat.Get<ChatBox>(form, "avatarPictureBox").Text);
+                Assert.Equal("", Get<ChatBox>(form, "avatarPictureBox").Text);
 
-                Chat.Click(form, "HandleContactStatus");
+                Click(form, "HandleContactStatus");
                 Assert.Contains(c.Engine.SentMessages, s => s.Type == 1 && s.Target == c.Friend.UserID);
 
                 // The friend's shake is shown in the window.
@@ -347,24 +282,24 @@ namespace Program.Tests
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
                 Assert.Contains("while closed", Chat.Shown(form));
 
-                ChatBox input = Chat.Get<ChatBox>(form, "avatarPictureBox");
+                ChatBox input = Get<ChatBox>(form, "avatarPictureBox");
                 c.Engine.IsConnected = false;
                 input.Text = "offline text";
-                Chat.Click(form, "OnSendClicked");
+                Click(form, "OnSendClicked");
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 0);
                 Assert.Equal("offline text", input.Text);
 
                 c.Engine.IsConnected = true;
                 input.Text = "";
-                Chat.Click(form, "OnSendClicked");
+                Click(form, "OnSendClicked");
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 0);
 
                 VeldeLia.Task task = new VeldeLia.Task { TaskID = 77, SelerID = c.Me.UserID, BuyerID = c.Friend.UserID };
-                Chat.Call(form, "SetCurrentTask", task);
+                Call(form, "SetCurrentTask", task);
                 input.Text = "first";
-                Chat.Click(form, "OnSendClicked");
+                Click(form, "OnSendClicked");
                 input.Text = "second";
-                Chat.Click(form, "OnSendClicked");
+                Click(form, "OnSendClicked");
                 Assert.Equal(77L, c.Engine.SentMessages.Where(s => s.Type == 0).Select(s => CompactPropertySerializer.Default.Deserialize<ChatBoxContent>(s.Body, 0).TaskID).Last());
                 RecordingEngine.Sent link = Assert.Single(c.Engine.SentMessages, s => s.Type == 27);
                 Assert.Equal(77L, BitConverter.ToInt64(link.Body, 0));
@@ -385,9 +320,9 @@ namespace Program.Tests
                 ChatClient4.ChatForm second = c.Main.GetChatForm(other.UserID);
                 Application.DoEvents();
 
-                ChatClient5.MainForm tabs = Chat.Open<ChatClient5.MainForm>();
+                ChatClient5.MainForm tabs = Open<ChatClient5.MainForm>();
                 Assert.NotNull(tabs);
-                CCWin.SkinControl.ChatListBox list = Chat.Get<CCWin.SkinControl.ChatListBox>(tabs, "skinChatListBox1");
+                CCWin.SkinControl.ChatListBox list = Get<CCWin.SkinControl.ChatListBox>(tabs, "skinChatListBox1");
                 Assert.Equal(2, list.Items[0].SubItems.Count);
                 Assert.Equal(new[] { "Friend", "Other" }, list.Items[0].SubItems.Cast<CCWin.SkinControl.ChatListSubItem>().Select(i => i.DisplayName).ToArray());
                 Assert.False(first.TopLevel);
@@ -398,8 +333,8 @@ namespace Program.Tests
                 System.Drawing.Point at = list.Items[0].SubItems[0].Bounds.Location + new System.Drawing.Size(5, 5);
                 Cursor.Position = list.PointToScreen(at);
                 MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
-                Chat.Call(list, "OnMouseDown", click);
-                Chat.Call(list, "OnMouseUp", click);
+                Call(list, "OnMouseDown", click);
+                Call(list, "OnMouseUp", click);
                 Assert.True(first.Visible);
                 Assert.False(second.Visible);
 
@@ -424,14 +359,14 @@ namespace Program.Tests
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
                 c.Main.HandleInformation(c.Friend.UserID, 0, c.Content("question"));
-                Chat.Get<ChatBox>(form, "avatarPictureBox").Text = "answer";
-                Chat.Click(form, "OnSendClicked");
+                Get<ChatBox>(form, "avatarPictureBox").Text = "answer";
+                Click(form, "OnSendClicked");
 
-                Chat.Click(form, "OnOpenChatRecord");
-                ChatRecords.ChatRecord history = Chat.Open<ChatRecords.ChatRecord>();
+                Click(form, "OnOpenChatRecord");
+                ChatRecords.ChatRecord history = Open<ChatRecords.ChatRecord>();
                 Assert.NotNull(history);
                 Assert.Equal("Friend", history.Text);
-                string[] lines = Chat.Get<RichTextBox>(history, "recordTextBox").Lines;
+                string[] lines = Get<RichTextBox>(history, "recordTextBox").Lines;
                 Assert.StartsWith("Friend", lines[0]);
                 Assert.Equal("question", lines[1]);
                 Assert.StartsWith("Me", lines[2]);
@@ -457,8 +392,8 @@ namespace Program.Tests
                 }
                 ChatRecords.ChatRecord history = new ChatRecords.ChatRecord(null, store, c.Me.GetIDName(), c.Friend.GetIDName());
                 history.Show();
-                RichTextBox box = Chat.Get<RichTextBox>(history, "recordTextBox");
-                Button prev = Chat.Get<Button>(history, "prevPageButton"), next = Chat.Get<Button>(history, "nextPageButton");
+                RichTextBox box = Get<RichTextBox>(history, "recordTextBox");
+                Button prev = Get<Button>(history, "prevPageButton"), next = Get<Button>(history, "nextPageButton");
                 string[] texts = box.Lines.Where((l, i) => i % 2 == 1 && l.Length > 0).ToArray();
                 Assert.Equal(Enumerable.Range(5, 20).Select(i => "m" + i), texts);
                 Assert.True(prev.Enabled);
@@ -480,11 +415,11 @@ namespace Program.Tests
         {
             using (ChatSetUp c = new ChatSetUp())
             {
-                typeof(Storage.MessageStore).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                SetStatic(typeof(Storage.MessageStore), "_instance", null);
                 QuickMessages.QuickMessageForm editor = new QuickMessages.QuickMessageForm();
                 editor.Show();
-                Chat.Get<CCWin.SkinControl.SkinTextBox>(editor, "extendWebBrowser").SkinTxt.Text = "on my way";
-                Chat.Click(editor, "SubmitBtn_Click");
+                SetText(editor, "extendWebBrowser", "on my way");
+                Click(editor, "SubmitBtn_Click");
                 editor.Close();
 
                 string path = Storage.MessageStore.Instance().GetFilePath();
@@ -495,12 +430,12 @@ namespace Program.Tests
                 File.Delete(path);
 
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
-                ContextMenuStrip menu = Chat.Get<ContextMenuStrip>(form, "menuHost");
-                Chat.Call(form, "BuildContextMenu", menu, new System.ComponentModel.CancelEventArgs());
+                ContextMenuStrip menu = Get<ContextMenuStrip>(form, "menuHost");
+                Call(form, "BuildContextMenu", menu, new System.ComponentModel.CancelEventArgs());
                 ToolStripItem phrase = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "on my way");
                 phrase.PerformClick();
                 Assert.Equal("on my way", c.Engine.Last<ChatBoxContent>(0).Text);
-                typeof(Storage.MessageStore).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                SetStatic(typeof(Storage.MessageStore), "_instance", null);
             }
         }
 
@@ -514,8 +449,8 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
-                ToolStripItemCollection toolbar = Chat.Get<ToolStrip>(form, "targetUser").Items;
-                ToolStripButton sendFile = Chat.Get<ToolStripButton>(form, "sendFileButton"), sendFolder = Chat.Get<ToolStripButton>(form, "sendFolderButton");
+                ToolStripItemCollection toolbar = Get<ToolStrip>(form, "targetUser").Items;
+                ToolStripButton sendFile = Get<ToolStripButton>(form, "sendFileButton"), sendFolder = Get<ToolStripButton>(form, "sendFolderButton");
                 Assert.True(toolbar.Contains(sendFile) && toolbar.Contains(sendFolder));
                 string path = Path.GetTempFileName();
                 try
@@ -551,7 +486,7 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
-                Control panel = Chat.Get<Control>(form, "idleTimer");
+                Control panel = Get<Control>(form, "idleTimer");
                 c.Main.HandleInformation(c.Friend.UserID, 19, null);
                 Assert.Equal(new[] { "audioTab" }, Chat.Tabs(form));
                 ((Button)panel.Controls["Refuse"]).PerformClick();
@@ -571,7 +506,7 @@ namespace Program.Tests
                 c.Main.HandleInformation(c.Friend.UserID, 22, null);
                 Assert.Empty(Chat.Tabs(form));
 
-                Chat.Click(form, "OnFormShown2");
+                Click(form, "OnFormShown2");
                 Assert.Contains(23, c.Engine.Queries);
                 Assert.Equal(2, modals.Messages.Count);
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 19);
@@ -587,7 +522,7 @@ namespace Program.Tests
             using (ChatSetUp c = new ChatSetUp())
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
-                Chat.Call(form, "RebuildLayout", false);
+                Call(form, "RebuildLayout", false);
                 Assert.Equal(c.Friend.UserID, Assert.Single(c.Engine.SentMessages, s => s.Type == 19).Target);
                 c.Main.HandleInformation(c.Friend.UserID, 20, null);
                 Assert.Contains(Resources3.StringTable.GetString(2634), Chat.Shown(form));
@@ -596,7 +531,7 @@ namespace Program.Tests
                 Assert.Contains(Resources3.StringTable.GetString(2742), Chat.Shown(form));
                 Assert.Empty(Chat.Tabs(form));
 
-                Chat.Call(form, "RebuildLayout", false);
+                Call(form, "RebuildLayout", false);
                 c.Main.HandleInformation(c.Friend.UserID, 21, null);
                 Assert.Contains(Resources3.StringTable.GetString(2602), Chat.Shown(form));
                 Assert.Empty(Chat.Tabs(form));
@@ -612,10 +547,10 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
-                Chat.Click(form, "InitializeCallSession");
+                Click(form, "InitializeCallSession");
                 Assert.Equal(new[] { Resources3.StringTable.GetString(2416) }, modals.Messages);
                 Assert.Empty(Application.OpenForms.OfType<VideoCallClient.VideoCallForm>());
-                Assert.Null(Chat.Get<Form>(form, "callSession"));
+                Assert.Null(Get<Form>(form, "callSession"));
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 2 || s.Type == 5);
             }
         }
@@ -631,7 +566,7 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
-                Control request = Chat.Get<Control>(form, "busyTimer");
+                Control request = Get<Control>(form, "busyTimer");
                 c.Main.HandleInformation(c.Friend.UserID, 2, null);
                 Assert.Equal(new[] { "videoTab" }, Chat.Tabs(form));
                 ((Button)request.Controls["refuseVideo"]).PerformClick();
@@ -643,7 +578,7 @@ namespace Program.Tests
                 Assert.Equal(new[] { Resources3.StringTable.GetString(2416) }, modals.Messages);
                 Assert.Equal(2, c.Engine.SentMessages.Count(s => s.Type == 4));
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 3);
-                Assert.Null(Chat.Get<Form>(form, "callSession"));
+                Assert.Null(Get<Form>(form, "callSession"));
                 Assert.Empty(Chat.Tabs(form));
 
                 c.Main.HandleInformation(c.Friend.UserID, 2, null);
@@ -653,13 +588,13 @@ namespace Program.Tests
 
                 // The own request's call window (its multimedia set-up stops at the licence check).
                 VideoCallClient.VideoCallForm call = new VideoCallClient.VideoCallForm(c.Me.UserID, c.Friend.UserID, "Friend", true);
-                typeof(ChatClient4.ChatForm).GetField("callSession", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, call);
+                Set(form, "callSession", call);
                 call.Show();
                 c.Main.HandleInformation(c.Friend.UserID, 3, null);
-                Assert.Equal(Resources3.StringTable.GetString(282), Chat.Get<Label>(call, "lblStatus").Text);
+                Assert.Equal(Resources3.StringTable.GetString(282), Get<Label>(call, "lblStatus").Text);
                 c.Main.HandleInformation(c.Friend.UserID, 4, null);
                 Assert.True(call.IsDisposed);
-                Assert.Null(Chat.Get<Form>(form, "callSession"));
+                Assert.Null(Get<Form>(form, "callSession"));
                 Assert.Contains(Resources3.StringTable.GetString(2766), Chat.Shown(form));
             }
         }
@@ -673,13 +608,13 @@ namespace Program.Tests
             {
                 c.Engine.Groups["g1"] = new TBGroup { ID = "g1", Name = "Team", MemberList = new List<string> { c.Me.UserID, c.Friend.UserID } };
                 App.ChatListSkin.ChatFormAccessors form = c.Main.GetGroupChatForm("g1");
-                ChatBox shown = Chat.Get<ChatBox>(form, "chatBox");
+                ChatBox shown = Get<ChatBox>(form, "chatBox");
                 c.Engine.PushBroadcast(c.Friend.UserID, "g1", 0, c.Content("hi all"));
-                Chat.Pump(() => shown.Text.Contains("hi all"));
+                Pump(() => shown.Text.Contains("hi all"));
                 Assert.Contains("hi all", shown.Text);
 
-                Chat.Get<ChatBox>(form, "activeChatTarget").Text = "hello team";
-                Chat.Click(form, "SendChatMessage");
+                Get<ChatBox>(form, "activeChatTarget").Text = "hello team";
+                Click(form, "SendChatMessage");
                 RecordingEngine.Sent sent = Assert.Single(c.Engine.Broadcasts);
                 Assert.Equal("g1", sent.Target);
                 Assert.Equal(0, sent.Type);
@@ -710,24 +645,24 @@ namespace Program.Tests
                         // Still open after its click: refused; the user gives up.
                         return DialogResult.Cancel;
                     }
-                    Chat.Get<CCWin.SkinControl.SkinTextBox>(dialog, "_skinName").SkinTxt.Text = typed;
+                    SetText(dialog, "_skinName", typed);
                     // Clicked once the watcher's tick returns, so the watcher answers a refusal's message box.
                     dialog.BeginInvoke(new Action(() =>
                     {
-                        Chat.Get<Button>(dialog, "_loginButton").PerformClick();
+                        Get<Button>(dialog, "_loginButton").PerformClick();
                         // The server knows the group once the user has joined it.
                         c.Engine.Groups[typed] = new TBGroup { ID = typed, Name = "Club", MemberList = new List<string> { c.Me.UserID } };
                     }));
                     return DialogResult.None;
                 };
-                Chat.Call(c.Main, "OpenProfileDialog", c.Main, EventArgs.Empty);
-                ChatWindowUi.ChatMainForm window = Chat.Open<ChatWindowUi.ChatMainForm>();
-                Chat.Click(window, "OnJoinGroupClick");
+                Call(c.Main, "OpenProfileDialog", c.Main, EventArgs.Empty);
+                ChatWindowUi.ChatMainForm window = Open<ChatWindowUi.ChatMainForm>();
+                Click(window, "OnJoinGroupClick");
                 Assert.Single(modals.Messages);
                 Assert.DoesNotContain(52, c.Engine.Queries);
 
                 typed = "g2";
-                Chat.Click(window, "OnJoinGroupClick");
+                Click(window, "OnJoinGroupClick");
                 Assert.Equal("g2", Encoding.UTF8.GetString(c.Engine.QueryBodies.Single(q => q.Type == 52).Body));
                 Assert.NotNull(c.Main.GetExistedGroupChatForm("g2"));
             }
@@ -748,13 +683,13 @@ namespace Program.Tests
                     contacts.UserStatusDictionary[u.UserID] = new UserRTData(UserStatus.Online, 0);
                 }
                 c.Engine.Reply(SessionStore.ChatEvent.QueryContactsRTData, contacts);
-                Chat.Call(c.Main, "OpenProfileDialog", c.Main, EventArgs.Empty);
-                ChatWindowUi.ChatMainForm window = Chat.Open<ChatWindowUi.ChatMainForm>();
-                ListView list = Chat.Get<ListView>(window, "contactListView");
-                Chat.Pump(() => list.Items.Count == 2);
+                Call(c.Main, "OpenProfileDialog", c.Main, EventArgs.Empty);
+                ChatWindowUi.ChatMainForm window = Open<ChatWindowUi.ChatMainForm>();
+                ListView list = Get<ListView>(window, "contactListView");
+                Pump(() => list.Items.Count == 2);
                 Assert.Equal(new[] { "Friend", "Other" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t).ToArray());
-                Chat.Call(window, "OnContactMouseHover", list, new ListViewItemMouseHoverEventArgs(list.Items[c.Friend.UserID]));
-                Assert.Equal("Friend", Chat.Get<CCWin.SkinControl.SkinLabel>(Chat.Open<UserInformation.UserInfoForm>(), "labelUser").Text);
+                Call(window, "OnContactMouseHover", list, new ListViewItemMouseHoverEventArgs(list.Items[c.Friend.UserID]));
+                Assert.Equal("Friend", Get<CCWin.SkinControl.SkinLabel>(Open<UserInformation.UserInfoForm>(), "labelUser").Text);
 
                 c.Main.HandleInformation(null, 37, CompactPropertySerializer.Default.Serialize(new UserStatusChangedContract { UserID = other.UserID, NewStatus = (int)UserStatus.Busy }));
                 Application.DoEvents();
@@ -764,8 +699,8 @@ namespace Program.Tests
                 Assert.Null(list.Items[other.UserID]);
 
                 list.Items[0].Selected = true;
-                Chat.Call(window, "OnContactDoubleClick", list, EventArgs.Empty);
-                Assert.Same(c.Main.GetExistedChatForm(c.Friend.UserID), Chat.Open<ChatClient4.ChatForm>());
+                Call(window, "OnContactDoubleClick", list, EventArgs.Empty);
+                Assert.Same(c.Main.GetExistedChatForm(c.Friend.UserID), Open<ChatClient4.ChatForm>());
             }
         }
 
@@ -800,20 +735,20 @@ namespace Program.Tests
             {
                 VeldeLia.Core.SystemBroadcastPacket packet = new VeldeLia.Core.SystemBroadcastPacket { Text = "maintenance tonight", Description = "d", IsAutoClose = true };
                 c.Main.HandleInformation(null, 24, CompactPropertySerializer.Default.Serialize(packet));
-                AdPopup.AdPopupForm popup = Chat.Open<AdPopup.AdPopupForm>();
+                AdPopup.AdPopupForm popup = Open<AdPopup.AdPopupForm>();
                 Assert.NotNull(popup);
-                Assert.Equal("maintenance tonight", Chat.Get<LinkLabel>(popup, "textLink").Text);
+                Assert.Equal("maintenance tonight", Get<LinkLabel>(popup, "textLink").Text);
                 System.Drawing.Rectangle area = Screen.PrimaryScreen.WorkingArea;
                 Assert.Equal(new System.Drawing.Point(area.Width - popup.Width, area.Height - popup.Height), popup.Location);
-                Assert.True(Chat.Get<Timer>(popup, "closeTimer").Enabled);
+                Assert.True(Get<Timer>(popup, "closeTimer").Enabled);
                 popup.Close();
 
                 packet.Text = "group notice";
                 packet.IsAutoClose = false;
                 c.Engine.PushBroadcast(c.Friend.UserID, "g1", 26, CompactPropertySerializer.Default.Serialize(packet));
-                popup = Chat.Open<AdPopup.AdPopupForm>();
-                Assert.Equal("group notice", Chat.Get<LinkLabel>(popup, "textLink").Text);
-                Assert.False(Chat.Get<Timer>(popup, "closeTimer").Enabled);
+                popup = Open<AdPopup.AdPopupForm>();
+                Assert.Equal("group notice", Get<LinkLabel>(popup, "textLink").Text);
+                Assert.False(Get<Timer>(popup, "closeTimer").Enabled);
             }
         }
 
@@ -828,14 +763,14 @@ namespace Program.Tests
                 App.UserProfile.UserInfoForm editor = new App.UserProfile.UserInfoForm(c.Engine, c.Handler.GetSession(), me);
                 editor.Show();
                 c.Engine.IsConnected = false;
-                Chat.Get<CCWin.SkinControl.SkinTextBox>(editor, "nameTextBox").SkinTxt.Text = "New Name";
-                Chat.Click(editor, "okButton_Click");
+                SetText(editor, "nameTextBox", "New Name");
+                Click(editor, "okButton_Click");
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 33);
                 Assert.Equal("Me", me.Name);
 
                 c.Engine.IsConnected = true;
-                Chat.Get<CCWin.SkinControl.SkinTextBox>(editor, "signatureTextBox").SkinTxt.Text = "busy";
-                Chat.Click(editor, "okButton_Click");
+                SetText(editor, "signatureTextBox", "busy");
+                Click(editor, "okButton_Click");
                 RecordingEngine.Sent sent = Assert.Single(c.Engine.SentMessages, s => s.Type == 33);
                 Assert.Null(sent.Target);
                 TBUser record = CompactPropertySerializer.Default.Deserialize<TBUser>(sent.Body, 0);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using ESBasic;
 using ESFramework;
 using ESFramework.Engine.Tcp.Passive;
@@ -15,6 +17,7 @@ using ESPlus.Application.Group.Passive;
 using ESPlus.Application.P2PSession.Passive;
 using ESPlus.Rapid;
 using ESPlus.Serialization;
+using RoomCommands;
 
 namespace Program.Tests
 {
@@ -61,6 +64,12 @@ namespace Program.Tests
         {
             Sent sent = this.SentMessages.FindLast(s => s.Type == type);
             return sent == null ? default(T) : CompactPropertySerializer.Default.Deserialize<T>(sent.Body, 0);
+        }
+
+        /// <summary>How many messages were sent with that code.</summary>
+        internal int Count(int type)
+        {
+            lock (this.SentMessages) return this.SentMessages.Count(s => s.Type == type);
         }
 
         /// <summary>Every query the client made, with the body it asked with.</summary>
@@ -182,6 +191,136 @@ namespace Program.Tests
         {
             this.timer.Stop();
             this.timer.Dispose();
+        }
+    }
+}
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// What the client tests share: the room handler behind the logon, the server's pushes, and a
+    /// form's private fields and handlers, reached by reflection as its controls reach them.
+    /// </summary>
+    internal static class Ui
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+        /// <summary>
+        /// A fresh room handler talking through the engine, with the engine's user as the current
+        /// user, as MainForm.Initialize leaves it. Panels never leave the singleton's listener
+        /// lists, so each test starts with its own handler (and drops it when done).
+        /// </summary>
+        internal static RoomCommandHandler LogOn(RecordingEngine engine)
+        {
+            DropHandler();
+            RoomCommandHandler handler = RoomCommandHandler.GetInstance();
+            handler.SetRapidEngine(engine);
+            handler.SetSession(new SessionStore.ChatEvent(engine));
+            return handler;
+        }
+
+        internal static void DropHandler()
+        {
+            SetStatic(typeof(RoomCommandHandler), "instance", null);
+        }
+
+        /// <summary>A server push as MainForm.HandleInformation hands it on (a group's when named).</summary>
+        internal static void Push<T>(this RoomCommandHandler handler, int code, T body, string group = null)
+        {
+            byte[] bytes = CompactPropertySerializer.Default.Serialize<T>(body);
+            if (group == null)
+            {
+                handler.DispatchPacket("server", code, bytes);
+            }
+            else
+            {
+                handler.DispatchPacket("server", group, code, bytes);
+            }
+        }
+
+        private static FieldInfo FieldOf(Type type, string name)
+        {
+            for (Type t = type; t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Members);
+                if (f != null)
+                {
+                    return f;
+                }
+            }
+            throw new MissingFieldException(type.Name, name);
+        }
+
+        internal static T Get<T>(object owner, string name)
+        {
+            return (T)FieldOf(owner.GetType(), name).GetValue(owner);
+        }
+
+        internal static void Set(object owner, string name, object value)
+        {
+            FieldOf(owner.GetType(), name).SetValue(owner, value);
+        }
+
+        internal static void SetStatic(Type type, string name, object value)
+        {
+            FieldOf(type, name).SetValue(null, value);
+        }
+
+        /// <summary>Runs a private method (an event handler) of the target, throwing what it throws.</summary>
+        internal static object Call(object target, string name, params object[] args)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                foreach (MethodInfo m in t.GetMethods(Members))
+                {
+                    if (m.Name == name && m.GetParameters().Length == args.Length)
+                    {
+                        try
+                        {
+                            return m.Invoke(m.IsStatic ? null : target, args);
+                        }
+                        catch (TargetInvocationException ex)
+                        {
+                            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                        }
+                    }
+                }
+            }
+            throw new MissingMethodException(target.GetType().Name, name);
+        }
+
+        internal static void Click(object owner, string handler)
+        {
+            Call(owner, handler, owner, EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        /// <summary>A click on a grid cell, handed to the owner's CellClick handler.</summary>
+        internal static void ClickCell(object owner, string handler, int row, int column)
+        {
+            Call(owner, handler, owner, new DataGridViewCellEventArgs(column, row));
+        }
+
+        internal static void SetText(object owner, string box, string text)
+        {
+            Get<CCWin.SkinControl.SkinTextBox>(owner, box).SkinTxt.Text = text;
+        }
+
+        /// <summary>The last open form of the type, or null.</summary>
+        internal static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().LastOrDefault();
+        }
+
+        /// <summary>Pumps the UI until done (at most ten seconds), for work posted to it or to the thread pool.</summary>
+        internal static void Pump(Func<bool> done)
+        {
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
     }
 }

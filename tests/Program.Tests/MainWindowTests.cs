@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using RoomCommands;
 using VeldeLia;
 using Xunit;
+using static Program.Tests.Ui;
 
 namespace Program.Tests
 {
@@ -22,23 +21,10 @@ namespace Program.Tests
         /// </summary>
         private static ChatSetUp Start()
         {
-            // A fresh room handler, so no rights are cached from another test.
-            typeof(RoomCommandHandler).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             ChatSetUp c = new ChatSetUp();
-            c.Handler.SetRoom(new Room { RoomID = "r1", ExternalID = "x1", Name = "Room one" });
-            c.Engine.Reply(516, new UserBelongRoom { UserID = c.Me.UserID, UserNick = "me", RoomID = "r1", SubRoomID = "s1", MemberVip = MemberVIP.Admin });
-            c.Engine.Reply(202, new UserPowerInfo { UserID = c.Me.UserID, RoomID = "r1", UserPower = UserPower.Recharge | UserPower.ManagerMgr | UserPower.Admin });
-            Assert.NotNull(c.Handler.GetUserBelongRoom2());
-            c.Main.Show();
-            c.Handler.DispatchPacket(c.Me.UserID, 501, new byte[0]);
-            Chat.Pump(() => false == Chat.Get<Control>(c.Main, "footerPanel").Visible);
+            c.EnterRoom(MemberVIP.Admin);
+            Pump(() => false == Get<Control>(c.Main, "footerPanel").Visible);
             return c;
-        }
-
-        private static void Stop(ChatSetUp c)
-        {
-            c.Dispose();
-            typeof(RoomCommandHandler).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         }
 
         private static int UiErrorCount()
@@ -51,8 +37,7 @@ namespace Program.Tests
         [Fact]
         public void HeaderButtonsShowTheirPanels()
         {
-            ChatSetUp c = Start();
-            try
+            using (ChatSetUp c = Start())
             {
                 int errors = UiErrorCount();
                 var buttons = new[]
@@ -65,14 +50,14 @@ namespace Program.Tests
                     new { Button = "mainPanel", Panel = "footerControl", Type = typeof(App.TaskWorkspace.TaskWorkspace2) },
                     new { Button = "pendingControl", Panel = "cameraDevice", Type = typeof(VeldeLia.TaskCtrls.JionRoomCtrls) },
                 };
-                Control content = Chat.Get<Control>(c.Main, "clipboardHistory");
+                Control content = Get<Control>(c.Main, "clipboardHistory");
                 foreach (var b in buttons)
                 {
-                    Control button = Chat.Get<Control>(c.Main, b.Button);
+                    Control button = Get<Control>(c.Main, b.Button);
                     Assert.True(button.Visible, b.Button);
-                    Chat.Call(button, "OnClick", EventArgs.Empty);
+                    Call(button, "OnClick", EventArgs.Empty);
                     Application.DoEvents();
-                    Control panel = Chat.Get<Control>(c.Main, b.Panel);
+                    Control panel = Get<Control>(c.Main, b.Panel);
                     Assert.IsType(b.Type, panel);
                     Assert.Same(content, panel.Parent);
                     Assert.Equal(DockStyle.Fill, panel.Dock);
@@ -81,13 +66,13 @@ namespace Program.Tests
                     Assert.Single(content.Controls.Cast<Control>().Where(p => p.Visible));
                 }
 
-                List<string> modals = Chat.Modals(() => Chat.Call(Chat.Get<Control>(c.Main, "footerPanel"), "OnClick", EventArgs.Empty));
-                Assert.Equal(new[] { "RoomSelectForm" }, modals);
+                using (ModalWatcher watcher = new ModalWatcher())
+                {
+                    Call(Get<Control>(c.Main, "footerPanel"), "OnClick", EventArgs.Empty);
+                    Assert.Equal(new[] { "RoomSelectForm" }, watcher.Dialogs.Select(f => f.GetType().Name));
+                    Assert.Empty(watcher.Messages);
+                }
                 Assert.Equal(errors, UiErrorCount());
-            }
-            finally
-            {
-                Stop(c);
             }
         }
 
@@ -96,17 +81,16 @@ namespace Program.Tests
         [Fact]
         public void MenuItemsOpenTheirForms()
         {
-            ChatSetUp c = Start();
-            try
+            using (ChatSetUp c = Start())
             {
                 int errors = UiErrorCount();
-                ContextMenuStrip menu = Chat.Get<ContextMenuStrip>(c.Main, "hotkeyRegistry");
+                ContextMenuStrip menu = Get<ContextMenuStrip>(c.Main, "hotkeyRegistry");
                 CCWin.CmSysButton menuButton = c.Main.ControlBoxs[0];
-                Chat.Call(c.Main, "OnMenuButtonClick", null, new CCWin.SkinControl.SysButtonEventArgs(menuButton));
+                Call(c.Main, "OnMenuButtonClick", null, new CCWin.SkinControl.SysButtonEventArgs(menuButton));
                 Application.DoEvents();
                 foreach (string gated in new[] { "profileCache", "adminButton", "encodingProfile", "vipButton", "audioDevice" })
                 {
-                    Assert.True(Chat.Get<ToolStripItem>(c.Main, gated).Enabled, gated);
+                    Assert.True(Get<ToolStripItem>(c.Main, gated).Enabled, gated);
                 }
                 menu.Close();
 
@@ -125,12 +109,12 @@ namespace Program.Tests
                 {
                     // The about item hands its text to UpdateChecker.ReportStatus, whose body is
                     // empty in the given source: it runs, and nothing opens.
-                    Chat.Get<ToolStripItem>(c.Main, "traySettings").PerformClick();
+                    Get<ToolStripItem>(c.Main, "traySettings").PerformClick();
                     foreach (var i in items)
                     {
                         HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
                         int dialogs = watcher.Dialogs.Count, messages = watcher.Messages.Count;
-                        Chat.Get<ToolStripItem>(c.Main, i.Item).PerformClick();
+                        Get<ToolStripItem>(c.Main, i.Item).PerformClick();
                         Application.DoEvents();
                         List<string> opened = Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f)).Select(f => f.GetType().Name)
                             .Concat(watcher.Dialogs.Skip(dialogs).Select(f => f.GetType().Name))
@@ -141,18 +125,14 @@ namespace Program.Tests
 
                 // The expand toggle widens the window by 120 and back; exit ends the window.
                 int width = c.Main.Width;
-                Chat.Get<ToolStripItem>(c.Main, "backupSchedule").PerformClick();
+                Get<ToolStripItem>(c.Main, "backupSchedule").PerformClick();
                 Assert.Equal(120, Math.Abs(c.Main.Width - width));
-                Chat.Get<ToolStripItem>(c.Main, "backupSchedule").PerformClick();
+                Get<ToolStripItem>(c.Main, "backupSchedule").PerformClick();
                 Assert.Equal(width, c.Main.Width);
-                Chat.Get<ToolStripItem>(c.Main, "statusCache").PerformClick();
+                Get<ToolStripItem>(c.Main, "statusCache").PerformClick();
                 Application.DoEvents();
                 Assert.False(c.Main.Visible);
                 Assert.Equal(errors, UiErrorCount());
-            }
-            finally
-            {
-                Stop(c);
             }
         }
 
@@ -162,8 +142,7 @@ namespace Program.Tests
         [Fact]
         public void ContentPanelTabsAreCreated()
         {
-            ChatSetUp c = Start();
-            try
+            using (ChatSetUp c = Start())
             {
                 int errors = UiErrorCount();
                 var panels = new[]
@@ -178,7 +157,7 @@ namespace Program.Tests
                 };
                 foreach (var p in panels)
                 {
-                    Control panel = Chat.Get<Control>(c.Main, p.Panel);
+                    Control panel = Get<Control>(c.Main, p.Panel);
                     c.Main.LayoutControls(panel);
                     Application.DoEvents();
                     TabControl top = All(panel).OfType<TabControl>().FirstOrDefault();
@@ -196,10 +175,6 @@ namespace Program.Tests
                     Assert.All(All(panel).Where(x => x is UserControl || x is TabPage), u => Assert.True(u.Created, p.Panel + ": " + u.GetType().Name));
                 }
                 Assert.Equal(errors, UiErrorCount());
-            }
-            finally
-            {
-                Stop(c);
             }
         }
 

@@ -31,7 +31,7 @@ namespace Program.Tests
             {
                 UserAuthenticator check = new UserAuthenticator();
                 check.Initialize(new UserListVerifier(list), null, new EmptyAgileLogger());
-                string prefix = ServerTestSupport.Table(182650);
+                string prefix = Resources3.StringTable.GetString(182650);
                 string error;
 
                 // alice has no password: the empty one the client sends passes, so does null.
@@ -41,15 +41,15 @@ namespace Program.Tests
                 Assert.True(check.VerifyUser(prefix + "2", "bob", "secret", out error));
                 // A user ID without the server's prefix is refused before the list is asked.
                 Assert.False(check.VerifyUser("x1", "alice", "", out error));
-                Assert.Equal(ServerTestSupport.Table(208352), error);
+                Assert.Equal(Resources3.StringTable.GetString(208352), error);
                 // A wrong password, a login not on the list.
                 Assert.False(check.VerifyUser(prefix + "2", "bob", "", out error));
-                Assert.Equal(ServerTestSupport.Table(208392), error);
+                Assert.Equal(Resources3.StringTable.GetString(208392), error);
                 Assert.False(check.VerifyUser(prefix + "3", "carol", "", out error));
-                Assert.Equal(ServerTestSupport.Table(208392), error);
+                Assert.Equal(Resources3.StringTable.GetString(208392), error);
                 // A broken request (no user ID) is refused, not thrown.
                 Assert.False(check.VerifyUser(null, "alice", "", out error));
-                Assert.Equal(ServerTestSupport.Table(208540), error);
+                Assert.Equal(Resources3.StringTable.GetString(208540), error);
             }
             finally
             {

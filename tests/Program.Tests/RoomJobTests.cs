@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ClientCore;
@@ -11,6 +10,7 @@ using SessionStore;
 using VeldeLia;
 using VeldeLia.TaskCtrls;
 using Xunit;
+using static Program.Tests.Ui;
 
 namespace Program.Tests
 {
@@ -27,13 +27,9 @@ namespace Program.Tests
 
         public RoomJobTests()
         {
-            // Every panel subscribes to the handler for good, so each test gets a fresh one.
-            SetStatic(typeof(RoomCommandHandler), "instance", null);
             this.engine = new RecordingEngine("u1");
             this.engine.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one" });
-            this.handler = RoomCommandHandler.GetInstance();
-            this.handler.SetRapidEngine(this.engine);
-            this.handler.SetSession(new ChatEvent(this.engine));
+            this.handler = LogOn(this.engine);
             this.user = this.handler.GetCurrentUser();
             this.engine.Replies.Clear();
             this.engine.Queries.Clear();
@@ -42,91 +38,7 @@ namespace Program.Tests
 
         public void Dispose()
         {
-            this.handler.SetSession(null);
-            this.handler.SetRapidEngine(null);
-            SetStatic(typeof(RoomCommandHandler), "instance", null);
-        }
-
-        private static void SetStatic(Type type, string name, object value)
-        {
-            type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                {
-                    return (T)field.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        /// <summary>Runs a private handler of a panel the way its control's event would.</summary>
-        private static void Call(object owner, string name, params object[] args)
-        {
-            MethodInfo method = null;
-            for (Type type = owner.GetType(); method == null; type = type.BaseType)
-            {
-                method = type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-            }
-            try
-            {
-                method.Invoke(owner, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
-        }
-
-        private static void Click(object owner, string name)
-        {
-            Call(owner, name, owner, EventArgs.Empty);
-        }
-
-        private static void CellClick(object owner, string name, int row, int column)
-        {
-            Call(owner, name, owner, new DataGridViewCellEventArgs(column, row));
-        }
-
-        private static void SetText(object owner, string box, string text)
-        {
-            Field<CCWin.SkinControl.SkinTextBox>(owner, box).SkinTxt.Text = text;
-        }
-
-        /// <summary>Waits for work the client hands to the thread pool, pumping the UI meanwhile.</summary>
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        private void Push<T>(int code, T body)
-        {
-            this.handler.DispatchPacket("server", code, ESPlus.Serialization.CompactPropertySerializer.Default.Serialize<T>(body));
-        }
-
-        private int Count(int code)
-        {
-            lock (this.engine.SentMessages) return this.engine.SentMessages.Count(s => s.Type == code);
-        }
-
-        private bool Asked(int code)
-        {
-            lock (this.engine.QueryBodies) return this.engine.QueryBodies.Any(q => q.Type == code);
-        }
-
-        private string LastAskedText(int code)
-        {
-            lock (this.engine.QueryBodies) return System.Text.Encoding.UTF8.GetString(this.engine.QueryBodies.Last(q => q.Type == code).Body);
+            DropHandler();
         }
 
         private List<RecordingEngine.Sent> SentTo(int code)
@@ -171,9 +83,9 @@ namespace Program.Tests
                 {
                     this.handler.JoinRoom("r1", "s1");
                     this.EnterRoom(MemberVIP.Member);
-                    this.Push(501, this.handler.GetRoom());
-                    this.Push(504, new GetSubRoomsPacket());
-                    WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 0);
+                    this.handler.Push(501, this.handler.GetRoom());
+                    this.handler.Push(504, new GetSubRoomsPacket());
+                    Pump(() => File.Exists(file) && new FileInfo(file).Length > 0);
                     Thread.Sleep(50);
                     Assert.Equal(new[] { "x1", "r0" }, ClientState.GetRooms().Select(r => r.RoomID));
                     Assert.Equal("s1", ClientState.GetRooms()[0].SubRoomID);
@@ -183,9 +95,9 @@ namespace Program.Tests
                     Assert.Equal(new[] { "x1", "r0" }, ClientState.GetRooms().Select(r => r.RoomID));
 
                     this.handler.Logout();
-                    TDHallCtrls hall = Field<TDHallCtrls>(panel, "hallCtrls");
+                    TDHallCtrls hall = Get<TDHallCtrls>(panel, "hallCtrls");
                     Assert.True(hall.Visible);
-                    ListView list = Field<ListView>(hall, "roomListView");
+                    ListView list = Get<ListView>(hall, "roomListView");
                     Assert.Equal(new[] { "x1", "r0" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                     Assert.Equal("Room one", list.Items[0].SubItems[1].Text);
 
@@ -227,16 +139,16 @@ namespace Program.Tests
                 App.Waiting.WaitPanel wait = WaitPanelOf(panel);
                 Assert.Equal(WaitResult.Wait, wait.State);
                 Assert.True(wait.Visible);
-                Assert.False(Field<Control>(panel, "hallCtrls").Visible);
-                Assert.False(Field<Control>(panel, "chatWorkspace").Visible);
+                Assert.False(Get<Control>(panel, "hallCtrls").Visible);
+                Assert.False(Get<Control>(panel, "chatWorkspace").Visible);
 
-                this.Push(501, new Room { RoomID = "r1", Name = "Room one" });
+                this.handler.Push(501, new Room { RoomID = "r1", Name = "Room one" });
 
                 Assert.Equal("r1", this.handler.GetRoom().RoomID);
                 Assert.Equal(WaitResult.Success, wait.State);
                 Assert.False(wait.Visible);
-                Assert.True(Field<Control>(panel, "chatWorkspace").Visible);
-                Assert.False(Field<Control>(panel, "hallCtrls").Visible);
+                Assert.True(Get<Control>(panel, "chatWorkspace").Visible);
+                Assert.False(Get<Control>(panel, "hallCtrls").Visible);
             }
         }
 
@@ -256,7 +168,7 @@ namespace Program.Tests
                     Click(form, "Btn_Ok_Click");
                     return DialogResult.OK;
                 };
-                this.Push(503, new JionRoomHResult { HResult = JionHResult.NeedPassword, RoomID = "r1", SubRoomID = "s2" });
+                this.handler.Push(503, new JionRoomHResult { HResult = JionHResult.NeedPassword, RoomID = "r1", SubRoomID = "s2" });
 
                 Assert.IsType<PasswordDialogs2.PasswordDialog>(modals.Dialogs.Single());
                 JionRoomReq join = this.engine.Last<JionRoomReq>(420);
@@ -265,19 +177,19 @@ namespace Program.Tests
                 Assert.Equal("secret", join.Password);
 
                 modals.Answer = form => DialogResult.Cancel;
-                this.Push(503, new JionRoomHResult { HResult = JionHResult.NeedPassword, RoomID = "r1", SubRoomID = "s2" });
-                Assert.Equal(2, this.Count(420));
+                this.handler.Push(503, new JionRoomHResult { HResult = JionHResult.NeedPassword, RoomID = "r1", SubRoomID = "s2" });
+                Assert.Equal(2, this.engine.Count(420));
 
-                this.Push(503, new JionRoomHResult { HResult = JionHResult.PasswordError, RoomID = "r1" });
+                this.handler.Push(503, new JionRoomHResult { HResult = JionHResult.PasswordError, RoomID = "r1" });
                 Assert.Equal(new[] { "S131578" }, modals.Messages);
                 Assert.Equal(WaitResult.Cancel, WaitPanelOf(panel).State);
-                Assert.True(Field<Control>(panel, "hallCtrls").Visible);
-                Assert.False(Field<Control>(panel, "chatWorkspace").Visible);
+                Assert.True(Get<Control>(panel, "hallCtrls").Visible);
+                Assert.False(Get<Control>(panel, "chatWorkspace").Visible);
 
-                this.Push(503, new JionRoomHResult { HResult = JionHResult.Forbid, ForbidAdmin = "boss" });
-                this.Push(503, new JionRoomHResult { HResult = JionHResult.NoExist });
+                this.handler.Push(503, new JionRoomHResult { HResult = JionHResult.Forbid, ForbidAdmin = "boss" });
+                this.handler.Push(503, new JionRoomHResult { HResult = JionHResult.NoExist });
                 Assert.Equal(3, modals.Messages.Count);
-                Assert.Equal(2, this.Count(420));
+                Assert.Equal(2, this.engine.Count(420));
             }
         }
 
@@ -289,8 +201,8 @@ namespace Program.Tests
             this.EnterRoom(MemberVIP.Member);
             using (JionRoomCtrls panel = NewRoomPanel())
             {
-                Field<Control>(panel, "chatWorkspace").Visible = true;
-                Field<Control>(panel, "hallCtrls").Visible = false;
+                Get<Control>(panel, "chatWorkspace").Visible = true;
+                Get<Control>(panel, "hallCtrls").Visible = false;
 
                 this.handler.Logout();
 
@@ -299,11 +211,11 @@ namespace Program.Tests
                 Assert.Equal("r1", exit.RoomID);
                 Assert.Equal("s1", exit.SubRoomID);
                 Assert.Null(this.user.CurrentBelongRoom);
-                Assert.True(Field<Control>(panel, "hallCtrls").Visible);
-                Assert.False(Field<Control>(panel, "chatWorkspace").Visible);
+                Assert.True(Get<Control>(panel, "hallCtrls").Visible);
+                Assert.False(Get<Control>(panel, "chatWorkspace").Visible);
 
                 this.handler.Logout();
-                Assert.Equal(1, this.Count(502));
+                Assert.Equal(1, this.engine.Count(502));
             }
         }
 
@@ -318,8 +230,8 @@ namespace Program.Tests
                 form.Show();
                 Assert.Equal("u1", this.engine.Last<CreateRoomTouchReq>(508).CreateID);
 
-                this.Push(508, new CreateRoomTouchHResult { CreateID = "u1", RoomID = "r7", LeftCount = 2 });
-                Assert.Equal("r7", Field<Control>(form, "roomIdLabel").Text);
+                this.handler.Push(508, new CreateRoomTouchHResult { CreateID = "u1", RoomID = "r7", LeftCount = 2 });
+                Assert.Equal("r7", Get<Control>(form, "roomIdLabel").Text);
 
                 SetText(form, "roomNameTextBox", "New room");
                 Click(form, "CreateButton_Click");
@@ -328,7 +240,7 @@ namespace Program.Tests
                 Assert.Equal("r7", create.RoomID);
                 Assert.Equal("New room", create.RoomName);
 
-                this.Push(509, create);
+                this.handler.Push(509, create);
                 Assert.Equal("r7", this.engine.Last<JionRoomReq>(420).RoomID);
                 Assert.False(form.Visible);
             }
@@ -348,10 +260,10 @@ namespace Program.Tests
 
                 SetText(form, "roomNameTextBox", "New room");
                 Click(form, "CreateButton_Click");
-                this.Push(508, new CreateRoomTouchHResult { CreateID = "u1", RoomID = "r7", LeftCount = 0 });
-                Assert.Equal("S38584", Field<Control>(form, "roomIdLabel").Text);
+                this.handler.Push(508, new CreateRoomTouchHResult { CreateID = "u1", RoomID = "r7", LeftCount = 0 });
+                Assert.Equal("S38584", Get<Control>(form, "roomIdLabel").Text);
                 Click(form, "CreateButton_Click");
-                Assert.Equal(0, this.Count(509));
+                Assert.Equal(0, this.engine.Count(509));
             }
         }
 
@@ -365,12 +277,12 @@ namespace Program.Tests
             {
                 view.CreateControl();
                 Assert.Empty(RecordingEngine.UiErrors);
-                Control header = Field<Control>(view, "roomInfoLabel");
-                this.Push(504, new GetSubRoomsPacket());
+                Control header = Get<Control>(view, "roomInfoLabel");
+                this.handler.Push(504, new GetSubRoomsPacket());
                 Assert.Equal(string.Empty, header.Text);
 
                 this.EnterRoom(MemberVIP.Member);
-                this.Push(504, new GetSubRoomsPacket());
+                this.handler.Push(504, new GetSubRoomsPacket());
                 Assert.Equal("S7442", header.Text);
             }
         }
@@ -400,12 +312,12 @@ namespace Program.Tests
             using (ChatRoomClient.RoomChatWorkspace chat = new ChatRoomClient.RoomChatWorkspace())
             {
                 chat.CreateControl();
-                ZenroNex.Controls.ChatBox input = Field<ZenroNex.Controls.ChatBox>(chat, "inputChatBox");
-                ZenroNex.Controls.ChatBox output = Field<ZenroNex.Controls.ChatBox>(chat, "outputChatBox");
+                ZenroNex.Controls.ChatBox input = Get<ZenroNex.Controls.ChatBox>(chat, "inputChatBox");
+                ZenroNex.Controls.ChatBox output = Get<ZenroNex.Controls.ChatBox>(chat, "outputChatBox");
                 input.Text = "hello room";
                 Click(chat, "sendSplitButton_ButtonClick");
 
-                WaitFor(() => this.Count(421) == 2);
+                Pump(() => this.engine.Count(421) == 2);
                 Thread.Sleep(50);
                 List<RecordingEngine.Sent> sent = this.SentTo(421);
                 Assert.Equal(new[] { "u2", "u4" }, sent.Select(m => m.Target).OrderBy(t => t));
@@ -432,14 +344,14 @@ namespace Program.Tests
             using (ChatRoomClient.RoomChatWorkspace chat = new ChatRoomClient.RoomChatWorkspace())
             {
                 chat.CreateControl();
-                Field<ZenroNex.Controls.ChatBox>(chat, "inputChatBox").Text = "hello room";
+                Get<ZenroNex.Controls.ChatBox>(chat, "inputChatBox").Text = "hello room";
                 Click(chat, "sendSplitButton_ButtonClick");
                 this.user.CurrentBelongRoom.IsNoSendText = false;
                 this.user.CurrentBelongRoom.IsNoSendPic = true;
                 Click(chat, "sendSplitButton_ButtonClick");
                 Thread.Sleep(200);
-                Assert.Equal(0, this.Count(421));
-                Assert.DoesNotContain("hello room", Field<ZenroNex.Controls.ChatBox>(chat, "outputChatBox").Text);
+                Assert.Equal(0, this.engine.Count(421));
+                Assert.DoesNotContain("hello room", Get<ZenroNex.Controls.ChatBox>(chat, "outputChatBox").Text);
             }
         }
 
@@ -455,25 +367,25 @@ namespace Program.Tests
             using (TalkControls.TalkWorkspace talk = new TalkControls.TalkWorkspace())
             {
                 talk.UpdateTalkState();
-                Assert.True(Field<Control>(talk, "joinQueueButton").Visible);
-                Assert.False(Field<Control>(talk, "leaveQueueButton").Visible);
-                Assert.True(Field<Control>(talk, "closeQueueButton").Visible);
-                Assert.False(Field<Control>(talk, "openQueueButton").Visible);
-                Assert.True(Field<Control>(talk, "controlMicButton").Visible);
-                Assert.Equal("S85968", Field<Control>(talk, "talkModeButton").Text);
+                Assert.True(Get<Control>(talk, "joinQueueButton").Visible);
+                Assert.False(Get<Control>(talk, "leaveQueueButton").Visible);
+                Assert.True(Get<Control>(talk, "closeQueueButton").Visible);
+                Assert.False(Get<Control>(talk, "openQueueButton").Visible);
+                Assert.True(Get<Control>(talk, "controlMicButton").Visible);
+                Assert.Equal("S85968", Get<Control>(talk, "talkModeButton").Text);
 
-                Field<Button>(talk, "joinQueueButton").PerformClick();
+                Get<Button>(talk, "joinQueueButton").PerformClick();
                 UserQueue queue = this.engine.Last<UserQueue>(134);
                 Assert.True(queue.InQueue);
                 Assert.Equal("u1", queue.OperatorID);
                 Assert.Equal("s1", queue.SubRoomID);
 
-                Field<Button>(talk, "controlMicButton").PerformClick();
+                Get<Button>(talk, "controlMicButton").PerformClick();
                 Assert.Equal(QueueSpeekMicroState.ControlMicro, this.engine.Last<Microphone>(131).State);
-                Field<Button>(talk, "closeQueueButton").PerformClick();
+                Get<Button>(talk, "closeQueueButton").PerformClick();
                 Assert.Equal(QueueSpeekState.NoQueue, this.engine.Last<QueueSetting>(132).State);
 
-                Field<ToolStripMenuItem>(talk, "allSpeakMenuItem").PerformClick();
+                Get<ToolStripMenuItem>(talk, "allSpeakMenuItem").PerformClick();
                 TalkModeSet mode = this.engine.Last<TalkModeSet>(135);
                 Assert.Equal(TalkMode.AllSpeek, mode.State);
                 Assert.Equal("r1", mode.RoomID);
@@ -494,17 +406,17 @@ namespace Program.Tests
             using (TalkControls.TalkWorkspace talk = new TalkControls.TalkWorkspace())
             {
                 talk.UpdateTalkState();
-                Assert.True(Field<Control>(talk, "leaveQueueButton").Visible);
-                Assert.False(Field<Control>(talk, "joinQueueButton").Visible);
-                Assert.False(Field<Control>(talk, "closeQueueButton").Visible);
-                Assert.False(Field<Control>(talk, "controlMicButton").Visible);
+                Assert.True(Get<Control>(talk, "leaveQueueButton").Visible);
+                Assert.False(Get<Control>(talk, "joinQueueButton").Visible);
+                Assert.False(Get<Control>(talk, "closeQueueButton").Visible);
+                Assert.False(Get<Control>(talk, "controlMicButton").Visible);
 
-                Field<Button>(talk, "controlMicButton").PerformClick();
-                Field<Button>(talk, "openQueueButton").PerformClick();
+                Get<Button>(talk, "controlMicButton").PerformClick();
+                Get<Button>(talk, "openQueueButton").PerformClick();
                 Click(talk, "OnQueueSpeakClick");
                 this.handler.SubRoomSeting.TalkMode = TalkMode.AllSpeek;
-                Field<Button>(talk, "joinQueueButton").PerformClick();
-                Assert.Equal(0, this.Count(131) + this.Count(132) + this.Count(134) + this.Count(135));
+                Get<Button>(talk, "joinQueueButton").PerformClick();
+                Assert.Equal(0, this.engine.Count(131) + this.engine.Count(132) + this.engine.Count(134) + this.engine.Count(135));
             }
         }
 
@@ -517,19 +429,19 @@ namespace Program.Tests
             using (TalkControls.TalkWorkspace talk = new TalkControls.TalkWorkspace())
             {
                 talk.UpdateTalkState();
-                Assert.False(Field<Control>(talk, "joinQueueButton").Visible);
+                Assert.False(Get<Control>(talk, "joinQueueButton").Visible);
 
-                this.handler.DispatchPacket("server", "r1", 13, Bytes(new TalkModeSet { RoomID = "r1", SubRoomID = "s1", State = TalkMode.QueueSpeek }));
-                this.handler.DispatchPacket("server", "r1", 10, Bytes(new QueueSetting { RoomID = "r1", SubRoomID = "s1", State = QueueSpeekState.NoQueue }));
-                this.handler.DispatchPacket("server", "r1", 9, Bytes(new Microphone { RoomID = "r1", SubRoomID = "s1", State = QueueSpeekMicroState.ControlMicro }));
-                this.handler.DispatchPacket("server", "r1", 13, Bytes(new TalkModeSet { RoomID = "r1", SubRoomID = "s2", State = TalkMode.AdminSpeek }));
+                this.handler.Push(13, new TalkModeSet { RoomID = "r1", SubRoomID = "s1", State = TalkMode.QueueSpeek }, "r1");
+                this.handler.Push(10, new QueueSetting { RoomID = "r1", SubRoomID = "s1", State = QueueSpeekState.NoQueue }, "r1");
+                this.handler.Push(9, new Microphone { RoomID = "r1", SubRoomID = "s1", State = QueueSpeekMicroState.ControlMicro }, "r1");
+                this.handler.Push(13, new TalkModeSet { RoomID = "r1", SubRoomID = "s2", State = TalkMode.AdminSpeek }, "r1");
                 talk.UpdateTalkState();
 
                 Assert.Equal(TalkMode.QueueSpeek, this.handler.SubRoomSeting.TalkMode);
-                Assert.True(Field<Control>(talk, "joinQueueButton").Visible);
-                Assert.True(Field<Control>(talk, "openQueueButton").Visible);
-                Assert.True(Field<Control>(talk, "releaseMicButton").Visible);
-                Assert.Equal("S85968", Field<Control>(talk, "talkModeButton").Text);
+                Assert.True(Get<Control>(talk, "joinQueueButton").Visible);
+                Assert.True(Get<Control>(talk, "openQueueButton").Visible);
+                Assert.True(Get<Control>(talk, "releaseMicButton").Visible);
+                Assert.Equal("S85968", Get<Control>(talk, "talkModeButton").Text);
             }
         }
 
@@ -567,16 +479,16 @@ namespace Program.Tests
                 Assert.Equal("r1", asked.RoomID);
                 Assert.Equal("u1", asked.OPID);
 
-                this.Push(510, new UserBelongRoomPage
+                this.handler.Push(510, new UserBelongRoomPage
                 {
                     RoomID = "r1",
                     UserBelongRooms = new List<UserBelongRoom> { new UserBelongRoom { UserID = "u2", UserNick = "two", RoomID = "r1", SubRoomID = "s2", MemberVip = MemberVIP.Member } },
                 });
-                DataGridView grid = Field<DataGridView>(form, "pageGrid");
+                DataGridView grid = Get<DataGridView>(form, "pageGrid");
                 Assert.Equal("u2", grid.Rows[0].Cells[0].Value);
 
-                CellClick(form, "OnPageGridCellClick", 0, 5);
-                Field<ContextMenuStrip>(form, "footerPanel").Close();
+                ClickCell(form, "OnPageGridCellClick", 0, 5);
+                Get<ContextMenuStrip>(form, "footerPanel").Close();
                 Click(form, "OnSetSubManager");
                 SetUserStateBool rank = this.engine.Last<SetUserStateBool>(133);
                 Assert.Equal(UserStateInRoomCmd.MemberVip, rank.Cmd);
@@ -600,11 +512,11 @@ namespace Program.Tests
             {
                 form.Show();
                 Click(form, "OnGoToFirstPage");
-                Assert.Equal(0, this.Count(510));
+                Assert.Equal(0, this.engine.Count(510));
 
                 me.MemberVip = MemberVIP.SubAdmin;
                 Click(form, "OnGoToFirstPage");
-                this.Push(510, new UserBelongRoomPage
+                this.handler.Push(510, new UserBelongRoomPage
                 {
                     RoomID = "r1",
                     UserBelongRooms = new List<UserBelongRoom>
@@ -613,10 +525,10 @@ namespace Program.Tests
                         new UserBelongRoom { UserID = "u1", UserNick = "me", RoomID = "r1", SubRoomID = "s1" },
                     },
                 });
-                CellClick(form, "OnPageGridCellClick", 0, 5);
-                Field<ContextMenuStrip>(form, "footerPanel").Close();
+                ClickCell(form, "OnPageGridCellClick", 0, 5);
+                Get<ContextMenuStrip>(form, "footerPanel").Close();
                 Click(form, "OnBanMember");
-                Assert.Equal(0, this.Count(512));
+                Assert.Equal(0, this.engine.Count(512));
 
                 me.MemberVip = MemberVIP.Admin;
                 Click(form, "OnBanMember");
@@ -625,12 +537,12 @@ namespace Program.Tests
                 Assert.Equal("r1", ban.RoomID);
                 Assert.Equal("u1", ban.OperatorID);
 
-                CellClick(form, "OnPageGridCellClick", 1, 5);
-                Field<ContextMenuStrip>(form, "footerPanel").Close();
+                ClickCell(form, "OnPageGridCellClick", 1, 5);
+                Get<ContextMenuStrip>(form, "footerPanel").Close();
                 Click(form, "OnBanMember");
                 Click(form, "OnSetMember");
-                Assert.Equal(1, this.Count(512));
-                Assert.Equal(0, this.Count(133));
+                Assert.Equal(1, this.engine.Count(512));
+                Assert.Equal(0, this.engine.Count(133));
                 Assert.Equal(new[] { "S40132", "S40160", "S40200", "S40178", "S40178" }, modals.Messages);
             }
         }
@@ -647,7 +559,7 @@ namespace Program.Tests
             VeldeLia.Models.CommandEventArgs args = new VeldeLia.Models.CommandEventArgs();
 
             this.handler.CreateCommand13().Execute(args);
-            Assert.Equal(0, this.Count(133));
+            Assert.Equal(0, this.engine.Count(133));
             me.MemberVip = MemberVIP.Admin;
             this.handler.CreateCommand13().Execute(args);
             SetUserStateBool rank = this.engine.Last<SetUserStateBool>(133);
@@ -657,7 +569,7 @@ namespace Program.Tests
             this.handler.CreateCommand12().Execute(args);
             this.handler.SetUserBelongRoom(me);
             this.handler.CreateCommand15().Execute(args);
-            Assert.Equal(1, this.Count(133));
+            Assert.Equal(1, this.engine.Count(133));
 
             other.MemberVip = MemberVIP.Member;
             this.handler.SetUserBelongRoom(other);
@@ -703,7 +615,7 @@ namespace Program.Tests
                 using (SubRoomManagement.SubRoomSettingsForm settings = new SubRoomManagement.SubRoomSettingsForm())
                 {
                     settings.Show();
-                    Assert.Equal("Sub one", Field<CCWin.SkinControl.SkinTextBox>(settings, "textBox_Name").SkinTxt.Text);
+                    Assert.Equal("Sub one", Get<CCWin.SkinControl.SkinTextBox>(settings, "textBox_Name").SkinTxt.Text);
                     SetText(settings, "textBox_Name", "Sub 1");
                     Click(settings, "button3_Click");
                     ChangeSubRoomInfoReq change = this.engine.Last<ChangeSubRoomInfoReq>(505);
@@ -743,13 +655,8 @@ namespace Program.Tests
                 modals.Answer = form => DialogResult.Cancel;
                 this.handler.CreateCommand23().Execute(args);
                 Assert.IsType<SkinDialogs2.ConfirmDialog>(modals.Dialogs.Single());
-                Assert.Equal(0, this.Count(506) + this.Count(507));
+                Assert.Equal(0, this.engine.Count(506) + this.engine.Count(507));
             }
-        }
-
-        private static byte[] Bytes<T>(T body)
-        {
-            return ESPlus.Serialization.CompactPropertySerializer.Default.Serialize<T>(body);
         }
 
         /// <summary>
@@ -774,7 +681,7 @@ namespace Program.Tests
                     new UserBelongRoom { UserID = "u2", UserNick = "two", RoomID = "r1", SubRoomID = "s2", MemberVip = MemberVIP.Member },
                 },
             };
-            this.handler.DispatchPacket("server", 504, CZipUtil.GZipCompress(Bytes(list)));
+            this.handler.DispatchPacket("server", 504, CZipUtil.GZipCompress(ESPlus.Serialization.CompactPropertySerializer.Default.Serialize(list)));
         }
 
         // 13: the sub-room list (504) builds the room's member tree, each member under his
@@ -792,10 +699,10 @@ namespace Program.Tests
 
             SetUserStateBool seen = null;
             this.handler.AddSetUserStateListener(state => seen = state);
-            this.Push(133, new SetUserStateBool { Cmd = UserStateInRoomCmd.Speek, RecvID = "u2", Status = true });
+            this.handler.Push(133, new SetUserStateBool { Cmd = UserStateInRoomCmd.Speek, RecvID = "u2", Status = true });
             Assert.True(this.handler.UserRooms.Get("u2").IsNoSpeek);
             Assert.Equal("u2", seen.RecvID);
-            this.Push(133, new SetUserStateBool { Cmd = UserStateInRoomCmd.UserNick, RecvID = "u1", UserNick = "me too" });
+            this.handler.Push(133, new SetUserStateBool { Cmd = UserStateInRoomCmd.UserNick, RecvID = "u1", UserNick = "me too" });
             Assert.Equal("me too", this.user.CurrentBelongRoom.UserNick);
         }
 
@@ -818,18 +725,18 @@ namespace Program.Tests
                 // Every rank starts checked: with none the form refuses; then members and admins
                 // (u1, the sender, is the admin).
                 string[] ranks = { "vip0CheckBox", "vip1CheckBox", "vip2CheckBox", "vip7CheckBox", "vip8CheckBox", "vip13CheckBox", "vip15CheckBox" };
-                Assert.All(ranks, r => Assert.True(Field<CheckBox>(form, r).Checked));
-                foreach (string rank in ranks) Field<CheckBox>(form, rank).Checked = false;
+                Assert.All(ranks, r => Assert.True(Get<CheckBox>(form, r).Checked));
+                foreach (string rank in ranks) Get<CheckBox>(form, rank).Checked = false;
                 Click(form, "SendButton_Click");
-                Field<CheckBox>(form, "vip1CheckBox").Checked = true;
-                Field<CheckBox>(form, "vip15CheckBox").Checked = true;
+                Get<CheckBox>(form, "vip1CheckBox").Checked = true;
+                Get<CheckBox>(form, "vip15CheckBox").Checked = true;
                 Click(form, "SendButton_Click");
 
                 List<RecordingEngine.Sent> sent = this.SentTo(514);
                 Assert.Equal(new[] { "u2" }, sent.Select(m => m.Target));
                 Assert.Equal("notice", System.Text.Encoding.UTF8.GetString(sent[0].Body));
                 Assert.Equal(new[] { "S39620", "S39646", "S39676" }, modals.Messages);
-                Assert.Equal(string.Empty, Field<CCWin.SkinControl.SkinTextBox>(form, "broadcastTextBox").SkinTxt.Text);
+                Assert.Equal(string.Empty, Get<CCWin.SkinControl.SkinTextBox>(form, "broadcastTextBox").SkinTxt.Text);
             }
 
             using (ChatRoomClient.RoomChatWorkspace chat = new ChatRoomClient.RoomChatWorkspace())
@@ -837,7 +744,7 @@ namespace Program.Tests
                 chat.CreateControl();
                 this.handler.DispatchPacket("u2", 514, System.Text.Encoding.UTF8.GetBytes("from a member"));
                 this.handler.DispatchPacket("u4", 514, System.Text.Encoding.UTF8.GetBytes("from a manager"));
-                string shown = Field<ZenroNex.Controls.ChatBox>(chat, "outputChatBox").Text;
+                string shown = Get<ZenroNex.Controls.ChatBox>(chat, "outputChatBox").Text;
                 Assert.Contains("four", shown);
                 Assert.Contains("from a manager", shown);
                 Assert.DoesNotContain("from a member", shown);
@@ -856,13 +763,13 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 form.Show();
-                Assert.Equal("u1", this.LastAskedText(138));
+                Assert.Equal("u1", System.Text.Encoding.UTF8.GetString(this.engine.QueryBodies.FindLast(q => q.Type == 138).Body));
                 Click(form, "skinBtnOK_Click");
                 SetText(form, "skinTxtRoomID", "Nick");
                 Click(form, "skinBtnOK_Click");
-                Assert.False(this.Asked(205));
+                Assert.False(this.engine.Queries.Contains(205));
 
-                Field<ComboBox>(form, "skinCmbGroup").SelectedIndex = 0;
+                Get<ComboBox>(form, "skinCmbGroup").SelectedIndex = 0;
                 Click(form, "skinBtnOK_Click");
                 WaitVerifyInfo info = this.engine.LastQuery<WaitVerifyInfo>(205);
                 Assert.Equal("u1", info.UserID);
@@ -893,7 +800,7 @@ namespace Program.Tests
                 Assert.Equal("1234", asked.Key);
                 Assert.Equal(1234u, asked.UserID);
 
-                this.Push(206, new WaitVerifyPage
+                this.handler.Push(206, new WaitVerifyPage
                 {
                     PageIndex = 1,
                     PageSize = 1,
@@ -904,15 +811,15 @@ namespace Program.Tests
                         new WaitVerifyInfo { AutoID = 10, UserID = "u3", GroupID = 5, RoomNick = "three" },
                     },
                 });
-                DataGridView grid = Field<DataGridView>(panel, "verifyGrid");
+                DataGridView grid = Get<DataGridView>(panel, "verifyGrid");
                 Assert.Equal("G4", grid.Rows[0].Cells[2].Value);
                 Assert.Equal("S148728", grid.Rows[1].Cells[2].Value);
-                Assert.True(Field<Control>(panel, "nextPageButton").Enabled);
-                Assert.False(Field<Control>(panel, "previousPageButton").Enabled);
+                Assert.True(Get<Control>(panel, "nextPageButton").Enabled);
+                Assert.False(Get<Control>(panel, "previousPageButton").Enabled);
                 Click(panel, "OnNextPageClick");
                 Assert.Equal(2, this.engine.Last<WaitVerifyPage>(206).PageIndex);
 
-                CellClick(panel, "OnGridCellClick", 0, 5);
+                ClickCell(panel, "OnGridCellClick", 0, 5);
                 Assert.Equal(new[] { "S11088" }, modals.Messages);
                 this.engine.Reply(202, new UserPowerInfo { UserID = "u1", RoomID = "r1", UserPower = UserPower.ManagerMgr });
                 VerifyPermissionUi.VerifyPermissionForm review = null;
@@ -921,7 +828,7 @@ namespace Program.Tests
                     review = form as VerifyPermissionUi.VerifyPermissionForm;
                     return DialogResult.Cancel;
                 };
-                CellClick(panel, "OnGridCellClick", 0, 5);
+                ClickCell(panel, "OnGridCellClick", 0, 5);
                 Assert.Equal(9, review.GetVerifyInfo().AutoID);
             }
         }
@@ -940,12 +847,12 @@ namespace Program.Tests
                 form.Show();
                 Click(form, "approveButton_Click");
                 SetText(form, "remarkTextBox", "ok");
-                Field<CheckBox>(form, "recvTaskCheckBox").Checked = true;
-                Field<CheckBox>(form, "sendTaskCheckBox").Checked = true;
+                Get<CheckBox>(form, "recvTaskCheckBox").Checked = true;
+                Get<CheckBox>(form, "sendTaskCheckBox").Checked = true;
                 Click(form, "approveButton_Click");
-                Assert.False(this.Asked(207));
+                Assert.False(this.engine.Queries.Contains(207));
 
-                Field<CheckBox>(form, "sendTaskCheckBox").Checked = false;
+                Get<CheckBox>(form, "sendTaskCheckBox").Checked = false;
                 Click(form, "approveButton_Click");
                 SetVerifyInfoPacket packet = this.engine.LastQuery<SetVerifyInfoPacket>(207);
                 Assert.Equal(9, packet.VID);
@@ -958,7 +865,7 @@ namespace Program.Tests
 
         private static void Photo(object form, string box)
         {
-            Field<Control>(form, box).BackgroundImage = new System.Drawing.Bitmap(4, 4);
+            Get<Control>(form, box).BackgroundImage = new System.Drawing.Bitmap(4, 4);
         }
 
         // 17: the identity certificate is sent (515) with the user, the room, every field and the
@@ -973,7 +880,7 @@ namespace Program.Tests
             {
                 form.Show();
                 SetText(form, "nameTextBox", "Li Lei");
-                Field<ComboBox>(form, "genderComboBox").SelectedIndex = 1;
+                Get<ComboBox>(form, "genderComboBox").SelectedIndex = 1;
                 SetText(form, "phoneTextBox", "123456789");
                 SetText(form, "idNumberTextBox", "11010119900101123X");
                 SetText(form, "addressTextBox", "Street 1");
@@ -983,7 +890,7 @@ namespace Program.Tests
                 }
                 Click(form, "OkButton_Click");
                 Click(form, "OkButton_Click");
-                Assert.Equal(0, this.Count(515));
+                Assert.Equal(0, this.engine.Count(515));
 
                 SetText(form, "phoneTextBox", "1381234567");
                 Click(form, "OkButton_Click");
@@ -1024,7 +931,7 @@ namespace Program.Tests
                 Click(panel, "btnHistorySearch_Click");
                 Assert.Equal(new[] { "S146870" }, modals.Messages);
 
-                this.Push(573, new SubCertInfoPage
+                this.handler.Push(573, new SubCertInfoPage
                 {
                     IsVerfyter = true,
                     PageIndex = 1,
@@ -1032,14 +939,14 @@ namespace Program.Tests
                     TotalCount = 1,
                     SubCertInfos = new List<SubCertInfo> { new SubCertInfo { AutoID = 5, Name = "Li", Gender = 0, Addr = "A" } },
                 });
-                DataGridView grid = Field<DataGridView>(panel, "dgvNotVerify");
+                DataGridView grid = Get<DataGridView>(panel, "dgvNotVerify");
                 Assert.Equal("Li", grid.Rows[0].Cells[0].Value);
                 Assert.Equal("S21498", grid.Rows[0].Cells[1].Value);
-                Assert.False(Field<Control>(panel, "btnNotVerifyNext").Enabled);
+                Assert.False(Get<Control>(panel, "btnNotVerifyNext").Enabled);
 
                 me.MemberVip = MemberVIP.Member;
                 Click(panel, "btnNotVerifySearch_Click");
-                Assert.Equal(1, this.Count(573));
+                Assert.Equal(1, this.engine.Count(573));
             }
 
             using (CertVerification.CertVerifyForm form = new CertVerification.CertVerifyForm { CurrentSubCertificate = new SubCertInfo { AutoID = 5, Name = "Li", Gender = 0 } })
@@ -1047,11 +954,11 @@ namespace Program.Tests
             {
                 form.Show();
                 Assert.Equal(BitConverter.GetBytes(5L), this.SentTo(574).Single().Body);
-                Assert.False(Field<Control>(form, "approveButton").Enabled);
+                Assert.False(Get<Control>(form, "approveButton").Enabled);
                 byte[] photo = ESBasic.Helpers.ImageHelper.Convert(new System.Drawing.Bitmap(4, 4));
-                this.Push(574, new CertificatesInfo { AutoID = 5, Name = "Li", Gender = 0, Addr = "A", VerifyState = VerifyState.WaitVerify, CertPositive = photo, CertReverse = photo, HodCertPotho = photo, LifePotho = photo });
-                Assert.Equal("A", Field<CCWin.SkinControl.SkinTextBox>(form, "addressTextBox").SkinTxt.Text);
-                Assert.True(Field<Control>(form, "approveButton").Enabled);
+                this.handler.Push(574, new CertificatesInfo { AutoID = 5, Name = "Li", Gender = 0, Addr = "A", VerifyState = VerifyState.WaitVerify, CertPositive = photo, CertReverse = photo, HodCertPotho = photo, LifePotho = photo });
+                Assert.Equal("A", Get<CCWin.SkinControl.SkinTextBox>(form, "addressTextBox").SkinTxt.Text);
+                Assert.True(Get<Control>(form, "approveButton").Enabled);
 
                 Click(form, "OnApproveClick");
                 SetCertInfoStatePacket state = this.engine.Last<SetCertInfoStatePacket>(575);
@@ -1081,7 +988,7 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 form.Show();
-                DataGridView grid = Field<DataGridView>(form, "dataGridViewMain");
+                DataGridView grid = Get<DataGridView>(form, "dataGridViewMain");
                 Assert.Equal(new object[] { "G4", "G5" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
 
                 modals.Answer = dialog =>
@@ -1094,8 +1001,8 @@ namespace Program.Tests
                 Assert.Equal("G6", this.engine.LastQuery<RoomGroup>(139).Name);
                 Assert.Equal("G6", grid.Rows[2].Cells[0].Value);
 
-                CellClick(form, "dataGridViewMain_CellClick", 1, 3);
-                Field<ContextMenuStrip>(form, "contextMenuStrip").Close();
+                ClickCell(form, "dataGridViewMain_CellClick", 1, 3);
+                Get<ContextMenuStrip>(form, "contextMenuStrip").Close();
                 modals.Answer = dialog =>
                 {
                     SetText(dialog, "textName", "G5 renamed");

@@ -73,15 +73,6 @@ namespace Program.Tests
             }
         }
 
-        /// <summary>
-        /// The program's string-table entry (its own copy; the SOCKS5 server carries another).
-        /// </summary>
-        public static string Table(int id)
-        {
-            Type table = typeof(ServerUserManager).Assembly.GetType("Resources3.StringTable");
-            return (string)table.GetMethod("GetString", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(int) }, null).Invoke(null, new object[] { id });
-        }
-
         public static bool WaitFor(Func<bool> condition)
         {
             for (int i = 0; i < 100 && !condition(); i++)

@@ -8,15 +8,6 @@ namespace Program.Tests
 {
     public class Socks5ProxyTests
     {
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         private static byte[] Read(NetworkStream s, int count)
         {
             byte[] buf = new byte[count];
@@ -59,7 +50,7 @@ namespace Program.Tests
         {
             TcpListener echo = StartEcho();
             int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
-            TCPSocks5Server proxy = new TCPSocks5Server((ushort)FreePort());
+            TCPSocks5Server proxy = new TCPSocks5Server((ushort)ServerTestSupport.FreePort());
             byte[] seen = null;
             proxy.ReceiveDataCallback += (data, size) => seen = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Take(data, size));
             proxy.Start();
@@ -89,7 +80,7 @@ namespace Program.Tests
         [Fact]
         public void LoginRulesOfTheProxy()
         {
-            TCPSocks5Server proxy = new TCPSocks5Server((ushort)FreePort(), "user", "secret");
+            TCPSocks5Server proxy = new TCPSocks5Server((ushort)ServerTestSupport.FreePort(), "user", "secret");
             proxy.Start();
             try
             {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using RoomCommands;
 using SessionStore;
 using VeldeLia;
 using Xunit;
+using static Program.Tests.Ui;
 
 namespace Program.Tests
 {
@@ -16,49 +16,16 @@ namespace Program.Tests
     [Collection("client")]
     public class TaskJobTests : IDisposable
     {
-        /// <summary>The recorder, keeping also the body of each query (the harness keeps only its code).</summary>
-        private sealed class QueryRecorder : RecordingEngine, ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter
-        {
-            internal readonly Dictionary<int, byte[]> Asked = new Dictionary<int, byte[]>();
-
-            internal QueryRecorder(string userID) : base(userID)
-            {
-            }
-
-            byte[] ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter.Query(int informationType, byte[] info)
-            {
-                this.Asked[informationType] = info;
-                return this.Query(informationType, info);
-            }
-
-            byte[] ESPlus.Application.CustomizeInfo.Passive.ICustomizeOutter.Query(string targetUserID, int informationType, byte[] info)
-            {
-                this.Asked[informationType] = info;
-                return this.Query(targetUserID, informationType, info);
-            }
-        }
-
-        private readonly QueryRecorder engine;
+        private readonly RecordingEngine engine;
         private readonly RoomCommandHandler handler;
         private readonly TBUser user;
-        private readonly Dictionary<string, object> listeners = new Dictionary<string, object>();
-        // The handler's listener lists: most panels never leave them, so each test puts them back.
-        private static readonly string[] ListenerFields = { "PacketReceived", "onRoomMessageReceived", "grabOtherTaskListeners", "onGrabTaskResult" };
 
         public TaskJobTests()
         {
-            this.engine = new QueryRecorder("u1");
+            this.engine = new RecordingEngine("u1");
             this.engine.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one" });
-            this.handler = RoomCommandHandler.GetInstance();
-            this.handler.SetRapidEngine(this.engine);
-            this.handler.SetSession(new ChatEvent(this.engine));
+            this.handler = LogOn(this.engine);
             this.user = this.handler.GetCurrentUser();
-            foreach (string name in ListenerFields)
-            {
-                // Panels of other test classes stay listening; each test here starts with none.
-                this.listeners[name] = Field<object>(this.handler, name);
-                SetField(this.handler, name, null);
-            }
             this.engine.Replies.Clear();
             this.engine.Queries.Clear();
         }
@@ -69,53 +36,7 @@ namespace Program.Tests
             {
                 form.Close();
             }
-            foreach (string name in ListenerFields)
-            {
-                SetField(this.handler, name, this.listeners[name]);
-            }
-            this.handler.SetShareGroupPrices(null);
-            this.handler.SetReleasedTaskTempPage(null);
-            this.handler.SetOtherReleasedTaskTempPage(null);
-            this.handler.SetRoom(null);
-            this.handler.AccountInfo = null;
-            this.handler.ClearUserPowerInfo(null);
-            this.handler.SetTaskList(null);
-            this.handler.SetSession(null);
-            this.handler.SetRapidEngine(null);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        private static void SetField(object owner, string name, object value)
-        {
-            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
-        }
-
-        /// <summary>Runs a private handler of a panel the way its control's event would.</summary>
-        private static void Call(object owner, string name, params object[] args)
-        {
-            try
-            {
-                owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            }
-        }
-
-        private static void Click(object owner, string name)
-        {
-            Call(owner, name, owner, EventArgs.Empty);
-        }
-
-        /// <summary>A click on a grid cell, handed to the panel's CellClick handler.</summary>
-        private static void ClickCell(object owner, string name, int row, int column)
-        {
-            Call(owner, name, null, new DataGridViewCellEventArgs(column, row));
+            DropHandler();
         }
 
         /// <summary>The current user stands in room r1 with the given rights (query 202 answers them).</summary>
@@ -133,16 +54,6 @@ namespace Program.Tests
             this.handler.SetShareGroupPrices(new List<ShareGroupPrices> { new ShareGroupPrices { AutoID = 7, StrPrices = "1,2,3,4,5,6,7,8,9,10,11", Name = "S136710 A" } });
         }
 
-        private int CountSent(int code)
-        {
-            return this.engine.SentMessages.FindAll(s => s.Type == code).Count;
-        }
-
-        private void Push<T>(int code, T body)
-        {
-            this.handler.DispatchPacket("server", code, ESPlus.Serialization.CompactPropertySerializer.Default.Serialize<T>(body));
-        }
-
         // 55: the own login records: search sends page 1 of 563 for the current user; the reply
         // fills the grid and sets the paging buttons from the reply's page.
         [Fact]
@@ -157,30 +68,18 @@ namespace Program.Tests
                 Assert.Equal("u1", sent.UserID);
 
                 var records = new List<LoginRecord> { new LoginRecord { IP = "1.2.3.4" }, new LoginRecord { IP = "5.6.7.8" } };
-                Push(563, new LoginRecordPage { PageIndex = 2, PageSize = 2, TotalCount = 5, LoginRecords = records });
-                DataGridView grid = Field<DataGridView>(form, "dgvRecord");
+                this.handler.Push(563, new LoginRecordPage { PageIndex = 2, PageSize = 2, TotalCount = 5, LoginRecords = records });
+                DataGridView grid = Get<DataGridView>(form, "dgvRecord");
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal("5.6.7.8", grid.Rows[1].Cells[2].Value);
-                Assert.True(Field<Control>(form, "btnPageBack").Enabled);
-                Assert.True(Field<Control>(form, "btnPageNext").Enabled);
+                Assert.True(Get<Control>(form, "btnPageBack").Enabled);
+                Assert.True(Get<Control>(form, "btnPageNext").Enabled);
 
                 Click(form, "btnPageNext_Click");
                 Assert.Equal(3, this.engine.Last<LoginRecordPage>(563).PageIndex);
-                Push(563, new LoginRecordPage { PageIndex = 3, PageSize = 2, TotalCount = 5, LoginRecords = records });
-                Assert.False(Field<Control>(form, "btnPageNext").Enabled);
+                this.handler.Push(563, new LoginRecordPage { PageIndex = 3, PageSize = 2, TotalCount = 5, LoginRecords = records });
+                Assert.False(Get<Control>(form, "btnPageNext").Enabled);
             }
-        }
-
-        private static T OpenForm<T>() where T : Form
-        {
-            foreach (Form form in Application.OpenForms)
-            {
-                if (form is T && form.Visible)
-                {
-                    return (T)form;
-                }
-            }
-            return null;
         }
 
         // 35: the "other" task hall: refresh asks page 1 of 276; the reply lists only open tasks;
@@ -203,22 +102,17 @@ namespace Program.Tests
 
                 var open = new OtherReleaseTask { AutoID = 5, CreatorID = "s1", BuyersCount = 2, TakeOver = 1, Money = 3 };
                 var full = new OtherReleaseTask { AutoID = 6, CreatorID = "s1", BuyersCount = 2, TakeOver = 2 };
-                Push(276, new OtherReleasedTaskPage { PageIndex = 1, PageSize = 2, TotalCount = 3, ReleaseTasks = new List<OtherReleaseTask> { open, full } });
-                DataGridView grid = Field<DataGridView>(panel, "dataGridView1");
+                this.handler.Push(276, new OtherReleasedTaskPage { PageIndex = 1, PageSize = 2, TotalCount = 3, ReleaseTasks = new List<OtherReleaseTask> { open, full } });
+                DataGridView grid = Get<DataGridView>(panel, "dataGridView1");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal(5L, ((OtherReleaseTask)grid.Rows[0].Tag).AutoID);
-                Assert.True(Field<Control>(panel, "btnNext").Enabled);
-                Assert.False(Field<Control>(panel, "btnPre").Enabled);
+                Assert.True(Get<Control>(panel, "btnNext").Enabled);
+                Assert.False(Get<Control>(panel, "btnPre").Enabled);
 
-                modal.Answer = dialog =>
-                {
-                    Field<CCWin.SkinControl.SkinTextBox>(dialog, "PasswordInput").SkinTxt.Text = "pw";
-                    Click(dialog, "Btn_Ok_Click");
-                    return DialogResult.OK;
-                };
+                modal.Answer = EnterPassword;
                 ClickCell(panel, "dataGridView1_CellClick", 0, 8);
                 Assert.Equal(new[] { "S132508" }, modal.Messages);
-                Assert.Equal(0, CountSent(274));
+                Assert.Equal(0, this.engine.Count(274));
 
                 this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 10 };
                 ClickCell(panel, "dataGridView1_CellClick", 0, 8);
@@ -227,7 +121,7 @@ namespace Program.Tests
                 Assert.Equal(5L, request.TaskID);
                 Assert.Equal("s1", request.SelerID);
                 Assert.Equal("u1", request.BuyerID);
-                Assert.NotNull(OpenForm<TaskGrab.Ui.GrabTaskForm>());
+                Assert.NotNull(Open<TaskGrab.Ui.GrabTaskForm>());
             }
         }
 
@@ -235,8 +129,8 @@ namespace Program.Tests
         [Fact]
         public void SellerAnswersAnOtherTaskRequest()
         {
-            Push(274, new GrabOtherTaskPacket { BuyerID = "b2", SelerID = "u1", TaskID = 8, State = GrabTaskState.Request });
-            TaskGrab.Ui.GrabTaskForm window = OpenForm<TaskGrab.Ui.GrabTaskForm>();
+            this.handler.Push(274, new GrabOtherTaskPacket { BuyerID = "b2", SelerID = "u1", TaskID = 8, State = GrabTaskState.Request });
+            TaskGrab.Ui.GrabTaskForm window = Open<TaskGrab.Ui.GrabTaskForm>();
             Assert.NotNull(window);
             Click(window, "OnAgreeClick");
             GrabOtherTaskPacket answer = this.engine.Last<GrabOtherTaskPacket>(274);
@@ -251,11 +145,10 @@ namespace Program.Tests
         public void LocalAccountPickerFiltersAndReturnsTheChoice()
         {
             string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "S32430");
-            FieldInfo cache = typeof(ClientCore.ClientState).GetField("localAccounts", BindingFlags.Static | BindingFlags.NonPublic);
             byte[] before = System.IO.File.Exists(path) ? System.IO.File.ReadAllBytes(path) : null;
             try
             {
-                cache.SetValue(null, new List<LocalTBAccount>
+                SetStatic(typeof(ClientCore.ClientState), "localAccounts", new List<LocalTBAccount>
                 {
                     new LocalTBAccount { Account = "good", Rate = 50, DayTasks = 2 },
                     new LocalTBAccount { Account = "lowrate", Rate = 10 },
@@ -263,7 +156,7 @@ namespace Program.Tests
                     new LocalTBAccount { Account = "seller", Rate = 50, IsSeler = true },
                 });
                 ClientCore.ClientState.SaveLocalAccounts();
-                cache.SetValue(null, null);
+                SetStatic(typeof(ClientCore.ClientState), "localAccounts", null);
                 Assert.Equal(4, ClientCore.ClientState.GetLocalAccounts().Count);
 
                 using (var form = new AccountLevelViews.AccountListForm { Score = 20, DayLimit = 2 })
@@ -283,14 +176,14 @@ namespace Program.Tests
             }
             finally
             {
-                cache.SetValue(null, null);
+                SetStatic(typeof(ClientCore.ClientState), "localAccounts", null);
                 if (before == null) System.IO.File.Delete(path); else System.IO.File.WriteAllBytes(path, before);
             }
         }
 
         private static void Enter(object owner, string name, string text)
         {
-            Field<Control>(owner, name).Text = text;
+            Get<Control>(owner, name).Text = text;
         }
 
         // 37: releasing a platform task: the price groups are filtered by platform; without the
@@ -310,11 +203,11 @@ namespace Program.Tests
             {
                 ctrl.CreateControl();
                 ctrl.FillPriceGroups();
-                Assert.Equal(1, Field<ComboBox>(ctrl, "groupComboBox").Items.Count);
+                Assert.Equal(1, Get<ComboBox>(ctrl, "groupComboBox").Items.Count);
                 Enter(ctrl, "AmountTextBox", "50");
                 Enter(ctrl, "QuantityTextBox", "3");
                 Enter(ctrl, "accountTextBox", "note");
-                Field<CheckBox>(ctrl, "resetCheck").Checked = true;
+                Get<CheckBox>(ctrl, "resetCheck").Checked = true;
                 Enter(ctrl, "linkTextBox", "tpl");
 
                 Powers(UserPower.SendLL);
@@ -378,17 +271,17 @@ namespace Program.Tests
             {
                 ctrl.CreateControl();
                 var template = new OtherReleaseTaskTemp { AutoID = 3, Name = "t1", Money = 0.5m, BuyersCount = 4 };
-                Push(272, new OtherReleasedTaskTempPage { ReleaseTasks = new List<OtherReleaseTaskTemp> { template } });
-                ComboBox templates = Field<ComboBox>(ctrl, "sourceComboBox");
+                this.handler.Push(272, new OtherReleasedTaskTempPage { ReleaseTasks = new List<OtherReleaseTaskTemp> { template } });
+                ComboBox templates = Get<ComboBox>(ctrl, "sourceComboBox");
                 Assert.Equal(2, templates.Items.Count);
                 templates.SelectedIndex = 1;
-                Assert.Equal("t1", Field<Control>(ctrl, "codeTextBox").Text);
-                Assert.Equal("4", Field<Control>(ctrl, "descriptionTextBox").Text);
+                Assert.Equal("t1", Get<Control>(ctrl, "codeTextBox").Text);
+                Assert.Equal("4", Get<Control>(ctrl, "descriptionTextBox").Text);
                 Enter(ctrl, "nameTextBox", "note");
 
                 Click(ctrl, "OnConfirmClick");
                 Assert.Equal(new[] { "S143638" }, modal.Messages);
-                Assert.Equal(0, CountSent(273));
+                Assert.Equal(0, this.engine.Count(273));
 
                 Enter(ctrl, "amountTextBox", "2");
                 Click(ctrl, "OnConfirmClick");
@@ -412,7 +305,7 @@ namespace Program.Tests
                 form.CreateControl();
                 Click(form, "btnReduceBeginTime_Click");
                 Assert.Equal("u1", this.engine.Last<OtherReleasedTaskTempPage>(272).UserID);
-                Push(272, new OtherReleasedTaskTempPage
+                this.handler.Push(272, new OtherReleasedTaskTempPage
                 {
                     PageIndex = 1, PageSize = 20, TotalCount = 2,
                     ReleaseTasks = new List<OtherReleaseTaskTemp>
@@ -421,24 +314,19 @@ namespace Program.Tests
                         new OtherReleaseTaskTemp { AutoID = 2, Name = "new", IsThrough = false },
                     }
                 });
-                DataGridView grid = Field<DataGridView>(form, "List");
+                DataGridView grid = Get<DataGridView>(form, "List");
                 Assert.Equal(2, grid.Rows.Count);
-                int action = Field<DataGridViewColumn>(form, "colAction").Index;
+                int action = Get<DataGridViewColumn>(form, "colAction").Index;
                 Assert.Equal("S21896", grid.Rows[0].Cells[action].Value);
 
                 ClickCell(form, "List_CellClick", 0, action - 1);
-                Assert.Equal(0, CountSent(273));
+                Assert.Equal(0, this.engine.Count(273));
                 ClickCell(form, "List_CellClick", 0, action);
                 Assert.Equal("ok", this.engine.Last<OtherReleaseTask>(273).Name);
                 ClickCell(form, "List_CellClick", 1, action);
                 Assert.Equal(new[] { "S141012" }, modal.Messages);
-                Assert.Equal(1, CountSent(273));
+                Assert.Equal(1, this.engine.Count(273));
             }
-        }
-
-        private void PushGroup<T>(int code, T body)
-        {
-            this.handler.DispatchPacket("server", "g1", code, ESPlus.Serialization.CompactPropertySerializer.Default.Serialize<T>(body));
         }
 
         // 39: my released platform tasks: search asks my own page (566, IsMy); only my page for this
@@ -459,19 +347,19 @@ namespace Program.Tests
 
                 PriceGroup();
                 var mine = new ReleaseTask { TaskID = 4, PeiceGroupID = 7, AccountLevel = (AccountLevel)2, CreatorID = "u1", TaskState = ReleaseTaskState.Release, BuyersCount = 2, TaskPlatform = TaskPlatform.Taobao };
-                Push(566, new ReleasedTaskPage { IsMy = true, TaskPlatform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<ReleaseTask> { mine } });
-                DataGridView grid = Field<DataGridView>(form, "dgvPurchase");
+                this.handler.Push(566, new ReleasedTaskPage { IsMy = true, TaskPlatform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<ReleaseTask> { mine } });
+                DataGridView grid = Get<DataGridView>(form, "dgvPurchase");
                 Assert.Equal(0, grid.Rows.Count);
-                Push(566, new ReleasedTaskPage { IsMy = true, TaskPlatform = TaskPlatform.Taobao, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<ReleaseTask> { mine } });
+                this.handler.Push(566, new ReleasedTaskPage { IsMy = true, TaskPlatform = TaskPlatform.Taobao, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<ReleaseTask> { mine } });
                 Assert.Equal(1, grid.Rows.Count);
 
                 ClickCell(form, "dgvPurchase_CellClick", 0, 9);
                 Assert.Equal(4L, this.engine.Last<ReleaseTask>(560).TaskID);
 
-                PushGroup(36, new ReleaseTaskChanged { TaskID = 4, BuyerCount = 2, TakeOver = 0, IsCancel = true });
+                this.handler.Push(36, new ReleaseTaskChanged { TaskID = 4, BuyerCount = 2, TakeOver = 0, IsCancel = true }, "g1");
                 Assert.Equal("S38994", grid.Rows[0].Cells[9].Value);
                 ClickCell(form, "dgvPurchase_CellClick", 0, 9);
-                Assert.Equal(1, CountSent(560));
+                Assert.Equal(1, this.engine.Count(560));
             }
         }
 
@@ -488,19 +376,19 @@ namespace Program.Tests
                 Assert.True(this.engine.Last<OtherReleasedTaskPage>(276).IsMy);
 
                 var first = new OtherReleaseTask { AutoID = 1, CreatorID = "u1", BuyersCount = 2 };
-                Push(276, new OtherReleasedTaskPage { IsMy = false, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<OtherReleaseTask> { first, first } });
-                DataGridView grid = Field<DataGridView>(form, "taskGrid");
+                this.handler.Push(276, new OtherReleasedTaskPage { IsMy = false, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<OtherReleaseTask> { first, first } });
+                DataGridView grid = Get<DataGridView>(form, "taskGrid");
                 Assert.Equal(0, grid.Rows.Count);
-                Push(276, new OtherReleasedTaskPage { IsMy = true, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<OtherReleaseTask> { first } });
+                this.handler.Push(276, new OtherReleasedTaskPage { IsMy = true, PageIndex = 1, PageSize = 10, TotalCount = 1, ReleaseTasks = new List<OtherReleaseTask> { first } });
                 Assert.Equal(1, grid.Rows.Count);
 
-                PushGroup(35, new OtherReleaseTask { AutoID = 9, CreatorID = "someone", BuyersCount = 1 });
+                this.handler.Push(35, new OtherReleaseTask { AutoID = 9, CreatorID = "someone", BuyersCount = 1 }, "g1");
                 Assert.Equal(1, grid.Rows.Count);
-                PushGroup(35, new OtherReleaseTask { AutoID = 2, CreatorID = "u1", BuyersCount = 1 });
+                this.handler.Push(35, new OtherReleaseTask { AutoID = 2, CreatorID = "u1", BuyersCount = 1 }, "g1");
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal(2L, ((OtherReleaseTask)grid.Rows[0].Tag).AutoID);
 
-                PushGroup(37, new ReleaseTaskChanged { TaskID = 1, BuyerCount = 2, TakeOver = 2 });
+                this.handler.Push(37, new ReleaseTaskChanged { TaskID = 1, BuyerCount = 2, TakeOver = 2 }, "g1");
                 Assert.Equal("S38994", grid.Rows[1].Cells[8].Value);
 
                 ClickCell(form, "TaskGridCellClick", 0, 8);
@@ -521,12 +409,12 @@ namespace Program.Tests
                 Click(form, "btnQuery_Click");
                 Assert.Equal("u1", this.engine.Last<ReleasedTaskTempPage>(568).UserID);
 
-                Push(568, new ReleasedTaskTempPage
+                this.handler.Push(568, new ReleasedTaskTempPage
                 {
                     PageIndex = 1, PageSize = 20, TotalCount = 2,
                     ReleaseTasks = new List<ReleaseTaskTemp> { new ReleaseTaskTemp { ID = 1, Name = "a", PeiceGroupID = 7, AccountLevel = (AccountLevel)2 }, new ReleaseTaskTemp { ID = 2, Name = "b", PeiceGroupID = 7, AccountLevel = (AccountLevel)2 } }
                 });
-                DataGridView grid = Field<DataGridView>(form, "gridTasks");
+                DataGridView grid = Get<DataGridView>(form, "gridTasks");
                 Assert.Equal(2, grid.Rows.Count);
 
                 ClickCell(form, "gridTasks_CellClick", 0, 8);
@@ -534,7 +422,7 @@ namespace Program.Tests
                 Assert.Equal(1L, voided.ID);
                 Assert.True(voided.IsDelete);
 
-                Push(567, voided);
+                this.handler.Push(567, voided);
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("b", ((ReleaseTaskTemp)grid.Rows[0].Tag).Name);
             }
@@ -558,10 +446,10 @@ namespace Program.Tests
                 Assert.Equal(TaskPlatform.Taobao, asked.TaskPlatform);
 
                 var task = new Task { TaskID = 4, ReleaseTaskID = 40, SelerID = "u1", BuyerID = "b1", TaskState = TaskState.BuyerPayed, Platform = TaskPlatform.Taobao };
-                Push(570, new TaskPage { Platform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
-                DataGridView grid = Field<DataGridView>(panel, "gridDataSource");
+                this.handler.Push(570, new TaskPage { Platform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
+                DataGridView grid = Get<DataGridView>(panel, "gridDataSource");
                 Assert.Equal(0, grid.Rows.Count);
-                Push(570, new TaskPage { Platform = TaskPlatform.Taobao, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
+                this.handler.Push(570, new TaskPage { Platform = TaskPlatform.Taobao, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
                 Assert.Equal(1, grid.Rows.Count);
 
                 ClickCell(panel, "OnGridCellClick", 0, 6);
@@ -569,10 +457,10 @@ namespace Program.Tests
                 Click(panel, "HandleTaskStateChange");
                 Assert.Equal(TaskState.SelerSended, this.engine.Last<Task>(571).TaskState);
                 Click(panel, "HandleTaskStateChange");
-                Assert.Equal(1, CountSent(571));
+                Assert.Equal(1, this.engine.Count(571));
 
                 task.TaskState = TaskState.BuyerSign;
-                Push(571, task);
+                this.handler.Push(571, task);
                 Assert.Equal(TaskState.BuyerSign, ((Task)grid.Rows[0].Tag).TaskState);
                 ClickCell(panel, "OnGridCellClick", 0, 6);
                 Click(panel, "HandleTaskStateChange");
@@ -581,9 +469,9 @@ namespace Program.Tests
                 string details = null;
                 modal.Answer = dialog =>
                 {
-                    Push(572, new ReleaseTask { TaskID = 41, Remark = "other", PeiceGroupID = 7, AccountLevel = (AccountLevel)2 });
-                    Push(572, new ReleaseTask { TaskID = 40, Remark = "the remark", PeiceGroupID = 7, AccountLevel = (AccountLevel)2 });
-                    details = Field<Control>(dialog, "skinTextBox").Text;
+                    this.handler.Push(572, new ReleaseTask { TaskID = 41, Remark = "other", PeiceGroupID = 7, AccountLevel = (AccountLevel)2 });
+                    this.handler.Push(572, new ReleaseTask { TaskID = 40, Remark = "the remark", PeiceGroupID = 7, AccountLevel = (AccountLevel)2 });
+                    details = Get<Control>(dialog, "skinTextBox").Text;
                     return DialogResult.Cancel;
                 };
                 Click(panel, "SendTaskNotification");
@@ -610,13 +498,13 @@ namespace Program.Tests
                 Assert.False(asked.IsBuyser);
 
                 var done = new Task { TaskID = 4, SelerID = "u1", BuyerID = "b1", TaskState = TaskState.Success, Platform = TaskPlatform.Taobao };
-                Push(570, new TaskPage { TaskPlatform = TaskPlatform.Taobao, IsFinished = false, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { done } });
-                DataGridView grid = Field<DataGridView>(form, "dgv");
+                this.handler.Push(570, new TaskPage { TaskPlatform = TaskPlatform.Taobao, IsFinished = false, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { done } });
+                DataGridView grid = Get<DataGridView>(form, "dgv");
                 Assert.Equal(0, grid.Rows.Count);
-                Push(570, new TaskPage { TaskPlatform = TaskPlatform.Taobao, IsFinished = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { done } });
+                this.handler.Push(570, new TaskPage { TaskPlatform = TaskPlatform.Taobao, IsFinished = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { done } });
                 Assert.Equal(1, grid.Rows.Count);
-                Push(571, done);
-                Push(571, new Task { TaskID = 5, SelerID = "u1", BuyerID = "b2", TaskState = TaskState.Success, Platform = TaskPlatform.Taobao });
+                this.handler.Push(571, done);
+                this.handler.Push(571, new Task { TaskID = 5, SelerID = "u1", BuyerID = "b2", TaskState = TaskState.Success, Platform = TaskPlatform.Taobao });
                 Assert.Equal(2, grid.Rows.Count);
 
                 ClickCell(form, "dgv_CellClick", 1, 6);
@@ -627,7 +515,7 @@ namespace Program.Tests
                 Assert.Equal("b1", score.BuyerID);
 
                 Click(form, "miChenge_Click");
-                Assert.Equal(1, CountSent(578));
+                Assert.Equal(1, this.engine.Count(578));
             }
         }
 
@@ -643,16 +531,16 @@ namespace Program.Tests
                 Assert.True(this.engine.Last<OtherTaskPage>(277).IsFinished);
 
                 var done = new OtherTask { TaskID = 4, Name = "a", TaskState = TaskState.Success };
-                Push(277, new OtherTaskPage { IsBuyser = true, IsFinished = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<OtherTask> { done } });
-                DataGridView grid = Field<DataGridView>(form, "taskGrid");
+                this.handler.Push(277, new OtherTaskPage { IsBuyser = true, IsFinished = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<OtherTask> { done } });
+                DataGridView grid = Get<DataGridView>(form, "taskGrid");
                 Assert.Equal(0, grid.Rows.Count);
-                Push(277, new OtherTaskPage { IsFinished = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<OtherTask> { done } });
+                this.handler.Push(277, new OtherTaskPage { IsFinished = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<OtherTask> { done } });
                 Assert.Equal(1, grid.Rows.Count);
 
-                Push(275, done);
-                Push(275, new OtherTask { TaskID = 5, Name = "b", TaskState = TaskState.Working });
+                this.handler.Push(275, done);
+                this.handler.Push(275, new OtherTask { TaskID = 5, Name = "b", TaskState = TaskState.Working });
                 Assert.Equal(1, grid.Rows.Count);
-                Push(275, new OtherTask { TaskID = 6, Name = "c", TaskState = TaskState.Success });
+                this.handler.Push(275, new OtherTask { TaskID = 6, Name = "c", TaskState = TaskState.Success });
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal("c", grid.Rows[0].Cells[0].Value);
             }
@@ -666,7 +554,7 @@ namespace Program.Tests
         {
             string file = System.IO.Path.GetTempFileName();
             TradeCache.TradeItemStore store = TradeCache.TradeItemStore.GetInstance();
-            SetField(store, "_HandledTradeList", new Dictionary<string, TradeItem>());
+            Set(store, "_HandledTradeList", new Dictionary<string, TradeItem>());
             store.SetFilePath(file);
             try
             {
@@ -674,9 +562,9 @@ namespace Program.Tests
                 using (var modal = new ModalWatcher())
                 {
                     form.CreateControl();
-                    Push(584, new TradeItem { TaskID = 3, TradeNo = "n3", CreateTime = "t", YongJin = 1 });
-                    Push(584, new TradeItem { TaskID = 3, TradeNo = "n3", CreateTime = "t", YongJin = 9, SelerQQ = "qq" });
-                    DataGridView grid = Field<DataGridView>(form, "dgvTradeItem");
+                    this.handler.Push(584, new TradeItem { TaskID = 3, TradeNo = "n3", CreateTime = "t", YongJin = 1 });
+                    this.handler.Push(584, new TradeItem { TaskID = 3, TradeNo = "n3", CreateTime = "t", YongJin = 9, SelerQQ = "qq" });
+                    DataGridView grid = Get<DataGridView>(form, "dgvTradeItem");
                     Assert.Equal(1, grid.Rows.Count);
                     Assert.Equal("qq", grid.Rows[0].Cells[13].Value);
                     Assert.Equal(1f, grid.Rows[0].Cells[8].Value);
@@ -690,12 +578,12 @@ namespace Program.Tests
                     grid.Rows[0].Cells[8].Value = "x";
                     Call(form, "dg_EditTradeItem", grid, new DataGridViewCellEventArgs(8, 0));
                     Assert.Equal(new[] { "S135112" }, modal.Messages);
-                    Assert.Equal(1, CountSent(584));
+                    Assert.Equal(1, this.engine.Count(584));
                 }
             }
             finally
             {
-                typeof(TradeCache.TradeItemStore).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                SetStatic(typeof(TradeCache.TradeItemStore), "_instance", null);
                 System.IO.File.Delete(file);
             }
         }
@@ -709,8 +597,8 @@ namespace Program.Tests
             using (var space = new App.TaskWorkspace.TaskWorkspace2())
             {
                 space.CreateControl();
-                var seller = Field<TaskBoard2.TaskWorkspaceForm>(space, "subWOForm");
-                var buyer = Field<TaskBoard2.TaskWorkspaceForm>(space, "woDetailForm");
+                var seller = Get<TaskBoard2.TaskWorkspaceForm>(space, "subWOForm");
+                var buyer = Get<TaskBoard2.TaskWorkspaceForm>(space, "woDetailForm");
                 Click(buyer, "btnQueryTask_Click");
                 Assert.Equal("u1", this.engine.Last<HSTaskPage>(192).UserID);
 
@@ -721,9 +609,9 @@ namespace Program.Tests
                     SelerID2 = "u1", TBAccount2 = "acc2", Seler2State = TaskState.Working,
                     SelerID3 = "c", TBAccount3 = "acc3", Seler3State = TaskState.Working,
                 };
-                Push(192, new HSTaskPage { PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<HSTask> { task } });
-                DataGridView buyerGrid = Field<DataGridView>(buyer, "dgvTasks");
-                DataGridView sellerGrid = Field<DataGridView>(seller, "dgvTasks");
+                this.handler.Push(192, new HSTaskPage { PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<HSTask> { task } });
+                DataGridView buyerGrid = Get<DataGridView>(buyer, "dgvTasks");
+                DataGridView sellerGrid = Get<DataGridView>(seller, "dgvTasks");
                 Assert.Equal("acc2", buyerGrid.Rows[0].Cells[0].Value);
                 Assert.Equal("c", ((IMPTask)buyerGrid.Rows[0].Tag).FriendUserID);
                 Assert.Equal("acc1", sellerGrid.Rows[0].Cells[0].Value);
@@ -750,14 +638,14 @@ namespace Program.Tests
                 Click(form, "SearchButton_Click");
                 Assert.Equal(1, this.engine.Last<DisputeTaskPage>(558).PageIndex);
 
-                Push(558, new DisputeTaskPage
+                this.handler.Push(558, new DisputeTaskPage
                 {
                     PageIndex = 1, PageSize = 20, TotalCount = 2,
                     Tasks = new List<DisputeTask> { new DisputeTask { TaskID = 1, BuyerID = "u1", SelerID = "s" }, new DisputeTask { TaskID = 2, BuyerID = "u1", SelerID = "s" } }
                 });
-                DataGridView grid = Field<DataGridView>(form, "taskGrid");
+                DataGridView grid = Get<DataGridView>(form, "taskGrid");
                 Assert.Equal(2, grid.Rows.Count);
-                Push(557, new DisputeTask { TaskID = 2, BuyerID = "u1", SelerID = "s", SelerState = DisputeTaskState.Refuse });
+                this.handler.Push(557, new DisputeTask { TaskID = 2, BuyerID = "u1", SelerID = "s", SelerState = DisputeTaskState.Refuse });
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal(DisputeTaskState.Refuse, ((DisputeTask)grid.Rows[0].Tag).SelerState);
 
@@ -768,7 +656,7 @@ namespace Program.Tests
                 Assert.Equal(DisputeTaskState.AgreeCancel, answer.BuyerState);
                 Click(form, "RefuseMenuItem_Click");
                 Assert.Equal(new[] { "S129104" }, modal.Messages);
-                Assert.Equal(1, CountSent(559));
+                Assert.Equal(1, this.engine.Count(559));
             }
         }
 
@@ -781,25 +669,20 @@ namespace Program.Tests
             using (var form = new TaskStatistics.TaskStatisticsForm())
             {
                 form.Show();
-                Field<ComboBox>(form, "sellerPlatformComboBox").SelectedIndex = 1;
+                Get<ComboBox>(form, "sellerPlatformComboBox").SelectedIndex = 1;
                 Click(form, "SellerQueryButton_Click");
                 TongJiRecvAndSendTasksPacket asked = this.engine.Last<TongJiRecvAndSendTasksPacket>(285);
                 Assert.False(asked.IsBuyer);
                 Assert.Equal("r1", asked.RoomID);
                 Assert.Equal(TaskPlatform.JingDong, asked.TaskPlatform);
 
-                Push(285, new TongJiRecvAndSendTasksPacket { IsBuyer = false, Results = new List<TongJiRSTP> { new TongJiRSTP { UserID = "x", Count = 3 } } });
-                DataGridView sellers = Field<DataGridView>(form, "sellerGrid");
+                this.handler.Push(285, new TongJiRecvAndSendTasksPacket { IsBuyer = false, Results = new List<TongJiRSTP> { new TongJiRSTP { UserID = "x", Count = 3 } } });
+                DataGridView sellers = Get<DataGridView>(form, "sellerGrid");
                 Assert.Equal(1, sellers.Rows.Count);
                 Assert.Equal("x", sellers.Rows[0].Cells[0].Value);
                 Assert.Equal("3", sellers.Rows[0].Cells[1].Value);
-                Assert.Equal(0, Field<DataGridView>(form, "buyerGrid").Rows.Count);
+                Assert.Equal(0, Get<DataGridView>(form, "buyerGrid").Rows.Count);
             }
-        }
-
-        private T Asked<T>(int code) where T : new()
-        {
-            return ESPlus.Serialization.CompactPropertySerializer.Default.Deserialize<T>(this.engine.Asked[code], 0);
         }
 
         // 52: user powers: the list asks 203 (send-task managers) and shows that kind of page only;
@@ -819,17 +702,17 @@ namespace Program.Tests
                 var target = new UserPowerInfo { AutoID = 70, UserID = "m1", RoomID = "r1", UserPower = UserPower.SendTask };
                 var page = new UserPowerInfoPage { UPISeachType = UPISeachType.SendTaskMgr, PageIndex = 1, PageSize = 20, TotalCount = 2, UserPowerInfos = new List<UserPowerInfo> { target, new UserPowerInfo { UserID = "m2" } } };
                 page.UPISeachType = (UPISeachType)99;
-                Push(203, page);
-                DataGridView grid = Field<DataGridView>(form, "powerGrid");
+                this.handler.Push(203, page);
+                DataGridView grid = Get<DataGridView>(form, "powerGrid");
                 Assert.Equal(0, grid.Rows.Count);
                 page.UPISeachType = UPISeachType.SendTaskMgr;
-                Push(203, page);
+                this.handler.Push(203, page);
                 Assert.Equal(2, grid.Rows.Count);
 
                 ClickCell(form, "powerGrid_CellClick", 0, 6);
                 Click(form, "toolStripMenuItem2_Click");
                 Assert.Equal(new[] { "S40160" }, modal.Messages);
-                Assert.Equal(0, CountSent(215));
+                Assert.Equal(0, this.engine.Count(215));
 
                 Powers(UserPower.ManagerSendTask);
                 this.engine.Replies[204] = System.Text.Encoding.UTF8.GetBytes("done");
@@ -839,10 +722,10 @@ namespace Program.Tests
                     if (!answered)
                     {
                         answered = true;
-                        enabled = Field<CheckBox>(dialog, "sendTaskCheckBox").Enabled;
-                        ticked = Field<CheckBox>(dialog, "sendTaskCheckBox").Checked;
-                        rechargeEnabled = Field<CheckBox>(dialog, "rechargeCheckBox").Enabled;
-                        Field<Control>(dialog, "remarkTextBox").Text = "why";
+                        enabled = Get<CheckBox>(dialog, "sendTaskCheckBox").Enabled;
+                        ticked = Get<CheckBox>(dialog, "sendTaskCheckBox").Checked;
+                        rechargeEnabled = Get<CheckBox>(dialog, "rechargeCheckBox").Enabled;
+                        Get<Control>(dialog, "remarkTextBox").Text = "why";
                         using (var inner = new ModalWatcher())
                         {
                             Click(dialog, "OkButtonClick");
@@ -855,7 +738,7 @@ namespace Program.Tests
                 Assert.True(enabled);
                 Assert.True(ticked);
                 Assert.False(rechargeEnabled);
-                ChangeUserPowserPacket change = Asked<ChangeUserPowserPacket>(204);
+                ChangeUserPowserPacket change = this.engine.LastQuery<ChangeUserPowserPacket>(204);
                 Assert.Equal(70L, change.UPID);
                 Assert.Equal("why", change.Remark);
                 Assert.True(change.UserPower.HasFlag(UserPower.SendTask));
@@ -870,11 +753,11 @@ namespace Program.Tests
         private void ListRemovesAnEntry<TPage>(Control list, string search, int pageCode, TPage page, string grid, string cellClick, int column, string remove, int removeCode)
         {
             list.CreateControl();
-            int asked = CountSent(pageCode);
+            int asked = this.engine.Count(pageCode);
             Click(list, search);
-            Assert.Equal(asked + 1, CountSent(pageCode));
-            Push(pageCode, page);
-            DataGridView rows = Field<DataGridView>(list, grid);
+            Assert.Equal(asked + 1, this.engine.Count(pageCode));
+            this.handler.Push(pageCode, page);
+            DataGridView rows = Get<DataGridView>(list, grid);
             Assert.Equal(2, rows.Rows.Count);
             ClickCell(list, cellClick, 0, column);
             Click(list, remove);
@@ -895,11 +778,11 @@ namespace Program.Tests
             {
                 white.CreateControl();
                 Click(white, "btnGet_Click");
-                Push(217, new UserWhiteListPage { PageIndex = 1, PageSize = 20, TotalCount = 1, UserWhiteLists = new List<UserWhiteList> { new UserWhiteList { UserID = "x1" } } });
+                this.handler.Push(217, new UserWhiteListPage { PageIndex = 1, PageSize = 20, TotalCount = 1, UserWhiteLists = new List<UserWhiteList> { new UserWhiteList { UserID = "x1" } } });
                 ClickCell(white, "dataGridView1_CellClick", 0, 3);
                 Click(white, "removeMenuItem_Click");
                 Assert.Equal(new[] { "S40160" }, modal.Messages);
-                Assert.Equal(0, CountSent(211));
+                Assert.Equal(0, this.engine.Count(211));
 
                 Powers(UserPower.ManagerMgr);
                 ListRemovesAnEntry(white, "btnGet_Click", 217, new UserWhiteListPage { PageIndex = 1, PageSize = 20, TotalCount = 2, UserWhiteLists = new List<UserWhiteList> { new UserWhiteList { UserID = "x1" }, new UserWhiteList { UserID = "x2" } } }, "dataGridView1", "dataGridView1_CellClick", 3, "removeMenuItem_Click", 211);
@@ -924,16 +807,16 @@ namespace Program.Tests
                 Click(ops, "SearchButton_Click");
                 Assert.False(this.engine.Last<UserOpLogPage>(201).IsMgr);
                 var logs = new List<UserOPLog> { new UserOPLog { UserID = "a" } };
-                Push(201, new UserOpLogPage { IsMgr = true, PageIndex = 1, PageSize = 20, TotalCount = 1, UserOPLogs = logs });
-                Assert.Equal(0, Field<DataGridView>(ops, "logGrid").Rows.Count);
-                Push(201, new UserOpLogPage { IsMgr = false, PageIndex = 1, PageSize = 20, TotalCount = 1, UserOPLogs = logs });
-                Assert.Equal(1, Field<DataGridView>(ops, "logGrid").Rows.Count);
+                this.handler.Push(201, new UserOpLogPage { IsMgr = true, PageIndex = 1, PageSize = 20, TotalCount = 1, UserOPLogs = logs });
+                Assert.Equal(0, Get<DataGridView>(ops, "logGrid").Rows.Count);
+                this.handler.Push(201, new UserOpLogPage { IsMgr = false, PageIndex = 1, PageSize = 20, TotalCount = 1, UserOPLogs = logs });
+                Assert.Equal(1, Get<DataGridView>(ops, "logGrid").Rows.Count);
 
                 this.user.CurrentBelongRoom.MemberVip = MemberVIP.None;
                 Click(own, "skinButton3_Click");
                 this.user.CurrentBelongRoom.MemberVip = MemberVIP.SubMgr;
                 Click(room, "QueryButton_Click");
-                Assert.Equal(0, CountSent(576) + CountSent(577));
+                Assert.Equal(0, this.engine.Count(576) + this.engine.Count(577));
 
                 Click(own, "skinButton3_Click");
                 Assert.Equal("u1", this.engine.Last<UserFCLogPage>(576).UserID);
@@ -952,10 +835,10 @@ namespace Program.Tests
                 form.CreateControl();
                 Click(form, "OnGetInfoClick");
                 Assert.Equal("u1", this.engine.Last<HelperDouInfoPage>(580).UserID);
-                Push(580, new HelperDouInfoPage { PageIndex = 1, PageSize = 1, TotalCount = 2, HelperDouLogs = new List<HelperDouLog> { new HelperDouLog { ToUserID = "t", DouCount = 4 } } });
-                DataGridView grid = Field<DataGridView>(form, "contentView");
+                this.handler.Push(580, new HelperDouInfoPage { PageIndex = 1, PageSize = 1, TotalCount = 2, HelperDouLogs = new List<HelperDouLog> { new HelperDouLog { ToUserID = "t", DouCount = 4 } } });
+                DataGridView grid = Get<DataGridView>(form, "contentView");
                 Assert.Equal("4", grid.Rows[0].Cells[1].Value);
-                Assert.True(Field<Control>(form, "nextButton").Enabled);
+                Assert.True(Get<Control>(form, "nextButton").Enabled);
                 Click(form, "OnNextClick");
                 Assert.Equal(2, this.engine.Last<HelperDouInfoPage>(580).PageIndex);
             }
@@ -975,25 +858,25 @@ namespace Program.Tests
                 host.Show();
                 this.engine.Reply(586, new GameInfo { GIErrorType = GIErrorType.AccountExsit });
                 panel.LoadGameInfo();
-                Assert.True(Field<Control>(panel, "pnlBind").Visible);
-                Assert.False(Field<Control>(panel, "pnlMain").Visible);
+                Assert.True(Get<Control>(panel, "pnlBind").Visible);
+                Assert.False(Get<Control>(panel, "pnlMain").Visible);
 
-                Field<Control>(panel, "tbxGameAccount").Text = "g1";
-                Field<Control>(panel, "tbxGamePassword").Text = "pw";
+                Get<Control>(panel, "tbxGameAccount").Text = "g1";
+                Get<Control>(panel, "tbxGamePassword").Text = "pw";
                 this.engine.Replies[189] = BitConverter.GetBytes(true);
                 this.engine.Reply(586, new GameInfo { GameAccount = "g1", Score = 7 });
                 Click(panel, "btnBind_Click");
-                Assert.Equal("g1", Asked<GameInfo>(189).GameAccount);
-                Assert.True(Field<Control>(panel, "pnlMain").Visible);
-                Assert.Equal("g1", Field<Control>(panel, "lblAccount").Text);
+                Assert.Equal("g1", this.engine.LastQuery<GameInfo>(189).GameAccount);
+                Assert.True(Get<Control>(panel, "pnlMain").Visible);
+                Assert.Equal("g1", Get<Control>(panel, "lblAccount").Text);
 
                 this.engine.Replies[587] = BitConverter.GetBytes(true);
-                Field<Control>(panel, "tbxPublishCount").Text = "6";
+                Get<Control>(panel, "tbxPublishCount").Text = "6";
                 Click(panel, "btnPublish_Click");
-                Assert.False(this.engine.Asked.ContainsKey(587));
-                Field<Control>(panel, "tbxPublishCount").Text = "5";
+                Assert.False(this.engine.Queries.Contains(587));
+                Get<Control>(panel, "tbxPublishCount").Text = "5";
                 Click(panel, "btnPublish_Click");
-                Assert.Equal(5, BitConverter.ToInt32(this.engine.Asked[587], 0));
+                Assert.Equal(5, BitConverter.ToInt32(this.engine.QueryBodies.FindLast(q => q.Type == 587).Body, 0));
                 Assert.Equal(new[] { "S129510", "S129384", "S129338" }, modal.Messages);
             }
         }
@@ -1005,8 +888,6 @@ namespace Program.Tests
         {
             this.user.CurrentBelongRoom = new UserBelongRoom { RoomID = "r1", UserID = "u1", MemberVip = MemberVIP.Guest };
             this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 20 };
-            object pending = this.handler.PendingForm;
-            this.handler.PendingForm = null;
             using (var hall = new DouDizhuTable.GameRoomControl())
             using (var modal = new ModalWatcher())
             {
@@ -1014,16 +895,16 @@ namespace Program.Tests
                 {
                     hall.CreateControl();
                     var rooms = new List<DDZRoom> { new DDZRoom { DDZRoomID = "d1", DDZRoomType = DDZRoomType.DDZ100, PeopleCount = 3 }, new DDZRoom { DDZRoomID = "d2", DDZRoomType = DDZRoomType.DDZ20, PeopleCount = 3 } };
-                    Push(258, rooms);
-                    SetField(hall, "m_SelectedRoom", Field<ESBasic.ObjectManagement.Managers.ObjectManager<string, DDZRoom>>(hall, "m_DDZRoomManager").Get("d1"));
+                    this.handler.Push(258, rooms);
+                    Set(hall, "m_SelectedRoom", Get<ESBasic.ObjectManagement.Managers.ObjectManager<string, DDZRoom>>(hall, "m_DDZRoomManager").Get("d1"));
                     Click(hall, "EnterRoomMenuItem_Click");
-                    Assert.Equal(0, CountSent(191));
-                    SetField(hall, "m_SelectedRoom", Field<ESBasic.ObjectManagement.Managers.ObjectManager<string, DDZRoom>>(hall, "m_DDZRoomManager").Get("d2"));
+                    Assert.Equal(0, this.engine.Count(191));
+                    Set(hall, "m_SelectedRoom", Get<ESBasic.ObjectManagement.Managers.ObjectManager<string, DDZRoom>>(hall, "m_DDZRoomManager").Get("d2"));
                     Click(hall, "EnterRoomMenuItem_Click");
                     Assert.Equal("d2", System.Text.Encoding.UTF8.GetString(this.engine.SentMessages.FindLast(m => m.Type == 191).Body));
 
-                    Push(250, new List<DDZZhuoItem> { new DDZZhuoItem { DDZRoomID = "d2", ZhuoIndex = 4, DDZUserItems = new List<DDZUserItem>() } });
-                    var tables = Field<ItemList.ItemListView>(hall, "DDZRoomDataGridView");
+                    this.handler.Push(250, new List<DDZZhuoItem> { new DDZZhuoItem { DDZRoomID = "d2", ZhuoIndex = 4, DDZUserItems = new List<DDZUserItem>() } });
+                    var tables = Get<ItemList.ItemListView>(hall, "DDZRoomDataGridView");
                     Assert.Single(tables.GetItems());
                     tables.SetClickTarget(tables.GetItems()[0].GetItems()[1]);
                     JionOrExitHSZhuoPacket sit = this.engine.Last<JionOrExitHSZhuoPacket>(251);
@@ -1031,14 +912,13 @@ namespace Program.Tests
                     Assert.Equal(4, sit.ZhuoIndex);
                     Assert.Equal(1, sit.SeatIndex);
 
-                    Push(251, new JionOrExitDDZZhuoResultPacket { DDZRoomID = "d2", IsOK = true, DDZUserItems = new List<DDZUserItem> { new DDZUserItem { UserID = "u1", SeatIndex = 1 } } });
+                    this.handler.Push(251, new JionOrExitDDZZhuoResultPacket { DDZRoomID = "d2", IsOK = true, DDZUserItems = new List<DDZUserItem> { new DDZUserItem { UserID = "u1", SeatIndex = 1 } } });
                     Assert.IsType<App.Ui.MainForm>(this.handler.PendingForm);
                     Assert.Equal(new[] { "发布积分不足" }, modal.Messages);
                 }
                 finally
                 {
                     if (this.handler.PendingForm is Form) ((Form)this.handler.PendingForm).Dispose();
-                    this.handler.PendingForm = pending;
                 }
             }
         }
@@ -1085,11 +965,11 @@ namespace Program.Tests
                 hall.SetPlatform(TaskPlatform.JingDong);
                 Click(hall, "ResetToFirstPage");
                 Assert.Equal((AccountLevel)65535, this.engine.Last<ReleasedTaskPage>(566).AccountLevel);
-                var levels = Field<ZenroNex.Controls.Combox.CheckBoxComboBox>(hall, "comboItemsSource");
+                var levels = Get<ZenroNex.Controls.Combox.CheckBoxComboBox>(hall, "comboItemsSource");
                 levels.CheckBoxItems[0].Checked = true;
                 levels.CheckBoxItems[2].Checked = true;
-                Field<ComboBox>(hall, "amountBox").SelectedIndex = 1;
-                Field<ComboBox>(hall, "channelBox").SelectedIndex = 1;
+                Get<ComboBox>(hall, "amountBox").SelectedIndex = 1;
+                Get<ComboBox>(hall, "channelBox").SelectedIndex = 1;
                 Click(hall, "OnNextPage");
                 ReleasedTaskPage asked = this.engine.Last<ReleasedTaskPage>(566);
                 Assert.Equal(AccountLevel.None | AccountLevel.Two, asked.AccountLevel);
@@ -1117,26 +997,26 @@ namespace Program.Tests
                 Assert.Equal(TaskPlatform.Taobao, asked.TaskPlatform);
                 Assert.Equal(1, asked.PageIndex);
                 Assert.Equal("u1", asked.UserID);
-                Field<TabControl>(tabs, "tabControl").SelectedTab = Field<TabPage>(tabs, "jingDongTabPage");
+                Get<TabControl>(tabs, "tabControl").SelectedTab = Get<TabPage>(tabs, "jingDongTabPage");
                 Application.DoEvents();
                 Assert.Equal(TaskPlatform.JingDong, this.engine.Last<ReleasedTaskPage>(566).TaskPlatform);
 
                 var open = new ReleaseTask { TaskID = 5, CreatorID = "s1", BuyersCount = 2, TakeOver = 1, Money = 0, PeiceGroupID = 7, AccountLevel = AccountLevel.None, TaskPlatform = TaskPlatform.JingDong };
                 var full = new ReleaseTask { TaskID = 6, CreatorID = "s1", BuyersCount = 2, TakeOver = 2, TaskPlatform = TaskPlatform.JingDong };
-                Push(566, new ReleasedTaskPage { TaskPlatform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 2, TotalCount = 3, ReleaseTasks = new List<ReleaseTask> { open, full } });
-                var panel = Field<App.TaskRows.CallForwarders>(tabs, "jingDongPanel");
-                DataGridView grid = Field<DataGridView>(panel, "rowSource");
+                this.handler.Push(566, new ReleasedTaskPage { TaskPlatform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 2, TotalCount = 3, ReleaseTasks = new List<ReleaseTask> { open, full } });
+                var panel = Get<App.TaskRows.CallForwarders>(tabs, "jingDongPanel");
+                DataGridView grid = Get<DataGridView>(panel, "rowSource");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal(5L, ((ReleaseTask)grid.Rows[0].Tag).TaskID);
                 Assert.Equal("1", grid.Rows[0].Cells[4].Value);
                 Assert.Equal("S132138", grid.Rows[0].Cells[9].Value);
-                Assert.Equal(0, Field<DataGridView>(Field<object>(tabs, "taobaoPanel"), "rowSource").Rows.Count);
+                Assert.Equal(0, Get<DataGridView>(Get<object>(tabs, "taobaoPanel"), "rowSource").Rows.Count);
 
-                Button previous = Field<Button>(panel, "pageNavControl"), next = Field<Button>(panel, "nextPageButton");
+                Button previous = Get<Button>(panel, "pageNavControl"), next = Get<Button>(panel, "nextPageButton");
                 Assert.False(previous.Enabled);
                 next.PerformClick();
                 Assert.Equal(2, this.engine.Last<ReleasedTaskPage>(566).PageIndex);
-                Push(566, new ReleasedTaskPage { TaskPlatform = TaskPlatform.JingDong, PageIndex = 2, PageSize = 2, TotalCount = 3, ReleaseTasks = new List<ReleaseTask> { full } });
+                this.handler.Push(566, new ReleasedTaskPage { TaskPlatform = TaskPlatform.JingDong, PageIndex = 2, PageSize = 2, TotalCount = 3, ReleaseTasks = new List<ReleaseTask> { full } });
                 Assert.Equal(0, grid.Rows.Count);
                 Assert.False(next.Enabled);
                 previous.PerformClick();
@@ -1156,22 +1036,22 @@ namespace Program.Tests
             using (var hall = new App.TaskRows.CallForwarders())
             {
                 hall.SetPlatform(TaskPlatform.Taobao);
-                DataGridView grid = Field<DataGridView>(hall, "rowSource");
+                DataGridView grid = Get<DataGridView>(hall, "rowSource");
                 var tasks = new List<ReleaseTask> { new ReleaseTask { TaskID = 4, BuyersCount = 1, PeiceGroupID = 7 } };
-                Push(566, new ReleasedTaskPage { IsMy = true, PageIndex = 1, PageSize = 5, TotalCount = 1, ReleaseTasks = tasks });
-                Push(566, new ReleasedTaskPage { TaskPlatform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 5, TotalCount = 1, ReleaseTasks = tasks });
+                this.handler.Push(566, new ReleasedTaskPage { IsMy = true, PageIndex = 1, PageSize = 5, TotalCount = 1, ReleaseTasks = tasks });
+                this.handler.Push(566, new ReleasedTaskPage { TaskPlatform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 5, TotalCount = 1, ReleaseTasks = tasks });
                 Assert.Equal(0, grid.Rows.Count);
 
-                PushGroup(14, new ReleaseTask { TaskID = 5, BuyersCount = 2, PeiceGroupID = 7 });
-                PushGroup(14, new ReleaseTask { TaskID = 6, BuyersCount = 2, PeiceGroupID = 7, TaskPlatform = TaskPlatform.JingDong });
-                PushGroup(38, new HongBaoTask { AutoID = 12, TotalCount = 3, TakeOver = 1 });
+                this.handler.Push(14, new ReleaseTask { TaskID = 5, BuyersCount = 2, PeiceGroupID = 7 }, "g1");
+                this.handler.Push(14, new ReleaseTask { TaskID = 6, BuyersCount = 2, PeiceGroupID = 7, TaskPlatform = TaskPlatform.JingDong }, "g1");
+                this.handler.Push(38, new HongBaoTask { AutoID = 12, TotalCount = 3, TakeOver = 1 }, "g1");
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal(12L, ((HongBaoTask)grid.Rows[0].Tag).AutoID);
                 Assert.Equal(5L, ((ReleaseTask)grid.Rows[1].Tag).TaskID);
 
-                PushGroup(36, new ReleaseTaskChanged { TaskID = 5, TakeOver = 2, BuyerCount = 2 });
+                this.handler.Push(36, new ReleaseTaskChanged { TaskID = 5, TakeOver = 2, BuyerCount = 2 }, "g1");
                 Assert.Equal(1, grid.Rows.Count);
-                PushGroup(38, new HongBaoTask { AutoID = 12, TotalCount = 3, TakeOver = 3 });
+                this.handler.Push(38, new HongBaoTask { AutoID = 12, TotalCount = 3, TakeOver = 3 }, "g1");
                 Assert.Equal(0, grid.Rows.Count);
             }
         }
@@ -1183,19 +1063,19 @@ namespace Program.Tests
         {
             using (var modal = new ModalWatcher())
             {
-                Push(569, new GrabTaskPacket { BuyerID = "b1", SelerID = "u1", TaskID = 9, State = GrabTaskState.Request });
-                TaskGrab.Ui.GrabTaskForm window = OpenForm<TaskGrab.Ui.GrabTaskForm>();
+                this.handler.Push(569, new GrabTaskPacket { BuyerID = "b1", SelerID = "u1", TaskID = 9, State = GrabTaskState.Request });
+                TaskGrab.Ui.GrabTaskForm window = Open<TaskGrab.Ui.GrabTaskForm>();
                 Assert.Equal(9L, window.GetCurrentTaskPacket().TaskID);
                 Click(window, "OnAgreeClick");
                 GrabTaskPacket answer = this.engine.Last<GrabTaskPacket>(569);
                 Assert.Equal(GrabTaskState.Agree, answer.State);
                 Assert.Equal("b1", answer.BuyerID);
-                Assert.Null(OpenForm<TaskGrab.Ui.GrabTaskForm>());
+                Assert.Null(Open<TaskGrab.Ui.GrabTaskForm>());
 
                 var mine = new TaskGrab.Ui.GrabTaskForm();
                 mine.SetCurrentTaskPacket(new GrabTaskPacket { BuyerID = "u1", SelerID = "s1", TaskID = 3, State = GrabTaskState.Request });
                 TaskGrabber.FormManager2.GetInstance().TrackForm(mine);
-                Push(569, new GrabTaskPacket { BuyerID = "u1", SelerID = "s1", TaskID = 3, State = GrabTaskState.Reject });
+                this.handler.Push(569, new GrabTaskPacket { BuyerID = "u1", SelerID = "s1", TaskID = 3, State = GrabTaskState.Reject });
                 Assert.True(mine.IsDisposed || !mine.Visible);
                 Assert.Equal(new[] { "S48484" }, modal.Messages);
             }
@@ -1206,14 +1086,14 @@ namespace Program.Tests
         {
             var hall = new App.TaskRows.CallForwarders();
             string builder = task is HongBaoTask ? "BuildHongBaoRow" : "BuildReleaseRow";
-            Field<DataGridView>(hall, "rowSource").Rows.Add((DataGridViewRow)hall.GetType().GetMethod(builder, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hall, new[] { task }));
+            Get<DataGridView>(hall, "rowSource").Rows.Add((DataGridViewRow)Call(hall, builder, task));
             return hall;
         }
 
         /// <summary>Types the user's password "pw" into the panel's password dialog.</summary>
         private static DialogResult EnterPassword(Form dialog)
         {
-            Field<CCWin.SkinControl.SkinTextBox>(dialog, "PasswordInput").SkinTxt.Text = "pw";
+            SetText(dialog, "PasswordInput", "pw");
             Click(dialog, "Btn_Ok_Click");
             return DialogResult.OK;
         }
@@ -1226,8 +1106,7 @@ namespace Program.Tests
         [Fact]
         public void ReleasedTaskIsGrabbedWithAChosenLocalAccount()
         {
-            FieldInfo cache = typeof(ClientCore.ClientState).GetField("localAccounts", BindingFlags.Static | BindingFlags.NonPublic);
-            cache.SetValue(null, new List<LocalTBAccount>
+            SetStatic(typeof(ClientCore.ClientState), "localAccounts", new List<LocalTBAccount>
             {
                 new LocalTBAccount { Account = "low", Rate = 40 },
                 new LocalTBAccount { Account = "good", Rate = 50, DayTasks = 2, WeekTasks = 5 },
@@ -1269,7 +1148,7 @@ namespace Program.Tests
                     Assert.Equal("good", sent.TBAccount.Account);
                     Assert.Equal(TBAccountLevel.Three, sent.TBAccount.AccountLevel);
                     Assert.Equal(2, sent.TBAccount.DayTasks);
-                    Assert.Equal(9L, OpenForm<TaskGrab.Ui.GrabTaskForm>().GetCurrentTaskPacket().TaskID);
+                    Assert.Equal(9L, Open<TaskGrab.Ui.GrabTaskForm>().GetCurrentTaskPacket().TaskID);
 
                     task.CreatorID = "u1";
                     ClickCell(hall, "HandleCellClick", 0, 9);
@@ -1277,12 +1156,12 @@ namespace Program.Tests
                     task.LimitAddress = "BBB";
                     ClickCell(hall, "HandleCellClick", 0, 9);
                     Assert.Equal(new[] { "S132650", "S132672" }, modal.Messages);
-                    Assert.Equal(1, CountSent(569));
+                    Assert.Equal(1, this.engine.Count(569));
                 }
             }
             finally
             {
-                cache.SetValue(null, null);
+                SetStatic(typeof(ClientCore.ClientState), "localAccounts", null);
             }
         }
 
@@ -1298,12 +1177,12 @@ namespace Program.Tests
             {
                 modal.Answer = EnterPassword;
                 ClickCell(hall, "HandleCellClick", 0, 9);
-                Assert.False(this.engine.Asked.ContainsKey(286));
+                Assert.False(this.engine.Queries.Contains(286));
 
                 this.handler.AccountInfo = new AccountInfo { UserID = "u1" };
                 this.engine.Replies[286] = System.Text.Encoding.UTF8.GetBytes("no 5");
                 ClickCell(hall, "HandleCellClick", 0, 9);
-                Assert.Equal(12L, BitConverter.ToInt64(this.engine.Asked[286], 0));
+                Assert.Equal(12L, BitConverter.ToInt64(this.engine.QueryBodies.FindLast(q => q.Type == 286).Body, 0));
                 Assert.Equal(new[] { "S133016", "no 5" }, modal.Messages);
             }
         }

@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CCWin.SkinControl;
-using RoomCommands;
 using VeldeLia;
 using Xunit;
+using static Program.Tests.Ui;
 
 namespace Program.Tests
 {
@@ -23,46 +22,34 @@ namespace Program.Tests
         /// </summary>
         private static ChatSetUp Start(MemberVIP rank, out ChatClient.ChatForm center)
         {
-            typeof(RoomCommandHandler).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             ChatSetUp c = new ChatSetUp();
-            c.Handler.SetRoom(new Room { RoomID = "r1", ExternalID = "x1", Name = "Room one" });
-            c.Engine.Reply(516, new UserBelongRoom { UserID = c.Me.UserID, UserNick = "me", RoomID = "r1", SubRoomID = "s1", MemberVip = rank });
-            c.Engine.Reply(202, new UserPowerInfo { UserID = c.Me.UserID, RoomID = "r1", UserPower = UserPower.Recharge | UserPower.ManagerMgr | UserPower.Admin });
-            Assert.NotNull(c.Handler.GetUserBelongRoom2());
-            c.Main.Show();
-            c.Handler.DispatchPacket(c.Me.UserID, 501, new byte[0]);
-            Chat.Pump(() => Chat.Get<Control>(c.Main, "retryTimer").Visible);
-            Chat.Call(Chat.Get<Control>(c.Main, "retryTimer"), "OnClick", EventArgs.Empty);
+            c.EnterRoom(rank);
+            Pump(() => Get<Control>(c.Main, "retryTimer").Visible);
+            Call(Get<Control>(c.Main, "retryTimer"), "OnClick", EventArgs.Empty);
             Application.DoEvents();
-            center = Chat.Get<ChatClient.ChatForm>(c.Main, "avatarCache");
+            center = Get<ChatClient.ChatForm>(c.Main, "avatarCache");
             Assert.Same(center, c.Main.FocusedControl());
             Assert.True(center.Visible);
             return c;
         }
 
-        private static void Stop(ChatSetUp c)
-        {
-            c.Dispose();
-            typeof(RoomCommandHandler).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-        }
-
         private static List<ChatListSubItem> Entries(ChatClient.ChatForm center)
         {
-            return Chat.Get<ChatListBox>(center, "chatListBox").Items.Cast<ChatListItem>().SelectMany(i => i.SubItems.Cast<ChatListSubItem>()).ToList();
+            return Get<ChatListBox>(center, "chatListBox").Items.Cast<ChatListItem>().SelectMany(i => i.SubItems.Cast<ChatListSubItem>()).ToList();
         }
 
         /// <summary>Picks an entry as a left click does: the list selects it, the button's release reaches the user center.</summary>
         private static void Pick(ChatClient.ChatForm center, ChatListSubItem entry)
         {
-            ChatListBox list = Chat.Get<ChatListBox>(center, "chatListBox");
+            ChatListBox list = Get<ChatListBox>(center, "chatListBox");
             list.SelectSubItem = entry;
-            Chat.Call(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Call(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Application.DoEvents();
         }
 
         private static List<Control> Shown(ChatClient.ChatForm center)
         {
-            return Chat.Get<Control>(center, "contentPanel").Controls.Cast<Control>().Where(p => p.Visible).ToList();
+            return Get<Control>(center, "contentPanel").Controls.Cast<Control>().Where(p => p.Visible).ToList();
         }
 
         // Every entry, picked in the list's order, shows its one panel, created and loaded to the end
@@ -72,9 +59,8 @@ namespace Program.Tests
         public void EveryEntryShowsItsPanel()
         {
             ChatClient.ChatForm center;
-            ChatSetUp c = Start(MemberVIP.Admin, out center);
             List<Control> loaded = new List<Control>();
-            try
+            using (ChatSetUp c = Start(MemberVIP.Admin, out center))
             {
                 c.Engine.Reply(586, new GameInfo { GameAccount = "g1", Score = 3 });
                 Type[] expected =
@@ -87,7 +73,7 @@ namespace Program.Tests
                 };
                 List<ChatListSubItem> entries = Entries(center);
                 Assert.Equal(expected.Length, entries.Count);
-                foreach (UserControl panel in Chat.Get<Control>(center, "contentPanel").Controls)
+                foreach (UserControl panel in Get<Control>(center, "contentPanel").Controls)
                 {
                     panel.Load += (s, e) => loaded.Add((Control)s);
                 }
@@ -117,19 +103,15 @@ namespace Program.Tests
                             Assert.True(panel.Created, at);
                             Assert.Equal(new[] { panel }, loaded);
                             loaded.Clear();
-                            Assert.Equal(Chat.Get<Control>(center, "contentPanel").ClientSize, panel.Size);
+                            Assert.Equal(Get<Control>(center, "contentPanel").ClientSize, panel.Size);
                         }
                         Assert.Equal(messages + (expected[i] == null ? 1 : 0), watcher.Messages.Count);
                     }
                 }
                 // The game panel shows the account it loaded (586) as it opens.
                 GameLobby.GameRoomPanel game = (GameLobby.GameRoomPanel)Assert.Single(Shown(center));
-                Assert.Equal("g1", Chat.Get<Control>(game, "lblAccount").Text);
-                Assert.True(Chat.Get<Control>(game, "pnlMain").Visible);
-            }
-            finally
-            {
-                Stop(c);
+                Assert.Equal("g1", Get<Control>(game, "lblAccount").Text);
+                Assert.True(Get<Control>(game, "pnlMain").Visible);
             }
         }
 
@@ -139,8 +121,7 @@ namespace Program.Tests
         public void RankedEntriesRefuseAMember()
         {
             ChatClient.ChatForm center;
-            ChatSetUp c = Start(MemberVIP.Member, out center);
-            try
+            using (ChatSetUp c = Start(MemberVIP.Member, out center))
             {
                 List<ChatListSubItem> entries = Entries(center);
                 using (ModalWatcher watcher = new ModalWatcher())
@@ -155,10 +136,6 @@ namespace Program.Tests
                     Assert.Equal(new[] { "S144750", "S144750" }, watcher.Messages);
                 }
             }
-            finally
-            {
-                Stop(c);
-            }
         }
 
         // 55: the cash-back logs in the user center show the pushed page: the own log (576) lists each
@@ -167,27 +144,26 @@ namespace Program.Tests
         public void CashBackLogsShowThePushedPage()
         {
             ChatClient.ChatForm center;
-            ChatSetUp c = Start(MemberVIP.Admin, out center);
-            try
+            using (ChatSetUp c = Start(MemberVIP.Admin, out center))
             {
                 List<ChatListSubItem> entries = Entries(center);
                 Pick(center, entries[2]);
                 FcLogReports.FcLogReportForm own = (FcLogReports.FcLogReportForm)Assert.Single(Shown(center));
-                Chat.Call(own, "skinButton3_Click", own, EventArgs.Empty);
+                Call(own, "skinButton3_Click", own, EventArgs.Empty);
                 Assert.Equal(c.Me.UserID, c.Engine.Last<UserFCLogPage>(576).UserID);
-                c.Handler.DispatchPacket("server", 576, ESPlus.Serialization.CompactPropertySerializer.Default.Serialize(new UserFCLogPage
+                c.Handler.Push(576, new UserFCLogPage
                 {
                     PageIndex = 1, PageSize = 20, TotalCount = 2,
                     UserFCLogs = new List<UserFCLog> { new UserFCLog { BuyerID = "b1", FCMoney = 2m }, new UserFCLog { BuyerID = "b2", FCMoney = 3m } },
-                }));
-                DataGridView ownGrid = Chat.Get<DataGridView>(own, "DGV");
+                });
+                DataGridView ownGrid = Get<DataGridView>(own, "DGV");
                 Assert.Equal(new object[] { "b1", "b2" }, ownGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
 
                 Pick(center, entries[11]);
                 RoomLogView.RoomFCLogForm room = (RoomLogView.RoomFCLogForm)Assert.Single(Shown(center));
-                Chat.Call(room, "QueryButton_Click", room, EventArgs.Empty);
+                Call(room, "QueryButton_Click", room, EventArgs.Empty);
                 Assert.Equal("r1", c.Engine.Last<RoomFCLogPage>(577).RoomID);
-                c.Handler.DispatchPacket("server", 577, ESPlus.Serialization.CompactPropertySerializer.Default.Serialize(new RoomFCLogPage
+                c.Handler.Push(577, new RoomFCLogPage
                 {
                     PageIndex = 1, PageSize = 20, TotalCount = 2,
                     RoomFCLogs = new List<RoomFCLog>
@@ -195,14 +171,10 @@ namespace Program.Tests
                         new RoomFCLog { BuyerRoomID = "r1", BuyerNick = "buyer", SelerNick = "seller one", FCMoney = 1m },
                         new RoomFCLog { BuyerRoomID = "r9", BuyerNick = "other", SelerNick = "seller two", FCMoney = 4m },
                     },
-                }));
-                DataGridView roomGrid = Chat.Get<DataGridView>(room, "Grid");
+                });
+                DataGridView roomGrid = Get<DataGridView>(room, "Grid");
                 Assert.Equal(new object[] { "buyer", "seller two" }, roomGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
-                Assert.Equal("S145064", Chat.Get<Control>(room, "MoneyLabel").Text);
-            }
-            finally
-            {
-                Stop(c);
+                Assert.Equal("S145064", Get<Control>(room, "MoneyLabel").Text);
             }
         }
 
@@ -212,8 +184,7 @@ namespace Program.Tests
         public void ListMenuItemsOpenTheirLists()
         {
             ChatClient.ChatForm center;
-            ChatSetUp c = Start(MemberVIP.Admin, out center);
-            try
+            using (ChatSetUp c = Start(MemberVIP.Admin, out center))
             {
                 var items = new[]
                 {
@@ -223,7 +194,7 @@ namespace Program.Tests
                 };
                 foreach (var i in items)
                 {
-                    ToolStripItem item = Chat.Get<ToolStripItem>(c.Main, i.Item);
+                    ToolStripItem item = Get<ToolStripItem>(c.Main, i.Item);
                     HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
                     item.PerformClick();
                     Application.DoEvents();
@@ -233,14 +204,10 @@ namespace Program.Tests
                     Control list = Assert.Single(window.Controls.Cast<Control>());
                     Assert.IsType(i.List, list);
                     Assert.True(list.Created && list.Visible);
-                    Chat.Call(list, i.Search, list, EventArgs.Empty);
+                    Call(list, i.Search, list, EventArgs.Empty);
                     Assert.Contains(c.Engine.SentMessages, m => m.Type == i.Code);
                     window.Close();
                 }
-            }
-            finally
-            {
-                Stop(c);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace App.Designer
             {
                 // A seller viewing their own task gets no refresh. Only a buyer on a disputed task
                 // is pushed to the robots.
-                if (TextEquals(GetSellerId(CurrentTask()), GetUserId(GetCurrentUser(GetSession()))))
+                if (StringEquals(GetSellerId(CurrentTask()), GetUserId(GetHandlerCurrentUser(GetSession()))))
                 {
                     return;
                 }
@@ -32,7 +32,7 @@ namespace App.Designer
                 {
                     return;
                 }
-                FocusTaskToRobots(GetBuyerNick(CurrentTask()), GetBuyer(CurrentTask()), !IsDisputed(), GetRobotOption(CurrentTask()), GetChatHost(GetSession()) != null);
+                BuildTaskArguments(GetTBAccount(CurrentTask()), GetTaskId(CurrentTask()), !IsDisputed(), GetTaskPlatform(CurrentTask()), GetRoomRights(GetSession()) != null);
             }
             catch
             {
@@ -46,10 +46,10 @@ namespace App.Designer
             {
                 return;
             }
-            ChatBoxContent content = new ChatBoxContent((string)FormatTwoValues(Resources3.StringTable.GetString(143010), GetBuyerNick(CurrentTask()), GetState(CurrentTask()).ToString()), new Font(Resources3.StringTable.GetString(1276), 12f), GetChatColor());
-            SetContentSender(content, GetBuyer(CurrentTask()));
-            byte[] data = ((ICompactSerializer)GetSerializer()).Serialize<ChatBoxContent>(content);
-            SendCustomMessage(GetMessageSender(GetEngine(GetTaskService())), GetReceiverId(CurrentTask()), 0, data);
+            ChatBoxContent content = new ChatBoxContent((string)FormatText(Resources3.StringTable.GetString(143010), GetTBAccount(CurrentTask()), GetTaskState(CurrentTask()).ToString()), new Font(Resources3.StringTable.GetString(1276), 12f), GetRedColor());
+            SetChatTaskId(content, GetTaskId(CurrentTask()));
+            byte[] data = ((ICompactSerializer)GetDefaultSerializer()).Serialize<ChatBoxContent>(content);
+            SendCustomize(GetCustomizeOutter(GetRapidEngine(GetRoomCommandHandler())), GetBuyerId(CurrentTask()), 0, data);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -62,7 +62,7 @@ namespace App.Designer
             {
                 return;
             }
-            if (GetCount(GetRows(gridDataSource)) == 0)
+            if (GetRowCount(GetRows(gridDataSource)) == 0)
             {
                 return;
             }
@@ -70,7 +70,7 @@ namespace App.Designer
             {
                 return;
             }
-            if (e.RowIndex >= GetCount(GetRows(gridDataSource)))
+            if (e.RowIndex >= GetRowCount(GetRows(gridDataSource)))
             {
                 return;
             }
@@ -80,32 +80,32 @@ namespace App.Designer
             {
                 // A row item that is not a Task clears the current task, and the click is then
                 // ignored.
-                SetCurrentTask(GetRowItem(GetRowAt(GetRows(gridDataSource), e.RowIndex)) as Task);
+                SetCurrentTask(GetBandTag(GetRowAt(GetRows(gridDataSource), e.RowIndex)) as Task);
                 if (CurrentTask() == null)
                 {
                     return;
                 }
-                chatForm = (ChatClient4.ChatForm)FindChatForm(GetChatForms(GetSession()), CurrentTask());
-                ShowForm(chatForm);
+                chatForm = (ChatClient4.ChatForm)GetChatForm(GetRoomRights(GetSession()), CurrentTask());
+                ShowControl(chatForm);
                 ActivateForm(chatForm);
             }
             else if (e.ColumnIndex == 6)
             {
-                SetCurrentTask(GetRowItem(GetRowAt(GetRows(gridDataSource), e.RowIndex)) as Task);
+                SetCurrentTask(GetBandTag(GetRowAt(GetRows(gridDataSource), e.RowIndex)) as Task);
                 if (CurrentTask() == null)
                 {
                     return;
                 }
                 // The screen mouse position is converted to grid coordinates so the menu appears
                 // at the cursor.
-                ShowMenu(sourceOwner, gridDataSource, ToClientPoint(gridDataSource, GetMousePosition()));
+                ShowDropDown(sourceOwner, gridDataSource, PointToClient(gridDataSource, GetMousePosition()));
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnNotifyHandshake(object sender, EventArgs e)
         {
-            NotifyHandshake(GetTaskService(), CurrentTask());
+            SendLongPayTouch(GetRoomCommandHandler(), CurrentTask());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -129,12 +129,12 @@ namespace App.Designer
             }
             ChatBoxContent content;
             byte[] data;
-            content = new ChatBoxContent((string)FormatText(Resources3.StringTable.GetString(143086), GetSettingsInfo(GetSystemSettings())), new Font(Resources3.StringTable.GetString(1276), 12f), GetChatColor());
-            SetContentSender(content, GetBuyer(CurrentTask()));
-            data = ((ICompactSerializer)GetSerializer()).Serialize<ChatBoxContent>(content);
+            content = new ChatBoxContent((string)FormatText(Resources3.StringTable.GetString(143086), GetSettingsInfo(GetSystemSettings())), new Font(Resources3.StringTable.GetString(1276), 12f), GetRedColor());
+            SetChatTaskId(content, GetTaskId(CurrentTask()));
+            data = ((ICompactSerializer)GetDefaultSerializer()).Serialize<ChatBoxContent>(content);
             // This note goes to the seller id, while OnSendChatMessage addresses the task's
             // receiver id. Both carry the buyer as sender.
-            SendCustomMessage(GetMessageSender(GetEngine(GetTaskService())), GetSellerId(CurrentTask()), 0, data);
+            SendCustomize(GetCustomizeOutter(GetRapidEngine(GetRoomCommandHandler())), GetSellerId(CurrentTask()), 0, data);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -157,7 +157,7 @@ namespace App.Designer
             // discard any exception.
             try
             {
-                if (TextEquals(GetSellerId(CurrentTask()), GetUserId(GetCurrentUser(GetSession()))))
+                if (StringEquals(GetSellerId(CurrentTask()), GetUserId(GetHandlerCurrentUser(GetSession()))))
                 {
                     return;
                 }
@@ -165,7 +165,7 @@ namespace App.Designer
                 {
                     return;
                 }
-                FocusTaskToRobots(GetBuyerNick(CurrentTask()), GetBuyer(CurrentTask()), !IsDisputed(), GetRobotOption(CurrentTask()), GetChatHost(GetSession()) != null);
+                BuildTaskArguments(GetTBAccount(CurrentTask()), GetTaskId(CurrentTask()), !IsDisputed(), GetTaskPlatform(CurrentTask()), GetRoomRights(GetSession()) != null);
             }
             catch
             {
@@ -189,7 +189,7 @@ namespace App.Designer
                 // platform opens it.
                 if (GetPlatform() != VeldeLia.TaskPlatform.TBLiuLiang)
                 {
-                    OpenPlatformTask(GetTaskService(), CurrentTask());
+                    SendCloseLongPay(GetRoomCommandHandler(), CurrentTask());
                     return;
                 }
                 ShowMessage(Resources3.StringTable.GetString(3172));
@@ -215,9 +215,9 @@ namespace App.Designer
             {
                 return;
             }
-            SetBuyerState(CurrentTask(), VeldeLia.TaskState.BuyerSign);
+            SetTaskState(CurrentTask(), VeldeLia.TaskState.BuyerSign);
             // The change is pushed through the session only after the state is set locally.
-            UpdateTask(GetSession(), CurrentTask());
+            LogTask(GetSession(), CurrentTask());
         }
     }
 }

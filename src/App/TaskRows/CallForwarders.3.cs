@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ESPlus.Serialization;
 using VeldeLia;
-using RoomCommands;
 using ZenroNex.Controls.Combox;
 
 namespace App.TaskRows

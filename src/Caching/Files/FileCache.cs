@@ -11,9 +11,7 @@ namespace Caching.Files
 {
     internal class FileCache : IDeviceBridge
     {
-        private readonly List<JournalEntry> entries = new List<JournalEntry>();
         private readonly Dictionary<JournalEntry, DateTime> storedAt = new Dictionary<JournalEntry, DateTime>();
-        private readonly object locker = new object();
         private int ttlSeconds;
 
         /// <summary>Seconds an interrupted transfer stays resumable; zero or less keeps nothing.</summary>
@@ -34,9 +32,8 @@ namespace Caching.Files
             {
                 return;
             }
-            lock (this.locker)
+            lock (this.storedAt)
             {
-                this.entries.Add(entry);
                 this.storedAt[entry] = DateTime.Now;
                 this.RemoveExpired();
             }
@@ -49,11 +46,11 @@ namespace Caching.Files
             {
                 return null;
             }
-            lock (this.locker)
+            lock (this.storedAt)
             {
                 this.RemoveExpired();
                 JournalEntry latest = null;
-                foreach (JournalEntry entry in this.entries.ToArray())
+                foreach (JournalEntry entry in new List<JournalEntry>(this.storedAt.Keys))
                 {
                     if (entry.ProjectID != record.Recipient || entry.Tag != record.Memo || entry.Sequence != record.Amount || entry.CreatedTime != record.CreatedAt)
                     {
@@ -61,7 +58,7 @@ namespace Caching.Files
                     }
                     if (entry.Owner == null || !File.Exists(entry.Owner))
                     {
-                        this.Forget(entry);
+                        this.storedAt.Remove(entry);
                         continue;
                     }
                     if (latest == null || this.storedAt[entry] > this.storedAt[latest])
@@ -80,25 +77,25 @@ namespace Caching.Files
             {
                 return;
             }
-            lock (this.locker)
+            lock (this.storedAt)
             {
                 if (deleteFile && entry.Owner != null && File.Exists(entry.Owner))
                 {
                     File.Delete(entry.Owner);
                 }
-                this.Forget(entry);
+                this.storedAt.Remove(entry);
             }
         }
 
         private void RemoveExpired()
         {
-            foreach (JournalEntry entry in this.entries.ToArray())
+            foreach (JournalEntry entry in new List<JournalEntry>(this.storedAt.Keys))
             {
                 if ((DateTime.Now - this.storedAt[entry]).TotalSeconds < this.ttlSeconds)
                 {
                     continue;
                 }
-                this.Forget(entry);
+                this.storedAt.Remove(entry);
                 try
                 {
                     if (entry.Owner != null && File.Exists(entry.Owner))
@@ -110,12 +107,6 @@ namespace Caching.Files
                 {
                 }
             }
-        }
-
-        private void Forget(JournalEntry entry)
-        {
-            this.entries.Remove(entry);
-            this.storedAt.Remove(entry);
         }
     }
 }

@@ -1,11 +1,8 @@
 namespace ESPlatform.Platform
 {
-    // Own engine code: the construction hook the obfuscated build called.
+    // Own engine code: the construction hook the obfuscated build called; nothing is registered in it.
     public partial class PlatformServer
     {
-        private static void InitializeInstance(PlatformServer instance)
-        {
-            // Nothing to register here.
-        }
+        static partial void InitializeInstance(PlatformServer instance);
     }
 }

@@ -17,11 +17,6 @@ namespace ESPlus.Advanced
         public long TotalTimeSpent { get; private set; }
         public int MaxTimeSpent { get; private set; }
 
-        public int AverageTimeSpent
-        {
-            get { return this.HandledCount == 0 ? 0 : (int)(this.TotalTimeSpent / this.HandledCount); }
-        }
-
         public void AppendRecord(InfoHandleRecord record, bool success)
         {
             lock (this)

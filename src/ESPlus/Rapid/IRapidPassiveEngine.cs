@@ -1,4 +1,3 @@
-using System;
 using ESBasic;
 using ESFramework;
 using ESFramework.Engine.Tcp.Passive;

@@ -6,8 +6,8 @@ using PacketContract;
 namespace Messaging.Senders
 {
     // Own engine type, written from its callers: the server's way to send a message to users
-    // (looked up in the user manager) or to a connection's endpoint. The ...ToAddress,
-    // ...ToEndPoint and ...ToUsers forms send on the thread pool.
+    // (looked up in the user manager) or to a connection's endpoint. The ...ToAddress and
+    // ...ToEndPoint forms send on the thread pool.
     internal interface IMessageSender
     {
         bool SendMessage(IPacketContract message, ActionTypeOnChannelIsBusy action);
@@ -17,6 +17,5 @@ namespace Messaging.Senders
         bool SendMessageOnBusy(IPacketContract message, ActionTypeOnChannelIsBusy action);
         bool SendMessageToAddress(IPacketContract message, string destUserID, ActionTypeOnChannelIsBusy action);
         bool SendMessageToEndPoint(IPacketContract message, IPEndPoint dest, ActionTypeOnChannelIsBusy action);
-        void SendMessageToUsers(IPacketContract message, IEnumerable<string> destUserIDs, ActionTypeOnChannelIsBusy action);
     }
 }

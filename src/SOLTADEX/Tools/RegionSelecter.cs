@@ -34,13 +34,7 @@ namespace SOLTADEX.Tools
 
         public void Initialize(Control control)
         {
-            if (this.host != null)
-            {
-                this.host.MouseDown -= this.OnMouseDown;
-                this.host.MouseMove -= this.OnMouseMove;
-                this.host.MouseUp -= this.OnMouseUp;
-                this.host.Paint -= this.OnPaint;
-            }
+            this.Detach();
             this.host = control;
             // Until the user drags, the largest centred square of the control is selected.
             int side = Math.Min(control.Width, control.Height);
@@ -111,15 +105,23 @@ namespace SOLTADEX.Tools
             }
         }
 
-        protected override void Dispose(bool disposing)
+        private void Detach()
         {
-            if (disposing && this.host != null)
+            if (this.host != null)
             {
                 this.host.MouseDown -= this.OnMouseDown;
                 this.host.MouseMove -= this.OnMouseMove;
                 this.host.MouseUp -= this.OnMouseUp;
                 this.host.Paint -= this.OnPaint;
                 this.host = null;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.Detach();
             }
             base.Dispose(disposing);
         }

@@ -139,40 +139,40 @@ namespace VeldeLia.MTalk
             this.mainTabControl.Size = new System.Drawing.Size(660, 470);
             this.mainTabControl.TabPages.AddRange(new TabPage[] { this.basicTabPage, this.advancedTabPage, this.logTab });
 
-            this.AddRow(this.basicTabPage, 0, this.priceGroupLabel, this.groupComboBox, this.refreshButton, this.groupCombo);
-            this.AddRow(this.basicTabPage, 1, this.taskLabel, this.TemplateComboBox, this.saveButton);
-            this.AddRow(this.basicTabPage, 2, this.platformLabel, this.ModeComboBox, this.startLabel, this.resetLabel);
-            this.AddRow(this.basicTabPage, 3, this.hintLabel, this.BonusSelector);
-            this.AddRow(this.basicTabPage, 4, this.quantityLabel, this.PrimarySelector, this.pathLabel);
-            this.AddRow(this.basicTabPage, 5, this.generalLabel, this.LevelSelector);
-            this.AddRow(this.basicTabPage, 6, this.methodLabel, this.AmountTextBox);
-            this.AddRow(this.basicTabPage, 7, this.ratioLabel, this.RateTextBox);
-            this.AddRow(this.basicTabPage, 8, this.quantityHintLabel, this.QuantityTextBox);
-            this.AddRow(this.basicTabPage, 9, this.durationLabel, this.logLevelCombo);
-            this.AddRow(this.basicTabPage, 10, this.groupLabel, this.clearCheck);
-            this.AddRow(this.basicTabPage, 11, this.saveLabel, this.resetCheck, this.linkTextBox);
+            AddRow(this.basicTabPage, 0, this.priceGroupLabel, this.groupComboBox, this.refreshButton, this.groupCombo);
+            AddRow(this.basicTabPage, 1, this.taskLabel, this.TemplateComboBox, this.saveButton);
+            AddRow(this.basicTabPage, 2, this.platformLabel, this.ModeComboBox, this.startLabel, this.resetLabel);
+            AddRow(this.basicTabPage, 3, this.hintLabel, this.BonusSelector);
+            AddRow(this.basicTabPage, 4, this.quantityLabel, this.PrimarySelector, this.pathLabel);
+            AddRow(this.basicTabPage, 5, this.generalLabel, this.LevelSelector);
+            AddRow(this.basicTabPage, 6, this.methodLabel, this.AmountTextBox);
+            AddRow(this.basicTabPage, 7, this.ratioLabel, this.RateTextBox);
+            AddRow(this.basicTabPage, 8, this.quantityHintLabel, this.QuantityTextBox);
+            AddRow(this.basicTabPage, 9, this.durationLabel, this.logLevelCombo);
+            AddRow(this.basicTabPage, 10, this.groupLabel, this.clearCheck);
+            AddRow(this.basicTabPage, 11, this.saveLabel, this.resetCheck, this.linkTextBox);
 
-            this.AddRow(this.advancedTabPage, 0, this.accountLabel, this.accountTextBox);
+            AddRow(this.advancedTabPage, 0, this.accountLabel, this.accountTextBox);
             this.accountTextBox.Height = 60;
-            this.AddRow(this.advancedTabPage, 2, this.remarkLabel, this.commentTextBox);
-            this.AddRow(this.advancedTabPage, 3, this.limitLabel, this.advancePayCheckBox, this.priorityCombo);
-            this.AddRow(this.advancedTabPage, 4, this.retryLabel, this.complaintCheckBox, this.equipmentCombo);
-            this.AddRow(this.advancedTabPage, 5, this.batchLabel, this.realNameCheckBox, this.platformCombo);
-            this.AddRow(this.advancedTabPage, 6, this.taskTypesLabel, this.longRangeCheckBox, this.aheadCheckBox, this.optionCheckBox, this.extraCheckBox);
-            this.AddRow(this.advancedTabPage, 7, this.addressLabel, this.autoReleaseCheck, this.checkItemsBox, this.stopButton, this.clearButton);
-            this.AddRow(this.advancedTabPage, 8, this.passwordLabel, this.noChaPingCheckBox, this.femaleCheckBox);
-            this.AddRow(this.advancedTabPage, 9, this.timeoutLabel, this.delayUpDown);
-            this.AddRow(this.advancedTabPage, 10, this.countLabel, this.countUpDown);
-            this.AddRow(this.advancedTabPage, 11, this.intervalLabel, this.batchSize, this.refreshLabel);
+            AddRow(this.advancedTabPage, 2, this.remarkLabel, this.commentTextBox);
+            AddRow(this.advancedTabPage, 3, this.limitLabel, this.advancePayCheckBox, this.priorityCombo);
+            AddRow(this.advancedTabPage, 4, this.retryLabel, this.complaintCheckBox, this.equipmentCombo);
+            AddRow(this.advancedTabPage, 5, this.batchLabel, this.realNameCheckBox, this.platformCombo);
+            AddRow(this.advancedTabPage, 6, this.taskTypesLabel, this.longRangeCheckBox, this.aheadCheckBox, this.optionCheckBox, this.extraCheckBox);
+            AddRow(this.advancedTabPage, 7, this.addressLabel, this.autoReleaseCheck, this.checkItemsBox, this.stopButton, this.clearButton);
+            AddRow(this.advancedTabPage, 8, this.passwordLabel, this.noChaPingCheckBox, this.femaleCheckBox);
+            AddRow(this.advancedTabPage, 9, this.timeoutLabel, this.delayUpDown);
+            AddRow(this.advancedTabPage, 10, this.countLabel, this.countUpDown);
+            AddRow(this.advancedTabPage, 11, this.intervalLabel, this.batchSize, this.refreshLabel);
 
-            this.AddRow(this.logTab, 0, this.logLabel, this.logTextBox);
+            AddRow(this.logTab, 0, this.logLabel, this.logTextBox);
             this.logTextBox.Height = 200;
-            this.AddRow(this.logTab, 7, this.logPathLabel, this.helpLink);
-            this.AddRow(this.logTab, 8, this.logLevelLabel, this.separatorLabel);
+            AddRow(this.logTab, 7, this.logPathLabel, this.helpLink);
+            AddRow(this.logTab, 8, this.logLevelLabel, this.separatorLabel);
 
             this.Controls.Add(this.mainTabControl);
-            this.AddRow(this, 15, this.TotalLabel, this.ErrorLabel);
-            this.AddRow(this, 16, this.ResultLabel, this.startButton);
+            AddRow(this, 15, this.TotalLabel, this.ErrorLabel);
+            AddRow(this, 16, this.ResultLabel, this.startButton);
 
             this.startButton.Click += new EventHandler(this.SubmitTasks);
             this.saveButton.Click += new EventHandler(this.ApplyPlatformSettings);
@@ -199,22 +199,27 @@ namespace VeldeLia.MTalk
             this.separatorLabel.Click += new EventHandler(this.OnSpacerClick);
             this.logTextBox.SkinTxt.TextChanged += new EventHandler(this.OnSpacerChanged);
 
-            // Each control is named after its field; labels, check boxes, buttons and pages show that name.
-            foreach (System.Reflection.FieldInfo f in typeof(SendingTasksCtrl).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-            {
-                Control c = f.GetValue(this) as Control;
-                if (c == null) continue;
-                c.Name = f.Name;
-                if (c is Label || c is ButtonBase || c is TabPage) c.Text = f.Name;
-            }
+            NameAfterFields(this);
             this.Name = "SendingTasksCtrl";
             this.Size = new System.Drawing.Size(660, 540);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
+        /// <summary>Names each control after its field; labels, check boxes, buttons and pages show that name.</summary>
+        internal static void NameAfterFields(Control owner)
+        {
+            foreach (System.Reflection.FieldInfo f in owner.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+            {
+                Control c = f.GetValue(owner) as Control;
+                if (c == null) continue;
+                c.Name = f.Name;
+                if (c is Label || c is ButtonBase || c is TabPage) c.Text = f.Name;
+            }
+        }
+
         /// <summary>Puts one row into a page: its label and its inputs left to right.</summary>
-        private void AddRow(Control parent, int row, Control label, params Control[] inputs)
+        internal static void AddRow(Control parent, int row, Control label, params Control[] inputs)
         {
             int y = 8 + row * 32;
             if (label != null)

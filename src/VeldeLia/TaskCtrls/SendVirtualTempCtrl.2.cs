@@ -236,41 +236,16 @@ namespace VeldeLia.TaskCtrls
             this.platformComboBox.SelectedIndexChanged += new EventHandler(this.OnPlatformChanged);
             this.sourceComboBox.SelectedIndexChanged += new EventHandler(this.OnReleaseTaskTempChanged);
 
-            // Each control is named after its field; labels, check boxes and buttons show that name.
-            foreach (System.Reflection.FieldInfo f in typeof(SendVirtualTempCtrl).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-            {
-                Control c = f.GetValue(this) as Control;
-                if (c == null) continue;
-                c.Name = f.Name;
-                if (c is Label || c is ButtonBase) c.Text = f.Name;
-            }
+            MTalk.SendingTasksCtrl.NameAfterFields(this);
             this.Name = "SendVirtualTempCtrl";
             this.Size = new System.Drawing.Size(640, 500);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        /// <summary>Puts one row of the form: its label (text = the control's name) and its inputs left to right.</summary>
         private void AddRow(int row, Control label, params Control[] inputs)
         {
-            int y = 10 + row * 32;
-            if (label != null)
-            {
-                label.AutoSize = true;
-                label.Location = new System.Drawing.Point(10, y + 5);
-                this.Controls.Add(label);
-            }
-            int x = 130;
-            foreach (Control c in inputs)
-            {
-                if (c is CheckBox || c is Label) c.AutoSize = true;
-                else if (c is ButtonBase) c.Size = new System.Drawing.Size(100, 26);
-                else if (c is ComboBox) c.Width = 120;
-                else c.Size = new System.Drawing.Size(240, 28);
-                c.Location = new System.Drawing.Point(x, y);
-                this.Controls.Add(c);
-                x += c.Width + 8;
-            }
+            MTalk.SendingTasksCtrl.AddRow(this, row, label, inputs);
         }
     }
 }

@@ -8,14 +8,6 @@ namespace ESPlus.Application.CustomizeInfo
     {
         private readonly List<IIntegratedCustomizeHandler> handlers = new List<IIntegratedCustomizeHandler>();
 
-        public ComplexCustomizeHandler(params IIntegratedCustomizeHandler[] handlers)
-        {
-            if (handlers != null)
-            {
-                this.handlers.AddRange(handlers);
-            }
-        }
-
         public void AddHandler(IIntegratedCustomizeHandler handler)
         {
             lock (this.handlers)
@@ -24,14 +16,6 @@ namespace ESPlus.Application.CustomizeInfo
                 {
                     this.handlers.Add(handler);
                 }
-            }
-        }
-
-        public void RemoveHandler(IIntegratedCustomizeHandler handler)
-        {
-            lock (this.handlers)
-            {
-                this.handlers.Remove(handler);
             }
         }
 

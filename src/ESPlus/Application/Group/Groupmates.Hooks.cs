@@ -1,11 +1,8 @@
 namespace ESPlus.Application.Group
 {
-    // Own engine code: the construction hook the obfuscated build called.
+    // Own engine code: the construction hook the obfuscated build called; it does nothing here.
     public partial class Groupmates
     {
-        private static void InitializeInstance(Groupmates instance)
-        {
-            // Nothing to register here.
-        }
+        static partial void InitializeInstance(Groupmates instance);
     }
 }

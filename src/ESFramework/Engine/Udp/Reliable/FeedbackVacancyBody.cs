@@ -11,13 +11,6 @@ namespace ESFramework.Engine.Udp.Reliable
             this.VacancyIDArray = new ulong[0];
         }
 
-        public FeedbackVacancyBody(ulong minID, ulong maxID, ulong[] vacancies)
-        {
-            this.MinIDInReceivedCache = minID;
-            this.MaxIDInReceivedCache = maxID;
-            this.VacancyIDArray = vacancies ?? new ulong[0];
-        }
-
         public ulong MinIDInReceivedCache { get; set; }
         public ulong MaxIDInReceivedCache { get; set; }
         public ulong[] VacancyIDArray { get; set; }
@@ -39,13 +32,6 @@ namespace ESFramework.Engine.Udp.Reliable
             {
                 Buffer.BlockCopy(BitConverter.GetBytes(this.VacancyIDArray[i]), 0, buffer, offset + 20 + 8 * i, 8);
             }
-        }
-
-        public byte[] ToStream()
-        {
-            byte[] buffer = new byte[this.BodyTotalLength];
-            this.ToStream(buffer, 0);
-            return buffer;
         }
 
         public static FeedbackVacancyBody Parse(byte[] buffer, int offset, int length)
