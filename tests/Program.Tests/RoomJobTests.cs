@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ClientCore;
+using MemberModels;
 using RoomCommands;
 using SessionStore;
 using VeldeLia;
@@ -193,29 +194,33 @@ namespace Program.Tests
             }
         }
 
-        // 7: leaving. Logout sends who leaves which room and sub-room (502), forgets the room and
-        // brings back the hall; a second Logout sends nothing.
+        // 7: leaving. Closing the main window, while the settings keep the program running, only
+        // hides it; its exit item leaves the room: who leaves which room and sub-room (502), and
+        // the hall comes back in place of the room.
         [Fact]
-        public void LeaveRoom_SendsTheExitAndShowsTheHall()
+        public void ExitItem_SendsTheExitAndShowsTheHall()
         {
-            this.EnterRoom(MemberVIP.Member);
+            SystemSettings.Singleton.ExitWhenCloseMainForm = false;
+            using (ChatSetUp c = new ChatSetUp())
             using (JionRoomCtrls panel = NewRoomPanel())
             {
-                Get<Control>(panel, "chatWorkspace").Visible = true;
-                Get<Control>(panel, "hallCtrls").Visible = false;
+                c.EnterRoom(MemberVIP.Member);
+                c.Handler.JoinRoom("r1", "s1");
+                c.Handler.Push(501, new Room { RoomID = "r1", Name = "Room one" });
+                Assert.True(Get<Control>(panel, "chatWorkspace").Visible);
 
-                this.handler.Logout();
+                c.Main.Close();
+                Assert.False(c.Main.Visible);
+                Assert.Equal(0, c.Engine.Count(502));
 
-                ExitRoomPacket exit = this.engine.Last<ExitRoomPacket>(502);
-                Assert.Equal("u1", exit.UserID);
+                Click(c.Main, "OnLoadForm");
+                ExitRoomPacket exit = c.Engine.Last<ExitRoomPacket>(502);
+                Assert.Equal(c.Me.UserID, exit.UserID);
                 Assert.Equal("r1", exit.RoomID);
                 Assert.Equal("s1", exit.SubRoomID);
-                Assert.Null(this.user.CurrentBelongRoom);
+                Assert.Null(c.Handler.GetCurrentUser().CurrentBelongRoom);
                 Assert.True(Get<Control>(panel, "hallCtrls").Visible);
                 Assert.False(Get<Control>(panel, "chatWorkspace").Visible);
-
-                this.handler.Logout();
-                Assert.Equal(1, this.engine.Count(502));
             }
         }
 
@@ -267,51 +272,100 @@ namespace Program.Tests
             }
         }
 
-        // 9: the room view loads without error, and its header shows the room
-        // once the sub-room list (504) arrives, staying as it is while no room is known.
+        private static byte[] Zipped<T>(T body)
+        {
+            return CZipUtil.GZipCompress(ESPlus.Serialization.CompactPropertySerializer.Default.Serialize(body));
+        }
+
+        /// <summary>
+        /// The room view as the program builds it, in the room panel, after joining room r1 (420,
+        /// 501) and receiving its sub-room list (504): s1 (with a password) holds the user at the
+        /// given rank, u2 and the manager u4; s2, under s1, holds u3.
+        /// </summary>
+        private App.Ui2.ChatWorkspace JoinRoomView(JionRoomCtrls panel, MemberVIP rank)
+        {
+            this.handler.JoinRoom("r1", "s1");
+            this.handler.Push(501, new Room { RoomID = "r1", ExternalID = "x1", Name = "Room one" });
+            GetSubRoomsPacket list = new GetSubRoomsPacket
+            {
+                Room = new Room { RoomID = "r1", ExternalID = "x1", Name = "Room one" },
+                SubRooms = new List<SubRoom>
+                {
+                    new SubRoom { RoomID = "r1", SubRoomID = "s1", Name = "Sub one", IsNeedPassword = true, Password = "pw", VirtualPeopleNum = 3 },
+                    new SubRoom { RoomID = "r1", SubRoomID = "s2", ParentID = "s1", Name = "Sub two" },
+                },
+                UserBelongRooms = new List<UserBelongRoom>
+                {
+                    new UserBelongRoom { UserID = "u1", UserNick = "me", RoomID = "r1", SubRoomID = "s1", MemberVip = rank },
+                    new UserBelongRoom { UserID = "u2", UserNick = "two", RoomID = "r1", SubRoomID = "s1", MemberVip = MemberVIP.Member },
+                    new UserBelongRoom { UserID = "u3", UserNick = "three", RoomID = "r1", SubRoomID = "s2", MemberVip = MemberVIP.Member },
+                    new UserBelongRoom { UserID = "u4", UserNick = "four", RoomID = "r1", SubRoomID = "s1", MemberVip = MemberVIP.MainMgr },
+                },
+            };
+            this.handler.DispatchPacket("server", 504, Zipped(list));
+            return Get<App.Ui2.ChatWorkspace>(panel, "chatWorkspace");
+        }
+
+        private static ColorControls.ColorListBox Tree(App.Ui2.ChatWorkspace view)
+        {
+            return Get<ColorControls.ColorListBox>(view, "speakerList");
+        }
+
+        /// <summary>The node of a member or sub-room (labelled with its id) among the nodes or under them.</summary>
+        private static TaskNode Node(System.Collections.IEnumerable nodes, string id)
+        {
+            foreach (TaskNode node in nodes)
+            {
+                TaskNode found = node.GetLabel() == id ? node : Node(node.Children, id);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Selects the node of the member or sub-room in the room view's tree, as a click on it
+        /// does, and runs the n-th room command of the tree's context menu.
+        /// </summary>
+        private static void RunCommand(App.Ui2.ChatWorkspace view, string id, int n)
+        {
+            Tree(view).SetSelectedItem(Node(Tree(view).Items, id));
+            Tree(view).ContextMenuStrip.Items[n - 1].PerformClick();
+        }
+
+        // 9: the room view the room panel builds holds the room's member tree: the sub-room list
+        // (504) fills it, each member under his sub-room, and the header shows the room, which it
+        // leaves as it is while no room is known.
         [Fact]
-        public void RoomView_ShowsTheRoomInItsHeaderWhenTheSubRoomListArrives()
+        public void RoomView_TheSubRoomListFillsItsMemberTreeAndHeader()
         {
             lock (RecordingEngine.UiErrors) RecordingEngine.UiErrors.Clear();
-            using (App.Ui2.ChatWorkspace view = new App.Ui2.ChatWorkspace())
+            using (JionRoomCtrls panel = NewRoomPanel())
             {
-                view.CreateControl();
-                Assert.Empty(RecordingEngine.UiErrors);
-                Control header = Get<Control>(view, "roomInfoLabel");
+                Control header = Get<Control>(Get<Control>(panel, "chatWorkspace"), "roomInfoLabel");
                 this.handler.Push(504, new GetSubRoomsPacket());
                 Assert.Equal(string.Empty, header.Text);
 
-                this.EnterRoom(MemberVIP.Member);
-                this.handler.Push(504, new GetSubRoomsPacket());
+                App.Ui2.ChatWorkspace view = this.JoinRoomView(panel, MemberVIP.Member);
+                Assert.Empty(RecordingEngine.UiErrors);
                 Assert.Equal("S7442", header.Text);
+                TaskNode s1 = Tree(view).Items.Cast<TaskNode>().Single();
+                Assert.Equal(new[] { "s2", "u1", "u2", "u4" }, s1.Children.Cast<TaskNode>().Select(n => n.GetLabel()).OrderBy(l => l));
+                Assert.Equal("u3", Node(s1.Children, "s2").Children.Cast<TaskNode>().Single().GetLabel());
             }
         }
 
-        private static byte[] Zipped(ZenroNex.Controls.ChatBoxContent content)
-        {
-            return CZipUtil.GZipCompress(ESPlus.Serialization.CompactPropertySerializer.Default.Serialize(content));
-        }
-
-        /// <summary>The current user and three others: u2 in the same sub-room, u3 in another, u4 a manager of u1's.</summary>
-        private void FillRoom(MemberVIP rank)
-        {
-            UserBelongRoom me = this.EnterRoom(rank);
-            this.handler.UserRooms.Add("u1", me);
-            this.handler.UserRooms.Add("u2", new UserBelongRoom { UserID = "u2", UserNick = "two", RoomID = "r1", SubRoomID = "s1", MemberVip = MemberVIP.Member });
-            this.handler.UserRooms.Add("u3", new UserBelongRoom { UserID = "u3", UserNick = "three", RoomID = "r1", SubRoomID = "s2", MemberVip = MemberVIP.Member });
-            this.handler.UserRooms.Add("u4", new UserBelongRoom { UserID = "u4", UserNick = "four", RoomID = "r1", SubRoomID = "s1", MemberVip = MemberVIP.MainMgr });
-        }
-
-        // 10: the room's text chat. A message goes gzipped (421) to every other member of the
+        // 10: the room view's text chat. A message goes gzipped (421) to every other member of the
         // user's sub-room and is echoed; messages from the same sub-room are shown with their
         // sender, those from another sub-room are not.
         [Fact]
         public void RoomChat_SendsToTheSubRoomAndShowsWhatItsMembersSay()
         {
-            this.FillRoom(MemberVIP.Member);
-            using (ChatRoomClient.RoomChatWorkspace chat = new ChatRoomClient.RoomChatWorkspace())
+            using (JionRoomCtrls panel = NewRoomPanel())
             {
-                chat.CreateControl();
+                ChatRoomClient.RoomChatWorkspace chat = Get<ChatRoomClient.RoomChatWorkspace>(this.JoinRoomView(panel, MemberVIP.Member), "anchorControl");
                 ZenroNex.Controls.ChatBox input = Get<ZenroNex.Controls.ChatBox>(chat, "inputChatBox");
                 ZenroNex.Controls.ChatBox output = Get<ZenroNex.Controls.ChatBox>(chat, "outputChatBox");
                 input.Text = "hello room";
@@ -339,11 +393,10 @@ namespace Program.Tests
         [Fact]
         public void RoomChat_SendsNothingForAMemberForbiddenToSend()
         {
-            this.FillRoom(MemberVIP.Member);
-            this.user.CurrentBelongRoom.IsNoSendText = true;
-            using (ChatRoomClient.RoomChatWorkspace chat = new ChatRoomClient.RoomChatWorkspace())
+            using (JionRoomCtrls panel = NewRoomPanel())
             {
-                chat.CreateControl();
+                ChatRoomClient.RoomChatWorkspace chat = Get<ChatRoomClient.RoomChatWorkspace>(this.JoinRoomView(panel, MemberVIP.Member), "anchorControl");
+                this.user.CurrentBelongRoom.IsNoSendText = true;
                 Get<ZenroNex.Controls.ChatBox>(chat, "inputChatBox").Text = "hello room";
                 Click(chat, "sendSplitButton_ButtonClick");
                 this.user.CurrentBelongRoom.IsNoSendText = false;
@@ -355,18 +408,30 @@ namespace Program.Tests
             }
         }
 
-        // 11: the talk panel of a manager in a queued sub-room offers join, close-queue and
-        // take-the-microphone, and sends the queue (134), microphone (131), queue setting (132)
-        // and talk mode (135) requests for the user's sub-room.
-        [Fact]
-        public void TalkPanel_OffersTheManagersButtonsAndSendsTheirRequests()
+        /// <summary>The room view's talk panel, laid out as the push of the user's membership (422) lays it out.</summary>
+        private TalkControls.TalkWorkspace LayOutTalk(App.Ui2.ChatWorkspace view)
         {
-            this.EnterRoom(MemberVIP.SubMgr);
-            this.handler.SubRoomSeting.TalkMode = TalkMode.QueueSpeek;
-            this.handler.SubRoomSeting.QSState = QueueSpeekState.CanQueue;
-            using (TalkControls.TalkWorkspace talk = new TalkControls.TalkWorkspace())
+            this.handler.DispatchPacket("server", 422, Zipped(new List<UserBelongRoom> { this.user.CurrentBelongRoom }));
+            return Get<TalkControls.TalkWorkspace>(view, "muteButton");
+        }
+
+        // 11: the talk settings pushed to the room (talk mode 13, queue 10, microphone 9) change the
+        // sub-room they name, and the room view's talk panel follows them: a manager in a queued
+        // sub-room is offered join, close-queue and take-the-microphone, and sends the queue (134),
+        // microphone (131), queue setting (132) and talk mode (135) requests for his sub-room.
+        [Fact]
+        public void TalkPanel_FollowsThePushedSettingsAndSendsTheManagersRequests()
+        {
+            using (JionRoomCtrls panel = NewRoomPanel())
             {
-                talk.UpdateTalkState();
+                App.Ui2.ChatWorkspace view = this.JoinRoomView(panel, MemberVIP.SubMgr);
+                TalkControls.TalkWorkspace talk = this.LayOutTalk(view);
+                Assert.False(Get<Control>(talk, "joinQueueButton").Visible);
+
+                this.handler.Push(13, new TalkModeSet { RoomID = "r1", SubRoomID = "s1", State = TalkMode.QueueSpeek }, "r1");
+                this.handler.Push(13, new TalkModeSet { RoomID = "r1", SubRoomID = "s2", State = TalkMode.AdminSpeek }, "r1");
+                this.LayOutTalk(view);
+                Assert.Equal(TalkMode.QueueSpeek, this.handler.SubRoomSeting.TalkMode);
                 Assert.True(Get<Control>(talk, "joinQueueButton").Visible);
                 Assert.False(Get<Control>(talk, "leaveQueueButton").Visible);
                 Assert.True(Get<Control>(talk, "closeQueueButton").Visible);
@@ -379,18 +444,22 @@ namespace Program.Tests
                 Assert.True(queue.InQueue);
                 Assert.Equal("u1", queue.OperatorID);
                 Assert.Equal("s1", queue.SubRoomID);
-
                 Get<Button>(talk, "controlMicButton").PerformClick();
                 Assert.Equal(QueueSpeekMicroState.ControlMicro, this.engine.Last<Microphone>(131).State);
                 Get<Button>(talk, "closeQueueButton").PerformClick();
                 Assert.Equal(QueueSpeekState.NoQueue, this.engine.Last<QueueSetting>(132).State);
-
                 Get<ToolStripMenuItem>(talk, "allSpeakMenuItem").PerformClick();
                 TalkModeSet mode = this.engine.Last<TalkModeSet>(135);
                 Assert.Equal(TalkMode.AllSpeek, mode.State);
                 Assert.Equal("r1", mode.RoomID);
                 Assert.Equal("s1", mode.SubRoomID);
                 Assert.Equal("u1", mode.OperatorID);
+
+                this.handler.Push(10, new QueueSetting { RoomID = "r1", SubRoomID = "s1", State = QueueSpeekState.NoQueue }, "r1");
+                this.handler.Push(9, new Microphone { RoomID = "r1", SubRoomID = "s1", State = QueueSpeekMicroState.ControlMicro }, "r1");
+                this.LayOutTalk(view);
+                Assert.True(Get<Control>(talk, "openQueueButton").Visible);
+                Assert.True(Get<Control>(talk, "releaseMicButton").Visible);
             }
         }
 
@@ -400,12 +469,12 @@ namespace Program.Tests
         [Fact]
         public void TalkPanel_RefusesWhatTheUserOrTheModeDoesNotAllow()
         {
-            UserBelongRoom me = this.EnterRoom(MemberVIP.Member);
-            me.IsInTalkQue = true;
-            this.handler.SubRoomSeting.TalkMode = TalkMode.QueueSpeek;
-            using (TalkControls.TalkWorkspace talk = new TalkControls.TalkWorkspace())
+            using (JionRoomCtrls panel = NewRoomPanel())
             {
-                talk.UpdateTalkState();
+                App.Ui2.ChatWorkspace view = this.JoinRoomView(panel, MemberVIP.Member);
+                this.user.CurrentBelongRoom.IsInTalkQue = true;
+                this.handler.Push(13, new TalkModeSet { RoomID = "r1", SubRoomID = "s1", State = TalkMode.QueueSpeek }, "r1");
+                TalkControls.TalkWorkspace talk = this.LayOutTalk(view);
                 Assert.True(Get<Control>(talk, "leaveQueueButton").Visible);
                 Assert.False(Get<Control>(talk, "joinQueueButton").Visible);
                 Assert.False(Get<Control>(talk, "closeQueueButton").Visible);
@@ -414,34 +483,9 @@ namespace Program.Tests
                 Get<Button>(talk, "controlMicButton").PerformClick();
                 Get<Button>(talk, "openQueueButton").PerformClick();
                 Click(talk, "OnQueueSpeakClick");
-                this.handler.SubRoomSeting.TalkMode = TalkMode.AllSpeek;
+                this.handler.Push(13, new TalkModeSet { RoomID = "r1", SubRoomID = "s1", State = TalkMode.AllSpeek }, "r1");
                 Get<Button>(talk, "joinQueueButton").PerformClick();
                 Assert.Equal(0, this.engine.Count(131) + this.engine.Count(132) + this.engine.Count(134) + this.engine.Count(135));
-            }
-        }
-
-        // 11: the talk settings pushed to the room (talk mode 13, queue 10, microphone 9) change the
-        // sub-room they name, and the talk panel follows them.
-        [Fact]
-        public void TalkPanel_FollowsTheTalkSettingsPushedToTheRoom()
-        {
-            this.LoadSubRoomList();
-            using (TalkControls.TalkWorkspace talk = new TalkControls.TalkWorkspace())
-            {
-                talk.UpdateTalkState();
-                Assert.False(Get<Control>(talk, "joinQueueButton").Visible);
-
-                this.handler.Push(13, new TalkModeSet { RoomID = "r1", SubRoomID = "s1", State = TalkMode.QueueSpeek }, "r1");
-                this.handler.Push(10, new QueueSetting { RoomID = "r1", SubRoomID = "s1", State = QueueSpeekState.NoQueue }, "r1");
-                this.handler.Push(9, new Microphone { RoomID = "r1", SubRoomID = "s1", State = QueueSpeekMicroState.ControlMicro }, "r1");
-                this.handler.Push(13, new TalkModeSet { RoomID = "r1", SubRoomID = "s2", State = TalkMode.AdminSpeek }, "r1");
-                talk.UpdateTalkState();
-
-                Assert.Equal(TalkMode.QueueSpeek, this.handler.SubRoomSeting.TalkMode);
-                Assert.True(Get<Control>(talk, "joinQueueButton").Visible);
-                Assert.True(Get<Control>(talk, "openQueueButton").Visible);
-                Assert.True(Get<Control>(talk, "releaseMicButton").Visible);
-                Assert.Equal("S85968", Get<Control>(talk, "talkModeButton").Text);
             }
         }
 
@@ -463,6 +507,7 @@ namespace Program.Tests
                 this.handler.ActionCommand.Execute(new VeldeLia.Models.CommandEventArgs());
                 Assert.Equal("r1", opened.CurrentRoom.RoomID);
                 ForbidLogPage log = this.engine.Last<ForbidLogPage>(511);
+                Assert.Equal(1, log.PageIndex);
                 Assert.Equal("r1", log.RoomID);
                 Assert.Equal("u1", log.UserID);
             }
@@ -547,74 +592,76 @@ namespace Program.Tests
             }
         }
 
-        // 12: the member commands of the room: a rank is given only by a higher rank, above the
-        // rank given, never to oneself; a mute flips the member's state (133); a move brings the
-        // member into the operator's sub-room (136).
+        // 12: the member commands of the room view's tree act on the member selected in it: a rank
+        // is given only by a higher rank, above the rank given, never to oneself; a mute flips the
+        // member's state (133); a move brings the member into the operator's sub-room (136); with a
+        // sub-room selected they act on no member.
         [Fact]
         public void MemberCommands_NeedAHigherRankAndActOnTheSelectedMember()
         {
-            UserBelongRoom me = this.EnterRoom(MemberVIP.MainMgr);
-            UserBelongRoom other = new UserBelongRoom { UserID = "u2", RoomID = "r1", SubRoomID = "s2", MemberVip = MemberVIP.Member };
-            this.handler.SetUserBelongRoom(other);
-            VeldeLia.Models.CommandEventArgs args = new VeldeLia.Models.CommandEventArgs();
+            using (JionRoomCtrls panel = NewRoomPanel())
+            {
+                App.Ui2.ChatWorkspace view = this.JoinRoomView(panel, MemberVIP.MainMgr);
+                UserBelongRoom other = this.handler.UserRooms.Get("u3");
 
-            this.handler.CreateCommand13().Execute(args);
-            Assert.Equal(0, this.engine.Count(133));
-            me.MemberVip = MemberVIP.Admin;
-            this.handler.CreateCommand13().Execute(args);
-            SetUserStateBool rank = this.engine.Last<SetUserStateBool>(133);
-            Assert.Equal(MemberVIP.MainMgr, rank.MemberVip);
-            Assert.Equal("u2", rank.RecvID);
-            other.MemberVip = MemberVIP.Admin;
-            this.handler.CreateCommand12().Execute(args);
-            this.handler.SetUserBelongRoom(me);
-            this.handler.CreateCommand15().Execute(args);
-            Assert.Equal(1, this.engine.Count(133));
+                RunCommand(view, "u3", 13);
+                Assert.Equal(0, this.engine.Count(133));
+                this.user.CurrentBelongRoom.MemberVip = MemberVIP.Admin;
+                RunCommand(view, "u3", 13);
+                SetUserStateBool rank = this.engine.Last<SetUserStateBool>(133);
+                Assert.Equal(MemberVIP.MainMgr, rank.MemberVip);
+                Assert.Equal("u3", rank.RecvID);
+                Assert.Equal("s1", rank.SubRoomID);
+                other.MemberVip = MemberVIP.Admin;
+                RunCommand(view, "u3", 12);
+                RunCommand(view, "u1", 15);
+                Assert.Equal(1, this.engine.Count(133));
 
-            other.MemberVip = MemberVIP.Member;
-            this.handler.SetUserBelongRoom(other);
-            this.handler.CreateCommand06().Execute(args);
-            SetUserStateBool mute = this.engine.Last<SetUserStateBool>(133);
-            Assert.Equal(UserStateInRoomCmd.Speek, mute.Cmd);
-            Assert.True(mute.Status);
-            Assert.Equal("u2", mute.RecvID);
+                other.MemberVip = MemberVIP.Member;
+                RunCommand(view, "u3", 6);
+                SetUserStateBool mute = this.engine.Last<SetUserStateBool>(133);
+                Assert.Equal(UserStateInRoomCmd.Speek, mute.Cmd);
+                Assert.True(mute.Status);
+                Assert.Equal("u3", mute.RecvID);
+                RunCommand(view, "s2", 6);
+                Assert.Equal(2, this.engine.Count(133));
 
-            this.handler.CreateCommand11().Execute(args);
-            MoveToMyRoomReq move = this.engine.Last<MoveToMyRoomReq>(136);
-            Assert.Equal(new[] { "u2" }, move.UserIDs);
-            Assert.Equal("s2", move.FromRoomID);
-            Assert.Equal("s1", move.ToRoomID);
-            Assert.Equal("u1", move.OperatorID);
+                RunCommand(view, "u3", 11);
+                MoveToMyRoomReq move = this.engine.Last<MoveToMyRoomReq>(136);
+                Assert.Equal(new[] { "u3" }, move.UserIDs);
+                Assert.Equal("s2", move.FromRoomID);
+                Assert.Equal("s1", move.ToRoomID);
+                Assert.Equal("u1", move.OperatorID);
+            }
         }
 
-        // 13: sub-rooms. A manager creates one under the selected top-level sub-room (506),
-        // changes the selected one's settings (505; its password only while one is needed) and
-        // deletes it after confirming (507).
+        // 13: sub-rooms, from the room view's tree. A manager creates one under the selected
+        // top-level sub-room (506), changes the selected one's settings (505; its password only
+        // while one is needed) and deletes it after confirming (507).
         [Fact]
         public void SubRooms_AreCreatedChangedAndDeleted()
         {
-            this.EnterRoom(MemberVIP.MainMgr);
-            this.handler.SetCurrentSubRoom(new SubRoom { RoomID = "r1", SubRoomID = "s1", Name = "Sub one", IsNeedPassword = true, Password = "pw", VirtualPeopleNum = 3 });
-            VeldeLia.Models.CommandEventArgs args = new VeldeLia.Models.CommandEventArgs();
+            using (JionRoomCtrls panel = NewRoomPanel())
             using (ModalWatcher modals = new ModalWatcher())
             {
+                App.Ui2.ChatWorkspace view = this.JoinRoomView(panel, MemberVIP.MainMgr);
                 modals.Answer = form =>
                 {
-                    SetText(form, "skinTextBox3", "Sub two");
+                    SetText(form, "skinTextBox3", "Sub three");
                     Click(form, "skinButton1_Click");
                     return DialogResult.OK;
                 };
-                this.handler.CreateCommand21().Execute(args);
+                RunCommand(view, "s1", 21);
                 CreateSubRoomReq create = this.engine.Last<CreateSubRoomReq>(506);
                 Assert.Equal("u1", create.CreateID);
                 Assert.Equal("r1", create.RoomID);
-                Assert.Equal("Sub two", create.RoomName);
+                Assert.Equal("Sub three", create.RoomName);
                 Assert.Equal("s1", create.ParentID);
                 Assert.Null(create.Password);
 
-                using (SubRoomManagement.SubRoomSettingsForm settings = new SubRoomManagement.SubRoomSettingsForm())
+                RunCommand(view, "s1", 20);
+                using (SubRoomManagement.SubRoomSettingsForm settings = Open<SubRoomManagement.SubRoomSettingsForm>())
                 {
-                    settings.Show();
                     Assert.Equal("Sub one", Get<CCWin.SkinControl.SkinTextBox>(settings, "textBox_Name").SkinTxt.Text);
                     SetText(settings, "textBox_Name", "Sub 1");
                     Click(settings, "button3_Click");
@@ -627,7 +674,7 @@ namespace Program.Tests
                 }
 
                 modals.Answer = form => DialogResult.OK;
-                this.handler.CreateCommand23().Execute(args);
+                RunCommand(view, "s1", 23);
                 DeleteSubRoomReq delete = this.engine.Last<DeleteSubRoomReq>(507);
                 Assert.Equal("r1", delete.RoomID);
                 Assert.Equal("s1", delete.SubRoomID);
@@ -640,108 +687,111 @@ namespace Program.Tests
         [Fact]
         public void SubRooms_RefuseMembersOtherSubRoomsAndUnconfirmedDeletes()
         {
-            UserBelongRoom me = this.EnterRoom(MemberVIP.Member);
-            this.handler.SetCurrentSubRoom(new SubRoom { RoomID = "r1", SubRoomID = "s2", Name = "Sub two" });
-            VeldeLia.Models.CommandEventArgs args = new VeldeLia.Models.CommandEventArgs();
+            using (JionRoomCtrls panel = NewRoomPanel())
             using (ModalWatcher modals = new ModalWatcher())
             {
+                App.Ui2.ChatWorkspace view = this.JoinRoomView(panel, MemberVIP.Member);
+                UserBelongRoom me = this.user.CurrentBelongRoom;
                 modals.Answer = form => DialogResult.OK;
-                this.handler.CreateCommand21().Execute(args);
+                RunCommand(view, "s2", 21);
                 me.MemberVip = MemberVIP.SubMgr;
-                this.handler.CreateCommand23().Execute(args);
+                RunCommand(view, "s2", 23);
                 Assert.Empty(modals.Dialogs);
 
                 me.MemberVip = MemberVIP.MainMgr;
                 modals.Answer = form => DialogResult.Cancel;
-                this.handler.CreateCommand23().Execute(args);
+                RunCommand(view, "s2", 23);
                 Assert.IsType<SkinDialogs2.ConfirmDialog>(modals.Dialogs.Single());
                 Assert.Equal(0, this.engine.Count(506) + this.engine.Count(507));
             }
         }
 
-        /// <summary>
-        /// Sends the room's sub-room list (504) to a handler holding a member list: s1 with the
-        /// user, s2 under it with u2. The member list the program gives the handler is lost, so the
-        /// test gives it one.
-        /// </summary>
-        private void LoadSubRoomList()
-        {
-            this.handler.SetSubRoomItems(new ColorControls.ColorListBox());
-            GetSubRoomsPacket list = new GetSubRoomsPacket
-            {
-                Room = new Room { RoomID = "r1", Name = "Room one" },
-                SubRooms = new List<SubRoom>
-                {
-                    new SubRoom { RoomID = "r1", SubRoomID = "s1", Name = "Sub one" },
-                    new SubRoom { RoomID = "r1", SubRoomID = "s2", ParentID = "s1", Name = "Sub two" },
-                },
-                UserBelongRooms = new List<UserBelongRoom>
-                {
-                    new UserBelongRoom { UserID = "u1", UserNick = "me", RoomID = "r1", SubRoomID = "s1", MemberVip = MemberVIP.SubMgr },
-                    new UserBelongRoom { UserID = "u2", UserNick = "two", RoomID = "r1", SubRoomID = "s2", MemberVip = MemberVIP.Member },
-                },
-            };
-            this.handler.DispatchPacket("server", 504, CZipUtil.GZipCompress(ESPlus.Serialization.CompactPropertySerializer.Default.Serialize(list)));
-        }
-
-        // 13: the sub-room list (504) builds the room's member tree, each member under his
-        // sub-room, and remembers the room, the user's own entry and sub-room; a member-state push
-        // (133) then changes the member it names and reaches the room's listeners.
+        // 13: the sub-room list (504) the room view receives remembers the room, the user's own
+        // entry and sub-room, and every member; a member-state push (133) then changes the member
+        // it names and reaches the room's listeners.
         [Fact]
         public void SubRoomList_BuildsTheMemberTreeThatStatePushesChange()
         {
-            this.LoadSubRoomList();
-            Assert.Equal("r1", this.handler.GetRoom().RoomID);
-            Assert.Equal("s1", this.handler.SubRoomSeting.SubRoomID);
-            Assert.Equal("me", this.user.CurrentBelongRoom.UserNick);
-            Assert.NotNull(this.handler.FindItem("u2"));
-            Assert.Equal(new[] { "u1", "u2" }, this.handler.UserRooms.GetAll().Select(u => u.UserID).OrderBy(id => id));
+            using (JionRoomCtrls panel = NewRoomPanel())
+            {
+                this.JoinRoomView(panel, MemberVIP.SubMgr);
+                Assert.Equal("r1", this.handler.GetRoom().RoomID);
+                Assert.Equal("s1", this.handler.SubRoomSeting.SubRoomID);
+                Assert.Equal("me", this.user.CurrentBelongRoom.UserNick);
+                Assert.Equal(new[] { "u1", "u2", "u3", "u4" }, this.handler.UserRooms.GetAll().Select(u => u.UserID).OrderBy(id => id));
 
-            SetUserStateBool seen = null;
-            this.handler.AddSetUserStateListener(state => seen = state);
-            this.handler.Push(133, new SetUserStateBool { Cmd = UserStateInRoomCmd.Speek, RecvID = "u2", Status = true });
-            Assert.True(this.handler.UserRooms.Get("u2").IsNoSpeek);
-            Assert.Equal("u2", seen.RecvID);
-            this.handler.Push(133, new SetUserStateBool { Cmd = UserStateInRoomCmd.UserNick, RecvID = "u1", UserNick = "me too" });
-            Assert.Equal("me too", this.user.CurrentBelongRoom.UserNick);
+                SetUserStateBool seen = null;
+                this.handler.AddSetUserStateListener(state => seen = state);
+                this.handler.Push(133, new SetUserStateBool { Cmd = UserStateInRoomCmd.Speek, RecvID = "u2", Status = true });
+                Assert.True(this.handler.UserRooms.Get("u2").IsNoSpeek);
+                Assert.Equal("u2", seen.RecvID);
+                this.handler.Push(133, new SetUserStateBool { Cmd = UserStateInRoomCmd.UserNick, RecvID = "u1", UserNick = "me too" });
+                Assert.Equal("me too", this.user.CurrentBelongRoom.UserNick);
+            }
         }
 
-        // 14: the room broadcast goes (514) to the members of the ranks and sub-rooms chosen, not to
-        // the sender, and the room view shows a broadcast only when it comes from a manager.
-        [Fact]
-        public void Broadcast_ReachesTheChosenRanksInTheChosenSubRooms()
+        /// <summary>
+        /// Sends from the open broadcast dialog as a user would: with no sub-room chosen, with no
+        /// rank chosen, then to the members and admins of the sub-rooms; then closes it.
+        /// </summary>
+        private static void SendBroadcast(Form form, TreeNode root)
         {
-            this.FillRoom(MemberVIP.Admin);
-            using (RoomBroadcast.BroadcastForm form = new RoomBroadcast.BroadcastForm())
-            using (ModalWatcher modals = new ModalWatcher())
+            try
             {
-                TreeNode root = new TreeNode("Room one");
-                root.Nodes.Add(new TreeNode("Sub one") { Tag = new SubRoom { SubRoomID = "s1" } });
-                root.Nodes.Add(new TreeNode("Sub two") { Tag = new SubRoom { SubRoomID = "s2" } });
-                form.GetRoomTree().Nodes.Add(root);
+                root.Nodes[0].Checked = false;
                 SetText(form, "broadcastTextBox", "notice");
                 Click(form, "SendButton_Click");
                 root.Nodes[0].Checked = true;
-                // Every rank starts checked: with none the form refuses; then members and admins
-                // (u1, the sender, is the admin).
-                string[] ranks = { "vip0CheckBox", "vip1CheckBox", "vip2CheckBox", "vip7CheckBox", "vip8CheckBox", "vip13CheckBox", "vip15CheckBox" };
-                Assert.All(ranks, r => Assert.True(Get<CheckBox>(form, r).Checked));
-                foreach (string rank in ranks) Get<CheckBox>(form, rank).Checked = false;
+                foreach (string rank in new[] { "vip0CheckBox", "vip1CheckBox", "vip2CheckBox", "vip7CheckBox", "vip8CheckBox", "vip13CheckBox", "vip15CheckBox" })
+                {
+                    Get<CheckBox>(form, rank).Checked = false;
+                }
                 Click(form, "SendButton_Click");
                 Get<CheckBox>(form, "vip1CheckBox").Checked = true;
                 Get<CheckBox>(form, "vip15CheckBox").Checked = true;
                 Click(form, "SendButton_Click");
+            }
+            finally
+            {
+                form.DialogResult = DialogResult.Cancel;
+            }
+        }
+
+        // 14: the room broadcast, opened from the room view's tree for the selected sub-room, offers
+        // it and the sub-rooms under it, all chosen; it goes (514) to the members of the ranks
+        // chosen in them, not to the sender; the room view shows a broadcast only when it comes
+        // from a manager.
+        [Fact]
+        public void Broadcast_OpensFromTheTreeAndReachesTheChosenRanks()
+        {
+            using (JionRoomCtrls panel = NewRoomPanel())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                App.Ui2.ChatWorkspace view = this.JoinRoomView(panel, MemberVIP.Admin);
+                TreeNode root = null;
+                bool allChosen = false;
+                modals.Answer = form =>
+                {
+                    if (root == null)
+                    {
+                        root = ((RoomBroadcast.BroadcastForm)form).GetRoomTree().Nodes[0];
+                        allChosen = root.Nodes[0].Checked && root.Nodes[0].Nodes[0].Checked && Get<CheckBox>(form, "vip8CheckBox").Checked;
+                        form.BeginInvoke(new Action(() => SendBroadcast(form, root)));
+                    }
+                    return DialogResult.None;
+                };
+                RunCommand(view, "s1", 30);
+                Assert.Equal("Room one", root.Text);
+                Assert.Equal("Sub one", root.Nodes.Cast<TreeNode>().Single().Text);
+                Assert.Equal("Sub two", root.Nodes[0].Nodes.Cast<TreeNode>().Single().Text);
+                Assert.True(allChosen);
 
                 List<RecordingEngine.Sent> sent = this.SentTo(514);
-                Assert.Equal(new[] { "u2" }, sent.Select(m => m.Target));
+                Assert.Equal(new[] { "u2", "u3" }, sent.Select(m => m.Target).OrderBy(t => t));
                 Assert.Equal("notice", System.Text.Encoding.UTF8.GetString(sent[0].Body));
                 Assert.Equal(new[] { "S39620", "S39646", "S39676" }, modals.Messages);
-                Assert.Equal(string.Empty, Get<CCWin.SkinControl.SkinTextBox>(form, "broadcastTextBox").SkinTxt.Text);
-            }
 
-            using (ChatRoomClient.RoomChatWorkspace chat = new ChatRoomClient.RoomChatWorkspace())
-            {
-                chat.CreateControl();
+                ChatRoomClient.RoomChatWorkspace chat = Get<ChatRoomClient.RoomChatWorkspace>(view, "anchorControl");
                 this.handler.DispatchPacket("u2", 514, System.Text.Encoding.UTF8.GetBytes("from a member"));
                 this.handler.DispatchPacket("u4", 514, System.Text.Encoding.UTF8.GetBytes("from a manager"));
                 string shown = Get<ZenroNex.Controls.ChatBox>(chat, "outputChatBox").Text;

@@ -47,7 +47,8 @@ namespace App.ChatClient
         
         private void OnLoadForm(object sender, System.EventArgs e)
         {
-            isLoaded = true;
+            // The exit item marks the handler so that closing leaves the room (OnClosing).
+            ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).IsForbidden = true;
             CloseForm2(this);
         }
         

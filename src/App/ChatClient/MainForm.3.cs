@@ -199,9 +199,9 @@ namespace App.ChatClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnClosing(CancelEventArgs e)
         {
-            // The close proceeds only when settings ask to exit and the main window is ready.
-            // Otherwise the form is hidden and the close is cancelled.
-            if (GetExitWhenMainFormCloses(GetSystemSettingsInstance()) && IsMainWindowReady(GetCurrentEngine()))
+            // The close proceeds when settings ask to exit or the exit item was used. Otherwise
+            // the form is hidden and the close is cancelled.
+            if (GetExitWhenMainFormCloses(GetSystemSettingsInstance()) || IsMainWindowReady(GetCurrentEngine()))
             {
                 try
                 {

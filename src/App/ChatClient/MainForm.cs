@@ -38,8 +38,6 @@ internal partial class MainForm : SkinFormBase, IIntegratedCustomizeHandler, ICu
         private object focusedControl;
         private int retryCount;
 
-        private bool isLoaded;
-
         private bool isCompactLayout;
 
         private System.ComponentModel.IContainer chatService;

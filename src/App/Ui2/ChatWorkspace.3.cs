@@ -32,7 +32,39 @@ namespace App.Ui2
 				// The audio-group worker runs for the panel's lifetime (UpdateAudioSession never returns).
 				QueueWorkItem(new WaitCallback(UpdateAudioSession));
 				this.speakRequested = true;
+				AttachMemberTree((ColorControls.ColorListBox)this.speakerList);
 			}
+		}
+
+		// The member tree is the handler's: the sub-room list (504) fills it and the room jobs find
+		// members in it. Its context menu runs the handler's room commands, in the order of its
+		// command list, on the node selected.
+		private void AttachMemberTree(ColorControls.ColorListBox tree)
+		{
+			RoomCommands.RoomCommandHandler client = GetClient();
+			client.SetSubRoomItems(tree);
+			foreach (VeldeLia.Models.ICommand command in new VeldeLia.Models.ICommand[]
+			{
+				client.CreateCommand01(), client.CreateCommand02(), client.CreateCommand03(), client.CreateCommand04(), client.CreateCommand05(),
+				client.CreateCommand06(), client.CreateCommand07(), client.CreateCommand08(), client.CreateCommand09(), client.CreateCommand10(),
+				client.CreateCommand11(), client.CreateCommand12(), client.CreateCommand13(), client.CreateCommand14(), client.CreateCommand15(),
+				client.CreateCommand16(), client.CreateCommand17(), client.CreateCommand18(), client.CreateCommand19(), client.CreateCommand20(),
+				client.CreateCommand21(), client.CreateCommand22(), client.CreateCommand23(), client.CreateCommand24(), client.CreateCommand25(),
+				client.CreateCommand26(), client.CreateCommand27(), client.CreateCommand28(), client.CreateCommand29(), client.CreateCommand30(),
+			})
+			{
+				tree.ContextMenuStrip.Items.Add(string.Empty, null, (sender, e) => command.Execute(new VeldeLia.Models.CommandEventArgs { Sender = sender, Args = e }));
+			}
+		}
+
+		// A member's node holds his UserBelongRoom, a sub-room's node its SubRoom: the node selected
+		// is the member or the sub-room the commands act on, never both.
+		private void OnTreeSelectionChanged(object sender, EventArgs e)
+		{
+			MemberModels.TaskNode node = ((ColorControls.ColorListBox)sender).GetSelectedItem();
+			object item = node == null ? null : node.GetTag();
+			GetClient().SetUserBelongRoom(item as VeldeLia.UserBelongRoom);
+			GetClient().SetCurrentSubRoom(item as VeldeLia.SubRoom);
 		}
 
 		private void InitializeComponent()
@@ -57,6 +89,7 @@ namespace App.Ui2
 			this.muteButton = new TalkControls.TalkWorkspace();
 			ChatRoomClient.RoomChatWorkspace chat = new ChatRoomClient.RoomChatWorkspace();
 			ContextMenuStrip roomMenu = new ContextMenuStrip(this.micIcon);
+			ColorControls.ColorListBox tree = new ColorControls.ColorListBox();
 			ToolTip tip = new ToolTip(this.micIcon);
 			header.SuspendLayout();
 			content.SuspendLayout();
@@ -132,6 +165,13 @@ namespace App.Ui2
 			content.Controls.Add(this.muteButton);
 			content.Controls.Add(noticePanel);
 
+			// Member tree, right of the content column: the room's sub-rooms with their members;
+			// a right click selects a node and opens the room commands.
+			tree.Dock = DockStyle.Right;
+			tree.Width = 200;
+			tree.ContextMenuStrip = new ContextMenuStrip(this.micIcon);
+			tree.PanelMessageRespond += new EventHandler(this.OnTreeSelectionChanged);
+
 			this.avatarImage = avatar;
 			this.roomInfoLabel = roomInfo;
 			this.micMeter = copyInvite;
@@ -148,8 +188,10 @@ namespace App.Ui2
 			this.anchorControl = chat;
 			this.chatBox = roomMenu;
 			this.memberList = tip;
+			this.speakerList = tree;
 
 			this.Controls.Add(content);
+			this.Controls.Add(tree);
 			this.Controls.Add(header);
 			this.Size = new Size(830, 542);
 			noticePanel.ResumeLayout(false);

@@ -83,6 +83,8 @@ namespace App.Ui.Accessors
             InitializeComponent();
             // The room change request that OnBrowseClicked and OnApplyClicked fill and send.
             this.nameTextBox = new ChangeRoomInfoReq();
+            // The ban log's pages start at 1, as the member pages do.
+            this.forbidLogCount = 1;
             // Member (510) and ban-log (511) pages come back through the room handler; OnClosed
             // removes this listener.
             GetClientSession().puumA5rl9l(new CbGeneric<string, int, byte[]>(PopulateRoomData));
