@@ -143,7 +143,7 @@ namespace ChatClient4
         private void HandleContactStatus(object sender, System.EventArgs e)
         {
             // An offline contact gets nothing sent, no line appended and no shake.
-            if (GetTbUserStatus(contactInfo) == (ZenroNex.UserStatus.OffLine))
+            if (GetTbUserStatus(currentUser) == (ZenroNex.UserStatus.OffLine))
                 return;
 
             SendCustomizeData(GetCustomizeOutter(fileController), GetTbUserId(currentUser), 1, null);

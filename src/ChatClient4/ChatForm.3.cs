@@ -52,7 +52,7 @@ namespace ChatClient4
         {
             // The panel is not opened for an offline contact, while a video call form is open, or
             // when a tab titled displayName already exists.
-            if (GetTbUserStatus(contactInfo) == ZenroNex.UserStatus.OffLine)
+            if (GetTbUserStatus(currentUser) == ZenroNex.UserStatus.OffLine)
             {
                 return;
             }
@@ -223,7 +223,7 @@ namespace ChatClient4
         private void InitializeCallSession(object sender, EventArgs e)
         {
             // These guards match RebuildLayout, so only one video call form exists at a time.
-            if (GetTbUserStatus(contactInfo) == ZenroNex.UserStatus.OffLine)
+            if (GetTbUserStatus(currentUser) == ZenroNex.UserStatus.OffLine)
             {
                 return;
             }

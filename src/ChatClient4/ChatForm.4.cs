@@ -94,7 +94,7 @@ namespace ChatClient4 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSendFileClick(object sender, EventArgs e) {
             // File sending is skipped while the contact is offline.
-            if ((this.GetTbUserStatus(this.contactInfo) == ZenroNex.UserStatus.OffLine)) {
+            if ((this.GetTbUserStatus(this.currentUser) == ZenroNex.UserStatus.OffLine)) {
                 return;
             }
             try {
@@ -118,7 +118,7 @@ namespace ChatClient4 {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnPickAndSendFile(object sender, EventArgs e) {
-            if ((this.GetTbUserStatus(this.contactInfo) == ZenroNex.UserStatus.OffLine)) {
+            if ((this.GetTbUserStatus(this.currentUser) == ZenroNex.UserStatus.OffLine)) {
                 return;
             }
             try {
@@ -140,7 +140,7 @@ namespace ChatClient4 {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnOpenChatRecord(object sender, EventArgs e) {
-            if (this.GetTbUserStatus(this.contactInfo) == ZenroNex.UserStatus.OffLine) {
+            if (this.GetTbUserStatus(this.currentUser) == ZenroNex.UserStatus.OffLine) {
                 return;
             }
             ChatRecord chatRecord = new ChatRecord(((VeldeLia.Core.IChatRecordPersister)(this.GetTertiaryAppService()))

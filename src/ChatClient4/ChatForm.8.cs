@@ -62,8 +62,10 @@ namespace ChatClient4
             AddLostFocusHandler(emotions, new EventHandler(OnEmotionFormLostFocus));
             inputBox = emotions;
 
-            // The transfer list of the transfer tab; the tab goes when its last transfer ends.
+            // The transfer list of the transfer tab, listing this friend's transfers; the tab goes
+            // when its last transfer ends.
             contentControl = new FileTransferingViewer();
+            ((FileTransferingViewer)contentControl).Initialize(((ESPlus.Application.FileTransfering.IBaseFileController)GetFileOutter(fileController)).FileTransferingEvents, IsFriendTransfer);
             AddAllTaskFinishedHandler(contentControl, new CbSimple(DrainPendingItems));
 
             // The send-file and send-folder buttons were lost with their designer lines: plain ones
@@ -99,7 +101,23 @@ namespace ChatClient4
                 p2p.P2PChannelClosed += new CbGeneric<ESPlus.Application.P2PSession.Passive.P2PChannelState>(OnChannelConnected);
             }
 
+            Text = ((VeldeLia.TBUser)currentUser).Name;
             ShowUserState(GetTbUserStatus(currentUser));
+        }
+
+        /// <summary>
+        /// A transfer with the friend: the other party of the project, or for an offline file (whose
+        /// other party is the server) the user its comment names.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsFriendTransfer(ESPlus.FileTransceiver.TransferingProject project)
+        {
+            object peer = project.IsSender ? GetTransferDestUserId(project) : project.SenderID;
+            if (IsServerUserName(peer))
+            {
+                peer = ParseOfflineUserId(GetTransferComment(project));
+            }
+            return AreStringsEqual(peer, GetTbUserId(currentUser));
         }
 
         /// <summary>The main window keeps one chat window per friend, by the friend's id.</summary>

@@ -19,7 +19,8 @@ namespace ChatClientLauncher
 
         /// <summary>
         /// The status pictures (the ones the login's status menu shows, in its order) that the
-        /// contact list and the chat windows draw beside each user.
+        /// contact list and the chat windows draw beside each user; an offline user is drawn as
+        /// a hidden one.
         /// </summary>
         internal static void LoadStatusImages()
         {
@@ -30,6 +31,7 @@ namespace ChatClientLauncher
                 { ZenroNex.UserStatus.Busy, VeldeLia.Properties.Resources.LoadBitmap38() },
                 { ZenroNex.UserStatus.DontDisturb, VeldeLia.Properties.Resources.LoadBitmap482() },
                 { ZenroNex.UserStatus.Hide, VeldeLia.Properties.Resources.BitmapResource41() },
+                { ZenroNex.UserStatus.OffLine, VeldeLia.Properties.Resources.BitmapResource41() },
             });
         }
 

@@ -25,6 +25,24 @@ namespace HandWritingDialogs
         private CCWin.SkinControl.SkinButton btnClear;
         #endregion
 
+        #region Constructor
+        /// <summary>
+        /// The width box offers the pen widths of _WidthPara, thinnest first, and starts on the
+        /// first; the pad starts with the pen colour _color.
+        /// </summary>
+        public HandWritingDialog()
+        {
+            this.InitializeComponent();
+            this._WidthPara = new List<float> { 1f, 2f, 4f, 6f, 8f };
+            foreach (float width in this._WidthPara)
+            {
+                this.cmbWidth.Items.Add(width);
+            }
+            this._HWB.PenColor = this._color;
+            this.cmbWidth.SelectedIndex = 0;
+        }
+        #endregion
+
         #region Public
         /// <summary>
         /// Stays null until OK is pressed. Cancel does not change it, and Clear does not either.

@@ -1,9 +1,11 @@
 // Stands in for the lost password prompt the private chat window opens for its current task
-// (toolbar item historyLog, only while the task is still open). It takes the user's password for
-// the task given in TaskID; what the original then sent to the server is lost (see the report).
+// (toolbar item historyLog, only while the task is still open): with the user's password it
+// disputes the task given in TaskID as the task manager's dispute button does.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using RoomCommands;
+using VeldeLia;
 
 namespace PasswordPrompt
 {
@@ -58,16 +60,45 @@ namespace PasswordPrompt
             }
         }
 
-        /// <summary>The password typed in; null until OK is clicked with a non-empty entry.</summary>
-        public string Password { get; private set; }
-
+        /// <summary>
+        /// The password is checked as the task hall checks it before a grab. The task is the
+        /// manage tab's (as the chat window finds it); the user's side of it is disputed as the
+        /// task manager's dispute flow does: a buyer whose task is not paid yet asks to cancel it,
+        /// any other case sends a dispute record (559) with the user as applicant.
+        /// </summary>
         private void OnOkClick(object sender, EventArgs e)
         {
-            if (this.passwordTextBox.Text.Length == 0)
+            RoomCommandHandler handler = RoomCommandHandler.GetInstance();
+            TBUser me = handler.GetCurrentUser();
+            if (this.passwordTextBox.Text.Length == 0 || this.passwordTextBox.Text != me.PasswordMD5)
             {
+                this.passwordTextBox.SelectAll();
                 return;
             }
-            this.Password = this.passwordTextBox.Text;
+            Task task = handler.GetSecondaryTaskList().FindLast(delegate (Task t) { return t.TaskID == this.taskID; });
+            if (task != null && task.BuyerID == me.UserID && task.TaskState == TaskState.Working)
+            {
+                task.TaskState = TaskState.BuyerApplyCancel;
+                handler.LogTask(task);
+            }
+            else if (task != null)
+            {
+                DisputeTask dispute = new DisputeTask();
+                dispute.TaskID = task.TaskID;
+                dispute.CreateTime = RoomCommandHandler.GetCurrentTime();
+                if (task.BuyerID == me.UserID)
+                {
+                    dispute.BuyerID = me.UserID;
+                    dispute.BuyerState = DisputeTaskState.ApplyCancel;
+                }
+                else
+                {
+                    dispute.SelerID = me.UserID;
+                    dispute.SelerState = DisputeTaskState.ApplyCancel;
+                }
+                handler.SendSerialized(typeof(DisputeTask), dispute, 559);
+                MessageBox.Show(Resources3.StringTable.GetString(142782));
+            }
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

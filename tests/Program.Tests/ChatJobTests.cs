@@ -29,9 +29,10 @@ namespace Program.Tests
 {
     /// <summary>
     /// The recorder with the engine parts the chat window uses: users answered by id, file sending,
-    /// P2P and group broadcasts kept, and group pushes raised as the engine raises them.
+    /// P2P and group broadcasts kept, and group pushes and transfer events raised as the engine
+    /// raises them.
     /// </summary>
-    internal class ChatEngine : RecordingEngine, IRapidPassiveEngine, ICustomizeOutter, IFileOutter, IP2PController, IBasicOutter, IGroupOutter
+    internal class ChatEngine : RecordingEngine, IRapidPassiveEngine, ICustomizeOutter, IFileOutter, IP2PController, IBasicOutter, IGroupOutter, IFileTransferingEvents
     {
         internal readonly Dictionary<string, TBUser> Users = new Dictionary<string, TBUser>();
         internal readonly Dictionary<string, TBGroup> Groups = new Dictionary<string, TBGroup>();
@@ -73,7 +74,18 @@ namespace Program.Tests
         // file sending
         public event CbFileRequestReceived FileRequestReceived { add { } remove { } }
         public event CbGeneric<TransferingProject, bool> FileResponseReceived { add { } remove { } }
-        public IFileTransferingEvents FileTransferingEvents { get { return null; } }
+        public IFileTransferingEvents FileTransferingEvents { get { return this; } }
+        public event CbGeneric<TransferingProject> FileTransStarted;
+        public event CbGeneric<TransferingProject> FileResumedTransStarted { add { } remove { } }
+        public event CbFileSendedProgress FileTransProgress { add { } remove { } }
+        public event CbGeneric<TransferingProject, FileTransDisrupttedType> FileTransDisruptted { add { } remove { } }
+        public event CbGeneric<TransferingProject> FileTransCompleted;
+
+        /// <summary>A transfer starts, or completes, as the engine raises it.</summary>
+        internal void Transfer(TransferingProject project, bool completed)
+        {
+            (completed ? this.FileTransCompleted : this.FileTransStarted)(project);
+        }
         public void BeginSendFile(string accepterID, string filePath, string comment, SendingFileParas paras, out string projectID)
         {
             projectID = "p" + this.FilesSent.Count;
@@ -245,7 +257,7 @@ namespace Program.Tests
             using (ChatSetUp c = new ChatSetUp())
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
-                Assert.NotNull(form);
+                Assert.Equal("Friend", form.Text);
                 Assert.Contains(c.Friend.UserID, c.Engine.P2PRequests);
 
                 c.Main.HandleInformation(c.Friend.UserID, 0, c.Content("hello from friend"));
@@ -303,6 +315,118 @@ namespace Program.Tests
                 Assert.Equal(77L, c.Engine.SentMessages.Where(s => s.Type == 0).Select(s => CompactPropertySerializer.Default.Deserialize<ChatBoxContent>(s.Body, 0).TaskID).Last());
                 RecordingEngine.Sent link = Assert.Single(c.Engine.SentMessages, s => s.Type == 27);
                 Assert.Equal(77L, BitConverter.ToInt64(link.Body, 0));
+            }
+        }
+
+        // Job 19: a picture drawn in the handwriting dialog goes out in the typed message, in its
+        // place; a picture in the friend's message is shown as one.
+        [Fact]
+        public void PicturesGoOutAndComeInWithTheMessage()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                ChatBox input = Get<ChatBox>(form, "avatarPictureBox");
+                input.Text = "see";
+                input.Select(input.TextLength, 0);
+                int widths = 0;
+                modals.Answer = dialog =>
+                {
+                    // A stroke on the pad, then OK.
+                    widths = Get<ComboBox>(dialog, "cmbWidth").Items.Count;
+                    Control pad = Get<Control>(dialog, "_HWB");
+                    Call(pad, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Call(pad, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 30, 20, 0));
+                    Call(dialog, "btnOK_Click", dialog, EventArgs.Empty);
+                    return DialogResult.None;
+                };
+                Click(form, "ShowCapturedImage");
+                Assert.Equal(5, widths);
+                Click(form, "OnSendClicked");
+                ChatBoxContent sent = c.Engine.Last<ChatBoxContent>(0);
+                Assert.Equal("see ", sent.Text);
+                Assert.Equal(new uint[] { 3 }, sent.ForeignImageDictionary.Keys.ToArray());
+                Assert.Equal(29, sent.ForeignImageDictionary[3].Width);
+
+                c.Main.HandleInformation(c.Friend.UserID, 0, CompactPropertySerializer.Default.Serialize(sent));
+                // Both the own copy and the friend's message show their picture.
+                Assert.Equal(2, Chat.Shown(form).Count(ch => ch == '\uFFFC'));
+            }
+        }
+
+        // Jobs 19, 21, 23 rules: once the friend goes offline (push 37) the window sends no shake,
+        // offers no file and opens no history.
+        [Fact]
+        public void OfflineFriendGetsNoShakeFileOrHistory()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                c.Main.HandleInformation(null, 37, CompactPropertySerializer.Default.Serialize(new UserStatusChangedContract { UserID = c.Friend.UserID, NewStatus = (int)UserStatus.OffLine }));
+                Application.DoEvents();
+                Click(form, "HandleContactStatus");
+                Get<ToolStripButton>(form, "sendFileButton").PerformClick();
+                Click(form, "OnOpenChatRecord");
+                Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 1);
+                Assert.Empty(modals.Dialogs);
+                Assert.Null(Open<ChatRecords.ChatRecord>());
+            }
+        }
+
+        // Jobs 19, 42: the task toolbar's dispute button, with the user's password, disputes the chat's
+        // task for the user's side (559), or asks to cancel it (571) while the buyer has not paid;
+        // a wrong password does nothing. The friend toolbar's task button (SendTask power) shows
+        // the friend's record from the server (31).
+        [Fact]
+        public void TaskDisputeAndFriendRecordDialogs()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                c.Handler.GetCurrentUser().PasswordMD5 = "pw";
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                VeldeLia.Task task = new VeldeLia.Task { TaskID = 77, SelerID = c.Friend.UserID, BuyerID = c.Me.UserID, TaskState = TaskState.BuyerPayed };
+                c.Handler.GetSecondaryTaskList().Add(task);
+                Call(form, "SetCurrentTask", task);
+                string typed = "wrong", record = null;
+                HashSet<Form> clicked = new HashSet<Form>();
+                modals.Answer = dialog =>
+                {
+                    if (dialog is ChatClient2.MessageForm)
+                    {
+                        record = Get<Label>(dialog, "recvTasksLabel").Text;
+                        return DialogResult.OK;
+                    }
+                    if (!clicked.Add(dialog))
+                    {
+                        // Still open after its click: the password was refused; the user gives up.
+                        return DialogResult.Cancel;
+                    }
+                    Get<TextBox>(dialog, "passwordTextBox").Text = typed;
+                    dialog.BeginInvoke(new Action(() => Call(dialog, "OnOkClick", dialog, EventArgs.Empty)));
+                    return DialogResult.None;
+                };
+                Click(form, "ApplyTaskAction");
+                Assert.Equal(0, c.Engine.Count(559));
+
+                typed = "pw";
+                Click(form, "ApplyTaskAction");
+                DisputeTask dispute = c.Engine.Last<DisputeTask>(559);
+                Assert.Equal(new object[] { 77L, c.Me.UserID, DisputeTaskState.ApplyCancel, null }, new object[] { dispute.TaskID, dispute.BuyerID, dispute.BuyerState, dispute.SelerID });
+                Assert.Equal(new[] { Resources3.StringTable.GetString(142782) }, modals.Messages);
+
+                task.TaskState = TaskState.Working;
+                Click(form, "ApplyTaskAction");
+                Assert.Equal(TaskState.BuyerApplyCancel, c.Engine.Last<VeldeLia.Task>(571).TaskState);
+
+                c.Handler.SetRoom(new Room { RoomID = "r1" });
+                c.Engine.Reply(202, new UserPowerInfo { UserID = c.Me.UserID, RoomID = "r1", UserPower = UserPower.SendTask });
+                c.Engine.Reply(31, new AccountInfo { UserID = c.Friend.UserID, RecvTasks = 12 });
+                Click(form, "OnSendTaskClick");
+                Assert.Equal("12", record);
+                Assert.Equal(c.Friend.UserID, Encoding.UTF8.GetString(c.Engine.QueryBodies.Last(q => q.Type == 31).Body));
             }
         }
 
@@ -440,8 +564,9 @@ namespace Program.Tests
         }
 
         // Job 23: a file picked through the friend toolbar's send-file button goes to the server as
-        // an offline file whose comment names the friend, and the window opens its transfer tab; a
-        // cancelled pick sends nothing; the send-folder button sends the picked folder the same way.
+        // an offline file whose comment names the friend, and the window opens its transfer tab,
+        // which lists the friend's transfers and closes when they end; a cancelled pick sends
+        // nothing; the send-folder button sends the picked folder the same way.
         [Fact]
         public void SendFileGoesOutAsAnOfflineFileForTheFriend()
         {
@@ -459,6 +584,18 @@ namespace Program.Tests
                     sendFile.PerformClick();
                     Assert.Equal(new[] { null, path, VeldeLia.Core.Comment4OfflineFile.BuildComment(c.Friend.UserID) }, Assert.Single(c.Engine.FilesSent));
                     Assert.Equal(new[] { "transferTab" }, Chat.Tabs(form));
+
+                    // The tab lists the friend's transfers only, and goes when the last one ends.
+                    TransferingProject offline = new TransferingProject("p0", false, path, DateTime.Now, null, c.Me.UserID, 1, true, VeldeLia.Core.Comment4OfflineFile.BuildComment(c.Friend.UserID));
+                    TransferingProject other = new TransferingProject("x", false, path, DateTime.Now, "someone", c.Me.UserID, 1, true, null);
+                    c.Engine.Transfer(offline, false);
+                    c.Engine.Transfer(other, false);
+                    ListView transfers = (ListView)Get<Control>(form, "contentControl").Controls[0];
+                    Assert.Equal("p0", Assert.Single(transfers.Items.Cast<ListViewItem>()).Name);
+                    c.Engine.Transfer(other, true);
+                    Assert.Equal(new[] { "transferTab" }, Chat.Tabs(form));
+                    c.Engine.Transfer(offline, true);
+                    Assert.Empty(Chat.Tabs(form));
 
                     modals.Answer = null;
                     sendFile.PerformClick();
@@ -627,7 +764,7 @@ namespace Program.Tests
         }
 
         // Job 26: the contacts window's join button asks the server (52) for the group typed in and
-        // opens the group's window; a group the user is already in is refused without asking.
+        // opens the group's window; a group the user is a member of is refused without asking.
         [Fact]
         public void JoinGroupFromTheContactsWindow()
         {
@@ -661,6 +798,8 @@ namespace Program.Tests
                 Assert.Single(modals.Messages);
                 Assert.DoesNotContain(52, c.Engine.Queries);
 
+                // A group the server knows without the user is joined by asking.
+                c.Engine.Groups["g2"] = new TBGroup { ID = "g2", Name = "Club", MemberList = new List<string> { c.Friend.UserID } };
                 typed = "g2";
                 Click(window, "OnJoinGroupClick");
                 Assert.Equal("g2", Encoding.UTF8.GetString(c.Engine.QueryBodies.Single(q => q.Type == 52).Body));
@@ -704,13 +843,15 @@ namespace Program.Tests
             }
         }
 
-        // Job 28: an offline message waits until its window opens, shows with the time it was sent,
-        // and is kept in the history; an offline file's result is told in the sender's window.
+        // Job 28: an offline message from a sender still offline waits until its window opens, shows
+        // with the time it was sent, and is kept in the history; an offline file's result is told in
+        // the sender's window.
         [Fact]
         public void OfflineMessageAndOfflineFileResult()
         {
             using (ChatSetUp c = new ChatSetUp())
             {
+                c.Friend.UserStatus = UserStatus.OffLine;
                 OfflineMessage offline = new OfflineMessage(c.Friend.UserID, c.Me.UserID, 0, c.Content("sent yesterday"));
                 offline.Time = new DateTime(2020, 5, 6, 7, 8, 9);
                 c.Main.HandleInformation(null, 15, CompactPropertySerializer.Default.Serialize(offline));

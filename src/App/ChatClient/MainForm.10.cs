@@ -55,9 +55,12 @@ namespace App.ChatClient
             return ((BaseGlobalUserCache<TBUser, TBGroup>)userCache).GetUser(userID) != null;
         }
 
+        /// <summary>The server knows the group and counts the current user among its members.</summary>
         public bool IsInGroup(string groupID)
         {
-            return ((BaseGlobalUserCache<TBUser, TBGroup>)userCache).GetGroup(groupID) != null;
+            BaseGlobalUserCache<TBUser, TBGroup> cache = (BaseGlobalUserCache<TBUser, TBGroup>)userCache;
+            TBGroup group = cache.GetGroup(groupID);
+            return group != null && group.MemberList != null && group.MemberList.Contains(cache.CurrentUser.UserID);
         }
 
         /// <summary>Reads every contact's status and record version once the window is shown.</summary>

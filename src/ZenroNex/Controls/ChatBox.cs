@@ -1,10 +1,8 @@
 // Stands in for the lost chat text box: a RichTextBox that shows and edits ChatBoxContent, with the
-// built-in emotions and pasted pictures embedded as pictures in the text.
+// built-in emotions and pasted pictures held in the box, each in its place in the text.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
-using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
@@ -107,10 +105,9 @@ namespace ZenroNex.Controls
 
         public void InsertDefaultEmotion(uint emotionIndex)
         {
-            Image image;
-            if (this.emotions.TryGetValue(emotionIndex, out image))
+            if (this.emotions.ContainsKey(emotionIndex))
             {
-                this.InsertPicture(image, emotionIndex);
+                this.InsertPicture(emotionIndex);
             }
         }
 
@@ -118,7 +115,7 @@ namespace ZenroNex.Controls
         {
             if (image != null)
             {
-                this.InsertPicture(image, image);
+                this.InsertPicture(image);
             }
         }
 
@@ -204,25 +201,15 @@ namespace ZenroNex.Controls
             return count;
         }
 
-        /// <summary>Puts the picture at the caret as an embedded PNG and records what it stands for.</summary>
-        private void InsertPicture(Image image, object item)
+        /// <summary>
+        /// Puts the picture's place at the caret and records what it stands for. The place is the
+        /// object character put in as text: a picture put in as RTF does not come back from every
+        /// RichTextBox (Mono's makes text of it), so the box keeps the pictures itself.
+        /// </summary>
+        private void InsertPicture(object item)
         {
             this.pictures.Insert(Math.Min(this.CountPicturesBefore(this.SelectionStart), this.pictures.Count), item);
-            byte[] png;
-            using (MemoryStream ms = new MemoryStream())
-            {
-                new Bitmap(image).Save(ms, ImageFormat.Png);
-                png = ms.ToArray();
-            }
-            StringBuilder rtf = new StringBuilder();
-            // Sizes in twips: 15 per pixel at 96 dpi.
-            rtf.AppendFormat(@"{{\rtf1{{\pict\pngblip\picw{0}\pich{1}\picwgoal{2}\pichgoal{3} ", image.Width, image.Height, image.Width * 15, image.Height * 15);
-            foreach (byte b in png)
-            {
-                rtf.Append(b.ToString("x2"));
-            }
-            rtf.Append("}}");
-            this.SelectedRtf = rtf.ToString();
+            this.SelectedText = ObjectChar.ToString();
         }
 
         private ContextMenuStrip BuildMenu(ChatBoxContextMenuMode mode)
