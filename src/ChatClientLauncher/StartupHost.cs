@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using ClientCore;
 using ESPlus.Application.CustomizeInfo;
+using ESPlus.Rapid;
 using RapidClient.Engine;
 using RoomCommands;
 using VeldeLia;
@@ -72,10 +73,20 @@ namespace ChatClientLauncher
             {
                 return;
             }
+            Application.Run(OpenMainForm(engine, loginForm, handler));
+        }
+
+        /// <summary>
+        /// The main window for the user the login let in: his ID (which the version check sends),
+        /// his first status, and the handler's pushes.
+        /// </summary>
+        internal static App.ChatClient.MainForm OpenMainForm(IRapidPassiveEngine engine, LoginPanel.LoginForm loginForm, RoomCommandHandler handler)
+        {
             App.ChatClient.MainForm mainForm = new App.ChatClient.MainForm();
+            mainForm.SetDisplayName(loginForm.UserID);
             mainForm.Initialize(engine, loginForm.UserStatus, handler.ComplexCustomizer);
             handler.ComplexCustomizer.AddHandler(mainForm);
-            Application.Run(mainForm);
+            return mainForm;
         }
     }
 }

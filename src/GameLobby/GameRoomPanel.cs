@@ -48,6 +48,7 @@ namespace GameLobby
                 return;
             }
             MessageBox.Show(Resources3.StringTable.GetString(129338));
+            CurrentGame = null;
             LoadGameInfo();
         }
 
@@ -73,6 +74,7 @@ namespace GameLobby
                 return;
             }
             MessageBox.Show(Resources3.StringTable.GetString(129338));
+            CurrentGame = null;
             LoadGameInfo();
         }
 
@@ -164,6 +166,7 @@ namespace GameLobby
 
         private void btnRefresh_Click(object sender, EventArgs e)
         {
+            CurrentGame = null;
             LoadGameInfo();
         }
 

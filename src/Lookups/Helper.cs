@@ -440,9 +440,7 @@ namespace VeldeLia
 		NoMoney,
 		NoPower,
 		HasWorking,
-		AccountError,
-		InGrableing,
-		Abandonning
+		AccountError
 	}
 
 	public enum HBType

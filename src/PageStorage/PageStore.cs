@@ -22,13 +22,5 @@ namespace PageStorage
                 return work;
             }
         }
-
-        public void Remove(string groupID)
-        {
-            lock (this.works)
-            {
-                this.works.Remove(groupID);
-            }
-        }
     }
 }

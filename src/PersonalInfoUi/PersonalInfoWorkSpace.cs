@@ -467,6 +467,7 @@ namespace PersonalInfoUi
             SetTabIndex(editUserInfoLinkLabel, 1);
             SetTabStop(editUserInfoLinkLabel, true);
             SetControlText(editUserInfoLinkLabel, StringTable.GetString(15390));
+            editUserInfoLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(OnEditUserInfoLinkClicked);
             // aliPayUserNameValueLabel
             SetArtTextStyle(aliPayUserNameValueLabel, CCWin.SkinControl.ArtTextStyle.None);
             SetAutoSize(aliPayUserNameValueLabel, true);

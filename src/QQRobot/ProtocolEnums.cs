@@ -6,7 +6,6 @@ namespace QQRobot
     public enum QQCommand : ushort
     {
         Touch = 1,
-        Keep_Alive = 2,
         Logout = 3,
         LoginRequest = 4,
         LoginVerify = 5,

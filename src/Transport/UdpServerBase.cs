@@ -77,13 +77,6 @@ namespace Transport
             set { this.sendBufferSize = value; }
         }
 
-        /// <summary>Largest message body accepted in one datagram.</summary>
-        public int MaxMessageSize
-        {
-            get { return this.maxMessageSize; }
-            set { this.maxMessageSize = value; }
-        }
-
         /// <summary>The local address the socket binds to (null: any).</summary>
         public string GetRemoteHost() { return this.remoteHost; }
 

@@ -1,4 +1,7 @@
 using VeldeLia.Models;
+using ESBasic.ObjectManagement.Sqlite.Managements;
+using ESBasic;
+using VeldeLia;
 
 namespace VeldeLia
 {

@@ -1,4 +1,7 @@
 using VeldeLia.Models;
+using ESBasic.ObjectManagement.Sqlite.Managements;
+using ESBasic;
+using VeldeLia;
 
 namespace VeldeLia
 {
@@ -7,6 +10,10 @@ namespace VeldeLia
     /// </summary>
     public partial class AccountInfo : ModelEntity<AccountInfo>
     {
+        /// <summary>
+        /// One record pairs a single user with a single TBAccount.
+        /// </summary>
+        public string UserID { get; set; }
         public string TBAccount { get; set; } //淘宝账户
     }
 }

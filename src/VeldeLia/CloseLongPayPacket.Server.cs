@@ -1,4 +1,6 @@
 using VeldeLia.Models;
+using ESBasic.ObjectManagement.Sqlite.Managements;
+using ESBasic;
 
 namespace VeldeLia
 {
@@ -7,5 +9,10 @@ namespace VeldeLia
     /// </summary>
     public partial class CloseLongPayPacket : ModelEntity<CloseLongPayPacket>
     {
+        /// <summary>
+        /// Only the task ID is sent; it matches LongPayTouchPacket.TaskID.
+        /// </summary>
+        public long TaskID { get; set; }
+
     }
 }

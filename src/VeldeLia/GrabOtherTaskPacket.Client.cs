@@ -1,9 +1,16 @@
 using VeldeLia.Models;
+using ESBasic.ObjectManagement.Sqlite.Managements;
+using ESBasic;
+using System.Windows.Forms;
 
 namespace VeldeLia
 {
     public partial class GrabOtherTaskPacket : ModelEntity<GrabOtherTaskPacket>
     {
+        public GrabTaskState State { get; set; }
+        public string SelerID { get; set; }
+        public string BuyerID { get; set; }
+
         /// <summary>
         /// 返回应该关闭的窗口类型名称
         /// </summary>

@@ -1,4 +1,6 @@
 using VeldeLia.Models;
+using ESBasic.ObjectManagement.Sqlite.Managements;
+using ESBasic;
 
 namespace VeldeLia
 {
@@ -7,5 +9,11 @@ namespace VeldeLia
     /// </summary>
     public partial class Microphone : ModelEntity<Microphone>
     {
+        public string SubRoomID { get; set; }
+        /// <summary>
+        /// The same type as SubRoom.MicroState; SubRoomID picks the sub-room.
+        /// </summary>
+        public QueueSpeekMicroState State { get; set; }
+
     }
 }

@@ -1,4 +1,6 @@
 using VeldeLia.Models;
+using ESBasic.ObjectManagement.Sqlite.Managements;
+using ESBasic;
 
 namespace VeldeLia
 {
@@ -7,5 +9,10 @@ namespace VeldeLia
     /// </summary>
     public partial class ReleaseTaskTemp : ModelEntity<ReleaseTaskTemp>
     {
+        /// <summary>
+        /// A long key, the same type as TaskID in the long-order packets.
+        /// </summary>
+        public long ID { get; set; }
+        public bool IsDelete { get; set; }
     }
 }

@@ -1,4 +1,6 @@
 using VeldeLia.Models;
+using ESBasic.ObjectManagement.Sqlite.Managements;
+using ESBasic;
 
 namespace VeldeLia
 {
@@ -7,5 +9,11 @@ namespace VeldeLia
     /// </summary>
     public partial class TalkModeSet : ModelEntity<TalkModeSet>
     {
+        public string SubRoomID { get; set; }
+        /// <summary>
+        /// The same type as SubRoom.TalkMode; SubRoomID picks the sub-room.
+        /// </summary>
+        public TalkMode State { get; set; }
+
     }
 }

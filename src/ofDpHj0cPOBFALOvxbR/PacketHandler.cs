@@ -21,8 +21,6 @@ namespace ofDpHj0cPOBFALOvxbR
         private PacketType packetType;
         private string protocolName;
         private byte status;
-        private object proxySocket;
-        private DateTime lastActivity;
 
         protected PacketHandler()
         {
@@ -79,7 +77,6 @@ namespace ofDpHj0cPOBFALOvxbR
         public void Q435nIxFYAb(char a) { sequence = a; }
         public void r5m5naiMLml(uint a) { uin = a; }
         public byte GetStatus() { return status; }
-        public void SetStatus(byte a) { status = a; }
 
         // The session, its account and the cipher.
         public SessionManager Session { get; set; }
@@ -101,9 +98,6 @@ namespace ofDpHj0cPOBFALOvxbR
         public void SetProtocolName(string a) { protocolName = a; }
         public void Kcg66xSwjIY(string a) { protocolName = a; }
         public virtual string Label() { return protocolName; }
-
-        public void SetProxySocket(object a) { proxySocket = a; }
-        public void SetLastActivity(DateTime a) { lastActivity = a; }
 
         // Descriptions: each family overrides one of these names.
         public virtual string ToString2() { return CommandName(); }

@@ -10,7 +10,6 @@ namespace w51TlPraYeKl8V9Nm8K
         public byte[] Encrypt(byte[] data, int offset, int count, byte[] key) { throw Lost(); }
         public byte[] Decrypt(byte[] data, int offset, int count, byte[] key) { throw Lost(); }
         public byte[] W295urdiRlI(byte[] data, int offset, int count, byte[] key) { throw Lost(); }
-        public byte[] F3N5u6nSn9Z(byte[] data, byte[] key) { throw Lost(); }
 
         private static Exception Lost()
         {

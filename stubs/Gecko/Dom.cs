@@ -20,11 +20,6 @@ namespace Gecko
             get { return Children.Count > 0 ? Children[0] : null; }
         }
 
-        public GeckoNodeCollection ChildNodes
-        {
-            get { return new GeckoNodeCollection(Children); }
-        }
-
         public virtual string TextContent
         {
             get
@@ -162,12 +157,6 @@ namespace Gecko
             set { SetAttribute("id", value); }
         }
 
-        public string ClassName
-        {
-            get { return GetAttribute("class"); }
-            set { SetAttribute("class", value); }
-        }
-
         public string GetAttribute(string name)
         {
             string value;
@@ -233,36 +222,6 @@ namespace Gecko
                 case "input": return new GeckoInputElement();
                 default: return new GeckoHtmlElement(tagName);
             }
-        }
-    }
-
-    public class GeckoNodeCollection : IEnumerable<GeckoNode>
-    {
-        private readonly List<GeckoNode> nodes;
-
-        internal GeckoNodeCollection(List<GeckoNode> nodes)
-        {
-            this.nodes = new List<GeckoNode>(nodes);
-        }
-
-        public int Length
-        {
-            get { return nodes.Count; }
-        }
-
-        public GeckoNode this[int index]
-        {
-            get { return nodes[index]; }
-        }
-
-        public IEnumerator<GeckoNode> GetEnumerator()
-        {
-            return nodes.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 

@@ -52,11 +52,6 @@ namespace PaintFramework.Views
         public string Name { get; private set; }
         public float Size { get; private set; }
         public FontStyle Style { get; private set; }
-
-        public Font ToFont()
-        {
-            return new Font(Name, Size, Style);
-        }
     }
 
     [Serializable]

@@ -14,7 +14,6 @@ namespace PaintFramework.Application
     {
         private readonly List<Page> pages = new List<Page>();
         private int nextPageID;
-        private int currentPageIndex;
         private Rectangle boundary = new Rectangle(0, 0, 800, 600);
         [NonSerialized]
         private IViewIDCreator viewIDCreator;
@@ -73,11 +72,6 @@ namespace PaintFramework.Application
                     }
                 }
             }
-        }
-
-        public int CurrentPageIndex
-        {
-            get { return currentPageIndex; }
         }
 
         public Page GetPage(int index)
@@ -296,7 +290,6 @@ namespace PaintFramework.Application
                 }
                 page = pages[pageIndex];
                 pages.RemoveAt(pageIndex);
-                currentPageIndex = Math.Min(currentPageIndex, Math.Max(0, pages.Count - 1));
             }
             RaisePassive(page.ID);
         }
@@ -354,7 +347,6 @@ namespace PaintFramework.Application
                 {
                     return;
                 }
-                currentPageIndex = pageIndex;
                 page = pages[pageIndex];
             }
             RaisePassive(page.ID);

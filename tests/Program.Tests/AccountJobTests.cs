@@ -265,23 +265,32 @@ namespace Program.Tests
             }
         }
 
-        // 4: the shown main window sends 280 with the product and the running version; a 280
-        // answer without releases shows nothing, one with a release opens the update window
-        // offering the new version.
+        // 4: the start opens the main window for the user the login let in; shown, it sends 280
+        // with the product, that user and the running version; a 280 answer without releases
+        // shows nothing, one with a release opens the update window offering the new version.
         [Fact]
         public void VersionCheckIsSentAndANewReleaseIsOffered()
         {
-            using (App.ChatClient.MainForm main = new App.ChatClient.MainForm())
+            this.engine.Logon = (user, pwd) => new LogonResponse(LogonResult.Succeed, null);
+            this.handler.ComplexCustomizer = new ComplexCustomizeHandler();
+            LoginPanel.LoginForm login = this.ShowLogin();
+            SetText(login, "skinTextBoxUserID", "u1");
+            SetText(login, "skinTextBoxPwd", "secret");
+            Get<Button>(login, "skinButtonLogin").PerformClick();
+            // The status menu's tags are hidden strings, no numbers under the stand-in table: the
+            // status button holds the online number as its menu would.
+            Get<Control>(login, "skinButtonState").Tag = ((int)CCWin.SkinControl.ChatListSubItem.UserStatus.Online).ToString();
+            using (login)
+            using (App.ChatClient.MainForm main = ChatClientLauncher.StartupHost.OpenMainForm(this.engine, login, this.handler))
             using (ModalWatcher modals = new ModalWatcher())
             {
-                main.Initialize(this.engine, CCWin.SkinControl.ChatListSubItem.UserStatus.Online, this.handler.ComplexCustomizer);
                 // The recording engine has no file, basic or group channel for Initialize to hook,
                 // so the window is marked ready as the real engine would leave it.
                 Set(main, "isReady", true);
                 main.Show();
                 Application.DoEvents();
                 CheckProductVersionPacket check = this.engine.Last<CheckProductVersionPacket>(280);
-                Assert.Equal(2, check.PID);
+                Assert.Equal(new object[] { 2, "u1" }, new object[] { check.PID, check.UserID });
                 Assert.Equal(ChatClientLauncher.StartupHost.GetExecutableVersion().ToString(), check.Version);
                 bool offered = false;
                 VeldeLia.Updater.UpdateHState state = VeldeLia.Updater.UpdateHState.LastVersion;
@@ -293,10 +302,10 @@ namespace Program.Tests
                     Click(update, "btnCancel_Click");
                     return DialogResult.Cancel;
                 };
-                main.HandleInformation("server", 280, CompactPropertySerializer.Default.Serialize(new List<ProductrRlease>()));
+                this.handler.ComplexCustomizer.HandleInformation("server", 280, CompactPropertySerializer.Default.Serialize(new List<ProductrRlease>()));
                 Assert.Empty(modals.Dialogs);
                 List<ProductrRlease> releases = new List<ProductrRlease> { new ProductrRlease { PID = 2, Version = "9.9.9.9", Whatnew = "fixes", State = 0, PackageURL = "http://localhost/p.zip", PackageType = "zip" } };
-                main.HandleInformation("server", 280, CompactPropertySerializer.Default.Serialize(releases));
+                this.handler.ComplexCustomizer.HandleInformation("server", 280, CompactPropertySerializer.Default.Serialize(releases));
                 Assert.Single(modals.Dialogs);
                 Assert.Equal(VeldeLia.Updater.UpdateHState.HasNewVersion, state);
                 Assert.True(offered);
@@ -313,12 +322,14 @@ namespace Program.Tests
         }
 
         // 31: with no personal info on record the page opens for editing; save sends the five
-        // boxes as 29; the server's 30 shows the stored info read-only.
+        // boxes as 29; the server's 30 shows the stored info read-only. 30: the edit link beside
+        // the name opens the profile editor on the current user.
         [Fact]
         public void PersonalInfoIsEnteredSavedAndShown()
         {
             using (PersonalInfoUi.PersonalInfoWorkSpace page = new PersonalInfoUi.PersonalInfoWorkSpace())
             using (Host(page))
+            using (ModalWatcher modals = new ModalWatcher())
             {
                 Control edit = Get<Control>(page, "editPanel");
                 Control info = Get<Control>(page, "infoPanel");
@@ -336,6 +347,10 @@ namespace Program.Tests
                 Assert.False(edit.Visible);
                 Assert.True(info.Visible);
                 Assert.Equal(new[] { "u1", "one", "123", "456", "a@b", "Ann" }, new[] { "userIdValueLabel", "userNameLabel", "phoneValueLabel", "qqValueLabel", "aliPayAccountValueLabel", "aliPayUserNameValueLabel" }.Select(n => Get<Control>(page, n).Text));
+                LinkLabel link = Get<LinkLabel>(page, "editUserInfoLinkLabel");
+                Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+                Form editor = Assert.IsType<App.UserProfile.UserInfoForm>(Assert.Single(modals.Dialogs));
+                Assert.Equal("one", Get<CCWin.SkinControl.SkinTextBox>(editor, "nameTextBox").SkinTxt.Text);
             }
         }
 

@@ -138,6 +138,39 @@ namespace Program.Tests
             }
         }
 
+        // 57: the game panel asks its game info (586) again after an exchange, after publishing
+        // points and on refresh, so the score shown and the exchange limit follow the server.
+        [Fact]
+        public void GameScoreIsAskedAgain()
+        {
+            ChatClient.ChatForm center;
+            using (ChatSetUp c = Start(MemberVIP.Admin, out center))
+            using (ModalWatcher watcher = new ModalWatcher())
+            {
+                c.Engine.Reply(586, new GameInfo { GameAccount = "g1", Score = 3 });
+                Pick(center, Entries(center)[16]);
+                GameLobby.GameRoomPanel game = (GameLobby.GameRoomPanel)Assert.Single(Shown(center));
+                c.Engine.Reply(586, new GameInfo { GameAccount = "g1", Score = 9 });
+                Call(Get<Control>(game, "btnRefresh"), "OnClick", EventArgs.Empty);
+                Assert.Equal("9", Get<Control>(game, "lblScore").Text);
+
+                c.Engine.Replies[188] = BitConverter.GetBytes(true);
+                c.Engine.Reply(586, new GameInfo { GameAccount = "g1", Score = 4 });
+                Get<Control>(game, "tbxExchangeCount").Text = "5";
+                Call(Get<Control>(game, "btnExchange"), "OnClick", EventArgs.Empty);
+                Assert.Equal(5, BitConverter.ToInt32(c.Engine.QueryBodies.FindLast(q => q.Type == 188).Body, 0));
+                Assert.Equal("4", Get<Control>(game, "lblScore").Text);
+
+                c.Handler.AccountInfo = new AccountInfo { UserID = c.Me.UserID, FabuPoint = 5 };
+                c.Engine.Replies[587] = BitConverter.GetBytes(true);
+                c.Engine.Reply(586, new GameInfo { GameAccount = "g1", Score = 6 });
+                Get<Control>(game, "tbxPublishCount").Text = "2";
+                Call(Get<Control>(game, "btnPublish"), "OnClick", EventArgs.Empty);
+                Assert.Equal("6", Get<Control>(game, "lblScore").Text);
+                Assert.Equal(new[] { "S129338", "S129338" }, watcher.Messages);
+            }
+        }
+
         // 55: the cash-back logs in the user center show the pushed page: the own log (576) lists each
         // buyer; the room log (577) names the buyer when the buyer's room is this room, else the seller.
         [Fact]

@@ -15,7 +15,6 @@ namespace App.Sso
         private byte[] roomToken;
         private byte[] roomKey;
         private byte[] joinKey;
-        private byte[] imageKey;
 
         /// <summary>The session key (set from the login redirect reply).</summary>
         public byte[] StoredBlob() { return storedBlob; }
@@ -31,6 +30,5 @@ namespace App.Sso
         public byte[] EXk5wFcHP0n() { return roomToken; }
         public byte[] REM5wKa9YEh() { return roomKey; }
         public byte[] S4f56i0tuMn() { return joinKey; }
-        public byte[] s8V56h9YJLe() { return imageKey; }
     }
 }

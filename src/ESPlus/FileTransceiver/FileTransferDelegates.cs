@@ -4,6 +4,4 @@ namespace ESPlus.FileTransceiver
     public delegate void CbFileSendedProgress(string projectID, ulong total, ulong transfered);
 
     public delegate void CbFileTransDisruptted(string projectID, FileTransDisrupttedType disrupttedType, string cause);
-
-    public delegate void CbFileTransCompleted(string projectID);
 }

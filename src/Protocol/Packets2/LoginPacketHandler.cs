@@ -1,6 +1,6 @@
 // Stands in for the lost base of the hall's outgoing packets (HallPackets.HallPacket and the others).
-// The layout is QQProtocolCodec.PacketCodec4's, whose length-prefix switch and after-body hook it
-// shows under its own names (LengthPrefixed, OnPacketWritten).
+// The layout is QQProtocolCodec.PacketCodec4's, whose after-body hook it shows under its own name
+// (OnPacketWritten).
 using BinaryStreams;
 using QQRobot;
 using Runtime.Sessions;
@@ -19,13 +19,6 @@ namespace Protocol.Packets2
 
         protected LoginPacketHandler(SeekableBinaryWriter body, int length, SessionManager session, bool udp) : base(body, length, session, udp)
         {
-        }
-
-        /// <summary>Whether the encrypted body goes out behind its 16-bit length.</summary>
-        public new virtual bool LengthPrefixed
-        {
-            get { return base.LengthPrefixed(); }
-            set { base.SetLengthPrefixed(value); }
         }
 
         protected override void OnBeforeWrite(SeekableBinaryWriter w)

@@ -8,13 +8,5 @@ namespace ZenroNex.Controls
     public class FileTransferingViewer : UserControl
     {
         public event CbSimple AllTaskFinished;
-
-        protected void OnAllTaskFinished()
-        {
-            if (this.AllTaskFinished != null)
-            {
-                this.AllTaskFinished();
-            }
-        }
     }
 }

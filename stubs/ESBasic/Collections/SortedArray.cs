@@ -54,11 +54,6 @@ namespace ESBasic.Collections
             }
         }
 
-        public void Clear()
-        {
-            lock (this.locker) { this.list.Clear(); }
-        }
-
         /// <summary>A copy of the values in ascending order.</summary>
         public List<T> GetAll()
         {

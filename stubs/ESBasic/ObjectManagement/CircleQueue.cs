@@ -57,12 +57,6 @@ namespace ESBasic.ObjectManagement
             }
         }
 
-        /// <summary>The head without taking it; the default value when the queue is empty.</summary>
-        public T Peek()
-        {
-            lock (this.locker) { return this.count == 0 ? default(T) : this.items[this.head]; }
-        }
-
         public void Clear()
         {
             lock (this.locker)
