@@ -197,13 +197,13 @@ namespace TradeGrid
                             break;
                         case 7:
                             // float.Parse uses the current culture.
-                            item.DianFu = float.Parse((string)dgvTradeItem.Rows[e.RowIndex].Cells[7].Value);
+                            item.DianFu = float.Parse(Convert.ToString(dgvTradeItem.Rows[e.RowIndex].Cells[7].Value));
                             break;
                         case 8:
-                            item.YongJin = float.Parse((string)dgvTradeItem.Rows[e.RowIndex].Cells[8].Value);
+                            item.YongJin = float.Parse(Convert.ToString(dgvTradeItem.Rows[e.RowIndex].Cells[8].Value));
                             break;
                         case 9:
-                            item.YingShou = float.Parse((string)dgvTradeItem.Rows[e.RowIndex].Cells[9].Value);
+                            item.YingShou = float.Parse(Convert.ToString(dgvTradeItem.Rows[e.RowIndex].Cells[9].Value));
                             break;
                         case 10:
                             item.HuiKuanType = (string)dgvTradeItem.Rows[e.RowIndex].Cells[10].Value;

@@ -551,13 +551,13 @@ namespace TradeItemViews
 					case 7:
 						// Non-numeric or empty text makes float.Parse throw and lands in the
 						// catch. The item keeps its old value and nothing is saved or sent.
-						seler.DianFu = float.Parse((string)row.Cells[7].Value);
+						seler.DianFu = float.Parse(Convert.ToString(row.Cells[7].Value));
 						break;
 					case 8:
-						seler.YongJin = float.Parse((string)row.Cells[8].Value);
+						seler.YongJin = float.Parse(Convert.ToString(row.Cells[8].Value));
 						break;
 					case 9:
-						seler.YingShou = float.Parse((string)row.Cells[9].Value);
+						seler.YingShou = float.Parse(Convert.ToString(row.Cells[9].Value));
 						break;
 					case 10:
 						seler.HuiKuanType = (string)row.Cells[10].Value;

@@ -29,10 +29,8 @@ namespace VeldeLia
         public string UserID { get; set; }
         public string Key { get; set; }
         public bool IsBuyser { get; set; }
-        public bool IsDispute { get; set; }
         public bool IsFinished { get; set; }
         public bool IsTimerRefresh { get; set; }
-        public TaskPlatform Platform { get; set; }
         public TaskPlatform TaskPlatform { get; set; }
         public List<Task> Tasks { get; set; }
     }

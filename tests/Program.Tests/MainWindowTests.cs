@@ -138,7 +138,8 @@ namespace Program.Tests
 
         // Each content panel's tabs and sub-panels are built with it and come up without error:
         // the dashboard's six tabs, the platform panel's three groups, the workspace's five pages,
-        // the work board's two boards, the game hall's table view and the room hall with the room view.
+        // the work board's two boards, the game hall's table view and the room hall with the room
+        // view; the manage tabs' "other" pages show their side's tasks.
         [Fact]
         public void ContentPanelTabsAreCreated()
         {
@@ -174,6 +175,11 @@ namespace Program.Tests
                     Assert.Contains(All(panel).Prepend(panel), x => p.Holds.IsInstanceOfType(x) && x.Created);
                     Assert.All(All(panel).Where(x => x is UserControl || x is TabPage), u => Assert.True(u.Created, p.Panel + ": " + u.GetType().Name));
                 }
+                // The "other" page of both manage tabs lists its side's other tasks in progress: a
+                // buyer's page shows on the receiving panel's page only.
+                c.Handler.Push(277, new OtherTaskPage { IsBuyser = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<OtherTask> { new OtherTask { Name = "o" } } });
+                Assert.Equal("o", Get<DataGridView>(Get<Control>(Get<Control>(c.Main, "groupList"), "vendorOtherGrid"), "taskGrid").Rows[0].Cells[0].Value);
+                Assert.Equal(0, Get<DataGridView>(Get<Control>(Get<Control>(c.Main, "contactList"), "manageOtherCtrl"), "taskGrid").Rows.Count);
                 Assert.Equal(errors, UiErrorCount());
             }
         }

@@ -26,7 +26,7 @@ namespace Program.Tests
                 TabControl mainTab = Get<TabControl>(dashboard, "mainTab");
                 mainTab.SelectedIndex = 0;
                 Task task = new Task { TaskID = 7, SelerID = c.Me.UserID, BuyerID = c.Friend.UserID, TBAccount = "tb-7", TaskState = TaskState.BuyerPayed, Platform = TaskPlatform.Taobao };
-                c.Handler.Push(570, new TaskPage { Platform = TaskPlatform.Taobao, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
+                c.Handler.Push(570, new TaskPage { TaskPlatform = TaskPlatform.Taobao, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
                 Assert.Null(Open<PrintServerNotifyForm>());
 
                 task.TaskState = TaskState.SelerSended;

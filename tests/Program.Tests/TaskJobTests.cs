@@ -125,18 +125,29 @@ namespace Program.Tests
             }
         }
 
-        // 35, the seller's side: a pushed request opens the answer window, whose Agree goes back on 274.
+        // 35, the seller's side: a pushed request opens the answer window, whose Agree goes back on
+        // 274; the server's agreed answer then opens the chat with the buyer.
         [Fact]
         public void SellerAnswersAnOtherTaskRequest()
         {
-            this.handler.Push(274, new GrabOtherTaskPacket { BuyerID = "b2", SelerID = "u1", TaskID = 8, State = GrabTaskState.Request });
-            TaskGrab.Ui.GrabTaskForm window = Open<TaskGrab.Ui.GrabTaskForm>();
-            Assert.NotNull(window);
-            Click(window, "OnAgreeClick");
-            GrabOtherTaskPacket answer = this.engine.Last<GrabOtherTaskPacket>(274);
-            Assert.Equal(GrabTaskState.Agree, answer.State);
-            Assert.Equal("b2", answer.BuyerID);
-            Assert.Equal(8L, answer.TaskID);
+            using (ChatSetUp c = new ChatSetUp())
+            {
+                var request = new GrabOtherTaskPacket { BuyerID = c.Friend.UserID, SelerID = c.Me.UserID, TaskID = 8, State = GrabTaskState.Request };
+                c.Handler.Push(274, request);
+                TaskGrab.Ui.GrabTaskForm window = Open<TaskGrab.Ui.GrabTaskForm>();
+                Assert.NotNull(window);
+                Click(window, "OnAgreeClick");
+                GrabOtherTaskPacket answer = c.Engine.Last<GrabOtherTaskPacket>(274);
+                Assert.Equal(GrabTaskState.Agree, answer.State);
+                Assert.Equal(c.Friend.UserID, answer.BuyerID);
+                Assert.Equal(8L, answer.TaskID);
+                Assert.Null(Open<ChatClient4.ChatForm>());
+
+                c.Handler.Push(274, answer);
+                ChatClient4.ChatForm chat = Open<ChatClient4.ChatForm>();
+                Assert.True(chat != null && chat.Visible);
+                Assert.Same(chat, c.Main.GetChatForm(c.Friend.UserID));
+            }
         }
 
         // 36: the local accounts go to the JSON file and back; the pick list shows only those that
@@ -428,9 +439,10 @@ namespace Program.Tests
             }
         }
 
-        // 42: managing tasks as the seller: the page query (570) and its reply; the step button
-        // moves the task on by the seller's rules and sends it on 571; a pushed change (571) updates
-        // the row; the release button opens the task's details, asked on 572.
+        // 42: managing tasks as the seller: the page query (570) and its echoed reply (another
+        // platform's or side's page is not shown); the step button moves the task on by the seller's
+        // rules and sends it on 571; a pushed change (571) updates the row, and a new task joins
+        // only when the user is its seller; the release button opens the task's details, asked on 572.
         [Fact]
         public void SellerStepsATaskInProgress()
         {
@@ -446,10 +458,12 @@ namespace Program.Tests
                 Assert.Equal(TaskPlatform.Taobao, asked.TaskPlatform);
 
                 var task = new Task { TaskID = 4, ReleaseTaskID = 40, SelerID = "u1", BuyerID = "b1", TaskState = TaskState.BuyerPayed, Platform = TaskPlatform.Taobao };
-                this.handler.Push(570, new TaskPage { Platform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
+                this.handler.Push(570, new TaskPage { TaskPlatform = TaskPlatform.JingDong, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
+                this.handler.Push(570, new TaskPage { TaskPlatform = TaskPlatform.Taobao, IsBuyser = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
                 DataGridView grid = Get<DataGridView>(panel, "gridDataSource");
                 Assert.Equal(0, grid.Rows.Count);
-                this.handler.Push(570, new TaskPage { Platform = TaskPlatform.Taobao, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<Task> { task } });
+                asked.Tasks = new List<Task> { task };
+                this.handler.Push(570, asked);
                 Assert.Equal(1, grid.Rows.Count);
 
                 ClickCell(panel, "OnGridCellClick", 0, 6);
@@ -466,6 +480,11 @@ namespace Program.Tests
                 Click(panel, "HandleTaskStateChange");
                 Assert.Equal(TaskState.Success, this.engine.Last<Task>(571).TaskState);
 
+                this.handler.Push(571, new Task { TaskID = 5, SelerID = "s2", BuyerID = "u1", Platform = TaskPlatform.Taobao });
+                Assert.Equal(1, grid.Rows.Count);
+                this.handler.Push(571, new Task { TaskID = 6, SelerID = "u1", BuyerID = "b2", Platform = TaskPlatform.Taobao });
+                Assert.Equal(6L, ((Task)grid.Rows[0].Tag).TaskID);
+
                 string details = null;
                 modal.Answer = dialog =>
                 {
@@ -478,6 +497,53 @@ namespace Program.Tests
                 Assert.Equal(40L, BitConverter.ToInt64(this.engine.SentMessages.FindLast(m => m.Type == 572).Body, 0));
                 Assert.Contains("the remark", details);
                 Assert.DoesNotContain("other", details);
+            }
+        }
+
+        // 42, "other" tasks in progress as the buyer: the query asks the buyer's unfinished page
+        // (277) and only such a page is shown; the step and the dispute go out as the changed task
+        // (275); a pushed change updates its row with a notice, a new task joins only when the user
+        // is its buyer, and a finished one leaves.
+        [Fact]
+        public void BuyerStepsAnOtherTaskInProgress()
+        {
+            using (var panel = new TaskBoard.TaskGridForm { IsBusy = true })
+            using (var modal = new ModalWatcher { MessageAnswer = DialogResult.Yes })
+            {
+                panel.CreateControl();
+                Click(panel, "ShowFirstPage");
+                OtherTaskPage asked = this.engine.Last<OtherTaskPage>(277);
+                Assert.True(asked.IsBuyser);
+                Assert.False(asked.IsFinished);
+
+                var task = new OtherTask { TaskID = 4, Name = "a", SelerID = "s1", BuyerID = "u1", TaskState = TaskState.Working };
+                this.handler.Push(277, new OtherTaskPage { IsBuyser = true, IsFinished = true, PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<OtherTask> { task } });
+                this.handler.Push(277, new OtherTaskPage { PageIndex = 1, PageSize = 20, TotalCount = 1, Tasks = new List<OtherTask> { task } });
+                DataGridView grid = Get<DataGridView>(panel, "taskGrid");
+                Assert.Equal(0, grid.Rows.Count);
+                asked.Tasks = new List<OtherTask> { task };
+                this.handler.Push(277, asked);
+                Assert.Equal("a", grid.Rows[0].Cells[0].Value);
+
+                ClickCell(panel, "OnGridCellClick", 0, 7);
+                Click(panel, "HandleTaskStateChange");
+                Assert.Equal(TaskState.BuyerPayed, this.engine.Last<OtherTask>(275).TaskState);
+                Click(panel, "HandleTaskStateChange");
+                Assert.Equal(1, this.engine.Count(275));
+                Click(panel, "HandleDisputeFlow");
+                Assert.Equal(TaskState.BuyerApplyCancel, this.engine.Last<OtherTask>(275).TaskState);
+
+                task.TaskState = TaskState.SelerSended;
+                this.handler.Push(275, task);
+                Assert.Equal(TaskState.SelerSended, ((OtherTask)grid.Rows[0].Tag).TaskState);
+                Assert.NotNull(Open<A73DIxdJFioPO0gsLrm.PrintServerNotifyForm>());
+                this.handler.Push(275, new OtherTask { TaskID = 5, SelerID = "u1", BuyerID = "b2" });
+                this.handler.Push(275, new OtherTask { TaskID = 6, SelerID = "s2", BuyerID = "u1" });
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal(6L, ((OtherTask)grid.Rows[0].Tag).TaskID);
+                task.TaskState = TaskState.Success;
+                this.handler.Push(275, task);
+                Assert.Equal(1, grid.Rows.Count);
             }
         }
 
@@ -547,8 +613,9 @@ namespace Program.Tests
         }
 
         // 44: the buyer's trade items: a pushed item (584) is stored and listed, a second copy of
-        // the same task only merges the other side's contact; an edited fee is saved and sent back
-        // on 584, and a fee that is not a number is refused.
+        // the same task only merges the other side's contact; a fee edited as a user edits it is
+        // saved and sent back on 584, and a fee that is not a number is refused; the seller's
+        // grid sends an edited fee on 585.
         [Fact]
         public void TradeItemsAreMergedAndEdited()
         {
@@ -570,22 +637,44 @@ namespace Program.Tests
                     Assert.Equal(1f, grid.Rows[0].Cells[8].Value);
 
                     System.IO.File.Delete(file);
-                    grid.Rows[0].Cells[8].Value = "2.5";
-                    Call(form, "dg_EditTradeItem", grid, new DataGridViewCellEventArgs(8, 0));
+                    EditCell(grid, 0, 8, "2.5");
+                    Assert.Empty(modal.Messages);
                     Assert.Equal(2.5f, this.engine.Last<TradeItem>(584).YongJin);
                     Assert.True(System.IO.File.Exists(file));
 
-                    grid.Rows[0].Cells[8].Value = "x";
-                    Call(form, "dg_EditTradeItem", grid, new DataGridViewCellEventArgs(8, 0));
-                    Assert.Equal(new[] { "S135112" }, modal.Messages);
+                    EditCell(grid, 0, 8, "x");
+                    Assert.Equal(2.5f, ((TradeItem)grid.Rows[0].Tag).YongJin);
                     Assert.Equal(1, this.engine.Count(584));
+                    grid.CancelEdit();
+
+                    App.TradeItems.TradeItemStore sellers = App.TradeItems.TradeItemStore.GetInstance();
+                    Set(sellers, "_tradeItmeSelerDict", new Dictionary<string, TradeItemSeler>());
+                    sellers.SetFilePath(file);
+                    using (var seller = new TradeItemViews.TradeItemForm())
+                    {
+                        seller.CreateControl();
+                        this.handler.Push(585, new TradeItemSeler { TaskID = 5, TradeNo = "n5", CreateTime = "t", YongJin = 1 });
+                        EditCell(Get<DataGridView>(seller, "tradeGrid"), 0, 8, "3.5");
+                        Assert.Empty(modal.Messages);
+                        Assert.Equal(3.5f, this.engine.Last<TradeItemSeler>(585).YongJin);
+                    }
                 }
             }
             finally
             {
                 SetStatic(typeof(TradeCache.TradeItemStore), "_instance", null);
+                SetStatic(typeof(App.TradeItems.TradeItemStore), "_Instance", null);
                 System.IO.File.Delete(file);
             }
+        }
+
+        /// <summary>A cell edited as a user edits it: the cell made current, typed into and left.</summary>
+        private static void EditCell(DataGridView grid, int row, int column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
         }
 
         // 45: the HS work board: both boards of the work space ask and show page 192; each side maps

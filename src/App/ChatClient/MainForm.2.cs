@@ -296,7 +296,7 @@ namespace App.ChatClient
 			{
 				if (packet != null)
 				{
-					VeldeLia.GrabTaskState state = GetGrabTaskState(packet);
+					VeldeLia.GrabTaskState state = GetOtherTaskState(packet);
 					if (state == VeldeLia.GrabTaskState.Agree)
 					{
 						if (StringEquals(GetOtherTaskSellerId(packet), GetUserId(GetEngineSessionId(GetCurrentEngine()))))

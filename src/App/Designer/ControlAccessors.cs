@@ -139,21 +139,11 @@ namespace App.Designer
             this.DisputeButton.Click += new EventHandler(this.HandleDisputeFlow);
             this.RefreshButton.Click += new EventHandler(this.OnRefreshStatus);
 
-            // Each control is named after its field; buttons show that name.
-            foreach (System.Reflection.FieldInfo f in typeof(ControlAccessors).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-            {
-                Control c = f.GetValue(this) as Control;
-                if (c == null) continue;
-                c.Name = f.Name;
-                if (c is ButtonBase) c.Text = f.Name;
-            }
+            NameControlsByField();
             this.Name = "ControlAccessors";
             this.Size = new System.Drawing.Size(950, 462);
             this.ResumeLayout(false);
         }
-
-        [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
-        private static extern bool SetForegroundWindow(IntPtr hWnd);
 
         protected override void OnLoad(EventArgs a)
         {
@@ -170,39 +160,6 @@ namespace App.Designer
 
         #region Method
 
-        public void ActivateForm()
-        {
-            try
-            {
-                Form father = this.ParentForm;
-                if (father != null)
-                {
-                    father.Show();
-                    // Off Windows there is no user32; the tab pages below are still brought forward.
-                    try { SetForegroundWindow(father.Handle); } catch (DllNotFoundException) { } catch (EntryPointNotFoundException) { }
-                }
-                // Every tab page on the way up is selected, so the panel shows even inside nested
-                // tab controls.
-                Control c = this.Parent;
-                while (c != null)
-                {
-                    if (c is TabPage)
-                    {
-                        TabControl tb = c.Parent as TabControl;
-                        if (tb != null)
-                        {
-                            tb.SelectedTab = c as TabPage;
-                        }
-                    }
-                    c = c.Parent;
-                }
-            }
-            catch (Exception)
-            {
-
-            }
-        }
-
         /// <summary>
         /// Handles two pushed commands: 570 carries a whole task page and 571 a single changed
         /// task. Any other command ID is ignored.
@@ -216,14 +173,14 @@ namespace App.Designer
                 TaskPage tasks = serializer.Deserialize<TaskPage>(abData, 0);
                 // Pages for a platform other than this panel's are dropped before they touch the
                 // session.
-                if (tasks.Platform != GetPlatform())
+                if (tasks.TaskPlatform != GetPlatform())
                 {
                     return;
                 }
-                // The session list is replaced before the dispute check, so it updates even when
-                // the page is for the other view (dispute or normal).
+                // The session list is replaced before the side check, so it updates even when
+                // the page is for the other view (buyer or seller).
                 GetSession().SetTaskList(tasks.Tasks);
-                if (tasks.IsDispute != IsDisputed())
+                if (tasks.IsBuyser != IsDisputed())
                 {
                     return;
                 }
@@ -302,13 +259,13 @@ namespace App.Designer
                 }
 
                 // Here the flag means a matching row was found. An unmatched task is added at the
-                // top only if the user is its seller in the dispute view or its buyer in the
-                // normal view.
+                // top only if the user is its buyer in the buyer's view (IsDisputed) or its seller
+                // in the seller's view.
                 if (!bAlreadyComplete)
                 {
                     string nick = GetCurrentUser().UserID;
-                    bool showAsSeller = t.SelerID == nick && IsDisputed();
-                    bool showAsBuyer = t.BuyerID == nick && !IsDisputed();
+                    bool showAsSeller = t.SelerID == nick && !IsDisputed();
+                    bool showAsBuyer = t.BuyerID == nick && IsDisputed();
                     if (showAsSeller || showAsBuyer)
                     {
                         DataGridViewRow row = CreateTaskRow(t);
@@ -434,7 +391,7 @@ namespace App.Designer
             {
                 return;
             }
-            // The dispute flag goes with the query, so the reply's IsDispute matches this panel's
+            // The side flag goes with the query, so the reply's IsBuyser matches this panel's
             // view.
             GetSession().ScheduleTaskPage(IsDisputed(), cur, st, end, sel, GetPlatform());
         }
