@@ -16,7 +16,22 @@ namespace TcpListening
 {
 	internal sealed partial class TcpListenerEngine : BaseCycleEngine, IDisposable
 	{
-		partial void CKi0ApQSMVLWla20lcU4(TcpListenerEngine x);
+		/// <summary>
+		/// Chooses how Start checks the licence, from what the engine was given: licence data
+		/// names the hardware key to check; without it, the product key is checked online.
+		/// </summary>
+		private void CKi0ApQSMVLWla20lcU4(TcpListenerEngine x)
+		{
+			if (!string.IsNullOrEmpty(x.licenseData))
+			{
+				x.state = ListenerState.Hardware;
+			}
+			else if (!string.IsNullOrEmpty(x.productKey))
+			{
+				x.state = ListenerState.Online;
+			}
+		}
+
 		private AuthClient authClient;
 
 		private IAgileLogger logger;

@@ -22,7 +22,6 @@ namespace UserRegistry
         private IAgileLogger logger = new EmptyAgileLogger();
         private int heartbeatTimeoutInSecs = 30;
         private Timer checker;
-        private string serverID;
         private int maxSessions;
 
         public event CbGeneric<UserData> SomeOneConnected;
@@ -48,7 +47,6 @@ namespace UserRegistry
 
         public void Initialize()
         {
-            this.serverID = this.listener == null ? null : this.listener.ServerID;
             if (this.listener != null)
             {
                 this.listener.SomeOneDisconnected += new CbGeneric<IPEndPoint, DisconnectedType>(this.OnConnectionClosed);
@@ -90,7 +88,8 @@ namespace UserRegistry
                 {
                     return false;
                 }
-                user = new UserData(userID, address, this.serverID);
+                // The listener's server ID is read now: the engine sets it after Initialize.
+                user = new UserData(userID, address, this.listener == null ? null : this.listener.ServerID);
                 user.AddTagChanged(new CbGeneric<UserData>(this.OnTagChanged));
                 this.directory.AddUser(user);
             }

@@ -59,10 +59,14 @@ namespace Program.Tests
             IApplicationCallbackService platform = service.CreateProxy();
             List<string> off = new List<string>();
             node.Users.SomeOneDisconnected += delegate (UserData u, DisconnectedType t) { off.Add(u.UserID + " " + t); };
+            // AcmsRapidEngine names its listener's server after the user manager's Initialize.
+            node.Transport.Listener.SetServerID("node1");
             IPEndPoint a1 = EngineParts.Address(1), a2 = EngineParts.Address(2);
             UserData replaced;
             node.Users.Logon("u1", a1, out replaced);
             node.Users.Logon("u2", a2, out replaced);
+            // The platform learns each user's node from its user data.
+            Assert.Equal("node1", node.Users.GetUserData("u1").AppServerID);
 
             // Information, broadcasts and queries for this server go to the application's handler.
             Assert.Equal(new byte[] { 5, 2 }, platform.HandleQuery(5, new byte[] { 1, 2 }));

@@ -92,6 +92,23 @@ namespace Program.Tests
             }
         }
 
+        [Fact]
+        public void TheLicensedTcpAcceptorChecksItsLicenceAndDoesNotListenWithoutOne()
+        {
+            int port = ServerTestSupport.FreePort();
+            TcpListening.TcpListenerEngine engine = new TcpListening.TcpListenerEngine(port, false, "127.0.0.1");
+            try
+            {
+                engine.Start();
+                Assert.False(engine.IsListening);
+                Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port));
+            }
+            finally
+            {
+                engine.Dispose();
+            }
+        }
+
         /// <summary>
         /// The server's TCP listener (ConnectionSession) reading a loopback connection, with the
         /// client engine's channel (MessageReceiver, as RapidEngine makes it) on the other end, or

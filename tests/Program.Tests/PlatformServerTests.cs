@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
 using System.Threading;
 using ClusterControl;
 using ESBasic.Loggers;
@@ -43,6 +46,47 @@ namespace Program.Tests
                 cluster.RegisterServer(info);
             }
             return cluster;
+        }
+
+        /// <summary>
+        /// The platform's application service as far as a node's registration goes (the platform's
+        /// own, ClusterServerHost, runs an engine that stops at the expiry check): it hands the
+        /// server to the control service.
+        /// </summary>
+        private class Registrar : MarshalByRefObject
+        {
+            public ClusterControlService Cluster;
+
+            public void RegisterServer(ApplicationServerInfo server)
+            {
+                this.Cluster.RegisterServer(server);
+            }
+        }
+
+        [Fact]
+        public void ANodeRegistersWithItsCallbackServiceOverThePlatformsChannel()
+        {
+            int port = ServerTestSupport.FreePort();
+            PlatformChannel.Open(port);
+            Registrar registrar = new Registrar { Cluster = new ClusterControlService(ServerAssignedPolicy.Poll, new EmptyAgileLogger(), 3600, 0) };
+            RemotingServices.Marshal(registrar, "platform");
+            try
+            {
+                // As ServerConnector registers its node: the server's data with its callback service.
+                Registrar platform = (Registrar)Activator.GetObject(typeof(Registrar), "tcp://127.0.0.1:" + port + "/platform");
+                ApplicationServerInfo info = new ApplicationServerInfo(new ServerConfiguration("127.0.0.1", 4600, "s1"));
+                ServerCallbacks.ApplicationCallbackService callback = new ServerCallbacks.ApplicationCallbackService();
+                callback.SetLogger(new EmptyAgileLogger());
+                info.SetCallbackService(callback.CreateProxy());
+                platform.RegisterServer(info);
+                Assert.True(registrar.Cluster.IsServerOnline("s1"));
+                registrar.Cluster.TestCallbackServer("s1");
+            }
+            finally
+            {
+                RemotingServices.Disconnect(registrar);
+                ChannelServices.UnregisterChannel(ChannelServices.GetChannel("tcp"));
+            }
         }
 
         private static string Next(ClusterControlService cluster)

@@ -41,6 +41,25 @@ namespace Program.Tests
         /// </summary>
         public static int RunStart(string name, string arguments, out string output)
         {
+            using (Process p = Start(name, arguments))
+            {
+                System.Threading.Tasks.Task<string> err = p.StandardError.ReadToEndAsync();
+                System.Threading.Tasks.Task<string> outText = p.StandardOutput.ReadToEndAsync();
+                if (!p.WaitForExit(60000))
+                {
+                    p.Kill();
+                    throw new Exception(name + " is still running after a minute: nothing stopped it.");
+                }
+                output = outText.Result + err.Result;
+                return p.ExitCode;
+            }
+        }
+
+        /// <summary>
+        /// Starts servers/NAME's program with the arguments, its output redirected.
+        /// </summary>
+        public static Process Start(string name, string arguments)
+        {
             string testDir = Path.GetDirectoryName(typeof(ServerTestSupport).Assembly.Location);
             string config = new DirectoryInfo(testDir).Parent.Name;
             DirectoryInfo root = new DirectoryInfo(testDir);
@@ -59,18 +78,7 @@ namespace Program.Tests
             info.RedirectStandardOutput = true;
             info.RedirectStandardError = true;
             info.WorkingDirectory = Path.GetTempPath();
-            using (Process p = Process.Start(info))
-            {
-                System.Threading.Tasks.Task<string> err = p.StandardError.ReadToEndAsync();
-                System.Threading.Tasks.Task<string> outText = p.StandardOutput.ReadToEndAsync();
-                if (!p.WaitForExit(60000))
-                {
-                    p.Kill();
-                    throw new Exception(name + " is still running after a minute: nothing stopped it.");
-                }
-                output = outText.Result + err.Result;
-                return p.ExitCode;
-            }
+            return Process.Start(info);
         }
 
         public static bool WaitFor(Func<bool> condition)
@@ -93,6 +101,7 @@ namespace Program.Tests
         public readonly List<KeyValuePair<IPEndPoint, IPacketContract>> Sent = new List<KeyValuePair<IPEndPoint, IPacketContract>>();
         public readonly List<IPEndPoint> Closed = new List<IPEndPoint>();
         private readonly Dictionary<string, Delegate> events = new Dictionary<string, Delegate>();
+        private string serverID = "";
 
         public RecordingTransport() : base(typeof(PortListener))
         {
@@ -171,9 +180,13 @@ namespace Program.Tests
             {
                 result = true;
             }
+            else if (name == "SetServerID")
+            {
+                this.serverID = (string)call.Args[0];
+            }
             else if (name == "get_ServerID")
             {
-                result = "";
+                result = this.serverID;
             }
             return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
         }

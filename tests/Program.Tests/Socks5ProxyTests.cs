@@ -1,5 +1,8 @@
+using System.Diagnostics;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using Alvatia.Test.Socks5.Server.Core;
 using Xunit;
@@ -23,18 +26,30 @@ namespace Program.Tests
             return buf;
         }
 
+        /// <summary>
+        /// Echoes on each connection it takes, one connection after another, until stopped.
+        /// </summary>
         private static TcpListener StartEcho()
         {
             TcpListener echo = new TcpListener(IPAddress.Loopback, 0);
             echo.Start();
             Task.Run(() =>
             {
-                using (TcpClient c = echo.AcceptTcpClient())
+                try
                 {
-                    NetworkStream s = c.GetStream();
-                    byte[] buf = new byte[256];
-                    int n;
-                    while ((n = s.Read(buf, 0, buf.Length)) > 0) s.Write(buf, 0, n);
+                    while (true)
+                    {
+                        using (TcpClient c = echo.AcceptTcpClient())
+                        {
+                            NetworkStream s = c.GetStream();
+                            byte[] buf = new byte[256];
+                            int n;
+                            while ((n = s.Read(buf, 0, buf.Length)) > 0) s.Write(buf, 0, n);
+                        }
+                    }
+                }
+                catch (SocketException)
+                {
                 }
             });
             return echo;
@@ -45,35 +60,62 @@ namespace Program.Tests
             return new byte[] { 5, 1, 0, 1, 127, 0, 0, 1, (byte)(port >> 8), (byte)port };
         }
 
+        /// <summary>
+        /// Through the proxy to the target: the CONNECT reply.
+        /// </summary>
+        private static byte[] Connect(NetworkStream s, int targetPort)
+        {
+            s.Write(new byte[] { 5, 1, 0 }, 0, 3);
+            Assert.Equal(new byte[] { 5, 0 }, Read(s, 2));
+            s.Write(ConnectRequest(targetPort), 0, 10);
+            return Read(s, 10);
+        }
+
         [Fact]
-        public void RelaysAConnectionToTheTarget()
+        public void TheStartRelaysConnectionsInARowAndAnswersARefusedTargetWithItsCode()
         {
             TcpListener echo = StartEcho();
             int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
-            TCPSocks5Server proxy = new TCPSocks5Server((ushort)ServerTestSupport.FreePort());
-            byte[] seen = null;
-            proxy.ReceiveDataCallback += (data, size) => seen = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Take(data, size));
-            proxy.Start();
-            try
+            int closedPort = ServerTestSupport.FreePort();
+            int port = ServerTestSupport.FreePort();
+            using (Process proxy = ServerTestSupport.Start("Socks5Server", port.ToString()))
             {
-                using (TcpClient client = new TcpClient("127.0.0.1", proxy.Port))
+                proxy.StandardOutput.ReadToEndAsync();
+                proxy.StandardError.ReadToEndAsync();
+                try
                 {
-                    NetworkStream s = client.GetStream();
-                    s.Write(new byte[] { 5, 1, 0 }, 0, 3);
-                    Assert.Equal(new byte[] { 5, 0 }, Read(s, 2));
-                    s.Write(ConnectRequest(echoPort), 0, 10);
-                    byte[] reply = Read(s, 10);
-                    Assert.Equal(5, reply[0]);
-                    Assert.Equal(0, reply[1]);
-                    s.Write(new byte[] { 1, 2, 3 }, 0, 3);
-                    Assert.Equal(new byte[] { 1, 2, 3 }, Read(s, 3));
-                    Assert.Equal(new byte[] { 1, 2, 3 }, seen);
+                    Assert.True(ServerTestSupport.WaitFor(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }));
+                    // Each connection closes (both its sides) before the next one opens.
+                    for (int i = 0; i < 6; i++)
+                    {
+                        using (TcpClient client = new TcpClient("127.0.0.1", port))
+                        {
+                            NetworkStream s = client.GetStream();
+                            byte[] reply = Connect(s, echoPort);
+                            Assert.Equal(new byte[] { 5, 0 }, new[] { reply[0], reply[1] });
+                            s.Write(new byte[] { 1, 2, (byte)i }, 0, 3);
+                            Assert.Equal(new byte[] { 1, 2, (byte)i }, Read(s, 3));
+                        }
+                        Thread.Sleep(100);
+                    }
+                    // Nothing listens on the target port: 0x05 (refused), then the proxy closes.
+                    using (TcpClient client = new TcpClient("127.0.0.1", port))
+                    {
+                        NetworkStream s = client.GetStream();
+                        Assert.Equal(new byte[] { 5, 5 }, Connect(s, closedPort).Take(2));
+                        Assert.Empty(Read(s, 1));
+                    }
+                    Thread.Sleep(500);
+                    Assert.False(proxy.HasExited);
                 }
-            }
-            finally
-            {
-                proxy.Stop();
-                echo.Stop();
+                finally
+                {
+                    if (!proxy.HasExited)
+                    {
+                        proxy.Kill();
+                    }
+                    echo.Stop();
+                }
             }
         }
 

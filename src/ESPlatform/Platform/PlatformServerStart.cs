@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
 using ESPlatform.Core;
 
@@ -34,7 +32,7 @@ namespace ESPlatform.Platform
             // string-table entry 218192 with the platform's IP and service port; the service is
             // published under the last part of that address.
             string url = string.Format(Resources3.StringTable.GetString(218192), "127.0.0.1", servicePort);
-            ChannelServices.RegisterChannel(new TcpChannel(servicePort), false);
+            PlatformChannel.Open(servicePort);
             RemotingServices.Marshal((MarshalByRefObject)(object)server.ApplicationService, url.Substring(url.LastIndexOf('/') + 1), typeof(IApplicationService));
             Console.WriteLine("PlatformServer: nodes connect on TCP " + transferPort + ", application service on TCP " + servicePort + ", policy " + policy + ".");
             Thread.Sleep(Timeout.Infinite);

@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
 using ESPlatform.Server;
 using ESPlus.Application.Basic.Server;
@@ -25,7 +23,7 @@ namespace ESPlatform.Rapid
             {
                 // The node calls the platform's application service over .NET Remoting and hands it
                 // a callback service to call back: a TCP channel on a free port serves both ways.
-                ChannelServices.RegisterChannel(new TcpChannel(0), false);
+                ESPlatform.Core.PlatformChannel.Open(0);
                 IPlatformRapidServerEngine engine = RapidEngineFactory.CreateServerEngine(serverID, platformIP, servicePort, transferPort);
                 ICustomizeHandler handler = new EmptyCustomizeHandler();
                 engine.CallbackHandler = new CustomizeCallbackHandler(handler);

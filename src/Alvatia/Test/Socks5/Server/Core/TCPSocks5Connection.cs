@@ -44,6 +44,11 @@ namespace Alvatia.Test.Socks5.Server.Core
         /// </summary>
         private TcpClient ServerSocket { get; set; }
 
+        /// <summary>
+        /// Set to 1 by the first EXIT.
+        /// </summary>
+        private int exited;
+
         public TCPSocks5Connection(TCPSocks5Server server, Socket client)
         {
             this.Server = server;
@@ -226,7 +231,8 @@ namespace Alvatia.Test.Socks5.Server.Core
             byte[] buf;
             IPAddress address = null;
             // 0x07 is the starting reply. It is sent whenever the address or port cannot be read.
-            // It becomes 0x00 only after both are read, or 0x04 or 0x08 on the failures below.
+            // It becomes 0x00 only after both are read and the target is connected, or 0x04, 0x05
+            // or 0x08 on the failures below.
             byte reply = 0x07;
             //获取版本、请求类型和地址类型
             if (SocketUtils.ReceiveBytes(ClientSocket, 4u, out buf) && buf.Length == 4)
@@ -295,6 +301,18 @@ namespace Alvatia.Test.Socks5.Server.Core
                     this.RemoteEndPoint = new IPEndPoint(address, BitConverter.ToUInt16(buf, 0));
                     reply = 0x00;
                     Server.Log(string.Format(Resources3.StringTable.GetString(90236), DateTime.Now, this.RemoteEndPoint));
+                    // The target is connected before the answer, so a refused or unreachable target
+                    // gets its failure code (0x05 refused, 0x04 unreachable) instead of 0x00.
+                    this.ServerSocket = new TcpClient(address.AddressFamily);
+                    try
+                    {
+                        // Connect blocks this pool thread until the target answers or fails.
+                        this.ServerSocket.Connect(this.RemoteEndPoint);
+                    }
+                    catch (SocketException e)
+                    {
+                        reply = e.SocketErrorCode == SocketError.ConnectionRefused ? (byte)0x05 : (byte)0x04;
+                    }
                 }
             }
 
@@ -320,9 +338,9 @@ namespace Alvatia.Test.Socks5.Server.Core
                 //将回复的数据包返回给客户端
                 SocketUtils.SendBuffer(ClientSocket, stream.ToArray());
             }
-            // A reply is sent even on failure so the client sees the error code. Success means a
-            // target endpoint was built.
-            return this.RemoteEndPoint != null;
+            // A reply is sent even on failure so the client sees the error code. Success means the
+            // target is connected.
+            return reply == 0x00;
         }
         /// <summary>
         /// 建立指向服务端的连接
@@ -336,11 +354,8 @@ namespace Alvatia.Test.Socks5.Server.Core
                 this.EXIT();
                 return;
             }
-            this.ServerSocket = new TcpClient();
             try
             {
-                // Connect blocks this pool thread until the target answers or fails.
-                this.ServerSocket.Connect(this.RemoteEndPoint);
                 if (this.ServerSocket.Connected)
                 {
                     // Each direction has its own buffer. The next receive is posted only after the
@@ -439,11 +454,15 @@ namespace Alvatia.Test.Socks5.Server.Core
         }
 
         /// <summary>
-        /// Either receive loop or a failed stage can call this. Nulling each field makes a later
-        /// call skip sockets already closed.
+        /// Either receive loop or a failed stage can call this, at times at once from two pool
+        /// threads; only the first call closes the sockets.
         /// </summary>
         private void EXIT()
         {
+            if (Interlocked.Exchange(ref this.exited, 1) != 0)
+            {
+                return;
+            }
             if (this.ClientSocket != null)
             {
                 Server.Log((String)string.Format("Connection to {0} closed at {1}", this.ClientSocket.RemoteEndPoint, DateTime.Now));
@@ -453,7 +472,7 @@ namespace Alvatia.Test.Socks5.Server.Core
             }
             if (this.ServerSocket != null)
             {
-                Server.Log((String)string.Format("Connection to {0} closed at {1}", this.ServerSocket.Client.RemoteEndPoint, DateTime.Now));
+                Server.Log((String)string.Format("Connection to {0} closed at {1}", this.RemoteEndPoint, DateTime.Now));
                 this.ServerSocket.Close();
                 this.ServerSocket = null;
             }
