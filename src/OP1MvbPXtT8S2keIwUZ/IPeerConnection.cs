@@ -8,6 +8,9 @@ namespace OP1MvbPXtT8S2keIwUZ
 {
     internal interface IPeerConnection
     {
+        /// <summary>A connection closed, and why.</summary>
+        event ESBasic.CbGeneric<IPEndPoint, CloseReason> SomeOneDisconnected;
+
         /// <summary>The host asked before each received message is handed on.</summary>
         void imethod_20(SessionBase host);
 

@@ -5,6 +5,7 @@ using System;
 using System.Net;
 using ESBasic;
 using ESBasic.Loggers;
+using BroadcastChannel;
 using ChannelHost;
 using ChannelModels;
 using ClientSession2;
@@ -13,14 +14,16 @@ using jUBfQg5CPgKw2mmws1h;
 using Modes;
 using MvEMkjewo8IiAHdHnXL;
 using Sessions5;
+using SOLTADEX.Communication.Basic;
 using Status;
 
 namespace Protocols
 {
-    internal abstract class ProtocolSessionBase : TcpSessionListener<IUserSession, CloseReason>, ConnectionSource
+    internal abstract class ProtocolSessionBase : TcpSessionListener<IUserSession, CloseReason>, ConnectionSource, OP1MvbPXtT8S2keIwUZ.IPeerConnection, IBroadcastChannel
     {
         private ChannelCodec codec;
         private IChannelHost host;
+        private B4MBKnY12hcwYT1d1ES.SessionBase messageFilter;
         private int maxMessageLength = 1024 * 1024;
         private CbGeneric<ConnectionSource> closedHandlers;
         private readonly CbGeneric<IUserSession, IPacket> settings;
@@ -76,10 +79,10 @@ namespace Protocols
             set { this.Qvqls38k552 = value ?? new EmptyAgileLogger(); }
         }
 
-        /// <summary>True until Initialize has started listening, and again once the listener stops.</summary>
+        /// <summary>True once the listener was stopped: its connections read no further.</summary>
         public bool IsStopped
         {
-            get { return this.Stopped; }
+            get { return this.q0OlsOx4jwH; }
         }
 
         /// <summary>Longest message (header and body) a connection may send.</summary>
@@ -96,11 +99,19 @@ namespace Protocols
         #endregion
 
         #region messages
-        /// <summary>Raises MessageReceived, lets the channel host answer, and sends the answer back.</summary>
+        /// <summary>
+        /// Drops what the server host refuses (before logon, all but logon and heartbeat); otherwise
+        /// raises MessageReceived, lets the channel host answer, and sends the answer back.
+        /// </summary>
         protected void HandleMessage(IUserSession session, IPacket message)
         {
             try
             {
+                B4MBKnY12hcwYT1d1ES.SessionBase filter = this.messageFilter;
+                if (filter != null && !filter.IsMessageValid(session.GetEndPoint(), session.GetSendState(), message))
+                {
+                    return;
+                }
                 CbGeneric<IPacket> received = this.MessageReceived;
                 if (received != null)
                 {
@@ -141,6 +152,62 @@ namespace Protocols
                 closed(this);
             }
         }
+
+        #region IPeerConnection
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_20(B4MBKnY12hcwYT1d1ES.SessionBase value) { this.messageFilter = value; }
+
+        /// <summary>None: each connection is taken as soon as it comes.</summary>
+        int OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_23() { return 0; }
+
+        int OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_24() { return this.ConnectionCount; }
+
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_28(int milliseconds) { this.writeTimeout = milliseconds; }
+
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_32(int size) { this.socketReceiveBuffSize = size; }
+
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_37(bool enabled) { this.active = enabled; }
+
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.a5S6Fbky2dm(IPEndPoint endPoint, string userID)
+        {
+            IUserSession session = this.Find(endPoint);
+            if (session != null)
+            {
+                session.SetUserId(userID);
+            }
+        }
+
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.les6FyudTWM(IPEndPoint endPoint, CloseReason reason)
+        {
+            IUserSession session = this.Find(endPoint);
+            if (session != null)
+            {
+                this.CloseConnection(session, reason);
+            }
+        }
+
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.Ny96FTx0EtL() { this.Dispose(); }
+        #endregion
+
+        #region IBroadcastChannel
+        /// <summary>True while a write to the connection is under way.</summary>
+        public bool ChannelIsBusy(IPEndPoint endPoint)
+        {
+            IUserSession session = this.Find(endPoint);
+            return session != null && session.IsBusy();
+        }
+
+        /// <summary>False when there is no such connection, or it is busy and Discard was asked.</summary>
+        public bool TrySend(IPEndPoint endPoint, IPacket message, ActionTypeOnChannelIsBusy actionType)
+        {
+            IUserSession session = this.Find(endPoint);
+            return session != null && this.Write(session, message.GetBody(), actionType == ActionTypeOnChannelIsBusy.Discard);
+        }
+
+        public bool TrySendWithRetry(IPEndPoint endPoint, IPacket message, ActionTypeOnChannelIsBusy actionType)
+        {
+            return this.TrySend(endPoint, message, actionType);
+        }
+        #endregion
 
         #region ConnectionSource
         ClientKind ConnectionSource.imethod_1() { return this.GetMode(); }

@@ -148,7 +148,7 @@ namespace cRtLuqZGMZ2vkgnCMrb
             bool accepted;
             try
             {
-                accepted = this.verifier == null || this.verifier.VerifyUser(userID, userID, request.Password, out cause);
+                accepted = this.verifier == null || this.verifier.VerifyUser(request.SystemToken, userID, request.Password, out cause);
             }
             catch (Exception ex)
             {

@@ -140,6 +140,15 @@ namespace jUBfQg5CPgKw2mmws1h
                 client.Close();
                 return;
             }
+            this.Accept(client);
+        }
+
+        /// <summary>
+        /// Takes an accepted connection: its session joins the listener's sessions and starts
+        /// reading.
+        /// </summary>
+        internal void Accept(TcpClient client)
+        {
             try
             {
                 client.SendBufferSize = this.socketSendBuffSize;
