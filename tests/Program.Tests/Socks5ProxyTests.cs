@@ -80,8 +80,9 @@ namespace Program.Tests
             int port = ServerTestSupport.FreePort();
             using (Process proxy = ServerTestSupport.Start("Socks5Server", port.ToString()))
             {
-                proxy.StandardOutput.ReadToEndAsync();
-                proxy.StandardError.ReadToEndAsync();
+                // Drained on threads of their own: blocking reads would hold pool threads.
+                new Thread(() => proxy.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+                new Thread(() => proxy.StandardError.ReadToEnd()) { IsBackground = true }.Start();
                 try
                 {
                     Assert.True(ServerTestSupport.WaitFor(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }));
