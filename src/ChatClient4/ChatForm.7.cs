@@ -1171,9 +1171,10 @@ namespace ChatClient4
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void AddTransferTabByName(object projectId)
         {
-            // The transfer list (contentControl) shows the projects itself, so a new project only
-            // needs its tab, titled clipboardMonitor (the tab DrainPendingItems removes), laid out
-            // like the other tabs.
+            // The transfer list (contentControl) lists the new project (an offer to be answered
+            // there) and follows it itself; the project needs its tab, titled clipboardMonitor
+            // (the tab DrainPendingItems removes), laid out like the other tabs.
+            ((ZenroNex.Controls.FileTransferingViewer)contentControl).AddProject((string)projectId);
             if (ContainsFileName(clipboardMonitor))
             {
                 SetSelectedTabIndex(accountState, FindFileIndex(clipboardMonitor));

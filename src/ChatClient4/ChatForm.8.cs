@@ -63,9 +63,13 @@ namespace ChatClient4
             inputBox = emotions;
 
             // The transfer list of the transfer tab, listing this friend's transfers; the tab goes
-            // when its last transfer ends.
-            contentControl = new FileTransferingViewer();
-            ((FileTransferingViewer)contentControl).Initialize(((ESPlus.Application.FileTransfering.IBaseFileController)GetFileOutter(fileController)).FileTransferingEvents, IsFriendTransfer);
+            // when its last transfer ends, and each start, end and break is written in the chat.
+            FileTransferingViewer transfers = new FileTransferingViewer();
+            transfers.Initialize((ESPlus.Application.FileTransfering.IBaseFileController)GetFileOutter(fileController), IsFriendTransfer);
+            transfers.FileTransStarted += new CbGeneric<string, bool, string, bool>(BuildDisplayText);
+            transfers.FileTransCompleted += new CbGeneric<string, bool>(ShowFormattedMessage);
+            transfers.FileTransDisruptted += new CbGeneric<string, bool, ESPlus.FileTransceiver.FileTransDisrupttedType>(OnFileTransferDisrupted);
+            contentControl = transfers;
             AddAllTaskFinishedHandler(contentControl, new CbSimple(DrainPendingItems));
 
             // The send-file and send-folder buttons were lost with their designer lines: plain ones
@@ -256,7 +260,7 @@ namespace ChatClient4
             EndCallSession(false);
         }
 
-        /// <summary>A transfer with the friend began: show it on the transfer tab.</summary>
+        /// <summary>The friend offers a file (an offline one through the server): show it on the transfer tab to be accepted or rejected.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddTransferTab(string projectId, bool isOfflineFile)
         {

@@ -15,7 +15,7 @@ namespace FileTransferControl
     // It offers files (BeginSendFile), answers offers (BeginReceiveFile / RejectFile), cancels
     // transfers, and raises the offers and answers that FileMessageHandlerBase passes in.
     // Subclasses say how a message leaves (client channel or server sender).
-    internal abstract class FileControllerBase : IBaseFileController
+    internal abstract class FileControllerBase : IBaseFileController, IFileTransferingEvents
     {
         protected IAgileLogger logger = new EmptyAgileLogger();
         protected IFileTransferNotifier notifier;
@@ -44,9 +44,50 @@ namespace FileTransferControl
 
         public void Initialize(string currentUserID) { this.Configure(currentUserID); }
 
+        /// <summary>
+        /// The transfers of both sides: the session's (received) and the notifier's (sent).
+        /// </summary>
         public IFileTransferingEvents FileTransferingEvents
         {
-            get { return this.session as IFileTransferingEvents; }
+            get { return this; }
+        }
+
+        private IFileTransferingEvents Received { get { return (IFileTransferingEvents)this.session; } }
+        private IFileTransferingEvents Sent { get { return (IFileTransferingEvents)this.notifier; } }
+
+        event CbGeneric<TransferingProject> IFileTransferingEvents.FileTransStarted
+        {
+            add { this.Received.FileTransStarted += value; this.Sent.FileTransStarted += value; }
+            remove { this.Received.FileTransStarted -= value; this.Sent.FileTransStarted -= value; }
+        }
+
+        event CbGeneric<TransferingProject> IFileTransferingEvents.FileResumedTransStarted
+        {
+            add { this.Received.FileResumedTransStarted += value; this.Sent.FileResumedTransStarted += value; }
+            remove { this.Received.FileResumedTransStarted -= value; this.Sent.FileResumedTransStarted -= value; }
+        }
+
+        event CbFileSendedProgress IFileTransferingEvents.FileTransProgress
+        {
+            add { this.Received.FileTransProgress += value; this.Sent.FileTransProgress += value; }
+            remove { this.Received.FileTransProgress -= value; this.Sent.FileTransProgress -= value; }
+        }
+
+        event CbGeneric<TransferingProject, FileTransDisrupttedType> IFileTransferingEvents.FileTransDisruptted
+        {
+            add { this.Received.FileTransDisruptted += value; this.Sent.FileTransDisruptted += value; }
+            remove { this.Received.FileTransDisruptted -= value; this.Sent.FileTransDisruptted -= value; }
+        }
+
+        event CbGeneric<TransferingProject> IFileTransferingEvents.FileTransCompleted
+        {
+            add { this.Received.FileTransCompleted += value; this.Sent.FileTransCompleted += value; }
+            remove { this.Received.FileTransCompleted -= value; this.Sent.FileTransCompleted -= value; }
+        }
+
+        public TransferingProject GetTransferingProject(string projectID)
+        {
+            return this.session.FindProject(projectID) ?? this.notifier.FindTransferProject(projectID);
         }
 
         private void Send<T>(string destUserID, int messageType, T body) where T : class

@@ -37,6 +37,8 @@ namespace Program.Tests
         internal readonly Dictionary<string, TBUser> Users = new Dictionary<string, TBUser>();
         internal readonly Dictionary<string, TBGroup> Groups = new Dictionary<string, TBGroup>();
         internal readonly List<string[]> FilesSent = new List<string[]>();
+        internal readonly Dictionary<string, TransferingProject> Offers = new Dictionary<string, TransferingProject>();
+        internal readonly List<string[]> FilesReceived = new List<string[]>();
         internal readonly List<string> P2PRequests = new List<string>();
         internal readonly List<Sent> Broadcasts = new List<Sent>();
         internal bool IsConnected = true;
@@ -72,13 +74,13 @@ namespace Program.Tests
         public new IGroupOutter GroupOutter { get { return this; } }
 
         // file sending
-        public event CbFileRequestReceived FileRequestReceived { add { } remove { } }
+        public event CbFileRequestReceived FileRequestReceived;
         public event CbGeneric<TransferingProject, bool> FileResponseReceived { add { } remove { } }
         public IFileTransferingEvents FileTransferingEvents { get { return this; } }
         public event CbGeneric<TransferingProject> FileTransStarted;
         public event CbGeneric<TransferingProject> FileResumedTransStarted { add { } remove { } }
         public event CbFileSendedProgress FileTransProgress { add { } remove { } }
-        public event CbGeneric<TransferingProject, FileTransDisrupttedType> FileTransDisruptted { add { } remove { } }
+        public event CbGeneric<TransferingProject, FileTransDisrupttedType> FileTransDisruptted;
         public event CbGeneric<TransferingProject> FileTransCompleted;
 
         /// <summary>A transfer starts, or completes, as the engine raises it.</summary>
@@ -91,8 +93,19 @@ namespace Program.Tests
             projectID = "p" + this.FilesSent.Count;
             this.FilesSent.Add(new[] { accepterID, filePath, comment });
         }
-        public void BeginReceiveFile(string projectID, string savePath) { }
-        public void RejectFile(string projectID, string cause) { }
+        /// <summary>Another user's offer reaching this client, as the engine hands it on.</summary>
+        internal void Offer(TransferingProject project)
+        {
+            this.Offers[project.ProjectID] = project;
+            this.FileRequestReceived(project.ProjectID, project.SenderID, Path.GetFileName(project.OriginPath), project.TotalSize, null, project.Comment);
+        }
+        public TransferingProject GetTransferingProject(string projectID)
+        {
+            return this.Offers.ContainsKey(projectID) ? this.Offers[projectID] : null;
+        }
+        public void BeginReceiveFile(string projectID, string savePath) { this.FilesReceived.Add(new[] { projectID, savePath }); }
+        /// <summary>A rejected offer breaks off here as the engine's session breaks it off.</summary>
+        public void RejectFile(string projectID, string cause) { this.FileTransDisruptted(this.Offers[projectID], FileTransDisrupttedType.RejectAccepting); }
         public void CancelSending(string projectID, string cause) { }
         public void CancelReceiving(string projectID, string cause) { }
 
@@ -566,7 +579,8 @@ namespace Program.Tests
         // Job 23: a file picked through the friend toolbar's send-file button goes to the server as
         // an offline file whose comment names the friend, and the window opens its transfer tab,
         // which lists the friend's transfers and closes when they end; a cancelled pick sends
-        // nothing; the send-folder button sends the picked folder the same way.
+        // nothing; the send-folder button sends the picked folder the same way. A file the friend
+        // offers is accepted or rejected on the tab.
         [Fact]
         public void SendFileGoesOutAsAnOfflineFileForTheFriend()
         {
@@ -604,6 +618,35 @@ namespace Program.Tests
                     modals.Answer = dialog => Chat.PickFolder(dialog, Path.GetTempPath());
                     sendFolder.PerformClick();
                     Assert.Equal(new[] { null, Path.GetTempPath(), VeldeLia.Core.Comment4OfflineFile.BuildComment(c.Friend.UserID) }, c.Engine.FilesSent[1]);
+
+                    // The friend's offer, through the main window, is listed on the tab; its row's menu
+                    // saves it where the user picks, and its start and end are written in the chat. The
+                    // main window passes the offer on on its own thread, so it is shown as the start shows it.
+                    c.Main.Show();
+                    TransferingProject offer = new TransferingProject("o1", false, path, DateTime.Now, c.Me.UserID, c.Friend.UserID, 1, false, null);
+                    c.Engine.Offer(offer);
+                    Application.DoEvents();
+                    Assert.Equal(new[] { "transferTab" }, Chat.Tabs(form));
+                    ListViewItem row = Assert.Single(transfers.Items.Cast<ListViewItem>());
+                    row.Selected = true;
+                    modals.Answer = dialog => Chat.PickFile(dialog, path + ".saved");
+                    transfers.ContextMenuStrip.Items["accept"].PerformClick();
+                    Assert.Equal(new[] { "o1", path + ".saved" }, Assert.Single(c.Engine.FilesReceived));
+                    c.Engine.Transfer(offer, false);
+                    Assert.EndsWith("S2094S2218", Chat.Shown(form));
+                    c.Engine.Transfer(offer, true);
+                    Assert.EndsWith("S2054S2218", Chat.Shown(form));
+                    Assert.Empty(Chat.Tabs(form));
+
+                    // An offline file the server offers from the friend is rejected on its row: the
+                    // break is written and the tab goes.
+                    TransferingProject offline2 = new TransferingProject("o2", false, path, DateTime.Now, c.Me.UserID, ESFramework.NetServer.SystemUserID, 1, false, VeldeLia.Core.Comment4OfflineFile.BuildComment(c.Friend.UserID));
+                    c.Engine.Offer(offline2);
+                    Application.DoEvents();
+                    Assert.Single(transfers.Items.Cast<ListViewItem>()).Selected = true;
+                    transfers.ContextMenuStrip.Items["reject"].PerformClick();
+                    Assert.EndsWith("S1788S2218", Chat.Shown(form));
+                    Assert.Empty(Chat.Tabs(form));
                 }
                 finally
                 {

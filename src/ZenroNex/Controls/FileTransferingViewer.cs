@@ -1,11 +1,13 @@
 // Stands in for the lost panel of a chat window that lists its file transfers: it follows the
 // engine's transfer events, lists each project its filter lets through (one row: the file and how
 // much of it has gone), drops the row when the project ends, and raises AllTaskFinished when the
-// last one has ended.
+// last one has ended. A project sent or offered is listed at once; an offer's row menu accepts it
+// (saving where the user picks) or rejects it. Each start, end and break is raised for the chat.
 using System;
 using System.IO;
 using System.Windows.Forms;
 using ESBasic;
+using ESPlus.Application.FileTransfering;
 using ESPlus.FileTransceiver;
 
 namespace ZenroNex.Controls
@@ -13,10 +15,20 @@ namespace ZenroNex.Controls
     public class FileTransferingViewer : UserControl
     {
         private readonly ListView list = new ListView();
+        private IBaseFileController outter;
         private IFileTransferingEvents events;
         private Predicate<TransferingProject> filter;
 
         public event CbSimple AllTaskFinished;
+
+        /// <summary>A listed transfer began: its file, whether this end sends it, its comment, whether it is a folder.</summary>
+        public event CbGeneric<string, bool, string, bool> FileTransStarted;
+
+        /// <summary>A listed transfer completed: its file and whether this end sent it.</summary>
+        public event CbGeneric<string, bool> FileTransCompleted;
+
+        /// <summary>A listed transfer broke off: its file, whether this end sent it, and why.</summary>
+        public event CbGeneric<string, bool, FileTransDisrupttedType> FileTransDisruptted;
 
         public FileTransferingViewer()
         {
@@ -24,13 +36,17 @@ namespace ZenroNex.Controls
             this.list.Dock = DockStyle.Fill;
             this.list.Columns.Add(string.Empty, 160);
             this.list.Columns.Add(string.Empty, 60);
+            this.list.ContextMenuStrip = new ContextMenuStrip();
+            this.list.ContextMenuStrip.Items.Add("accept", null, this.OnAccept).Name = "accept";
+            this.list.ContextMenuStrip.Items.Add("reject", null, this.OnReject).Name = "reject";
             this.Controls.Add(this.list);
         }
 
         /// <summary>Follows the engine's transfer events for the projects the filter accepts.</summary>
-        public void Initialize(IFileTransferingEvents fileEvents, Predicate<TransferingProject> projectFilter)
+        public void Initialize(IBaseFileController fileOutter, Predicate<TransferingProject> projectFilter)
         {
-            this.events = fileEvents;
+            this.outter = fileOutter;
+            this.events = fileOutter.FileTransferingEvents;
             this.filter = projectFilter;
             this.events.FileTransStarted += this.OnTransStarted;
             this.events.FileResumedTransStarted += this.OnTransStarted;
@@ -58,6 +74,69 @@ namespace ZenroNex.Controls
             action();
         }
 
+        /// <summary>Lists a project the chat window sent or was offered; an offer's row keeps it for the menu.</summary>
+        public void AddProject(string projectID)
+        {
+            TransferingProject project = this.outter.GetTransferingProject(projectID);
+            if (project != null)
+            {
+                this.AddRow(project).Tag = project.IsSender ? null : project;
+            }
+        }
+
+        private ListViewItem AddRow(TransferingProject project)
+        {
+            ListViewItem item = this.list.Items[project.ProjectID];
+            if (item == null)
+            {
+                item = this.list.Items.Add(project.ProjectID, Path.GetFileName(project.OriginPath), 0);
+                item.SubItems.Add("0%");
+            }
+            return item;
+        }
+
+        /// <summary>The offer on the selected row (the engine's start or break takes it off); null when there is none.</summary>
+        private TransferingProject SelectedOffer()
+        {
+            return this.list.SelectedItems.Count == 0 ? null : (TransferingProject)this.list.SelectedItems[0].Tag;
+        }
+
+        private void OnAccept(object sender, EventArgs e)
+        {
+            TransferingProject offer = this.SelectedOffer();
+            string savePath = offer == null ? null : PickSavePath(offer);
+            if (savePath != null)
+            {
+                this.outter.BeginReceiveFile(offer.ProjectID, savePath);
+            }
+        }
+
+        private void OnReject(object sender, EventArgs e)
+        {
+            TransferingProject offer = this.SelectedOffer();
+            if (offer != null)
+            {
+                this.outter.RejectFile(offer.ProjectID, null);
+            }
+        }
+
+        /// <summary>Where an offer is saved: the folder it goes into, or the file; null when cancelled.</summary>
+        private static string PickSavePath(TransferingProject offer)
+        {
+            if (offer.IsFolder)
+            {
+                using (FolderBrowserDialog folder = new FolderBrowserDialog())
+                {
+                    return folder.ShowDialog() == DialogResult.OK ? folder.SelectedPath : null;
+                }
+            }
+            using (SaveFileDialog file = new SaveFileDialog())
+            {
+                file.FileName = Path.GetFileName(offer.OriginPath);
+                return file.ShowDialog() == DialogResult.OK ? file.FileName : null;
+            }
+        }
+
         private void OnTransStarted(TransferingProject project)
         {
             if (!this.filter(project))
@@ -66,9 +145,10 @@ namespace ZenroNex.Controls
             }
             this.OnUi(delegate
             {
-                if (!this.list.Items.ContainsKey(project.ProjectID))
+                this.AddRow(project).Tag = null;
+                if (this.FileTransStarted != null)
                 {
-                    this.list.Items.Add(project.ProjectID, Path.GetFileName(project.OriginPath), 0).SubItems.Add("0%");
+                    this.FileTransStarted(Path.GetFileName(project.OriginPath), project.IsSender, project.Comment, project.IsFolder);
                 }
             });
         }
@@ -87,12 +167,34 @@ namespace ZenroNex.Controls
 
         private void OnTransCompleted(TransferingProject project)
         {
-            this.OnUi(delegate { this.RemoveProject(project.ProjectID); });
+            if (!this.filter(project))
+            {
+                return;
+            }
+            this.OnUi(delegate
+            {
+                if (this.FileTransCompleted != null)
+                {
+                    this.FileTransCompleted(Path.GetFileName(project.OriginPath), project.IsSender);
+                }
+                this.RemoveProject(project.ProjectID);
+            });
         }
 
         private void OnTransDisruptted(TransferingProject project, FileTransDisrupttedType disrupttedType)
         {
-            this.OnUi(delegate { this.RemoveProject(project.ProjectID); });
+            if (!this.filter(project))
+            {
+                return;
+            }
+            this.OnUi(delegate
+            {
+                if (this.FileTransDisruptted != null)
+                {
+                    this.FileTransDisruptted(Path.GetFileName(project.OriginPath), project.IsSender, disrupttedType);
+                }
+                this.RemoveProject(project.ProjectID);
+            });
         }
 
         private void RemoveProject(string projectID)

@@ -21,6 +21,11 @@ namespace ESPlus.Application.FileTransfering
 
         IFileTransferingEvents FileTransferingEvents { get; }
 
+        /// <summary>
+        /// A transfer this end sends, or is offered or receives; null when there is none.
+        /// </summary>
+        TransferingProject GetTransferingProject(string projectID);
+
         void BeginSendFile(string accepterID, string filePath, string comment, SendingFileParas paras, out string projectID);
         void BeginReceiveFile(string projectID, string savePath);
         void RejectFile(string projectID, string cause);
