@@ -38,7 +38,8 @@ namespace App.Ui2
 
 		// The member tree is the handler's: the sub-room list (504) fills it and the room jobs find
 		// members in it. Its context menu runs the handler's room commands, in the order of its
-		// command list, on the node selected.
+		// command list, on the node selected; their texts are lost, so each item is named after its
+		// command.
 		private void AttachMemberTree(ColorControls.ColorListBox tree)
 		{
 			RoomCommands.RoomCommandHandler client = GetClient();
@@ -53,7 +54,7 @@ namespace App.Ui2
 				client.CreateCommand26(), client.CreateCommand27(), client.CreateCommand28(), client.CreateCommand29(), client.CreateCommand30(),
 			})
 			{
-				tree.ContextMenuStrip.Items.Add(string.Empty, null, (sender, e) => command.Execute(new VeldeLia.Models.CommandEventArgs { Sender = sender, Args = e }));
+				tree.ContextMenuStrip.Items.Add(command.ToString(), null, (sender, e) => command.Execute(new VeldeLia.Models.CommandEventArgs { Sender = sender, Args = e }));
 			}
 		}
 

@@ -21,6 +21,12 @@ namespace VeldeLia.Models
         {
             this.execute((T)parameter);
         }
+
+        /// <summary>The name of the handler the command runs.</summary>
+        public override string ToString()
+        {
+            return this.execute.Method.Name;
+        }
     }
 
     public class CommandEventArgs : EventArgs
