@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
+using Bgawsixu5lOkvLcgKpU;
 using ChannelProvider;
 using ESBasic.Loggers;
 using ESFramework;
@@ -9,20 +9,25 @@ using ESPlus.FileTransceiver;
 using FileTransferNotifications;
 using HXsWGlLHpKXJIKuvPgM;
 using FileSending;
+using FileTransfer.Receivers;
+using FileTransferClient;
+using FileTransferClient5;
+using n6NW4bxifxPw7MUQDIa;
 using PacketContract;
 
 namespace FileSendingControl
 {
     // Own engine type, written from its callers: the sending side of file transfers. Once the
-    // receiver accepts, a worker thread reads the file from the offset the receiver reported and
-    // sends it as numbered FilePackage messages.
-    internal class FileSendingManager : IFileTransferNotifier, IFileTransferingEvents
+    // receiver accepts, a sending task (a FolderTransferTask for a folder, a FileTransferSession
+    // for a file) goes on from where the receiver reported and hands its packages to this manager,
+    // which sends them as FilePackage messages.
+    internal class FileSendingManager : IFileTransferNotifier, IFileTransferingEvents, IFileReceiver
     {
         private sealed class Sending
         {
             public TransferingProject Project;
             public SendingFileParas Paras;
-            public volatile bool Stopped;
+            public TransferBase Task;
         }
 
         private readonly Dictionary<string, Sending> projects = new Dictionary<string, Sending>();
@@ -107,12 +112,6 @@ namespace FileSendingControl
             {
                 return;
             }
-            if (s.Project.IsFolder)
-            {
-                // Only single files are sent by this manager.
-                this.NotifyDisruption(projectID, FileTransDisrupttedType.InnerError, "Sending a folder is not supported.");
-                return;
-            }
             if (receivedCount > 0)
             {
                 this.FileResumedTransStarted(s.Project);
@@ -121,9 +120,28 @@ namespace FileSendingControl
             {
                 this.FileTransStarted(s.Project);
             }
-            Thread worker = new Thread(delegate () { this.Run(s, receivedCount); });
-            worker.IsBackground = true;
-            worker.Start();
+            TransferingProject project = s.Project;
+            int packageSize = this.PackageSize(s);
+            int spanInMSecs = s.Paras == null ? 0 : s.Paras.SendingSpanInMSecs;
+            if (project.IsFolder)
+            {
+                // A folder goes on from the file the receiver broke off in (relative to the folder).
+                string resumeFile = string.IsNullOrEmpty(disrupttedFileRelativePath) ? null : disrupttedFileRelativePath;
+                FolderTransferTask folder = new FolderTransferTask(this.logger, this, projectID, project.OriginPath, project.DestUserID, project.TotalSize, resumeFile, resumeFile == null ? 0 : disrupttedFileReceivedCount, resumeFile == null ? 0 : receivedCount);
+                folder.SetPacketSize(packageSize);
+                folder.SetThreadCount(spanInMSecs);
+                this.Watch(s, folder);
+                folder.StartTransfer();
+            }
+            else
+            {
+                FileTransferSession file = new FileTransferSession(this.logger, this, project.OriginPath, project.DestUserID, receivedCount);
+                file.FileLabel = projectID;
+                file.RetryCount = packageSize;
+                file.BufferSize = spanInMSecs;
+                this.Watch(s, file);
+                file.BeginTransfer();
+            }
         }
 
         private int PackageSize(Sending s)
@@ -137,52 +155,27 @@ namespace FileSendingControl
             return Math.Min(size, this.bufferSize);
         }
 
-        private void Run(Sending s, ulong offset)
+        /// <summary>
+        /// The task's reports become this manager's: its progress, its end (all sent) and its break.
+        /// </summary>
+        private void Watch(Sending s, TransferBase task)
         {
-            TransferingProject project = s.Project;
-            try
+            s.Task = task;
+            task.FileTransProgress += delegate (string projectID, ulong total, ulong transfered) { this.FileTransProgress(projectID, total, transfered); };
+            task.FileTransCompleted += this.NotifyFileFinished;
+            task.FileTransDisruptted += delegate (string projectID, DisruptedType disruptedType, string cause) { this.NotifyDisruption(projectID, (FileTransDisrupttedType)disruptedType, cause); };
+        }
+
+        /// <summary>
+        /// Sends one package of a running task to the receiver, as the package type it reads.
+        /// </summary>
+        public void ReceiveFile(string destUserID, SOLTADEX.Communication.Plus.FileTransceiver.FilePackage package)
+        {
+            FilePackage sent = new FilePackage(package.ProjectID, package.Index, package.Data, (PackageType)package.PackageType);
+            IPacketContract message = this.channelProvider.ConnectChannel222<FilePackage>(this.currentUserID, this.packageMessageType, sent, destUserID);
+            if (!this.SendPackage(message, destUserID))
             {
-                int packageSize = this.PackageSize(s);
-                int spanInMSecs = s.Paras == null ? 0 : s.Paras.SendingSpanInMSecs;
-                using (FileStream file = new FileStream(project.OriginPath, FileMode.Open, FileAccess.Read, FileShare.Read))
-                {
-                    file.Seek((long)offset, SeekOrigin.Begin);
-                    ulong sent = offset;
-                    byte index = 1;
-                    byte[] buffer = new byte[packageSize];
-                    while (sent < project.TotalSize)
-                    {
-                        if (s.Stopped)
-                        {
-                            return;
-                        }
-                        int read = file.Read(buffer, 0, (int)Math.Min((ulong)packageSize, project.TotalSize - sent));
-                        if (read <= 0)
-                        {
-                            throw new IOException("The file became shorter while it was sent.");
-                        }
-                        byte[] data = new byte[read];
-                        Buffer.BlockCopy(buffer, 0, data, 0, read);
-                        FilePackage package = new FilePackage(project.ProjectID, index, data, PackageType.FileTransferingPackage);
-                        IPacketContract message = this.channelProvider.ConnectChannel222<FilePackage>(this.currentUserID, this.packageMessageType, package, project.DestUserID);
-                        if (!this.SendPackage(message, project.DestUserID))
-                        {
-                            throw new IOException("The connection to the receiver is down.");
-                        }
-                        sent += (ulong)read;
-                        index++;
-                        this.FileTransProgress(project.ProjectID, project.TotalSize, sent);
-                        if (spanInMSecs > 0)
-                        {
-                            Thread.Sleep(spanInMSecs);
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                this.logger.Log(ex, "Sending file " + project.OriginPath + " failed.", ErrorLevel.Standard);
-                this.NotifyDisruption(project.ProjectID, FileTransDisrupttedType.InnerError, ex.Message);
+                throw new IOException("The connection to the receiver is down.");
             }
         }
 
@@ -193,12 +186,16 @@ namespace FileSendingControl
             {
                 return;
             }
-            s.Stopped = true;
+            if (s.Task != null)
+            {
+                // The task stops; its own report of the break finds the project gone.
+                s.Task.ReportDisruption((DisruptedType)disrupttedType, cause);
+            }
             this.FileTransDisruptted(s.Project, disrupttedType);
         }
 
         /// <summary>
-        /// The receiver has the whole file.
+        /// The whole project is sent (the task ended) or the receiver reports it has it.
         /// </summary>
         public void NotifyFileFinished(string projectID)
         {

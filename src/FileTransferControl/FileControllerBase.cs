@@ -102,7 +102,7 @@ namespace FileTransferControl
             {
                 throw new FileNotFoundException("The file to send does not exist.", filePath);
             }
-            ulong size = isFolder ? 0 : (ulong)new FileInfo(filePath).Length;
+            ulong size = isFolder ? ESBasic.Helpers.FileHelper.GetDirectorySize(filePath) : (ulong)new FileInfo(filePath).Length;
             DateTime lastWrite = isFolder ? Directory.GetLastWriteTime(filePath) : File.GetLastWriteTime(filePath);
             projectID = Guid.NewGuid().ToString("N");
             TransferingProject project = new TransferingProject(projectID, isFolder, filePath, lastWrite, accepterID, this.currentUserID, size, true, comment);

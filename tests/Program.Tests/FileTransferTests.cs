@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ESFramework;
+using ESFramework.Passive;
+using ESPlus.Application.FileTransfering;
+using ESPlus.FileTransceiver;
+using Messaging.Protocol2;
+using PacketContract;
+using Xunit;
+
+namespace Program.Tests
+{
+    // Job 23, send file / folder: the file parts of two client engines, joined as
+    // RapidEngine.Initialize joins them; what one end sends, the other end's file message handler
+    // reads back from the bytes. A folder's sending task holds a pool thread while each file's
+    // task runs on another, so the class runs alone, after the parallel tests, and takes no pool
+    // threads their sockets wait for.
+    [CollectionDefinition("alone", DisableParallelization = true)]
+    public class AloneCollection
+    {
+    }
+
+    [Collection("alone")]
+    public class FileTransferTests
+    {
+        private sealed class FileEnd : HXsWGlLHpKXJIKuvPgM.Channel2
+        {
+            public readonly FileOutters.FileOutterClient Outter = new FileOutters.FileOutterClient();
+            public readonly List<string> Completed = new List<string>();
+            public FileEnd Peer;
+            private readonly MessagePassThrough.PassThroughMessageHandler handler = new MessagePassThrough.PassThroughMessageHandler();
+
+            public FileEnd(string userID)
+            {
+                Serialization4.ContractSerializer serializer = new Serialization4.ContractSerializer();
+                FileMessageTypeRoom room = new FileMessageTypeRoom();
+                room.Initialize();
+                FileTransferService.FileTransferManager received = new FileTransferService.FileTransferManager();
+                FileSendingControl.FileSendingManager sending = new FileSendingControl.FileSendingManager();
+                sending.SetSender(this);
+                sending.SetChannelProvider(serializer);
+                sending.Initialize(userID, room.FilePackageData);
+                this.Outter.SetMessageTypeRoom(room);
+                this.Outter.SetChannelProvider(serializer);
+                this.Outter.SetSender(this);
+                this.Outter.SetTransferSession(received);
+                this.Outter.SetNotifier(sending);
+                this.Outter.Initialize(userID);
+                this.handler.SetMessageTypeRoom(room);
+                this.handler.SetDecoder(serializer);
+                this.handler.SetNotifier(sending);
+                this.handler.SetSession(received);
+                this.handler.SetController(this.Outter);
+                this.Outter.FileTransferingEvents.FileTransCompleted += delegate (TransferingProject p) { lock (this.Completed) this.Completed.Add(p.ProjectID); };
+            }
+
+            public bool SendByP2PChannel(IPacketContract message, ActionTypeOnNoP2PChannel actionOnNoP2P, bool post, string userID, ActionTypeOnChannelIsBusy action)
+            {
+                byte[] bytes = message.ToStream();
+                this.Peer.handler.ProcessMessage(new ByteStreaming.ReceivedMessage(ChatMessage.Parse(bytes, 0), bytes, ChatMessage.HeaderLength, null));
+                return true;
+            }
+
+            public bool Has(params string[] projectIDs)
+            {
+                lock (this.Completed) return projectIDs.All(this.Completed.Contains);
+            }
+
+            public IPacketContract imethod_0(IPacketContract request, int? responseType) { throw new NotSupportedException(); }
+            public IPacketContract imethod_2(IPacketContract request, int? responseType) { throw new NotSupportedException(); }
+            public bool Send(IPacketContract message, bool post, ActionTypeOnChannelIsBusy action) { throw new NotSupportedException(); }
+            public bool IsP2PChannelExist(string userID) { throw new NotSupportedException(); }
+            public Rpc.Queues.IRpcQueue imethod_5() { throw new NotSupportedException(); }
+        }
+
+        private static byte[] Bytes(int length, int seed)
+        {
+            byte[] bytes = new byte[length];
+            new Random(seed).NextBytes(bytes);
+            return bytes;
+        }
+
+        [Fact]
+        public void AFolderWithASubfolderAndAFileArriveWhole()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(dir, "docs");
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            byte[] a = Bytes(5000, 1), b = Bytes(3000, 2), c = Bytes(4100, 3);
+            File.WriteAllBytes(Path.Combine(folder, "a.bin"), a);
+            File.WriteAllBytes(Path.Combine(folder, "sub", "b.bin"), b);
+            File.WriteAllBytes(Path.Combine(dir, "c.bin"), c);
+            FileEnd sender = new FileEnd("u1"), receiver = new FileEnd("u2");
+            sender.Peer = receiver;
+            receiver.Peer = sender;
+            // The folder is saved into the folder picked (a Windows path, as the dialog gives it),
+            // the file as the file picked.
+            Queue<string> savePaths = new Queue<string>(new[] { Path.Combine(dir, "got\\docs"), Path.Combine(dir, "got.bin") });
+            receiver.Outter.FileRequestReceived += delegate (string projectID, string senderID, string fileName, ulong totalSize, ResumedProjectItem resumedItem, string comment)
+            {
+                receiver.Outter.BeginReceiveFile(projectID, savePaths.Dequeue());
+            };
+            try
+            {
+                string folderID, fileID;
+                sender.Outter.BeginSendFile("u2", folder, null, null, out folderID);
+                sender.Outter.BeginSendFile("u2", Path.Combine(dir, "c.bin"), null, null, out fileID);
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (!(sender.Has(folderID, fileID) && receiver.Has(folderID, fileID)) && DateTime.Now < until)
+                {
+                    Thread.Sleep(50);
+                }
+                Assert.True(sender.Has(folderID, fileID) && receiver.Has(folderID, fileID));
+                // The receiver ends the folder's save path with its separator (a hidden string).
+                string root = Path.Combine(dir, "got\\docs") + Resources3.StringTable.GetString(91100);
+                Assert.Equal(a, File.ReadAllBytes(Path.Combine(root, "a.bin")));
+                Assert.Equal(b, File.ReadAllBytes(Path.Combine(root, "sub", "b.bin")));
+                Assert.Equal(c, File.ReadAllBytes(Path.Combine(dir, "got.bin")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
