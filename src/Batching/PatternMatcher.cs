@@ -129,8 +129,9 @@ namespace Batching
 			if (currentType > 0 && currentType < 11)
 			{
 				// Both arrays are sorted in descending order. For types 1 to 10 the first value
-				// decides.
-				return currentValues[0] > previousValues[0];
+				// decides, between plays of as many cards (straights and pairs in a row share a
+				// type whatever their length).
+				return currentValues.Length == previousValues.Length && currentValues[0] > previousValues[0];
 			}
 			if (currentType > 10 && currentType < 15)
 			{
@@ -138,13 +139,11 @@ namespace Batching
 				// [9,9,9,4] gives 9 and [9,4,4,4] gives 4.
 				return currentValues[2] > previousValues[2];
 			}
-			if (currentType > 14 && currentType < 18)
+			if (currentType > 14 && currentType < 19)
 			{
-				return currentValues[4] > previousValues[4];
-			}
-			if (currentType == 18)
-			{
-				return currentValues[6] > previousValues[6];
+				// A plane with attached cards is compared by its highest triple, which a fixed
+				// position misses when the attached cards are higher or lower than the plane.
+				return PlaneTop(currentValues) > PlaneTop(previousValues);
 			}
 			if (currentType == 19)
 			{
@@ -154,6 +153,22 @@ namespace Batching
 				return (int)GetItem(currentBombs, GetCount(currentBombs) - 1) > (int)GetItem(previousBombs, GetCount(previousBombs) - 1);
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// The highest value held three times whose next lower value is held three times too, in
+		/// values sorted in descending order; 0 when there is none.
+		/// </summary>
+		private static int PlaneTop(int[] values)
+		{
+			for (int i = 0; i + 5 < values.Length; i++)
+			{
+				if (values[i] == values[i + 2] && values[i + 3] == values[i + 5] && values[i] - 1 == values[i + 3])
+				{
+					return values[i];
+				}
+			}
+			return 0;
 		}
 
 		/// <summary>

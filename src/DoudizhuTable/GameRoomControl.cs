@@ -94,9 +94,9 @@ namespace DouDizhuTable
                             return;
                         }
 
-                        // The cast gives null for an empty seat; in that case no user entry is
-                        // removed, but the seat view is still cleared below.
-                        HSSeler seler = (HSSeler)row.GetItems()[packet.SeatIndex].GetCurrentSeller();
+                        // An empty seat gives null; in that case no user entry is removed, but the
+                        // seat view is still cleared below.
+                        DDZUserItem seler = row.GetItems()[packet.SeatIndex].GetCurrentUser();
                         if (seler != null && zhuoItem.DDZUserItems != null)
                         {
                             for (int i = 0; i < zhuoItem.DDZUserItems.Count; i++)
@@ -108,7 +108,7 @@ namespace DouDizhuTable
                                 }
                             }
                         }
-                        row.GetItems()[packet.SeatIndex].SetCurrentSeller(null);
+                        row.GetItems()[packet.SeatIndex].SetCurrentUser(null);
                     }
                     break;
                 default:
@@ -182,6 +182,10 @@ namespace DouDizhuTable
             DDZZhuoItem zhuoItem = this.m_CurrentRoom.DDZZhuoItems[zhuoUserItem.ZhuoIndex];
             // Any existing entry for this user is removed before the add, so each table keeps at
             // most one entry per UserID, even when the seat changes.
+            if (zhuoItem.DDZUserItems == null)
+            {
+                zhuoItem.DDZUserItems = new List<DDZUserItem>();
+            }
             for (int i = 0; i < zhuoItem.DDZUserItems.Count; i++)
             {
                 if (zhuoItem.DDZUserItems[i].UserID == zhuoUserItem.UserID)

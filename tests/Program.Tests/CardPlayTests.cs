@@ -1,20 +1,201 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ESPlus.Serialization;
+using Lists;
 using Resolution;
+using RoomCommands;
+using SessionStore;
+using VeldeLia;
 using Xunit;
+using ZenroNex.Controls;
+using static Program.Tests.Ui;
 
 namespace Program.Tests
 {
-    public class CardPlayTests
+    /// <summary>
+    /// The card game (job 58) behind the logon: the hall's seats, the table window the hall opens,
+    /// and the rules its hints and computer players follow.
+    /// </summary>
+    [Collection("client")]
+    public class CardPlayTests : IDisposable
     {
-        private static ArrayList Hand(params int[] cards)
+        private readonly RecordingEngine engine;
+        private readonly RoomCommandHandler handler;
+
+        public CardPlayTests()
         {
-            return new ArrayList(cards);
+            this.engine = new RecordingEngine("7");
+            this.engine.Reply(ChatEvent.QueryUser, new TBUser { UserID = "7", Name = "seven" });
+            this.handler = LogOn(this.engine);
+            this.handler.GetCurrentUser().CurrentBelongRoom = new UserBelongRoom { RoomID = "r1", UserID = "7", MemberVip = MemberVIP.Guest };
+            this.handler.AccountInfo = new AccountInfo { UserID = "7", FabuPoint = 20 };
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in new ArrayList(Application.OpenForms))
+            {
+                form.Close();
+            }
+            DropHandler();
+        }
+
+        /// <summary>The hall in room d2 (258, 191, 250): table 0 has user 2 at seat 0, table 1 no user list.</summary>
+        private DouDizhuTable.GameRoomControl Hall()
+        {
+            var hall = new DouDizhuTable.GameRoomControl();
+            hall.CreateControl();
+            this.handler.Push(258, new List<DDZRoom> { new DDZRoom { DDZRoomID = "d2", DDZRoomType = DDZRoomType.DDZ20, PeopleCount = 3 } });
+            Set(hall, "m_SelectedRoom", Get<ESBasic.ObjectManagement.Managers.ObjectManager<string, DDZRoom>>(hall, "m_DDZRoomManager").Get("d2"));
+            Click(hall, "EnterRoomMenuItem_Click");
+            var two = new DDZUserItem { UserID = "2", Nick = "two", DDZRoomID = "d2", SeatIndex = 0 };
+            this.handler.Push(250, new List<DDZZhuoItem> { new DDZZhuoItem { DDZRoomID = "d2", ZhuoIndex = 0, DDZUserItems = new List<DDZUserItem> { two } }, new DDZZhuoItem { DDZRoomID = "d2", ZhuoIndex = 1 } });
+            return hall;
+        }
+
+        private static Packets2.PageView Seat(DouDizhuTable.GameRoomControl hall, int table, int seat)
+        {
+            return Get<ItemList.ItemListView>(hall, "DDZRoomDataGridView").GetItems()[table].GetItems()[seat];
+        }
+
+        /// <summary>The table window the hall opens, shown, once the join of table 0, seat 1, is answered (251).</summary>
+        private App.Ui.MainForm Table(DouDizhuTable.GameRoomControl hall)
+        {
+            Get<ItemList.ItemListView>(hall, "DDZRoomDataGridView").SetClickTarget(Seat(hall, 0, 1));
+            this.handler.Push(251, new JionOrExitDDZZhuoResultPacket { DDZRoomID = "d2", IsOK = true, DDZUserItems = new List<DDZUserItem> { new DDZUserItem { UserID = "2", Nick = "two", SeatIndex = 0 }, new DDZUserItem { UserID = "7", SeatIndex = 1 } } });
+            var table = (App.Ui.MainForm)this.handler.PendingForm;
+            table.Show();
+            return table;
+        }
+
+        // 58: the table window: a seated player's chat (262: sender id, then content) shows in the
+        // table's log; once a round is started, what the user types goes to the table as 262; the
+        // exit sends the leave (251), the packet the join sent.
+        [Fact]
+        public void TableWindowChatsWithTheTableAndLeaves()
+        {
+            using (var hall = Hall())
+            {
+                App.Ui.MainForm table = Table(hall);
+                var content = CompactPropertySerializer.Default.Serialize(new ChatBoxContent { Text = "hi" });
+                this.handler.DispatchPacket("server", 262, BitConverter.GetBytes(2).Concat(content).ToArray());
+                Assert.EndsWith("hi", Get<TextBox>(table, "currentItem").Text);
+
+                Click(table, "HandleClosing");
+                Get<TextBox>(table, "outputPath").Text = "hello";
+                Click(table, "BuildReport");
+                byte[] sent = this.engine.SentMessages.FindLast(m => m.Type == 262).Body;
+                Assert.Equal(7, BitConverter.ToInt32(sent, 0));
+                Assert.Equal("hello", CompactPropertySerializer.Default.Deserialize<ChatBoxContent>(sent, 4).Text);
+
+                Click(table, "HandleExitClick");
+                Assert.Equal(2, this.engine.Count(251));
+                JionOrExitHSZhuoPacket leave = this.engine.Last<JionOrExitHSZhuoPacket>(251);
+                Assert.Equal(new object[] { "d2", 0, 1 }, new object[] { leave.HSRoomID, leave.ZhuoIndex, leave.SeatIndex });
+            }
+        }
+
+        /// <summary>The values the seat holds at least twice, lowest first.</summary>
+        private static IEnumerable<int> Pairs(WorkflowRunner seat)
+        {
+            return seat.GetCompleted().Cast<int>().GroupBy(v => v).Where(g => g.Count() >= 2).Select(g => g.Key).OrderBy(v => v);
+        }
+
+        private static int Value(App.Ui.MainForm table, int card)
+        {
+            return ((ImageStrip.ImageRecord)Get<object[]>(table, "cardData")[card]).GetColumn();
+        }
+
+        private static PictureBox Card(App.Ui.MainForm table, int card)
+        {
+            return Get<PictureBox[]>(table, "cardControls")[card];
+        }
+
+        // 58: a round on the table window: the user bids 3 and leads a pair; the computer seats
+        // answer with a higher pair, and the hint raises a higher pair than theirs when the hand
+        // holds one.
+        [Fact]
+        public void RoundAnswersAPairWithAHigherPair()
+        {
+            using (var hall = Hall())
+            using (var modal = new ModalWatcher())
+            {
+                App.Ui.MainForm table = Table(hall);
+                Click(table, "HandleClosing");
+                Pump(() => Get<Control>(table, "flagThree").Visible);
+                Get<Button>(table, "flagThree").PerformClick();
+                Pump(() => Get<Control>(table, "contextMenu").Visible);
+                WorkflowRunner me = Get<WorkflowRunner>(table, "alphabet");
+                WorkflowRunner[] others = { Get<WorkflowRunner>(table, "dataSource"), Get<WorkflowRunner>(table, "dealerCards") };
+                int lead = Pairs(me).First(v => others.Any(seat => Pairs(seat).Any(higher => higher > v)));
+                // The three kept cards come up raised; a click lowers or raises a card.
+                int[] pair = me.GetPending().Cast<int>().Where(id => Value(table, id) == lead).Take(2).ToArray();
+                foreach (int id in me.GetPending().Cast<int>().Where(id => pair.Contains(id) != (Card(table, id).Top == 545)).ToList())
+                {
+                    Call(table, "UpdatePictureState", Card(table, id), EventArgs.Empty);
+                }
+                Click(table, "RebuildPageGrid");
+                Pump(() => Get<Control>(table, "handSlot").Visible);
+
+                int[] answer = me.GetLastItem().Cast<int>().ToArray();
+                Assert.Equal(2, answer.Length);
+                Assert.True(answer[0] == answer[1] && answer[0] > lead);
+
+                Click(table, "ProcessPendingLoads");
+                int[] hint = me.GetPending().Cast<int>().Where(id => Card(table, id).Top == 545).Select(id => Value(table, id)).ToArray();
+                Assert.Equal(Pairs(me).Any(v => v > answer[0]) ? 2 : 0, hint.Length);
+                Assert.All(hint, v => Assert.True(v == hint[0] && v > answer[0]));
+                Assert.Empty(modal.Messages);
+            }
+        }
+
+        // 58: the hall's seats follow the pushes: a leave (34) takes the seat's user out of the
+        // table, so the next one to sit there (33) is kept; a seat taken at a table with no user
+        // list yet (33) starts the list.
+        [Fact]
+        public void HallSeatsFollowLeavesAndJoins()
+        {
+            using (var hall = Hall())
+            {
+                DDZZhuoItem first = Get<DDZRoom>(hall, "m_CurrentRoom").DDZZhuoItems[0];
+                this.handler.Push(34, new JionOrExitHSZhuoPacket { HSRoomID = "d2", ZhuoIndex = 0, SeatIndex = 0 }, "d2");
+                Assert.Null(Seat(hall, 0, 0).GetCurrentUser());
+                Assert.Empty(first.DDZUserItems);
+
+                this.handler.Push(33, new DDZUserItem { UserID = "3", DDZRoomID = "d2", ZhuoIndex = 0, SeatIndex = 0 }, "d2");
+                Assert.Equal("3", first.GetDDZUserItemBySeatIndex(0).UserID);
+
+                this.handler.Push(33, new DDZUserItem { UserID = "4", DDZRoomID = "d2", ZhuoIndex = 1, SeatIndex = 2 }, "d2");
+                Assert.Equal("4", Seat(hall, 1, 2).GetCurrentUser().UserID);
+            }
+        }
+
+        /// <summary>Whether the play beats the one before, as the table window checks it.</summary>
+        private static bool Beats(int[] previous, params int[] current)
+        {
+            var types = new ArrayPatterns.PatternMatcher();
+            App.Ui.MainForm.ContainsPlayers(types, new ArrayList(previous));
+            return App.Ui.MainForm.MergeListsWithIndex(new Batching.PatternMatcher(), new ArrayList(previous), new ArrayList(current), App.Ui.MainForm.ReadSessionCount(types));
+        }
+
+        // 58: straights and pairs in a row beat only those of as many cards; planes with attached
+        // cards are compared by their triples, wherever the attached cards sort.
+        [Fact]
+        public void ChainsBeatOnlyTheirLengthAndPlanesByTheirTriples()
+        {
+            Assert.False(Beats(new[] { 3, 4, 5, 6, 7 }, 4, 5, 6, 7, 8, 9));
+            Assert.False(Beats(new[] { 3, 3, 4, 4, 5, 5 }, 4, 4, 5, 5, 6, 6, 7, 7));
+            Assert.True(Beats(new[] { 9, 9, 9, 8, 8, 8, 14, 13 }, 10, 10, 10, 9, 9, 9, 4, 3));
+            Assert.False(Beats(new[] { 10, 10, 10, 9, 9, 9, 4, 3 }, 10, 10, 10, 9, 9, 9, 14, 13));
         }
 
         [Fact]
         public void PicksThePairBeforeTheSingle()
         {
-            ArrayList play = new SequenceBuilder().Transform(Hand(3, 5, 5));
+            ArrayList play = new SequenceBuilder().Transform(new ArrayList { 3, 5, 5 });
             Assert.Equal(new object[] { 5, 5 }, play.ToArray());
         }
     }

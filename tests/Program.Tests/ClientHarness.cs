@@ -159,6 +159,11 @@ namespace Program.Tests
 
         internal ModalWatcher()
         {
+            // Mono's file dialog opens in the folder it showed last (kept in ~/.mono), else the current
+            // one (the client's folder, which holds pictures), and its thumbnail thread deadlocks a
+            // dialog closed while it reads pictures: the dialogs answered here open in an empty folder.
+            string empty = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Program.Tests.dialogs")).FullName;
+            typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.MWFConfig")?.GetMethod("SetValue", new[] { typeof(string), typeof(string), typeof(object) })?.Invoke(null, new object[] { "FileDialog", "LastFolder", empty });
             this.timer.Tick += this.OnTick;
             this.timer.Start();
         }

@@ -42,6 +42,16 @@ namespace App.Ui
             // The new entry goes after the existing log text: a separator, the name, a second
             // separator, then the typed text.
             SetCaptionText(this.currentItem, JoinStrings(new string[] { str, StringTable.GetString(0x8aa), (string) ReadHolderValue(LoadDataItems(this.alphabet)), StringTable.GetString(0x6fd6), (string) GetCaptionText(this.outputPath) }));
+            // The table gets it too (262), as HandleChatMsg reads it: the sender's id in four
+            // bytes, then the content.
+            RoomCommandHandler handler = (RoomCommandHandler) CreateSessionToken();
+            int senderId;
+            int.TryParse(handler.GetCurrentUser().UserID, out senderId);
+            byte[] content = ((ESPlus.Serialization.ICompactSerializer) GetDefaultSerializer()).Serialize<ZenroNex.Controls.ChatBoxContent>(new ZenroNex.Controls.ChatBoxContent((string) GetCaptionText(this.outputPath), this.Font, this.ForeColor));
+            byte[] body = new byte[4 + content.Length];
+            BitConverter.GetBytes(senderId).CopyTo(body, 0);
+            content.CopyTo(body, 4);
+            handler.SendPacket(body, 262);
             // The input is cleared so the same message is not appended twice.
             SetCaptionText(this.outputPath, "");
         }
@@ -50,6 +60,12 @@ namespace App.Ui
         private void HandleFormClosing(object sender, FormClosingEventArgs e)
         {
             this.WatchWorkerThread();
+            // Leaving the table sends the packet the join sent (251) for this seat.
+            VeldeLia.JionOrExitHSZhuoPacket packet = new VeldeLia.JionOrExitHSZhuoPacket();
+            packet.HSRoomID = (string) GetTableRoomId(this.Player);
+            packet.ZhuoIndex = GetTableIndex(this.Player);
+            packet.SeatIndex = ReadPendingCount(this.Room);
+            ((RoomCommandHandler) CreateSessionToken()).SendSerialized(typeof(VeldeLia.JionOrExitHSZhuoPacket), packet, 251);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -489,8 +489,8 @@ namespace App.Ui
             return true;
         }
 
-        /// <summary>Every list of card values in the candidates, at any depth, that the seat holds
-        /// and that beats the play the seat has to beat, in the order found.</summary>
+        /// <summary>Every play in the candidates, at any depth, that the seat holds and that beats
+        /// the play the seat has to beat, in the order found.</summary>
         private ArrayList FindPlays(ArrayList candidates, WorkflowRunner runner)
         {
             ArrayList plays = new ArrayList();
@@ -516,10 +516,35 @@ namespace App.Ui
                     values = false;
                 }
             }
-            if (values && Holds(runner, list) && MergeListsWithIndex(arrayReader, ReadLastItem(runner), list, ReadSessionCount(bitReader)))
+            if (!values)
+            {
+                return;
+            }
+            if (Answers(runner, list))
             {
                 AppendToList(plays, list);
+                return;
             }
+            // Otherwise the list holds card values (a group of singles, pairs, triples or bombs):
+            // each value stands for the play of that value once, twice, three or four times.
+            foreach (object value in list)
+            {
+                ArrayList play = new ArrayList();
+                for (int count = 1; count <= 4; count++)
+                {
+                    AppendToList(play, value);
+                    if (Answers(runner, play))
+                    {
+                        AppendToList(plays, CloneList(play));
+                    }
+                }
+            }
+        }
+
+        /// <summary>Whether the seat holds the play and it beats the play the seat has to beat.</summary>
+        private bool Answers(WorkflowRunner runner, ArrayList play)
+        {
+            return Holds(runner, play) && MergeListsWithIndex(arrayReader, ReadLastItem(runner), play, ReadSessionCount(bitReader));
         }
 
         /// <summary>Whether the seat's hand holds every value of the play, as often as it occurs.</summary>

@@ -354,12 +354,17 @@ namespace App.Ui
 			ShowTimestamp(Title, new DateTime?(GetCurrentTime()), Content, GetHighlightColor());
 		}
 
+		/// <summary>
+		///     Appends the title with the time, then the message, to the table's chat log.
+		/// </summary>
 		private void ShowTimestamp(string Title, DateTime? Date, ChatBoxContent Content, System.Drawing.Color Color)
 		{
+			string time;
 			if (Date != null)
-				Date.ToString();
+				time = Date.ToString();
 			else
-				DateTime.Now.ToLongTimeString();
+				time = DateTime.Now.ToLongTimeString();
+			SetCaptionText(currentItem, JoinStrings(new string[] { (string)GetCaptionText(currentItem), Resources3.StringTable.GetString(0x8aa), (string)FormatText(Resources3.StringTable.GetString(2138), Title, time), Resources3.StringTable.GetString(0x6fd6), Content.Text }));
 		}
 
 		/// <summary>
