@@ -207,7 +207,20 @@ namespace Program.Tests
             this.Engine.Reply(202, new UserPowerInfo { UserID = this.Me.UserID, RoomID = "r1", UserPower = UserPower.Recharge | UserPower.ManagerMgr | UserPower.Admin });
             Assert.NotNull(this.Handler.GetUserBelongRoom2());
             this.Main.Show();
-            this.Handler.DispatchPacket(this.Me.UserID, 501, new byte[0]);
+            this.RoomState(() => this.Handler.DispatchPacket(this.Me.UserID, 501, new byte[0]));
+        }
+
+        /// <summary>
+        /// Hands the window a room state (501). The window then asks for the sensitive keys (270)
+        /// and the user (406) on a pool thread; that is let end here, so that it cannot reach the
+        /// next test's handler.
+        /// </summary>
+        internal void RoomState(Action push)
+        {
+            Func<int> asked = () => { lock (this.Engine.QueryBodies) return this.Engine.QueryBodies.Count(q => q.Type == 406); };
+            int before = asked();
+            push();
+            System.Threading.SpinWait.SpinUntil(() => asked() > before, 10000);
         }
 
         internal byte[] Content(string text)

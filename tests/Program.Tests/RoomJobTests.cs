@@ -206,7 +206,7 @@ namespace Program.Tests
             {
                 c.EnterRoom(MemberVIP.Member);
                 c.Handler.JoinRoom("r1", "s1");
-                c.Handler.Push(501, new Room { RoomID = "r1", Name = "Room one" });
+                c.RoomState(() => c.Handler.Push(501, new Room { RoomID = "r1", Name = "Room one" }));
                 Assert.True(Get<Control>(panel, "chatWorkspace").Visible);
 
                 c.Main.Close();
