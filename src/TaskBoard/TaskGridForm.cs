@@ -53,38 +53,10 @@ namespace TaskBoard
             this.DisputeButton = new Button();
             this.SuspendLayout();
 
-            int x = 4;
-            foreach (Control c in new Control[] { this.startDateBox, this.endDateBox, this.refreshButton, this.prevButton, this.nextButton })
-            {
-                c.Location = new System.Drawing.Point(x, 6);
-                c.Width = c is Button ? 90 : 140;
-                this.Controls.Add(c);
-                x += c.Width + 6;
-            }
-
-            this.taskGrid.Location = new System.Drawing.Point(4, 40);
-            this.taskGrid.Size = new System.Drawing.Size(940, 380);
-            this.taskGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.taskGrid.AllowUserToAddRows = false;
-            this.taskGrid.AllowUserToDeleteRows = false;
-            this.taskGrid.ReadOnly = true;
-            this.taskGrid.RowHeadersVisible = false;
-            this.taskGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             // The eight columns CreateTaskRow fills, named after the task members they show.
-            foreach (string name in new string[] { "Name", "Money", "Remark", "Url", "CreateTime", "LastUpdateTime", "TaskState", "Action" })
-            {
-                this.taskGrid.Columns.Add(name, name);
-            }
-            this.Controls.Add(this.taskGrid);
-
-            this.ActionButton.Location = new System.Drawing.Point(4, 428);
-            this.DisputeButton.Location = new System.Drawing.Point(130, 428);
-            foreach (Button b in new Button[] { this.ActionButton, this.DisputeButton })
-            {
-                b.Size = new System.Drawing.Size(120, 28);
-                b.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-                this.Controls.Add(b);
-            }
+            LayOutTaskPanel(new Control[] { this.startDateBox, this.endDateBox, this.refreshButton, this.prevButton, this.nextButton },
+                this.taskGrid, new string[] { "Name", "Money", "Remark", "Url", "CreateTime", "LastUpdateTime", "TaskState", "Action" },
+                new Button[] { this.ActionButton, this.DisputeButton });
 
             this.refreshButton.Click += new EventHandler(this.ShowFirstPage);
             this.prevButton.Click += new EventHandler(this.ShowPreviousPage);
@@ -93,7 +65,7 @@ namespace TaskBoard
             this.ActionButton.Click += new EventHandler(this.HandleTaskStateChange);
             this.DisputeButton.Click += new EventHandler(this.HandleDisputeFlow);
 
-            NameControlsByField();
+            NameAfterFields(this);
             this.Name = "TaskGridForm";
             this.Size = new System.Drawing.Size(950, 462);
             this.ResumeLayout(false);

@@ -85,39 +85,11 @@ namespace App.Designer
             this.sourceOwner = menu;
             this.SuspendLayout();
 
-            int x = 4;
-            foreach (Control c in new Control[] { this.startDateBox, this.endDateBox, this.reportTitle, this.refreshButton, this.prevButton, this.nextButton })
-            {
-                c.Location = new System.Drawing.Point(x, 6);
-                c.Width = c is Button ? 90 : 140;
-                this.Controls.Add(c);
-                x += c.Width + 6;
-            }
-
-            this.gridDataSource.Location = new System.Drawing.Point(4, 40);
-            this.gridDataSource.Size = new System.Drawing.Size(940, 380);
-            this.gridDataSource.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.gridDataSource.AllowUserToAddRows = false;
-            this.gridDataSource.AllowUserToDeleteRows = false;
-            this.gridDataSource.ReadOnly = true;
-            this.gridDataSource.RowHeadersVisible = false;
-            this.gridDataSource.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            // The seven columns CreateTaskRow fills, named after the task members they show.
-            foreach (string name in new string[] { "TBAccount", "ShopPrice", "Money", "CreateTime", "LastUpdateTime", "TaskState", "Action" })
-            {
-                this.gridDataSource.Columns.Add(name, name);
-            }
-            this.Controls.Add(this.gridDataSource);
-
-            x = 4;
-            foreach (Button b in new Button[] { this.PayButton, this.ConfirmButton, this.ActionButton, this.SignButton, this.ReleaseButton, this.DisputeButton, this.RefreshButton })
-            {
-                b.Location = new System.Drawing.Point(x, 428);
-                b.Size = new System.Drawing.Size(120, 28);
-                b.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-                this.Controls.Add(b);
-                x += 126;
-            }
+            // The grid's seven columns are the ones CreateTaskRow fills, named after the task members
+            // they show.
+            LayOutTaskPanel(new Control[] { this.startDateBox, this.endDateBox, this.reportTitle, this.refreshButton, this.prevButton, this.nextButton },
+                this.gridDataSource, new string[] { "TBAccount", "ShopPrice", "Money", "CreateTime", "LastUpdateTime", "TaskState", "Action" },
+                new Button[] { this.PayButton, this.ConfirmButton, this.ActionButton, this.SignButton, this.ReleaseButton, this.DisputeButton, this.RefreshButton });
 
             // The task menu of a row: its handlers named after what they do.
             menu.Items.Add("ExportSelectedTask", null, new EventHandler(this.ExportSelectedTask));
@@ -139,7 +111,7 @@ namespace App.Designer
             this.DisputeButton.Click += new EventHandler(this.HandleDisputeFlow);
             this.RefreshButton.Click += new EventHandler(this.OnRefreshStatus);
 
-            NameControlsByField();
+            NameAfterFields(this);
             this.Name = "ControlAccessors";
             this.Size = new System.Drawing.Size(950, 462);
             this.ResumeLayout(false);

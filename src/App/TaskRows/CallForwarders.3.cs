@@ -196,14 +196,7 @@ namespace App.TaskRows
             this.nextPageButton.Click += new EventHandler(this.OnNextPage);
             this.Load += new EventHandler(this.ResetToFirstPage);
 
-            // Each control is named after its field; the buttons show that name.
-            foreach (System.Reflection.FieldInfo f in typeof(CallForwarders).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-            {
-                Control c = f.GetValue(this) as Control;
-                if (c == null) continue;
-                c.Name = f.Name;
-                if (c is ButtonBase) c.Text = f.Name;
-            }
+            NameAfterFields(this);
             this.Controls.Add(this.rowSource);
             this.Controls.Add(strip);
             this.Name = "CallForwarders";

@@ -206,18 +206,6 @@ namespace VeldeLia.MTalk
             this.PerformLayout();
         }
 
-        /// <summary>Names each control after its field; labels, check boxes, buttons and pages show that name.</summary>
-        internal static void NameAfterFields(Control owner)
-        {
-            foreach (System.Reflection.FieldInfo f in owner.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-            {
-                Control c = f.GetValue(owner) as Control;
-                if (c == null) continue;
-                c.Name = f.Name;
-                if (c is Label || c is ButtonBase || c is TabPage) c.Text = f.Name;
-            }
-        }
-
         /// <summary>Puts one row into a page: its label and its inputs left to right.</summary>
         internal static void AddRow(Control parent, int row, Control label, params Control[] inputs)
         {

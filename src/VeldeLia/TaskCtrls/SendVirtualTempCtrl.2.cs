@@ -236,7 +236,7 @@ namespace VeldeLia.TaskCtrls
             this.platformComboBox.SelectedIndexChanged += new EventHandler(this.OnPlatformChanged);
             this.sourceComboBox.SelectedIndexChanged += new EventHandler(this.OnReleaseTaskTempChanged);
 
-            MTalk.SendingTasksCtrl.NameAfterFields(this);
+            WorkSpace.NameAfterFields(this);
             this.Name = "SendVirtualTempCtrl";
             this.Size = new System.Drawing.Size(640, 500);
             this.ResumeLayout(false);

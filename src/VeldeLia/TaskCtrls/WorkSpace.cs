@@ -11,17 +11,58 @@ namespace VeldeLia.TaskCtrls
         private static extern bool SetForegroundWindow(IntPtr hWnd);
 
         /// <summary>
-        /// For the panels whose designer part is lost: each control held in a field is named after
-        /// the field, and a button shows that name.
+        /// For the controls whose designer part is lost: each control held in a field of the owner is
+        /// named after the field; labels, check boxes, buttons and pages show that name.
         /// </summary>
-        protected void NameControlsByField()
+        internal static void NameAfterFields(Control owner)
         {
-            foreach (System.Reflection.FieldInfo f in GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+            foreach (System.Reflection.FieldInfo f in owner.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
             {
-                Control c = f.GetValue(this) as Control;
+                Control c = f.GetValue(owner) as Control;
                 if (c == null) continue;
                 c.Name = f.Name;
-                if (c is ButtonBase) c.Text = f.Name;
+                if (c is Label || c is ButtonBase || c is TabPage) c.Text = f.Name;
+            }
+        }
+
+        /// <summary>
+        /// For the task panels whose designer part is lost (App.Designer.ControlAccessors and its
+        /// "other" sibling TaskBoard.TaskGridForm): the query row at the top, the read-only task grid
+        /// below it with one column per name, and the step buttons in a row under the grid.
+        /// </summary>
+        protected void LayOutTaskPanel(Control[] queryRow, DataGridView grid, string[] columns, Button[] steps)
+        {
+            int x = 4;
+            foreach (Control c in queryRow)
+            {
+                c.Location = new System.Drawing.Point(x, 6);
+                c.Width = c is Button ? 90 : 140;
+                this.Controls.Add(c);
+                x += c.Width + 6;
+            }
+
+            grid.Location = new System.Drawing.Point(4, 40);
+            grid.Size = new System.Drawing.Size(940, 380);
+            grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToDeleteRows = false;
+            grid.ReadOnly = true;
+            grid.RowHeadersVisible = false;
+            grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            foreach (string name in columns)
+            {
+                grid.Columns.Add(name, name);
+            }
+            this.Controls.Add(grid);
+
+            x = 4;
+            foreach (Button b in steps)
+            {
+                b.Location = new System.Drawing.Point(x, 428);
+                b.Size = new System.Drawing.Size(120, 28);
+                b.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+                this.Controls.Add(b);
+                x += 126;
             }
         }
 
