@@ -353,7 +353,7 @@ namespace ChatClient
             // Four panels nothing else opens have an entry here too, each named by the panel's own name.
             foreach (System.Windows.Forms.Control panel in new System.Windows.Forms.Control[] { this.waitVerifyPanel, this.userPowerPanel, this.douInfoPanel, this.gameRoomPanel })
             {
-                chatListItem4.SubItems.Add(new CCWin.SkinControl.ChatListSubItem { DisplayName = panel.Name, HeadImage = VeldeLia.Properties.Resources.Bitmap16, OwnerListItem = chatListItem4 });
+                chatListItem4.SubItems.Add(new CCWin.SkinControl.ChatListSubItem { DisplayName = panel.Name, HeadImage = VeldeLia.Properties.Resources.Bitmap16 });
             }
             chatListItem4.Text = Resources3.StringTable.GetString(144822);
             chatListItem4.TwinkleSubItemNumber = 0;

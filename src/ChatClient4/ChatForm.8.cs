@@ -177,40 +177,32 @@ namespace ChatClient4
                 ConnectChatSession();
                 return;
             }
-            if (informationType == 17)
+            switch (informationType)
             {
-                VeldeLia.OfflineFileResultNotifyContract result = ((ESPlus.Serialization.ICompactSerializer)GetCompactSerializerDefault()).Deserialize<VeldeLia.OfflineFileResultNotifyContract>(info, 0);
-                ShowStatusText(result.FileName, result.Accept);
-                return;
-            }
-            if (informationType == 19)
-            {
-                BuildTabPage();
-                return;
-            }
-            if (informationType == 20 || informationType == 21)
-            {
-                UpdateCallState(informationType == 20);
-                return;
-            }
-            if (informationType == 22)
-            {
-                ShowPresenceMessage();
-                return;
-            }
-            if (informationType == 2)
-            {
-                LayoutTabPages();
-                return;
-            }
-            if (informationType == 3 || informationType == 4)
-            {
-                EndCallSession(informationType == 3);
-                return;
-            }
-            if (informationType == 5)
-            {
-                ReleaseCall();
+                case 17:
+                    VeldeLia.OfflineFileResultNotifyContract result = ((ESPlus.Serialization.ICompactSerializer)GetCompactSerializerDefault()).Deserialize<VeldeLia.OfflineFileResultNotifyContract>(info, 0);
+                    ShowStatusText(result.FileName, result.Accept);
+                    break;
+                case 19:
+                    BuildTabPage();
+                    break;
+                case 20:
+                case 21:
+                    UpdateCallState(informationType == 20);
+                    break;
+                case 22:
+                    ShowPresenceMessage();
+                    break;
+                case 2:
+                    LayoutTabPages();
+                    break;
+                case 3:
+                case 4:
+                    EndCallSession(informationType == 3);
+                    break;
+                case 5:
+                    ReleaseCall();
+                    break;
             }
         }
 

@@ -10,13 +10,11 @@ namespace CCWin.SkinControl
 {
     public class ChatListEventArgs : EventArgs
     {
-        public ChatListEventArgs(ChatListSubItem mouseOnSubItem, ChatListSubItem selectSubItem)
+        public ChatListEventArgs(ChatListSubItem selectSubItem)
         {
-            MouseOnSubItem = mouseOnSubItem;
             SelectSubItem = selectSubItem;
         }
 
-        public ChatListSubItem MouseOnSubItem { get; private set; }
         public ChatListSubItem SelectSubItem { get; private set; }
     }
 
@@ -304,7 +302,7 @@ namespace CCWin.SkinControl
             }
             base.OnMouseDown(e);
             if (sub != null && e.Button == MouseButtons.Left && ClickSubItem != null)
-                ClickSubItem(this, new ChatListEventArgs(sub, sub));
+                ClickSubItem(this, new ChatListEventArgs(sub));
             if (e.Button == MouseButtons.Right)
             {
                 ContextMenuStrip menu = sub != null ? SubItemMenu : header != null ? ListSubItemMenu : null;
@@ -317,7 +315,7 @@ namespace CCWin.SkinControl
             base.OnMouseDoubleClick(e);
             ChatListSubItem sub = SubItemAt(e.Location);
             if (sub != null && e.Button == MouseButtons.Left && DoubleClickSubItem != null)
-                DoubleClickSubItem(this, new ChatListEventArgs(sub, SelectSubItem));
+                DoubleClickSubItem(this, new ChatListEventArgs(SelectSubItem));
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)

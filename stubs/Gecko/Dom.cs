@@ -1,11 +1,9 @@
 // Stands in for the GeckoFX document model: a small node tree (elements, attributes, text)
 // with the look-ups the browser pages use. A page here is an empty html/head/body document.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Net;
 using System.Text;
-using Gecko.Collections;
 using Gecko.DOM;
 
 namespace Gecko
@@ -168,7 +166,7 @@ namespace Gecko
             attributes[name] = value;
         }
 
-        public IDomHtmlCollection<GeckoElement> GetElementsByTagName(string tagName)
+        public GeckoElementCollection GetElementsByTagName(string tagName)
         {
             List<GeckoElement> found = new List<GeckoElement>();
             foreach (GeckoElement element in Descendants())
@@ -225,7 +223,7 @@ namespace Gecko
         }
     }
 
-    public class GeckoElementCollection : IDomHtmlCollection<GeckoElement>
+    public class GeckoElementCollection
     {
         private readonly List<GeckoElement> elements;
 
@@ -242,16 +240,6 @@ namespace Gecko
         public GeckoElement this[int index]
         {
             get { return elements[index]; }
-        }
-
-        public IEnumerator<GeckoElement> GetEnumerator()
-        {
-            return elements.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -285,11 +273,6 @@ namespace Gecko
             }
             return null;
         }
-
-        internal GeckoHtmlElement CreateElement(string tagName)
-        {
-            return GeckoHtmlElement.Create(tagName);
-        }
     }
 
     public class GeckoDocument : GeckoDomDocument
@@ -297,13 +280,13 @@ namespace Gecko
         // A new page: <html><head><title/></head><body/></html>, titled with its address.
         internal GeckoDocument(Uri uri) : base(uri)
         {
-            GeckoHtmlElement html = CreateElement("html");
-            GeckoHtmlElement head = CreateElement("head");
-            GeckoHtmlElement title = CreateElement("title");
+            GeckoHtmlElement html = GeckoHtmlElement.Create("html");
+            GeckoHtmlElement head = GeckoHtmlElement.Create("head");
+            GeckoHtmlElement title = GeckoHtmlElement.Create("title");
             title.TextContent = uri == null ? string.Empty : uri.ToString();
             head.AppendChild(title);
             html.AppendChild(head);
-            html.AppendChild(CreateElement("body"));
+            html.AppendChild(GeckoHtmlElement.Create("body"));
             AppendChild(html);
         }
 
@@ -311,14 +294,14 @@ namespace Gecko
         {
             get
             {
-                IDomHtmlCollection<GeckoElement> titles = DocumentElement.GetElementsByTagName("title");
+                GeckoElementCollection titles = DocumentElement.GetElementsByTagName("title");
                 return titles.Length > 0 ? titles[0].TextContent : string.Empty;
             }
         }
 
         public GeckoElementCollection Forms
         {
-            get { return (GeckoElementCollection)DocumentElement.GetElementsByTagName("form"); }
+            get { return DocumentElement.GetElementsByTagName("form"); }
         }
     }
 }
@@ -355,14 +338,5 @@ namespace Gecko.DOM
             get { return GetAttribute("value"); }
             set { SetAttribute("value", value); }
         }
-    }
-}
-
-namespace Gecko.Collections
-{
-    public interface IDomHtmlCollection<T> : IEnumerable<T>
-    {
-        int Length { get; }
-        T this[int index] { get; }
     }
 }

@@ -167,21 +167,28 @@ namespace ZenroNex.Controls
 
         private void OnTransCompleted(TransferingProject project)
         {
-            if (!this.filter(project))
-            {
-                return;
-            }
-            this.OnUi(delegate
+            this.OnTransEnded(project, delegate
             {
                 if (this.FileTransCompleted != null)
                 {
                     this.FileTransCompleted(Path.GetFileName(project.OriginPath), project.IsSender);
                 }
-                this.RemoveProject(project.ProjectID);
             });
         }
 
         private void OnTransDisruptted(TransferingProject project, FileTransDisrupttedType disrupttedType)
+        {
+            this.OnTransEnded(project, delegate
+            {
+                if (this.FileTransDisruptted != null)
+                {
+                    this.FileTransDisruptted(Path.GetFileName(project.OriginPath), project.IsSender, disrupttedType);
+                }
+            });
+        }
+
+        /// <summary>A listed project ended: its end is raised, its row goes, and with the last row AllTaskFinished.</summary>
+        private void OnTransEnded(TransferingProject project, MethodInvoker raise)
         {
             if (!this.filter(project))
             {
@@ -189,25 +196,17 @@ namespace ZenroNex.Controls
             }
             this.OnUi(delegate
             {
-                if (this.FileTransDisruptted != null)
+                raise();
+                if (!this.list.Items.ContainsKey(project.ProjectID))
                 {
-                    this.FileTransDisruptted(Path.GetFileName(project.OriginPath), project.IsSender, disrupttedType);
+                    return;
                 }
-                this.RemoveProject(project.ProjectID);
+                this.list.Items.RemoveByKey(project.ProjectID);
+                if (this.list.Items.Count == 0)
+                {
+                    this.OnAllTaskFinished();
+                }
             });
-        }
-
-        private void RemoveProject(string projectID)
-        {
-            if (!this.list.Items.ContainsKey(projectID))
-            {
-                return;
-            }
-            this.list.Items.RemoveByKey(projectID);
-            if (this.list.Items.Count == 0)
-            {
-                this.OnAllTaskFinished();
-            }
         }
 
         protected override void Dispose(bool disposing)
