@@ -41,7 +41,7 @@ namespace Program.Tests
     }
 
     /// <summary>
-    /// The account jobs of the client (client.md §5: 1–4, 31–33, 48–51, 59), each through its real
+    /// The account jobs of the client (jobs 1–4, 31–33, 48–51, 59), each through its real
     /// form or panel joined to the real RoomCommandHandler, behind the logon. The local settings file
     /// is set aside for each test and put back afterwards.
     /// </summary>
@@ -312,15 +312,6 @@ namespace Program.Tests
             }
         }
 
-        private static Form Host(Control page)
-        {
-            Form host = new Form();
-            host.Controls.Add(page);
-            host.Show();
-            Application.DoEvents();
-            return host;
-        }
-
         // 31: with no personal info on record the page opens for editing; save sends the five
         // boxes as 29; the server's 30 shows the stored info read-only. 30: the edit link beside
         // the name opens the profile editor on the current user.
@@ -417,10 +408,7 @@ namespace Program.Tests
         [Fact]
         public void AccountOverviewShowsTheUsersAccount()
         {
-            AccountEngine server = new AccountEngine("u1");
-            server.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one" });
-            server.Reply(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100m, FrozenCapital = 20m, OccupiedCapital = 5m, FabuPoint = 7 });
-            LogOn(server);
+            this.engine.Reply(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100m, FrozenCapital = 20m, OccupiedCapital = 5m, FabuPoint = 7 });
             using (AccountSnapshots.AccountSnapshotWorkspace page = new AccountSnapshots.AccountSnapshotWorkspace())
             {
                 Assert.Equal(new[] { "one", "u1", "7", "125", "25", "100" }, new[] { "userDisplayName", "accountTierName", "invoiceCountText", "averageBalance", "feeAmount", "balanceText" }.Select(n => Get<Control>(page, n).Text));
@@ -549,6 +537,35 @@ namespace Program.Tests
             return grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
         }
 
+        /// <summary>
+        /// A record page paged as the user pages it: search asks (code) page 1 of the current user's
+        /// records from the start date picked; the first reply (page 1 of 3, two rows, checked by
+        /// firstPage) enables only the onwards button, whose click asks page 2; the second reply
+        /// (one row) enables only the back button, whose click asks page 1 again.
+        /// </summary>
+        private void PagesFromTheReply<TPage>(Control page, int code, string grid, string search, string start, string onwards, string back, Func<TPage, string> user, TPage first, TPage second, Action<DataGridView> firstPage) where TPage : TimedPage, new()
+        {
+            DataGridView rows = Get<DataGridView>(page, grid);
+            Click(page, search);
+            TPage asked = this.engine.Last<TPage>(code);
+            Assert.Equal(1, asked.PageIndex);
+            Assert.Equal("u1", user(asked));
+            Assert.Equal(Get<DateTimePicker>(page, start).Value.Date, asked.StartTime.Date);
+            this.handler.Push(code, first);
+            Assert.Equal(2, Rows(rows));
+            firstPage(rows);
+            Assert.True(Get<Button>(page, onwards).Enabled);
+            Assert.False(Get<Button>(page, back).Enabled);
+            Click(page, onwards + "_Click");
+            Assert.Equal(2, this.engine.Last<TPage>(code).PageIndex);
+            this.handler.Push(code, second);
+            Assert.Equal(1, Rows(rows));
+            Assert.False(Get<Button>(page, onwards).Enabled);
+            Assert.True(Get<Button>(page, back).Enabled);
+            Click(page, back + "_Click");
+            Assert.Equal(1, this.engine.Last<TPage>(code).PageIndex);
+        }
+
         // 49: search asks 561 for page 1 of the current user's records in the chosen dates; the
         // reply fills the grid and enables paging onwards; the next page asks for page 2, whose
         // reply ends the paging onwards and enables going back.
@@ -558,29 +575,12 @@ namespace Program.Tests
             using (RechargeReports.RechargeRecordForm page = new RechargeReports.RechargeRecordForm())
             using (Host(page))
             {
-                DataGridView grid = Get<DataGridView>(page, "dgvWorkLog");
-                Button onwards = Get<Button>(page, "btnPrev");
-                Button back = Get<Button>(page, "btnNext");
-                Click(page, "btnSearch_Click");
-                RechargePage asked = this.engine.Last<RechargePage>(561);
-                Assert.Equal(1, asked.PageIndex);
-                Assert.Equal("u1", asked.UserID);
-                Assert.Equal(Get<DateTimePicker>(page, "dtpStart").Value.Date, asked.StartTime.Date);
-                Assert.Equal(Get<DateTimePicker>(page, "dtpEnd").Value.Date, asked.EndTime.Date);
                 RechargeRecord r = new RechargeRecord { TradeNum = "t1", Amcount = 5m, PayType = "card" };
-                this.handler.Push(561, new RechargePage { PageIndex = 1, PageSize = 2, TotalCount = 3, RechargeRecords = new List<RechargeRecord> { r, r } });
-                Assert.Equal(2, Rows(grid));
-                Assert.Equal("t1", grid.Rows[0].Cells[1].Value);
-                Assert.True(onwards.Enabled);
-                Assert.False(back.Enabled);
-                Click(page, "btnPrev_Click");
-                Assert.Equal(2, this.engine.Last<RechargePage>(561).PageIndex);
-                this.handler.Push(561, new RechargePage { PageIndex = 2, PageSize = 2, TotalCount = 3, RechargeRecords = new List<RechargeRecord> { r } });
-                Assert.Equal(1, Rows(grid));
-                Assert.False(onwards.Enabled);
-                Assert.True(back.Enabled);
-                Click(page, "btnNext_Click");
-                Assert.Equal(1, this.engine.Last<RechargePage>(561).PageIndex);
+                PagesFromTheReply(page, 561, "dgvWorkLog", "btnSearch_Click", "dtpStart", "btnPrev", "btnNext", p => p.UserID,
+                    new RechargePage { PageIndex = 1, PageSize = 2, TotalCount = 3, RechargeRecords = new List<RechargeRecord> { r, r } },
+                    new RechargePage { PageIndex = 2, PageSize = 2, TotalCount = 3, RechargeRecords = new List<RechargeRecord> { r } },
+                    grid => Assert.Equal("t1", grid.Rows[0].Cells[1].Value));
+                Assert.Equal(Get<DateTimePicker>(page, "dtpEnd").Value.Date, this.engine.Last<RechargePage>(561).EndTime.Date);
             }
         }
 
@@ -641,28 +641,16 @@ namespace Program.Tests
             using (WithdrawRecords.WithdrawRecordForm page = new WithdrawRecords.WithdrawRecordForm())
             using (Host(page))
             {
-                DataGridView grid = Get<DataGridView>(page, "dataGridViewPosition");
-                Button next = Get<Button>(page, "skinButtonNextPage");
-                Button previous = Get<Button>(page, "skinButtonUpPage");
-                Click(page, "skinButtonQuery_Click");
-                WithdrawCashRecordPage asked = this.engine.Last<WithdrawCashRecordPage>(562);
-                Assert.Equal(1, asked.PageIndex);
-                Assert.Equal("u1", asked.UserID);
-                Assert.Equal(Get<DateTimePicker>(page, "skinTextBoxBeginDate").Value.Date, asked.StartTime.Date);
                 WithdrawCashRecord done = new WithdrawCashRecord { TradeNum = "w1", Money = 20m, State = true };
                 WithdrawCashRecord waiting = new WithdrawCashRecord { TradeNum = "w2", Money = 30m, State = false };
-                this.handler.Push(562, new WithdrawCashRecordPage { PageIndex = 1, PageSize = 2, TotalCount = 3, WithdrawCashRecords = new List<WithdrawCashRecord> { done, waiting } });
-                Assert.Equal(2, Rows(grid));
-                Assert.Equal("w2", grid.Rows[1].Cells[1].Value);
-                Assert.NotEqual(grid.Rows[0].Cells[3].Value, grid.Rows[1].Cells[3].Value);
-                Assert.True(next.Enabled);
-                Assert.False(previous.Enabled);
-                Click(page, "skinButtonNextPage_Click");
-                Assert.Equal(2, this.engine.Last<WithdrawCashRecordPage>(562).PageIndex);
-                this.handler.Push(562, new WithdrawCashRecordPage { PageIndex = 2, PageSize = 2, TotalCount = 3, WithdrawCashRecords = new List<WithdrawCashRecord> { done } });
-                Assert.Equal(1, Rows(grid));
-                Assert.False(next.Enabled);
-                Assert.True(previous.Enabled);
+                PagesFromTheReply(page, 562, "dataGridViewPosition", "skinButtonQuery_Click", "skinTextBoxBeginDate", "skinButtonNextPage", "skinButtonUpPage", p => p.UserID,
+                    new WithdrawCashRecordPage { PageIndex = 1, PageSize = 2, TotalCount = 3, WithdrawCashRecords = new List<WithdrawCashRecord> { done, waiting } },
+                    new WithdrawCashRecordPage { PageIndex = 2, PageSize = 2, TotalCount = 3, WithdrawCashRecords = new List<WithdrawCashRecord> { done } },
+                    grid =>
+                    {
+                        Assert.Equal("w2", grid.Rows[1].Cells[1].Value);
+                        Assert.NotEqual(grid.Rows[0].Cells[3].Value, grid.Rows[1].Cells[3].Value);
+                    });
             }
         }
 

@@ -7,7 +7,6 @@ using ESPlus.Serialization;
 using Lists;
 using Resolution;
 using RoomCommands;
-using SessionStore;
 using VeldeLia;
 using Xunit;
 using ZenroNex.Controls;
@@ -28,8 +27,7 @@ namespace Program.Tests
         public CardPlayTests()
         {
             this.engine = new RecordingEngine("7");
-            this.engine.Reply(ChatEvent.QueryUser, new TBUser { UserID = "7", Name = "seven" });
-            this.handler = LogOn(this.engine);
+            this.handler = LogOn(this.engine, new TBUser { UserID = "7", Name = "seven" });
             this.handler.GetCurrentUser().CurrentBelongRoom = new UserBelongRoom { RoomID = "r1", UserID = "7", MemberVip = MemberVIP.Guest };
             this.handler.AccountInfo = new AccountInfo { UserID = "7", FabuPoint = 20 };
         }
@@ -173,23 +171,44 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>The type of a valid play, as the table window reads it.</summary>
+        private static int PlayType(params int[] cards)
+        {
+            var types = new ArrayPatterns.PatternMatcher();
+            Assert.True(App.Ui.MainForm.ContainsPlayers(types, new ArrayList(cards)));
+            return App.Ui.MainForm.ReadSessionCount(types);
+        }
+
         /// <summary>Whether the play beats the one before, as the table window checks it.</summary>
         private static bool Beats(int[] previous, params int[] current)
         {
-            var types = new ArrayPatterns.PatternMatcher();
-            App.Ui.MainForm.ContainsPlayers(types, new ArrayList(previous));
-            return App.Ui.MainForm.MergeListsWithIndex(new Batching.PatternMatcher(), new ArrayList(previous), new ArrayList(current), App.Ui.MainForm.ReadSessionCount(types));
+            return App.Ui.MainForm.MergeListsWithIndex(new Batching.PatternMatcher(), new ArrayList(previous), new ArrayList(current), PlayType(previous));
         }
 
-        // 58: straights and pairs in a row beat only those of as many cards; planes with attached
-        // cards are compared by their triples, wherever the attached cards sort.
+        // 58: the card rules as the table window joins them: the previous play's type comes from
+        // the pattern matcher, and a play beats it only when it is the same type and higher, or a
+        // bomb; straights and pairs in a row beat only those of as many cards; planes with attached
+        // cards are compared by their triples, wherever the attached cards sort. The hint finds an
+        // answer to a single.
         [Fact]
-        public void ChainsBeatOnlyTheirLengthAndPlanesByTheirTriples()
+        public void CardPlaysBeatTheSameTypeWhenHigher()
         {
+            Assert.True(Beats(new[] { 3 }, 5));
+            Assert.False(Beats(new[] { 5 }, 3));
+            Assert.True(Beats(new[] { 4, 4 }, 6, 6));
+            Assert.False(Beats(new[] { 6, 6 }, 4, 4));
+            Assert.False(Beats(new[] { 6, 6 }, 9));
+            Assert.True(Beats(new[] { 7, 7, 7, 3 }, 8, 8, 8, 2));
+            Assert.False(Beats(new[] { 7, 7, 7, 3 }, 14, 6, 6, 6));
+            Assert.True(Beats(new[] { 3, 4, 5, 6, 7 }, 4, 5, 6, 7, 8));
+            Assert.True(Beats(new[] { 14, 14 }, 5, 5, 5, 5));
+            Assert.True(Beats(new[] { 5, 5, 5, 5 }, 9, 9, 9, 9));
+            Assert.False(Beats(new[] { 9, 9, 9, 9 }, 5, 5, 5, 5));
             Assert.False(Beats(new[] { 3, 4, 5, 6, 7 }, 4, 5, 6, 7, 8, 9));
             Assert.False(Beats(new[] { 3, 3, 4, 4, 5, 5 }, 4, 4, 5, 5, 6, 6, 7, 7));
             Assert.True(Beats(new[] { 9, 9, 9, 8, 8, 8, 14, 13 }, 10, 10, 10, 9, 9, 9, 4, 3));
             Assert.False(Beats(new[] { 10, 10, 10, 9, 9, 9, 4, 3 }, 10, 10, 10, 9, 9, 9, 14, 13));
+            Assert.NotEmpty((ArrayList)App.Ui.MainForm.ProcessMergedBatch(new Batching.PatternMatcher(), PlayType(5), new ArrayList { 5 }, new ArrayList { 3, 9, 9, 12 }));
         }
 
         [Fact]

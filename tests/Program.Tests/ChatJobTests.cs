@@ -668,6 +668,28 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>
+        /// The friend's call request (request) opens its tab; the request panel's refuse answers the
+        /// friend (refused) and closes the tab; after a second request, its accept without multimedia
+        /// settings says so and answers refused again, never accepted. Returns the panel.
+        /// </summary>
+        private static Control RefuseThenAcceptWithoutMultimedia(ChatSetUp c, ModalWatcher modals, ChatClient4.ChatForm form, string panelName, int request, string tab, string refuse, string accept, int refused, int accepted)
+        {
+            Control panel = Get<Control>(form, panelName);
+            c.Main.HandleInformation(c.Friend.UserID, request, null);
+            Assert.Equal(new[] { tab }, Chat.Tabs(form));
+            ((Button)panel.Controls[refuse]).PerformClick();
+            Assert.Equal(c.Friend.UserID, Assert.Single(c.Engine.SentMessages, s => s.Type == refused).Target);
+            Assert.Empty(Chat.Tabs(form));
+
+            c.Main.HandleInformation(c.Friend.UserID, request, null);
+            ((Button)panel.Controls[accept]).PerformClick();
+            Assert.Equal(new[] { Resources3.StringTable.GetString(2416) }, modals.Messages);
+            Assert.Equal(2, c.Engine.SentMessages.Count(s => s.Type == refused));
+            Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == accepted);
+            return panel;
+        }
+
         // Job 24: the friend's voice request (19) opens the voice tab; its panel's refuse answers 21
         // and closes it; its accept, with no multimedia settings from the server (query 23), says so
         // and answers 21, not 20; its hang-up sends 22 and closes the tab; the friend's hang-up (22)
@@ -679,18 +701,7 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
-                Control panel = Get<Control>(form, "idleTimer");
-                c.Main.HandleInformation(c.Friend.UserID, 19, null);
-                Assert.Equal(new[] { "audioTab" }, Chat.Tabs(form));
-                ((Button)panel.Controls["Refuse"]).PerformClick();
-                Assert.Equal(c.Friend.UserID, c.Engine.SentMessages.Last(s => s.Type == 21).Target);
-                Assert.Empty(Chat.Tabs(form));
-
-                c.Main.HandleInformation(c.Friend.UserID, 19, null);
-                ((Button)panel.Controls["Accept"]).PerformClick();
-                Assert.Equal(new[] { Resources3.StringTable.GetString(2416) }, modals.Messages);
-                Assert.Equal(2, c.Engine.SentMessages.Count(s => s.Type == 21));
-                Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 20);
+                Control panel = RefuseThenAcceptWithoutMultimedia(c, modals, form, "idleTimer", 19, "audioTab", "Refuse", "Accept", 21, 20);
                 ((Button)panel.Controls["HangUp"]).PerformClick();
                 Assert.Contains(c.Engine.SentMessages, s => s.Type == 22 && s.Target == c.Friend.UserID);
                 Assert.Empty(Chat.Tabs(form));
@@ -759,18 +770,7 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
-                Control request = Get<Control>(form, "busyTimer");
-                c.Main.HandleInformation(c.Friend.UserID, 2, null);
-                Assert.Equal(new[] { "videoTab" }, Chat.Tabs(form));
-                ((Button)request.Controls["refuseVideo"]).PerformClick();
-                Assert.Equal(c.Friend.UserID, Assert.Single(c.Engine.SentMessages, s => s.Type == 4).Target);
-                Assert.Empty(Chat.Tabs(form));
-
-                c.Main.HandleInformation(c.Friend.UserID, 2, null);
-                ((Button)request.Controls["acceptVideo"]).PerformClick();
-                Assert.Equal(new[] { Resources3.StringTable.GetString(2416) }, modals.Messages);
-                Assert.Equal(2, c.Engine.SentMessages.Count(s => s.Type == 4));
-                Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 3);
+                RefuseThenAcceptWithoutMultimedia(c, modals, form, "busyTimer", 2, "videoTab", "refuseVideo", "acceptVideo", 4, 3);
                 Assert.Null(Get<Form>(form, "callSession"));
                 Assert.Empty(Chat.Tabs(form));
 

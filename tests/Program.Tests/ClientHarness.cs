@@ -224,6 +224,21 @@ namespace Program.Tests
             return handler;
         }
 
+        /// <summary>
+        /// LogOn, with the user the server reports as the current user (query 39), read once; what
+        /// the engine was told to answer and asked until then is cleared.
+        /// </summary>
+        internal static RoomCommandHandler LogOn(RecordingEngine engine, VeldeLia.TBUser user)
+        {
+            engine.Reply(SessionStore.ChatEvent.QueryUser, user);
+            RoomCommandHandler handler = LogOn(engine);
+            handler.GetCurrentUser();
+            engine.Replies.Clear();
+            engine.Queries.Clear();
+            lock (engine.QueryBodies) engine.QueryBodies.Clear();
+            return handler;
+        }
+
         internal static void DropHandler()
         {
             SetStatic(typeof(RoomCommandHandler), "instance", null);
@@ -309,6 +324,16 @@ namespace Program.Tests
         internal static void SetText(object owner, string box, string text)
         {
             Get<CCWin.SkinControl.SkinTextBox>(owner, box).SkinTxt.Text = text;
+        }
+
+        /// <summary>A window holding the panel, shown.</summary>
+        internal static Form Host(Control panel)
+        {
+            Form host = new Form();
+            host.Controls.Add(panel);
+            host.Show();
+            Application.DoEvents();
+            return host;
         }
 
         /// <summary>The last open form of the type, or null.</summary>

@@ -9,7 +9,7 @@ using static Program.Tests.Ui;
 namespace Program.Tests
 {
     /// <summary>
-    /// Issue 8: every panel and form of the client opens from where the main window reaches it
+    /// Every panel and form of the client opens from where the main window reaches it
     /// (its header picture-buttons, its drop-down menu and the content panels' tabs).
     /// </summary>
     [Collection("client")]

@@ -121,11 +121,7 @@ namespace Program.Tests
         public void TheSecondPortAnswersAClientsUdpPortQuery()
         {
             ChatSession server = BehindTheExpiryCheck(new GroupRegistry(), new UserAuthenticator());
-            int port;
-            using (UdpClient free = new UdpClient(0))
-            {
-                port = ((IPEndPoint)free.Client.LocalEndPoint).Port;
-            }
+            int port = ServerTestSupport.FreeUdpPort();
             RemoteMessageChannel codec = new RemoteMessageChannel();
             P2PSessionMessageTypeRoom room = new P2PSessionMessageTypeRoom();
             room.Initialize();

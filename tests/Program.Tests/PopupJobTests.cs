@@ -8,7 +8,7 @@ using static Program.Tests.Ui;
 namespace Program.Tests
 {
     /// <summary>
-    /// Issue 8: the client's popups, each opened from where the program opens it.
+    /// The client's popups, each opened from where the program opens it.
     /// </summary>
     [Collection("client")]
     public class PopupJobTests

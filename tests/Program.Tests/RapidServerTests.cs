@@ -205,12 +205,7 @@ namespace Program.Tests
         [Fact]
         public void ProbeRelayAnswersOnlyTheProbeWithTheSendersPort()
         {
-            // A free UDP port (the relay listens on UDP; a free TCP port may be taken for UDP).
-            int port;
-            using (UdpClient free = new UdpClient(0))
-            {
-                port = ((IPEndPoint)free.Client.LocalEndPoint).Port;
-            }
+            int port = ServerTestSupport.FreeUdpPort();
             PeerRelay.PeerRelayHost relay = new PeerRelay.PeerRelayHost();
             relay.Initialize(port);
             try

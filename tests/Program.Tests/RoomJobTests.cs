@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ClientCore;
 using MemberModels;
 using RoomCommands;
-using SessionStore;
 using VeldeLia;
 using VeldeLia.TaskCtrls;
 using Xunit;
@@ -16,7 +15,7 @@ using static Program.Tests.Ui;
 namespace Program.Tests
 {
     /// <summary>
-    /// The room jobs of the client (client.md §5, 5–18 and 53), each through its real panel or
+    /// The room jobs of the client (jobs 5–18 and 53), each through its real panel or
     /// dialog joined to the real RoomCommandHandler, behind the logon.
     /// </summary>
     [Collection("client")]
@@ -29,11 +28,8 @@ namespace Program.Tests
         public RoomJobTests()
         {
             this.engine = new RecordingEngine("u1");
-            this.engine.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one" });
-            this.handler = LogOn(this.engine);
+            this.handler = LogOn(this.engine, new TBUser { UserID = "u1", Name = "one" });
             this.user = this.handler.GetCurrentUser();
-            this.engine.Replies.Clear();
-            this.engine.Queries.Clear();
             ClientState.GetRooms().Clear();
         }
 

@@ -34,6 +34,15 @@ namespace Program.Tests
             return port;
         }
 
+        /// <summary>A free UDP port (a free TCP port may be taken for UDP).</summary>
+        public static int FreeUdpPort()
+        {
+            using (UdpClient free = new UdpClient(0))
+            {
+                return ((IPEndPoint)free.Client.LocalEndPoint).Port;
+            }
+        }
+
         /// <summary>
         /// Runs servers/NAME's program (built beside this test assembly's configuration) with the
         /// arguments; returns its exit code and what it wrote, or fails when it is still running

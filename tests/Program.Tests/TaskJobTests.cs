@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RoomCommands;
-using SessionStore;
 using VeldeLia;
 using Xunit;
 using static Program.Tests.Ui;
@@ -10,7 +9,7 @@ using static Program.Tests.Ui;
 namespace Program.Tests
 {
     /// <summary>
-    /// The task, trade, admin-list, log and game jobs of the client (client.md §5, 34–58), each
+    /// The task, trade, admin-list, log and game jobs of the client (jobs 34–58), each
     /// through its real panel joined to the real RoomCommandHandler, behind the logon.
     /// </summary>
     [Collection("client")]
@@ -23,11 +22,8 @@ namespace Program.Tests
         public TaskJobTests()
         {
             this.engine = new RecordingEngine("u1");
-            this.engine.Reply(ChatEvent.QueryUser, new TBUser { UserID = "u1", Name = "one" });
-            this.handler = LogOn(this.engine);
+            this.handler = LogOn(this.engine, new TBUser { UserID = "u1", Name = "one" });
             this.user = this.handler.GetCurrentUser();
-            this.engine.Replies.Clear();
-            this.engine.Queries.Clear();
         }
 
         public void Dispose()
@@ -939,12 +935,10 @@ namespace Program.Tests
         public void GameAccountIsBoundAndPointsPublished()
         {
             this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 5 };
-            using (var host = new Form())
+            var panel = new GameLobby.GameRoomPanel();
             using (var modal = new ModalWatcher())
+            using (Host(panel))
             {
-                var panel = new GameLobby.GameRoomPanel();
-                host.Controls.Add(panel);
-                host.Show();
                 this.engine.Reply(586, new GameInfo { GIErrorType = GIErrorType.AccountExsit });
                 panel.LoadGameInfo();
                 Assert.True(Get<Control>(panel, "pnlBind").Visible);
@@ -1012,38 +1006,6 @@ namespace Program.Tests
             }
         }
 
-        private static int PlayType(params int[] cards)
-        {
-            var matcher = new ArrayPatterns.PatternMatcher();
-            Assert.True(matcher.CheckArrayList(new System.Collections.ArrayList(cards)));
-            return matcher.ResultCode;
-        }
-
-        private static bool Beats(int[] previous, params int[] current)
-        {
-            return new Batching.PatternMatcher().MatchRule(new System.Collections.ArrayList(previous), new System.Collections.ArrayList(current), PlayType(previous));
-        }
-
-        // 58: the card rules as the table window joins them: the previous play's type comes from
-        // the pattern matcher, and a play beats it only when it is the same type and higher, or a bomb.
-        [Fact]
-        public void CardPlaysBeatTheSameTypeWhenHigher()
-        {
-            Assert.True(Beats(new[] { 3 }, 5));
-            Assert.False(Beats(new[] { 5 }, 3));
-            Assert.True(Beats(new[] { 4, 4 }, 6, 6));
-            Assert.False(Beats(new[] { 6, 6 }, 4, 4));
-            Assert.False(Beats(new[] { 6, 6 }, 9));
-            Assert.True(Beats(new[] { 7, 7, 7, 3 }, 8, 8, 8, 2));
-            Assert.False(Beats(new[] { 7, 7, 7, 3 }, 14, 6, 6, 6));
-            Assert.True(Beats(new[] { 3, 4, 5, 6, 7 }, 4, 5, 6, 7, 8));
-            Assert.True(Beats(new[] { 14, 14 }, 5, 5, 5, 5));
-            Assert.True(Beats(new[] { 5, 5, 5, 5 }, 9, 9, 9, 9));
-            Assert.False(Beats(new[] { 9, 9, 9, 9 }, 5, 5, 5, 5));
-            System.Collections.ArrayList hints = new Batching.PatternMatcher().CollectMatches(PlayType(5), new System.Collections.ArrayList { 5 }, new System.Collections.ArrayList { 3, 9, 9, 12 });
-            Assert.NotEmpty(hints);
-        }
-
         // 34: the task hall asks a page of released tasks (566) filtered by the levels ticked (one
         // bit each, none ticked meaning every level), device, pay method and platform.
         [Fact]
@@ -1077,11 +1039,9 @@ namespace Program.Tests
         public void TaskHallShowsItsPlatformsPageAndPages()
         {
             PriceGroup();
-            using (var host = new Form())
+            var tabs = new TabPagesLayout.TabbedWorkspacePanel { Dock = DockStyle.Fill };
+            using (Host(tabs))
             {
-                var tabs = new TabPagesLayout.TabbedWorkspacePanel { Dock = DockStyle.Fill };
-                host.Controls.Add(tabs);
-                host.Show();
                 ReleasedTaskPage asked = this.engine.Last<ReleasedTaskPage>(566);
                 Assert.Equal(TaskPlatform.Taobao, asked.TaskPlatform);
                 Assert.Equal(1, asked.PageIndex);

@@ -10,7 +10,7 @@ using static Program.Tests.Ui;
 namespace Program.Tests
 {
     /// <summary>
-    /// Issue 8: the user center (ChatClient.ChatForm, header button retryTimer of the main window)
+    /// The user center (ChatClient.ChatForm, header button retryTimer of the main window)
     /// and the panels it switches, and the admin lists of the main window's drop-down menu.
     /// </summary>
     [Collection("client")]
