@@ -123,7 +123,10 @@ namespace Program.Tests
         [Fact]
         public void LoginRulesOfTheProxy()
         {
+            TcpListener echo = StartEcho();
             TCPSocks5Server proxy = new TCPSocks5Server((ushort)ServerTestSupport.FreePort(), "user", "secret");
+            byte[] seen = null;
+            proxy.ReceiveDataCallback += (data, size) => seen = data.Take(size).ToArray();
             proxy.Start();
             try
             {
@@ -151,11 +154,21 @@ namespace Program.Tests
                     Assert.Equal(new byte[] { 5, 2 }, Read(s, 2));
                     s.Write(new byte[] { 1, 4, (byte)'u', (byte)'s', (byte)'e', (byte)'r', 6, (byte)'s', (byte)'e', (byte)'c', (byte)'r', (byte)'e', (byte)'t' }, 0, 13);
                     Assert.Equal(new byte[] { 1, 0 }, Read(s, 2));
+                    // Then it connects and relays; what the client sends is also handed to the
+                    // proxy's receive callback.
+                    s.Write(ConnectRequest(((IPEndPoint)echo.LocalEndpoint).Port), 0, 10);
+                    Assert.Equal(0, Read(s, 10)[1]);
+                    s.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                    Assert.Equal(new byte[] { 1, 2, 3 }, Read(s, 3));
+                    // The callback runs after the data is passed on.
+                    SpinWait.SpinUntil(() => seen != null, 5000);
+                    Assert.Equal(new byte[] { 1, 2, 3 }, seen);
                 }
             }
             finally
             {
                 proxy.Stop();
+                echo.Stop();
             }
         }
     }
