@@ -97,8 +97,10 @@ namespace Batching
 			}
 
 			ArrayList matches = new ArrayList();
+			// Read before CollectCombinations, which matches its own windows on the same matcher.
+			int handType = PeekToken(matcher);
 			ArrayList specials = CollectCombinations(handCount, hand);
-			if (handCount >= GetCount(previous) && Beats(previousType, PeekToken(matcher), previous, hand))
+			if (handCount >= GetCount(previous) && Beats(previousType, handType, previous, hand))
 			{
 				AddItem(matches, hand);
 			}
@@ -748,7 +750,7 @@ namespace Batching
 
 			if (type == 44 || type == 48)
 			{
-				ArrayList planes = FindPlaneWindows(leadValue, 40, cards);
+				ArrayList planes = FindPlaneWindows(leadValue, KindOf(40), cards);
 				if (planes == null)
 				{
 					return null;
@@ -813,7 +815,7 @@ namespace Batching
 
 			if (type == 45 || type == 49)
 			{
-				ArrayList planes = FindPlaneWindows(leadValue, 41, cards);
+				ArrayList planes = FindPlaneWindows(leadValue, KindOf(41), cards);
 				if (planes == null)
 				{
 					return null;
@@ -898,7 +900,7 @@ namespace Batching
 
 			if (type == 46)
 			{
-				ArrayList planes = FindPlaneWindows(leadValue, 42, cards);
+				ArrayList planes = FindPlaneWindows(leadValue, KindOf(42), cards);
 				if (planes == null)
 				{
 					return null;

@@ -96,6 +96,17 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>The table window with a round started: the user bids 3 and has the lead.</summary>
+        private App.Ui.MainForm Round(DouDizhuTable.GameRoomControl hall)
+        {
+            App.Ui.MainForm table = Table(hall);
+            Click(table, "HandleClosing");
+            Pump(() => Get<Control>(table, "flagThree").Visible);
+            Get<Button>(table, "flagThree").PerformClick();
+            Pump(() => Get<Control>(table, "contextMenu").Visible);
+            return table;
+        }
+
         /// <summary>The values the seat holds at least twice, lowest first.</summary>
         private static IEnumerable<int> Pairs(WorkflowRunner seat)
         {
@@ -121,11 +132,7 @@ namespace Program.Tests
             using (var hall = Hall())
             using (var modal = new ModalWatcher())
             {
-                App.Ui.MainForm table = Table(hall);
-                Click(table, "HandleClosing");
-                Pump(() => Get<Control>(table, "flagThree").Visible);
-                Get<Button>(table, "flagThree").PerformClick();
-                Pump(() => Get<Control>(table, "contextMenu").Visible);
+                App.Ui.MainForm table = Round(hall);
                 WorkflowRunner me = Get<WorkflowRunner>(table, "alphabet");
                 WorkflowRunner[] others = { Get<WorkflowRunner>(table, "dataSource"), Get<WorkflowRunner>(table, "dealerCards") };
                 int lead = Pairs(me).First(v => others.Any(seat => Pairs(seat).Any(higher => higher > v)));
@@ -147,6 +154,41 @@ namespace Program.Tests
                 Assert.Equal(Pairs(me).Any(v => v > answer[0]) ? 2 : 0, hint.Length);
                 Assert.All(hint, v => Assert.True(v == hint[0] && v > answer[0]));
                 Assert.Empty(modal.Messages);
+            }
+        }
+
+        /// <summary>The values of the cards the table's hint raises, in a started round, for a hand of
+        /// these values (card ids taken from the table's deck) against the play before.</summary>
+        private static int[] Hint(App.Ui.MainForm table, int[] previous, params int[] hand)
+        {
+            WorkflowRunner me = Get<WorkflowRunner>(table, "alphabet");
+            me.GetPending().Clear();
+            me.GetCompleted().Clear();
+            foreach (int value in hand)
+            {
+                me.GetPending().Add(Enumerable.Range(0, 54).First(id => Value(table, id) == value && !me.GetPending().Contains(id)));
+                me.GetCompleted().Add(value);
+            }
+            me.SetFailed(new ArrayList(previous));
+            Assert.True(App.Ui.MainForm.ContainsPlayers(Get<object>(table, "bitReader"), new ArrayList(previous)));
+            Set(table, "cursorIndex", 0);
+            Click(table, "ProcessPendingLoads");
+            return me.GetPending().Cast<int>().Where(id => Card(table, id).Top == 545).Select(id => Value(table, id)).OrderBy(v => v).ToArray();
+        }
+
+        // 58: the hint finds a plane: a bare one in a hand no larger than the play before, and one
+        // with attached cards.
+        [Fact]
+        public void HintFindsPlanes()
+        {
+            using (var hall = Hall())
+            using (var modal = new ModalWatcher())
+            {
+                App.Ui.MainForm table = Round(hall);
+                Assert.Equal(new[] { 11, 11, 11, 12, 12, 12 }, Hint(table, new[] { 9, 9, 9, 10, 10, 10 }, 11, 11, 11, 12, 12, 12));
+                int[] hint = Hint(table, new[] { 5, 5, 5, 6, 6, 6, 3, 4 }, 9, 9, 9, 10, 10, 10, 3, 7, 13);
+                Assert.Equal(8, hint.Length);
+                Assert.Equal(new[] { 9, 9, 9, 10, 10, 10 }, hint.Where(v => v == 9 || v == 10));
             }
         }
 
