@@ -142,8 +142,9 @@ namespace ChatClient4
 
         private void HandleContactStatus(object sender, System.EventArgs e)
         {
-            // An offline contact gets nothing sent, no line appended and no shake.
-            if (GetTbUserStatus(currentUser) == (ZenroNex.UserStatus.OffLine))
+            // While the user's own status (contactInfo) is offline nothing is sent, no line appended
+            // and no shake.
+            if (GetTbUserStatus(contactInfo) == (ZenroNex.UserStatus.OffLine))
                 return;
 
             SendCustomizeData(GetCustomizeOutter(fileController), GetTbUserId(currentUser), 1, null);

@@ -50,9 +50,9 @@ namespace ChatClient4
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RebuildLayout(bool enableAudio)
         {
-            // The panel is not opened for an offline contact, while a video call form is open, or
-            // when a tab titled displayName already exists.
-            if (GetTbUserStatus(currentUser) == ZenroNex.UserStatus.OffLine)
+            // The panel is not opened while the user's own status (contactInfo) is offline, while a
+            // video call form is open, or when a tab titled displayName already exists.
+            if (GetTbUserStatus(contactInfo) == ZenroNex.UserStatus.OffLine)
             {
                 return;
             }
@@ -222,8 +222,9 @@ namespace ChatClient4
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeCallSession(object sender, EventArgs e)
         {
-            // These guards match RebuildLayout, so only one video call form exists at a time.
-            if (GetTbUserStatus(currentUser) == ZenroNex.UserStatus.OffLine)
+            // These guards (the user's own status, an open call form) match RebuildLayout, so only one
+            // video call form exists at a time.
+            if (GetTbUserStatus(contactInfo) == ZenroNex.UserStatus.OffLine)
             {
                 return;
             }

@@ -93,8 +93,9 @@ namespace ChatClient4 {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSendFileClick(object sender, EventArgs e) {
-            // File sending is skipped while the contact is offline.
-            if ((this.GetTbUserStatus(this.currentUser) == ZenroNex.UserStatus.OffLine)) {
+            // File sending is skipped while the user's own status (contactInfo) is offline; an offline
+            // friend gets the file through the server, with the offline comment.
+            if ((this.GetTbUserStatus(this.contactInfo) == ZenroNex.UserStatus.OffLine)) {
                 return;
             }
             try {
@@ -118,7 +119,7 @@ namespace ChatClient4 {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnPickAndSendFile(object sender, EventArgs e) {
-            if ((this.GetTbUserStatus(this.currentUser) == ZenroNex.UserStatus.OffLine)) {
+            if ((this.GetTbUserStatus(this.contactInfo) == ZenroNex.UserStatus.OffLine)) {
                 return;
             }
             try {
@@ -140,7 +141,7 @@ namespace ChatClient4 {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnOpenChatRecord(object sender, EventArgs e) {
-            if (this.GetTbUserStatus(this.currentUser) == ZenroNex.UserStatus.OffLine) {
+            if (this.GetTbUserStatus(this.contactInfo) == ZenroNex.UserStatus.OffLine) {
                 return;
             }
             ChatRecord chatRecord = new ChatRecord(((VeldeLia.Core.IChatRecordPersister)(this.GetTertiaryAppService()))

@@ -381,10 +381,11 @@ namespace Program.Tests
             }
         }
 
-        // Jobs 19, 21, 23 rules: once the friend goes offline (push 37) the window sends no shake,
-        // offers no file and opens no history.
+        // Jobs 19, 21, 23 rules: with the friend offline (push 37) a file still goes out, as an
+        // offline file for the friend, and the history opens; once the user's own connection is
+        // lost, the window sends no shake, no file and opens no history.
         [Fact]
-        public void OfflineFriendGetsNoShakeFileOrHistory()
+        public void OfflineFriendGetsAnOfflineFileButAnOfflineUserSendsNothing()
         {
             using (ChatSetUp c = new ChatSetUp())
             using (ModalWatcher modals = new ModalWatcher())
@@ -392,11 +393,21 @@ namespace Program.Tests
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
                 c.Main.HandleInformation(null, 37, CompactPropertySerializer.Default.Serialize(new UserStatusChangedContract { UserID = c.Friend.UserID, NewStatus = (int)UserStatus.OffLine }));
                 Application.DoEvents();
+                ToolStripButton sendFile = Get<ToolStripButton>(form, "sendFileButton");
+                string path = Path.GetTempFileName();
+                modals.Answer = dialog => Chat.PickFile(dialog, path);
+                sendFile.PerformClick();
+                File.Delete(path);
+                Assert.Equal(new[] { null, path, VeldeLia.Core.Comment4OfflineFile.BuildComment(c.Friend.UserID) }, Assert.Single(c.Engine.FilesSent));
+                Click(form, "OnOpenChatRecord");
+                Open<ChatRecords.ChatRecord>().Close();
+
+                Call(c.Main, "CloseAllChats");
                 Click(form, "HandleContactStatus");
-                Get<ToolStripButton>(form, "sendFileButton").PerformClick();
+                sendFile.PerformClick();
                 Click(form, "OnOpenChatRecord");
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 1);
-                Assert.Empty(modals.Dialogs);
+                Assert.Single(c.Engine.FilesSent);
                 Assert.Null(Open<ChatRecords.ChatRecord>());
             }
         }
