@@ -345,7 +345,7 @@ namespace Program.Tests
         }
 
         // Job 19: a picture drawn in the handwriting dialog goes out in the typed message, in its
-        // place; a picture in the friend's message is shown as one.
+        // place; a picture in the friend's message is shown as one, drawn in its place.
         [Fact]
         public void PicturesGoOutAndComeInWithTheMessage()
         {
@@ -378,6 +378,22 @@ namespace Program.Tests
                 c.Main.HandleInformation(c.Friend.UserID, 0, CompactPropertySerializer.Default.Serialize(sent));
                 // Both the own copy and the friend's message show their picture.
                 Assert.Equal(2, Chat.Shown(form).Count(ch => ch == '\uFFFC'));
+
+                // Once the window is shown, a picture is drawn in its place in the text.
+                System.Drawing.Bitmap red = new System.Drawing.Bitmap(20, 20), screen = new System.Drawing.Bitmap(1, 1);
+                System.Drawing.Graphics.FromImage(red).Clear(System.Drawing.Color.Red);
+                sent.ForeignImageDictionary[3] = red;
+                c.Main.HandleInformation(c.Friend.UserID, 0, CompactPropertySerializer.Default.Serialize(sent));
+                form.Show();
+                ChatBox box = Get<ChatBox>(form, "chatBox");
+                Func<int> pixel = () =>
+                {
+                    System.Drawing.Point at = box.PointToScreen(box.GetPositionFromCharIndex(box.Text.LastIndexOf('\uFFFC')));
+                    System.Drawing.Graphics.FromImage(screen).CopyFromScreen(at.X + 4, at.Y + 4, 0, 0, screen.Size);
+                    return screen.GetPixel(0, 0).ToArgb();
+                };
+                Pump(() => pixel() == System.Drawing.Color.Red.ToArgb());
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), pixel());
             }
         }
 

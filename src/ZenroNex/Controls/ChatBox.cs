@@ -169,13 +169,46 @@ namespace ZenroNex.Controls
             int index = this.CountPicturesBefore(this.SelectionStart);
             if (index < this.pictures.Count)
             {
-                object item = this.pictures[index];
-                Image image = item is uint ? (this.emotions.ContainsKey((uint)item) ? this.emotions[(uint)item] : null) : (Image)item;
+                Image image = this.PictureAt(index);
                 if (image != null)
                 {
                     new ImageForm(image).Show();
                 }
             }
+        }
+
+        /// <summary>
+        /// Draws each picture at its place in the text once the box has painted: the box draws
+        /// nothing for the object character, and Mono's box raises no Paint. The picture is scaled
+        /// to the font's height from the character's top left; the character takes no width under
+        /// Mono, so the picture lies over what follows it.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg != 0x000F || this.pictures.Count == 0)
+            {
+                return;
+            }
+            string raw = this.Text;
+            using (Graphics g = this.CreateGraphics())
+            {
+                for (int i = 0, picture = 0; i < raw.Length && picture < this.pictures.Count; i++)
+                {
+                    Image image = raw[i] == ObjectChar ? this.PictureAt(picture++) : null;
+                    if (image != null)
+                    {
+                        int height = this.Font.Height;
+                        g.DrawImage(image, new Rectangle(this.GetPositionFromCharIndex(i), new Size(image.Width * height / image.Height, height)));
+                    }
+                }
+            }
+        }
+
+        private Image PictureAt(int index)
+        {
+            object item = this.pictures[index];
+            return item is uint ? (this.emotions.ContainsKey((uint)item) ? this.emotions[(uint)item] : null) : (Image)item;
         }
 
         private void FlushRun(StringBuilder run, Font font, Color color)
