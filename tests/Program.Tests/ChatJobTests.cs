@@ -345,7 +345,7 @@ namespace Program.Tests
         }
 
         // Job 19: a picture drawn in the handwriting dialog goes out in the typed message, in its
-        // place; a picture in the friend's message is shown as one.
+        // place; a picture in the friend's message is shown as one, drawn in its place.
         [Fact]
         public void PicturesGoOutAndComeInWithTheMessage()
         {
@@ -378,13 +378,30 @@ namespace Program.Tests
                 c.Main.HandleInformation(c.Friend.UserID, 0, CompactPropertySerializer.Default.Serialize(sent));
                 // Both the own copy and the friend's message show their picture.
                 Assert.Equal(2, Chat.Shown(form).Count(ch => ch == '\uFFFC'));
+
+                // Once the window is shown, a picture is drawn in its place in the text.
+                System.Drawing.Bitmap red = new System.Drawing.Bitmap(20, 20), screen = new System.Drawing.Bitmap(1, 1);
+                System.Drawing.Graphics.FromImage(red).Clear(System.Drawing.Color.Red);
+                sent.ForeignImageDictionary[3] = red;
+                c.Main.HandleInformation(c.Friend.UserID, 0, CompactPropertySerializer.Default.Serialize(sent));
+                form.Show();
+                ChatBox box = Get<ChatBox>(form, "chatBox");
+                Func<int> pixel = () =>
+                {
+                    System.Drawing.Point at = box.PointToScreen(box.GetPositionFromCharIndex(box.Text.LastIndexOf('\uFFFC')));
+                    System.Drawing.Graphics.FromImage(screen).CopyFromScreen(at.X + 4, at.Y + 4, 0, 0, screen.Size);
+                    return screen.GetPixel(0, 0).ToArgb();
+                };
+                Pump(() => pixel() == System.Drawing.Color.Red.ToArgb());
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), pixel());
             }
         }
 
-        // Jobs 19, 21, 23 rules: once the friend goes offline (push 37) the window sends no shake,
-        // offers no file and opens no history.
+        // Jobs 19, 21, 23 rules: with the friend offline (push 37) a file still goes out, as an
+        // offline file for the friend, and the history opens; once the user's own connection is
+        // lost, the window sends no shake, no file and opens no history.
         [Fact]
-        public void OfflineFriendGetsNoShakeFileOrHistory()
+        public void OfflineFriendGetsAnOfflineFileButAnOfflineUserSendsNothing()
         {
             using (ChatSetUp c = new ChatSetUp())
             using (ModalWatcher modals = new ModalWatcher())
@@ -392,11 +409,21 @@ namespace Program.Tests
                 ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
                 c.Main.HandleInformation(null, 37, CompactPropertySerializer.Default.Serialize(new UserStatusChangedContract { UserID = c.Friend.UserID, NewStatus = (int)UserStatus.OffLine }));
                 Application.DoEvents();
+                ToolStripButton sendFile = Get<ToolStripButton>(form, "sendFileButton");
+                string path = Path.GetTempFileName();
+                modals.Answer = dialog => Chat.PickFile(dialog, path);
+                sendFile.PerformClick();
+                File.Delete(path);
+                Assert.Equal(new[] { null, path, VeldeLia.Core.Comment4OfflineFile.BuildComment(c.Friend.UserID) }, Assert.Single(c.Engine.FilesSent));
+                Click(form, "OnOpenChatRecord");
+                Open<ChatRecords.ChatRecord>().Close();
+
+                Call(c.Main, "CloseAllChats");
                 Click(form, "HandleContactStatus");
-                Get<ToolStripButton>(form, "sendFileButton").PerformClick();
+                sendFile.PerformClick();
                 Click(form, "OnOpenChatRecord");
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 1);
-                Assert.Empty(modals.Dialogs);
+                Assert.Single(c.Engine.FilesSent);
                 Assert.Null(Open<ChatRecords.ChatRecord>());
             }
         }
