@@ -150,7 +150,7 @@ namespace Program.Tests
                 Assert.True(answer[0] == answer[1] && answer[0] > lead);
 
                 Click(table, "ProcessPendingLoads");
-                int[] hint = me.GetPending().Cast<int>().Where(id => Card(table, id).Top == 545).Select(id => Value(table, id)).ToArray();
+                int[] hint = Raised(table);
                 Assert.Equal(Pairs(me).Any(v => v > answer[0]) ? 2 : 0, hint.Length);
                 Assert.All(hint, v => Assert.True(v == hint[0] && v > answer[0]));
                 Assert.Empty(modal.Messages);
@@ -173,7 +173,13 @@ namespace Program.Tests
             Assert.True(App.Ui.MainForm.ContainsPlayers(Get<object>(table, "bitReader"), new ArrayList(previous)));
             Set(table, "cursorIndex", 0);
             Click(table, "ProcessPendingLoads");
-            return me.GetPending().Cast<int>().Where(id => Card(table, id).Top == 545).Select(id => Value(table, id)).OrderBy(v => v).ToArray();
+            return Raised(table);
+        }
+
+        /// <summary>The values of the user's raised cards, lowest first.</summary>
+        private static int[] Raised(App.Ui.MainForm table)
+        {
+            return Get<WorkflowRunner>(table, "alphabet").GetPending().Cast<int>().Where(id => Card(table, id).Top == 545).Select(id => Value(table, id)).OrderBy(v => v).ToArray();
         }
 
         // 58: the hint finds a plane: a bare one in a hand no larger than the play before, and one
