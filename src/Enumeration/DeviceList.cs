@@ -67,12 +67,12 @@ namespace Enumeration
             finally
             {
                 devEnum = null;
-                if (comObject != null)
+                if (comObject != null && Marshal.IsComObject(comObject))
                 {
                     Marshal.ReleaseComObject(comObject);
                     comObject = null;
                 }
-                if (iEnumMoniker != null)
+                if (iEnumMoniker != null && Marshal.IsComObject(iEnumMoniker))
                 {
                     Marshal.ReleaseComObject(iEnumMoniker);
                     iEnumMoniker = null;

@@ -16,6 +16,7 @@ namespace MicrophoneChat
             if (unit != null && unit.MicrophoneConnector != null)
             {
                 unit.MicrophoneConnector.AudioDataReceived += new ESBasic.CbGeneric<byte[]>(this.OnAudioDataReceived);
+                unit.MicrophoneConnector.BeginConnect(memberID);
             }
         }
 

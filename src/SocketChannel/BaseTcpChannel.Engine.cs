@@ -135,10 +135,10 @@ namespace SocketChannel
                 {
                     return;
                 }
+                // The field keeps the closed stream: CloseConnection and Dispose release it.
                 if (this.stream != null)
                 {
                     CloseStream(this.stream);
-                    this.stream = null;
                 }
                 if (!wasConnected)
                 {

@@ -186,13 +186,13 @@ namespace Program.Tests
                     // As the client logs on: its account in the header, the system's user ID as the token.
                     foreach (Peer peer in new[] { alice, bob })
                     {
-                        peer.Send(basic.Logon, new ReqLogonContract(token, "", null), null);
+                        peer.Send(basic.Logon, new ReqLogonContract("", token, null), null);
                         Assert.Equal(LogonResult.Succeed, peer.Body<ResLogonContract>(peer.Receive()).LogonResult);
                     }
                     // Before logon only logon and heartbeat pass: the message to bob is dropped; carol
                     // is not on the list.
                     stranger.Send(customize.InformationBySend, new BinaryInformationContract(1, new byte[] { 9 }), "bob");
-                    stranger.Send(basic.Logon, new ReqLogonContract(token, "", null), null);
+                    stranger.Send(basic.Logon, new ReqLogonContract("", token, null), null);
                     Assert.Equal(LogonResult.Failed, stranger.Body<ResLogonContract>(stranger.Receive()).LogonResult);
                     Assert.Equal(2, server.Status().UserCount);
 
