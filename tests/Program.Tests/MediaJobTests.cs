@@ -253,6 +253,62 @@ namespace Program.Tests
             return Delegate.CreateDelegate(type, target, method);
         }
 
+        /// <summary>A handler logged on as alice, with her manager behind its licence line, and bob's.</summary>
+        private static MultimediaManager AliceAndBob(MediaServer server, out MultimediaManager bob)
+        {
+            RecordingEngine engine = new RecordingEngine("alice");
+            MultimediaManager alice = server.BehindTheLicence(Ui.LogOn(engine, new VeldeLia.TBUser { UserID = "alice", Name = "alice" }), engine);
+            bob = server.Connect("bob");
+            return alice;
+        }
+
+        [Fact]
+        public void BobsMicrophoneIsHeardThroughTheCodecAndTheConnectionCloses()
+        {
+            using (MediaServer server = new MediaServer("alice", "bob"))
+            {
+                MultimediaManager bob;
+                MultimediaManager alice = AliceAndBob(server, out bob);
+                SOLTADEX.Passive.Audio.MicrophoneConnector microphone = new SOLTADEX.Passive.Audio.MicrophoneConnector();
+                List<ConnectResult> results = new List<ConnectResult>();
+                List<byte[]> frames = new List<byte[]>();
+                microphone.ConnectEnded += delegate (ConnectResult result) { results.Add(result); };
+                microphone.AudioDataReceived += delegate (byte[] frame) { lock (frames) frames.Add(frame); };
+                microphone.BeginConnect("bob");
+                Ui.Pump(() => frames.Count >= 3);
+                Assert.Equal(new List<ConnectResult> { ConnectResult.Succeed }, results);
+                // Decoded 20 ms frames: 320 samples of 16-bit sound.
+                Assert.True(frames.Count >= 3);
+                Assert.Equal(640, frames[0].Length);
+                alice.CloseConnection();
+                bob.CloseConnection();
+            }
+            Ui.DropHandler();
+        }
+
+        [Fact]
+        public void CameraConnectorEndsWithNoDeviceAndTheDesktopArrives()
+        {
+            using (MediaServer server = new MediaServer("alice", "bob"))
+            {
+                MultimediaManager bob;
+                AliceAndBob(server, out bob);
+                SOLTADEX.Passive.Video.DynamicCameraConnector camera = new SOLTADEX.Passive.Video.DynamicCameraConnector();
+                List<ConnectResult> results = new List<ConnectResult>();
+                camera.ConnectEnded += delegate (ConnectResult result) { results.Add(result); };
+                camera.BeginConnect("bob");
+                SOLTADEX.Passive.RemoteDesktop.DesktopConnector desktop = new SOLTADEX.Passive.RemoteDesktop.DesktopConnector();
+                desktop.ConnectEnded += delegate (ConnectResult result) { results.Add(result); };
+                desktop.BeginConnect("bob");
+                Ui.Pump(() => results.Count == 2 && desktop.GetCurrentImage() != null);
+                // Bob has no camera: the camera connector ends with its own result, the desktop connects and shows his screen.
+                Assert.Contains(ConnectResult.DeviceInvalid, results);
+                Assert.Contains(ConnectResult.Succeed, results);
+                Assert.NotNull(desktop.GetCurrentImage());
+            }
+            Ui.DropHandler();
+        }
+
         /// <summary>
         /// MultimediaManager.Initialize from the line after its licence check
         /// (LicenseGuard.RequireActiveLicense), as it is written; its session logs on behind the
