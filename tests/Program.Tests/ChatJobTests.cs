@@ -769,6 +769,31 @@ namespace Program.Tests
             }
         }
 
+        // Job 24 with multimedia: the friend's voice request (19) accepted answers 20, and the voice
+        // panel, with the room handler's manager up behind its licence line, connects to the
+        // friend's microphone and receives the friend's audio.
+        [Fact]
+        public void VoiceChatAcceptedConnectsToTheFriendsMicrophone()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            using (MediaServer server = new MediaServer(c.Me.UserID, c.Friend.UserID))
+            {
+                server.BehindTheLicence(c.Handler, c.Engine);
+                server.Connect(c.Friend.UserID);
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                Control panel = Get<Control>(form, "idleTimer");
+                c.Main.HandleInformation(c.Friend.UserID, 19, null);
+                ((Button)panel.Controls["Accept"]).PerformClick();
+                Assert.Equal(c.Friend.UserID, Assert.Single(c.Engine.SentMessages, s => s.Type == 20).Target);
+                int heard = 0;
+                Get<SOLTADEX.Passive.Audio.MicrophoneConnector>(panel, "microphoneConnector").AudioDataReceived += data => heard++;
+                Label state = Get<Label>(panel, "stateLabel");
+                Pump(() => heard > 0 && state.Text != "");
+                Assert.Equal(SOLTADEX.Passive.ConnectResult.Succeed.ToString(), state.Text);
+                Assert.True(heard > 0);
+            }
+        }
+
         // Job 25: the video button, with no multimedia manager, says so, closes the call window it
         // opened and sends neither the request (2) nor a hang-up (5).
         [Fact]
@@ -816,6 +841,32 @@ namespace Program.Tests
                 Assert.True(call.IsDisposed);
                 Assert.Null(Get<Form>(form, "callSession"));
                 Assert.Contains(Resources3.StringTable.GetString(2766), Chat.Shown(form));
+            }
+        }
+
+        // Job 25 with multimedia: the friend's video request (2) accepted answers 3 and opens the
+        // call window set up with the room handler's manager up behind its licence line: its
+        // microphone connects to the friend's, and the friend's camera, with no device there,
+        // ends with that result shown.
+        [Fact]
+        public void VideoCallAcceptedConnectsTheCallWindow()
+        {
+            using (ChatSetUp c = new ChatSetUp())
+            using (MediaServer server = new MediaServer(c.Me.UserID, c.Friend.UserID))
+            {
+                server.BehindTheLicence(c.Handler, c.Engine);
+                server.Connect(c.Friend.UserID);
+                ChatClient4.ChatForm form = c.Main.GetChatForm(c.Friend.UserID);
+                c.Main.HandleInformation(c.Friend.UserID, 2, null);
+                ((Button)Get<Control>(form, "busyTimer").Controls["acceptVideo"]).PerformClick();
+                Assert.Equal(c.Friend.UserID, Assert.Single(c.Engine.SentMessages, s => s.Type == 3).Target);
+                VideoCallClient.VideoCallForm call = Get<VideoCallClient.VideoCallForm>(form, "callSession");
+                Assert.True(call.Visible);
+                SOLTADEX.Passive.Audio.MicrophoneConnector microphone = Get<SOLTADEX.Passive.Audio.MicrophoneConnector>(call, "microphoneConnector");
+                Label result = Get<Label>(call, "lblConnectResult");
+                Pump(() => microphone.Connected && result.Visible);
+                Assert.True(microphone.Connected);
+                Assert.Equal(SOLTADEX.Passive.ConnectResult.DeviceInvalid.ToString(), result.Text);
             }
         }
 
