@@ -231,6 +231,7 @@ namespace Program.Tests
         }
     }
 
+    [Collection("client")]
     public class MediaJobs
     {
         [Fact]

@@ -485,6 +485,30 @@ namespace Program.Tests
             }
         }
 
+        // 11: room voice. The membership push (422) has the room view join its sub-room's audio
+        // group with the user's manager; another member joining that group is paired with his row
+        // in the member tree, and his voice marks the row as speaking for the view's poll.
+        [Fact]
+        public void RoomVoice_AMembersVoiceMarksHisRowAsSpeaking()
+        {
+            using (MediaServer server = new MediaServer("u1", "u2"))
+            using (JionRoomCtrls panel = NewRoomPanel())
+            {
+                // Joining drops the last room's manager; the view's first ask for one, made before
+                // the room's multimedia settings (23) are known, is past before the room's comes up.
+                App.Ui2.ChatWorkspace view = this.JoinRoomView(panel, MemberVIP.Member);
+                Pump(() => this.engine.Queries.Contains(23));
+                server.BehindTheLicence(this.handler, this.engine);
+                this.LayOutTalk(view);
+                server.Connect("u2").ChatGroupEntrance.Join(SOLTADEX.Contracts.ChatType.Audio, "s1");
+
+                TaskNode two = Node(Tree(view).Items, "u2");
+                Pump(() => two.GetShowsIcon());
+                Assert.True(two.GetShowsIcon());
+                Assert.False(Node(Tree(view).Items, "u4").GetShowsIcon());
+            }
+        }
+
         // 12: the room manager dialog, opened by the room view's command: it asks for the ban log
         // (511) of the room; a sub-admin pages the members (510), and a rank chosen for a member
         // row is sent (133) for that member.
