@@ -30,6 +30,7 @@ namespace RemoteDesktopHosting
         private readonly int frameRate;
         private readonly IAgileLogger logger;
         private System.Threading.Timer timer;
+        private int grabbing;
         private FrameReader encoder;
         private Size encoderSize;
         private Rectangle? region;
@@ -108,7 +109,9 @@ namespace RemoteDesktopHosting
 
         private void OnTimer(object state)
         {
-            if (!this.enabled || this.disposed)
+            // A tick that comes while the last frame is still being grabbed is skipped, so slow
+            // grabs never pile up on the thread pool.
+            if (!this.enabled || this.disposed || Interlocked.Exchange(ref this.grabbing, 1) == 1)
             {
                 return;
             }
@@ -132,6 +135,10 @@ namespace RemoteDesktopHosting
             catch (Exception ex)
             {
                 this.logger.Log(ex, "RemoteDesktopHost", ErrorLevel.Standard);
+            }
+            finally
+            {
+                this.grabbing = 0;
             }
         }
 

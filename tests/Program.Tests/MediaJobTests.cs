@@ -296,16 +296,19 @@ namespace Program.Tests
                 AliceAndBob(server, out bob);
                 SOLTADEX.Passive.Video.DynamicCameraConnector camera = new SOLTADEX.Passive.Video.DynamicCameraConnector();
                 List<ConnectResult> results = new List<ConnectResult>();
-                camera.ConnectEnded += delegate (ConnectResult result) { results.Add(result); };
+                camera.ConnectEnded += delegate (ConnectResult result) { lock (results) results.Add(result); };
                 camera.BeginConnect("bob");
+                // The desktop viewer paints in a shown window, as the program shows it.
                 SOLTADEX.Passive.RemoteDesktop.DesktopConnector desktop = new SOLTADEX.Passive.RemoteDesktop.DesktopConnector();
-                desktop.ConnectEnded += delegate (ConnectResult result) { results.Add(result); };
+                desktop.ConnectEnded += delegate (ConnectResult result) { lock (results) results.Add(result); };
+                System.Windows.Forms.Form window = Ui.Host(desktop);
                 desktop.BeginConnect("bob");
                 Ui.Pump(() => results.Count == 2 && desktop.GetCurrentImage() != null);
                 // Bob has no camera: the camera connector ends with its own result, the desktop connects and shows his screen.
                 Assert.Contains(ConnectResult.DeviceInvalid, results);
                 Assert.Contains(ConnectResult.Succeed, results);
                 Assert.NotNull(desktop.GetCurrentImage());
+                window.Close();
             }
             Ui.DropHandler();
         }
