@@ -45,7 +45,7 @@ namespace Program.Tests
         private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         private readonly ChatSession server = new ChatSession();
         private readonly string list = Path.GetTempFileName();
-        public readonly GroupRegistry Groups = new GroupRegistry();
+        private readonly GroupRegistry groups = new GroupRegistry();
         private readonly IDisposable secondPort;
         private readonly List<MultimediaManager> managers = new List<MultimediaManager>();
 
@@ -63,12 +63,12 @@ namespace Program.Tests
             this.server.SetEventLogger(logger);
             this.server.MaxConnections(30);
             this.server.Enabled(true);
-            this.server.Encoder(this.Groups);
+            this.server.Encoder(this.groups);
             this.server.Handler(relations);
             InformationRouter router = new InformationRouter(new IInformationHandler[] { new Authorizer(infoTypes), rooms, paint, notifier });
             UserListVerifier verifier = new UserListVerifier(this.list);
             Assert.Throws<FormatException>(() => this.server.Initialize(0, router, new ListedUsers(verifier)));
-            notifier.InitializeServices((HHBUgYw30BcMLIXyDgn.ChatClient6)this.server.Status(), this.server.Channel(), this.Groups);
+            notifier.InitializeServices((HHBUgYw30BcMLIXyDgn.ChatClient6)this.server.Status(), this.server.Channel(), this.groups);
             relations.SubscribeDisconnects((HHBUgYw30BcMLIXyDgn.ChatClient6)this.server.Status());
             rooms.Initialize(this.server, infoTypes, new SOLTADEXConfiguration(), relations);
             paint.Attach(new WBBroadcastTypes(300), new PageStore(), notifier, this.server.Channel());
