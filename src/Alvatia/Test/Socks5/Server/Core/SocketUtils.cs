@@ -86,7 +86,7 @@ namespace Alvatia.Test.Socks5.Server.Core
                     // caller is not told. Errors are swallowed as well.
                     if (socket.Poll(TIMEOUT, SelectMode.SelectWrite) == true)
                     {
-                        socket.Send(data, offset, size, SocketFlags.Partial);
+                        socket.Send(data, offset, size, SocketFlags.None);
                     }
                 }
                 catch { }

@@ -49,10 +49,16 @@ namespace Alvatia.Test.Socks5.Server.Core
         /// </summary>
         private int exited;
 
+        /// <summary>
+        /// The client's end point, read at accept: a socket the client has reset has none.
+        /// </summary>
+        private EndPoint clientEndPoint;
+
         public TCPSocks5Connection(TCPSocks5Server server, Socket client)
         {
             this.Server = server;
             this.ClientSocket = client;
+            this.clientEndPoint = client.RemoteEndPoint;
         }
 
         public static TCPSocks5Connection DoRequest(TCPSocks5Server server, Socket client)
@@ -213,7 +219,7 @@ namespace Alvatia.Test.Socks5.Server.Core
             Server.Log(string.Format(Resources3.StringTable.GetString(90102), new object[]
             {
                 DateTime.Now,
-                ClientSocket.RemoteEndPoint,
+                clientEndPoint,
                 reply == 0x00 ? Resources3.StringTable.GetString(90228) : Resources3.StringTable.GetString(90220),
                 username,
                 "******"
@@ -465,7 +471,7 @@ namespace Alvatia.Test.Socks5.Server.Core
             }
             if (this.ClientSocket != null)
             {
-                Server.Log((String)string.Format("Connection to {0} closed at {1}", this.ClientSocket.RemoteEndPoint, DateTime.Now));
+                Server.Log((String)string.Format("Connection to {0} closed at {1}", this.clientEndPoint, DateTime.Now));
                 // Allows up to 3 seconds for queued data to be sent before closing.
                 this.ClientSocket.Close(3);
                 this.ClientSocket = null;
