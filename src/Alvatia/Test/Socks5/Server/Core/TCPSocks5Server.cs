@@ -111,10 +111,18 @@ namespace Alvatia.Test.Socks5.Server.Core
 
             try
             {
-                var sock = listener.EndAcceptSocket(result);
-                Log(string.Format("{0}:接收到一个客户端: {1}", DateTime.Now, sock.RemoteEndPoint));
-                var conn = TCPSocks5Connection.DoRequest(this, sock);
-                conn.ReceiveDataCallback += OnClientReceiveData;
+                try
+                {
+                    var sock = listener.EndAcceptSocket(result);
+                    Log(string.Format("{0}:接收到一个客户端: {1}", DateTime.Now, sock.RemoteEndPoint));
+                    var conn = TCPSocks5Connection.DoRequest(this, sock);
+                    conn.ReceiveDataCallback += OnClientReceiveData;
+                }
+                catch (Exception err)
+                {
+                    if (threadRunning)
+                        Log(string.Format("{0}:Accept client error: {1}", DateTime.Now, err.Message));
+                }
 
                 // Accepting continues only while running, so after Stop no new accept is queued on
                 // the stopped listener.
