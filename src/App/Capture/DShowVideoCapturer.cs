@@ -334,6 +334,7 @@ namespace App.Capture
                             if (hr != 0)
                             {
                                 this.VideoError(new Exception("未能开始摄像头采集过程"));
+                                this.BeginStop();
                             }
                             else
                             {
