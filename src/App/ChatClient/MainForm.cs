@@ -209,6 +209,10 @@ internal partial class MainForm : SkinFormBase, IIntegratedCustomizeHandler, ICu
             // data stays null for every type except an offline message whose inner type is 0. An
             // offline message with any other inner type is forwarded still packed, with null data.
             object data = null;
+            if (!IsStringDifferent(destUserId, GetUserId(((ZenroNex.Caches.BaseGlobalUserCache<VeldeLia.TBUser, VeldeLia.TBGroup>)userCache).CurrentUser)))
+            {
+                destUserId = sourceUserId;
+            }
             if (informationType == 15)
             {
                 VeldeLia.OfflineMessage offlineMessage = ((ICompactSerializer)GetDefaultSerializer()).Deserialize<VeldeLia.OfflineMessage>(info, 0);
