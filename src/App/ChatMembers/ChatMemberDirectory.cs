@@ -146,7 +146,7 @@ namespace App.ChatMembers
             {
                 Monitor.Exit(obj);
             }
-            if (!flag)
+            if (!flag && this.MemberJoined != null)
             {
                 this.MemberJoined(b, a, result, c);
             }
