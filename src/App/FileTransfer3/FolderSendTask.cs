@@ -237,6 +237,7 @@ namespace App.FileTransfer3
             catch (Exception ee)
             {
                 logger.Log(ee, ResourceHelper.GetString(StringResource.FoldTransferer_012), ErrorLevel.Standard);
+                this.ProcessDisruptted(this.remoteDescription, FileTransDisrupttedType.InnerError, ee.Message);
             }
         }
 
@@ -275,7 +276,11 @@ namespace App.FileTransfer3
 
         public void Disrupt(FileTransDisrupttedType disrupttedType, string details)
         {
-            this.currentTask.Disrupt(disrupttedType, details);
+            FileSendTask task = this.currentTask;
+            if (task != null)
+            {
+                task.Disrupt(disrupttedType, details);
+            }
             this.ProcessDisruptted(this.remoteDescription, disrupttedType, details);
         }
 
