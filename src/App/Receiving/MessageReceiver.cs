@@ -100,17 +100,19 @@ namespace App.Receiving
             }
             catch (Exception due)
             {
-                // These exceptions are treated as the peer closing. For any other exception no new
-                // read is posted, so receiving stops on this stream.
+                // These exceptions are treated as the peer closing. Any other exception is
+                // logged, and a still connected channel is closed.
                 if (due is IOException || due is ObjectDisposedException)
                 {
                     HandleDisconnect(stream, true); //正常情况下，the receiving socket has been closed
                     return;
                 }
 
-                if (!IsConnected())
+                LogError(logger, due, StringTable.GetString(216712), ErrorLevel.High);
+                if (IsConnected())
                 {
-                    LogError(logger, due, StringTable.GetString(216712), ErrorLevel.High);
+                    CloseStream2(stream);
+                    HandleDisconnect(stream, false);
                 }
             }
         }
