@@ -102,17 +102,19 @@ namespace App.Sending
             }
             catch (Exception due)
             {
-                // These exceptions are treated as the peer closing. Any other exception ends
-                // receiving, because no new read is posted.
+                // These exceptions are treated as the peer closing. Any other exception is
+                // logged, and a still connected channel is closed.
                 if (due is IOException || due is ObjectDisposedException)
                 {
                     HandleDisconnect(networkStream, true); //正常情况下，the receiving socket has been closed
                     return;
                 }
 
-                if (!IsConnected())
+                LogException2(logger, due, StringTable.GetString(216854), ErrorLevel.High);
+                if (IsConnected())
                 {
-                    LogException2(logger, due, StringTable.GetString(216854), ErrorLevel.High);
+                    CloseSocketStream(networkStream);
+                    HandleDisconnect(networkStream, false);
                 }
             }
         }
