@@ -77,7 +77,7 @@ namespace AudioCodec
                         {
                             if (sum * this.attenuationSteps[j] <= (double)this.upperLimit)
                             {
-                                this.mixFactor = this.attenuationSteps[j];
+                                this.mixFactor = this.mixFactor * this.attenuationSteps[j];
                                 break;
                             }
                         }
@@ -96,7 +96,7 @@ namespace AudioCodec
                         {
                             if (sum * this.attenuationSteps[k] >= (double)this.lowerLimit)
                             {
-                                this.mixFactor = this.attenuationSteps[k];
+                                this.mixFactor = this.mixFactor * this.attenuationSteps[k];
                                 break;
                             }
                         }
