@@ -70,7 +70,10 @@ namespace BackgroundWork
                 finally
                 {
                     _running = false;
-                    wait.Reset();
+                    lock (Tasks)
+                    {
+                        if (Tasks.Count == 0) wait.Reset();
+                    }
                 }
             }
         }
@@ -78,12 +81,15 @@ namespace BackgroundWork
         private TaskRunner.ITaskRunner GetTask()
         {
             TaskRunner.ITaskRunner r;
-            if (Tasks.Count > 0)
+            lock (Tasks)
             {
-                // Takes the last item, so the newest task runs first.
-                r = Tasks[Tasks.Count - 1];
-                Tasks.RemoveAt(Tasks.Count - 1);
-                return r;
+                if (Tasks.Count > 0)
+                {
+                    // Takes the last item, so the newest task runs first.
+                    r = Tasks[Tasks.Count - 1];
+                    Tasks.RemoveAt(Tasks.Count - 1);
+                    return r;
+                }
             }
             return null;
         }
@@ -92,8 +98,11 @@ namespace BackgroundWork
         {
             if (task == null) return;
             // A task already waiting is not added twice.
-            if (Tasks.Contains(task)) return;
-            Tasks.Add(task);
+            lock (Tasks)
+            {
+                if (Tasks.Contains(task)) return;
+                Tasks.Add(task);
+            }
 
             wait.Set();
         }
