@@ -52,7 +52,11 @@ namespace BitmapCapture
 			byte[] array = new byte[num];
 			Rectangle rectangle = new Rectangle(new Point(0, 0), new Size(source.Width, source.Height));
 			BitmapData bitmapData = source.LockBits(rectangle, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
-			Marshal.Copy(bitmapData.Scan0, array, 0, array.Length);
+			int rowBytes = source.Width * 3;
+			for (int y = 0; y < source.Height; y++)
+			{
+				Marshal.Copy(IntPtr.Add(bitmapData.Scan0, y * bitmapData.Stride), array, y * rowBytes, rowBytes);
+			}
 			source.UnlockBits(bitmapData);
 			return array;
 		}
