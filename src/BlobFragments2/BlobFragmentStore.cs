@@ -20,9 +20,9 @@ namespace BlobFragments2
         /// </summary>
         private string GetBlobKey(string userID, int blobIncrementID)
         {
-			// The two IDs are joined with no separator; for example, user "abc" and blob 7 give
-			// the key "abc7".
-			string blobKey = string.Format("{0}{1}", userID, blobIncrementID);
+			// The blob ID comes first, followed by a separator and the user ID; for example,
+			// user "abc" and blob 7 give the key "7_abc".
+			string blobKey = string.Format("{1}_{0}", userID, blobIncrementID);
 			return blobKey;
         }
 
