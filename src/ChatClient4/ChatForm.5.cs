@@ -27,7 +27,8 @@ namespace ChatClient4
 			// prompt.
 			if (GetTaskState(GetCurrentTask()) == TaskState.ForceCancel
 				|| GetTaskState(GetCurrentTask()) == TaskState.Success
-				|| GetTaskState(GetCurrentTask()) == TaskState.SellerAgree)
+				|| GetTaskState(GetCurrentTask()) == TaskState.SellerAgree
+				|| GetTaskState(GetCurrentTask()) == TaskState.BuyerApplyCancel)
 			{
 				if (GetTaskState(GetCurrentTask()) != TaskState.BuyerApplyCancel)
 				{
