@@ -124,7 +124,7 @@ namespace ChatClient5
 
         protected override void OnClosed(EventArgs e)
         {
-            for (int i = 0; i < this.listHadOpenForm.Count; i++)
+            for (int i = this.listHadOpenForm.Count - 1; i >= 0; i--)
             {
                 this.listHadOpenForm[i].Close();
             }
