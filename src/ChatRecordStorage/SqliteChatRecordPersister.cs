@@ -20,7 +20,7 @@ namespace ChatRecordStorage
                 {
                     //如果不存在应用程序目录，创建它，否则SQLiteConnection会出错。
                     string dir = Path.GetDirectoryName(filePath);
-                    if (!Directory.Exists(dir))
+                    if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
                     {
                         Directory.CreateDirectory(dir);
                     }
