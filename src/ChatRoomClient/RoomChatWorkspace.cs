@@ -535,6 +535,10 @@ namespace ChatRoomClient
 		/// </summary>
 		private void emotionToolStripButton_MouseUp(object sender, MouseEventArgs e)
 		{
+			if (this.emotionForm == null)
+			{
+				return;
+			}
 			Point location = this.functionToolStrip.PointToScreen(this.functionToolStrip.Location);
 			location.X += 30;
 			location.Y -= this.emotionForm.Height;
@@ -655,6 +659,11 @@ namespace ChatRoomClient
 			{
 				this.inputChatBox.Text = string.Empty;
 				this.inputChatBox.Focus();
+				return;
+			}
+			if (this.ClientSession().GetUserBelongRoom2() == null)
+			{
+				this.ShowSystemMessage("出错，还没连接服务器");
 				return;
 			}
 			if (this.ClientSession().GetUserBelongRoom2().IsNoSendPic)
