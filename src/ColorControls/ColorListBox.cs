@@ -274,21 +274,27 @@ namespace ColorControls
         public void LayoutItem(TaskNode a)
         {
             // Rows are laid out as in OnPaint: 25 pixels high with a 1 pixel gap, starting at 1 -
-            // Value. With no graphics passed, DrawNode skips DrawItem and only advances the
-            // rectangle.
+            // Value. DrawItem runs for every visible node so that each item's Bounds is current.
             Rectangle b = new Rectangle(0, -scrollBar.Value + 1, Width, 25);
+            Graphics g = CreateGraphics();
+            SolidBrush t = new SolidBrush(itemBackColor);
             try
             {
                 int count = items.GetCount();
                 for (int c = 0; c < count; c++)
                 {
-                    DrawNode(null, items[c], ref b, null);
+                    DrawNode(g, items[c], ref b, t);
                     b.Y = b.Bottom + 1;
                     b.Height = 25;
                 }
             }
             catch
             {
+            }
+            finally
+            {
+                t.Dispose();
+                g.Dispose();
             }
             // The scroll offset moves by the item's Bounds.Y. A null a throws here.
             scrollBar.Value = scrollBar.Value + a.Bounds.Y;
