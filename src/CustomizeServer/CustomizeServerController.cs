@@ -285,7 +285,8 @@ namespace CustomizeServer
         {
             int messageType = inP.Header.MessageType;
 
-            // This fires for every routed type except Ack and the two blob types. It runs before
+            // This fires for every routed type except Ack, the two blob types and packets with no
+            // body. It runs before
             // routing, for packets bound for the server as well as packets forwarded to other
             // users.
             if (this.InformationReceived != null
@@ -294,8 +295,11 @@ namespace CustomizeServer
                 && messageType != this.messageTypeRoom.BlobByRapidEngine)
             {
                 BinaryInformationContract binary = this.channelProvider.CreateChannel<BinaryInformationContract>(inP);
-                Information info = new Information(inP.Header.UserID, inP.Header.DestUserID, binary.InformationType, binary.Content);
-                this.InformationReceived(info);
+                if (binary != null)
+                {
+                    Information info = new Information(inP.Header.UserID, inP.Header.DestUserID, binary.InformationType, binary.Content);
+                    this.InformationReceived(info);
+                }
             }
 
             if (messageType == this.messageTypeRoom.InformationBySend || messageType == this.messageTypeRoom.InformationByPost)
