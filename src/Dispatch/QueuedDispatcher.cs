@@ -80,16 +80,22 @@ namespace Dispatch
                     }
                 }
 
-                while (this.collection.Count > 0)
+                try
                 {
-                    T tem = this.collection.Dequeue();
-                    // The handler runs on the thread that enqueued, so the Enqueue call that wins
-                    // the lock returns only once the queue is empty.
-                    this.itemDealHandler(tem);
+                    while (this.collection.Count > 0)
+                    {
+                        T tem = this.collection.Dequeue();
+                        // The handler runs on the thread that enqueued, so the Enqueue call that wins
+                        // the lock returns only once the queue is empty.
+                        this.itemDealHandler(tem);
+                    }
                 }
-                // Cleared before checking again: an item enqueued while the loop was finishing saw
-                // inProcess true and returned, so the call below drains it.
-                this.inProcess = false;
+                finally
+                {
+                    // Cleared before checking again: an item enqueued while the loop was finishing saw
+                    // inProcess true and returned, so the call below drains it.
+                    this.inProcess = false;
+                }
 
                 this.DealItem(); //再次调用本身
             }
