@@ -300,12 +300,12 @@ namespace DouInfoDashboard {
             // 
             // countColumn
             // 
-            this.countColumn.HeaderText = "问题描述";
+            this.countColumn.HeaderText = "问题发布斗币数";
             this.countColumn.Name = "Column3";
             // 
             // typeColumn
             // 
-            this.typeColumn.HeaderText = "问题发布斗币数";
+            this.typeColumn.HeaderText = "问题描述";
             this.typeColumn.Name = "Column2";
             // 
             // timeColumn
