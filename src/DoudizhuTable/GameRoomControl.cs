@@ -440,13 +440,13 @@ namespace DouDizhuTable
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RefreshRoomList(List<DDZRoom> rooms)
         {
-            // Only the first non-empty room list is ever shown: once the manager holds any room,
-            // later lists, including those from the refresh button, return here and leave the tree
-            // unchanged.
-            if (m_DDZRoomManager == null || m_DDZRoomManager.Count > 0)
+            // Each non-empty room list, including those from the refresh button, replaces the rooms
+            // held in the manager and rebuilds the tree.
+            if (m_DDZRoomManager == null)
             {
                 return;
             }
+            m_DDZRoomManager.Clear();
 
             // The tree is cleared before updates are suspended.
             this.m_TreeListView.Items.ClearItems();
