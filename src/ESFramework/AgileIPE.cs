@@ -98,6 +98,10 @@ namespace ESFramework
 
             return Equals(ipe);
         }
+        public override int GetHashCode()
+        {
+            return (ipAddress == null ? 0 : ipAddress.GetHashCode()) ^ port;
+        }
         public static bool operator ==(AgileIPE a, AgileIPE b)
         {
             // If both are null, or both are same instance, return true.
