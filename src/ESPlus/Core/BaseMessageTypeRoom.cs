@@ -25,7 +25,7 @@ namespace ESPlus.Core
             for (int i = 0; i < pArray.Length; i++)
             {
                 PropertyInfo property = pArray[i];
-                if (property.CanWrite)
+                if (property.CanWrite && property.DeclaringType != typeof(BaseMessageTypeRoom))
                 {
                     // Only public writable int properties count as keys. The one named by the
                     // string table entry is left unchanged.
