@@ -8,6 +8,8 @@ using System.Reflection;
 using ESBasic;
 using System.Collections;
 using ESBasic.Helpers;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 
 namespace ESPlus.Serialization
 {
@@ -275,7 +277,7 @@ namespace ESPlus.Serialization
                     offset = offset + 1;
                     if (isMultiFrame)
                     {
-                        image = (Image)SerializeHelper.DeserializeBytes(buff, offset, byteLen);
+                        image = DeserializeMultiFrameImage(buff, offset, byteLen);
                     }
                     else
                     {
@@ -344,6 +346,28 @@ namespace ESPlus.Serialization
                 
             }
             return value;
+        }
+
+        private static Image DeserializeMultiFrameImage(byte[] buff, int offset, int len)
+        {
+            using (MemoryStream ms = new MemoryStream(buff, offset, len))
+            {
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new BitmapOnlyBinder();
+                return (Image)formatter.Deserialize(ms);
+            }
+        }
+
+        private sealed class BitmapOnlyBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == typeof(Bitmap).FullName)
+                {
+                    return typeof(Bitmap);
+                }
+                throw new SerializationException("不支持的类型：" + typeName);
+            }
         }
 
         #region Process Methods
