@@ -129,7 +129,7 @@ namespace EchoCancellation
             this.isEnabled = false;
             this.speakerIndex = 0;
             this.microphoneIndex = 0;
-            this.isPaused = true;
+            this.isPaused = false;
             disposed = false;
             this.isRunning = true;
             this.syncObj = new object();
@@ -327,6 +327,7 @@ namespace EchoCancellation
             }
             else
             {
+                this.playingFrame = null;
                 length = this.silentFrame.Length;
                 Marshal.Copy(this.silentFrame, 0, bufferPtr, length);
             }
@@ -412,9 +413,9 @@ namespace EchoCancellation
                 byte[] outputFrame = ((IObjectSerializer)PropertySerializer.GetInstance()).Serialize222<AudioFrameBufferContract>(new AudioFrameBufferContract(this.encodedOutputFrames));
                 this.encodedOutputFrames.Clear();
 
-                // The packet reaches handlers only while isPaused is true, and isPaused starts
-                // true. Otherwise the packet is built and then dropped.
-                if (this.isPaused && this.frameReceivedCb != null)
+                // The packet reaches handlers only while isPaused is false, and isPaused starts
+                // false. Otherwise the packet is built and then dropped.
+                if (!this.isPaused && this.frameReceivedCb != null)
                 {
                     this.frameReceivedCb(outputFrame);
                 }
@@ -544,7 +545,7 @@ namespace EchoCancellation
                     throw new Exception("SetMyAIO_Options() failed");
                 }
 
-                if (!MyAudioAECSetSoundDevices(this.microphoneIndex, this.speakerIndex, (uint)this.sampleRate))
+                if (!MyAudioAECSetSoundDevices(this.speakerIndex, this.microphoneIndex, (uint)this.sampleRate))
                 {
                     throw new Exception("MyAudioAECSetSoundDevices failed");
                 }
@@ -599,9 +600,9 @@ namespace EchoCancellation
             {
                 // Setting disposed ends the encode loop on its next pass and makes later
                 // StartCapture calls throw ObjectDisposedException.
-                this.disposed = true;
-
                 this.StopCapture();
+
+                this.disposed = true;
 
                 this.audioPlayer.Dispose();
 
