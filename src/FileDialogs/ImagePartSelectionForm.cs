@@ -118,7 +118,16 @@ namespace FileDialogs
 
             // Image.FromFile throws when the file is missing or is not a valid image. It also
             // keeps the file locked for as long as the image lives.
-            Image image = (Image)LoadImageFromFile(path);
+            Image image;
+            try
+            {
+                image = (Image)LoadImageFromFile(path);
+            }
+            catch (OutOfMemoryException)
+            {
+                SetDialogResult(this, DialogResult.None);
+                return;
+            }
             SetSelectorSourceImage(imagePartSelector, image);
             // The open button's own DialogResult is Cancel, and Button.OnClick copies it to the
             // form before Click handlers run. Resetting it to None here keeps the dialog open
