@@ -196,11 +196,11 @@ namespace FileTransfer3
             // through GetReceivedCount, GetSourceFileSize, GetTempSavePath and GetRelativePath.
             this.disrupttedReceivedCount = this.receiver.GetTransferredBytes();
             this.disrupttedFileSize = this.receiver.GetTotalSize();
-            this.tempSavePath = this.receiver.GetSavePath();
+            this.tempSavePath = this.receiver.GetTempFilePath();
             // The rootDir prefix is stripped here, and the second constructor adds it back with
-            // rootDir + DisrupttedFileRelativePath. This requires the temp path to begin with
+            // rootDir + DisrupttedFileRelativePath. This requires the final save path to begin with
             // rootDir.
-            this.disrupttedRelativePath = this.receiver.GetTempFilePath().Substring(this.rootDir.Length);
+            this.disrupttedRelativePath = this.receiver.GetSavePath().Substring(this.rootDir.Length);
             this.fileTransDisruptted(this.relativeFilePath, disrupttedType, desription);
         }
 
