@@ -263,8 +263,9 @@ namespace FileTransferClient
 			}
 			catch (Exception ex)
 			{
-				// Exceptions are logged here and not rethrown.
+				// Exceptions are logged here and not rethrown; the transfer is reported as disrupted.
 				this.logger.Log(ex, Resources3.StringTable.GetString(199848), ErrorLevel.Standard);
+				this.OnFileDisrupted(this.currentPath, n6NW4bxifxPw7MUQDIa.DisruptedType.InnerError, ex.Message);
 			}
 		}
 
