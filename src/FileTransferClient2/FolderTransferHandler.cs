@@ -86,12 +86,12 @@ namespace FileTransferClient2
             this.FileTransProgress += delegate { };
 
             // Bytes of earlier files equal the recorded overall count minus the current file's
-            // length. For example, Revision 700 and Length 200 give 500.
-            this.finishedFilesLength = entry.Revision - entry.Length;
+            // already-received part. For example, Revision 700 and Offset 200 give 500.
+            this.finishedFilesLength = entry.Revision - entry.Offset;
             string filePath = this.folderPath + entry.Title;
             // Resumes the interrupted file at the recorded offset, so no next-file package is
             // needed before data arrives.
-            this.receiver = new FileTransferReceiver(this.logger, this.transferId, entry.Owner, filePath, entry.Offset, entry.Length);
+            this.receiver = new FileTransferReceiver(this.logger, this.transferId, entry.Owner, filePath, entry.Length, entry.Offset);
             this.receiver.FileTransDisruptted += new DisruptedHandler(this.OnReceiverDisrupted);
             this.receiver.FileTransCompleted += new CbGeneric<string>(this.OnReceiverCompleted);
             this.receiver.FileTransProgress += new ProgressCallback(this.OnReceiverProgress);
@@ -178,8 +178,8 @@ namespace FileTransferClient2
 
         private void OnReceiverDisrupted(string projectId, DisruptedType disrupttedType, string cause)
         {
-            this.fileLength = this.receiver.GetTransferredBytes();
-            this.bytesTransferred = this.receiver.GetTotalBytes();
+            this.fileLength = this.receiver.GetTotalBytes();
+            this.bytesTransferred = this.receiver.GetTransferredBytes();
             this.currentFileName = this.receiver.GetTempFilePath();
             // This is the current file's path relative to the receiving folder, which a resume
             // record needs.
