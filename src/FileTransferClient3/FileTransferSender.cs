@@ -159,12 +159,12 @@ namespace FileTransferClient3
 
         public string GetTempFilePath()
         {
-            return (string)this.remoteSavePath;
+            return (string)this.remoteTempFileName;
         }
 
         public string GetSavePath()
         {
-            return (string)this.remoteTempFileName;
+            return (string)this.remoteSavePath;
         }
 
         public ulong GetTransferredBytes()
@@ -241,12 +241,13 @@ namespace FileTransferClient3
                     // complete and no longer held open.
                     FlushStream(this.fileStream);
                     CloseStream(this.fileStream);
-                    // File.Move throws when the destination already exists, so the move is skipped
-                    // in that case. The completion event is raised either way.
-                    if (!FileExists(this.remoteSavePath))
+                    // File.Move throws when the destination already exists, so an existing file
+                    // there is deleted first. The completion event is raised after the move.
+                    if (FileExists(this.remoteSavePath))
                     {
-                        MoveFile(this.remoteTempFileName, this.remoteSavePath);
+                        DeleteFile(this.remoteSavePath);
                     }
+                    MoveFile(this.remoteTempFileName, this.remoteSavePath);
                     ((EventSafeTrigger)this.CbTrigger).ActionAsyn<string>(Resources3.StringTable.GetString(199684), this.FileTransCompleted, (string)GetProjectId(pack));
                 }
             }
