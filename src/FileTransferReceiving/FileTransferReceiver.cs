@@ -269,12 +269,13 @@ namespace FileTransferReceiving
 					// held open when moved.
 					FileTransferReceiver.FlushStream(this.fileStream);
 					FileTransferReceiver.CloseStream(this.fileStream);
-					// If the target already exists, the temp file stays where it is, yet
-					// completion is still raised.
-					if (!FileTransferReceiver.FileExists(this.targetFilePath))
+					// If the target already exists, it is replaced by the received file before
+					// completion is raised.
+					if (FileTransferReceiver.FileExists(this.targetFilePath))
 					{
-						FileTransferReceiver.MoveFile(this.tempFilePath, this.targetFilePath);
+						FileTransferReceiver.DeleteFile(this.targetFilePath);
 					}
+					FileTransferReceiver.MoveFile(this.tempFilePath, this.targetFilePath);
 					// Raised asynchronously with the package's ProjectID rather than the
 					// receiver's projectId.
 					this.eventSafeTrigger.ActionAsyn<string>(Resources3.StringTable.GetString(0x30C04), this.fileTransCompleted, (string)FileTransferReceiver.GetPackageProjectId(package));
