@@ -55,7 +55,7 @@ namespace Framing
                 return new PeerConnection(remoteEndPoint, MessageInvalidType.InvalidToken);
             }
             int bodyLength = header.GetOffset();
-            int num = headerLength + bodyLength;
+            long num = (long)headerLength + bodyLength;
             if (bodyLength < 0)
             {
                 return new PeerConnection(remoteEndPoint, MessageInvalidType.InvalidHeader);
