@@ -117,8 +117,8 @@ namespace HelperLibrary
                     dataGridViewRow.Cells[0].Value = userAlarmList.UserID;
                     dataGridViewRow.Cells[1].Value = userAlarmList.Nick;
                     dataGridViewRow.Cells[2].Value = userAlarmList.TBAccount;
-                    dataGridViewRow.Cells[3].Value = userAlarmList.ChaPing.ToString();
-                    dataGridViewRow.Cells[4].Value = userAlarmList.ZhongPing.ToString();
+                    dataGridViewRow.Cells[3].Value = userAlarmList.ZhongPing.ToString();
+                    dataGridViewRow.Cells[4].Value = userAlarmList.ChaPing.ToString();
                     dataGridViewRow.Cells[5].Value = userAlarmList.TuiKuan.ToString();
                     dataGridViewRow.Cells[6].Value = Resources3.StringTable.GetString(15128);
                     this.dataGridView1.Rows.Add(dataGridViewRow);
