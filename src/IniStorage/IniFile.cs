@@ -96,10 +96,10 @@ namespace IniStorage
             try
             {
                 byte[] buffer1 = new byte[0xffff];
-                // A missing key yields an empty string here, not def, because "" is the default
-                // passed to the API. def comes back only when this block throws. The size passed
+                // A missing key yields def here, because def is the default passed to the API.
+                // def also comes back when this block throws. The size passed
                 // is GetUpperBound(0), so 65535 bytes allocated gives 65534.
-                num1 = GetPrivateProfileString(Section, Key, "", buffer1, buffer1.GetUpperBound(0), this.filePath);
+                num1 = GetPrivateProfileString(Section, Key, def, buffer1, buffer1.GetUpperBound(0), this.filePath);
                 // The whole buffer is decoded with code page 936, not just the num1 bytes.
                 // Trailing nulls are then cut by Substring and TrimEnd.
                 text1 = Encoding.GetEncoding((int)textEncoding.GB2312).GetString(buffer1);
@@ -124,8 +124,9 @@ namespace IniStorage
             string text1 = this.ReadValue(Section, Key, Convert.ToString(def));
             try
             {
-                // An empty string from a missing key makes Convert.ToInt32 throw, so the caller
-                // gets def. For example, ReadInt("A", "X", 5) returns 5 when X is absent.
+                // A missing key reads back as the text of def, so the caller gets def. Text that
+                // does not parse makes Convert.ToInt32 throw, which also gives def. For example,
+                // ReadInt("A", "X", 5) returns 5 when X is absent.
                 return Convert.ToInt32(text1);
             }
             catch (Exception)
