@@ -82,7 +82,7 @@ namespace IntSmoothing
                     {
                         if (d * this.scaleSteps[j] < 2147483647)
                         {
-                            this.mixScale = this.scaleSteps[j];
+                            this.mixScale *= this.scaleSteps[j];
                             break;
                         }
                     }
@@ -94,7 +94,7 @@ namespace IntSmoothing
                     {
                         if (d * this.scaleSteps[j] > -2147483648)
                         {
-                            this.mixScale = this.scaleSteps[j];
+                            this.mixScale *= this.scaleSteps[j];
                             break;
                         }
                     }
