@@ -1038,6 +1038,8 @@ namespace MemberModels
             }
             public void InsertNode(int _index, TaskNode _item)
             {
+                SetNodeParent(_item, owner);
+                SetNodeIndent(_item, GetNodeIndent(owner) + 1);
                 nodes.Insert(_index, _item);
                 EnsureSorted();
                 CollapseNode(owner);
