@@ -263,7 +263,7 @@ namespace MessageCorrelation
                 foreach (Notification item in list)
                 {
                     timeSpan = now - item.Timestamp;
-                    if (timeSpan.TotalMilliseconds > this.TimeoutSec * 1000)
+                    if (this.TimeoutSec > 0 && timeSpan.TotalMilliseconds > this.TimeoutSec * 1000)
                     {
                         this.waitObjectManager.Remove(item.Key);
                         if (item.Source != null)
