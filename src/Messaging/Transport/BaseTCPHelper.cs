@@ -34,12 +34,15 @@ namespace Messaging.Transport
         {
             // Resetting at int.MaxValue keeps IDs positive: the ID after 2147483647 is 1 again,
             // not int.MinValue.
-            if (messageIdCounter == int.MaxValue)
+            int current;
+            int next;
+            do
             {
-                messageIdCounter = 0;
+                current = Volatile.Read(ref messageIdCounter);
+                next = current == int.MaxValue ? 1 : current + 1;
             }
-            Interlocked.Increment(ref messageIdCounter);
-            return messageIdCounter;
+            while (Interlocked.CompareExchange(ref messageIdCounter, next, current) != current);
+            return next;
         }
 
         public IPacket Find(string userID, int messageType)
