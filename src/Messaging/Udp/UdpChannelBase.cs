@@ -344,8 +344,10 @@ namespace Messaging.Udp
                 // A connection that is not idle is reported as invalid and is not dispatched.
                 if (connection == null || !connection.IsIdle)
                 {
-                    logger.Log(StringTable.GetString(191762), string.Format(StringTable.GetString(191790), connection.Endpoint, connection.State), StringTable.GetString(195656), ErrorLevel.Standard);
-                    trigger.Action<IPEndPoint, ConnectionState>(StringTable.GetString(194558), InvalidMessageReceived, connection.Endpoint, connection.State);
+                    IPEndPoint invalidEndpoint = connection == null ? endPoint : connection.Endpoint;
+                    ConnectionState invalidState = connection == null ? default(ConnectionState) : connection.State;
+                    logger.Log(StringTable.GetString(191762), string.Format(StringTable.GetString(191790), invalidEndpoint, invalidState), StringTable.GetString(195656), ErrorLevel.Standard);
+                    trigger.Action<IPEndPoint, ConnectionState>(StringTable.GetString(194558), InvalidMessageReceived, invalidEndpoint, invalidState);
                     return;
                 }
                 DispatchMessage(connection.Endpoint, connection.Handler);
