@@ -65,7 +65,7 @@ namespace MicroMessaging.Capture
                 {
                     return GetEncodedFrameCount(frameReader) / 3;
                 }
-                return 3;
+                return videoQuality;
             }
             set
             {
@@ -111,7 +111,7 @@ namespace MicroMessaging.Capture
             {
                 cameraConnector = new DynamicCameraConnector();
                 BitmapInfoHeader header = CreateFrameSize(GetCameraVideoSize(GetMultimediaManager()));
-                frameReader = new FrameReader(header, 6, AudioBufferSource.Compressed, videoQuality, 0);
+                frameReader = new FrameReader(header, 6, AudioBufferSource.Compressed, videoQuality * 3, 0);
                 ((DynamicCameraConnector)cameraConnector).FrameReceived += new CbGeneric<byte[]>(OnCameraFrameReceived);
                 ConnectConnector(cameraConnector, GetCurrentUserId(GetMultimediaManager()));
             }
