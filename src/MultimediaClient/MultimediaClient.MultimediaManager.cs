@@ -724,7 +724,7 @@ namespace MultimediaClient
 			}
 
 			bool sizeUnchanged = false;
-			Size? matchedSize = SOLTADEX.Tools.Camera.MatchCameraVideoSize(cameraDeviceIndex, cameraVideoSize);
+			Size? matchedSize = SOLTADEX.Tools.Camera.MatchCameraVideoSize(newCameraIndex, cameraVideoSize);
 			if (matchedSize.HasValue)
 			{
 				sizeUnchanged = matchedSize.Value == cameraVideoSize;
