@@ -301,12 +301,16 @@ namespace MyIE
 
         private void tabControl_SelectedIndexChanged(Object sender, EventArgs e)
         {
-            tbURL.Text = tabs[tabControl.SelectedIndex].Url.ToString();
-            string txt = tabs[tabControl.SelectedIndex].DocumentTitle + StringTable.GetString(168090);
-            // The caption is the first six characters of title plus suffix; for example "Example
-            // Domain" gives "Exampl". Substring throws if the combined text is shorter than six.
-            tabControl.TabPages[tabControl.SelectedIndex].Text = txt.Substring(0, 6);
-            UpdateNavigationButtons();
+            try
+            {
+                tbURL.Text = tabs[tabControl.SelectedIndex].Url.ToString();
+                string txt = tabs[tabControl.SelectedIndex].DocumentTitle + StringTable.GetString(168090);
+                // The caption is the first six characters of title plus suffix; for example "Example
+                // Domain" gives "Exampl". Substring throws if the combined text is shorter than six.
+                tabControl.TabPages[tabControl.SelectedIndex].Text = txt.Substring(0, 6);
+                UpdateNavigationButtons();
+            }
+            catch (Exception) { }
         }
 
 
@@ -467,17 +471,20 @@ namespace MyIE
 
         private void oPMenu_Click(Object sender, EventArgs e)
         {
+            if (tabControl.SelectedIndex < 0) return;
 
             tabs[tabControl.SelectedIndex].ShowPrintPreviewDialog();
         }
 
         private void opsetMenu_Click(Object sender, EventArgs e)
         {
+            if (tabControl.SelectedIndex < 0) return;
             tabs[tabControl.SelectedIndex].ShowPageSetupDialog();
         }
 
         private void printMenu_Click(Object sender, EventArgs e)
         {
+            if (tabControl.SelectedIndex < 0) return;
             tabs[tabControl.SelectedIndex].ShowPrintDialog();
         }
 
@@ -488,6 +495,7 @@ namespace MyIE
 
         private void insetMenu_Click(Object sender, EventArgs e)
         {
+            if (tabControl.SelectedIndex < 0) return;
             tabs[tabControl.SelectedIndex].ShowSaveAsDialog();
         }
 
@@ -541,6 +549,7 @@ namespace MyIE
 
         private void onewbtn_Click(Object sender, EventArgs e)
         {
+            if (tabControl.SelectedIndex < 0) return;
             tabs[tabControl.SelectedIndex].Stop();
         }
 
@@ -571,6 +580,7 @@ namespace MyIE
 
         private void oppgMenu_Click(Object sender, EventArgs e)
         {
+            if (tabControl.SelectedIndex < 0) return;
             tabs[tabControl.SelectedIndex].ShowPropertiesDialog();
         }
 
@@ -825,6 +835,7 @@ namespace MyIE
             this.refreshMenu.ShortcutKeys = System.Windows.Forms.Keys.F5;
             this.refreshMenu.Size = new System.Drawing.Size(159, 22);
             this.refreshMenu.Text = StringTable.GetString(168916);
+            this.refreshMenu.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
             // stopMenu
             // 
@@ -1043,6 +1054,7 @@ namespace MyIE
             this.tabControl.SelectedIndex = 0;
             this.tabControl.Size = new System.Drawing.Size(874, 293);
             this.tabControl.TabIndex = 0;
+            this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
             // 
             // imageList
             // 
