@@ -47,7 +47,7 @@ namespace NetworkMonitor
 
             // The first call only supplies the row count, so its buffer is freed before the second
             // buffer is sized.
-            int rowCount = (int)Marshal.ReadIntPtr(buffer);
+            int rowCount = Marshal.ReadInt32(buffer);
             Marshal.FreeHGlobal(buffer);
             buffer = IntPtr.Zero;
 
@@ -72,7 +72,7 @@ namespace NetworkMonitor
             tcpConnectionTable.Members = new TcpConnectionRow[rowCount];
             offset += 4;
             // Skips the 4-byte count header so that ptr points at the first row.
-            ptr = (IntPtr)((int)ptr + offset);
+            ptr = new IntPtr(ptr.ToInt64() + offset);
 
             for (int i = 0; i < rowCount; i++)
             {
@@ -151,7 +151,7 @@ namespace NetworkMonitor
 
             udpEndpointTable = default(Storage3.SlotBuffer);
             int offset = 0;
-            udpEndpointTable.Capacity = Convert.ToInt32(buffer[offset]);
+            udpEndpointTable.Capacity = BitConverter.ToInt32(buffer, offset);
             // Rows start after the 4-byte header.
             offset += 4;
             udpEndpointTable.Items = new Fixtures.Carrier[udpEndpointTable.Capacity];
@@ -216,7 +216,7 @@ namespace NetworkMonitor
                 return;
             }
 
-            int rowCount = (int)Marshal.ReadIntPtr(buffer);
+            int rowCount = Marshal.ReadInt32(buffer);
             Marshal.FreeHGlobal(buffer);
             buffer = IntPtr.Zero;
 
