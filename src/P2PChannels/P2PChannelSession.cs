@@ -85,7 +85,7 @@ namespace P2PChannels
             IPacket handledPacket = this.messageHandler.HandleRequest(packet);
             if (handledPacket != null)
             {
-                this.peerChannel.SendPacket(packet, block, busyAction);
+                this.peerChannel.SendPacket(handledPacket, block, busyAction);
             }
         }
 
