@@ -92,6 +92,15 @@ namespace P2PSessionNetwork
 
         private void Initialize()
         {
+            if (this.server != null)
+            {
+                ((P2PServer)this.server).SomeOneConnected -= new CbGeneric<PeerSession>(this.OnPeerConnected);
+                ((P2PServer)this.server).SomeOneDisconnected -= new CbGeneric<PeerSession, CloseReason>(this.OnPeerDisconnected);
+            }
+            if (this.session != null)
+            {
+                this.Close();
+            }
             // The wrapper returned here is cast to ConnectionSource, IPeerConnection,
             // IBroadcastChannel and IDisposable below, so it must implement all four.
             this.session = CreateChannelWrapper(GetChannelHandle(this.connection));
