@@ -118,12 +118,18 @@ namespace PeerDirectory
 
         public bool ContainsUserId(string userID)
         {
-            return this._UserDic.ContainsKey(userID);
+            lock (this.syncRoot)
+            {
+                return this._UserDic.ContainsKey(userID);
+            }
         }
 
         public bool ContainsEndPoint(IPEndPoint iep)
         {
-            return this._InetEPInfoDic.ContainsKey(iep);
+            lock (this.syncRoot)
+            {
+                return this._InetEPInfoDic.ContainsKey(iep);
+            }
         }
 
         public IPEndPoint FindEndPoint(string userID)
