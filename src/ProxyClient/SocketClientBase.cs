@@ -95,7 +95,7 @@ namespace ProxyClient
 
         public int SendBytes(byte[] buffer)
         {
-            return ((Socket)clientSocket).Receive(buffer);
+            return ((Socket)clientSocket).Send(buffer);
         }
 
         public void Pause()
@@ -137,12 +137,15 @@ namespace ProxyClient
                     args.RemoteEndPoint = remoteEndPoint;
                     args.Completed += OnConnectCompleted;
                     connectCompleted = false;
-                    ((Socket)clientSocket).ConnectAsync(args);
+                    if (!((Socket)clientSocket).ConnectAsync(args))
+                    {
+                        OnConnectCompleted(clientSocket, args);
+                    }
                     for (; !connectCompleted && timeout > 0; timeout -= 100)
                     {
                         Thread.Sleep(100);
                     }
-                    if (connectCompleted)
+                    if (connectCompleted && ((Socket)clientSocket).Connected)
                     {
                         StartReceive();
                         return true;
@@ -178,6 +181,7 @@ namespace ProxyClient
         public bool Connect(string host, int port)
         {
             clientSocket = CreateProxySocket();
+            connection.ClientSocket = (Socket)clientSocket;
             ((ProxySocket)clientSocket).Connect(host, port);
             OnConnected((ProxySocket)clientSocket);
             return true;
@@ -261,10 +265,14 @@ namespace ProxyClient
             {
                 clientSocket = CreateProxySocket();
                 ((ProxySocket)clientSocket).BeginConnect(remoteEndPoint, callback, this);
+                connection.ClientSocket = (Socket)clientSocket;
             }
             catch (Exception)
             {
-                ((Socket)clientSocket).Close();
+                if (clientSocket != null)
+                {
+                    ((Socket)clientSocket).Close();
+                }
                 clientSocket = null;
                 if (callback != null)
                 {
@@ -299,7 +307,10 @@ namespace ProxyClient
             }
             catch (Exception)
             {
-                ((Socket)clientSocket).Close();
+                if (clientSocket != null)
+                {
+                    ((Socket)clientSocket).Close();
+                }
                 clientSocket = null;
             }
             finally
@@ -577,6 +588,7 @@ namespace ProxyClient
                         }
                 }
                 ((FileLogger)session.GetGateway()).LogCommandDetails(packet);
+                bool startSending = false;
                 lock (connection.PendingItems)
                 {
                     // The same packet instance is queued at most once.
@@ -584,12 +596,16 @@ namespace ProxyClient
                     {
                         connection.PendingItems.Add(packet);
                     }
+                    // InUse marks a send chain in progress. Only the caller that finds it false starts
+                    // sending. Later packets go out from the completion path.
+                    if (!connection.InUse)
+                    {
+                        connection.InUse = true;
+                        startSending = true;
+                    }
                 }
-                // InUse marks a send chain in progress. Only the caller that finds it false starts
-                // sending. Later packets go out from the completion path.
-                if (!connection.InUse)
+                if (startSending)
                 {
-                    connection.InUse = true;
                     SendNextPacket();
                 }
             }
@@ -633,14 +649,20 @@ namespace ProxyClient
                 }
                 connection.CompletedItems.Clear();
             }
-            // More packets are queued, so the next one is sent without releasing InUse.
-            if (connection.PendingItems.Count > 0)
+            lock (connection.PendingItems)
             {
-                connection.InUse = true;
-                return SendNextPacket();
+                // More packets are queued, so the next one is sent without releasing InUse.
+                if (connection.PendingItems.Count > 0)
+                {
+                    connection.InUse = true;
+                }
+                else
+                {
+                    connection.InUse = false;
+                    return false;
+                }
             }
-            connection.InUse = false;
-            return false;
+            return SendNextPacket();
         }
 
         private bool SendNextPacket()
@@ -661,6 +683,11 @@ namespace ProxyClient
                         packet = connection.PendingItems[0];
                         connection.PendingItems.RemoveAt(0);
                     }
+                    else
+                    {
+                        connection.InUse = false;
+                        return false;
+                    }
                 }
                 if (packet != null)
                 {
@@ -672,6 +699,8 @@ namespace ProxyClient
                         byte[] data = (byte[])writer.ReadAllBytes();
                         connection.CompletedItems.Add(packet);
                         SocketAsyncEventArgs sendArgs = (SocketAsyncEventArgs)connection.ReceiveArgs;
+                        sendArgs.Completed -= OnIoCompleted;
+                        sendArgs.Completed += OnIoCompleted;
                         sendArgs.SetBuffer(data, 0, data.Length);
                         // SendAsync returning false means the send finished synchronously and
                         // Completed will not fire. Completion is therefore processed here, which
