@@ -103,7 +103,7 @@ namespace QQProtocolCodec
                     InvokeWriteBody(this, writer);
                     buffer = ((byte[])FinishWrite(writer));
                 }
-                byte[] j = (byte[])InvokeDecodeIncoming(this, buffer, 0, buffer.Length);
+                byte[] j = EncodeOutgoing(buffer, 0, buffer.Length);
                 // When set, the transformed body is preceded by its 16-bit length. The ushort cast
                 // keeps only the low 16 bits of lengths above 65535.
                 if (this.lengthPrefixed)
