@@ -89,15 +89,19 @@ namespace Relay.Client
             IMessage header = (IMessage) request.Header;
             int messageType = header.MessageType;
 
-            // Raised for every incoming type except Ack and BlobInformation, before any routing,
+            // Raised for every incoming type except Ack and BlobInformation that carries a
+            // contract, before any routing,
             // so it also fires for packets about to be relayed and for Request and Response.
             // Fragments carry a BlobFragmentContract, and acks are built in this class with no
             // payload, so neither is decoded as a BinaryInformationContract.
             if (this.InformationReceived != null && messageType != this.customizeMessageType.Ack && messageType != this.customizeMessageType.BlobInformation)
             {
                 SOLTADEX.Communication.Plus.Application.CustomizeInfo.BinaryInformationContract contract = this.messageCodec.Create<SOLTADEX.Communication.Plus.Application.CustomizeInfo.BinaryInformationContract>(request);
-                SOLTADEX.Communication.Plus.Application.Information information = new SOLTADEX.Communication.Plus.Application.Information(header.UserID, header.DestUserID, contract.InformationType, contract.Content);
-                this.InformationReceived(information);
+                if (contract != null)
+                {
+                    SOLTADEX.Communication.Plus.Application.Information information = new SOLTADEX.Communication.Plus.Application.Information(header.UserID, header.DestUserID, contract.InformationType, contract.Content);
+                    this.InformationReceived(information);
+                }
             }
 
             if (messageType == this.customizeMessageType.InformationBySend || messageType == this.customizeMessageType.InformationByPost)
