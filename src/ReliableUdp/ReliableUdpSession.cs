@@ -81,6 +81,7 @@ namespace ReliableUdp
 
         private bool isProcessing;
         private object processLocker;
+        private int drainRequested;
 
         private int feedbackElapsed;
         private int adjustElapsed;
@@ -180,6 +181,7 @@ namespace ReliableUdp
         /// </summary>
         private void ProcessReceivedSegments()
         {
+            Interlocked.Exchange(ref this.drainRequested, 1);
             // When the dispatch queue is full, segments stay in the window and are drained on a
             // later call.
             if (this.segmentReceiveWindow.IsFull())
@@ -208,17 +210,36 @@ namespace ReliableUdp
                 Monitor.Exit(this.processLocker);
             }
 
-            while (!this.segmentReceiveWindow.IsFull())
+            do
             {
-                byte[] data = this.GetWholeMessage();
-                if (null == data)
+                Interlocked.Exchange(ref this.drainRequested, 0);
+                while (!this.segmentReceiveWindow.IsFull())
                 {
-                    break;
+                    byte[] data = this.GetWholeMessage();
+                    if (null == data)
+                    {
+                        break;
+                    }
+                    this.segmentReceiveWindow.Enqueue(data);
                 }
-                this.segmentReceiveWindow.Enqueue(data);
-            }
 
-            this.isProcessing = false;
+                this.isProcessing = false;
+                Thread.MemoryBarrier();
+            }
+            while (this.drainRequested != 0 && this.TryResumeProcessing());
+        }
+
+        private bool TryResumeProcessing()
+        {
+            lock (this.processLocker)
+            {
+                if (this.isProcessing)
+                {
+                    return false;
+                }
+                this.isProcessing = true;
+                return true;
+            }
         }
 
         private byte[] GetWholeMessage()
