@@ -62,25 +62,24 @@ namespace RoomCommands
                                     continue;
                                 }
                                 // Children of a checked group are checked too. Otherwise each
-                                // child is compared against the filter on its own, and once one
-                                // child matches, the flag stays set for the rest of that group's
-                                // children.
-                                if (!isExpanded)
+                                // child is compared against the filter on its own.
+                                bool isChildChecked = isExpanded;
+                                if (!isChildChecked)
                                 {
                                     VeldeLia.SubRoom subRoom = GetNodeValue(user) as VeldeLia.SubRoom;
                                     if (a == null || AreStringsEqual(GetSubRoomId2(subRoom), GetSubRoomId2(a)))
                                     {
-                                        isExpanded = true;
+                                        isChildChecked = true;
                                     }
-                                    if (!isExpanded)
+                                    if (!isChildChecked)
                                     {
                                         isSubRoomExpanded = false;
                                     }
                                 }
                                 TreeNode childNode = new TreeNode((string)GetText(user));
                                 SetTreeNodeTag(childNode, GetNodeValue(user));
-                                SetTreeNodeChecked(childNode, isExpanded);
-                                SetNodeStateImage(childNode, isExpanded ? 1 : 0);
+                                SetTreeNodeChecked(childNode, isChildChecked);
+                                SetNodeStateImage(childNode, isChildChecked ? 1 : 0);
                                 AddNodeToCollection(GetNodeChildren(node2), childNode);
                             }
                         }
@@ -307,9 +306,14 @@ namespace RoomCommands
                     {
                         continue;
                     }
-                    // A failure here ends the loop quietly, and members later in the list get
-                    // nothing.
-                    SendPassiveTextBytes(GetCustomizeOutter(GetRapidEngine()), GetUserId2(room), 0x202, buffer);
+                    // A failure for one member is skipped so later members still receive it.
+                    try
+                    {
+                        SendPassiveTextBytes(GetCustomizeOutter(GetRapidEngine()), GetUserId2(room), 0x202, buffer);
+                    }
+                    catch
+                    {
+                    }
                 }
             }
             catch
