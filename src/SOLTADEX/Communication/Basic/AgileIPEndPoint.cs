@@ -150,6 +150,18 @@ namespace SOLTADEX.Communication.Basic
 		}
 
 		/// <summary>
+		/// 获取哈希值
+		/// </summary>
+		/// <returns></returns>
+		public override int GetHashCode( )
+		{
+			unchecked
+			{
+				return ((ipAddress == null ? 0 : ipAddress.GetHashCode( )) * 397) ^ port;
+			}
+		}
+
+		/// <summary>
 		/// 判断两个节点是否相等
 		/// </summary>
 		/// <param name="a">节点1</param>
