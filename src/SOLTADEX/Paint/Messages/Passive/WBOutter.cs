@@ -105,6 +105,7 @@ namespace SOLTADEX.Paint.Messages.Passive
             // only one request wait at a time. Otherwise two callers could wake on the same reply.
             lock (this)
             {
+                this.requestResetEvent.Reset();
                 this.outter.Send(this.types.GetWork, MessageSerializer.Serialize<RequestWorkContract>(new RequestWorkContract(this.groupID)));
                 // timeOut4LoadContent is in seconds, so the default of 120 waits 120000 ms. On
                 // timeout the exception is thrown and the event is not reset.
