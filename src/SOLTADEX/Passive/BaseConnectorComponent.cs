@@ -189,9 +189,13 @@ namespace SOLTADEX.Passive
             {
                 // Viewing one's own camera is not reported as a repeated connection.
                 bool isOwnCamera = this.MultimediaDeviceType == SOLTADEX.MultimediaDeviceType.Camera && destUserID == this.peer.GetUserId();
-                if (!isOwnCamera && this.ConnectEnded != null)
+                if (!isOwnCamera)
                 {
-                    this.ConnectEnded(ConnectResult.CantConnectRepeatly);
+                    if (this.ConnectEnded != null)
+                    {
+                        this.ConnectEnded(ConnectResult.CantConnectRepeatly);
+                    }
+                    return;
                 }
             }
 
@@ -249,6 +253,7 @@ namespace SOLTADEX.Passive
 
                     if (this.connectCanceled)
                     {
+                        this.connectStatus = ConnectionState.Disconnected;
                         return;
                     }
 
