@@ -131,7 +131,7 @@ namespace SOLTADEX.Passive.WhiteBoard
 
             if (this.channelSession.HasDeviceId(this.MultimediaDeviceType, destUserID))
             {
-                bool connectingSelf = this.MultimediaDeviceType == MultimediaDeviceType.Camera && destUserID == this.channelSession.GetUserId();
+                bool connectingSelf = this.MultimediaDeviceType == MultimediaDeviceType.WhiteBoard && destUserID == this.channelSession.GetUserId();
                 if (!connectingSelf)
                 {
                     throw new Exception(string.Format("Only support connecting self ({0}) in version {1}, used to WhiteBoardViewer and WhiteBoardSignIn and WhiteBoardRTDetail.", destUserID, this.MultimediaDeviceType));
