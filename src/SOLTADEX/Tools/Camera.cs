@@ -206,10 +206,10 @@ namespace SOLTADEX.Tools {
 
                                     iMC = (IMediaControl)graphObject;
 
-                                    // Only a zero HRESULT counts as success here. Any other code,
-                                    // success codes included, is reported as InUsing.
+                                    // Any success HRESULT counts as success here. Only a failure
+                                    // code is reported as InUsing.
                                     int hrMC = iMC.Run();
-                                    if (hrMC != 0) {
+                                    if (hrMC < 0) {
                                         return DeviceState.InUsing;
                                     }
 
