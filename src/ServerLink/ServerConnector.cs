@@ -170,6 +170,7 @@ namespace ServerLink
             // The report loop runs on a thread-pool thread and starts before logon. It keeps going
             // until terminated is set, so its sends can fail and be logged until the connection is
             // up.
+            this.terminated = false;
             new CbGeneric(this.OnSendingStateInfomation).BeginInvoke(null, null);
 
             this.rapidEngine.AutoReconnect = true;
@@ -184,6 +185,13 @@ namespace ServerLink
             LogonResponse response = this.rapidEngine.Initialize(this.config.ServerID.ToString(), "", ip, port, this);
             if (response.LogonResult != LogonResult.Succeed)
             {
+                this.terminated = true;
+                this.checker.SomeOneConnected -= new CbGeneric<UserData>(checker_SomeOneConnected);
+                this.checker.SomeOneDisconnected -= new CbGeneric<UserData, DisconnectedType>(checker_SomeOneDisconnected);
+                this.checker.P2PAddressChanged -= new ESBasic.CbGeneric<string, P2PAddress>(checker_P2PAddressChanged);
+                this.checker.UserTagChanged -= new CbGeneric<string, object>(checker_UserTagChanged);
+                this.rapidEngine.ConnectionInterrupted -= new CbGeneric(OnConnectionInterrupted);
+                this.rapidEngine.RelogonCompleted -= new CbGeneric<LogonResponse>(OnRelogonCompleted);
                 this.remoteFramework.UnregisterServer(serverInfo.ServerID);
                 throw new Exception(StringTable.GetString(218552) + response.LogonResult);
             }
