@@ -183,6 +183,10 @@ namespace Session.Transport
 
             try
             {
+                data = sendQueue.Peek();
+                if (data == null)
+                    return false;
+                count = data.Length / fragmentSize + (data.Length % fragmentSize == 0 ? 0 : 1);
                 // The item is dequeued only when MustWait is false. Otherwise it stays at the head
                 // and true is still returned, even though nothing was sent.
                 if (!MustWait(count))
