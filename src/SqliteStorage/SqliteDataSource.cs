@@ -42,9 +42,11 @@ namespace SqliteStorage
 
         public SqliteDataSource(SQLiteConnection cnt)
         {
-            if (!File.Exists(cnt.DataSource))
+            _cns = cnt.ConnectionString;
+            string filePath = new SQLiteConnectionStringBuilder(cnt.ConnectionString).DataSource;
+            if (!File.Exists(filePath))
             {
-                SQLiteConnection.CreateFile(cnt.DataSource);
+                SQLiteConnection.CreateFile(filePath);
             }
             _cnt = new SQLiteConnection(cnt);
         }

@@ -63,6 +63,18 @@ namespace System.Data.SQLite
         }
     }
 
+    public class SQLiteConnectionStringBuilder
+    {
+        private readonly SqliteConnectionStringBuilder inner;
+
+        public SQLiteConnectionStringBuilder(string connectionString)
+        {
+            inner = new SqliteConnectionStringBuilder(connectionString);
+        }
+
+        public string DataSource { get { return inner.DataSource; } }
+    }
+
     public class SQLiteTransaction : DbTransaction
     {
         internal readonly SqliteTransaction Inner;
