@@ -67,8 +67,10 @@ namespace SubRoomManagement
                     this.checkBox_NoSendToAdmin.Checked = GetCurrentSubRoom().IsVisitorNoSendToMgr;
                     this.checkBox_NoSendText.Checked = GetCurrentSubRoom().IsVisitorNoSendText;
                     this.checkBox_NoSendPic.Checked = GetCurrentSubRoom().IsVisitorNoSendPic;
-                    // Setting Value outside the control's Minimum to Maximum range throws, and the
-                    // catch below then skips the remaining fields.
+                    // Setting Value outside the control's Minimum to Maximum range throws, so the
+                    // range is widened first to hold the stored count, which a save sends back.
+                    this.textBox_VirtualPeopleNum.Maximum = Math.Max(this.textBox_VirtualPeopleNum.Maximum, GetCurrentSubRoom().VirtualPeopleNum);
+                    this.textBox_VirtualPeopleNum.Minimum = Math.Min(this.textBox_VirtualPeopleNum.Minimum, GetCurrentSubRoom().VirtualPeopleNum);
                     this.textBox_VirtualPeopleNum.Value = (decimal)GetCurrentSubRoom().VirtualPeopleNum;
                     this.textBox_NickFormat.SkinTxt.Text = GetCurrentSubRoom().NickFormat;
                     this.textBox_Notice.SkinTxt.Text = GetCurrentSubRoom().Notice;
