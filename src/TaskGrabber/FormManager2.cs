@@ -78,7 +78,7 @@ namespace TaskGrabber
             try
             {
                 // Any exception ends the loop early without telling the caller.
-                for (int i = 0; i < this.forms.Count; i++)
+                for (int i = this.forms.Count - 1; i >= 0; i--)
                 {
                     var c = this.forms[i] as TaskGrab.Ui.GrabTaskForm;
                     if (c == null)
@@ -107,7 +107,7 @@ namespace TaskGrabber
         {
             try
             {
-                for (int i = 0; i < this.forms.Count; i++)
+                for (int i = this.forms.Count - 1; i >= 0; i--)
                 {
                     var c = this.forms[i] as TaskGrab.Ui.GrabTaskForm;
                     if (c == null)
