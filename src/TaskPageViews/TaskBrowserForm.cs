@@ -95,7 +95,7 @@ namespace TaskPageViews
 
 
                         // Only these three states touch the grid. A matching row already present
-                        // is left as it is; only an order not yet shown is inserted at the top.
+                        // takes the new state; an order not yet shown is inserted at the top.
                         if (task.TaskState == TaskState.Success || task.TaskState == TaskState.SellerAgree || task.TaskState == TaskState.ForceCancel)//成功/卖家同意退款/强制取消。
                         {
                             for (int i = 0; i < this.dgv.Rows.Count; i++)
@@ -105,6 +105,10 @@ namespace TaskPageViews
                                 // always sets to its Task.
                                 if (task.TaskID == newTask.TaskID)
                                 {
+                                    this.dgv.Rows[i].Tag = task;
+                                    this.dgv.Rows[i].Cells[4].Value = task.LastUpdateTime.ToString();
+                                    this.dgv.Rows[i].Cells[5].Value = task.GetTaskStateStr();
+                                    if (this.selectedTask != null && this.selectedTask.TaskID == task.TaskID) this.selectedTask = task;
                                     suc = true;
                                     break;
                                 }
