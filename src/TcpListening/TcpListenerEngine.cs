@@ -355,9 +355,11 @@ namespace TcpListening
 				}
 				return true;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				return false;
+				logger.LogWithTime(ex.ToString());
+				Thread.Sleep(pollInterval);
+				return true;
 			}
 		}
 
@@ -378,6 +380,10 @@ namespace TcpListening
 		{
 			authClient.FMqlMgGa2ss();
 			listener.Server.Close();
+			if (listenerV6 != null)
+			{
+				listenerV6.Server.Close();
+			}
 		}
 	}
 }
