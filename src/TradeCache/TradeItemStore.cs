@@ -28,6 +28,7 @@ namespace TradeCache
         public event VeldeLia.TaskCtrls.RecvTaskMgrs.AddNewTradeItemEventHandle AddNewTradeItemEvent;
         private String HandledTradeListPath; //存放已经完成的交易
         private Dictionary<String, TradeItem> _HandledTradeList; //已经处理过的交易
+        private bool _loadFailed; //已有文件读取失败
 
         public String GetFilePath()
         {
@@ -125,6 +126,11 @@ namespace TradeCache
             // Only calls through Save are serialized; SaveToFile called directly takes no lock.
             lock (this)
             {
+                // An existing file that could not be read is kept rather than replaced.
+                if (_loadFailed)
+                {
+                    return;
+                }
                 SaveToFile(GetFilePath());
             }
         }
@@ -184,6 +190,7 @@ namespace TradeCache
         {
             try
             {
+                _loadFailed = false;
                 // A missing file, as on first use, yields an empty list.
                 if (!File.Exists(path))
                 {
@@ -225,6 +232,7 @@ namespace TradeCache
             }
             catch (Exception ext)
             {
+                _loadFailed = ext is IOException || ext is UnauthorizedAccessException;
                 MessageBox.Show(ext.ToString());
             }
         }
