@@ -272,9 +272,9 @@ namespace TradeGrid
 
             foreach (TradeItem item in TradeItemStore.GetInstance().GetItems().Values)
             {
-                // The two conditions are joined by OR. For example, with the box unchecked and
-                // keyword "A", every unpaid order shows, whether or not it contains "A".
-                if (item.IsHuiKuan == this.skinCheckBoxHuiKuan.Checked || item.ContainKey(this.skinTextBoxSearch.SkinTxt.Text))
+                // Both conditions must hold. For example, with the box unchecked and keyword "A",
+                // only unpaid orders that contain "A" show; an empty keyword matches every order.
+                if (item.IsHuiKuan == this.skinCheckBoxHuiKuan.Checked && (string.IsNullOrEmpty(this.skinTextBoxSearch.SkinTxt.Text) || item.ContainKey(this.skinTextBoxSearch.SkinTxt.Text)))
                 {
                     this.AddRowFor(item);
                 }
