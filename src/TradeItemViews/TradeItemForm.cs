@@ -409,9 +409,8 @@ namespace TradeItemViews
 			}
 			foreach (TradeItemSeler item in TradeItemStore.GetInstance().GetTradeItems().Values)
 			{
-				// A row passes if either test holds. With the box unchecked and "abc" entered,
-				// every unpaid item is listed as well as every item containing "abc".
-				if (item.IsHuiKuan == this.huiKuanCheckBox.Checked || item.ContainKey(this.searchTextBox.SkinTxt.Text))
+				// A row passes only if both tests hold. An empty keyword matches every item.
+				if (item.IsHuiKuan == this.huiKuanCheckBox.Checked && (string.IsNullOrEmpty(this.searchTextBox.SkinTxt.Text) || item.ContainKey(this.searchTextBox.SkinTxt.Text)))
 				{
 					this.WriteTradeItemRow(item);
 				}
