@@ -36,7 +36,7 @@ namespace Transport3
 
         public UdpSocketWrapper()
         {
-            ipv4Client = new UdpClient(AddressFamily.InterNetwork);
+            ipv4Client = new UdpClient(0, AddressFamily.InterNetwork);
 
             if (Socket.OSSupportsIPv6)
             {
@@ -176,11 +176,11 @@ namespace Transport3
             int port = 0;
             // The IPv4 client is checked first, so when both exist its port is the one returned.
             // That equals the IPv6 port for the constructors that share a port.
-            if (this.ipv4Client != null)
+            if (this.ipv4Client != null && this.ipv4Client.Client.LocalEndPoint != null)
             {
                 port = ((IPEndPoint)this.ipv4Client.Client.LocalEndPoint).Port;
             }
-            else if (this.ipv6Client != null)
+            else if (this.ipv6Client != null && this.ipv6Client.Client.LocalEndPoint != null)
             {
                 port = ((IPEndPoint)this.ipv6Client.Client.LocalEndPoint).Port;
             }
@@ -195,13 +195,13 @@ namespace Transport3
         public IPAddress GetLocalAddress()
         {
             IPAddress ipAddress = null;
-            // Prefers the IPv4 client when both exist. Returns null only when neither client was
-            // created.
-            if (this.ipv4Client != null)
+            // Prefers the IPv4 client when both exist. Returns null when no client was created
+            // or none is bound yet.
+            if (this.ipv4Client != null && this.ipv4Client.Client.LocalEndPoint != null)
             {
                 ipAddress = ((IPEndPoint)this.ipv4Client.Client.LocalEndPoint).Address;
             }
-            else if (this.ipv6Client != null)
+            else if (this.ipv6Client != null && this.ipv6Client.Client.LocalEndPoint != null)
             {
                 ipAddress = ((IPEndPoint)this.ipv6Client.Client.LocalEndPoint).Address;
             }
@@ -452,6 +452,21 @@ namespace Transport3
                 if (ex is ObjectDisposedException) //说明socket被关，则不继续接收
                 {
                     return;
+                }
+
+                if (dataReceived == null)
+                {
+                    try
+                    {
+                        udpClient.BeginReceive(new AsyncCallback(this.ReceiveCallback), udpClient);
+                    }
+                    catch (Exception ex2)
+                    {
+                        if (!(ex2 is ObjectDisposedException) && OnError != null)
+                        {
+                            OnError(ex2);
+                        }
+                    }
                 }
 
                 if (OnError != null)
