@@ -424,8 +424,26 @@ namespace UdpTransport
                 {//we have closed the socket.
                     return;
                 }
-                // After any other failure no receive is posted on this socket, so datagrams stop
-                // arriving on it.
+                // After a socket error in EndReceive the next receive is still posted on this
+                // socket, so datagrams keep arriving on it.
+                if (buffer == null && exception is SocketException)
+                {
+                    try
+                    {
+                        asyncState.BeginReceive(new AsyncCallback(this.ReceiveCallback), asyncState);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        return;
+                    }
+                    catch (Exception repostException)
+                    {
+                        if (this.errorOccurred != null)
+                        {
+                            this.errorOccurred.Invoke(repostException);
+                        }
+                    }
+                }
                 if (this.errorOccurred != null)
                 {
                     this.errorOccurred.Invoke(exception);
