@@ -29,6 +29,11 @@ namespace UpdateClient
         /// 下载的安装包保存路径
         /// </summary>
         private string fileName;
+        /// <summary>
+        /// 当前挂接的下载进度与完成回调
+        /// </summary>
+        private DownloadProgressChangedEventHandler progressHandler;
+        private AsyncCompletedEventHandler completedHandler;
 
         public UpdateChecker()
         {
@@ -237,13 +242,25 @@ namespace UpdateClient
             }
             fileName = Path.Combine(tempPath, fileName);
 
+            if (progressHandler != null)
+            {
+                lastVersionRequestClient.DownloadProgressChanged -= progressHandler;
+                progressHandler = null;
+            }
+            if (completedHandler != null)
+            {
+                lastVersionRequestClient.DownloadFileCompleted -= completedHandler;
+                completedHandler = null;
+            }
             if (OnProgress != null)
             {
-                lastVersionRequestClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(OnProgress.Invoke);
+                progressHandler = new DownloadProgressChangedEventHandler(OnProgress.Invoke);
+                lastVersionRequestClient.DownloadProgressChanged += progressHandler;
             }
             if (OnCompleted != null)
             {
-                lastVersionRequestClient.DownloadFileCompleted += new AsyncCompletedEventHandler(OnCompleted.Invoke);
+                completedHandler = new AsyncCompletedEventHandler(OnCompleted.Invoke);
+                lastVersionRequestClient.DownloadFileCompleted += completedHandler;
             }
             try
             {
