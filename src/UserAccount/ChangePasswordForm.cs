@@ -265,7 +265,7 @@ namespace UserAccount
 			this.protectButton.BackColor = System.Drawing.Color.Transparent;
 			this.protectButton.BaseColor = System.Drawing.Color.FromArgb(97, 159, 215);
 			this.protectButton.ControlState = ControlState.Normal;
-			this.protectButton.DialogResult = DialogResult.Cancel;
+			this.protectButton.DialogResult = DialogResult.None;
 			this.protectButton.DownBack = (Image)componentResourceManager.GetObject(Resources3.StringTable.GetString(11746));
 			this.protectButton.DrawType = DrawStyle.Img;
 			this.protectButton.Font = new System.Drawing.Font(Resources3.StringTable.GetString(1276), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
