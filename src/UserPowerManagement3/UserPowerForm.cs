@@ -575,7 +575,7 @@ namespace UserPowerManagement3
             // 
             this.m_miRemoveManager.Name = "m_miRemoveManager";
             this.m_miRemoveManager.Size = new System.Drawing.Size(170, 22);
-            this.m_miRemoveManager.Text = "绑定的房间";
+            this.m_miRemoveManager.Text = "移除该管理员";
             this.m_miRemoveManager.Click += new System.EventHandler(this.M_miRemoveManager_Click);
             // 
             // m_miSetPower
