@@ -92,7 +92,7 @@ namespace VeldeLia
             int indexer = 0;
             if (Index - 1 < 0)
             {
-                indexer = this.PeopleCount;
+                indexer = this.PeopleCount - 1;
             }
             else
             { 
