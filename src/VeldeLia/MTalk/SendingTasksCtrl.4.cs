@@ -147,8 +147,12 @@ namespace VeldeLia.MTalk
 			{
 				SetChecked(this.autoReleaseCheck, true);
 				// Addresses are split on a separator from the string table, with empty pieces
-				// dropped. Region items are never unchecked here, so earlier checks stay, and an
+				// dropped. Region items are unchecked first, so earlier checks are cleared, and an
 				// address matching no item is ignored.
+				foreach (CheckBoxComboBoxItem item in (List<CheckBoxComboBoxItem>)GetCheckBoxItems(this.checkItemsBox))
+				{
+					SetChecked(item, false);
+				}
 				string[] addresses = (string[])SplitString(GetLimitAddress(task), new string[] { Resources3.StringTable.GetString(85778) }, StringSplitOptions.RemoveEmptyEntries);
 				foreach (string address in addresses)
 				{
@@ -163,15 +167,9 @@ namespace VeldeLia.MTalk
 				}
 			}
 
-			// Only 1 and 2 change a checkbox; any other gender value leaves both as they were.
-			if (GetGender(task) == 1)
-			{
-				SetChecked(this.noChaPingCheckBox, true);
-			}
-			else if (GetGender(task) == 2)
-			{
-				SetChecked(this.femaleCheckBox, true);
-			}
+			// Only 1 and 2 check a checkbox; any other gender value leaves both unchecked.
+			SetChecked(this.noChaPingCheckBox, GetGender(task) == 1);
+			SetChecked(this.femaleCheckBox, GetGender(task) == 2);
 
 			SetNumericValue(this.delayUpDown, (decimal)GetMaxTasksOfDay(task));
 			SetNumericValue(this.countUpDown, (decimal)GetMaxTasksOfWeek(task));
