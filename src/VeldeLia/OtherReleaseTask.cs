@@ -172,6 +172,7 @@ namespace VeldeLia
             clone.Scroe = Scroe;
             clone.TakeOver = TakeOver;
             clone.TaskEquipment = TaskEquipment;
+            clone.TaskPlatform = TaskPlatform;
             clone.TaskState = TaskState;
             clone.TaskTempID = TaskTempID;
             clone.Url = this.Url;
