@@ -69,14 +69,14 @@ namespace VeldeLia
         }
 
         /// <summary>
-        /// Name is marked IsPrimary, as are AutoID and UserID, so all three count as key columns in
+        /// Name is not marked IsPrimary; AutoID and UserID are, so those two count as key columns in
         /// this mapping.
         /// </summary>
         string name;
         /// <summary>
         /// 代理的姓名
         /// </summary>
-        [Column(IsPrimary =true, Name = "Name")]
+        [Column(IsPrimary =false, Name = "Name")]
         public string Name
         {
             get { return name; }
