@@ -226,6 +226,7 @@ namespace VideoCallClient
                     return;
                 }
 
+                this.multimediaManager.AudioCaptured -= new ESBasic.CbGeneric<byte[]>(multimediaManager_AudioCaptured);
                 this.localDecibelDisplayer.Working = false;
                 this.remoteDecibelDisplayer.Working = false;
                 this.callbackTimer.Stop();
