@@ -257,13 +257,21 @@ namespace VideoCapture.Adapters
             this.frameReader = new FrameReader(bitmapInfoHeader, VideoCapturerAdapter.GetCapturerFrameRate(this.capturer), AudioBufferSource.Video, this.frameBufferSize, this.readerOption);
             // Raised after the reader is replaced, so handlers already see the reader for the new
             // size.
-            this.videoSizeChanged(this, size);
+            CbGeneric<IBufferVideoCapturer, Size> sizeHandler = this.videoSizeChanged;
+            if (sizeHandler != null)
+            {
+                sizeHandler(this, size);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCapturerError(Exception exception)
         {
-            this.videoError(this, exception);
+            CbGeneric<IBufferVideoCapturer, Exception> errorHandler = this.videoError;
+            if (errorHandler != null)
+            {
+                errorHandler(this, exception);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -309,7 +317,11 @@ namespace VideoCapture.Adapters
                 return;
             }
             // Buffer handlers get the frame before ProcessFrame handles it.
-            this.videoBufferHandler(this, new DataBuffer(data));
+            CbGeneric<IBufferVideoCapturer, DataBuffer> bufferHandler = this.videoBufferHandler;
+            if (bufferHandler != null)
+            {
+                bufferHandler(this, new DataBuffer(data));
+            }
             this.ProcessFrame(data);
         }
 
