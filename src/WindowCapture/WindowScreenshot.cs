@@ -90,6 +90,7 @@ namespace WindowCapture
 			BitmapData bitmapData = bitmap.LockBits(bitmapBounds, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
 			Marshal.Copy(bitmapData.Scan0, buffer, 0, buffer.Length);
 			bitmap.UnlockBits(bitmapData);
+			bitmap.Dispose();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
