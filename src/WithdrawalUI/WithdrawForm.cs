@@ -53,7 +53,7 @@ namespace WithdrawalUI {
         
         private void BtnOK_Click(object sender, System.EventArgs e) {
             // When the minimum is zero or negative, the click does nothing and shows no message.
-            if (this.GetSystemConfig().MinWithdrawal <= 0) {
+            if (this.GetSystemConfig() == null || this.GetSystemConfig().MinWithdrawal <= 0) {
                 return;
             }
             
