@@ -389,7 +389,7 @@ namespace YuvImageConversion
 
         /// <summary>
         /// Chroma starts after the Y plane. Each pair of rows shares one chroma line of width
-        /// bytes, with V read at in_x/2 and U at the byte after it.
+        /// bytes, with V read at in_x/2*2 and U at the byte after it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] ConvertPlanarYuvToRgb(object nv12, int width, int height)
@@ -405,7 +405,7 @@ namespace YuvImageConversion
                 for (int in_x = 0; in_x < width; in_x++)
                 {
                     int in_y = in_line + in_x;
-                    int in_v = uvLine + in_x / 2;
+                    int in_v = uvLine + in_x / 2 * 2;
                     int in_u = in_v + 1;
                     int rgbpos = in_y * 3;
 
@@ -421,7 +421,7 @@ namespace YuvImageConversion
 
         /// <summary>
         /// Each image row has its own chroma line of width bytes after the Y plane, so the buffer
-        /// needs 2*size bytes. U is read at xAlt/2 and V at the byte after it.
+        /// needs 2*size bytes. U is read at xAlt/2*2 and V at the byte after it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] ConvertSemiPlanarYuvToRgb(object yv12, int width, int height)
@@ -436,7 +436,7 @@ namespace YuvImageConversion
                 for (int xAlt = 0; xAlt < width; xAlt++)
                 {
                     int in_y = in_line + xAlt;
-                    int in_u = uvLine + xAlt / 2;
+                    int in_u = uvLine + xAlt / 2 * 2;
                     int in_v = in_u + 1;
                     int rgbpos = in_y * 3;
 
@@ -467,7 +467,7 @@ namespace YuvImageConversion
                 for (int xAlt = 0; xAlt < width; xAlt++)
                 {
                     int in_y = in_line + xAlt;
-                    int in_v = uvLine + xAlt / 2;
+                    int in_v = uvLine + xAlt / 2 * 2;
                     int in_u = in_v + 1;
                     int rgbpos = in_y * 3;
 
