@@ -102,7 +102,7 @@ namespace ZenroNex.Controls
             }
             double[] doubleData = new double[data.Length / 2]; //因为是16bit的，所以两个byte表示一个Sample。
             int sampleIndex = 0;
-            for(int index = 0; index < doubleData.Length; index += 2)
+            for(int index = 0; index + 1 < data.Length; index += 2)
             {
                 doubleData[sampleIndex] = BitConverter.ToInt16(data, index);
                 sampleIndex++;
