@@ -334,7 +334,7 @@ namespace ZenroNex.Data
 
         public int ExecuteNonQuery(IDbConnection conn, IDbCommand cmd, string cmdText)
         {
-            return this.ExecuteNonQuery(conn, CommandType.Text, cmdText, null);
+            return this.ExecuteNonQuery(conn, cmd, CommandType.Text, cmdText, new List<IDataParameter>());
         }
 
         /// <summary>
@@ -372,11 +372,22 @@ namespace ZenroNex.Data
             // The connection is not in a using block because the reader must outlive this method;
             // CloseConnection ties its lifetime to the reader.
             IDbConnection conn = this.CreateDbConn(write);
-            using (IDbCommand cmd = DataSourceBase.PrepareCommand(conn, null, cmdType, cmdText, parameter))
+            try
             {
-                // The caller must dispose the returned reader; that is the only thing here that
-                // closes conn.
-                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                using (IDbCommand cmd = DataSourceBase.PrepareCommand(conn, null, cmdType, cmdText, parameter))
+                {
+                    // The caller must dispose the returned reader; once it is returned, that is the
+                    // only thing that closes conn.
+                    return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                }
+            }
+            catch
+            {
+                if (conn != null)
+                {
+                    conn.Dispose();
+                }
+                throw;
             }
         }
 
@@ -384,10 +395,21 @@ namespace ZenroNex.Data
         {
             // The connection is owned by the returned reader, as in the write-flag overload.
             IDbConnection conn = this.CreateDbConn(strconn);
-            using (IDbCommand cmd = DataSourceBase.PrepareCommand(conn, null, cmdType, cmdText, parameter))
+            try
             {
-                // Closing the reader closes the custom connection too.
-                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                using (IDbCommand cmd = DataSourceBase.PrepareCommand(conn, null, cmdType, cmdText, parameter))
+                {
+                    // Closing the reader closes the custom connection too.
+                    return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                }
+            }
+            catch
+            {
+                if (conn != null)
+                {
+                    conn.Dispose();
+                }
+                throw;
             }
         }
 
@@ -665,8 +687,9 @@ namespace ZenroNex.Data
                     catch
                     {
                         // Any exception from any item undoes every update in the list, and the
-                        // method then returns normally.
+                        // exception is then passed on to the caller.
                         myTrans.Rollback();
+                        throw;
                     }
                 }
             }
