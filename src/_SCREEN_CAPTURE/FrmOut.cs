@@ -53,15 +53,15 @@ namespace _SCREEN_CAPTURE
 
         protected override void OnMouseClick(MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Right)
+            if (e.Button == MouseButtons.Right && !m_Closehover)
                 this.Close();
             if (e.Button == MouseButtons.Left && e.X >= this.Width - 20 && e.Y <= 20)
                 this.Close();
             // The hover flags come from OnMouseMove. The lower bar saves the displayed size, and
             // the upper bar saves the original bitmap.
-            if (m_Maxhover)
+            if (e.Button == MouseButtons.Left && m_Maxhover)
                 SaveImage(false);
-            if (m_ZoomOutHover)
+            if (e.Button == MouseButtons.Left && m_ZoomOutHover)
                 SaveImage(true);
             base.OnMouseClick(e);
         }
