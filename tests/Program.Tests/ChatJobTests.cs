@@ -742,6 +742,10 @@ namespace Program.Tests
                 Assert.Equal(2, modals.Messages.Count);
                 Assert.DoesNotContain(c.Engine.SentMessages, s => s.Type == 19);
                 Assert.Empty(Chat.Tabs(form));
+
+                // The friend's request through the engine, tagged with the own ID, opens the friend's tab.
+                c.Engine.PushMessage(c.Friend.UserID, 19, null, c.Me.UserID);
+                Assert.Equal(new[] { "audioTab" }, Chat.Tabs(form));
             }
         }
 

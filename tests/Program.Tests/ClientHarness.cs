@@ -110,7 +110,8 @@ namespace Program.Tests
         }
 
         public event CbGeneric<LogonResponse> RelogonCompleted { add { } remove { } }
-        public event CbGeneric<string, int, byte[], string> MessageReceived { add { } remove { } }
+        public event CbGeneric<string, int, byte[], string> MessageReceived;
+        internal void PushMessage(string sourceUserID, int type, byte[] info, string tag) { this.MessageReceived(sourceUserID, type, info, tag); }
         public event CbGeneric ConnectionInterrupted { add { } remove { } }
         public event CbGeneric ConnectionRebuildStart { add { } remove { } }
         public AgileIPE ServerAddress { get { return null; } }
