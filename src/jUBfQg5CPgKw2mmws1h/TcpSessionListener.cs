@@ -115,14 +115,15 @@ namespace jUBfQg5CPgKw2mmws1h
         private void OnAccepted(IAsyncResult result)
         {
             TcpListener listener = (TcpListener)result.AsyncState;
-            TcpClient client;
+            TcpClient client = null;
             try
             {
                 client = listener.EndAcceptTcpClient(result);
             }
             catch (Exception)
             {
-                return;
+                // A client that reset its connection before it was taken: the next accept is
+                // still queued below.
             }
             if (!this.q0OlsOx4jwH)
             {
@@ -134,6 +135,10 @@ namespace jUBfQg5CPgKw2mmws1h
                 {
                     this.Qvqls38k552.Log(ex, "The listener stopped accepting connections.", ErrorLevel.High);
                 }
+            }
+            if (client == null)
+            {
+                return;
             }
             if (this.q0OlsOx4jwH || !this.active)
             {
