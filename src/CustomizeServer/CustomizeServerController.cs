@@ -377,6 +377,10 @@ namespace CustomizeServer
             }
 
             BinaryInformationContract binary = this.channelProvider.CreateChannel<BinaryInformationContract>(p);
+            if (binary == null)
+            {
+                return;
+            }
             Information info = new Information(p.Header.UserID, destUserID, binary.InformationType, binary.Content);
             if (this.TransmitFailed != null)
             {
