@@ -430,7 +430,7 @@ namespace Program.Tests
 
         // Jobs 19, 42: the task toolbar's dispute button, with the user's password, disputes the chat's
         // task for the user's side (559), or asks to cancel it (571) while the buyer has not paid;
-        // a wrong password does nothing. The friend toolbar's task button (SendTask power) shows
+        // a wrong password does nothing, and a task whose cancel is asked only gets a message. The friend toolbar's task button (SendTask power) shows
         // the friend's record from the server (31).
         [Fact]
         public void TaskDisputeAndFriendRecordDialogs()
@@ -473,6 +473,13 @@ namespace Program.Tests
                 task.TaskState = TaskState.Working;
                 Click(form, "ApplyTaskAction");
                 Assert.Equal(TaskState.BuyerApplyCancel, c.Engine.Last<VeldeLia.Task>(571).TaskState);
+
+                // Once the cancel is asked, the button only says so: no prompt, no dispute.
+                int dialogs = modals.Dialogs.Count;
+                Click(form, "ApplyTaskAction");
+                Assert.Equal(dialogs, modals.Dialogs.Count);
+                Assert.Equal(1, c.Engine.Count(559));
+                Assert.Contains(Resources3.StringTable.GetString(3072), Chat.Shown(form));
 
                 c.Handler.SetRoom(new Room { RoomID = "r1" });
                 c.Engine.Reply(202, new UserPowerInfo { UserID = c.Me.UserID, RoomID = "r1", UserPower = UserPower.SendTask });
