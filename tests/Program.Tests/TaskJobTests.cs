@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using RoomCommands;
 using VeldeLia;
@@ -966,6 +967,7 @@ namespace Program.Tests
 
         // 58: the card hall: the room list (258), entering a room (191) when the points cover its
         // minimum, its tables (250), a seat click asks to sit (251), and the answer opens the table window.
+        // The refresh button's list (190, 258) replaces the rooms.
         [Fact]
         public void CardHallSeatsThePlayerAtATable()
         {
@@ -998,6 +1000,14 @@ namespace Program.Tests
                     this.handler.Push(251, new JionOrExitDDZZhuoResultPacket { DDZRoomID = "d2", IsOK = true, DDZUserItems = new List<DDZUserItem> { new DDZUserItem { UserID = "u1", SeatIndex = 1 } } });
                     Assert.IsType<App.Ui.MainForm>(this.handler.PendingForm);
                     Assert.Equal(new[] { "发布积分不足" }, modal.Messages);
+
+                    // The refresh button asks the list again (190); the new list replaces the rooms shown.
+                    Click(hall, "RefreshButton_Click");
+                    Assert.Equal(0, BitConverter.ToInt32(this.engine.SentMessages.FindLast(m => m.Type == 190).Body, 0));
+                    this.handler.Push(258, new List<DDZRoom> { new DDZRoom { DDZRoomID = "d3", DDZRoomType = DDZRoomType.DDZ20, PeopleCount = 3 } });
+                    var tree = Get<ColorControls.ColorListBox>(hall, "m_TreeListView");
+                    Assert.Equal(new[] { "d3" }, tree.Items[0].Children.Cast<MemberModels.TaskNode>().SelectMany(t => t.Children.Cast<MemberModels.TaskNode>()).Select(n => ((DDZRoom)n.GetTag()).DDZRoomID).ToArray());
+                    Assert.Null(Get<ESBasic.ObjectManagement.Managers.ObjectManager<string, DDZRoom>>(hall, "m_DDZRoomManager").Get("d1"));
                 }
                 finally
                 {
