@@ -296,7 +296,14 @@ namespace FileTransferClient
 
 		public void ReportDisruption(n6NW4bxifxPw7MUQDIa.DisruptedType type, string cause)
 		{
-			this.currentSession.ReportDisruption(type, cause);
+			if (this.currentSession != null)
+			{
+				this.currentSession.ReportDisruption(type, cause);
+			}
+			else
+			{
+				this.OnFileDisrupted(this.currentPath, type, cause);
+			}
 		}
 	}
 }
