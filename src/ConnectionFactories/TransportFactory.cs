@@ -71,7 +71,7 @@ namespace ConnectionFactories
                     return new PeerConnection(endPoint, ConnectionState.VersionMismatch);
                 }
                 int bodyLength = header.GetChunkLength();
-                if (bodyLength < 0 || this.bufferOffset + headerLength + bodyLength > data.Length)
+                if (bodyLength < 0 || (long)this.bufferOffset + headerLength + bodyLength > data.Length)
                 {
                     return new PeerConnection(endPoint, ConnectionState.InvalidHeader);
                 }
