@@ -82,10 +82,11 @@ namespace FileTransferClient3
                 // Nothing left to receive (an empty file): finish at once and report completion
                 // once the caller has had time to subscribe.
                 CloseStream(this.fileStream);
-                if (!FileExists(savePath))
+                if (FileExists(savePath))
                 {
-                    MoveFile(tempPath, savePath);
+                    DeleteFile(savePath);
                 }
+                MoveFile(tempPath, savePath);
                 BeginInvokeCallback(new CbGeneric(this.EventTransCompleted), null, null);
             }
         }
