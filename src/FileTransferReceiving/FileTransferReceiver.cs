@@ -96,10 +96,11 @@ namespace FileTransferReceiving
 				// Nothing left to receive (an empty file): finish at once and report completion
 				// once the caller has had time to subscribe.
 				FileTransferReceiver.CloseStream(this.fileStream);
-				if (!FileTransferReceiver.FileExists(targetFilePath))
+				if (FileTransferReceiver.FileExists(targetFilePath))
 				{
-					FileTransferReceiver.MoveFile(tempFilePath, targetFilePath);
+					FileTransferReceiver.DeleteFile(targetFilePath);
 				}
+				FileTransferReceiver.MoveFile(tempFilePath, targetFilePath);
 				FileTransferReceiver.BeginInvokeCallback(new CbGeneric(this.RaiseCompletedDelayed), null, null);
 			}
 		}
