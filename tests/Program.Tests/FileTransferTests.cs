@@ -93,12 +93,20 @@ namespace Program.Tests
             File.WriteAllBytes(Path.Combine(folder, "a.bin"), a);
             File.WriteAllBytes(Path.Combine(folder, "sub", "b.bin"), b);
             File.WriteAllBytes(Path.Combine(dir, "c.bin"), c);
+            File.WriteAllBytes(Path.Combine(folder, "e.bin"), new byte[0]);
             FileEnd sender = new FileEnd("u1"), receiver = new FileEnd("u2");
             sender.Peer = receiver;
             receiver.Peer = sender;
             // The folder is saved into the folder picked (a Windows path, as the dialog gives it),
             // the file as the file picked.
             Queue<string> savePaths = new Queue<string>(new[] { Path.Combine(dir, "got\\docs"), Path.Combine(dir, "got.bin") });
+            // The receiver ends the folder's save path with its separator (a hidden string).
+            string root = Path.Combine(dir, "got\\docs") + Resources3.StringTable.GetString(91100);
+            // Older files at the save paths (the dialog asked to replace them) are replaced, an
+            // empty file's too.
+            Directory.CreateDirectory(root);
+            File.WriteAllBytes(Path.Combine(dir, "got.bin"), Bytes(100, 4));
+            File.WriteAllBytes(Path.Combine(root, "e.bin"), Bytes(100, 5));
             receiver.Outter.FileRequestReceived += delegate (string projectID, string senderID, string fileName, ulong totalSize, ResumedProjectItem resumedItem, string comment)
             {
                 receiver.Outter.BeginReceiveFile(projectID, savePaths.Dequeue());
@@ -114,9 +122,8 @@ namespace Program.Tests
                     Thread.Sleep(50);
                 }
                 Assert.True(sender.Has(folderID, fileID) && receiver.Has(folderID, fileID));
-                // The receiver ends the folder's save path with its separator (a hidden string).
-                string root = Path.Combine(dir, "got\\docs") + Resources3.StringTable.GetString(91100);
                 Assert.Equal(a, File.ReadAllBytes(Path.Combine(root, "a.bin")));
+                Assert.Empty(File.ReadAllBytes(Path.Combine(root, "e.bin")));
                 Assert.Equal(b, File.ReadAllBytes(Path.Combine(root, "sub", "b.bin")));
                 Assert.Equal(c, File.ReadAllBytes(Path.Combine(dir, "got.bin")));
             }
