@@ -873,7 +873,11 @@ namespace Program.Tests
                 Powers(UserPower.ManagerMgr);
                 ListRemovesAnEntry(white, "btnGet_Click", 217, new UserWhiteListPage { PageIndex = 1, PageSize = 20, TotalCount = 2, UserWhiteLists = new List<UserWhiteList> { new UserWhiteList { UserID = "x1" }, new UserWhiteList { UserID = "x2" } } }, "dataGridView1", "dataGridView1_CellClick", 3, "removeMenuItem_Click", 211);
                 ListRemovesAnEntry(black, "OnSearchClick", 216, new UserBlackListPage { PageIndex = 1, PageSize = 20, TotalCount = 2, UserBlackLists = new List<UserBlackList> { new UserBlackList { UserID = "x1" }, new UserBlackList { UserID = "x2" } } }, "grid", "OnCellClick", 3, "OnRemoveClick", 212);
-                ListRemovesAnEntry(flagged, "btnSearch_Click", 210, new UserAlarmListPage { PageIndex = 1, PageSize = 20, TotalCount = 2, UserAlarmLists = new List<UserAlarmList> { new UserAlarmList { UserID = "x1" }, new UserAlarmList { UserID = "x2" } } }, "dataGridView1", "dataGridView1_CellClick", 6, "mnuRemove_Click", 212);
+                ListRemovesAnEntry(flagged, "btnSearch_Click", 210, new UserAlarmListPage { PageIndex = 1, PageSize = 20, TotalCount = 2, UserAlarmLists = new List<UserAlarmList> { new UserAlarmList { UserID = "x1" }, new UserAlarmList { UserID = "x2", ZhongPing = 1, ChaPing = 2 } } }, "dataGridView1", "dataGridView1_CellClick", 6, "mnuRemove_Click", 212);
+                // The buyer left shows each count under its own column.
+                DataGridViewRow left = Get<DataGridView>(flagged, "dataGridView1").Rows[0];
+                Assert.Equal("1", left.Cells[Get<DataGridViewColumn>(flagged, "colZhongPing").Index].Value);
+                Assert.Equal("2", left.Cells[Get<DataGridViewColumn>(flagged, "colChaPing").Index].Value);
             }
         }
 
