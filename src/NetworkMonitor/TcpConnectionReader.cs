@@ -67,7 +67,7 @@ namespace NetworkMonitor
 
             IntPtr ptr = buffer;
             int offset = 0;
-            rowCount = (int)Marshal.ReadIntPtr(ptr);
+            rowCount = Marshal.ReadInt32(ptr);
             tcpConnectionTable.GroupId = rowCount;
             tcpConnectionTable.Members = new TcpConnectionRow[rowCount];
             offset += 4;
@@ -76,35 +76,35 @@ namespace NetworkMonitor
 
             for (int i = 0; i < rowCount; i++)
             {
-                int state = (int)Marshal.ReadIntPtr(ptr);
+                int state = Marshal.ReadInt32(ptr);
                 tcpConnectionTable.Members[i].StateName = TCPUDPUtils.StateToStr(state);
                 tcpConnectionTable.Members[i].State = state;
-                ptr = (IntPtr)((int)ptr + 4);
+                ptr = new IntPtr(ptr.ToInt64() + 4);
 
-                uint localAddress = (uint)(int)Marshal.ReadIntPtr(ptr);
-                ptr = (IntPtr)((int)ptr + 4);
-                uint localPort = (uint)(int)Marshal.ReadIntPtr(ptr);
-                ptr = (IntPtr)((int)ptr + 4);
+                uint localAddress = (uint)Marshal.ReadInt32(ptr);
+                ptr = new IntPtr(ptr.ToInt64() + 4);
+                uint localPort = (uint)Marshal.ReadInt32(ptr);
+                ptr = new IntPtr(ptr.ToInt64() + 4);
                 tcpConnectionTable.Members[i].LocalEndPoint = new IPEndPoint(localAddress, TCPUDPUtils.ConvertPort(localPort));
 
-                uint remoteAddress = (uint)(int)Marshal.ReadIntPtr(ptr);
-                ptr = (IntPtr)((int)ptr + 4);
+                uint remoteAddress = (uint)Marshal.ReadInt32(ptr);
+                ptr = new IntPtr(ptr.ToInt64() + 4);
                 uint remotePort = 0;
                 // A zero remote address leaves the remote port at 0 instead of converting the
                 // stored value.
                 if (remoteAddress != 0)
                 {
-                    remotePort = (uint)(int)Marshal.ReadIntPtr(ptr);
+                    remotePort = (uint)Marshal.ReadInt32(ptr);
                     remotePort = TCPUDPUtils.ConvertPort(remotePort);
                 }
                 // The pointer moves past the remote port field in both cases, which keeps every
                 // row at 24 bytes.
-                ptr = (IntPtr)((int)ptr + 4);
+                ptr = new IntPtr(ptr.ToInt64() + 4);
                 tcpConnectionTable.Members[i].RemoteEndPoint = new IPEndPoint(remoteAddress, (int)remotePort);
 
-                tcpConnectionTable.Members[i].ProcessId = (int)Marshal.ReadIntPtr(ptr);
+                tcpConnectionTable.Members[i].ProcessId = Marshal.ReadInt32(ptr);
                 tcpConnectionTable.Members[i].ProcessName = TCPUDPUtils.GetProcessNameByPID(tcpConnectionTable.Members[i].ProcessId);
-                ptr = (IntPtr)((int)ptr + 4);
+                ptr = new IntPtr(ptr.ToInt64() + 4);
             }
 
             // Every row has been copied into managed objects by now. Every return path frees the
@@ -192,7 +192,7 @@ namespace NetworkMonitor
 
             udpListenerTable = default(ArrayHolder);
             int offset = 0;
-            udpListenerTable.Count = Convert.ToInt32(buffer[offset]);
+            udpListenerTable.Count = BitConverter.ToInt32(buffer, offset);
             offset += 4;
             udpListenerTable.Items = new Tracing.ProbeHelper[udpListenerTable.Count];
 
@@ -232,25 +232,25 @@ namespace NetworkMonitor
 
             IntPtr ptr = buffer;
             int offset = 0;
-            rowCount = (int)Marshal.ReadIntPtr(ptr);
+            rowCount = Marshal.ReadInt32(ptr);
             tcpEndpointTable.SlotIndex = rowCount;
             tcpEndpointTable.Entries = new EndpointInfo2[rowCount];
             offset += 4;
-            ptr = (IntPtr)((int)ptr + offset);
+            ptr = new IntPtr(ptr.ToInt64() + offset);
 
             for (int i = 0; i < rowCount; i++)
             {
-                uint localAddress = (uint)(int)Marshal.ReadIntPtr(ptr);
-                ptr = (IntPtr)((int)ptr + 4);
-                uint localPort = (uint)(int)Marshal.ReadIntPtr(ptr);
-                ptr = (IntPtr)((int)ptr + 4);
+                uint localAddress = (uint)Marshal.ReadInt32(ptr);
+                ptr = new IntPtr(ptr.ToInt64() + 4);
+                uint localPort = (uint)Marshal.ReadInt32(ptr);
+                ptr = new IntPtr(ptr.ToInt64() + 4);
                 tcpEndpointTable.Entries[i].EndPoint = new IPEndPoint(localAddress, TCPUDPUtils.ConvertPort(localPort));
 
                 // The third field is the owning process id. It is stored in Port and used to look
                 // up the process name.
-                tcpEndpointTable.Entries[i].Port = (int)Marshal.ReadIntPtr(ptr);
+                tcpEndpointTable.Entries[i].Port = Marshal.ReadInt32(ptr);
                 tcpEndpointTable.Entries[i].HostName = TCPUDPUtils.GetProcessNameByPID(tcpEndpointTable.Entries[i].Port);
-                ptr = (IntPtr)((int)ptr + 4);
+                ptr = new IntPtr(ptr.ToInt64() + 4);
             }
 
             Marshal.FreeHGlobal(buffer);
