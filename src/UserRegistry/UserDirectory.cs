@@ -97,12 +97,18 @@ namespace UserRegistry
 
 		public bool ContainsUserId(string userID)
 		{
-			return this.usersById.ContainsKey(userID);
+			lock (this.syncRoot)
+			{
+				return this.usersById.ContainsKey(userID);
+			}
 		}
 
 		public bool ContainsEndPoint(IPEndPoint endPoint)
 		{
-			return this.userIdsByAddress.ContainsKey(endPoint);
+			lock (this.syncRoot)
+			{
+				return this.userIdsByAddress.ContainsKey(endPoint);
+			}
 		}
 
 		public IPEndPoint GetEndPointByUserId(string userID)
