@@ -214,9 +214,9 @@ namespace Messaging7
                 {
                     t = GetElapsed(dateTime, GetPendingTimestamp(record));
                     // With timeoutSec = 30, a callback times out once it has waited more than
-                    // 30000 ms. A timeoutSec of zero or less times out every pending callback on
-                    // the next sweep.
-                    if (t.TotalMilliseconds <= this.timeoutSec * 1000)
+                    // 30000 ms. A timeoutSec of zero or less sets no time limit, as in
+                    // PickupResponse.
+                    if (this.timeoutSec <= 0 || t.TotalMilliseconds <= this.timeoutSec * 1000)
                     {
                         continue;
                     }
