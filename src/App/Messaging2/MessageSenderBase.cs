@@ -34,12 +34,15 @@ namespace App.Messaging2
         private int GetCount()
         {
             ///保证唯一性
-            if (this.staticCount == int.MaxValue)
+            int current;
+            int next;
+            do
             {
-                this.staticCount = 0;
+                current = this.staticCount;
+                next = current == int.MaxValue ? 1 : current + 1;
             }
-            System.Threading.Interlocked.Increment(ref this.staticCount);
-            return this.staticCount;
+            while (System.Threading.Interlocked.CompareExchange(ref this.staticCount, next, current) != current);
+            return next;
         }
         
         public IPacketContract CloseChannel(string userID, int messageType)
