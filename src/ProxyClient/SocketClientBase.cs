@@ -303,7 +303,10 @@ namespace ProxyClient
                 args.UserToken = connection;
                 args.RemoteEndPoint = remoteEndPoint;
                 args.Completed += completedHandler;
-                ((Socket)clientSocket).ConnectAsync(args);
+                if (!((Socket)clientSocket).ConnectAsync(args))
+                {
+                    completedHandler(clientSocket, args);
+                }
             }
             catch (Exception)
             {
