@@ -66,6 +66,28 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void AReplyAwaitedWithNoTimeLimitReachesItsCallbackAfterTheSweeps()
+        {
+            // As ChatClient6 builds its correlator, here with a response timeout of 0: no limit.
+            MessageCorrelation.ResponseCorrelator correlator = new MessageCorrelation.ResponseCorrelator(10, 0);
+            try
+            {
+                ChannelModels.IPacket request = new RemoteMessaging.RemoteMessageChannel().Find("u1", 7);
+                Exception error = null;
+                ChannelModels.IPacket reply = null;
+                correlator.RegisterCallback(7, request.Header.MessageID, (e, r, s) => { error = e; reply = r; }, null);
+                Thread.Sleep(2500);
+                correlator.PushResponse(request);
+                Assert.Null(error);
+                Assert.Same(request, reply);
+            }
+            finally
+            {
+                correlator.Dispose();
+            }
+        }
+
+        [Fact]
         public void TheListenerJoinsAHeaderSplitAcrossReadsAndRefusesABodyOverItsLimit()
         {
             Serialization4.ContractSerializer serializer = new Serialization4.ContractSerializer();
