@@ -281,6 +281,22 @@ namespace Program.Tests
                 // Decoded 20 ms frames: 320 samples of 16-bit sound.
                 Assert.True(frames.Count >= 3);
                 Assert.Equal(640, frames[0].Length);
+                // A second connector to bob's microphone on the same channel is refused and attempts nothing.
+                SOLTADEX.Passive.Audio.MicrophoneConnector again = new SOLTADEX.Passive.Audio.MicrophoneConnector();
+                List<ConnectResult> refused = new List<ConnectResult>();
+                again.ConnectEnded += delegate (ConnectResult result) { lock (refused) refused.Add(result); };
+                again.BeginConnect("bob");
+                DateTime until = DateTime.Now.AddSeconds(2);
+                Ui.Pump(() => refused.Count > 1 || DateTime.Now > until);
+                Assert.Equal(new List<ConnectResult> { ConnectResult.CantConnectRepeatly }, refused);
+                // Once the first lets go, a connect cancelled at once does not keep the next one from connecting.
+                microphone.Disconnect();
+                again.BeginConnect("bob");
+                again.Disconnect();
+                Ui.Pump(() => Ui.Get<object>(again, "connectStatus").ToString() != "ConnectingTarget");
+                again.BeginConnect("bob");
+                Ui.Pump(() => refused.Count > 1);
+                Assert.Equal(ConnectResult.Succeed, refused[refused.Count - 1]);
                 alice.CloseConnection();
                 bob.CloseConnection();
             }
