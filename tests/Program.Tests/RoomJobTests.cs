@@ -693,6 +693,19 @@ namespace Program.Tests
                     Assert.Equal(3, change.VirtualPeopleNum);
                 }
 
+                // A stored count above the box's default range is shown and sent back, and so
+                // are the fields after it.
+                this.handler.CurrentSubRoom().VirtualPeopleNum = 250;
+                this.handler.CurrentSubRoom().Notice = "Welcome";
+                RunCommand(view, "s1", 20);
+                using (SubRoomManagement.SubRoomSettingsForm settings = Open<SubRoomManagement.SubRoomSettingsForm>())
+                {
+                    Click(settings, "button3_Click");
+                    ChangeSubRoomInfoReq change = this.engine.Last<ChangeSubRoomInfoReq>(505);
+                    Assert.Equal(250, change.VirtualPeopleNum);
+                    Assert.Equal("Welcome", change.Notice);
+                }
+
                 modals.Answer = form => DialogResult.OK;
                 RunCommand(view, "s1", 23);
                 DeleteSubRoomReq delete = this.engine.Last<DeleteSubRoomReq>(507);
