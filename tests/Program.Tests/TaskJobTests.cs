@@ -1138,8 +1138,12 @@ namespace Program.Tests
                 var mine = new TaskGrab.Ui.GrabTaskForm();
                 mine.SetCurrentTaskPacket(new GrabTaskPacket { BuyerID = "u1", SelerID = "s1", TaskID = 3, State = GrabTaskState.Request });
                 TaskGrabber.FormManager2.GetInstance().TrackForm(mine);
+                var next = new TaskGrab.Ui.GrabTaskForm();
+                next.SetCurrentTaskPacket(new GrabTaskPacket { BuyerID = "u1", SelerID = "s1", TaskID = 4, State = GrabTaskState.Request });
+                TaskGrabber.FormManager2.GetInstance().TrackForm(next);
                 this.handler.Push(569, new GrabTaskPacket { BuyerID = "u1", SelerID = "s1", TaskID = 3, State = GrabTaskState.Reject });
                 Assert.True(mine.IsDisposed || !mine.Visible);
+                Assert.True(next.IsDisposed || !next.Visible);
                 Assert.Equal(new[] { "S48484" }, modal.Messages);
             }
         }
