@@ -18,6 +18,8 @@ namespace App.TradeItems
 
         private string _fileName;
 
+        private bool _loadFailed;
+
         public event AddNewTradeItemSelerEventHandle OnTradeItemSelerAdded;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -117,6 +119,11 @@ namespace App.TradeItems
             // Saves made through this method run one at a time.
             lock (this)
             {
+                // An existing file that could not be read is kept rather than replaced.
+                if (this._loadFailed)
+                {
+                    return;
+                }
                 this.SaveToFile(this.GetFilePath());
             }
         }
@@ -180,6 +187,7 @@ namespace App.TradeItems
         {
             try
             {
+                this._loadFailed = false;
                 if (!File.Exists(fileName))
                 {
                     this._tradeItmeSelerDict = new Dictionary<string, TradeItemSeler>();
@@ -220,6 +228,7 @@ namespace App.TradeItems
             }
             catch (Exception exception)
             {
+                this._loadFailed = (exception is IOException) || (exception is UnauthorizedAccessException);
                 MessageBox.Show(exception.ToString());
             }
         }
