@@ -97,13 +97,17 @@ namespace TaskPages
                 {
                     return;
                 }
-                // A task already in the grid is left as it is; only an unseen task ID adds a row.
+                // A task already in the grid takes the new state; only an unseen task ID adds a row.
                 bool found = false;
                 for (int i = 0; i < this.taskGrid.Rows.Count; i++)
                 {
                     OtherTask existing = this.taskGrid.Rows[i].Tag as OtherTask;
                     if (task.TaskID == existing.TaskID)
                     {
+                        this.taskGrid.Rows[i].Tag = task;
+                        this.taskGrid.Rows[i].Cells[5].Value = task.LastUpdateTime.ToString();
+                        this.taskGrid.Rows[i].Cells[6].Value = task.GetTaskStateStr();
+                        if (this.selectedTask != null && this.selectedTask.TaskID == task.TaskID) this.selectedTask = task;
                         found = true;
                         break;
                     }
