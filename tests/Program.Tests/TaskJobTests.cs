@@ -579,6 +579,11 @@ namespace Program.Tests
 
                 Click(form, "miChenge_Click");
                 Assert.Equal(1, this.engine.Count(578));
+
+                // A new state pushed for an order already shown replaces the row's state.
+                this.handler.Push(571, new Task { TaskID = 4, SelerID = "u1", BuyerID = "b1", TaskState = TaskState.ForceCancel, Platform = TaskPlatform.Taobao });
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal(TaskState.ForceCancel, ((Task)grid.Rows[1].Tag).TaskState);
             }
         }
 
