@@ -120,7 +120,11 @@ namespace VeldeLia.TaskCtrls
                 this.archivedCheckBox.Checked = true;
                 // LimitAddress holds region names joined by "||"; empty pieces are dropped, and
                 // each name checks the item whose text matches exactly. A name with no matching
-                // item is skipped, and items are only ever set checked here, never cleared.
+                // item is skipped. Items are unchecked first, so earlier checks are cleared.
+                foreach (CheckBoxComboBoxItem item in this.checkBoxItems.CheckBoxItems)
+                {
+                    item.Checked = false;
+                }
                 string[] limitAddressArray = selPage.LimitAddress.Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string address in limitAddressArray)
                 {
@@ -135,14 +139,8 @@ namespace VeldeLia.TaskCtrls
                 }
             }
             //
-            if (selPage.Gender == 1)
-            {
-                this.requiredCheckBox.Checked = true;
-            }
-            else if (selPage.Gender == 2)
-            {
-                this.autoCheckBox.Checked = true;
-            }
+            this.requiredCheckBox.Checked = selPage.Gender == 1;
+            this.autoCheckBox.Checked = selPage.Gender == 2;
             //
             this.nameTextBox.SkinTxt.Text = selPage.Remark;
         }
