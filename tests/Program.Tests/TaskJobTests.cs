@@ -239,6 +239,28 @@ namespace Program.Tests
             }
         }
 
+        // 37: the template page (568) fills the template list; picking a template sets the gender
+        // boxes from it alone, so one picked after another does not keep the earlier gender.
+        [Fact]
+        public void APickedTemplateSetsOnlyItsOwnGender()
+        {
+            using (var ctrl = new VeldeLia.MTalk.SendingTasksCtrl { TaskPlatform = TaskPlatform.Taobao })
+            {
+                ctrl.CreateControl();
+                this.handler.Push(568, new ReleasedTaskTempPage { ReleaseTasks = new List<ReleaseTaskTemp>
+                {
+                    new ReleaseTaskTemp { Name = "a", Gender = 1 },
+                    new ReleaseTaskTemp { Name = "b", Gender = 2 },
+                } });
+                ComboBox templates = Get<ComboBox>(ctrl, "TemplateComboBox");
+                templates.SelectedIndex = 1;
+                Assert.True(Get<CheckBox>(ctrl, "noChaPingCheckBox").Checked);
+                templates.SelectedIndex = 2;
+                Assert.False(Get<CheckBox>(ctrl, "noChaPingCheckBox").Checked);
+                Assert.True(Get<CheckBox>(ctrl, "femaleCheckBox").Checked);
+            }
+        }
+
         // 37: a traffic task needs ten buyers and four points a buyer.
         [Fact]
         public void TrafficTaskNeedsTenBuyersAndTheirPoints()
