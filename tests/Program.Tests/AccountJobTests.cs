@@ -634,6 +634,22 @@ namespace Program.Tests
             }
         }
 
+        // 50: a click before the system settings (564) have come back does nothing.
+        [Fact]
+        public void WithdrawalWaitsForTheSystemSettings()
+        {
+            using (WithdrawalUI.WithdrawForm page = new WithdrawalUI.WithdrawForm())
+            using (Host(page))
+            using (ModalWatcher modals = new ModalWatcher())
+            {
+                this.handler.Push(31, new AccountInfo { UserID = "u1", AmountOfMoney = 100.75m });
+                SetText(page, "skinTextBox1v_amount", "50");
+                Click(page, "BtnOK_Click");
+                Assert.Null(this.engine.Last<WithdrawCash>(565));
+                Assert.Empty(modals.Messages);
+            }
+        }
+
         // 51: the withdrawal records page the same way from the 562 reply, with the review state.
         [Fact]
         public void WithdrawalRecordsArePagedFromTheReply()
