@@ -331,7 +331,7 @@ namespace App.Capture
 
                             mediaControl = (IMediaControl)sbFilterGraphSinf;
                               hr = mediaControl.Run();
-                            if (hr != 0)
+                            if (hr < 0)
                             {
                                 this.VideoError(new Exception("未能开始摄像头采集过程"));
                                 this.BeginStop();
