@@ -35,17 +35,17 @@ namespace Channels
             this.session.Open(packet, false, post, action);
         }
 
-        public void imethod_0(IPacket packet, bool post, ActionTypeOnChannelIsBusy action)
+        public void SendToServer(IPacket packet, bool post, ActionTypeOnChannelIsBusy action)
         {
             this.session.Open(packet, true, post, action);
         }
 
-        public void imethod_1(IPacket packet, SendMode mode, bool post, string destUserID, ActionTypeOnChannelIsBusy action)
+        public void SendWithMode(IPacket packet, SendMode mode, bool post, string destUserID, ActionTypeOnChannelIsBusy action)
         {
             this.session.Send(packet, mode, post, destUserID, action);
         }
 
-        public IPacket imethod_2(IPacket packet, int? responseType)
+        public IPacket Request(IPacket packet, int? responseType)
         {
             this.session.Open(packet, true, false, ActionTypeOnChannelIsBusy.Continue);
             if (responseType == null)
@@ -55,20 +55,20 @@ namespace Channels
             return this.rpcClient.PickupResponse(responseType.Value, ((IMessage)packet.Header).MessageID);
         }
 
-        public void imethod_3(IPacket packet, int responseType, NotificationTarget handler, object state)
+        public void RequestWithHandler(IPacket packet, int responseType, NotificationTarget handler, object state)
         {
             // Registered before sending, so an early reply still reaches the handler.
             this.rpcClient.RegisterCallback(responseType, ((IMessage)packet.Header).MessageID, handler, state);
             this.session.Open(packet, true, false, ActionTypeOnChannelIsBusy.Continue);
         }
 
-        public void imethod_4(IPacket packet, int? responseType)
+        public void RequestInBackground(IPacket packet, int? responseType)
         {
             ThreadPool.QueueUserWorkItem(delegate
             {
                 try
                 {
-                    this.imethod_2(packet, responseType);
+                    this.Request(packet, responseType);
                 }
                 catch (Exception)
                 {
@@ -77,7 +77,7 @@ namespace Channels
             });
         }
 
-        public IRpcClient imethod_7()
+        public IRpcClient GetRpcClient()
         {
             return this.rpcClient;
         }

@@ -126,7 +126,7 @@ namespace ChatClient6
 		{
 			DateTime start = DateTime.Now;
 			IPacket request = requestSender.Resolve222<DefaultPayload>(account, currentRoom.PingByServer, null);
-			messageChannel.imethod_2(request, currentRoom.PingAck);
+			messageChannel.Request(request, currentRoom.PingAck);
 			TimeSpan elapsed = DateTime.Now - start;
 			return (int)elapsed.TotalMilliseconds;
 		}
@@ -138,7 +138,7 @@ namespace ChatClient6
 		{
 			DateTime start = DateTime.Now;
 			IPacket request = requestSender.Bind222<DefaultPayload>(account, currentRoom.PingByServer, null, peerId);
-			messageChannel.imethod_4(request, currentRoom.PingAck);
+			messageChannel.RequestInBackground(request, currentRoom.PingAck);
 			TimeSpan elapsed = DateTime.Now - start;
 			return (int)elapsed.TotalMilliseconds;
 		}
@@ -157,8 +157,8 @@ namespace ChatClient6
 			IPacket request = requestSender.Bind222<DefaultPayload>(account, currentRoom.PingByP2PChannel, null, peerId);
 			// The reply is matched by the PingAck type and this request's message ID, and the
 			// timing covers both the send and that pickup.
-			messageChannel.imethod_1(request, SendMode.P2P, false, peerId, ActionTypeOnChannelIsBusy.Continue);
-			((IRpcClient)messageChannel.imethod_7()).PickupResponse(currentRoom.PingAck, ((IMessage)request.Header).MessageID);
+			messageChannel.SendWithMode(request, SendMode.P2P, false, peerId, ActionTypeOnChannelIsBusy.Continue);
+			((IRpcClient)messageChannel.GetRpcClient()).PickupResponse(currentRoom.PingAck, ((IMessage)request.Header).MessageID);
 			TimeSpan elapsed = DateTime.Now - start;
 			return (int)elapsed.TotalMilliseconds;
 		}
@@ -166,7 +166,7 @@ namespace ChatClient6
 		public IPEndPoint GetLocalEndPoint()
 		{
 			IPacket request = requestSender.Find(account, currentRoom.GetMyIPE);
-			IPacket response = messageChannel.imethod_2(request, currentRoom.GetMyIPE);
+			IPacket response = messageChannel.Request(request, currentRoom.GetMyIPE);
 			UserIpeResContract userIpeResContract = requestSender.Create<UserIpeResContract>(response);
 			// IPAddress.Parse throws if the returned IP is not a valid address.
 			return new IPEndPoint(IPAddress.Parse(userIpeResContract.IP), userIpeResContract.Port);
@@ -175,7 +175,7 @@ namespace ChatClient6
 		public IPEndPoint GetEndPoint(string userId)
 		{
 			IPacket request = requestSender.Resolve222<QueryIPEContract>(account, currentRoom.Int32_0, new QueryIPEContract(userId));
-			IPacket response = messageChannel.imethod_2(request, currentRoom.Int32_0);
+			IPacket response = messageChannel.Request(request, currentRoom.Int32_0);
 			UserIpeResContract userIpeResContract = requestSender.Create<UserIpeResContract>(response);
 			// A reply with a null IP yields null rather than an endpoint.
 			if (userIpeResContract.IP != null)
@@ -188,7 +188,7 @@ namespace ChatClient6
 		public List<string> GetOnlineUsers()
 		{
 			IPacket request = requestSender.Find(account, currentRoom.GetAllOnlineUsers);
-			IPacket response = messageChannel.imethod_2(request, currentRoom.GetAllOnlineUsers);
+			IPacket response = messageChannel.Request(request, currentRoom.GetAllOnlineUsers);
 			ResUsersContract resUsersContract = requestSender.Create<ResUsersContract>(response);
 			return resUsersContract.UserList;
 		}
@@ -197,7 +197,7 @@ namespace ChatClient6
 		{
 			QueryOnlineContract queryOnlineContract = new QueryOnlineContract(userId);
 			IPacket request = requestSender.Resolve222<QueryOnlineContract>(account, currentRoom.QueryOnline, queryOnlineContract);
-			IPacket response = messageChannel.imethod_2(request, currentRoom.QueryOnline);
+			IPacket response = messageChannel.Request(request, currentRoom.QueryOnline);
 			ResOnlineContract resOnlineContract = requestSender.Create<ResOnlineContract>(response);
 			return resOnlineContract.Online;
 		}
@@ -208,7 +208,7 @@ namespace ChatClient6
 			// The request goes out under the stored account, while userId and pwd travel in the
 			// payload.
 			IPacket request = requestSender.Resolve222<ReqLogonContract>(account, currentRoom.Logon, reqLogonContract);
-			IPacket response = messageChannel.imethod_2(request, currentRoom.Logon);
+			IPacket response = messageChannel.Request(request, currentRoom.Logon);
 			ResLogonContract resLogonContract = requestSender.Create<ResLogonContract>(response);
 			LogonResponse logonResponse = resLogonContract;
 			return logonResponse;

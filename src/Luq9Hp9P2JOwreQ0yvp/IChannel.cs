@@ -16,21 +16,21 @@ namespace Luq9Hp9P2JOwreQ0yvp
         void Send(IPacket packet, bool post, ActionTypeOnChannelIsBusy action);
 
         /// <summary>Sends the packet over the server connection only.</summary>
-        void imethod_0(IPacket packet, bool post, ActionTypeOnChannelIsBusy action);
+        void SendToServer(IPacket packet, bool post, ActionTypeOnChannelIsBusy action);
 
         /// <summary>Sends the packet to the user, choosing the path by mode.</summary>
-        void imethod_1(IPacket packet, SendMode mode, bool post, string destUserID, ActionTypeOnChannelIsBusy action);
+        void SendWithMode(IPacket packet, SendMode mode, bool post, string destUserID, ActionTypeOnChannelIsBusy action);
 
         /// <summary>Sends the request and blocks for its reply of responseType (null: no reply awaited).</summary>
-        IPacket imethod_2(IPacket packet, int? responseType);
+        IPacket Request(IPacket packet, int? responseType);
 
         /// <summary>Sends the request; its reply of responseType goes to the handler.</summary>
-        void imethod_3(IPacket packet, int responseType, NotificationTarget handler, object state);
+        void RequestWithHandler(IPacket packet, int responseType, NotificationTarget handler, object state);
 
-        /// <summary>As imethod_2, but on a pool thread, so the caller does not wait.</summary>
-        void imethod_4(IPacket packet, int? responseType);
+        /// <summary>As Request, but on a pool thread, so the caller does not wait.</summary>
+        void RequestInBackground(IPacket packet, int? responseType);
 
-        IRpcClient imethod_7();
+        IRpcClient GetRpcClient();
 
         bool IsP2PChannelExist(string userID);
     }

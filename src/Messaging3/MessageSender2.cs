@@ -123,7 +123,7 @@ namespace Messaging3
 
         /// <summary>
         /// Unlike Send, a null target is passed on as it is. This overload always goes through
-        /// imethod_1 with the mode the caller chooses.
+        /// SendWithMode with the mode the caller chooses.
         /// </summary>
         public void SendWithPriority(
             string targetId,
@@ -155,7 +155,7 @@ namespace Messaging3
 
         /// <summary>
         /// A null target is not replaced here, and null is passed as the second argument to
-        /// imethod_4.
+        /// RequestInBackground.
         /// </summary>
         public void SendAsync(string targetId, int dataType, byte[] data)
         {
@@ -163,11 +163,11 @@ namespace Messaging3
                 (string)_primaryRoomId,
                 GetSendInformation(_data),
                 new BinaryInformationContract(dataType, data), targetId);
-            ((Luq9Hp9P2JOwreQ0yvp.IChannel)_channel).imethod_4(command, null);
+            ((Luq9Hp9P2JOwreQ0yvp.IChannel)_channel).RequestInBackground(command, null);
         }
 
         /// <summary>
-        /// This uses the InformationNeedAck type and passes the Ack type to imethod_2. The packet
+        /// This uses the InformationNeedAck type and passes the Ack type to Request. The packet
         /// returned is not used.
         /// </summary>
         public void SendBlob(string targetId, int dataType, byte[] data)
@@ -182,7 +182,7 @@ namespace Messaging3
                 (string)_primaryRoomId,
                 GetInformationNeedAck(_data),
                 new BinaryInformationContract(dataType, data), targetId);
-            ((Luq9Hp9P2JOwreQ0yvp.IChannel)_channel).imethod_2(command, new int?(GetAck(_data)));
+            ((Luq9Hp9P2JOwreQ0yvp.IChannel)_channel).Request(command, new int?(GetAck(_data)));
         }
 
         /// <summary>
@@ -318,7 +318,7 @@ namespace Messaging3
         }
 
         /// <summary>
-        /// This sends with the Request type and passes the Response type to imethod_2, then decodes
+        /// This sends with the Request type and passes the Response type to Request, then decodes
         /// the packet that comes back.
         /// </summary>
         public byte[] Receive(
@@ -342,7 +342,7 @@ namespace Messaging3
                     new BinaryInformationContract(dataType, data),
                     targetId);
             result = ((Luq9Hp9P2JOwreQ0yvp.IChannel)_channel)
-                .imethod_2(command, new int?(GetResponse(_data)));
+                .Request(command, new int?(GetResponse(_data)));
 
             state = ((IPacketFactory)_packetFactory).Create<BinaryInformationContract>(result);
 
@@ -440,7 +440,7 @@ namespace Messaging3
         internal static void NotifyChannelBusy(object channel, object packet, bool post,
             ActionTypeOnChannelIsBusy actionTypeOnChannelIsBusy)
         {
-            ((Luq9Hp9P2JOwreQ0yvp.IChannel)channel).imethod_0((IPacket)packet, post, actionTypeOnChannelIsBusy);
+            ((Luq9Hp9P2JOwreQ0yvp.IChannel)channel).SendToServer((IPacket)packet, post, actionTypeOnChannelIsBusy);
         }
 
         internal static void SendOnChannel(object channel, object packet, bool post,
@@ -452,7 +452,7 @@ namespace Messaging3
         internal static void SendOnChannelWithMode(object channel, object packet, vNmJZs9uftTRgPQjXLO.SendMode sendMode,
             bool post, object targetId, ActionTypeOnChannelIsBusy actionTypeOnChannelIsBusy)
         {
-            ((Luq9Hp9P2JOwreQ0yvp.IChannel)channel).imethod_1((IPacket)packet, sendMode, post, (string)targetId,
+            ((Luq9Hp9P2JOwreQ0yvp.IChannel)channel).SendWithMode((IPacket)packet, sendMode, post, (string)targetId,
                 actionTypeOnChannelIsBusy);
         }
 
@@ -500,7 +500,7 @@ namespace Messaging3
 
         internal static void SendWithHandler(object channel, object packet, int responseType, object handler, object state)
         {
-            ((Luq9Hp9P2JOwreQ0yvp.IChannel)channel).imethod_3((IPacket)packet, responseType,
+            ((Luq9Hp9P2JOwreQ0yvp.IChannel)channel).RequestWithHandler((IPacket)packet, responseType,
                 (Targets.NotificationTarget)handler, state);
         }
 

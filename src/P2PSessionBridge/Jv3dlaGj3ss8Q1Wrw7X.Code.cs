@@ -104,7 +104,7 @@ namespace P2PSessionBridge
 
             ReqUserDataContract reqUserDataContract = new ReqUserDataContract( userName );
             IPacket request = m_PacketFactory.Resolve222<ReqUserDataContract>( m_LogonUserName , m_SessionMessageType.ReqUserData , reqUserDataContract );
-            IPacket response = m_Channel.imethod_2( request , m_SessionMessageType.ReqUserData );
+            IPacket response = m_Channel.Request( request , m_SessionMessageType.ReqUserData );
             ResUserDataContract userDataContract = m_PacketFactory.Create<ResUserDataContract>( response );
             addressInfo = userDataContract;
 
@@ -119,7 +119,7 @@ namespace P2PSessionBridge
         public void RemoveUser( string userName )
         {
             IPacket message = m_PacketFactory.Bind222<DefaultPayload>( m_LogonUserName , m_SessionMessageType.InviteTcpP2P , null , userName );
-            m_Channel.imethod_4( message , null );
+            m_Channel.RequestInBackground( message , null );
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace P2PSessionBridge
             P2PSessionMessageTypeRoom room = m_SessionMessageType;
 
             IPacket message = m_PacketFactory.Bind222<DefaultPayload>( m_LogonUserName , room.InviteUdpP2P , null , userName );
-            m_Channel.imethod_4( message , null );
+            m_Channel.RequestInBackground( message , null );
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace P2PSessionBridge
             P2PSessionMessageTypeRoom room = m_SessionMessageType;
 
             IPacket request = m_PacketFactory.Find( m_LogonUserName , room.GetMyPublicIPE );
-            IPacket response = m_Channel.imethod_2( request , room.GetMyPublicIPE );
+            IPacket response = m_Channel.Request( request , room.GetMyPublicIPE );
             PublicIPEResponseContract ipeResponse = m_PacketFactory.Create<PublicIPEResponseContract>( response );
 
             // IPAddress.Parse throws FormatException if the returned IP text is not a valid
@@ -161,7 +161,7 @@ namespace P2PSessionBridge
 
             ReceiveP2PProbeNotifyContract notifyContract = new ReceiveP2PProbeNotifyContract(localPrivateIPE, localPublicIPE);
             IPacket packet = m_PacketFactory.Bind222<ReceiveP2PProbeNotifyContract>( m_LogonUserName , room.ReceiveUdpP2PProbe , notifyContract , targetUserName );
-            m_Channel.imethod_4( packet , null );
+            m_Channel.RequestInBackground( packet , null );
         }
 
 

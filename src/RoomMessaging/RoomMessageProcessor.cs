@@ -83,7 +83,7 @@ namespace RoomMessaging
 				message = (IMessage)channel.Normalize(header);
 				message.MessageType = room.PingAck;
 				reply = channel.Attach222<DefaultPayload>(message, null);
-				busyNotifier.imethod_0(reply, true, ActionTypeOnChannelIsBusy.Continue);
+				busyNotifier.SendToServer(reply, true, ActionTypeOnChannelIsBusy.Continue);
 				result = null;
 			}
 			else if (header.MessageType == room.PingByServer)
@@ -91,7 +91,7 @@ namespace RoomMessaging
 				message = (IMessage)channel.Normalize(header);
 				message.MessageType = room.PingAck;
 				reply = channel.Attach222<DefaultPayload>(message, null);
-				busyNotifier.imethod_0(reply, true, ActionTypeOnChannelIsBusy.Continue);
+				busyNotifier.SendToServer(reply, true, ActionTypeOnChannelIsBusy.Continue);
 				result = null;
 			}
 			else if (header.MessageType == room.BeingKickedOutNotify)

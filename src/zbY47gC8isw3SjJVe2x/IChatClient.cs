@@ -75,7 +75,7 @@ namespace zbY47gC8isw3SjJVe2x
         public void Broadcast(string groupID, int broadcastType, byte[] data, ActionTypeOnChannelIsBusy action)
         {
             ChannelModels.IPacket packet = this.packetFactory.Bind222<BroadcastContract>(this.currentUserID, this.room.BroadcastByServer, new BroadcastContract(groupID, broadcastType, data), groupID);
-            this.channel.imethod_0(packet, false, action);
+            this.channel.SendToServer(packet, false, action);
         }
     }
 }

@@ -406,7 +406,7 @@ namespace Program.Tests
             global::PacketFactories.IPacketFactory sender = Ui.Get<global::PacketFactories.IPacketFactory>(room, "requestSender");
             int logon = Ui.Get<SOLTADEX.Communication.Plus.Application.Basic.BasicMessageTypeRoom>(room, "currentRoom").Logon;
             var request = sender.Resolve222(Ui.Get<string>(room, "account"), logon, new SOLTADEX.Communication.Plus.Application.Basic.ReqLogonContract(password, proxy.SystemToken, Resources3.StringTable.GetString(185066)));
-            var answer = sender.Create<SOLTADEX.Communication.Plus.Application.Basic.ResLogonContract>(Ui.Get<object>(room, "messageChannel").GetType().GetMethod("imethod_2").Invoke(Ui.Get<object>(room, "messageChannel"), new object[] { request, logon }) as ChannelModels.IPacket);
+            var answer = sender.Create<SOLTADEX.Communication.Plus.Application.Basic.ResLogonContract>(Ui.Get<object>(room, "messageChannel").GetType().GetMethod("Request").Invoke(Ui.Get<object>(room, "messageChannel"), new object[] { request, logon }) as ChannelModels.IPacket);
             Assert.Equal(SOLTADEX.Communication.Plus.Application.Basic.LogonResult.Succeed, answer.LogonResult);
             // The server asks for P2P and serves it at the port after its own.
             Assert.True(answer.P2PEnabled && answer.UseAsP2PServer);
