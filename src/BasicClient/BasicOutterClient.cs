@@ -125,7 +125,7 @@ namespace BasicClient
 			// A ping request carries no body. The awaited reply type is PingAck, not the request
 			// code.
 			IPacketContract request = ((IChannelProvider)this.transport).BindChannel222<Bootstrap10.StartupInitializer>(this.userName, BasicOutterClient.GetServerPing(this.room), null);
-			((Channel2)this.channel).imethod_0(request, new int?(BasicOutterClient.GetPingAck(this.room)));
+			((Channel2)this.channel).Request(request, new int?(BasicOutterClient.GetPingAck(this.room)));
 			// Wall-clock time taken with DateTime.Now. The span covers building the request as
 			// well as the exchange.
 			TimeSpan timeSpan = BasicOutterClient.Subtract(BasicOutterClient.GetNow(), now);
@@ -139,7 +139,7 @@ namespace BasicClient
 		{
 			DateTime now = BasicOutterClient.GetNow();
 			IPacketContract request = ((IChannelProvider)this.transport).ConnectChannel222<Bootstrap10.StartupInitializer>(this.userName, BasicOutterClient.GetServerPing(this.room), null, toUser);
-			((Channel2)this.channel).imethod_2(request, new int?(BasicOutterClient.GetPingAck(this.room)));
+			((Channel2)this.channel).RequestByP2PChannel(request, new int?(BasicOutterClient.GetPingAck(this.room)));
 			TimeSpan timeSpan = BasicOutterClient.Subtract(BasicOutterClient.GetNow(), now);
 			int result = (int)timeSpan.TotalMilliseconds;
 			return result;
@@ -173,7 +173,7 @@ namespace BasicClient
 		{
 			// The request has no body; the same GetMyIPE code is used as the awaited reply type.
 			IPacketContract request = (IPacketContract)BasicOutterClient.QueryCall(this.transport, this.userName, BasicOutterClient.GetMyIpeFlag(this.room));
-			IPacketContract response = ((Channel2)this.channel).imethod_0(request, new int?(BasicOutterClient.GetMyIpeFlag(this.room)));
+			IPacketContract response = ((Channel2)this.channel).Request(request, new int?(BasicOutterClient.GetMyIpeFlag(this.room)));
 			UserIpeResContract contract = ((IChannelProvider)this.transport).CreateChannel<UserIpeResContract>(response);
 			// There is no null check here, so the reply must carry a parsable IP. IPAddress.Parse
 			// throws on a null or malformed string.
@@ -185,7 +185,7 @@ namespace BasicClient
 		public IPEndPoint QueryUserIpe(string userNo)
 		{
 			IPacketContract request = ((IChannelProvider)this.transport).BindChannel222<QueryIPEContract>(this.userName, BasicOutterClient.GetIpeRequestCode(this.room), new QueryIPEContract(userNo));
-			IPacketContract response = ((Channel2)this.channel).imethod_0(request, new int?(BasicOutterClient.GetIpeRequestCode(this.room)));
+			IPacketContract response = ((Channel2)this.channel).Request(request, new int?(BasicOutterClient.GetIpeRequestCode(this.room)));
 			UserIpeResContract contract = ((IChannelProvider)this.transport).CreateChannel<UserIpeResContract>(response);
 			IPEndPoint result;
 			// A null IP yields a null endpoint instead of letting IPAddress.Parse throw on it. The
@@ -205,7 +205,7 @@ namespace BasicClient
 		public List<string> GetAllOnlineUsers()
 		{
 			IPacketContract robj = ((IChannelProvider)this.transport).CloseChannel(this.userName, ((BasicMessageTypeRoom)this.room).GetAllOnlineUsers);
-			IPacketContract response = ((Channel2)this.channel).imethod_0(robj, new int?(((BasicMessageTypeRoom)this.room).GetAllOnlineUsers));
+			IPacketContract response = ((Channel2)this.channel).Request(robj, new int?(((BasicMessageTypeRoom)this.room).GetAllOnlineUsers));
 			ResUsersContract resUsersContract = ((IChannelProvider)this.transport).CreateChannel<ResUsersContract>(response);
 			List<string> list = resUsersContract.UserList;
 			return list;
@@ -216,7 +216,7 @@ namespace BasicClient
 		{
 			QueryOnlineContract body = new QueryOnlineContract(userNo);
 			IPacketContract robj = ((IChannelProvider)this.transport).BindChannel222<QueryOnlineContract>(this.userName, BasicOutterClient.GetQueryOnlineCode(this.room), body);
-			IPacketContract response = ((Channel2)this.channel).imethod_0(robj, new int?(BasicOutterClient.GetQueryOnlineCode(this.room)));
+			IPacketContract response = ((Channel2)this.channel).Request(robj, new int?(BasicOutterClient.GetQueryOnlineCode(this.room)));
 			ResOnlineContract resOnlineContract = ((IChannelProvider)this.transport).CreateChannel<ResOnlineContract>(response);
 			return BasicOutterClient.IsOnline(resOnlineContract);
 		}
@@ -230,7 +230,7 @@ namespace BasicClient
 				return new Dictionary<string, bool>();
 			}
 			IPacketContract robj = ((IChannelProvider)this.transport).BindChannel222<List<string>>(this.userName, ((BasicMessageTypeRoom)this.room).QueryOnlines, userList);
-			IPacketContract response = ((Channel2)this.channel).imethod_0(robj, new int?(((BasicMessageTypeRoom)this.room).QueryOnlines));
+			IPacketContract response = ((Channel2)this.channel).Request(robj, new int?(((BasicMessageTypeRoom)this.room).QueryOnlines));
 			// Keys and values are exactly what the server returned. Users missing from the reply
 			// are simply absent.
 			Dictionary<string, bool> item = ((IChannelProvider)this.transport).CreateChannel<Dictionary<string, bool>>(response);
@@ -245,7 +245,7 @@ namespace BasicClient
 			// name travels only in the body, together with the server address from the
 			// LicenseChecker instance.
 			IPacketContract robj = ((IChannelProvider)this.transport).BindChannel222<ReqLogonContract>(this.userName, BasicOutterClient.GetLogonCode(this.room), body);
-			IPacketContract response = ((Channel2)this.channel).imethod_0(robj, new int?(BasicOutterClient.GetLogonCode(this.room)));
+			IPacketContract response = ((Channel2)this.channel).Request(robj, new int?(BasicOutterClient.GetLogonCode(this.room)));
 			ResLogonContract resLogonContract = ((IChannelProvider)this.transport).CreateChannel<ResLogonContract>(response);
 			LogonFullResponse result = resLogonContract;
 			return result;
@@ -385,7 +385,7 @@ namespace BasicClient
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetChannelInstance(object channel)
 		{
-			return ((Channel2)channel).imethod_5();
+			return ((Channel2)channel).GetResponseQueue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

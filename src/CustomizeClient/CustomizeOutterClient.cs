@@ -70,7 +70,7 @@ namespace CustomizeClient
         public void SendCertainly(string targetUserID, int informationType, byte[] info)
         {
             IPacketContract message = this.Build(targetUserID, this.room.InformationNeedAck, new BinaryInformationContract(informationType, info));
-            this.sender.imethod_0(message, new int?(this.room.Ack));
+            this.sender.Request(message, new int?(this.room.Ack));
         }
 
         public void SendBlob(string targetUserID, int informationType, byte[] blob, int fragmentSize)
@@ -108,8 +108,8 @@ namespace CustomizeClient
         {
             IPacketContract request = this.Build(targetUserID, this.room.Request, new BinaryInformationContract(informationType, info));
             IPacketContract response = ESFramework.NetServer.IsServerUser(targetUserID)
-                ? this.sender.imethod_0(request, new int?(this.room.Response))
-                : this.sender.imethod_2(request, new int?(this.room.Response));
+                ? this.sender.Request(request, new int?(this.room.Response))
+                : this.sender.RequestByP2PChannel(request, new int?(this.room.Response));
             BinaryInformationContract result = this.channelProvider.CreateChannel<BinaryInformationContract>(response);
             return result == null ? null : result.Content;
         }

@@ -28,14 +28,14 @@ namespace FriendsClient
         public List<string> GetAllOnlineFriends()
         {
             IPacketContract request = this.channelProvider.CloseChannel(this.currentUserID, this.room.GetAllOnlineFriends);
-            IPacketContract response = this.sender.imethod_0(request, new int?(this.room.GetAllOnlineFriends));
+            IPacketContract response = this.sender.Request(request, new int?(this.room.GetAllOnlineFriends));
             return this.channelProvider.CreateChannel<List<string>>(response) ?? new List<string>();
         }
 
         public List<string> GetFriends(string tag)
         {
             IPacketContract request = this.channelProvider.BindChannel222<FriendsRequestContract>(this.currentUserID, this.room.GetFriends, new FriendsRequestContract(tag));
-            IPacketContract response = this.sender.imethod_0(request, new int?(this.room.GetFriends));
+            IPacketContract response = this.sender.Request(request, new int?(this.room.GetFriends));
             return this.channelProvider.CreateChannel<List<string>>(response) ?? new List<string>();
         }
 

@@ -13,12 +13,12 @@ namespace HXsWGlLHpKXJIKuvPgM
         /// Sends to the server; with a response type, waits for the answer with that type and the
         /// request's message ID and returns it (otherwise null).
         /// </summary>
-        IPacketContract imethod_0(IPacketContract request, int? responseType);
+        IPacketContract Request(IPacketContract request, int? responseType);
 
         /// <summary>
-        /// Like imethod_0, but the message goes to its destination user, over a P2P channel when one exists.
+        /// Like Request, but the message goes to its destination user, over a P2P channel when one exists.
         /// </summary>
-        IPacketContract imethod_2(IPacketContract request, int? responseType);
+        IPacketContract RequestByP2PChannel(IPacketContract request, int? responseType);
 
         bool Send(IPacketContract message, bool post, ActionTypeOnChannelIsBusy action);
 
@@ -29,6 +29,6 @@ namespace HXsWGlLHpKXJIKuvPgM
         /// <summary>
         /// The queue the answers are matched in.
         /// </summary>
-        IRpcQueue imethod_5();
+        IRpcQueue GetResponseQueue();
     }
 }

@@ -22,7 +22,7 @@ namespace Outbound
             this.dispatcher = dispatcher;
         }
 
-        public IPacketContract imethod_0(IPacketContract request, int? responseType)
+        public IPacketContract Request(IPacketContract request, int? responseType)
         {
             if (!this.dispatcher.Send(request, false, ActionTypeOnChannelIsBusy.Continue))
             {
@@ -31,7 +31,7 @@ namespace Outbound
             return this.Await(request, responseType);
         }
 
-        public IPacketContract imethod_2(IPacketContract request, int? responseType)
+        public IPacketContract RequestByP2PChannel(IPacketContract request, int? responseType)
         {
             string dest = request.Header.DestUserID;
             if (!this.dispatcher.SendByP2PChannel(request, ActionTypeOnNoP2PChannel.TransferByServer, false, dest, ActionTypeOnChannelIsBusy.Continue))
@@ -65,7 +65,7 @@ namespace Outbound
             return this.dispatcher.IsP2PChannelExist(userID);
         }
 
-        public IRpcQueue imethod_5()
+        public IRpcQueue GetResponseQueue()
         {
             return this.tracker;
         }

@@ -119,7 +119,7 @@ namespace SessionClient
         public UserAddressInfo GetUserData(string userID)
         {
             PacketContract.IPacketContract request = ((IChannelProvider)this.serializer).BindChannel222<ReqUserDataContract>((string)this.sessionKey, ((P2PSessionMessageTypeRoom)this.messageType).ReqUserData, new ReqUserDataContract(userID));
-            PacketContract.IPacketContract response = ((Channel2)this.channel).imethod_0(request, new int?(((P2PSessionMessageTypeRoom)this.messageType).ReqUserData));
+            PacketContract.IPacketContract response = ((Channel2)this.channel).Request(request, new int?(((P2PSessionMessageTypeRoom)this.messageType).ReqUserData));
             ResUserDataContract resUserDataContract = ((IChannelProvider)this.serializer).CreateChannel<ResUserDataContract>(response);
             return resUserDataContract;
         }
@@ -131,7 +131,7 @@ namespace SessionClient
         public void AddUser(string userID)
         {
             PacketContract.IPacketContract p = ((IChannelProvider)this.serializer).ConnectChannel222<StartupInitializer>((string)this.sessionKey, ((P2PSessionMessageTypeRoom)this.messageType).InviteTcpP2P, null, userID);
-            ((Channel2)this.channel).imethod_2(p, null);
+            ((Channel2)this.channel).RequestByP2PChannel(p, null);
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace SessionClient
         public void RemoveUser(string userID)
         {
             PacketContract.IPacketContract p = ((IChannelProvider)this.serializer).ConnectChannel222<StartupInitializer>((string)this.sessionKey, ((P2PSessionMessageTypeRoom)this.messageType).InviteUdpP2P, null, userID);
-            ((Channel2)this.channel).imethod_2(p, null);
+            ((Channel2)this.channel).RequestByP2PChannel(p, null);
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace SessionClient
         public IPEndPoint GetLocalEndPoint()
         {
             PacketContract.IPacketContract request = (PacketContract.IPacketContract)((IChannelProvider)this.serializer).CloseChannel((string)this.sessionKey, ((P2PSessionMessageTypeRoom)this.messageType).GetMyPublicIPE);
-            PacketContract.IPacketContract response = ((Channel2)this.channel).imethod_0(request, new int?(((P2PSessionMessageTypeRoom)this.messageType).GetMyPublicIPE));
+            PacketContract.IPacketContract response = ((Channel2)this.channel).Request(request, new int?(((P2PSessionMessageTypeRoom)this.messageType).GetMyPublicIPE));
             PublicIPEResponseContract publicIPEResponseContract = ((IChannelProvider)this.serializer).CreateChannel<PublicIPEResponseContract>(response);
             // Trim removes whitespace around the address text before IPAddress.Parse, which throws
             // FormatException on text it cannot read. IPEndPoint throws if the port falls outside
@@ -169,7 +169,7 @@ namespace SessionClient
             fbVacancyBody.ToStream(array, 0);
             ExpectedVacancyBodyContract expectedVacancyBodyContract = new ExpectedVacancyBodyContract(array);
             PacketContract.IPacketContract p = ((IChannelProvider)this.serializer).ConnectChannel222<ExpectedVacancyBodyContract>((string)this.sessionKey, ((P2PSessionMessageTypeRoom)this.messageType).Help4UDP_FeedbackVacancy, expectedVacancyBodyContract, userID);
-            ((Channel2)this.channel).imethod_2(p, null);
+            ((Channel2)this.channel).RequestByP2PChannel(p, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -178,7 +178,7 @@ namespace SessionClient
             PublicIPEResponseContract publicIPEResponseContract = new PublicIPEResponseContract(agileIPEInfo.Host, agileIPEInfo.Port);
             // Sends agileIPEInfo's host and port to userID as a Help4UDP_SynAck.
             PacketContract.IPacketContract p = ((IChannelProvider)this.serializer).ConnectChannel222<PublicIPEResponseContract>((string)this.sessionKey, ((P2PSessionMessageTypeRoom)this.messageType).Help4UDP_SynAck, publicIPEResponseContract, userID);
-            ((Channel2)this.channel).imethod_2(p, null);
+            ((Channel2)this.channel).RequestByP2PChannel(p, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -187,7 +187,7 @@ namespace SessionClient
             PathMtuContract pathMtuContract = new PathMtuContract(mtu);
             // Sends mtu to userID as a Help4UDP_PMTUTestAck.
             PacketContract.IPacketContract p = ((IChannelProvider)this.serializer).ConnectChannel222<PathMtuContract>((string)this.sessionKey, ((P2PSessionMessageTypeRoom)this.messageType).Help4UDP_PMTUTestAck, pathMtuContract, userID);
-            ((Channel2)this.channel).imethod_2(p, null);
+            ((Channel2)this.channel).RequestByP2PChannel(p, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -197,7 +197,7 @@ namespace SessionClient
             // Here key, not a user ID, is the destination argument that userID fills in the other
             // helper messages.
             PacketContract.IPacketContract p = ((IChannelProvider)this.serializer).ConnectChannel222<PublicIPEResponseContract>((string)this.sessionKey, ((P2PSessionMessageTypeRoom)this.messageType).Help4UDP_Exit, publicIPEResponseContract, key);
-            ((Channel2)this.channel).imethod_2(p, null);
+            ((Channel2)this.channel).RequestByP2PChannel(p, null);
         }
         #endregion
     }

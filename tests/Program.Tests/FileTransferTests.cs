@@ -69,11 +69,11 @@ namespace Program.Tests
                 lock (this.Completed) return projectIDs.All(this.Completed.Contains);
             }
 
-            public IPacketContract imethod_0(IPacketContract request, int? responseType) { throw new NotSupportedException(); }
-            public IPacketContract imethod_2(IPacketContract request, int? responseType) { throw new NotSupportedException(); }
+            public IPacketContract Request(IPacketContract request, int? responseType) { throw new NotSupportedException(); }
+            public IPacketContract RequestByP2PChannel(IPacketContract request, int? responseType) { throw new NotSupportedException(); }
             public bool Send(IPacketContract message, bool post, ActionTypeOnChannelIsBusy action) { throw new NotSupportedException(); }
             public bool IsP2PChannelExist(string userID) { throw new NotSupportedException(); }
-            public Rpc.Queues.IRpcQueue imethod_5() { throw new NotSupportedException(); }
+            public Rpc.Queues.IRpcQueue GetResponseQueue() { throw new NotSupportedException(); }
         }
 
         private static byte[] Bytes(int length, int seed)
