@@ -233,7 +233,7 @@ namespace GroupChat2
                         {
                             if (ids[i] != (string)this.currentUserID)
                             {
-                                ((ConnectorHost)this.connector).imethod_16().imethod_3(ids[i]);
+                                ((ConnectorHost)this.connector).imethod_16().P2PConnectAsyn(ids[i]);
                             }
                         }
                     }
@@ -615,7 +615,7 @@ namespace GroupChat2
 
         internal static void CloseP2PChannel(object channelManager, object userID)
         {
-            ((P2PChannelManager)channelManager).imethod_3((string)userID);
+            ((P2PChannelManager)channelManager).P2PConnectAsyn((string)userID);
         }
 
         internal static void AddConnectionInterruptedHandler(object connection, object handler)

@@ -116,18 +116,18 @@ namespace JpDKxxkzCfcQsIIy5ji
             return this.connector;
         }
 
-        public YCyabL3foebUMLLC026 imethod_1()
+        public YCyabL3foebUMLLC026 GetSetting()
         {
             return this.setting;
         }
 
-        public void imethod_2(YCyabL3foebUMLLC026 value)
+        public void SetSetting(YCyabL3foebUMLLC026 value)
         {
             this.setting = value;
         }
 
         /// <summary>Asks the server for the user's address, invites the user and connects in the background.</summary>
-        public void imethod_3(string userID)
+        public void P2PConnectAsyn(string userID)
         {
             if (this.connector == null || this.connector.IsP2PChannelExist(userID))
             {
@@ -164,17 +164,17 @@ namespace JpDKxxkzCfcQsIIy5ji
             return this.connector != null && this.connector.IsP2PChannelExist(userID);
         }
 
-        public bool? imethod_4(string userID)
+        public bool? IsP2PChannelBusy(string userID)
         {
             return this.connector == null ? null : this.connector.IsChannelBusy(userID);
         }
 
-        public Dictionary<string, RelayMessage> imethod_5()
+        public Dictionary<string, RelayMessage> GetP2PChannels()
         {
             return this.connector == null ? new Dictionary<string, RelayMessage>() : this.connector.GetChannelTable();
         }
 
-        public RelayMessage imethod_6(string userID)
+        public RelayMessage GetP2PChannel(string userID)
         {
             return this.connector == null ? null : this.connector.GetChannel(userID);
         }

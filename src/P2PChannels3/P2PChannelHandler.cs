@@ -34,16 +34,16 @@ namespace P2PChannels3
         {
         }
 
-        public Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026 imethod_1()
+        public Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026 GetSetting()
         {
             return default(Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026);
         }
 
-        public void imethod_2(Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026 a)
+        public void SetSetting(Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026 a)
         {
         }
 
-        public void imethod_3(string a)
+        public void P2PConnectAsyn(string a)
         {
         }
 
@@ -55,7 +55,7 @@ namespace P2PChannels3
             return false;
         }
 
-        public bool? imethod_4(string a)
+        public bool? IsP2PChannelBusy(string a)
         {
             bool? result;
             result = null;
@@ -66,7 +66,7 @@ namespace P2PChannels3
         /// Returns a new empty dictionary on every call, so a caller may change it without
         /// affecting later results.
         /// </summary>
-        public Dictionary<string,RelayMessage> imethod_5()
+        public Dictionary<string,RelayMessage> GetP2PChannels()
         {
             Dictionary<string,RelayMessage> channels;
             channels = new Dictionary<string,RelayMessage>();
@@ -76,7 +76,7 @@ namespace P2PChannels3
         /// <summary>
         /// Always null, since no channel is ever kept.
         /// </summary>
-        public RelayMessage imethod_6(string a)
+        public RelayMessage GetP2PChannel(string a)
         {
             RelayMessage channel = null;
             return channel;

@@ -27,7 +27,7 @@ namespace UdpSessions
 			// of propagating.
 			try
 			{
-				RelayMessage message = (RelayMessage)((P2PChannelManager)channelManager).imethod_6(destination);
+				RelayMessage message = (RelayMessage)((P2PChannelManager)channelManager).GetP2PChannel(destination);
 				if (message == null)
 				{
 					return new SizedBuffer(2048, 0);

@@ -16,18 +16,18 @@ namespace iq2Lyk3GttYKOvl8fGk
         /// <summary>Raised when every P2P channel has been closed at once.</summary>
         event CbGeneric AllP2PChannelClosed;
 
-        YCyabL3foebUMLLC026 imethod_1();
-        void imethod_2(YCyabL3foebUMLLC026 value);
+        YCyabL3foebUMLLC026 GetSetting();
+        void SetSetting(YCyabL3foebUMLLC026 value);
 
         /// <summary>Starts connecting to the user in the background, unless a channel exists.</summary>
-        void imethod_3(string userID);
+        void P2PConnectAsyn(string userID);
 
         bool IsP2PChannelExist(string userID);
 
         /// <summary>Whether the channel to the user is busy; null when there is none.</summary>
-        bool? imethod_4(string userID);
+        bool? IsP2PChannelBusy(string userID);
 
-        Dictionary<string, RelayMessage> imethod_5();
-        RelayMessage imethod_6(string userID);
+        Dictionary<string, RelayMessage> GetP2PChannels();
+        RelayMessage GetP2PChannel(string userID);
     }
 }

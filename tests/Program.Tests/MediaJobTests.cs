@@ -439,7 +439,7 @@ namespace Program.Tests
 
             GroupChat2.GroupSession groups = Ui.Get<GroupChat2.GroupSession>(session, "groupSession");
             groups.Initialize(userID);
-            proxy.P2PChannel.imethod_2(default(Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026));
+            proxy.P2PChannel.SetSetting(default(Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026));
             Ui.Get<Paint.Broadcasting.BroadcastHandler>(session, "broadcastHandler").SetGroupChat(groups);
             Ui.Set(session, "authorization", Ui.Call(session, "GetAuthorizationFromServer"));
             Ui.Set(session, "configuration", Ui.Call(session, "GetConfigurationFromServer"));

@@ -65,7 +65,7 @@ namespace App.PeerChannels
             pManager.P2PChannelClosed += new CbGeneric<RelayMessage>(pManager_P2PChannelClosed);
             pManager.AllP2PChannelClosed += new CbGeneric(pManager_AllP2PChannelClosed);
 
-            Dictionary<string, RelayMessage> channels = pManager.imethod_5();
+            Dictionary<string, RelayMessage> channels = pManager.GetP2PChannels();
             foreach (RelayMessage info in channels.Values)
             {
                 bool isOnline = this.IsUnderDetected(info.DestUserID);

@@ -248,7 +248,7 @@ namespace Channel.Session
             // Everything from here on needs a successful logon. The two requests below go over the
             // logged-on connection.
             this.groupSession.Initialize(userID);
-            this.proxy.P2PChannel.imethod_2(default(Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026));
+            this.proxy.P2PChannel.SetSetting(default(Uwt1mk3mom5fB3F5Y0v.YCyabL3foebUMLLC026));
             this.broadcastHandler.SetGroupChat(this.groupSession);
             this.authorization = this.GetAuthorizationFromServer();
             this.configuration = this.GetConfigurationFromServer();
@@ -362,7 +362,7 @@ namespace Channel.Session
             }
             if (this.channelMode != ChannelMode.Default)
             {
-                bool? p2pConnected = this.proxy.P2PChannel.imethod_4(friendUID);
+                bool? p2pConnected = this.proxy.P2PChannel.IsP2PChannelBusy(friendUID);
                 if (p2pConnected.HasValue)
                 {
                     return p2pConnected.Value;
@@ -454,7 +454,7 @@ namespace Channel.Session
                 // P2P is tried only outside Default mode, and never for the whiteboard.
                 if (uID != this.GetUserId() && this.channelMode != ChannelMode.Default && mediaType != MultimediaDeviceType.WhiteBoard)
                 {
-                    this.proxy.P2PChannel.imethod_3(uID);
+                    this.proxy.P2PChannel.P2PConnectAsyn(uID);
                 }
 
                 byte[] connectRequestMsg = GetSerializer().Serialize222<DeviceTypeContract>(new DeviceTypeContract(mediaType));
