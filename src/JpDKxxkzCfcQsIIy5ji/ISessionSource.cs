@@ -100,13 +100,13 @@ namespace JpDKxxkzCfcQsIIy5ji
         }
 
         /// <summary>The UDP channel connector, which keeps the channels by user.</summary>
-        public P2PChannelConnector method_0()
+        public P2PChannelConnector GetUdpChannelManager()
         {
             return this.connector;
         }
 
         /// <summary>The TCP P2P channel manager; this copy of the engine has none.</summary>
-        public P2PChannelConnector method_1()
+        public P2PChannelConnector GetTcpChannelManager()
         {
             return null;
         }

@@ -136,13 +136,13 @@ namespace P2PRouting
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetPeerTable(object session)
 		{
-			return ((JpDKxxkzCfcQsIIy5ji.ISessionSource)session).method_0();
+			return ((JpDKxxkzCfcQsIIy5ji.ISessionSource)session).GetUdpChannelManager();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetAddressBook(object session)
 		{
-			return ((JpDKxxkzCfcQsIIy5ji.ISessionSource)session).method_1();
+			return ((JpDKxxkzCfcQsIIy5ji.ISessionSource)session).GetTcpChannelManager();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
