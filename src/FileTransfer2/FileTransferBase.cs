@@ -193,11 +193,11 @@ namespace FileTransfer2
             get
             {
                 // Reads and writes go straight to the manager, so it must be set first.
-                return this.manager.imethod_2();
+                return this.manager.GetResumableSeconds();
             }
             set
             {
-                this.manager.imethod_3(value);
+                this.manager.SetResumableSeconds(value);
             }
         }
 
@@ -245,7 +245,7 @@ namespace FileTransfer2
             }
 
             // The record is registered in Storage before the BeginSendFile packet is handed on.
-            this.storage.imethod_4(accepterId, filePath, isDirectory, size, info.LastWriteTime, fileId, buffer, comment);
+            this.storage.AddOffer(accepterId, filePath, isDirectory, size, info.LastWriteTime, fileId, buffer, comment);
 
             BeginSendFileContract beginContract = new BeginSendFileContract(filePath, isDirectory, size, info.LastWriteTime, comment, fileId);
             IPacket packet = this.sender.Bind222<BeginSendFileContract>(this.currentUserId, this.messageRoom.BeginSendFile, beginContract, accepterId);
@@ -265,7 +265,7 @@ namespace FileTransfer2
                 throw new Exception(Resources3.StringTable.GetString(199280));
             }
 
-            TransferRecord record = this.manager.imethod_6(fileId);
+            TransferRecord record = this.manager.GetTask(fileId);
             if (record == null)
             {
                 // An unknown id returns silently and sends nothing.
@@ -280,7 +280,7 @@ namespace FileTransfer2
             // length.
             if (allowResume)
             {
-                entry = this.manager.imethod_1(record);
+                entry = this.manager.FindResumeEntry(record);
             }
 
             RejectOrAcceptFileContract contract;
@@ -303,7 +303,7 @@ namespace FileTransfer2
             }
 
             // The manager is updated before the reply packet is handed on.
-            this.manager.imethod_7(record, entry);
+            this.manager.RegisterTransfer(record, entry);
             IPacket acceptPacket = this.sender.Bind222<RejectOrAcceptFileContract>(this.currentUserId, this.messageRoom.RejectOrAcceptFile, contract, record.Recipient);
             this.HandleResponse(acceptPacket);
         }
@@ -315,13 +315,13 @@ namespace FileTransfer2
 
         public void SendRejection(string fileId, string explanation)
         {
-            TransferRecord record = this.manager.imethod_6(fileId);
+            TransferRecord record = this.manager.GetTask(fileId);
             if (record == null)
             {
                 return;
             }
             record.SetLabel(explanation);
-            this.manager.imethod_5(fileId);
+            this.manager.RemoveTask(fileId);
 
             // The flag is false here, where RejectFile sends true.
             RejectOrAcceptFileContract contract = new RejectOrAcceptFileContract(fileId, false, 0UL, explanation);
@@ -338,10 +338,10 @@ namespace FileTransfer2
         {
             // Sending records are searched first, so an id present on both sides resolves to the
             // sending one.
-            TransferRecord record = this.storage.imethod_2(fileId);
+            TransferRecord record = this.storage.GetTransfer(fileId);
             if (record == null)
             {
-                record = this.manager.imethod_14(fileId);
+                record = this.manager.FindTask(fileId);
             }
             if (record == null)
             {
@@ -352,7 +352,7 @@ namespace FileTransfer2
             {
                 // For a sending record, the local cancel happens before the partner is told. For a
                 // locked receiving record, the order below is reversed.
-                this.storage.imethod_6(fileId, DisruptedType.Cancelled, explanation);
+                this.storage.DisruptTransfer(fileId, DisruptedType.Cancelled, explanation);
                 CancelFileContract contract = new CancelFileContract(fileId, false, explanation);
                 IPacket packet = this.sender.Bind222<CancelFileContract>(this.currentUserId, this.messageRoom.CancelFileSending, contract, record.Reference);
                 this.HandleResponse(packet);
@@ -364,7 +364,7 @@ namespace FileTransfer2
                 CancelFileContract contract = new CancelFileContract(fileId, false, explanation);
                 IPacket packet = this.sender.Bind222<CancelFileContract>(this.currentUserId, this.messageRoom.CancelFileReceiving, contract, record.Recipient);
                 this.HandleResponse(packet);
-                this.manager.imethod_9(fileId, DisruptedType.Cancelled, explanation);
+                this.manager.DisruptTransfer(fileId, DisruptedType.Cancelled, explanation);
                 return;
             }
 
@@ -384,12 +384,12 @@ namespace FileTransfer2
             }
             // Receiving transfers are cancelled before sending ones. Each key goes through the
             // same lookup order as CancelFileTransfer.
-            List<string> receivingKeys = this.manager.imethod_15(partnerId);
+            List<string> receivingKeys = this.manager.GetTransferKeys(partnerId);
             foreach (string key in receivingKeys)
             {
                 this.CancelFileTransfer(key);
             }
-            List<string> sendingKeys = this.storage.imethod_3(partnerId);
+            List<string> sendingKeys = this.storage.GetTransferKeys(partnerId);
             foreach (string key in sendingKeys)
             {
                 this.CancelFileTransfer(key);
@@ -402,8 +402,8 @@ namespace FileTransfer2
             {
                 partnerId = Resources3.StringTable.GetString(152308);
             }
-            List<string> fileKeys = this.manager.imethod_15(partnerId);
-            List<string> sendingKeys = this.storage.imethod_3(partnerId);
+            List<string> fileKeys = this.manager.GetTransferKeys(partnerId);
+            List<string> sendingKeys = this.storage.GetTransferKeys(partnerId);
             foreach (string key in sendingKeys)
             {
                 // Sending keys are appended after receiving keys. Duplicates are kept.
@@ -414,10 +414,10 @@ namespace FileTransfer2
 
         public TransferRecord FindFile(string fileId)
         {
-            TransferRecord record = this.storage.imethod_2(fileId);
+            TransferRecord record = this.storage.GetTransfer(fileId);
             if (record == null)
             {
-                record = this.manager.imethod_14(fileId);
+                record = this.manager.FindTask(fileId);
             }
             return record;
         }

@@ -10,16 +10,16 @@ namespace FileTransferClient4
 {
 	internal partial class FileTransferManager
 	{
-		JournalEntry IFileManager.imethod_1(TransferRecord record) { return this.CreateTransferInfo(record); }
-		int IFileManager.imethod_2() { return this.GetEngineId(); }
-		void IFileManager.imethod_3(int value) { this.SetEngineValue(value); }
-		void IFileManager.imethod_4(TransferRecord record) { this.AddTask(record); }
-		void IFileManager.imethod_5(string projectID) { this.RemoveTask(projectID); }
-		TransferRecord IFileManager.imethod_6(string projectID) { return this.GetTask(projectID); }
-		void IFileManager.imethod_7(TransferRecord record, JournalEntry entry) { this.RegisterTransfer(record, entry); }
-		void IFileManager.imethod_8(string senderID, FilePackage package) { this.UpdateSession(senderID, package); }
-		void IFileManager.imethod_9(string projectID, DisruptedType disruptedType, string cause) { this.ChangeTaskState(projectID, disruptedType, cause); }
-		TransferRecord IFileManager.imethod_14(string projectID) { return this.FindTask(projectID); }
-		List<string> IFileManager.imethod_15(string userID) { return this.GetTransferKeys(userID); }
+		JournalEntry IFileManager.FindResumeEntry(TransferRecord record) { return this.CreateTransferInfo(record); }
+		int IFileManager.GetResumableSeconds() { return this.GetEngineId(); }
+		void IFileManager.SetResumableSeconds(int value) { this.SetEngineValue(value); }
+		void IFileManager.AddTask(TransferRecord record) { this.AddTask(record); }
+		void IFileManager.RemoveTask(string projectID) { this.RemoveTask(projectID); }
+		TransferRecord IFileManager.GetTask(string projectID) { return this.GetTask(projectID); }
+		void IFileManager.RegisterTransfer(TransferRecord record, JournalEntry entry) { this.RegisterTransfer(record, entry); }
+		void IFileManager.ReceivePackage(string senderID, FilePackage package) { this.UpdateSession(senderID, package); }
+		void IFileManager.DisruptTransfer(string projectID, DisruptedType disruptedType, string cause) { this.ChangeTaskState(projectID, disruptedType, cause); }
+		TransferRecord IFileManager.FindTask(string projectID) { return this.FindTask(projectID); }
+		List<string> IFileManager.GetTransferKeys(string userID) { return this.GetTransferKeys(userID); }
 	}
 }

@@ -79,12 +79,12 @@ namespace FileTransferEngines
             this.filePackageType = filePackageMessageType;
         }
 
-        public TransferRecord imethod_2(string projectID)
+        public TransferRecord GetTransfer(string projectID)
         {
             return this.projects.Get(projectID);
         }
 
-        public List<string> imethod_3(string userID)
+        public List<string> GetTransferKeys(string userID)
         {
             if (userID == null)
             {
@@ -101,7 +101,7 @@ namespace FileTransferEngines
             return keys;
         }
 
-        public void imethod_4(string accepterID, string filePath, bool isFolder, ulong totalSize, DateTime lastWriteTime, string projectID, SizedBuffer buffer, string comment)
+        public void AddOffer(string accepterID, string filePath, bool isFolder, ulong totalSize, DateTime lastWriteTime, string projectID, SizedBuffer buffer, string comment)
         {
             TransferRecord record = new TransferRecord(projectID, isFolder, filePath, lastWriteTime, accepterID, this.currentUserID, totalSize, true, comment);
             this.projects.Add(projectID, record);
@@ -111,7 +111,7 @@ namespace FileTransferEngines
             }
         }
 
-        public void imethod_5(string projectID, ulong receivedCount, string disruptedFileRelativePath, ulong disruptedFileReceivedCount)
+        public void StartSending(string projectID, ulong receivedCount, string disruptedFileRelativePath, ulong disruptedFileReceivedCount)
         {
             TransferRecord record = this.projects.Get(projectID);
             if (record == null || this.tasks.Contains(projectID))
@@ -151,7 +151,7 @@ namespace FileTransferEngines
             }
         }
 
-        public void imethod_6(string projectID, DisruptedType disruptedType, string cause)
+        public void DisruptTransfer(string projectID, DisruptedType disruptedType, string cause)
         {
             TransferBase task = this.tasks.Get(projectID);
             if (task != null)
@@ -173,25 +173,25 @@ namespace FileTransferEngines
 
         public void StopAllTransfers()
         {
-            foreach (string key in this.imethod_3(null))
+            foreach (string key in this.GetTransferKeys(null))
             {
-                this.imethod_6(key, DisruptedType.Timeout, null);
+                this.DisruptTransfer(key, DisruptedType.Timeout, null);
             }
         }
 
         public void PauseTransfers(string userID)
         {
-            foreach (string key in this.imethod_3(userID))
+            foreach (string key in this.GetTransferKeys(userID))
             {
-                this.imethod_6(key, DisruptedType.Disconnected, null);
+                this.DisruptTransfer(key, DisruptedType.Disconnected, null);
             }
         }
 
         public void CancelTransfers(string userID)
         {
-            foreach (string key in this.imethod_3(userID))
+            foreach (string key in this.GetTransferKeys(userID))
             {
-                this.imethod_6(key, DisruptedType.Unreachable, null);
+                this.DisruptTransfer(key, DisruptedType.Unreachable, null);
             }
         }
 

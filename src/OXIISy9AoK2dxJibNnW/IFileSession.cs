@@ -10,17 +10,17 @@ namespace OXIISy9AoK2dxJibNnW
 {
     internal interface IFileSession
     {
-        TransferRecord imethod_2(string projectID);
+        TransferRecord GetTransfer(string projectID);
 
         /// <summary>The ids of the transfers to a user (all of them for null).</summary>
-        List<string> imethod_3(string userID);
+        List<string> GetTransferKeys(string userID);
 
         /// <summary>Registers an offered file or folder, to be sent once the receiver accepts.</summary>
-        void imethod_4(string accepterID, string filePath, bool isFolder, ulong totalSize, DateTime lastWriteTime, string projectID, SizedBuffer buffer, string comment);
+        void AddOffer(string accepterID, string filePath, bool isFolder, ulong totalSize, DateTime lastWriteTime, string projectID, SizedBuffer buffer, string comment);
 
         /// <summary>The receiver accepted: sending starts after the bytes it already holds.</summary>
-        void imethod_5(string projectID, ulong receivedCount, string disruptedFileRelativePath, ulong disruptedFileReceivedCount);
+        void StartSending(string projectID, ulong receivedCount, string disruptedFileRelativePath, ulong disruptedFileReceivedCount);
 
-        void imethod_6(string projectID, DisruptedType disruptedType, string cause);
+        void DisruptTransfer(string projectID, DisruptedType disruptedType, string cause);
     }
 }

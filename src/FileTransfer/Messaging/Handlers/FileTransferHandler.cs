@@ -109,7 +109,7 @@ namespace FileTransfer.Messaging.Handlers
                     return null;
                 }
                 // Only an accepted reply reaches this point. It sets ExpiresAt to local
-                // DateTime.Now and IsLocked to true before imethod_5 receives the resume counts.
+                // DateTime.Now and IsLocked to true before StartSending receives the resume counts.
                 SetLastActivity(transferRecord, GetNow());
                 SetCompleted(transferRecord, true);
                 ReportDisruptedFile(this.TransferSession, GetRejectProjectId(rejectOrAcceptFileContract), GetReceivedCount(rejectOrAcceptFileContract), GetDisruptedFileRelativePath(rejectOrAcceptFileContract), GetDisruptedFileReceivedCount(rejectOrAcceptFileContract));
@@ -138,7 +138,7 @@ namespace FileTransfer.Messaging.Handlers
             {
                 cancelFileContract = ((PacketFactories.IPacketFactory)this.MessageReader).Create<SOLTADEX.Communication.Plus.Application.FileTransfering.CancelFileContract>(a);
                 // Cancel-receiving uses the same contract and mapping as cancel-sending, but the
-                // report goes to TransferSession through imethod_6.
+                // report goes to TransferSession through DisruptTransfer.
                 ReportTransferStatus(this.TransferSession, GetCancelProjectId(cancelFileContract), GetInnerError(cancelFileContract) ? n6NW4bxifxPw7MUQDIa.DisruptedType.InnerError : n6NW4bxifxPw7MUQDIa.DisruptedType.DestCancel, GetCancelCause(cancelFileContract));
                 return null;
             }
@@ -176,13 +176,13 @@ namespace FileTransfer.Messaging.Handlers
         internal static object GetUserId(object a) { return ((Messaging14.IMessage)a).UserID; }
         internal static ulong GetTotalSize(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.BeginSendFileContract)a).TotalSize; }
         internal static object GetComment(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.BeginSendFileContract)a).Comment; }
-        internal static object InvokeSendFile(object a, object b) { return ((JB2QgY98DNrk4Z4FZtB.IFileManager)a).imethod_1((Transfers.TransferRecord)b); }
-        internal static void AddFileSession(object a, object b) { ((JB2QgY98DNrk4Z4FZtB.IFileManager)a).imethod_4((Transfers.TransferRecord)b); }
+        internal static object InvokeSendFile(object a, object b) { return ((JB2QgY98DNrk4Z4FZtB.IFileManager)a).FindResumeEntry((Transfers.TransferRecord)b); }
+        internal static void AddFileSession(object a, object b) { ((JB2QgY98DNrk4Z4FZtB.IFileManager)a).AddTask((Transfers.TransferRecord)b); }
         internal static object GetFileName(object a) { return ESBasic.Helpers.FileHelper.GetFileNameNoPath((string)a); }
         internal static void NotifyFileStarted(object a, object b, object c, object e, ulong g, object h, object m) { ((FileTransfer2.FileTransferBase)a).NotifyFileSending((string)b, (string)c, (string)e, g, (Journal.JournalEntry)h, (string)m); }
         internal static int GetRejectOrAcceptFileType(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.FileMessageTypeRoom)a).RejectOrAcceptFile; }
         internal static object GetRejectProjectId(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.RejectOrAcceptFileContract)a).ProjectID; }
-        internal static object GetTransferSession(object a, object b) { return ((OXIISy9AoK2dxJibNnW.IFileSession)a).imethod_2((string)b); }
+        internal static object GetTransferSession(object a, object b) { return ((OXIISy9AoK2dxJibNnW.IFileSession)a).GetTransfer((string)b); }
         internal static object GetRejectCause(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.RejectOrAcceptFileContract)a).RejectCause; }
         /// <summary>
         /// This calls SetLabel with the given text.
@@ -202,15 +202,15 @@ namespace FileTransfer.Messaging.Handlers
         internal static ulong GetReceivedCount(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.RejectOrAcceptFileContract)a).ReceivedCount; }
         internal static object GetDisruptedFileRelativePath(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.RejectOrAcceptFileContract)a).DisrupttedFileRelativePath; }
         internal static ulong GetDisruptedFileReceivedCount(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.RejectOrAcceptFileContract)a).DisrupttedFileReceivedCount; }
-        internal static void ReportDisruptedFile(object a, object b, ulong c, object e, ulong g) { ((OXIISy9AoK2dxJibNnW.IFileSession)a).imethod_5((string)b, c, (string)e, g); }
-        internal static void ReportTransferStatus(object a, object b, n6NW4bxifxPw7MUQDIa.DisruptedType c, object e) { ((OXIISy9AoK2dxJibNnW.IFileSession)a).imethod_6((string)b, c, (string)e); }
+        internal static void ReportDisruptedFile(object a, object b, ulong c, object e, ulong g) { ((OXIISy9AoK2dxJibNnW.IFileSession)a).StartSending((string)b, c, (string)e, g); }
+        internal static void ReportTransferStatus(object a, object b, n6NW4bxifxPw7MUQDIa.DisruptedType c, object e) { ((OXIISy9AoK2dxJibNnW.IFileSession)a).DisruptTransfer((string)b, c, (string)e); }
         internal static int GetFilePackageData(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.FileMessageTypeRoom)a).FilePackageData; }
-        internal static void AddFilePackage(object a, object b, object c) { ((JB2QgY98DNrk4Z4FZtB.IFileManager)a).imethod_8((string)b, (SOLTADEX.Communication.Plus.FileTransceiver.FilePackage)c); }
+        internal static void AddFilePackage(object a, object b, object c) { ((JB2QgY98DNrk4Z4FZtB.IFileManager)a).ReceivePackage((string)b, (SOLTADEX.Communication.Plus.FileTransceiver.FilePackage)c); }
         internal static int GetCancelFileSendingType(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.FileMessageTypeRoom)a).CancelFileSending; }
         internal static bool GetInnerError(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.CancelFileContract)a).InnerError; }
         internal static object GetCancelProjectId(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.CancelFileContract)a).ProjectID; }
         internal static object GetCancelCause(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.CancelFileContract)a).Cause; }
-        internal static void ReportCancel(object a, object b, n6NW4bxifxPw7MUQDIa.DisruptedType c, object e) { ((JB2QgY98DNrk4Z4FZtB.IFileManager)a).imethod_9((string)b, c, (string)e); }
+        internal static void ReportCancel(object a, object b, n6NW4bxifxPw7MUQDIa.DisruptedType c, object e) { ((JB2QgY98DNrk4Z4FZtB.IFileManager)a).DisruptTransfer((string)b, c, (string)e); }
         internal static int GetCancelFileReceivingType(object a) { return ((SOLTADEX.Communication.Plus.Application.FileTransfering.FileMessageTypeRoom)a).CancelFileReceiving; }
     }
 }
