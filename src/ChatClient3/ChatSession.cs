@@ -578,8 +578,8 @@ namespace ChatClient3
             #region Server engine
             ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).imethod_20(this);
             this.serverEngine.EsfLogger = this.logger;
-            this.serverEngine.imethod_7(this.name);
-            this.serverEngine.imethod_5(port);
+            this.serverEngine.SetBindingAddress(this.name);
+            this.serverEngine.SetPort(port);
             this.serverEngine.imethod_14(GlobalUtil.MaxLengthOfMessage);
             this.serverEngine.TyBbjaUfki2((Sessions5.ChannelCodec)packetFactory);
             this.serverEngine.imethod_16(binder);
@@ -648,8 +648,8 @@ namespace ChatClient3
             MvEMkjewo8IiAHdHnXL.ConnectionSource source = (MvEMkjewo8IiAHdHnXL.ConnectionSource)channel;
 
             ((IChannelSettings)channel).Enabled(true);
-            source.imethod_5(port);
-            ((IChannelSettings)channel).Mode(this.serverEngine.imethod_1());
+            source.SetPort(port);
+            ((IChannelSettings)channel).Mode(this.serverEngine.GetMode());
             source.TyBbjaUfki2((Sessions5.ChannelCodec)packetFactory);
             source.EsfLogger = channelLogger;
             source.imethod_16(new ServiceBinder((Sources.ChannelEvent)new MessageForwarder(new MessageRegistry((IMessageProcessor)p2pHandler)), (IMessageHandler)null));

@@ -127,14 +127,14 @@ namespace MLPhNjeq84kvrlnrba1
                 this.udpEngine = LoggerProvider.gL3SPjjYuB5();
                 ConnectionSource engine = (ConnectionSource)this.udpEngine;
                 ConnectionSource client = (ConnectionSource)this.clientEngine;
-                ((IChannelSettings)this.udpEngine).Mode(client.imethod_1());
-                engine.TyBbjaUfki2((ChannelCodec)client.imethod_17());
+                ((IChannelSettings)this.udpEngine).Mode(client.GetMode());
+                engine.TyBbjaUfki2((ChannelCodec)client.GetCodec());
                 engine.EsfLogger = (IAgileLogger)this.logger;
-                engine.imethod_14(client.imethod_13());
-                engine.imethod_16((IChannelHost)client.imethod_15());
-                engine.imethod_5(0);
-                engine.imethod_12(client.imethod_11());
-                engine.imethod_10(client.imethod_9());
+                engine.imethod_14(client.GetMaxMessageLength());
+                engine.imethod_16((IChannelHost)client.GetChannelHost());
+                engine.SetPort(0);
+                engine.SetSendBufferSize(client.GetSendBufferSize());
+                engine.SetReceiveBufferSize(client.GetReceiveBufferSize());
                 ((IChannelSettings)this.udpEngine).Enabled(true);
                 engine.MessageReceived += new CbGeneric<IPacket>(this.OnMessageReceived);
                 engine.Initialize();
@@ -156,7 +156,7 @@ namespace MLPhNjeq84kvrlnrba1
             {
                 return;
             }
-            IPacketFactory factory = (IPacketFactory)((ConnectionSource)this.clientEngine).imethod_17();
+            IPacketFactory factory = (IPacketFactory)((ConnectionSource)this.clientEngine).GetCodec();
             IPacket request = factory.Bind222<DefaultPayload>((string)this.currentUserId, ((P2PSessionMessageTypeRoom)this.messageTypeRoom).GetMyPublicUdpPort, null, StringTable.GetString(152308));
             // The same request goes out three times over UDP, so one lost datagram does not leave
             // the public port unknown; each reply only overwrites publicUdpPort.
@@ -197,7 +197,7 @@ namespace MLPhNjeq84kvrlnrba1
                 // rethrown, so it never reaches the engine's receive path.
                 if (((IMessage)packet.Header).MessageType == ((P2PSessionMessageTypeRoom)this.messageTypeRoom).GetMyPublicUdpPort)
                 {
-                    IPacketFactory factory = (IPacketFactory)((ConnectionSource)this.clientEngine).imethod_17();
+                    IPacketFactory factory = (IPacketFactory)((ConnectionSource)this.clientEngine).GetCodec();
                     ResPublicUdpPortContract contract = factory.Create<ResPublicUdpPortContract>(packet);
                     this.publicUdpPort = contract.PublicUdpPort;
                     // The callback is optional and runs before the server session is closed.
@@ -287,10 +287,10 @@ namespace MLPhNjeq84kvrlnrba1
 
         private void SendP2PAddressRequest(string userId, IPEndPoint remotePoint)
         {
-            IPacketFactory factory = (IPacketFactory)((ConnectionSource)this.udpEngine).imethod_17();
+            IPacketFactory factory = (IPacketFactory)((ConnectionSource)this.udpEngine).GetCodec();
             SessionEndpoint body = new SessionEndpoint(remotePoint);
             IPacket request = factory.Bind222<SessionEndpoint>((string)this.currentUserId, ((P2PSessionMessageTypeRoom)this.messageTypeRoom).Int32_0, body, userId);
-            IChannelHost host = (IChannelHost)((ConnectionSource)this.clientEngine).imethod_15();
+            IChannelHost host = (IChannelHost)((ConnectionSource)this.clientEngine).GetChannelHost();
             // The request is passed through the host's handler first, and the handler's result is
             // what goes out to the peer.
             IPacket message = (IPacket)((IMessageHandler)host.GetChannelConfig()).HandleRequest(request);

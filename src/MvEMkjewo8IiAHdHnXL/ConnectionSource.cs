@@ -15,40 +15,40 @@ namespace MvEMkjewo8IiAHdHnXL
     internal interface ConnectionSource
     {
         /// <summary>How the engine's contracts are encoded.</summary>
-        ClientKind imethod_1();
+        ClientKind GetMode();
 
         int Port { get; }
 
         /// <summary>Sets the port the engine binds to.</summary>
-        void imethod_5(int port);
+        void SetPort(int port);
 
         /// <summary>Sets the address the engine binds to (null: any).</summary>
-        void imethod_7(string address);
+        void SetBindingAddress(string address);
 
-        IAgileLogger imethod_8();
+        IAgileLogger GetLogger();
 
         IAgileLogger EsfLogger { set; }
 
         /// <summary>Socket receive buffer size.</summary>
-        int imethod_9();
+        int GetReceiveBufferSize();
 
-        void imethod_10(int size);
+        void SetReceiveBufferSize(int size);
 
         /// <summary>Socket send buffer size.</summary>
-        int imethod_11();
+        int GetSendBufferSize();
 
-        void imethod_12(int size);
+        void SetSendBufferSize(int size);
 
         /// <summary>Longest message the engine accepts.</summary>
-        int imethod_13();
+        int GetMaxMessageLength();
 
         void imethod_14(int length);
 
-        IChannelHost imethod_15();
+        IChannelHost GetChannelHost();
 
         void imethod_16(IChannelHost host);
 
-        ChannelCodec imethod_17();
+        ChannelCodec GetCodec();
 
         void TyBbjaUfki2(ChannelCodec codec);
 

@@ -229,7 +229,7 @@ namespace P2PSessionNetwork
 
         internal static ClientKind GetChannelHandle(object a)
         {
-            return ((ConnectionSource)a).imethod_1();
+            return ((ConnectionSource)a).GetMode();
         }
 
         internal static object CreateChannelWrapper(ClientKind a)
@@ -244,12 +244,12 @@ namespace P2PSessionNetwork
 
         internal static void SetPort(object a, int b)
         {
-            ((ConnectionSource)a).imethod_5(b);
+            ((ConnectionSource)a).SetPort(b);
         }
 
         internal static void SetHostName(object a, object b)
         {
-            ((ConnectionSource)a).imethod_7((string)b);
+            ((ConnectionSource)a).SetBindingAddress((string)b);
         }
 
         internal static void SetEnabled(object a, bool b)
@@ -264,7 +264,7 @@ namespace P2PSessionNetwork
 
         internal static object GetSessionInfo(object a)
         {
-            return ((ConnectionSource)a).imethod_17();
+            return ((ConnectionSource)a).GetCodec();
         }
 
         internal static void SetSessionInfo(object a, object b)
@@ -274,7 +274,7 @@ namespace P2PSessionNetwork
 
         internal static object GetStatus(object a)
         {
-            return ((ConnectionSource)a).imethod_8();
+            return ((ConnectionSource)a).GetLogger();
         }
 
         internal static void SetLogger(object a, object b)
@@ -284,7 +284,7 @@ namespace P2PSessionNetwork
 
         internal static int GetChannelState(object a)
         {
-            return ((ConnectionSource)a).imethod_13();
+            return ((ConnectionSource)a).GetMaxMessageLength();
         }
 
         internal static void SetChannelState(object a, int b)
@@ -294,7 +294,7 @@ namespace P2PSessionNetwork
 
         internal static object GetMessageQueue(object a)
         {
-            return ((ConnectionSource)a).imethod_15();
+            return ((ConnectionSource)a).GetChannelHost();
         }
 
         internal static void EnqueueMessage(object a, object b)
@@ -304,22 +304,22 @@ namespace P2PSessionNetwork
 
         internal static int GetMaxConnections(object a)
         {
-            return ((ConnectionSource)a).imethod_11();
+            return ((ConnectionSource)a).GetSendBufferSize();
         }
 
         internal static void SetMaxConnections(object a, int b)
         {
-            ((ConnectionSource)a).imethod_12(b);
+            ((ConnectionSource)a).SetSendBufferSize(b);
         }
 
         internal static int GetTimeout(object a)
         {
-            return ((ConnectionSource)a).imethod_9();
+            return ((ConnectionSource)a).GetReceiveBufferSize();
         }
 
         internal static void SetTimeout(object a, int b)
         {
-            ((ConnectionSource)a).imethod_10(b);
+            ((ConnectionSource)a).SetReceiveBufferSize(b);
         }
 
         internal static void SetConnectionMode(object a, ConnectionMode b)

@@ -23,20 +23,20 @@ namespace PeerNetwork
         /// </summary>
         private void CreateChannel(string userID, AgileIPEndPoint remoteEP)
         {
-            Connection2 temp = (Connection2)LoggerProvider.CreateConnection(((ConnectionSource)this.proxyPassive).imethod_1());
+            Connection2 temp = (Connection2)LoggerProvider.CreateConnection(((ConnectionSource)this.proxyPassive).GetMode());
             try
             {
                 ConnectionSource source = (ConnectionSource)this.proxyPassive;
                 ConnectionSource channel = (ConnectionSource)temp;
 
-                channel.TyBbjaUfki2((Sessions5.ChannelCodec)source.imethod_17());
-                channel.EsfLogger = (IAgileLogger)source.imethod_8();
-                channel.imethod_14(source.imethod_13());
-                channel.imethod_16((IChannelHost)source.imethod_15());
-                channel.imethod_12(source.imethod_11());
-                channel.imethod_10(source.imethod_9());
-                channel.imethod_7(null);
-                channel.imethod_5(0);
+                channel.TyBbjaUfki2((Sessions5.ChannelCodec)source.GetCodec());
+                channel.EsfLogger = (IAgileLogger)source.GetLogger();
+                channel.imethod_14(source.GetMaxMessageLength());
+                channel.imethod_16((IChannelHost)source.GetChannelHost());
+                channel.SetSendBufferSize(source.GetSendBufferSize());
+                channel.SetReceiveBufferSize(source.GetReceiveBufferSize());
+                channel.SetBindingAddress(null);
+                channel.SetPort(0);
                 ((IPeerChannel)temp).SetRemoteEndPoint(remoteEP);
 
                 // A dropped link is reported and removed rather than retried.

@@ -210,31 +210,31 @@ namespace Protocols
         #endregion
 
         #region ConnectionSource
-        ClientKind ConnectionSource.imethod_1() { return this.GetMode(); }
+        ClientKind ConnectionSource.GetMode() { return this.GetMode(); }
 
-        void ConnectionSource.imethod_5(int value) { this.port = value; }
+        void ConnectionSource.SetPort(int value) { this.port = value; }
 
-        void ConnectionSource.imethod_7(string address) { this.bindingHost = address; }
+        void ConnectionSource.SetBindingAddress(string address) { this.bindingHost = address; }
 
-        IAgileLogger ConnectionSource.imethod_8() { return this.Qvqls38k552; }
+        IAgileLogger ConnectionSource.GetLogger() { return this.Qvqls38k552; }
 
-        int ConnectionSource.imethod_9() { return this.socketReceiveBuffSize; }
+        int ConnectionSource.GetReceiveBufferSize() { return this.socketReceiveBuffSize; }
 
-        void ConnectionSource.imethod_10(int size) { this.socketReceiveBuffSize = size; }
+        void ConnectionSource.SetReceiveBufferSize(int size) { this.socketReceiveBuffSize = size; }
 
-        int ConnectionSource.imethod_11() { return this.socketSendBuffSize; }
+        int ConnectionSource.GetSendBufferSize() { return this.socketSendBuffSize; }
 
-        void ConnectionSource.imethod_12(int size) { this.socketSendBuffSize = size; }
+        void ConnectionSource.SetSendBufferSize(int size) { this.socketSendBuffSize = size; }
 
-        int ConnectionSource.imethod_13() { return this.maxMessageLength; }
+        int ConnectionSource.GetMaxMessageLength() { return this.maxMessageLength; }
 
         void ConnectionSource.imethod_14(int length) { this.maxMessageLength = length; }
 
-        IChannelHost ConnectionSource.imethod_15() { return this.host; }
+        IChannelHost ConnectionSource.GetChannelHost() { return this.host; }
 
         void ConnectionSource.imethod_16(IChannelHost value) { this.host = value; }
 
-        ChannelCodec ConnectionSource.imethod_17() { return this.GetSession(); }
+        ChannelCodec ConnectionSource.GetCodec() { return this.GetSession(); }
 
         void ConnectionSource.TyBbjaUfki2(ChannelCodec value) { this.SetSession(value); }
 

@@ -183,31 +183,31 @@ namespace SocketChannel
 
         #region ConnectionSource, mapped onto the channel's own members
 
-        ClientKind ConnectionSource.imethod_1() { return this.GetSessionInfo(); }
+        ClientKind ConnectionSource.GetMode() { return this.GetSessionInfo(); }
 
-        void ConnectionSource.imethod_5(int value) { this.SetPort(value); }
+        void ConnectionSource.SetPort(int value) { this.SetPort(value); }
 
-        void ConnectionSource.imethod_7(string value) { this.SetHostName(value); }
+        void ConnectionSource.SetBindingAddress(string value) { this.SetHostName(value); }
 
-        IAgileLogger ConnectionSource.imethod_8() { return this.GetLogger(); }
+        IAgileLogger ConnectionSource.GetLogger() { return this.GetLogger(); }
 
-        int ConnectionSource.imethod_9() { return this.GetPendingReceives(); }
+        int ConnectionSource.GetReceiveBufferSize() { return this.GetPendingReceives(); }
 
-        void ConnectionSource.imethod_10(int value) { this.SetPendingReceives(value); }
+        void ConnectionSource.SetReceiveBufferSize(int value) { this.SetPendingReceives(value); }
 
-        int ConnectionSource.imethod_11() { return this.GetPendingSends(); }
+        int ConnectionSource.GetSendBufferSize() { return this.GetPendingSends(); }
 
-        void ConnectionSource.imethod_12(int value) { this.SetPendingSends(value); }
+        void ConnectionSource.SetSendBufferSize(int value) { this.SetPendingSends(value); }
 
-        int ConnectionSource.imethod_13() { return this.GetBufferSize(); }
+        int ConnectionSource.GetMaxMessageLength() { return this.GetBufferSize(); }
 
         void ConnectionSource.imethod_14(int value) { this.SetBufferSize(value); }
 
-        IChannelHost ConnectionSource.imethod_15() { return this.GetMessageProcessor(); }
+        IChannelHost ConnectionSource.GetChannelHost() { return this.GetMessageProcessor(); }
 
         void ConnectionSource.imethod_16(IChannelHost value) { this.SetMessageProcessor(value); }
 
-        ChannelCodec ConnectionSource.imethod_17() { return this.GetCodec(); }
+        ChannelCodec ConnectionSource.GetCodec() { return this.GetCodec(); }
 
         void ConnectionSource.TyBbjaUfki2(ChannelCodec value) { this.SetCodec(value); }
 

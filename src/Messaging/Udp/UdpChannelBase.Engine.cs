@@ -12,31 +12,31 @@ namespace Messaging.Udp
 {
     internal abstract partial class UdpChannelBase
     {
-        ClientKind ConnectionSource.imethod_1() { return this.Mode; }
+        ClientKind ConnectionSource.GetMode() { return this.Mode; }
 
-        void ConnectionSource.imethod_5(int port) { this.ListenPort = port; }
+        void ConnectionSource.SetPort(int port) { this.ListenPort = port; }
 
-        void ConnectionSource.imethod_7(string address) { this.Label = address; }
+        void ConnectionSource.SetBindingAddress(string address) { this.Label = address; }
 
-        IAgileLogger ConnectionSource.imethod_8() { return this.Logger; }
+        IAgileLogger ConnectionSource.GetLogger() { return this.Logger; }
 
-        int ConnectionSource.imethod_9() { return this.ReceiveBufferSize; }
+        int ConnectionSource.GetReceiveBufferSize() { return this.ReceiveBufferSize; }
 
-        void ConnectionSource.imethod_10(int size) { this.ReceiveBufferSize = size; }
+        void ConnectionSource.SetReceiveBufferSize(int size) { this.ReceiveBufferSize = size; }
 
-        int ConnectionSource.imethod_11() { return this.SendBufferSize; }
+        int ConnectionSource.GetSendBufferSize() { return this.SendBufferSize; }
 
-        void ConnectionSource.imethod_12(int size) { this.SendBufferSize = size; }
+        void ConnectionSource.SetSendBufferSize(int size) { this.SendBufferSize = size; }
 
-        int ConnectionSource.imethod_13() { return this.MaxMessageSize; }
+        int ConnectionSource.GetMaxMessageLength() { return this.MaxMessageSize; }
 
         void ConnectionSource.imethod_14(int length) { this.MaxMessageSize = length; }
 
-        IChannelHost ConnectionSource.imethod_15() { return this.Codec; }
+        IChannelHost ConnectionSource.GetChannelHost() { return this.Codec; }
 
         void ConnectionSource.imethod_16(IChannelHost host) { this.Codec = host; }
 
-        ChannelCodec ConnectionSource.imethod_17() { return this.PeerInfo; }
+        ChannelCodec ConnectionSource.GetCodec() { return this.PeerInfo; }
 
         void ConnectionSource.TyBbjaUfki2(ChannelCodec codec) { this.PeerInfo = codec; }
 
