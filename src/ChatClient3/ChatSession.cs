@@ -344,12 +344,12 @@ namespace ChatClient3
         /// </summary>
         public int Backlog()
         {
-            return ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).imethod_23();
+            return ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).GetBacklog();
         }
 
         public int Capacity()
         {
-            return ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).imethod_24();
+            return ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).GetConnectionCount();
         }
 
         public int Port
@@ -576,7 +576,7 @@ namespace ChatClient3
             bool expired = DateTime.Now > DateTime.Parse(Resources3.StringTable.GetString(187744));
 
             #region Server engine
-            ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).imethod_20(this);
+            ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).SetMessageFilter(this);
             this.serverEngine.EsfLogger = this.logger;
             this.serverEngine.SetBindingAddress(this.name);
             this.serverEngine.SetPort(port);
@@ -588,8 +588,8 @@ namespace ChatClient3
                 this.serverEngine.imethod_16(new wAwV5tZi2Ko9lg2Ka5b.jtvGvoZVNWg1wq0XFRw());
             }
 
-            ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).imethod_28(GlobalUtil.WriteTimeoutInSecs <= 0 ? -1 : GlobalUtil.WriteTimeoutInSecs * 1000);
-            ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).imethod_32(this.bufferSize);
+            ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).SetWriteTimeout(GlobalUtil.WriteTimeoutInSecs <= 0 ? -1 : GlobalUtil.WriteTimeoutInSecs * 1000);
+            ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).SetReceiveBufferSize(this.bufferSize);
             // The write timeout configured just above maps zero or negative WriteTimeoutInSecs to
             // -1, and otherwise to milliseconds, so 5 becomes 5000. All engine settings are
             // applied before this call starts the engine.

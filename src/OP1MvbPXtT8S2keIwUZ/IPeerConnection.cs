@@ -12,21 +12,21 @@ namespace OP1MvbPXtT8S2keIwUZ
         event ESBasic.CbGeneric<IPEndPoint, CloseReason> SomeOneDisconnected;
 
         /// <summary>The host asked before each received message is handed on.</summary>
-        void imethod_20(SessionBase host);
+        void SetMessageFilter(SessionBase host);
 
         /// <summary>Connections waiting to be accepted.</summary>
-        int imethod_23();
+        int GetBacklog();
 
         /// <summary>Connections open now.</summary>
-        int imethod_24();
+        int GetConnectionCount();
 
         /// <summary>Write timeout in milliseconds (-1: none).</summary>
-        void imethod_28(int milliseconds);
+        void SetWriteTimeout(int milliseconds);
 
         /// <summary>Receive buffer size per connection.</summary>
-        void imethod_32(int size);
+        void SetReceiveBufferSize(int size);
 
-        void imethod_37(bool enabled);
+        void SetActive(bool enabled);
 
         /// <summary>Binds the connection at the endpoint to the user.</summary>
         void a5S6Fbky2dm(IPEndPoint endPoint, string userID);

@@ -254,12 +254,12 @@ namespace P2PSessionNetwork
 
         internal static void SetEnabled(object a, bool b)
         {
-            ((IPeerConnection)a).imethod_37(b);
+            ((IPeerConnection)a).SetActive(b);
         }
 
         internal static void RegisterHandler(object a, object b)
         {
-            ((IPeerConnection)a).imethod_20((SessionBase)b);
+            ((IPeerConnection)a).SetMessageFilter((SessionBase)b);
         }
 
         internal static object GetSessionInfo(object a)

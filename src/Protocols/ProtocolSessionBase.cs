@@ -154,18 +154,18 @@ namespace Protocols
         }
 
         #region IPeerConnection
-        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_20(B4MBKnY12hcwYT1d1ES.SessionBase value) { this.messageFilter = value; }
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.SetMessageFilter(B4MBKnY12hcwYT1d1ES.SessionBase value) { this.messageFilter = value; }
 
         /// <summary>None: each connection is taken as soon as it comes.</summary>
-        int OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_23() { return 0; }
+        int OP1MvbPXtT8S2keIwUZ.IPeerConnection.GetBacklog() { return 0; }
 
-        int OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_24() { return this.ConnectionCount; }
+        int OP1MvbPXtT8S2keIwUZ.IPeerConnection.GetConnectionCount() { return this.ConnectionCount; }
 
-        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_28(int milliseconds) { this.writeTimeout = milliseconds; }
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.SetWriteTimeout(int milliseconds) { this.writeTimeout = milliseconds; }
 
-        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_32(int size) { this.socketReceiveBuffSize = size; }
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.SetReceiveBufferSize(int size) { this.socketReceiveBuffSize = size; }
 
-        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.imethod_37(bool enabled) { this.active = enabled; }
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.SetActive(bool enabled) { this.active = enabled; }
 
         void OP1MvbPXtT8S2keIwUZ.IPeerConnection.a5S6Fbky2dm(IPEndPoint endPoint, string userID)
         {
