@@ -26,12 +26,12 @@ namespace ChannelBuffering
 
         public bool TrySendTo(IPacket packet, string userID, ActionTypeOnChannelIsBusy action)
         {
-            return this.SendTo(packet, this.userManager.imethod_6(userID), false, action);
+            return this.SendTo(packet, this.userManager.GetUserEndPoint(userID), false, action);
         }
 
         public bool TryRemove(IPacket packet, string userID, ActionTypeOnChannelIsBusy action)
         {
-            return this.SendTo(packet, this.userManager.imethod_6(userID), true, action);
+            return this.SendTo(packet, this.userManager.GetUserEndPoint(userID), true, action);
         }
 
         public void Reset(IPacket packet, ActionTypeOnChannelIsBusy action)
@@ -45,7 +45,7 @@ namespace ChannelBuffering
             IPEndPoint endPoint = packet.GetSourceEndPoint() as IPEndPoint;
             if (endPoint == null)
             {
-                endPoint = this.userManager.imethod_6(((IMessage)packet.Header).DestUserID);
+                endPoint = this.userManager.GetUserEndPoint(((IMessage)packet.Header).DestUserID);
             }
             this.SendTo(packet, endPoint, false, action);
         }

@@ -430,10 +430,10 @@ namespace ChatClient3
             #region User manager
             this.p2pServer = new UTLvCYTm4os0bbWKDpW.P2PServer();
             // ReplaceOld, with the connection limit taken from maxConnections at this point.
-            this.p2pServer.imethod_5(tEycRJwSWBNKmD0bpCm.ConnectionMode.ReplaceOld);
-            this.p2pServer.method_1(this.maxConnections);
+            this.p2pServer.SetConnectionMode(tEycRJwSWBNKmD0bpCm.ConnectionMode.ReplaceOld);
+            this.p2pServer.SetMaxUsers(this.maxConnections);
             this.p2pServer.mWketDuHiD(this.logger);
-            this.p2pServer.method_2((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine);
+            this.p2pServer.SetEngine((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine);
             this.p2pServer.Initialize();
             HHBUgYw30BcMLIXyDgn.ChatClient6 userManager = (HHBUgYw30BcMLIXyDgn.ChatClient6)this.p2pServer;
 

@@ -91,7 +91,7 @@ namespace HHBUgYw30BcMLIXyDgn
         /// <summary>
         /// The endpoint the user is connected from (null when offline).
         /// </summary>
-        public IPEndPoint imethod_6(string userID)
+        public IPEndPoint GetUserEndPoint(string userID)
         {
             PeerSession session = this.GetSession(userID);
             return session == null ? null : session.EndPoint;

@@ -83,7 +83,7 @@ namespace P2PMessaging
             {
                 header = (IMessage) this.packetFactory.Normalize(message.Header);
                 // Looks up the endpoint recorded for the sender's user ID.
-                IPEndPoint endPoint = (IPEndPoint) this.peerRegistry.imethod_6(message.Header.UserID);
+                IPEndPoint endPoint = (IPEndPoint) this.peerRegistry.GetUserEndPoint(message.Header.UserID);
                 return this.packetFactory.Attach222<PublicIPEResponseContract>(header, new PublicIPEResponseContract(endPoint.Address.ToString(), endPoint.Port));
             }
             if (message.Header.MessageType == this.messageTypes.ReceiveUdpP2PProbe)

@@ -174,7 +174,7 @@ namespace P2PSessionNetwork
 
         public bool? IsChannelBusy(string userName)
         {
-            IPEndPoint iPEndPoint = ((P2PServer)this.server).imethod_6(userName);
+            IPEndPoint iPEndPoint = ((P2PServer)this.server).GetUserEndPoint(userName);
             // The result has three states: null when the user has no endpoint, otherwise whether
             // the channel to that endpoint is busy.
             return (iPEndPoint == null) ? null : new bool?(((IBroadcastChannel)this.session).ChannelIsBusy(iPEndPoint));
@@ -324,17 +324,17 @@ namespace P2PSessionNetwork
 
         internal static void SetConnectionMode(object a, ConnectionMode b)
         {
-            ((P2PServer)a).imethod_5(b);
+            ((P2PServer)a).SetConnectionMode(b);
         }
 
         internal static void SetMaxUsers(object a, int b)
         {
-            ((P2PServer)a).method_1(b);
+            ((P2PServer)a).SetMaxUsers(b);
         }
 
         internal static void AttachHandler(object a, object b)
         {
-            ((P2PServer)a).method_2((IPeerConnection)b);
+            ((P2PServer)a).SetEngine((IPeerConnection)b);
         }
 
         internal static void InitializeChannel(object a)
@@ -375,7 +375,7 @@ namespace P2PSessionNetwork
         /// </summary>
         internal static object FindEndPoint(object a,object b)
         {
-            return ((P2PServer)a).imethod_6((string)b);
+            return ((P2PServer)a).GetUserEndPoint((string)b);
         }
 
         internal static void SendRequest(object a,object b,CloseReason c)

@@ -18,13 +18,13 @@ namespace UTLvCYTm4os0bbWKDpW
         private IAgileLogger logger = new EmptyAgileLogger();
         private IPeerConnection engine;
 
-        public void imethod_5(ConnectionMode mode)
+        public void SetConnectionMode(ConnectionMode mode)
         {
             this.connectionMode = mode;
         }
 
         /// <summary>Most users at once; zero or less means no limit.</summary>
-        public void method_1(int count)
+        public void SetMaxUsers(int count)
         {
             this.maxUsers = count;
         }
@@ -34,7 +34,7 @@ namespace UTLvCYTm4os0bbWKDpW
             this.logger = value ?? new EmptyAgileLogger();
         }
 
-        public void method_2(IPeerConnection value)
+        public void SetEngine(IPeerConnection value)
         {
             this.engine = value;
         }

@@ -96,13 +96,13 @@ namespace cRtLuqZGMZ2vkgnCMrb
             }
             if (type == this.room.GetMyIPE)
             {
-                IPEndPoint address = packet.GetSourceEndPoint() as IPEndPoint ?? this.userManager.imethod_6(header.UserID);
+                IPEndPoint address = packet.GetSourceEndPoint() as IPEndPoint ?? this.userManager.GetUserEndPoint(header.UserID);
                 return this.Answer<UserIpeResContract>(packet, type, address == null ? new UserIpeResContract() : new UserIpeResContract(address.Address.ToString(), address.Port));
             }
             if (type == this.room.Int32_0)
             {
                 QueryIPEContract query = this.packetFactory.Create<QueryIPEContract>(packet);
-                IPEndPoint address = query == null ? null : this.userManager.imethod_6(query.UserID);
+                IPEndPoint address = query == null ? null : this.userManager.GetUserEndPoint(query.UserID);
                 return this.Answer<UserIpeResContract>(packet, type, address == null ? new UserIpeResContract(null, 0) : new UserIpeResContract(address.Address.ToString(), address.Port));
             }
             if (type == this.room.GetAllOnlineUsers)
