@@ -452,20 +452,20 @@ namespace ChatClient3
             #region Basic handler
             cRtLuqZGMZ2vkgnCMrb.e47ObtZ0UBFl8NQUv73 basicHandler = new cRtLuqZGMZ2vkgnCMrb.e47ObtZ0UBFl8NQUv73();
             basicHandler.fLvl46623cQ(new CbGeneric<string, IPEndPoint>(this.OnUserEndPoint));
-            basicHandler.method_1(basicRoom);
-            basicHandler.method_3(packetFactory);
-            basicHandler.method_2(userManager);
-            basicHandler.method_7(this.enabled);
-            basicHandler.method_5(peerSender);
+            basicHandler.SetRoom(basicRoom);
+            basicHandler.SetPacketFactory(packetFactory);
+            basicHandler.SetUserManager(userManager);
+            basicHandler.SetAutoRespondHeartBeat(this.enabled);
+            basicHandler.SetSender(peerSender);
             // A null verifier or null customize handler falls back to a default instance, so these
             // handlers always receive a non-null collaborator.
-            basicHandler.method_8(userVerifier ?? new UserVerifier());
-            basicHandler.method_9(memberSink);
+            basicHandler.SetVerifier(userVerifier ?? new UserVerifier());
+            basicHandler.SetMemberSink(memberSink);
             // Tells the basic handler whether group support is present, based on whether group
             // members were set before start.
-            basicHandler.method_10(this.groupMembers != null);
-            basicHandler.method_12(this.secure);
-            basicHandler.method_14(this.tracingEnabled);
+            basicHandler.SetGroupEnabled(this.groupMembers != null);
+            basicHandler.SetUseAsP2PServer(this.secure);
+            basicHandler.SetTracingEnabled(this.tracingEnabled);
             basicHandler.YIcl4Jeavua();
             // The basic handler doubles as the name notifier. Transport() exposes it, and
             // Transport(notifier) can replace the field without affecting the handler already
@@ -540,22 +540,22 @@ namespace ChatClient3
 
             #region Friends
             // networkConfig may still be null here when no config was set before start.
-            this.friendController.method_6(this.networkConfig);
-            this.friendController.method_1(friendsRoom);
-            this.friendController.method_7(memberSink);
-            this.friendController.method_3(packetFactory);
-            this.friendController.method_5(peerSender);
-            this.friendController.method_2(userManager);
+            this.friendController.SetRelations(this.networkConfig);
+            this.friendController.SetRoom(friendsRoom);
+            this.friendController.SetMemberSink(memberSink);
+            this.friendController.SetPacketFactory(packetFactory);
+            this.friendController.SetSender(peerSender);
+            this.friendController.SetUserManager(userManager);
             this.friendController.Hxbl3GFh0Gs();
             #endregion
 
             #region Group
-            this.groupController.method_1(groupRoom);
-            this.groupController.method_2(packetFactory);
-            this.groupController.method_4(peerSender);
-            this.groupController.method_0(userManager);
-            this.groupController.method_5(this.groupMembers);
-            this.groupController.method_6(memberSink);
+            this.groupController.SetRoom(groupRoom);
+            this.groupController.SetPacketFactory(packetFactory);
+            this.groupController.SetSender(peerSender);
+            this.groupController.SetUserManager(userManager);
+            this.groupController.SetGroupMembers(this.groupMembers);
+            this.groupController.SetMemberSink(memberSink);
             this.groupController.ntCl42uWPPt();
             #endregion
 

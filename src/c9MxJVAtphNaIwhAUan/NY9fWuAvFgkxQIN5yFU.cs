@@ -38,14 +38,14 @@ namespace c9MxJVAtphNaIwhAUan
 
         public event CbGeneric<string, string, int, byte[]> BroadcastReceived;
 
-        public void method_0(HHBUgYw30BcMLIXyDgn.ChatClient6 value) { this.userManager = value; }
-        public void method_1(GroupMessageTypeRoom value) { this.room = value; }
-        public void method_2(IPacketFactory value) { this.packetFactory = value; }
-        public void method_4(IChannelSender value) { this.sender = value; }
+        public void SetUserManager(HHBUgYw30BcMLIXyDgn.ChatClient6 value) { this.userManager = value; }
+        public void SetRoom(GroupMessageTypeRoom value) { this.room = value; }
+        public void SetPacketFactory(IPacketFactory value) { this.packetFactory = value; }
+        public void SetSender(IChannelSender value) { this.sender = value; }
 
         /// <summary>The application's groups (null: no groups).</summary>
-        public void method_5(IGroupMembers value) { this.groupMembers = value; }
-        public void method_6(IMemberSink value) { this.memberSink = value; }
+        public void SetGroupMembers(IGroupMembers value) { this.groupMembers = value; }
+        public void SetMemberSink(IMemberSink value) { this.memberSink = value; }
 
         public void ntCl42uWPPt()
         {

@@ -37,16 +37,16 @@ namespace cRtLuqZGMZ2vkgnCMrb
 
         /// <summary>Called with the user and endpoint of each accepted logon.</summary>
         public void fLvl46623cQ(CbGeneric<string, IPEndPoint> handler) { this.userLoggedOn = handler; }
-        public void method_1(BasicMessageTypeRoom value) { this.room = value; }
-        public void method_2(HHBUgYw30BcMLIXyDgn.ChatClient6 value) { this.userManager = value; }
-        public void method_3(IPacketFactory value) { this.packetFactory = value; }
-        public void method_5(IChannelSender value) { this.sender = value; }
-        public void method_7(bool value) { this.autoRespondHeartBeat = value; }
-        public void method_8(IUserVerifier2 value) { this.verifier = value; }
-        public void method_9(IMemberSink value) { this.memberSink = value; }
-        public void method_10(bool value) { this.groupEnabled = value; }
-        public void method_12(bool value) { this.useAsP2PServer = value; }
-        public void method_14(bool value) { this.tracingEnabled = value; }
+        public void SetRoom(BasicMessageTypeRoom value) { this.room = value; }
+        public void SetUserManager(HHBUgYw30BcMLIXyDgn.ChatClient6 value) { this.userManager = value; }
+        public void SetPacketFactory(IPacketFactory value) { this.packetFactory = value; }
+        public void SetSender(IChannelSender value) { this.sender = value; }
+        public void SetAutoRespondHeartBeat(bool value) { this.autoRespondHeartBeat = value; }
+        public void SetVerifier(IUserVerifier2 value) { this.verifier = value; }
+        public void SetMemberSink(IMemberSink value) { this.memberSink = value; }
+        public void SetGroupEnabled(bool value) { this.groupEnabled = value; }
+        public void SetUseAsP2PServer(bool value) { this.useAsP2PServer = value; }
+        public void SetTracingEnabled(bool value) { this.tracingEnabled = value; }
 
         public void YIcl4Jeavua()
         {

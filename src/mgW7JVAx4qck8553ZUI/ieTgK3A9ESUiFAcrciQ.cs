@@ -37,12 +37,12 @@ namespace mgW7JVAx4qck8553ZUI
         public bool UseFriendNotifyThread { get; set; }
 
         /// <summary>The application's relations (null: nobody has friends).</summary>
-        public void method_6(NetworkConfigInfo value) { this.relations = value; }
-        public void method_1(FriendsMessageTypeRoom value) { this.room = value; }
-        public void method_7(IMemberSink value) { this.memberSink = value; }
-        public void method_3(IPacketFactory value) { this.packetFactory = value; }
-        public void method_5(IChannelSender value) { this.sender = value; }
-        public void method_2(HHBUgYw30BcMLIXyDgn.ChatClient6 value) { this.userManager = value; }
+        public void SetRelations(NetworkConfigInfo value) { this.relations = value; }
+        public void SetRoom(FriendsMessageTypeRoom value) { this.room = value; }
+        public void SetMemberSink(IMemberSink value) { this.memberSink = value; }
+        public void SetPacketFactory(IPacketFactory value) { this.packetFactory = value; }
+        public void SetSender(IChannelSender value) { this.sender = value; }
+        public void SetUserManager(HHBUgYw30BcMLIXyDgn.ChatClient6 value) { this.userManager = value; }
 
         public void Hxbl3GFh0Gs()
         {
