@@ -10,7 +10,7 @@ namespace Bj7joa3QEtsOnqr1PGi
     {
         event CbGeneric ConnectionInterrupted;
 
-        IMessageSender imethod_14();
-        P2PChannelManager imethod_16();
+        IMessageSender GetMessageSender();
+        P2PChannelManager GetP2PController();
     }
 }

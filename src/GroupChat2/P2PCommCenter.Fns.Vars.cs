@@ -214,7 +214,7 @@ namespace GroupChat2
                 // call asks again. The cache is emptied when the connection is interrupted.
                 if (false == this.objMgr.Contains(groupID))
                 {
-                    byte[] bytes = ((ConnectorHost)this.connector).imethod_14().Request(this.groupInfo.GetGroupMembers, PropertySerializer.GetInstance().Serialize222<GroupContract>(new GroupContract(groupID)));
+                    byte[] bytes = ((ConnectorHost)this.connector).GetMessageSender().Request(this.groupInfo.GetGroupMembers, PropertySerializer.GetInstance().Serialize222<GroupContract>(new GroupContract(groupID)));
                     List<string> ids = PropertySerializer.GetInstance().Deserialize<List<string>>(bytes, 0);
                     if (null == ids)
                     {
@@ -233,7 +233,7 @@ namespace GroupChat2
                         {
                             if (ids[i] != (string)this.currentUserID)
                             {
-                                ((ConnectorHost)this.connector).imethod_16().P2PConnectAsyn(ids[i]);
+                                ((ConnectorHost)this.connector).GetP2PController().P2PConnectAsyn(ids[i]);
                             }
                         }
                     }
@@ -382,7 +382,7 @@ namespace GroupChat2
         /// </summary>
         public List<string> GetGroupList(string groupID)
         {
-            byte[] bytes = ((ConnectorHost)this.connector).imethod_14().Request(this.groupInfo.GetGroupMembers, PropertySerializer.GetInstance().Serialize222<GroupContract>(new GroupContract(groupID)));
+            byte[] bytes = ((ConnectorHost)this.connector).GetMessageSender().Request(this.groupInfo.GetGroupMembers, PropertySerializer.GetInstance().Serialize222<GroupContract>(new GroupContract(groupID)));
             List<string> ids = PropertySerializer.GetInstance().Deserialize<List<string>>(bytes, 0);
 
             return ids;
@@ -610,7 +610,7 @@ namespace GroupChat2
 
         internal static object GetChannelManager(object connection)
         {
-            return ((ConnectorHost)connection).imethod_16();
+            return ((ConnectorHost)connection).GetP2PController();
         }
 
         internal static void CloseP2PChannel(object channelManager, object userID)
@@ -645,7 +645,7 @@ namespace GroupChat2
 
         internal static object GetNetworkService(object connection)
         {
-            return ((ConnectorHost)connection).imethod_14();
+            return ((ConnectorHost)connection).GetMessageSender();
         }
 
         internal static object GetSerializerInstance()

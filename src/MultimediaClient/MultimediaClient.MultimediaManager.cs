@@ -1006,7 +1006,7 @@ namespace MultimediaClient
 			else
 			{
 				var connector = (Bj7joa3QEtsOnqr1PGi.ConnectorHost) mainSession.GetConnection();
-				result = ((iq2Lyk3GttYKOvl8fGk.P2PChannelManager) connector.imethod_16()).IsP2PChannelExist(remoteUserID);
+				result = ((iq2Lyk3GttYKOvl8fGk.P2PChannelManager) connector.GetP2PController()).IsP2PChannelExist(remoteUserID);
 			}
 
 			return result;

@@ -84,12 +84,12 @@ namespace Client.Session
 			remove { connectionInterrupted = Delegate.Remove((Delegate)connectionInterrupted, value); }
 		}
 
-		public MessageSender.IMessageSender imethod_14()
+		public MessageSender.IMessageSender GetMessageSender()
 		{
 			return MessageRouter;
 		}
 
-		public P2PChannelManager imethod_16()
+		public P2PChannelManager GetP2PController()
 		{
 			return P2PChannel;
 		}

@@ -38,7 +38,7 @@ namespace SOLTADEX.Passive.WhiteBoard
 				this.channelSession.GetBroadcastDispatcher().AddHandler(topic, handler);
 				// The send parameters and load timeout are copied in here. After this, changes
 				// reach the outter only through the WhitBoardDataSendingParas setter.
-				this.outter = new WBOutter(this.channelSession.GetBroadcastTypes(), this.channelSession.GetConnection().imethod_14(), this.channelSession.GetBroadcaster(), topic, this.viewEditor.WorkSpaceDevice, handler);
+				this.outter = new WBOutter(this.channelSession.GetBroadcastTypes(), this.channelSession.GetConnection().GetMessageSender(), this.channelSession.GetBroadcaster(), topic, this.viewEditor.WorkSpaceDevice, handler);
                 this.outter.WhitBoardDataSendingParas = this.sendingParas;
                 this.outter.Timeout4LoadContent = this.timeout4LoadContent;
                 this.channelSession.GetBroadcaster().LeaveGroup(topic);
