@@ -44,11 +44,11 @@ namespace Messaging5
         /// <summary>
         /// The local port this link is bound to (0 when not connected).
         /// </summary>
-        int imethod_18();
+        int GetLocalPort();
 
         /// <summary>
         /// The local port the next connect binds to (0 lets the system choose).
         /// </summary>
-        void imethod_19(int localPort);
+        void SetLocalPort(int localPort);
     }
 }

@@ -106,7 +106,7 @@ internal class PeerConnectionManager
             target.SetState(source.GetState());
             target.SetSendBufferSize(source.GetSendBufferSize());
             target.SocketSendBuffSize = source.SocketSendBuffSize;
-            connection.imethod_19(this.serverConnection.imethod_18());
+            connection.SetLocalPort(this.serverConnection.GetLocalPort());
             // The copied settings come from the server link. Its host and port are cleared here so
             // the peer link does not inherit them.
             target.SetRemoteHost(null);

@@ -79,13 +79,13 @@ namespace ESFramework.Core
         public void SetState(ILoggerBinding value) { this.handler = value; }
         public int Port { get { return this.localPort; } }
         public void SetPort(int port) { this.localPort = port; }
-        public int imethod_18() { return this.localPort; }
+        public int GetLocalPort() { return this.localPort; }
 
         public string GetEndpointId()
         {
             return this.connected ? this.localEndPoint : null;
         }
-        public void imethod_19(int port) { this.localPort = port; }
+        public void SetLocalPort(int port) { this.localPort = port; }
         public AgileIPE GetMode() { return this.serverAddress; }
         public void SetMode(AgileIPE address) { this.serverAddress = address; }
         public Sock5ProxyInfo Sock5ProxyInfo { get { return this.sock5ProxyInfo; } set { this.sock5ProxyInfo = value; } }
