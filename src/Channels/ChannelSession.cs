@@ -125,7 +125,7 @@ namespace Channels
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool MatchEndpoint(object status, object endpoint)
 		{
-			return ((ConnectionStatus)status).imethod_2((IPEndPoint)endpoint);
+			return ((ConnectionStatus)status).IsChannelBusy((IPEndPoint)endpoint);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

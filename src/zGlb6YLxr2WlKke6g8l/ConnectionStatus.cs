@@ -7,7 +7,7 @@ namespace zGlb6YLxr2WlKke6g8l
 {
     internal interface ConnectionStatus
     {
-        bool imethod_2(IPEndPoint endPoint);
+        bool IsChannelBusy(IPEndPoint endPoint);
 
         void Connect(IPEndPoint endPoint);
 

@@ -9,7 +9,7 @@ namespace Network.Peering
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool ResolveConnection(object status, object endPoint)
 		{
-			return ((zGlb6YLxr2WlKke6g8l.ConnectionStatus)status).imethod_2((IPEndPoint)endPoint);
+			return ((zGlb6YLxr2WlKke6g8l.ConnectionStatus)status).IsChannelBusy((IPEndPoint)endPoint);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
