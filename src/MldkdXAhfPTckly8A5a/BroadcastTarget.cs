@@ -1,11 +1,11 @@
 namespace MldkdXAhfPTckly8A5a
 {
     /// <summary>
-    /// Where the server keeps each group's whiteboard work: imethod_0 gives the work of a group
+    /// Where the server keeps each group's whiteboard work: GetWork gives the work of a group
     /// (a PaintFramework Work).
     /// </summary>
     internal interface BroadcastTarget
     {
-        object imethod_0(string groupID);
+        object GetWork(string groupID);
     }
 }

@@ -9,7 +9,7 @@ namespace PageStorage
     {
         private readonly Dictionary<string, Work> works = new Dictionary<string, Work>();
 
-        public object imethod_0(string groupID)
+        public object GetWork(string groupID)
         {
             lock (this.works)
             {

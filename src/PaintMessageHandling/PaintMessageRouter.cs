@@ -38,7 +38,7 @@ namespace PaintMessageHandling
                     return;
                 }
 
-                IWork iWork = (IWork) ((BroadcastTarget) broadcastTarget).imethod_0(groupId);
+                IWork iWork = (IWork) ((BroadcastTarget) broadcastTarget).GetWork(groupId);
                 if (iWork == null)
                 {
                     return;
@@ -161,7 +161,7 @@ namespace PaintMessageHandling
             if (informationType == ((WBBroadcastTypes) broadcastTypes).GetWork)
             {
                 var x = MessageSerializer.Deserialize<RequestWorkContract>(info, 0);
-                Work work = (Work) ((BroadcastTarget) broadcastTarget).imethod_0((string) x.GroupID);
+                Work work = (Work) ((BroadcastTarget) broadcastTarget).GetWork((string) x.GroupID);
 
                 byte[] k = MessageSerializer.Serialize<ResponseWorkContract>(new ResponseWorkContract((string) x.GroupID, work));
                 if (k.Length > 2048)
