@@ -70,7 +70,7 @@ namespace Channels
 				{
 					if (GetRemoteHost() == null)
 					{
-						List<string> localHosts = NetworkHelper.smethod_1(GetAddressFamily(address));
+						List<string> localHosts = NetworkHelper.GetLocalIPs(GetAddressFamily(address));
 						SetRemoteHost(localHosts[0]);
 					}
 					return new UdpSocketWrapper(GetRemoteHost(), port);
@@ -137,7 +137,7 @@ namespace Channels
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool IsIpAddress(object value)
 		{
-			return NetworkHelper.smethod_3((string)value);
+			return NetworkHelper.IsIPAddress((string)value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -38,14 +38,14 @@ namespace ESFramework
         /// </summary>
         public static string GetFirstIP()
         {
-            List<string> list = smethod_1(AddressFamily.InterNetwork);
+            List<string> list = GetLocalIPs(AddressFamily.InterNetwork);
             return list.Count > 0 ? list[0] : IPAddress.Loopback.ToString();
         }
 
         /// <summary>
         /// The addresses of this host in the given family.
         /// </summary>
-        public static List<string> smethod_1(AddressFamily family)
+        public static List<string> GetLocalIPs(AddressFamily family)
         {
             List<string> list = new List<string>();
             foreach (IPAddress address in Dns.GetHostAddresses(Dns.GetHostName()))
@@ -65,7 +65,7 @@ namespace ESFramework
         /// <summary>
         /// True when the text is an IP address (as opposed to a host name).
         /// </summary>
-        public static bool smethod_3(string host)
+        public static bool IsIPAddress(string host)
         {
             IPAddress address;
             return host != null && IPAddress.TryParse(host, out address);

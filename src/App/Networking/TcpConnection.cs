@@ -97,7 +97,7 @@ namespace App.Networking
                     {
                         // Takes the first local address of the remote family; an empty list makes
                         // the indexer throw ArgumentOutOfRangeException.
-                        localAddresses = ESFramework.NetworkHelper.smethod_1(GetAddressFamily(address));
+                        localAddresses = ESFramework.NetworkHelper.GetLocalIPs(GetAddressFamily(address));
                         localAddress = localAddresses[0];
                     }
 
@@ -144,7 +144,7 @@ namespace App.Networking
         /// <summary>
         /// These wrappers cast their object arguments, so a wrong type throws InvalidCastException.
         /// </summary>
-        internal static bool IsValidHost(object a) { return ESFramework.NetworkHelper.smethod_3((string)a); }
+        internal static bool IsValidHost(object a) { return ESFramework.NetworkHelper.IsIPAddress((string)a); }
         internal static object ResolveHost(object a) { return Dns.GetHostEntry((string)a); }
         internal static object GetAddressList(object a) { return ((IPHostEntry)a).AddressList; }
         internal static object ParseAddress(object a) { return IPAddress.Parse((string)a); }
