@@ -59,7 +59,7 @@ namespace ClientHandling
 		{
 			// SetSession must run first, because the context supplies both the codec and the byte
 			// array used as the connection buffer.
-			ConnectionContext2 connection = new ConnectionContext2(stream, this.imethod_10(), (byte[])GetPayload(this.context), (IBufferCodec)this.context);
+			ConnectionContext2 connection = new ConnectionContext2(stream, this.GetMaxMessageSize(), (byte[])GetPayload(this.context), (IBufferCodec)this.context);
 			IClientSession session = new BufferCursor(connection, endPoint, this.FOYlsGe5p9v);
 			return session;
 		}

@@ -132,11 +132,11 @@ namespace SocketSessions
             ReceiveInto(GetOperationSocket(receiveState), GetReceiveBuffer(receiveState), readCount, headerSize - readCount);
             IByteStreamable header = (IByteStreamable)ReadBytes(this.clientContext, GetReceiveBuffer(receiveState), 0);
 
-            // The header and body together must fit within imethod_10(). With a 12-byte header and
+            // The header and body together must fit within GetMaxMessageSize(). With a 12-byte header and
             // a limit of 1024, a body of up to 1012 bytes passes.
             bool valid = header != null
                 && GetHeaderFlag(header) == GetExpectedFlag(this.clientContext)
-                && headerSize + GetBodyLength(header) <= imethod_10();
+                && headerSize + GetBodyLength(header) <= GetMaxMessageSize();
             if (!valid)
             {
                 // A null header means the bytes could not be parsed. A matching flag means only
@@ -161,7 +161,7 @@ namespace SocketSessions
                 // The sum above is unchecked int arithmetic, so a huge length can wrap negative
                 // and pass that check. For example, 12 plus int.MaxValue wraps to a negative
                 // value, and this comparison catches it.
-                if (GetBodyLength(header) > imethod_10())
+                if (GetBodyLength(header) > GetMaxMessageSize())
                 {
                     string text = (string)FormatMessage(Resources3.StringTable.GetString(212176), GetBodyLength(header), GetRemoteEndPoint(receiveState));
                     LogMessage(Qvqls38k552, Resources3.StringTable.GetString(212324), text, Resources3.StringTable.GetString(212366), ErrorLevel.Standard);

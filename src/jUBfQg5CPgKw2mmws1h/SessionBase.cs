@@ -122,7 +122,7 @@ namespace jUBfQg5CPgKw2mmws1h
         /// <summary>
         /// The largest message (header and body) a connection may send.
         /// </summary>
-        internal int imethod_10()
+        internal int GetMaxMessageSize()
         {
             return this.receiveBufferSize;
         }
