@@ -4,7 +4,7 @@ using SOLTADEX.Communication.Basic;
 namespace Broadcasting
 {
     /// <summary>
-    /// Group broadcasting over the multimedia connection: small messages, fragmented data, leaving a
+    /// Group broadcasting over the multimedia connection: small messages, fragmented data, joining a
     /// group, and the broadcasts received from other members (source user, group, type, data).
     /// </summary>
     public interface IGroupChat
@@ -15,6 +15,6 @@ namespace Broadcasting
 
         void BroadcastDataToGroup(string groupID, int eventID, byte[] data, int fragmentSize, int interval, BroadcastMode mode);
 
-        void LeaveGroup(string groupID);
+        void JoinGroup(string groupID);
     }
 }

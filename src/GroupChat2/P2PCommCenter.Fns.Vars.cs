@@ -302,7 +302,7 @@ namespace GroupChat2
             SendRequest(GetNetworkService(this.connector), messageType, ((IObjectSerializer)GetSerializerInstance()).Serialize222<P2PChannelReportContract>(contract));
         }
 
-        public void LeaveGroup(string groupID)
+        public void JoinGroup(string groupID)
         {
             SendRequest(GetNetworkService(this.connector), ReadJoinFlag(this.groupInfo), ((IObjectSerializer)GetSerializerInstance()).Serialize222<GroupContract>(new GroupContract(groupID)));
         }
@@ -310,7 +310,7 @@ namespace GroupChat2
         /// <summary>
         /// 招人进群
         /// </summary>
-        public bool IsGroupMember(string groupID, string userID)
+        public bool RecruitMember(string groupID, string userID)
         {
             byte[] bytes = (byte[])SendRequestWithResponse(GetNetworkService(this.connector), ReadRecruitFlag(this.groupInfo), ((IObjectSerializer)GetSerializerInstance()).Serialize222<RecruitOrFireContract>(new RecruitOrFireContract(groupID, userID)));
 
@@ -338,7 +338,7 @@ namespace GroupChat2
         /// <summary>
         /// 开除人
         /// </summary>
-        public void JoinGroup(string groupID, string userID)
+        public void FireMember(string groupID, string userID)
         {
             // The request is sent without waiting for a reply, and the member is removed from the
             // cached list right away.
@@ -354,7 +354,7 @@ namespace GroupChat2
         /// <summary>
         /// 客户退出群
         /// </summary>
-        public void CreateGroup(string groupID)
+        public void QuitGroup(string groupID)
         {
             SendRequest(GetNetworkService(this.connector), ReadQuitGroupFlag(this.groupInfo), ((IObjectSerializer)GetSerializerInstance()).Serialize222<GroupContract>(new GroupContract(groupID)));
         }

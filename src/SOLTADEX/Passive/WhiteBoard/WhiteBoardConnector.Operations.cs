@@ -41,7 +41,7 @@ namespace SOLTADEX.Passive.WhiteBoard
 				this.outter = new WBOutter(this.channelSession.GetBroadcastTypes(), this.channelSession.GetConnection().GetMessageSender(), this.channelSession.GetBroadcaster(), topic, this.viewEditor.WorkSpaceDevice, handler);
                 this.outter.WhitBoardDataSendingParas = this.sendingParas;
                 this.outter.Timeout4LoadContent = this.timeout4LoadContent;
-                this.channelSession.GetBroadcaster().LeaveGroup(topic);
+                this.channelSession.GetBroadcaster().JoinGroup(topic);
 				// Blocks this worker until the content is loaded. A null work is turned into an
 				// exception, so the catch block reports ExceptionOccured.
 				this.work = (Work)this.outter.WaitForWork();
