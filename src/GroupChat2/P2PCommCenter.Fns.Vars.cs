@@ -31,9 +31,9 @@ namespace GroupChat2
         /// This starts as true. While true, newly seen members are handed to the P2P channel
         /// manager.
         /// </summary>
-        private bool isJoined = true;
+        private bool tryP2PWithGroupmates = true;
 
-        private bool channelOpened = false;
+        private bool initialized = false;
 
         private object currentUserID = "";
 
@@ -76,14 +76,14 @@ namespace GroupChat2
             this.connector = connection;
         }
 
-        public bool IsJoined()
+        public bool IsTryingP2PWithGroupmates()
         {
-            return this.isJoined;
+            return this.tryP2PWithGroupmates;
         }
 
-        public void SetJoined(bool joined)
+        public void SetTryP2PWithGroupmates(bool enabled)
         {
-            this.isJoined = joined;
+            this.tryP2PWithGroupmates = enabled;
         }
 
         public void AddGroupmateOnlineHandler(CbGeneric<string, string> handler)
@@ -109,12 +109,12 @@ namespace GroupChat2
         /// <summary>
         /// 收到音频广播消息了 
         /// </summary>
-        public void AddBroadcastHandler(CbGeneric<string, string, byte[]> handler)
+        public void AddBroadcastAudioHandler(CbGeneric<string, string, byte[]> handler)
         {
             this.broadcastAudioReceived += handler;
         }
 
-        public void RemoveBroadcastHandler(CbGeneric<string, string, byte[]> handler)
+        public void RemoveBroadcastAudioHandler(CbGeneric<string, string, byte[]> handler)
         {
             this.broadcastAudioReceived -= handler;
         }
@@ -129,11 +129,11 @@ namespace GroupChat2
             if (null != members)
             {
                 members.Add(userID);
-                // While joined, the new member is passed to the channel manager right after being
+                // While tryP2PWithGroupmates is set, the new member is passed to the channel manager right after being
                 // added locally.
-                if (this.isJoined)
+                if (this.tryP2PWithGroupmates)
                 {
-                    CloseP2PChannel(GetChannelManager(this.connector), userID);
+                    StartP2PConnect(GetChannelManager(this.connector), userID);
                 }
             }
             if (null != this.groupmateOnline)
@@ -225,9 +225,9 @@ namespace GroupChat2
                         this.objMgr.Add(groupID, new SortedArray<string>(ids));
                     }
 
-                    // Only while joined, each other member returned by the server is handed to the
+                    // Only while tryP2PWithGroupmates is set, each other member returned by the server is handed to the
                     // channel manager. The current user is skipped.
-                    if (this.isJoined)
+                    if (this.tryP2PWithGroupmates)
                     {
                         for (int i = 0; i < ids.Count; i++)
                         {
@@ -248,14 +248,14 @@ namespace GroupChat2
         }
         #endregion
 
-        public bool IsChannelOpened()
+        public bool IsInitialized()
         {
-            return this.channelOpened;
+            return this.initialized;
         }
 
         /// <summary>
         /// This needs the connection set through SetConnection first, since every step casts the
-        /// connector. channelOpened becomes true only after all handlers are attached.
+        /// connector. initialized becomes true only after all handlers are attached.
         /// </summary>
         public void Initialize(string userID)
         {
@@ -263,7 +263,7 @@ namespace GroupChat2
             AddConnectionInterruptedHandler(this.connector, new CbGeneric(this.OnClearGroupInfo));
             ((P2PChannelManager)GetChannelManager(this.connector)).P2PChannelOpened += new CbGeneric<RelayMessage>(this.OnP2PChannelOpened);
             ((P2PChannelManager)GetChannelManager(this.connector)).P2PChannelClosed += new CbGeneric<RelayMessage>(this.OnP2PChannelClosed);
-            this.channelOpened = true;
+            this.initialized = true;
         }
 
         /// <summary>
@@ -327,9 +327,9 @@ namespace GroupChat2
                 }
 
                 // This runs whenever the server answered true, even if the group was not cached.
-                if (this.isJoined)
+                if (this.tryP2PWithGroupmates)
                 {
-                    CloseP2PChannel(GetChannelManager(this.connector), userID);
+                    StartP2PConnect(GetChannelManager(this.connector), userID);
                 }
             }
             return flag;
@@ -380,7 +380,7 @@ namespace GroupChat2
         /// This always asks the server and never reads or fills the local cache. Unlike
         /// GetGroupMembers, exceptions from the request propagate to the caller.
         /// </summary>
-        public List<string> GetGroupList(string groupID)
+        public List<string> GetGroupMembersFromServer(string groupID)
         {
             byte[] bytes = ((ConnectorHost)this.connector).GetMessageSender().Request(this.groupInfo.GetGroupMembers, PropertySerializer.GetInstance().Serialize222<GroupContract>(new GroupContract(groupID)));
             List<string> ids = PropertySerializer.GetInstance().Deserialize<List<string>>(bytes, 0);
@@ -613,7 +613,7 @@ namespace GroupChat2
             return ((ConnectorHost)connection).GetP2PController();
         }
 
-        internal static void CloseP2PChannel(object channelManager, object userID)
+        internal static void StartP2PConnect(object channelManager, object userID)
         {
             ((P2PChannelManager)channelManager).P2PConnectAsyn((string)userID);
         }

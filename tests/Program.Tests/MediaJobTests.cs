@@ -443,7 +443,7 @@ namespace Program.Tests
             Ui.Get<Paint.Broadcasting.BroadcastHandler>(session, "broadcastHandler").SetGroupChat(groups);
             Ui.Set(session, "authorization", Ui.Call(session, "GetAuthorizationFromServer"));
             Ui.Set(session, "configuration", Ui.Call(session, "GetConfigurationFromServer"));
-            groups.AddBroadcastHandler((CbGeneric<string, string, byte[]>)Handler(typeof(CbGeneric<string, string, byte[]>), session, "OnGroupDataReceived"));
+            groups.AddBroadcastAudioHandler((CbGeneric<string, string, byte[]>)Handler(typeof(CbGeneric<string, string, byte[]>), session, "OnGroupDataReceived"));
             groups.BroadcastReceived += (CbGeneric<string, string, int, byte[]>)Handler(typeof(CbGeneric<string, string, int, byte[]>), session, "OnBroadcastReceived");
             proxy.ConnectionInterrupted += (CbGeneric)Handler(typeof(CbGeneric), session, "OnConnectionInterrupted");
             proxy.RelogonCompleted += (CbGeneric<SOLTADEX.Communication.Plus.Application.Basic.LogonResponse>)Handler(typeof(CbGeneric<SOLTADEX.Communication.Plus.Application.Basic.LogonResponse>), session, "OnRelogonCompleted");

@@ -219,7 +219,7 @@ namespace Channel.Session
             this.proxy.RetryLimit = 5;
             this.proxy.TimeoutSeconds = 30;
             this.proxy.AutoReconnect = autoReconnect;
-            this.groupSession.SetJoined(false);
+            this.groupSession.SetTryP2PWithGroupmates(false);
             this.groupSession.SetConnection(this.proxy);
 
             DynamicGroupInformationHandler groupHandler = new DynamicGroupInformationHandler();
@@ -254,7 +254,7 @@ namespace Channel.Session
             this.configuration = this.GetConfigurationFromServer();
             // Handlers are attached only after authorization and configuration have arrived, so
             // nothing below fires during those two requests.
-            this.groupSession.AddBroadcastHandler(new CbGeneric<string, string, byte[]>(this.OnGroupDataReceived));
+            this.groupSession.AddBroadcastAudioHandler(new CbGeneric<string, string, byte[]>(this.OnGroupDataReceived));
             this.groupSession.BroadcastReceived += new CbGeneric<string, string, int, byte[]>(this.OnBroadcastReceived);
             this.proxy.ConnectionInterrupted += new CbGeneric(this.OnConnectionInterrupted);
             this.proxy.RelogonCompleted += new CbGeneric<LogonResponse>(this.OnRelogonCompleted);
