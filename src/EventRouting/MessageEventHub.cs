@@ -66,14 +66,14 @@ namespace EventRouting
 
         public IPacket HandleRequest(IPacket packet)
         {
-            if (!this.primaryFilter.Rejects(packet))
+            if (!this.primaryFilter.AcceptsRequest(packet))
             {
                 this.packetDroppedEvent(packet);
                 return null;
             }
 
             IPacket mapped = this.packetMapper.FilterOutgoing(packet);
-            if (!this.secondaryFilter.Rejects(mapped))
+            if (!this.secondaryFilter.AcceptsRequest(mapped))
             {
                 // Listeners get the packet as received, not the mapped one.
                 this.packetDroppedEvent(packet);
@@ -85,14 +85,14 @@ namespace EventRouting
 
         public IPacket HandleResponse(IPacket packet)
         {
-            if (!this.secondaryFilter.Accepts(packet))
+            if (!this.secondaryFilter.AcceptsResponse(packet))
             {
                 this.packetDroppedEvent(packet);
                 return null;
             }
 
             IPacket mapped = this.packetMapper.FilterIncoming(packet);
-            if (!this.primaryFilter.Accepts(mapped))
+            if (!this.primaryFilter.AcceptsResponse(mapped))
             {
                 this.packetDroppedEvent(packet);
                 return null;

@@ -3,13 +3,13 @@ using ChannelModels;
 namespace MessageFilters
 {
 	/// <summary>
-	/// Accepts and Rejects are separate calls, and nothing here forces their answers to be
-	/// opposite.
+	/// AcceptsRequest is asked for packets going through HandleRequest, AcceptsResponse for those
+	/// going through HandleResponse; true lets the packet pass, false drops it.
 	/// </summary>
 	internal interface IMessageFilter
 	{
 		// Methods
-		bool Accepts(IPacket message);
-		bool Rejects(IPacket message);
+		bool AcceptsResponse(IPacket message);
+		bool AcceptsRequest(IPacket message);
 	}
 }

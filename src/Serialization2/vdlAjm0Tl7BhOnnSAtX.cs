@@ -147,12 +147,12 @@ namespace Filtering
 {
     internal sealed class AcceptAllFilter : MessageFilters.IMessageFilter
     {
-        public bool Accepts(IPacket packet)
+        public bool AcceptsResponse(IPacket packet)
         {
             return true;
         }
 
-        public bool Rejects(IPacket packet)
+        public bool AcceptsRequest(IPacket packet)
         {
             return true;
         }
