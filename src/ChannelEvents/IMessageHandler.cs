@@ -7,11 +7,11 @@ namespace ChannelEvents
 {
     internal interface IMessageHandler
     {
-        void AddFilter(ChannelEventArgs.IMessageFilter filter);
+        void SetPacketMapper(ChannelEventArgs.IMessageFilter filter);
 
-        void AddIncomingFilter(MessageFilters.IMessageFilter filter);
+        void SetSecondaryFilter(MessageFilters.IMessageFilter filter);
 
-        void RemoveIncomingFilter(MessageFilters.IMessageFilter filter);
+        void SetPrimaryFilter(MessageFilters.IMessageFilter filter);
 
         void AddPacketHandler(CbGeneric<IPacket> handler);
 

@@ -9,15 +9,15 @@ namespace EventHandling
     {
         private CbGeneric<IPacket> packetReceived;
 
-        public void AddFilter(ChannelEventArgs.IMessageFilter filter)
+        public void SetPacketMapper(ChannelEventArgs.IMessageFilter filter)
         {
         }
 
-        public void AddIncomingFilter(MessageFilters.IMessageFilter filter)
+        public void SetSecondaryFilter(MessageFilters.IMessageFilter filter)
         {
         }
 
-        public void RemoveIncomingFilter(MessageFilters.IMessageFilter filter)
+        public void SetPrimaryFilter(MessageFilters.IMessageFilter filter)
         {
         }
 

@@ -31,13 +31,13 @@ namespace EventRouting
 
         #region IMessageHandler 成员
 
-        public void AddFilter(ChannelEventArgs.IMessageFilter mapper)
+        public void SetPacketMapper(ChannelEventArgs.IMessageFilter mapper)
         {
             // Null falls back to PassThroughResolver, so packetMapper is never null.
             this.packetMapper = mapper ?? new PassThroughResolver();
         }
 
-        public void RemoveIncomingFilter(MessageFilters.IMessageFilter filter)
+        public void SetPrimaryFilter(MessageFilters.IMessageFilter filter)
         {
             // A null argument leaves the current filter in place.
             if (filter != null)
@@ -46,7 +46,7 @@ namespace EventRouting
             }
         }
 
-        public void AddIncomingFilter(MessageFilters.IMessageFilter filter)
+        public void SetSecondaryFilter(MessageFilters.IMessageFilter filter)
         {
             if (filter != null)
             {
