@@ -24,7 +24,7 @@ namespace App.Collections
             get { return this._samplesEnqueued; }
         }
 
-        public bool CanWrite(int writerSize)
+        public bool LacksRoomFor(int writerSize)
         {
             return (int)(this._samplesEnqueued - this._samplesDequeued) >= this._buffer.Length - 1 - writerSize;
         }
