@@ -62,7 +62,7 @@ namespace MultiChatGateway
             }
         }
 
-        public void RemoveUserFromGroup(string fromID, string groupID, SOLTADEX.Contracts.ChatType type)
+        public void AddUserToGroup(string fromID, string groupID, SOLTADEX.Contracts.ChatType type)
         {
             ObjectManager<string, ChatGroup> groups = (type == SOLTADEX.Contracts.ChatType.P2PChat) ? this.p2pGroups : this.groupChatGroups;
             ChatGroup group = groups.Get(groupID);
@@ -72,7 +72,7 @@ namespace MultiChatGateway
             }
         }
 
-        public void AddUserToGroup(string fromID, string groupID, SOLTADEX.Contracts.ChatType type)
+        public void RemoveUserFromGroup(string fromID, string groupID, SOLTADEX.Contracts.ChatType type)
         {
             ObjectManager<string, ChatGroup> groups = (type == SOLTADEX.Contracts.ChatType.P2PChat) ? this.p2pGroups : this.groupChatGroups;
             ChatGroup group = groups.Get(groupID);

@@ -1144,13 +1144,13 @@ namespace MultimediaClient
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SendChatMessage(string peerUserID, string groupID, ChatType chatType)
 		{
-			chatGroupEntrance.RemoveUserFromGroup(peerUserID, groupID, chatType);
+			chatGroupEntrance.AddUserToGroup(peerUserID, groupID, chatType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void EndChat(string peerUserID, string groupID, ChatType chatType)
 		{
-			chatGroupEntrance.AddUserToGroup(peerUserID, groupID, chatType);
+			chatGroupEntrance.RemoveUserFromGroup(peerUserID, groupID, chatType);
 			DisconnectGuest(peerUserID, MultimediaDeviceType.Microphone, false);
 			if (chatType == ChatType.Video)
 			{
