@@ -1142,7 +1142,7 @@ namespace MultimediaClient
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SendChatMessage(string peerUserID, string groupID, ChatType chatType)
+		public void AddPeerToChatGroup(string peerUserID, string groupID, ChatType chatType)
 		{
 			chatGroupEntrance.AddUserToGroup(peerUserID, groupID, chatType);
 		}

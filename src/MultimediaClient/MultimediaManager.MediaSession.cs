@@ -31,7 +31,7 @@ namespace MultimediaClient
 
         void A4vhSRD7f94A0v5rD7a.IMediaSession.OnChatGroupJoined(string userID, string groupID, ChatType chatType)
         {
-            SendChatMessage(userID, groupID, chatType);
+            AddPeerToChatGroup(userID, groupID, chatType);
         }
 
         void A4vhSRD7f94A0v5rD7a.IMediaSession.OnChatGroupExited(string userID, string groupID, ChatType chatType)
