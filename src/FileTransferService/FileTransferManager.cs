@@ -198,11 +198,11 @@ namespace FileTransferService
             trans.FileTransDisruptted += this.OnTransTaskDisruptted;
             trans.FileTransProgress += this.OnTransTaskProgress;
             this.transingManager.Add(project.ProjectID, trans);
-            // A resumed start updates the stored resume point and raises FileResumedTransStarted.
+            // A resumed start drops the stored resume item and raises FileResumedTransStarted.
             // A fresh start raises FileTransStarted instead.
             if (resumedItem != null)
             {
-                this.resumeStore.UpdateResumedItem(resumedItem, false);
+                this.resumeStore.DropResumedItem(resumedItem, false);
                 this.FileResumedTransStarted(project);
             }
             else
@@ -255,7 +255,7 @@ namespace FileTransferService
             {
                 resumedItem = new ResumedProjectItem(project.SenderID, project.OriginPath, project.TotalSize, project.OriginLastUpdateTime, trans.GetTempSavePath(), trans.GetSavePath(), trans.GetTransferredBytes());
             }
-            this.resumeStore.RemoveResumedItem(resumedItem);
+            this.resumeStore.StoreResumedItem(resumedItem);
             this.transWatingResumManager.Remove(projectID);
             this.transingManager.Remove(projectID);
             this.FileTransDisruptted(project, disrupttedType);

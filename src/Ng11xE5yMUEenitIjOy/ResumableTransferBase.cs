@@ -19,11 +19,11 @@ namespace Ng11xE5yMUEenitIjOy
         /// <summary>
         /// Keeps the interrupted transfer for a later resume.
         /// </summary>
-        void RemoveResumedItem(ResumedProjectItem item);
+        void StoreResumedItem(ResumedProjectItem item);
 
         /// <summary>
         /// Drops the item (the transfer was resumed), deleting its temporary file when asked.
         /// </summary>
-        void UpdateResumedItem(ResumedProjectItem item, bool deleteFile);
+        void DropResumedItem(ResumedProjectItem item, bool deleteFile);
     }
 }

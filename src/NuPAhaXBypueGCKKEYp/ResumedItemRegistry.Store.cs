@@ -7,12 +7,12 @@ namespace NuPAhaXBypueGCKKEYp
     // registry's own methods.
     partial class ResumedItemRegistry
     {
-        void ResumableTransferBase.RemoveResumedItem(ResumedProjectItem item)
+        void ResumableTransferBase.StoreResumedItem(ResumedProjectItem item)
         {
             this.AddResumedItem(item);
         }
 
-        void ResumableTransferBase.UpdateResumedItem(ResumedProjectItem item, bool deleteFile)
+        void ResumableTransferBase.DropResumedItem(ResumedProjectItem item, bool deleteFile)
         {
             this.RemoveResumedItem(item, deleteFile);
         }

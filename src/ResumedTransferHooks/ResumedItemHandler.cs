@@ -20,7 +20,7 @@ namespace ResumedTransferHooks
         {
         }
 
-        public void RemoveResumedItem(ResumedProjectItem item)
+        public void StoreResumedItem(ResumedProjectItem item)
         {
         }
 
@@ -29,7 +29,7 @@ namespace ResumedTransferHooks
             return null;
         }
 
-        public void UpdateResumedItem(ResumedProjectItem item, bool flag) { }
+        public void DropResumedItem(ResumedProjectItem item, bool flag) { }
 
     }
 }
