@@ -32,9 +32,9 @@ namespace ClientChannel
 		[SpecialName]
 		void SetSendState(ConnectionState value);
 		[SpecialName]
-		bool IsConnected();
+		bool IsDead();
 		[SpecialName]
-		void SetConnected(bool value);
+		void SetDead(bool value);
 		bool ChannelIsBusy
 		{
 			get;

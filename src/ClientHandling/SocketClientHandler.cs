@@ -226,7 +226,7 @@ namespace ClientHandling
 
 		internal static bool IsClosed(object session)
 		{
-			return ((ClientSession3)session).IsConnected();
+			return ((ClientSession3)session).IsDead();
 		}
 
 		internal static int EndReadStream(object stream, object result)

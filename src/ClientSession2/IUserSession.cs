@@ -30,9 +30,9 @@ namespace ClientSession2
 		[SpecialName]
 		void SetSendState(ChannelRequestType value);
 		[SpecialName]
-		bool IsConnected();
+		bool IsDead();
 		[SpecialName]
-		void SetConnected(bool value);
+		void SetDead(bool value);
 		[SpecialName]
 		bool IsBusy();
 		[SpecialName]

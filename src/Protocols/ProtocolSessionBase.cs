@@ -48,9 +48,9 @@ namespace Protocols
 
         public virtual ChannelCodec GetSession() { return this.codec; }
 
-        protected override bool IsClosed(IUserSession session) { return session.IsConnected(); }
+        protected override bool IsClosed(IUserSession session) { return session.IsDead(); }
 
-        protected override void MarkClosed(IUserSession session) { session.SetConnected(true); }
+        protected override void MarkClosed(IUserSession session) { session.SetDead(true); }
 
         protected override void SetWriting(IUserSession session, bool writing)
         {

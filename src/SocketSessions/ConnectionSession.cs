@@ -185,7 +185,7 @@ namespace SocketSessions
         protected override void OnReceiveCompleted(IAsyncResult a)
         {
             AsyncReceiveState receiveState = (AsyncReceiveState)GetAsyncState(a);
-            if (HasPendingData(receiveState))
+            if (IsLinkDead(receiveState))
             {
                 return;
             }
@@ -201,7 +201,7 @@ namespace SocketSessions
                     // WaitWhileFull holds this callback while the queue is full, so no new read
                     // starts until there is room.
                     ClearSendQueue(GetDispatcher(receiveState));
-                    if (!(q0OlsOx4jwH || HasPendingData(receiveState)))
+                    if (!(q0OlsOx4jwH || IsLinkDead(receiveState)))
                     {
                         // The next read starts before the message is enqueued, so receiving
                         // continues while the queue is processed.
@@ -214,7 +214,7 @@ namespace SocketSessions
                     // The message is handled inline. The next read is started only after
                     // wRRls2LY05c returns.
                     wRRls2LY05c(receiveState, message);
-                    if (!(q0OlsOx4jwH || HasPendingData(receiveState)))
+                    if (!(q0OlsOx4jwH || IsLinkDead(receiveState)))
                     {
                         BeginReadStream(GetOperationSocket(receiveState), GetReceiveBuffer(receiveState), 0, GetReceiveSize(this.clientContext), new AsyncCallback(this.OnReceiveCompleted), receiveState);
                     }
@@ -337,9 +337,9 @@ namespace SocketSessions
             return ESFramework.NetworkHelper.ReceiveData((NetworkStream)a, size);
         }
 
-        internal static bool HasPendingData(object a)
+        internal static bool IsLinkDead(object a)
         {
-            return ((ClientSession3)a).IsConnected();
+            return ((ClientSession3)a).IsDead();
         }
 
         internal static object GetDispatcher(object a)

@@ -75,8 +75,8 @@ namespace jUBfQg5CPgKw2mmws1h
             throw new NotSupportedException("This listener has no session type.");
         }
 
-        protected override bool IsClosed(IClientSession session) { return session.IsConnected(); }
-        protected override void MarkClosed(IClientSession session) { session.SetConnected(true); }
+        protected override bool IsClosed(IClientSession session) { return session.IsDead(); }
+        protected override void MarkClosed(IClientSession session) { session.SetDead(true); }
         protected override void SetWriting(IClientSession session, bool writing)
         {
             if (writing) { session.Disconnect(); } else { session.Reconnect(); }

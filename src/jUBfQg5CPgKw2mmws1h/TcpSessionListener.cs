@@ -57,7 +57,7 @@ namespace jUBfQg5CPgKw2mmws1h
 
         protected abstract void OnReceiveCompleted(IAsyncResult result);
 
-        /// <summary>The session's closed flag (IsConnected of the session interfaces).</summary>
+        /// <summary>The session's closed flag (IsDead of the session interfaces).</summary>
         protected abstract bool IsClosed(TSession session);
 
         protected abstract void MarkClosed(TSession session);

@@ -59,9 +59,9 @@ namespace Networking.Base
         #region IUserSession members
 
 
-        public bool IsConnected() { return _isDead; }
+        public bool IsDead() { return _isDead; }
 
-        public void SetConnected(bool value) { _isDead = value; }
+        public void SetDead(bool value) { _isDead = value; }
 
         public NetworkStream GetStream() { return (NetworkStream)_Stream; }
 

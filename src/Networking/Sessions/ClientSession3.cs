@@ -26,7 +26,7 @@ namespace Networking.Sessions
 
         private object m_receivingBuffer;
 
-        private bool m_pulseObjForCheckDeadLink;
+        private bool m_isDeadLink;
 
         private object m_tcpClient;
 
@@ -46,7 +46,7 @@ namespace Networking.Sessions
         {
             m_checkCount = 0;
             m_createDateTime = DateTime.Now;
-            m_pulseObjForCheckDeadLink = false;
+            m_isDeadLink = false;
             m_buffertype = Gd2hs95etX3hlMJpr7p.ConnectionState.Free;
             m_tcpClient = null;
             m_ProcessingTCPCount = 0;
@@ -84,14 +84,14 @@ namespace Networking.Sessions
             return m_createDateTime;
         }
 
-        public bool IsConnected()
+        public bool IsDead()
         {
-            return m_pulseObjForCheckDeadLink;
+            return m_isDeadLink;
         }
 
-        public void SetConnected(bool connected)
+        public void SetDead(bool dead)
         {
-            m_pulseObjForCheckDeadLink = connected;
+            m_isDeadLink = dead;
         }
 
         public void Reset()

@@ -164,7 +164,7 @@ namespace Networking.Transport
         protected override void OnReceiveCompleted(System.IAsyncResult result)
         {
             Networking.Client.ClientConnection connection = (Networking.Client.ClientConnection)GetAsyncState(result);
-            if (HasPendingData(connection))
+            if (IsLinkDead(connection))
             {
                 return;
             }
@@ -186,7 +186,7 @@ namespace Networking.Transport
                     CompleteRequest(GetInnerResult(connection));
                     // Once the receiver is stopped, no new read is posted and the connection stops
                     // receiving.
-                    if (!IsStopped && !HasPendingData(connection))
+                    if (!IsStopped && !IsLinkDead(connection))
                     {
                         BeginReadStream(GetConnectionStream(connection), GetBuffer(connection), 0, GetBufferSize(session), new System.AsyncCallback(OnReceiveCompleted), connection);
                     }
@@ -198,7 +198,7 @@ namespace Networking.Transport
                     // The next read starts only after HandleMessage returns, so on this path a
                     // connection's messages are handled one at a time, in arrival order.
                     HandleMessage(connection, message);
-                    if (!IsStopped && !HasPendingData(connection))
+                    if (!IsStopped && !IsLinkDead(connection))
                     {
                         BeginReadStream(GetConnectionStream(connection), GetBuffer(connection), 0, GetBufferSize(session), new System.AsyncCallback(OnReceiveCompleted), connection);
                     }
@@ -360,9 +360,9 @@ namespace Networking.Transport
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool HasPendingData(object connection)
+        internal static bool IsLinkDead(object connection)
         {
-            return ((Networking.Base.ConnectionBase)connection).IsConnected();
+            return ((Networking.Base.ConnectionBase)connection).IsDead();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
