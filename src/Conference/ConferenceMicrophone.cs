@@ -46,7 +46,7 @@ namespace Conference
             this.speakingLevel += handler;
         }
 
-        public bool IsDeviceReady()
+        public bool IsOutputOn()
         {
             return this.output;
         }
@@ -54,7 +54,7 @@ namespace Conference
         /// <summary>
         /// Switches output on or off and tells every guest.
         /// </summary>
-        public void SetMuted(bool output)
+        public void SetOutput(bool output)
         {
             this.output = output;
             foreach (string guest in this.GetGuests())
@@ -129,7 +129,7 @@ namespace Conference
         {
             if (serviceType == DeviceCommand.ChangeOutput)
             {
-                this.SetMuted(BitConverter.ToBoolean(request, 0));
+                this.SetOutput(BitConverter.ToBoolean(request, 0));
                 return;
             }
             if (serviceType == DeviceCommand.OutputChanged && this.speakingLevel != null)

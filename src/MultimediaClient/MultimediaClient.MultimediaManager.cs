@@ -160,12 +160,12 @@ namespace MultimediaClient
 			// Before Initialize there is no microphone. The getter reports true, and a set is
 			// dropped rather than remembered. The video, desktop and control flags behave the same
 			// way.
-			get { return microphone != null ? microphone.IsDeviceReady() : true; }
+			get { return microphone != null ? microphone.IsOutputOn() : true; }
 			set
 			{
 				if (microphone != null)
 				{
-					microphone.SetMuted(value);
+					microphone.SetOutput(value);
 				}
 			}
 		}
