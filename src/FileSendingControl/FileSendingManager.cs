@@ -137,8 +137,8 @@ namespace FileSendingControl
             {
                 FileTransferSession file = new FileTransferSession(this.logger, this, project.OriginPath, project.DestUserID, receivedCount);
                 file.FileLabel = projectID;
-                file.RetryCount = packageSize;
-                file.BufferSize = spanInMSecs;
+                file.PackageSize = packageSize;
+                file.SendingSpanInMSecs = spanInMSecs;
                 this.Watch(s, file);
                 file.BeginTransfer();
             }

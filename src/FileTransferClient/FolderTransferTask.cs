@@ -230,8 +230,8 @@ namespace FileTransferClient
 						this.currentSession = new FileTransferSession(this.logger, this.receiver, fileInfo.FullName, this.destinationId, 0UL);
 					}
 
-					this.currentSession.RetryCount = this.packetSize;
-					this.currentSession.BufferSize = this.threadCount;
+					this.currentSession.PackageSize = this.packetSize;
+					this.currentSession.SendingSpanInMSecs = this.threadCount;
 					this.currentSession.ChunkIndex = this.retryCount;
 					this.currentSession.FileLabel = this.currentPath;
 					this.currentSession.FileTransCompleted += new ILv9yiTQvUgrJU0ZaiG.CompletedHandler(this.OnFileCompleted);

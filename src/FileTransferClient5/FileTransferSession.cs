@@ -10,12 +10,12 @@ namespace FileTransferClient5
         private object fileLabel;
         private n6NW4bxifxPw7MUQDIa.DisruptedType disruptedType;
         private object destinationId;
-        private int retryCount;
+        private int sendPackageSize;
         private object statusChanged;
         private object fileReceiver;
         private object fileStream;
         private object logger;
-        private int bufferSize;
+        private int sendingSpanInMSecs;
         private object senderId;
         private object filePath;
         private object fileCompleted;
@@ -35,7 +35,7 @@ namespace FileTransferClient5
 
         /// <summary>
         /// Sends filePath to destinationId through the receiver, starting after resumeOffset bytes.
-        /// RetryCount carries the package size, BufferSize the pause between packages in
+        /// PackageSize is the size of each package, SendingSpanInMSecs the pause between packages in
         /// milliseconds, and ChunkIndex the index of the last package sent (the folder task sets
         /// them in that order).
         /// </summary>
@@ -46,7 +46,7 @@ namespace FileTransferClient5
             this.filePath = filePath;
             this.destinationId = destinationId;
             this.transferredSize = resumeOffset;
-            this.retryCount = 2048;
+            this.sendPackageSize = 2048;
             if (defaultCompletedHandler == null)
             {
                 defaultCompletedHandler = new ILv9yiTQvUgrJU0ZaiG.CompletedHandler(OnCompletedNoop);
@@ -85,7 +85,7 @@ namespace FileTransferClient5
                 this.fileStream = stream;
                 ulong total = (ulong)FileTransferSession.StreamLength(stream);
                 FileTransferSession.StreamSeek(stream, (long)this.transferredSize, System.IO.SeekOrigin.Begin);
-                int packageSize = this.retryCount > 0 ? this.retryCount : 2048;
+                int packageSize = this.sendPackageSize > 0 ? this.sendPackageSize : 2048;
                 while (this.transferredSize < total)
                 {
                     // ReportDisruption clears the stream field; the loop then stops quietly.
@@ -101,9 +101,9 @@ namespace FileTransferClient5
                     FileTransferSession.RaiseFileReceived(this.fileReceiver, this.destinationId, package);
                     this.transferredSize += (ulong)count;
                     FileTransferSession.RaiseProgress(this.progressChanged, this.fileLabel, total, this.transferredSize);
-                    if (this.bufferSize > 0)
+                    if (this.sendingSpanInMSecs > 0)
                     {
-                        FileTransferSession.SleepFor(this.bufferSize);
+                        FileTransferSession.SleepFor(this.sendingSpanInMSecs);
                     }
                 }
                 this.fileStream = null;
@@ -166,27 +166,27 @@ namespace FileTransferClient5
             }
         }
 
-        public int RetryCount
+        public int PackageSize
         {
             get
             {
-                return this.retryCount;
+                return this.sendPackageSize;
             }
             set
             {
-                this.retryCount = value;
+                this.sendPackageSize = value;
             }
         }
 
-        public int BufferSize
+        public int SendingSpanInMSecs
         {
             get
             {
-                return this.bufferSize;
+                return this.sendingSpanInMSecs;
             }
             set
             {
-                this.bufferSize = value;
+                this.sendingSpanInMSecs = value;
             }
         }
 

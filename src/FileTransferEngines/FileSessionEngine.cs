@@ -144,8 +144,8 @@ namespace FileTransferEngines
             {
                 FileTransferSession file = new FileTransferSession(this.logger, this, record.SourceFile, record.Reference, receivedCount);
                 file.FileLabel = projectID;
-                file.RetryCount = paras.Capacity;
-                file.BufferSize = paras.Offset;
+                file.PackageSize = paras.Capacity;
+                file.SendingSpanInMSecs = paras.Offset;
                 this.Watch(projectID, file);
                 file.BeginTransfer();
             }
