@@ -129,7 +129,7 @@ namespace FileSendingControl
                 string resumeFile = string.IsNullOrEmpty(disrupttedFileRelativePath) ? null : disrupttedFileRelativePath;
                 FolderTransferTask folder = new FolderTransferTask(this.logger, this, projectID, project.OriginPath, project.DestUserID, project.TotalSize, resumeFile, resumeFile == null ? 0 : disrupttedFileReceivedCount, resumeFile == null ? 0 : receivedCount);
                 folder.SetPacketSize(packageSize);
-                folder.SetThreadCount(spanInMSecs);
+                folder.SetSendingSpanInMSecs(spanInMSecs);
                 this.Watch(s, folder);
                 folder.StartTransfer();
             }

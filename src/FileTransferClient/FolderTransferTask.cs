@@ -46,9 +46,9 @@ namespace FileTransferClient
 
 		private int packetSize;
 
-		private int threadCount;
+		private int sendingSpanInMSecs;
 
-		private int retryCount;
+		private int startChunkIndex;
 
 		private bool isResuming;
 
@@ -131,15 +131,15 @@ namespace FileTransferClient
 			this.packetSize = value;
 		}
 
-		public int GetThreadCount()
+		public int GetSendingSpanInMSecs()
 		{
-			int result = this.threadCount;
+			int result = this.sendingSpanInMSecs;
 			return result;
 		}
 
-		public void SetThreadCount(int value)
+		public void SetSendingSpanInMSecs(int value)
 		{
-			this.threadCount = value;
+			this.sendingSpanInMSecs = value;
 		}
 
 		public ulong GetTotalBytes()
@@ -148,15 +148,15 @@ namespace FileTransferClient
 			return result;
 		}
 
-		public int GetRetryCount()
+		public int GetStartChunkIndex()
 		{
-			int result = this.retryCount;
+			int result = this.startChunkIndex;
 			return result;
 		}
 
-		public void SetRetryCount(int value)
+		public void SetStartChunkIndex(int value)
 		{
-			this.retryCount = value;
+			this.startChunkIndex = value;
 		}
 
 		public void StartTransfer()
@@ -231,8 +231,8 @@ namespace FileTransferClient
 					}
 
 					this.currentSession.PackageSize = this.packetSize;
-					this.currentSession.SendingSpanInMSecs = this.threadCount;
-					this.currentSession.ChunkIndex = this.retryCount;
+					this.currentSession.SendingSpanInMSecs = this.sendingSpanInMSecs;
+					this.currentSession.ChunkIndex = this.startChunkIndex;
 					this.currentSession.FileLabel = this.currentPath;
 					this.currentSession.FileTransCompleted += new ILv9yiTQvUgrJU0ZaiG.CompletedHandler(this.OnFileCompleted);
 					this.currentSession.FileTransDisruptted += new Gq3yNRxO5XdVaF6ir6r.DisruptedHandler(this.OnFileDisrupted);

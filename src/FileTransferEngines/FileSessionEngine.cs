@@ -135,8 +135,8 @@ namespace FileTransferEngines
                 string resumeFile = string.IsNullOrEmpty(disruptedFileRelativePath) ? null : disruptedFileRelativePath;
                 FolderTransferTask folder = new FolderTransferTask(this.logger, this, projectID, record.SourceFile, record.Reference, record.Amount, resumeFile, resumeFile == null ? 0 : disruptedFileReceivedCount, resumeFile == null ? 0 : receivedCount);
                 folder.SetPacketSize(paras.Capacity);
-                folder.SetThreadCount(paras.Offset);
-                folder.SetRetryCount(0);
+                folder.SetSendingSpanInMSecs(paras.Offset);
+                folder.SetStartChunkIndex(0);
                 this.Watch(projectID, folder);
                 folder.StartTransfer();
             }
