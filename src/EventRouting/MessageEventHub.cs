@@ -24,7 +24,7 @@ namespace EventRouting
             this.AddPacketHandler(delegate { });
         }
 
-        public ChannelEventArgs.IMessageFilter GetContext()
+        public ChannelEventArgs.IMessageFilter GetPacketMapper()
         {
             return this.packetMapper;
         }
