@@ -103,7 +103,7 @@ namespace ChatClient3
 
         private IGroupMembers groupMembers;
 
-        private c9MxJVAtphNaIwhAUan.NY9fWuAvFgkxQIN5yFU groupController = new c9MxJVAtphNaIwhAUan.NY9fWuAvFgkxQIN5yFU();
+        private c9MxJVAtphNaIwhAUan.ServerGroupHandler groupController = new c9MxJVAtphNaIwhAUan.ServerGroupHandler();
 
         private mgW7JVAx4qck8553ZUI.ieTgK3A9ESUiFAcrciQ friendController = new mgW7JVAx4qck8553ZUI.ieTgK3A9ESUiFAcrciQ();
 

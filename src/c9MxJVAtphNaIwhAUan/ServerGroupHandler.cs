@@ -19,7 +19,7 @@ using SOLTADEX.Communication.Plus.Application.Group;
 
 namespace c9MxJVAtphNaIwhAUan
 {
-    internal class NY9fWuAvFgkxQIN5yFU : IMessageProcessor, IGroupBroadcaster
+    internal class ServerGroupHandler : IMessageProcessor, IGroupBroadcaster
     {
         private GroupMessageTypeRoom room;
         private IPacketFactory packetFactory;
@@ -28,7 +28,7 @@ namespace c9MxJVAtphNaIwhAUan
         private IGroupMembers groupMembers;
         private IMemberSink memberSink;
 
-        public NY9fWuAvFgkxQIN5yFU()
+        public ServerGroupHandler()
         {
             this.GroupNotifyEnabled = true;
         }
