@@ -450,7 +450,7 @@ namespace ChatClient3
             #endregion
 
             #region Basic handler
-            cRtLuqZGMZ2vkgnCMrb.e47ObtZ0UBFl8NQUv73 basicHandler = new cRtLuqZGMZ2vkgnCMrb.e47ObtZ0UBFl8NQUv73();
+            cRtLuqZGMZ2vkgnCMrb.ServerBasicHandler basicHandler = new cRtLuqZGMZ2vkgnCMrb.ServerBasicHandler();
             basicHandler.fLvl46623cQ(new CbGeneric<string, IPEndPoint>(this.OnUserEndPoint));
             basicHandler.SetRoom(basicRoom);
             basicHandler.SetPacketFactory(packetFactory);

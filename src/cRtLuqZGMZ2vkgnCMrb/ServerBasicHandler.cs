@@ -21,7 +21,7 @@ using UQ3MwrPnN12MYDxrfeO;
 
 namespace cRtLuqZGMZ2vkgnCMrb
 {
-    internal class e47ObtZ0UBFl8NQUv73 : IMessageProcessor, INameNotifier
+    internal class ServerBasicHandler : IMessageProcessor, INameNotifier
     {
         private CbGeneric<string, IPEndPoint> userLoggedOn;
         private BasicMessageTypeRoom room;
@@ -52,7 +52,7 @@ namespace cRtLuqZGMZ2vkgnCMrb
         {
             if (this.room == null || this.userManager == null || this.packetFactory == null || this.sender == null)
             {
-                throw new InvalidOperationException(typeof(e47ObtZ0UBFl8NQUv73).Name);
+                throw new InvalidOperationException(typeof(ServerBasicHandler).Name);
             }
         }
 
