@@ -105,7 +105,7 @@ namespace ChatClient3
 
         private c9MxJVAtphNaIwhAUan.ServerGroupHandler groupController = new c9MxJVAtphNaIwhAUan.ServerGroupHandler();
 
-        private mgW7JVAx4qck8553ZUI.ieTgK3A9ESUiFAcrciQ friendController = new mgW7JVAx4qck8553ZUI.ieTgK3A9ESUiFAcrciQ();
+        private mgW7JVAx4qck8553ZUI.ServerFriendsHandler friendController = new mgW7JVAx4qck8553ZUI.ServerFriendsHandler();
 
         private string name = null;
 

@@ -19,7 +19,7 @@ using SOLTADEX.Communication.Plus.Application.Friends;
 
 namespace mgW7JVAx4qck8553ZUI
 {
-    internal class ieTgK3A9ESUiFAcrciQ : IMessageProcessor, IFriendSettings
+    internal class ServerFriendsHandler : IMessageProcessor, IFriendSettings
     {
         private NetworkConfigInfo relations;
         private FriendsMessageTypeRoom room;
@@ -28,7 +28,7 @@ namespace mgW7JVAx4qck8553ZUI
         private IChannelSender sender;
         private HHBUgYw30BcMLIXyDgn.ChatClient6 userManager;
 
-        public ieTgK3A9ESUiFAcrciQ()
+        public ServerFriendsHandler()
         {
             this.FriendNotifyEnabled = true;
         }
