@@ -8,7 +8,7 @@ namespace Lists
 {
     internal class WorkflowRunner
     {
-        private readonly CHUw9HITMskWIB2OUIF player;
+        private readonly CardPlayer player;
         private readonly ArrayList hand = new ArrayList();
         private readonly ArrayList values = new ArrayList();
         private readonly ArrayList played = new ArrayList();
@@ -17,12 +17,12 @@ namespace Lists
         private int stage;
         private bool isReady;
 
-        public WorkflowRunner(CHUw9HITMskWIB2OUIF player)
+        public WorkflowRunner(CardPlayer player)
         {
             this.player = player;
         }
 
-        public CHUw9HITMskWIB2OUIF GetPlayer() { return this.player; }
+        public CardPlayer GetPlayer() { return this.player; }
 
         /// <summary>Seat number: 1 right, 2 this client (bottom), 3 left.</summary>
         public int GetStage() { return this.stage; }

@@ -50,9 +50,9 @@ namespace App.Ui
 		
 		private void CreateCardSlots(string a,string b,string c)
 		{
-			OKrxPxIwG1xUDjy5ptX.CHUw9HITMskWIB2OUIF firstSlot = new OKrxPxIwG1xUDjy5ptX.CHUw9HITMskWIB2OUIF(a);
-			OKrxPxIwG1xUDjy5ptX.CHUw9HITMskWIB2OUIF secondSlot = new OKrxPxIwG1xUDjy5ptX.CHUw9HITMskWIB2OUIF(b);
-			OKrxPxIwG1xUDjy5ptX.CHUw9HITMskWIB2OUIF thirdSlot = new OKrxPxIwG1xUDjy5ptX.CHUw9HITMskWIB2OUIF(c);
+			OKrxPxIwG1xUDjy5ptX.CardPlayer firstSlot = new OKrxPxIwG1xUDjy5ptX.CardPlayer(a);
+			OKrxPxIwG1xUDjy5ptX.CardPlayer secondSlot = new OKrxPxIwG1xUDjy5ptX.CardPlayer(b);
+			OKrxPxIwG1xUDjy5ptX.CardPlayer thirdSlot = new OKrxPxIwG1xUDjy5ptX.CardPlayer(c);
 			dataSource = new WorkflowRunner(firstSlot);
 			alphabet = new WorkflowRunner(secondSlot);
 			dealerCards = new WorkflowRunner(thirdSlot);

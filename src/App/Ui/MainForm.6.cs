@@ -810,7 +810,7 @@ namespace App.Ui
 
         internal static object ReadHolderValue(object _Player)
         {
-            return ((OKrxPxIwG1xUDjy5ptX.CHUw9HITMskWIB2OUIF)_Player).Name;
+            return ((OKrxPxIwG1xUDjy5ptX.CardPlayer)_Player).Name;
         }
 
         internal static object ReadDataSource(object _WorkflowRunner)

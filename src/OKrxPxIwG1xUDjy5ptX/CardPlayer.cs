@@ -2,9 +2,9 @@
 // shown for its seat.
 namespace OKrxPxIwG1xUDjy5ptX
 {
-    internal class CHUw9HITMskWIB2OUIF
+    internal class CardPlayer
     {
-        public CHUw9HITMskWIB2OUIF(string name)
+        public CardPlayer(string name)
         {
             this.Name = name;
         }
