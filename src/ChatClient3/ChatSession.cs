@@ -451,7 +451,7 @@ namespace ChatClient3
 
             #region Basic handler
             cRtLuqZGMZ2vkgnCMrb.ServerBasicHandler basicHandler = new cRtLuqZGMZ2vkgnCMrb.ServerBasicHandler();
-            basicHandler.fLvl46623cQ(new CbGeneric<string, IPEndPoint>(this.OnUserEndPoint));
+            basicHandler.SetUserLoggedOnHandler(new CbGeneric<string, IPEndPoint>(this.OnUserEndPoint));
             basicHandler.SetRoom(basicRoom);
             basicHandler.SetPacketFactory(packetFactory);
             basicHandler.SetUserManager(userManager);
@@ -546,7 +546,7 @@ namespace ChatClient3
             this.friendController.SetPacketFactory(packetFactory);
             this.friendController.SetSender(peerSender);
             this.friendController.SetUserManager(userManager);
-            this.friendController.Hxbl3GFh0Gs();
+            this.friendController.Initialize();
             #endregion
 
             #region Group
@@ -556,7 +556,7 @@ namespace ChatClient3
             this.groupController.SetUserManager(userManager);
             this.groupController.SetGroupMembers(this.groupMembers);
             this.groupController.SetMemberSink(memberSink);
-            this.groupController.ntCl42uWPPt();
+            this.groupController.Initialize();
             #endregion
 
             #region Service binder

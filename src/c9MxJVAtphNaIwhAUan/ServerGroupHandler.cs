@@ -47,7 +47,7 @@ namespace c9MxJVAtphNaIwhAUan
         public void SetGroupMembers(IGroupMembers value) { this.groupMembers = value; }
         public void SetMemberSink(IMemberSink value) { this.memberSink = value; }
 
-        public void ntCl42uWPPt()
+        public void Initialize()
         {
             this.userManager.SomeOneConnected += new CbGeneric<PeerSession>(this.OnConnected);
             this.userManager.SomeOneDisconnected += new CbGeneric<PeerSession, CloseReason>(this.OnDisconnected);

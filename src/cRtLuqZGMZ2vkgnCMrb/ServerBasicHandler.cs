@@ -36,7 +36,7 @@ namespace cRtLuqZGMZ2vkgnCMrb
         private bool tracingEnabled;
 
         /// <summary>Called with the user and endpoint of each accepted logon.</summary>
-        public void fLvl46623cQ(CbGeneric<string, IPEndPoint> handler) { this.userLoggedOn = handler; }
+        public void SetUserLoggedOnHandler(CbGeneric<string, IPEndPoint> handler) { this.userLoggedOn = handler; }
         public void SetRoom(BasicMessageTypeRoom value) { this.room = value; }
         public void SetUserManager(HHBUgYw30BcMLIXyDgn.ChatClient6 value) { this.userManager = value; }
         public void SetPacketFactory(IPacketFactory value) { this.packetFactory = value; }

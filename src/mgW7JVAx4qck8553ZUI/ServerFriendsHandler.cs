@@ -44,7 +44,7 @@ namespace mgW7JVAx4qck8553ZUI
         public void SetSender(IChannelSender value) { this.sender = value; }
         public void SetUserManager(HHBUgYw30BcMLIXyDgn.ChatClient6 value) { this.userManager = value; }
 
-        public void Hxbl3GFh0Gs()
+        public void Initialize()
         {
             this.userManager.SomeOneConnected += new CbGeneric<PeerSession>(this.OnConnected);
             this.userManager.SomeOneDisconnected += new CbGeneric<PeerSession, CloseReason>(this.OnDisconnected);
