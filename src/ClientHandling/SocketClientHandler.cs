@@ -60,7 +60,7 @@ namespace ClientHandling
 			// SetSession must run first, because the context supplies both the codec and the byte
 			// array used as the connection buffer.
 			ConnectionContext2 connection = new ConnectionContext2(stream, this.GetMaxMessageSize(), (byte[])GetPayload(this.context), (IBufferCodec)this.context);
-			IClientSession session = new BufferCursor(connection, endPoint, this.FOYlsGe5p9v);
+			IClientSession session = new BufferCursor(connection, endPoint, this.messageCallback);
 			return session;
 		}
 
@@ -91,7 +91,7 @@ namespace ClientHandling
 			{
 				if (ex is IOException || ex is ObjectDisposedException)
 				{
-					this.QqPls7gOxfK(session, DisconnectedType.NetworkInterrupted);
+					this.CloseSession(session, DisconnectedType.NetworkInterrupted);
 				}
 				else
 				{
@@ -114,7 +114,7 @@ namespace ClientHandling
 				int count = EndReadStream(GetStream(cursor), result);
 				if (count == 0)
 				{
-					this.QqPls7gOxfK(cursor, DisconnectedType.NetworkInterrupted);
+					this.CloseSession(cursor, DisconnectedType.NetworkInterrupted);
 					return;
 				}
 				SetMessageSize(cursor, count);
@@ -129,25 +129,25 @@ namespace ClientHandling
 					// still be available on a closed session.
 					if (message == null)
 					{
-						this.QqPls7gOxfK(cursor, DisconnectedType.InvalidMessage);
+						this.CloseSession(cursor, DisconnectedType.InvalidMessage);
 						LogMessage(this.Qvqls38k552, StringTable.GetString(191762), FormatLogMessage(StringTable.GetString(191790), GetRemoteEndPoint(cursor), MessageInvalidType.InvalidHeader), StringTable.GetString(211796), ErrorLevel.High);
-						this.YK6lsTS6n6R((IPEndPoint)GetRemoteEndPoint(cursor), MessageInvalidType.InvalidHeader);
+						this.OnInvalidMessage((IPEndPoint)GetRemoteEndPoint(cursor), MessageInvalidType.InvalidHeader);
 						return;
 					}
 					MessageContext messageContext = new MessageContext(message, text, (IPEndPoint)GetRemoteEndPoint(cursor));
-					this.wRRls2LY05c(cursor, messageContext);
+					this.HandleMessage(cursor, messageContext);
 					text = (string)ReadMessageText(cursor);
 				}
 				// When this flag is set, no further read is issued for the session.
-				if (this.q0OlsOx4jwH || IsClosed(cursor))
+				if (this.stopped || IsClosed(cursor))
 				{
 					return;
 				}
 				if (HasPendingData(cursor))
 				{
-					this.QqPls7gOxfK(cursor, DisconnectedType.InvalidMessage);
+					this.CloseSession(cursor, DisconnectedType.InvalidMessage);
 					LogMessage(this.Qvqls38k552, StringTable.GetString(191762), FormatLogMessage(StringTable.GetString(191790), GetRemoteEndPoint(cursor), MessageInvalidType.MessageSizeOverflow), StringTable.GetString(211796), ErrorLevel.High);
-					this.YK6lsTS6n6R((IPEndPoint)GetRemoteEndPoint(cursor), MessageInvalidType.MessageSizeOverflow);
+					this.OnInvalidMessage((IPEndPoint)GetRemoteEndPoint(cursor), MessageInvalidType.MessageSizeOverflow);
 					return;
 				}
 				// Reads into the remaining space from the cursor position, so bytes already held
@@ -160,7 +160,7 @@ namespace ClientHandling
 				// read is issued, so the session stops receiving.
 				if (ex is IOException || ex is ObjectDisposedException)
 				{
-					this.QqPls7gOxfK(cursor, DisconnectedType.NetworkInterrupted);
+					this.CloseSession(cursor, DisconnectedType.NetworkInterrupted);
 				}
 				else
 				{

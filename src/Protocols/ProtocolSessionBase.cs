@@ -82,7 +82,7 @@ namespace Protocols
         /// <summary>True once the listener was stopped: its connections read no further.</summary>
         public bool IsStopped
         {
-            get { return this.q0OlsOx4jwH; }
+            get { return this.stopped; }
         }
 
         /// <summary>Longest message (header and body) a connection may send.</summary>

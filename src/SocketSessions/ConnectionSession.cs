@@ -66,7 +66,7 @@ namespace SocketSessions
         {
             // The buffer is sized to exactly one header, so each BeginRead into it asks for at
             // most a header's worth of bytes.
-            IClientSession session = new AsyncReceiveState(a, b, GetReceiveSize(this.clientContext), this.FOYlsGe5p9v);
+            IClientSession session = new AsyncReceiveState(a, b, GetReceiveSize(this.clientContext), this.messageCallback);
             return session;
         }
 
@@ -102,7 +102,7 @@ namespace SocketSessions
                 // exception is only logged, and no read is started for this session.
                 if (ex is IOException || ex is ObjectDisposedException)
                 {
-                    QqPls7gOxfK(a, DisconnectedType.NetworkInterrupted);
+                    CloseSession(a, DisconnectedType.NetworkInterrupted);
                     return;
                 }
                 LogException(Qvqls38k552, ex, Resources3.StringTable.GetString(211912), ErrorLevel.High);
@@ -121,7 +121,7 @@ namespace SocketSessions
             // Zero bytes from EndRead means the remote side closed the stream.
             if (readCount == 0)
             {
-                QqPls7gOxfK(receiveState, DisconnectedType.NetworkInterrupted);
+                CloseSession(receiveState, DisconnectedType.NetworkInterrupted);
                 return null;
             }
 
@@ -148,9 +148,9 @@ namespace SocketSessions
                         ? MessageInvalidType.MessageSizeOverflow
                         : MessageInvalidType.InvalidToken;
                 }
-                QqPls7gOxfK(receiveState, DisconnectedType.InvalidMessage);
+                CloseSession(receiveState, DisconnectedType.InvalidMessage);
                 LogMessage(Qvqls38k552, Resources3.StringTable.GetString(191762), FormatMessage(Resources3.StringTable.GetString(191790), GetRemoteEndPoint(receiveState), invalidType), Resources3.StringTable.GetString(212046), ErrorLevel.Standard);
-                YK6lsTS6n6R((IPEndPoint)GetRemoteEndPoint(receiveState), invalidType);
+                OnInvalidMessage((IPEndPoint)GetRemoteEndPoint(receiveState), invalidType);
                 return null;
             }
 
@@ -165,7 +165,7 @@ namespace SocketSessions
                 {
                     string text = (string)FormatMessage(Resources3.StringTable.GetString(212176), GetBodyLength(header), GetRemoteEndPoint(receiveState));
                     LogMessage(Qvqls38k552, Resources3.StringTable.GetString(212324), text, Resources3.StringTable.GetString(212366), ErrorLevel.Standard);
-                    QqPls7gOxfK(receiveState, DisconnectedType.InvalidMessage);
+                    CloseSession(receiveState, DisconnectedType.InvalidMessage);
                     return null;
                 }
                 // Blocks on the stream until the whole body has arrived.
@@ -201,7 +201,7 @@ namespace SocketSessions
                     // WaitWhileFull holds this callback while the queue is full, so no new read
                     // starts until there is room.
                     ClearSendQueue(GetDispatcher(receiveState));
-                    if (!(q0OlsOx4jwH || IsLinkDead(receiveState)))
+                    if (!(stopped || IsLinkDead(receiveState)))
                     {
                         // The next read starts before the message is enqueued, so receiving
                         // continues while the queue is processed.
@@ -212,9 +212,9 @@ namespace SocketSessions
                 else
                 {
                     // The message is handled inline. The next read is started only after
-                    // wRRls2LY05c returns.
-                    wRRls2LY05c(receiveState, message);
-                    if (!(q0OlsOx4jwH || IsLinkDead(receiveState)))
+                    // HandleMessage returns.
+                    HandleMessage(receiveState, message);
+                    if (!(stopped || IsLinkDead(receiveState)))
                     {
                         BeginReadStream(GetOperationSocket(receiveState), GetReceiveBuffer(receiveState), 0, GetReceiveSize(this.clientContext), new AsyncCallback(this.OnReceiveCompleted), receiveState);
                     }
@@ -226,7 +226,7 @@ namespace SocketSessions
                 // exceptions are only logged.
                 if (ex is IOException || ex is ObjectDisposedException)
                 {
-                    QqPls7gOxfK(receiveState, DisconnectedType.NetworkInterrupted);
+                    CloseSession(receiveState, DisconnectedType.NetworkInterrupted);
                     return;
                 }
                 LogException(Qvqls38k552, ex, Resources3.StringTable.GetString(212482), ErrorLevel.High);

@@ -42,14 +42,14 @@ namespace jUBfQg5CPgKw2mmws1h
         /// <summary>
         /// Given to every session: called with each message it holds.
         /// </summary>
-        protected CbGeneric<IClientSession, IPacketContract> FOYlsGe5p9v;
+        protected CbGeneric<IClientSession, IPacketContract> messageCallback;
 
         public event CbGeneric<IPEndPoint, MessageInvalidType> InvalidMessageReceived;
         public event CbGeneric<IPEndPoint, string> UserRegistered;
 
         protected SessionBase() : base(DisconnectedType.NetworkInterrupted, DisconnectedType.ServerClosed)
         {
-            this.FOYlsGe5p9v = new CbGeneric<IClientSession, IPacketContract>(this.wRRls2LY05c);
+            this.messageCallback = new CbGeneric<IClientSession, IPacketContract>(this.HandleMessage);
         }
 
         #region what the subclasses provide
@@ -152,7 +152,7 @@ namespace jUBfQg5CPgKw2mmws1h
         /// Handles one received message: the server host may refuse it; otherwise the handler
         /// processes it and its answer goes back to the same connection.
         /// </summary>
-        internal void wRRls2LY05c(IClientSession session, IPacketContract message)
+        internal void HandleMessage(IClientSession session, IPacketContract message)
         {
             try
             {
@@ -181,7 +181,7 @@ namespace jUBfQg5CPgKw2mmws1h
         /// <summary>
         /// Reports a refused message.
         /// </summary>
-        internal void YK6lsTS6n6R(IPEndPoint endPoint, MessageInvalidType invalidType)
+        internal void OnInvalidMessage(IPEndPoint endPoint, MessageInvalidType invalidType)
         {
             CbGeneric<IPEndPoint, MessageInvalidType> h = this.InvalidMessageReceived;
             if (h != null)
@@ -236,7 +236,7 @@ namespace jUBfQg5CPgKw2mmws1h
         /// <summary>
         /// Closes the session and reports why.
         /// </summary>
-        internal void QqPls7gOxfK(IClientSession session, DisconnectedType disconnectedType)
+        internal void CloseSession(IClientSession session, DisconnectedType disconnectedType)
         {
             this.CloseConnection(session, disconnectedType);
         }
@@ -246,7 +246,7 @@ namespace jUBfQg5CPgKw2mmws1h
             IClientSession session = this.Find(endPoint);
             if (session != null)
             {
-                this.QqPls7gOxfK(session, cause);
+                this.CloseSession(session, cause);
             }
         }
 
@@ -271,7 +271,7 @@ namespace jUBfQg5CPgKw2mmws1h
             {
                 this.Qvqls38k552.LogWithTime("Closing the connection from " + endPoint + ": " + reason);
             }
-            this.QqPls7gOxfK(session, DisconnectedType.BeingKickedOut);
+            this.CloseSession(session, DisconnectedType.BeingKickedOut);
         }
 
         protected override void OnDisposed()

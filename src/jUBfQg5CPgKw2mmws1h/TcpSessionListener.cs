@@ -35,7 +35,7 @@ namespace jUBfQg5CPgKw2mmws1h
         /// <summary>
         /// True once the listener was stopped.
         /// </summary>
-        protected volatile bool q0OlsOx4jwH;
+        protected volatile bool stopped;
 
         public event CbGeneric<IPEndPoint> SomeOneConnected;
         public event CbGeneric<IPEndPoint, TReason> SomeOneDisconnected;
@@ -93,7 +93,7 @@ namespace jUBfQg5CPgKw2mmws1h
         /// </summary>
         protected bool Stopped
         {
-            get { return this.q0OlsOx4jwH || this.tcpListener == null; }
+            get { return this.stopped || this.tcpListener == null; }
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace jUBfQg5CPgKw2mmws1h
             {
                 this.port = ((IPEndPoint)this.tcpListener.LocalEndpoint).Port;
             }
-            this.q0OlsOx4jwH = false;
+            this.stopped = false;
             this.tcpListener.BeginAcceptTcpClient(new AsyncCallback(this.OnAccepted), this.tcpListener);
         }
 
@@ -125,7 +125,7 @@ namespace jUBfQg5CPgKw2mmws1h
                 // A client that reset its connection before it was taken: the next accept is
                 // still queued below.
             }
-            if (!this.q0OlsOx4jwH)
+            if (!this.stopped)
             {
                 try
                 {
@@ -140,7 +140,7 @@ namespace jUBfQg5CPgKw2mmws1h
             {
                 return;
             }
-            if (this.q0OlsOx4jwH || !this.active)
+            if (this.stopped || !this.active)
             {
                 client.Close();
                 return;
@@ -296,7 +296,7 @@ namespace jUBfQg5CPgKw2mmws1h
 
         public void Shutdown()
         {
-            this.q0OlsOx4jwH = true;
+            this.stopped = true;
             if (this.tcpListener != null)
             {
                 this.tcpListener.Stop();
