@@ -56,7 +56,7 @@ namespace ConnectionEvents2
 			this.generalTransmission.ConnectionRebuildFailure += new CbGeneric(this.LogReconnectionFailure);
 			this.generalTransmission.ConnectionRebuildStart += new CbGeneric(this.LogReconnectionBegin);
 			this.generalTransmission.ConnectionRebuildSucceed += new CbGeneric(this.LogReconnectionSucceed);
-			((ConnectionSource)this.generalTransmission).PEA6F3lef7i(new CbGeneric<ConnectionSource>(this.LogSourceEvent));
+			((ConnectionSource)this.generalTransmission).AddDisposedHandler(new CbGeneric<ConnectionSource>(this.LogSourceEvent));
 			((ConnectionSource)this.generalTransmission).InvalidMessageReceived += new CbGeneric<IPEndPoint, ConnectionState>(this.ReceiveInvalidMessage);
 			this.clientStateMonitor.BeingKickedOut += new CbGeneric(this.LogKickedOut);
 			this.clientStateMonitor.BeingPushedOut += new CbGeneric(this.LogPushedOut);

@@ -63,7 +63,7 @@ namespace MvEMkjewo8IiAHdHnXL
         void Shutdown();
 
         /// <summary>Adds a handler run once the engine is disposed.</summary>
-        void PEA6F3lef7i(CbGeneric<ConnectionSource> handler);
+        void AddDisposedHandler(CbGeneric<ConnectionSource> handler);
 
         event CbGeneric<IPacket> MessageReceived;
 

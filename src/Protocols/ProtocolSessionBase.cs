@@ -244,7 +244,7 @@ namespace Protocols
 
         void ConnectionSource.SetMaxMessageLength(int length) { this.maxMessageLength = length; }
 
-        void ConnectionSource.PEA6F3lef7i(CbGeneric<ConnectionSource> handler)
+        void ConnectionSource.AddDisposedHandler(CbGeneric<ConnectionSource> handler)
         {
             this.closedHandlers = (CbGeneric<ConnectionSource>)Delegate.Combine(this.closedHandlers, handler);
         }

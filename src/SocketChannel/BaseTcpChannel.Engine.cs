@@ -215,7 +215,7 @@ namespace SocketChannel
 
         void ConnectionSource.SetMaxMessageLength(int value) { this.SetBufferSize(value); }
 
-        void ConnectionSource.PEA6F3lef7i(CbGeneric<ConnectionSource> handler) { this.AddClosedHandler(handler); }
+        void ConnectionSource.AddDisposedHandler(CbGeneric<ConnectionSource> handler) { this.AddClosedHandler(handler); }
 
         #endregion
 

@@ -48,7 +48,7 @@ namespace Messaging.Udp
 
         void ConnectionSource.Shutdown() { this.Dispose(); }
 
-        void ConnectionSource.PEA6F3lef7i(CbGeneric<ConnectionSource> handler) { this.AddClosedListener(handler); }
+        void ConnectionSource.AddDisposedHandler(CbGeneric<ConnectionSource> handler) { this.AddClosedListener(handler); }
 
         ClientKind IChannelSettings.Mode() { return this.Mode; }
 
