@@ -624,7 +624,7 @@ namespace ChatClient3
         /// </summary>
         private void OnUserEndPoint(string userID, IPEndPoint endPoint)
         {
-            ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).a5S6Fbky2dm(endPoint, userID);
+            ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).SetUserID(endPoint, userID);
         }
 
         private void P2PServer_SomeOneDisconnected(PeerSession session, Closing.CloseReason reason)

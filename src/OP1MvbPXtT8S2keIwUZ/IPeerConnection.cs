@@ -29,12 +29,12 @@ namespace OP1MvbPXtT8S2keIwUZ
         void SetActive(bool enabled);
 
         /// <summary>Binds the connection at the endpoint to the user.</summary>
-        void a5S6Fbky2dm(IPEndPoint endPoint, string userID);
+        void SetUserID(IPEndPoint endPoint, string userID);
 
         /// <summary>Closes the connection at the endpoint.</summary>
-        void les6FyudTWM(IPEndPoint endPoint, CloseReason reason);
+        void CloseConnection(IPEndPoint endPoint, CloseReason reason);
 
         /// <summary>Stops listening and closes every connection.</summary>
-        void Ny96FTx0EtL();
+        void Close();
     }
 }

@@ -366,7 +366,7 @@ namespace P2PSessionNetwork
 
         internal static void CloseTransport(object a)
         {
-            ((IPeerConnection)a).Ny96FTx0EtL();
+            ((IPeerConnection)a).Close();
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace P2PSessionNetwork
 
         internal static void SendRequest(object a,object b,CloseReason c)
         {
-            ((IPeerConnection)a).les6FyudTWM((IPEndPoint)b, c);
+            ((IPeerConnection)a).CloseConnection((IPEndPoint)b, c);
         }
 
         internal static bool IsUserOnLine2(object a, object b)
@@ -419,7 +419,7 @@ namespace P2PSessionNetwork
         }
         internal static void RegisterEndPoint(object a,object b ,object c)
         {
-            ((IPeerConnection)a).a5S6Fbky2dm((IPEndPoint)b,(string)c);
+            ((IPeerConnection)a).SetUserID((IPEndPoint)b,(string)c);
         }
     }
 }

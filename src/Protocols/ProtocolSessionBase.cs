@@ -167,7 +167,7 @@ namespace Protocols
 
         void OP1MvbPXtT8S2keIwUZ.IPeerConnection.SetActive(bool enabled) { this.active = enabled; }
 
-        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.a5S6Fbky2dm(IPEndPoint endPoint, string userID)
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.SetUserID(IPEndPoint endPoint, string userID)
         {
             IUserSession session = this.Find(endPoint);
             if (session != null)
@@ -176,7 +176,7 @@ namespace Protocols
             }
         }
 
-        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.les6FyudTWM(IPEndPoint endPoint, CloseReason reason)
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.CloseConnection(IPEndPoint endPoint, CloseReason reason)
         {
             IUserSession session = this.Find(endPoint);
             if (session != null)
@@ -185,7 +185,7 @@ namespace Protocols
             }
         }
 
-        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.Ny96FTx0EtL() { this.Dispose(); }
+        void OP1MvbPXtT8S2keIwUZ.IPeerConnection.Close() { this.Dispose(); }
         #endregion
 
         #region IBroadcastChannel
