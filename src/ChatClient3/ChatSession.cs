@@ -397,7 +397,7 @@ namespace ChatClient3
 
             RemoteMessageChannel packetFactory = new RemoteMessageChannel();
             MessageEventHub eventHub = new MessageEventHub();
-            this.serverEngine = (MvEMkjewo8IiAHdHnXL.ConnectionSource)o0hcuVepJdWR1ow5yaA.LoggerProvider.WndSPacu7FR(Modes.ClientKind.Stream);
+            this.serverEngine = (MvEMkjewo8IiAHdHnXL.ConnectionSource)o0hcuVepJdWR1ow5yaA.LoggerProvider.CreateServerEngine(Modes.ClientKind.Stream);
 
             #region Message type rooms
             BasicMessageTypeRoom basicRoom = new BasicMessageTypeRoom();

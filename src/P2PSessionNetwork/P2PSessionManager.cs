@@ -234,7 +234,7 @@ namespace P2PSessionNetwork
 
         internal static object CreateChannelWrapper(ClientKind a)
         {
-            return LoggerProvider.WndSPacu7FR(a);
+            return LoggerProvider.CreateServerEngine(a);
         }
 
         internal static int GetPort(object a)

@@ -9,7 +9,7 @@ namespace o0hcuVepJdWR1ow5yaA
     internal static class LoggerProvider
     {
         /// <summary>The server TCP engine; only the stream contract style has one.</summary>
-        public static object WndSPacu7FR(ClientKind mode)
+        public static object CreateServerEngine(ClientKind mode)
         {
             if (mode != ClientKind.Stream)
             {
