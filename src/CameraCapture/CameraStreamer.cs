@@ -117,7 +117,7 @@ namespace CameraCapture
         /// <summary>
         /// Reopens the camera at the new size; guests keep being served.
         /// </summary>
-        public void VFkShny6Drs(Size size)
+        public void ChangeVideoSize(Size size)
         {
             lock (this.locker)
             {
@@ -297,13 +297,13 @@ namespace CameraCapture
                     this.SetIsPreviewing(BitConverter.ToBoolean(request, 0));
                     break;
                 case DeviceCommand.ChangeVideoSize:
-                    this.VFkShny6Drs(DecodeSize(request));
+                    this.ChangeVideoSize(DecodeSize(request));
                     break;
                 case DeviceCommand.ChangeVideoSizeBySum:
                     Size? matched = SOLTADEX.Tools.Camera.MatchCameraVideoSize(this.cameraIndex, BitConverter.ToInt32(request, 0));
                     if (matched.HasValue)
                     {
-                        this.VFkShny6Drs(matched.Value);
+                        this.ChangeVideoSize(matched.Value);
                     }
                     break;
                 case DeviceCommand.ChangeEncodeQuality:

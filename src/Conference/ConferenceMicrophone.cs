@@ -66,7 +66,7 @@ namespace Conference
         /// <summary>
         /// Hooks the encoded audio packets of the device; calling it again does not hook twice.
         /// </summary>
-        public void sbjSeq0ekiF()
+        public void RegisterDevice()
         {
             CbGeneric<byte[]> handler = new CbGeneric<byte[]>(this.OnAudioPacket);
             this.host.GetStore().RemoveFrameReceivedHandler(handler);

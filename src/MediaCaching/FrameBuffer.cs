@@ -50,7 +50,7 @@ namespace MediaCaching
         /// <summary>
         /// The recording as message content.
         /// </summary>
-        public MicroMessageContent Jm8Sr0yXuEx()
+        public MicroMessageContent GetMessageContent()
         {
             lock (this.locker)
             {

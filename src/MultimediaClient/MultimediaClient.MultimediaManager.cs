@@ -356,7 +356,7 @@ namespace MultimediaClient
 					size = matchedSize.Value;
 				}
 
-				cameraStreamer.VFkShny6Drs(size);
+				cameraStreamer.ChangeVideoSize(size);
 			}
 		}
 
@@ -679,7 +679,7 @@ namespace MultimediaClient
 					microphone.AddErrorHandler(new CbGeneric<MultimediaDeviceType, string>(OnDeviceErrorOccurred));
 					cameraStreamer.AddErrorOccurred(new CbGeneric<MultimediaDeviceType, string>(OnDeviceErrorOccurred));
 					cameraStreamer.AddVideoSizeChanged(new CbGeneric<Size>(OnCameraVideoSizeChanged));
-					microphone.sbjSeq0ekiF();
+					microphone.RegisterDevice();
 					cameraStreamer.RegisterDevice();
 					desktopHost.ResetSession();
 					bookingCoordinator.Initialize(sessionManager.Get(MultimediaDeviceType.Microphone), cameraStreamer,
@@ -802,7 +802,7 @@ namespace MultimediaClient
 			// re-registered.
 			if (sessionManager.Get(MultimediaDeviceType.Microphone) == session)
 			{
-				microphone.sbjSeq0ekiF();
+				microphone.RegisterDevice();
 			}
 
 			if (sessionManager.Get(MultimediaDeviceType.Camera) == session)
@@ -961,7 +961,7 @@ namespace MultimediaClient
 			if (isMediaChannelInDevice)
 			{
 				ChannelSession session = sessionManager.Get(deviceType);
-				session.p0GSH7UExcu(guestID, deviceType);
+				session.DisconnectGuest(guestID, deviceType);
 			}
 		}
 

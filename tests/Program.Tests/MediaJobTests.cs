@@ -377,7 +377,7 @@ namespace Program.Tests
             microphone.AddErrorHandler(onError);
             camera.AddErrorOccurred(onError);
             camera.AddVideoSizeChanged((CbGeneric<System.Drawing.Size>)Handler(typeof(CbGeneric<System.Drawing.Size>), manager, "OnCameraVideoSizeChanged"));
-            microphone.sbjSeq0ekiF();
+            microphone.RegisterDevice();
             camera.RegisterDevice();
             desktop.ResetSession();
             Ui.Get<Booking.BookingCoordinator>(manager, "bookingCoordinator").Initialize(sessions.Get(MultimediaDeviceType.Microphone), camera, microphone);

@@ -191,7 +191,7 @@ namespace Channel.Session
         }
 
         // Tells a guest that the local device of this type dropped it.
-        public void p0GSH7UExcu(string uUID, MultimediaDeviceType mediaType)
+        public void DisconnectGuest(string uUID, MultimediaDeviceType mediaType)
         {
             this.SendDisconnectNotify(uUID, mediaType);
         }

@@ -237,7 +237,7 @@ namespace MicroMessaging.Capture
 
         internal static object GetInnerObject(object buffer)
         {
-            return ((FrameBuffer)buffer).Jm8Sr0yXuEx();
+            return ((FrameBuffer)buffer).GetMessageContent();
         }
 
         internal static int GetSinkCount(object buffer)
