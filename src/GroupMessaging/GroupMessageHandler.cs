@@ -53,13 +53,13 @@ namespace GroupMessaging
             {
                 // The member id comes from the body, not from the header sender.
                 user = ((PacketFactories.IPacketFactory)(packetFactory)).Create<UserContract>(packet);
-                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).QgZllHgj8IA(((UserContract)(user)).UserID);
+                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).OnGroupmateConnected(((UserContract)(user)).UserID);
                 response = null;
             }
             else if (((Messaging14.IMessage)(((ChannelModels.IPacket)(packet)).Header)).MessageType == ((GroupMessageTypeRoom)(messageTypeRoom)).GroupmateOfflineNotify)
             {
                 user = ((PacketFactories.IPacketFactory)(packetFactory)).Create<UserContract>(packet);
-                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).E1ollhMWCfq(((UserContract)(user)).UserID);
+                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).OnGroupmateOffline(((UserContract)(user)).UserID);
                 response = null;
             }
             else if (((Messaging14.IMessage)(((ChannelModels.IPacket)(packet)).Header)).MessageType == ((GroupMessageTypeRoom)(messageTypeRoom)).BroadcastByServer)
@@ -76,7 +76,7 @@ namespace GroupMessaging
                 {
                     senderId = null;
                 }
-                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).VqHllep28BR(((string)(senderId)), ((BroadcastContract)(broadcast)).GroupID, ((BroadcastContract)(broadcast)).InformationType, ((byte[])(((BroadcastContract)(broadcast)).Content)));
+                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).OnBroadcastReceived(((string)(senderId)), ((BroadcastContract)(broadcast)).GroupID, ((BroadcastContract)(broadcast)).InformationType, ((byte[])(((BroadcastContract)(broadcast)).Content)));
                 response = null;
             }
             else

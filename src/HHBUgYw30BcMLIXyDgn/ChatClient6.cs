@@ -109,7 +109,7 @@ namespace HHBUgYw30BcMLIXyDgn
             }
         }
 
-        public void Brb6qEHOK5V(string userID, P2PAddress address)
+        public void SetP2PAddress(string userID, P2PAddress address)
         {
             this.ConnectPeer(userID, address);
         }

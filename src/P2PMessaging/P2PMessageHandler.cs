@@ -62,7 +62,7 @@ namespace P2PMessaging
             {
                 P2PLogonContract logon = this.packetFactory.Create<P2PLogonContract>(message);
                 // Stores the logon's peer address under the sender's user ID.
-                this.peerRegistry.Brb6qEHOK5V(message.Header.UserID, logon.P2PAddress_0);
+                this.peerRegistry.SetP2PAddress(message.Header.UserID, logon.P2PAddress_0);
                 return null;
             }
             if (message.Header.MessageType == this.messageTypes.ReqUserData)

@@ -45,7 +45,7 @@ namespace zbY47gC8isw3SjJVe2x
         }
 
         /// <summary>A groupmate came online.</summary>
-        public void QgZllHgj8IA(string userID)
+        public void OnGroupmateConnected(string userID)
         {
             if (this.GroupNotifyEnabled && this.GroupmateConnected != null)
             {
@@ -54,7 +54,7 @@ namespace zbY47gC8isw3SjJVe2x
         }
 
         /// <summary>A groupmate went offline.</summary>
-        public void E1ollhMWCfq(string userID)
+        public void OnGroupmateOffline(string userID)
         {
             if (this.GroupNotifyEnabled && this.GroupmateOffline != null)
             {
@@ -63,7 +63,7 @@ namespace zbY47gC8isw3SjJVe2x
         }
 
         /// <summary>A broadcast to one of the user's groups arrived (a null sender is the server).</summary>
-        public void VqHllep28BR(string senderID, string groupID, int informationType, byte[] content)
+        public void OnBroadcastReceived(string senderID, string groupID, int informationType, byte[] content)
         {
             if (this.BroadcastReceived != null)
             {
