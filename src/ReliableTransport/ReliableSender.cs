@@ -62,7 +62,7 @@ namespace ReliableTransport
                         ulong num = gaps[i];
                         if (i == 0)
                         {
-                            this.sendBuffer.IkElx3YZbOc(num - 1UL);
+                            this.sendBuffer.RemoveUpTo(num - 1UL);
                         }
                         SessionRecord record = this.sendBuffer.Get(num);
                         if (record != null && !this.previousResent.Contains(num))
@@ -75,7 +75,7 @@ namespace ReliableTransport
                         // 9}, the range is 6 to 8.
                         if (i < gaps.Length - 1)
                         {
-                            this.sendBuffer.nH1lx4pEDZY(num + 1UL, gaps[i + 1] - 1UL);
+                            this.sendBuffer.RemoveRange(num + 1UL, gaps[i + 1] - 1UL);
                         }
                     }
                 }
@@ -86,7 +86,7 @@ namespace ReliableTransport
                         ulong num = gaps[i];
                         if (i == 0)
                         {
-                            this.sendBuffer.nH1lx4pEDZY(num + 1UL, end);
+                            this.sendBuffer.RemoveRange(num + 1UL, end);
                         }
                         SessionRecord record = this.sendBuffer.Get(num);
                         if (record != null && !this.previousResent.Contains(num))
@@ -99,7 +99,7 @@ namespace ReliableTransport
                         // span between them is again 6 to 8.
                         if (i < gaps.Length - 1)
                         {
-                            this.sendBuffer.nH1lx4pEDZY(gaps[i + 1] + 1UL, num - 1UL);
+                            this.sendBuffer.RemoveRange(gaps[i + 1] + 1UL, num - 1UL);
                         }
                     }
                 }

@@ -130,7 +130,7 @@ namespace App.Udp.Sessions
 			// packet.
 			if (data.Length <= maxFragmentSize)
 			{
-				yS8lJ7ipLej(data, 0, data.Length, PacketKind.Single);
+				SendFragment(data, 0, data.Length, PacketKind.Single);
 				return;
 			}
 
@@ -143,11 +143,11 @@ namespace App.Udp.Sessions
 				{
 					// Two fragments give First then Last, with no Middle.
 					PacketKind kind = index == 0 ? PacketKind.FragmentFirst : PacketKind.FragmentMiddle;
-					yS8lJ7ipLej(data, index * maxFragmentSize, maxFragmentSize, kind);
+					SendFragment(data, index * maxFragmentSize, maxFragmentSize, kind);
 				}
 				else
 				{
-					yS8lJ7ipLej(data, index * maxFragmentSize, data.Length - index * maxFragmentSize, PacketKind.FragmentLast);
+					SendFragment(data, index * maxFragmentSize, data.Length - index * maxFragmentSize, PacketKind.FragmentLast);
 				}
 			}
 		}
@@ -198,7 +198,7 @@ namespace App.Udp.Sessions
 		{
 			// An MTU of 1500 gives a probe payload of 1456.
 			ushort payloadSize = (ushort)(mtu - 40 - 4);
-			global::Messaging.Packets.Packet probe = global::Messaging.Packets.Packet.uTUlwrS1Bea(payloadSize);
+			global::Messaging.Packets.Packet probe = global::Messaging.Packets.Packet.CreateMtuProbe(payloadSize);
 			byte[] bytes = probe.Serialize();
 			transport.SendRaw(bytes, remoteEndPoint);
 		}
