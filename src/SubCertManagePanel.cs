@@ -41,7 +41,7 @@ internal class SubCertManagePanel : VeldeLia.TaskCtrls.WorkSpace {
     public SubCertManagePanel()
     {
         InitializeComponent();
-        this.CurrentSession.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
+        this.CurrentSession.AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

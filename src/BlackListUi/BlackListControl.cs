@@ -36,7 +36,7 @@ namespace BlackListUi
         {
             InitializeComponent();
             grid.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
-            RoomCommandHandler.GetInstance().puumA5rl9l(new CbGeneric<string, int, byte[]>(OnMessage));
+            RoomCommandHandler.GetInstance().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(OnMessage));
         }
 
         private void OnMessage(string sender, int messageType, byte[] data)

@@ -44,7 +44,7 @@ namespace CertVerification
         public CertVerifyForm()
         {
             InitializeComponent();
-            GetServerConnection().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(OnCommandReceived));
+            GetServerConnection().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(OnCommandReceived));
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace CertVerification
         {
             // Runs before base.OnClosed and passes the same handler method that receives the 574
             // reply.
-            GetServerConnection().Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(OnCommandReceived));
+            GetServerConnection().RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(OnCommandReceived));
             base.OnClosed(e);
         }
 

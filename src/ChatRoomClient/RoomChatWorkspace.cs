@@ -58,9 +58,9 @@ namespace ChatRoomClient
 				this.components.Dispose();
 			}
 
-			// Passes a handler equal to the one OnLoad hands to puumA5rl9l, and this runs whether
+			// Passes a handler equal to the one OnLoad hands to AddPacketReceivedListener, and this runs whether
 			// or not disposing is true.
-			this.ClientSession().Calmia4E45(new CbGeneric<string, int, byte[]>(this.OnMessageReceived));
+			this.ClientSession().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(this.OnMessageReceived));
 			this.ClientSession().RemovePacketListener(new CbGeneric<string, string, int, byte[]>(this.OnPacketReceived));
 
 			base.Dispose(disposing);
@@ -360,7 +360,7 @@ namespace ChatRoomClient
 			{
 				try
 				{
-					this.ClientSession().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.OnMessageReceived));
+					this.ClientSession().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(this.OnMessageReceived));
 					this.ClientSession().AddPacketListener(new CbGeneric<string, string, int, byte[]>(this.OnPacketReceived));
 					this.InitializeEmotionForm();
 					if (ClientState.GetAvatarsByIndex() != null)

@@ -24,7 +24,7 @@ namespace CreateRoomDialog
         public CreateRoomForm()
         {
             InitializeComponent();
-            RoomCommandHandler.GetInstance().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.HandleServerMessage));
+            RoomCommandHandler.GetInstance().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(this.HandleServerMessage));
         }
 
         public CreateRoomTouchHResult TouchResult
@@ -44,7 +44,7 @@ namespace CreateRoomDialog
 
         protected override void OnClosed(EventArgs e)
         {
-            RoomCommandHandler.GetInstance().Calmia4E45(new CbGeneric<string, int, byte[]>(this.HandleServerMessage));
+            RoomCommandHandler.GetInstance().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(this.HandleServerMessage));
             base.OnClosed(e);
         }
 

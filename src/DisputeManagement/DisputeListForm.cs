@@ -43,7 +43,7 @@ namespace DisputeManagement
 		public DisputeListForm()
 		{
 			InitializeComponent();
-			this.Session.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnMessageReceived));
+			this.Session.AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnMessageReceived));
 		}
 
 		/// <summary>

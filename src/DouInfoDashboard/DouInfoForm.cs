@@ -23,7 +23,7 @@ namespace DouInfoDashboard {
         public DouInfoForm()
         {
             InitializeComponent();
-            this.GetConnection().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnResponseReceived));
+            this.GetConnection().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnResponseReceived));
         }
 
         protected override void OnLoad(EventArgs e) {

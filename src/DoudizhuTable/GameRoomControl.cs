@@ -44,7 +44,7 @@ namespace DouDizhuTable
             this.InitializeComponent();
 
             // These listeners stay registered until Dispose calls UnregisterCallbacks.
-            RoomCommandHandler.GetInstance().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.ResponseReceiver));
+            RoomCommandHandler.GetInstance().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(this.ResponseReceiver));
             RoomCommandHandler.GetInstance().AddPacketListener(new CbGeneric<string, string, int, byte[]>(this.MsgReceiver));
         }
 
@@ -433,7 +433,7 @@ namespace DouDizhuTable
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UnregisterCallbacks()
         {
-            RoomCommandHandler.GetInstance().Calmia4E45(new CbGeneric<string, int, byte[]>(this.ResponseReceiver));
+            RoomCommandHandler.GetInstance().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(this.ResponseReceiver));
             RoomCommandHandler.GetInstance().RemovePacketListener(new CbGeneric<string, string, int, byte[]>(this.MsgReceiver));
         }
 

@@ -35,7 +35,7 @@ namespace FcLogReports
         public FcLogReportForm()
         {
             InitializeComponent();
-            GetHost().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(FcLogReportForm_TBReplied));
+            GetHost().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(FcLogReportForm_TBReplied));
         }
 
         protected override void OnLoad(EventArgs e)

@@ -33,7 +33,7 @@ namespace HelperLibrary
             this.InitializeComponent();
             this.dataGridView1.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             // Registered once at construction for the life of the control.
-            this.GetCommandHandler().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnUserAlarmListResp));
+            this.GetCommandHandler().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnUserAlarmListResp));
             
         }
         #endregion

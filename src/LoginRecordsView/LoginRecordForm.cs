@@ -31,7 +31,7 @@ namespace LoginRecordsView
         public LoginRecordForm()
         {
             InitializeComponent();
-            GetRemoteClient().puumA5rl9l(OnSaveObjectComplete);
+            GetRemoteClient().AddPacketReceivedListener(OnSaveObjectComplete);
         }
 
         protected override void Dispose(bool disposing)
@@ -41,7 +41,7 @@ namespace LoginRecordsView
                 components.Dispose();
             }
 
-            GetRemoteClient().Calmia4E45(OnSaveObjectComplete);
+            GetRemoteClient().RemovePacketReceivedListener(OnSaveObjectComplete);
 
             base.Dispose(disposing);
         }

@@ -13,7 +13,7 @@ namespace NotificationHost
         public TaskReleaseForm()
         {
             InitializeComponent();
-            ((RoomCommands.RoomCommandHandler)GetSharedClient()).puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(OnReleaseTaskReceived));
+            ((RoomCommands.RoomCommandHandler)GetSharedClient()).AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(OnReleaseTaskReceived));
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace NotificationHost
         /// </summary>
         protected override void OnClosed(System.EventArgs a)
         {
-            ((RoomCommands.RoomCommandHandler)GetSharedClient()).Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(OnReleaseTaskReceived));
+            ((RoomCommands.RoomCommandHandler)GetSharedClient()).RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(OnReleaseTaskReceived));
             base.OnClosed(a);
         }
 

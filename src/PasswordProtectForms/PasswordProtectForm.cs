@@ -34,7 +34,7 @@ namespace PasswordProtectForms
         public PasswordProtectForm()
         {
             InitializeComponent();
-            RoomCommandHandler.GetInstance().puumA5rl9l(new CbGeneric<string, int, byte[]>(OnInformationReceived));
+            RoomCommandHandler.GetInstance().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(OnInformationReceived));
         }
 
         private void OnInformationReceived(string sourceUserId, int informationType, byte[] info)
@@ -108,7 +108,7 @@ namespace PasswordProtectForms
         {
             // Removes this form's reply handler so replies that arrive after closing no longer
             // reach it.
-            RoomCommandHandler.GetInstance().Calmia4E45(new CbGeneric<string, int, byte[]>(OnInformationReceived));
+            RoomCommandHandler.GetInstance().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(OnInformationReceived));
             base.OnClosed(e);
         }
 

@@ -23,7 +23,7 @@ namespace PersonalInfoUi
         public PersonalInfoWorkSpace()
         {
             InitializeComponent();
-            Session.puumA5rl9l(new CbGeneric<string, int, byte[]>(HandleServerMessage));
+            Session.AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(HandleServerMessage));
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace PersonalInfoUi
         }
 
         /// <summary>
-        /// components is disposed only on the disposing path. The Calmia4E45 call runs on both
+        /// components is disposed only on the disposing path. The RemovePacketReceivedListener call runs on both
         /// paths, before base.Dispose. It receives a new delegate for HandleServerMessage.
         /// Delegates built from the same method on the same instance compare equal, so this one
         /// equals any earlier delegate made from HandleServerMessage on this object.
@@ -326,7 +326,7 @@ namespace PersonalInfoUi
             {
                 DisposeObject(components);
             }
-            Session.Calmia4E45(new CbGeneric<string, int, byte[]>(HandleServerMessage));
+            Session.RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(HandleServerMessage));
             base.Dispose(disposing);
         }
 

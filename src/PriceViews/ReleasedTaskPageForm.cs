@@ -39,7 +39,7 @@ namespace PriceViews
         public ReleasedTaskPageForm()
         {
             InitializeComponent();
-            this.GetServiceContainer().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.DisplayReleaseTasks));
+            this.GetServiceContainer().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.DisplayReleaseTasks));
         }
 
         #region 界面加载

@@ -17,7 +17,7 @@ namespace ProductViews
             {
                 components.Dispose();
             }
-            this.GetClient().Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(this.OnReceived));
+            this.GetClient().RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnReceived));
             base.Dispose(disposing);
         }
 

@@ -18,7 +18,7 @@ namespace ProductViews
         public ReleaseTaskForm()
         {
             InitializeComponent();
-            this.GetClient().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnReceived));
+            this.GetClient().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnReceived));
         }
 
         protected override void OnLoad(EventArgs e)

@@ -23,7 +23,7 @@ namespace RechargeReports
         public RechargeRecordForm()
         {
             InitializeComponent();
-            ServiceClient.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnCome));
+            ServiceClient.AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnCome));
         }
 
         #region 变量
@@ -180,7 +180,7 @@ namespace RechargeReports
             {
                 components.Dispose();
             }
-            ServiceClient.Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(this.OnCome));
+            ServiceClient.RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnCome));
             base.Dispose(disposing);
         }
 

@@ -20,7 +20,7 @@ namespace ReleaseTaskUi
             this.prevButton.Click += new EventHandler(this.PrevButtonClick);
             this.nextButton.Click += new EventHandler(this.NextButtonClick);
             this.taskGrid.CellClick += new DataGridViewCellEventHandler(this.TaskGridCellClick);
-            this.CurrentSession().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnInformationReceived));
+            this.CurrentSession().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnInformationReceived));
             this.CurrentSession().AddPacketListener(new ESBasic.CbGeneric<string, string, int, byte[]>(this.OnBroadcastReceived));
         }
 

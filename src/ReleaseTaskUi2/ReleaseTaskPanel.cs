@@ -44,7 +44,7 @@ namespace ReleaseTaskUi2
         {
             InitializeComponent();
             this.dataGridView1.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
-            RoomCommandHandler.GetInstance().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.OnMessageReceived));
+            RoomCommandHandler.GetInstance().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(this.OnMessageReceived));
             RoomCommandHandler.GetInstance().AddPacketListener(new CbGeneric<string, string, int, byte[]>(this.OnPacketReceived));
         }
 

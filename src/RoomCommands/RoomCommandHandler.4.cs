@@ -114,7 +114,7 @@ while(current!=previous);
 /// <summary>
 /// Subscribes to PacketReceived, which DispatchPacket raises for every packet it routes.
 /// </summary>
-public void puumA5rl9l(CbGeneric<string,int,byte[]> handler)
+public void AddPacketReceivedListener(CbGeneric<string,int,byte[]> handler)
 {
 CbGeneric<string,int,byte[]> current=PacketReceived;
 CbGeneric<string,int,byte[]> previous;
@@ -126,7 +126,7 @@ current=Interlocked.CompareExchange(ref PacketReceived,updated,previous);
 }
 while(current!=previous);
 }
-public void Calmia4E45(CbGeneric<string,int,byte[]> handler)
+public void RemovePacketReceivedListener(CbGeneric<string,int,byte[]> handler)
 {
 CbGeneric<string,int,byte[]> current=PacketReceived;
 CbGeneric<string,int,byte[]> previous;

@@ -17,7 +17,7 @@ namespace RoomGroups
         public RoomGroupForm()
         {
             InitializeComponent();
-            RoomCommandHandler.GetInstance().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
+            RoomCommandHandler.GetInstance().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace RoomLogView
         public RoomFCLogForm()
         {
             InitializeComponent();
-            this.GetSession().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OTask_queryBuyerRoomsCallBack));
+            this.GetSession().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OTask_queryBuyerRoomsCallBack));
         }
 
         /// <summary> 

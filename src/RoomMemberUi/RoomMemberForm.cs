@@ -51,7 +51,7 @@ namespace RoomMemberUi
         public RoomMemberForm()
         {
             InitializeComponent();
-            RoomCommandHandler.GetInstance().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.OnPageReceived));
+            RoomCommandHandler.GetInstance().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(this.OnPageReceived));
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace RoomMemberUi
         {
             // Delegate equality compares target and method, so this new delegate matches one built
             // the same way.
-            RoomCommandHandler.GetInstance().Calmia4E45(new CbGeneric<string, int, byte[]>(this.OnPageReceived));
+            RoomCommandHandler.GetInstance().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(this.OnPageReceived));
             base.OnClosed(e);
         }
 

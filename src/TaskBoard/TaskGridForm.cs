@@ -36,7 +36,7 @@ namespace TaskBoard
             InitializeComponent();
             // Pages (277) and changes (275) come back through the room handler; Dispose removes
             // this listener.
-            GetSession().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(ImportTaskPage));
+            GetSession().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(ImportTaskPage));
         }
 
         // Laid out as the sibling: the query row (dates, first/previous/next page), the task grid
@@ -83,7 +83,7 @@ namespace TaskBoard
 
         protected override void Dispose(bool disposing)
         {
-            GetSession().Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(ImportTaskPage));
+            GetSession().RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(ImportTaskPage));
             base.Dispose(disposing);
         }
 

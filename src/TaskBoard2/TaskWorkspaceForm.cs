@@ -46,7 +46,7 @@ namespace TaskBoard2
         public TaskWorkspaceForm()
         {
             InitializeComponent();
-            this.ServiceHost.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(ProcessPacket));
+            this.ServiceHost.AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(ProcessPacket));
         }
 
         public RoomCommandHandler ServiceHost
@@ -169,7 +169,7 @@ namespace TaskBoard2
             }
             // The delegate is built from this instance and ProcessPacket. Delegates over the same
             // target and method compare equal in .NET.
-            this.ServiceHost.Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(ProcessPacket));
+            this.ServiceHost.RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(ProcessPacket));
 
             base.Dispose(disposing);
         }

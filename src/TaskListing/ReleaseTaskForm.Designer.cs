@@ -17,7 +17,7 @@ namespace TaskListing
             {
                 components.Dispose();
             }
-            this.GetTaskClient().Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(this.API_Event1));
+            this.GetTaskClient().RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.API_Event1));
             this.GetTaskClient().RemovePacketListener(new ESBasic.CbGeneric<string, string, int, byte[]>(this.API_Event));
             base.Dispose(disposing);
         }

@@ -302,7 +302,7 @@ namespace TaskListing
         public ReleaseTaskForm()
         {
             InitializeComponent();
-            this.GetTaskClient().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.API_Event1));
+            this.GetTaskClient().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.API_Event1));
             this.GetTaskClient().AddPacketListener(new ESBasic.CbGeneric<string, string, int, byte[]>(this.API_Event));
         }
 

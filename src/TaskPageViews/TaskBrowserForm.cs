@@ -23,7 +23,7 @@ namespace TaskPageViews
         public TaskBrowserForm()
         {
             InitializeComponent();
-            this.GetDataService().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.OnReceiveMsg));
+            this.GetDataService().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(this.OnReceiveMsg));
         }
 
         /// <summary>
@@ -517,7 +517,7 @@ namespace TaskPageViews
             {
                 components.Dispose();
             }
-            this.GetDataService().Calmia4E45(new CbGeneric<string, int, byte[]>(this.OnReceiveMsg));
+            this.GetDataService().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(this.OnReceiveMsg));
             base.Dispose(disposing);
         }
 

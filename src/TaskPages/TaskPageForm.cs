@@ -44,7 +44,7 @@ namespace TaskPages
         public TaskPageForm()
         {
             InitializeComponent();
-            this.GetTaskHost().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
+            this.GetTaskHost().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
         }
 
         protected override void OnLoad(EventArgs e)

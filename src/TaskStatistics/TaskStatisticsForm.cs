@@ -10,7 +10,7 @@ namespace TaskStatistics
         public TaskStatisticsForm()
         {
             InitializeComponent();
-            ((RoomCommands.RoomCommandHandler)GetMessageHub()).puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(HandleMessage));
+            ((RoomCommands.RoomCommandHandler)GetMessageHub()).AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(HandleMessage));
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace TaskStatistics
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnClosed(System.EventArgs e)
         {
-            ((RoomCommands.RoomCommandHandler)GetMessageHub()).Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(HandleMessage));
+            ((RoomCommands.RoomCommandHandler)GetMessageHub()).RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(HandleMessage));
             // The handler is removed before the base class raises Closed.
             base.OnClosed(e);
         }

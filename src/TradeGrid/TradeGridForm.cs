@@ -24,7 +24,7 @@ namespace TradeGrid
         public TradeGridForm()
         {
             InitializeComponent();
-            RoomCommandHandler.GetInstance().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.dg_AddNewTradeItem));
+            RoomCommandHandler.GetInstance().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.dg_AddNewTradeItem));
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace TradeItemViews
 		public TradeItemForm()
 		{
 			InitializeComponent();
-			RoomCommandHandler.GetInstance().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleCustomMessage));
+			RoomCommandHandler.GetInstance().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleCustomMessage));
 		}
 
 		#region Windows 窗体设计器生成的代码

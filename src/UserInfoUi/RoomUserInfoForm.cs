@@ -78,7 +78,7 @@ namespace UserInfoUi
             this.Text = Resources3.StringTable.GetString(27188);
             ((System.ComponentModel.ISupportInitialize)this.memberGrid).EndInit();
             this.ResumeLayout(false);
-            RoomCommandHandler.GetInstance().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.OnPacketReceived));
+            RoomCommandHandler.GetInstance().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(this.OnPacketReceived));
         }
 
         protected override void OnLoad(EventArgs e)
@@ -89,7 +89,7 @@ namespace UserInfoUi
 
         protected override void OnClosed(EventArgs e)
         {
-            RoomCommandHandler.GetInstance().Calmia4E45(new CbGeneric<string, int, byte[]>(this.OnPacketReceived));
+            RoomCommandHandler.GetInstance().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(this.OnPacketReceived));
             base.OnClosed(e);
         }
 

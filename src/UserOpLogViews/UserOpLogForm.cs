@@ -50,7 +50,7 @@ namespace UserOpLogViews
 		public UserOpLogForm()
 		{
 			InitializeComponent();
-			this.GetHost().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleMessageReceived));
+			this.GetHost().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleMessageReceived));
 		}
 
 		protected override void OnLoad(EventArgs e)

@@ -11,7 +11,7 @@ namespace UserPowerManagement
         public UserPowerForm()
         {
             InitializeComponent();
-            GetConnection().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(HandleInformation));
+            GetConnection().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(HandleInformation));
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace UserPowerManagement2
         public UserPowerPage()
         {
             InitializeComponent();
-            this.GetClientSession().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
+            this.GetClientSession().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
         }
 
 

@@ -15,7 +15,7 @@ namespace UserPowerManagement3
         public UserPowerForm()
         {
             InitializeComponent();
-            this.Service.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnReceivedInformation));
+            this.Service.AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnReceivedInformation));
         }
 
         public RoomCommandHandler Service

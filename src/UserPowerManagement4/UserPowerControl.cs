@@ -54,7 +54,7 @@ namespace UserPowerManagement4
 			// with WrapMode False. Setting wrap earlier would be overwritten. With
 			// AutoSizeRowsMode AllCells, wrapped rows grow to fit.
 			SetWrapMode(GetDefaultCellStyle(this.powerGrid), DataGridViewTriState.True);
-			((RoomCommandHandler)CreateDataClient()).puumA5rl9l(new CbGeneric<string, int, byte[]>(OnInformationReceived));
+			((RoomCommandHandler)CreateDataClient()).AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(OnInformationReceived));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -44,7 +44,7 @@ namespace UserPowerManagement5
 
             // Replies to the page query arrive through this receiver, not as a return value of
             // DoSearch.
-            this.ServiceProxy.puumA5rl9l( new CbGeneric<string, int, byte[]>( this.ReceivePager ) );
+            this.ServiceProxy.AddPacketReceivedListener( new CbGeneric<string, int, byte[]>( this.ReceivePager ) );
         }
         #endregion
 

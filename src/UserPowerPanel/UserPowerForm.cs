@@ -42,7 +42,7 @@ namespace UserPowerPanel
 		public UserPowerForm()
 		{
 			InitializeComponent();
-			this.ClientSession.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleServerMessage));
+			this.ClientSession.AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleServerMessage));
 		}
 
 		protected override void OnLoad(EventArgs a)

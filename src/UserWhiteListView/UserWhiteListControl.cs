@@ -56,7 +56,7 @@ namespace UserWhiteListView
 
             dataGridView1.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
 
-            this.Connection.puumA5rl9l(new CbGeneric<string, int, byte[]>(this.Notification_Delegate));
+            this.Connection.AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(this.Notification_Delegate));
             #endregion
         }
 

@@ -31,7 +31,7 @@ namespace WaitVerifyUi
         public WaitVerifyForm()
         {
             InitializeComponent();
-            this.GetDataContext().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
+            this.GetDataContext().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.HandleInformation));
         }
 
         protected override void OnLoad(EventArgs e) {

@@ -38,7 +38,7 @@ namespace WithdrawRecords
         public WithdrawRecordForm()
         {
             InitializeComponent();
-            this.Services.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(cbWriteListPage));
+            this.Services.AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(cbWriteListPage));
         }
 
         protected override void OnLoad(EventArgs e)
@@ -181,7 +181,7 @@ namespace WithdrawRecords
                 components.Dispose();
             }
 
-            this.Services.Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(cbWriteListPage));
+            this.Services.RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(cbWriteListPage));
             base.Dispose(disposing);
         }
 

@@ -11,7 +11,7 @@ namespace WithdrawalUI {
         public WithdrawForm()
         {
             InitializeComponent();
-            this.GetSession().puumA5rl9l(new CbGeneric<string, int, byte[]>(this.ProcessMessage));
+            this.GetSession().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(this.ProcessMessage));
         }
 
         private void ProcessMessage(string sender, int messageType, byte[] data) {
@@ -112,7 +112,7 @@ namespace WithdrawalUI {
             if (disposing && this.components != null) {
                 this.components.Dispose();
             }
-            this.GetSession().Calmia4E45(new CbGeneric<string, int, byte[]>(this.ProcessMessage));
+            this.GetSession().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(this.ProcessMessage));
             base.Dispose(disposing);
         }
     }

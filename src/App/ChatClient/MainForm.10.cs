@@ -37,7 +37,7 @@ namespace App.ChatClient
             ClientCore.ClientState.LocalDataDir = this;
 
             RoomCommands.RoomCommandHandler handler = (RoomCommands.RoomCommandHandler)GetCurrentEngine();
-            handler.puumA5rl9l(new CbGeneric<string, int, byte[]>(ReleaseResources));
+            handler.AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(ReleaseResources));
             handler.AddStatusCallback(new CbGeneric<string, string>(LogPair));
             handler.AddErrorCallback(new CbGeneric<string, string>(HandleRoomReset));
             handler.AddGrabTaskListener(new CbGeneric<GrabTaskPacket>(HandleGrabTask));

@@ -323,7 +323,7 @@ namespace App.ChatClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnClosed(EventArgs e)
         {
-            ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).Calmia4E45(new CbGeneric<string, int, byte[]>(ReleaseResources));
+            ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(ReleaseResources));
             ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).RemoveStatusCallback(new CbGeneric<string, string>(LogPair));
             ((RoomCommands.RoomCommandHandler)GetCurrentEngine()).RemoveErrorCallback(new CbGeneric<string, string>(HandleRoomReset));
             RemoveConnectionInterruptedHandler(GetEngineResult(GetCurrentEngine()), new CbGeneric(OnIdle));

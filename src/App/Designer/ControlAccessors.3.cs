@@ -146,7 +146,7 @@ namespace App.Designer
             }
             // A new delegate over the same method and target compares equal to the registered one,
             // so this removes the handler that was added for ImportTaskPage.
-            GetSession().Calmia4E45(new CbGeneric<string, int, byte[]>(ImportTaskPage));
+            GetSession().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(ImportTaskPage));
             base.Dispose(disposing);
         }
 

@@ -58,7 +58,7 @@ namespace App.Designer
             InitializeComponent();
             // Task pages (570) and task changes (571) come back through the room handler; Dispose
             // removes this listener.
-            GetSession().puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(ImportTaskPage));
+            GetSession().AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(ImportTaskPage));
         }
 
         // The designer part is lost: the query row (dates, key, first/previous/next page), the task

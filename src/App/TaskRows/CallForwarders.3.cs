@@ -18,7 +18,7 @@ namespace App.TaskRows
         public CallForwarders()
         {
             InitializeComponent();
-            Account.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(this.OnPageReceived));
+            Account.AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnPageReceived));
             Account.AddPacketListener(new ESBasic.CbGeneric<string, string, int, byte[]>(this.OnTaskPushed));
         }
 
@@ -26,7 +26,7 @@ namespace App.TaskRows
         {
             if (disposing)
             {
-                Account.Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(this.OnPageReceived));
+                Account.RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnPageReceived));
                 Account.RemovePacketListener(new ESBasic.CbGeneric<string, string, int, byte[]>(this.OnTaskPushed));
             }
             base.Dispose(disposing);

@@ -103,7 +103,7 @@ namespace App.Ui
         protected override void OnClosed(EventArgs e)
         {
             ((RoomCommandHandler) CreateSessionToken()).RemovePacketListener(new ESBasic.CbGeneric<string, string, int, byte[]>(this.HandleLobbyPacket));
-            ((RoomCommandHandler) CreateSessionToken()).Calmia4E45(new ESBasic.CbGeneric<string, int, byte[]>(this.OnPacketReceived));
+            ((RoomCommandHandler) CreateSessionToken()).RemovePacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(this.OnPacketReceived));
             RaiseFormClosed(this, e);
         }
 

@@ -280,7 +280,7 @@ namespace App.Ui
 			// runs with it.
 			SetCrossThreadCheck(false);
 			((RoomCommandHandler)CreateSessionToken()).AddPacketListener(new CbGeneric<string, string, int, byte[]>(HandleLobbyPacket));
-			((RoomCommandHandler)CreateSessionToken()).puumA5rl9l(new CbGeneric<string, int, byte[]>(OnPacketReceived));
+			((RoomCommandHandler)CreateSessionToken()).AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(OnPacketReceived));
 			configValue = new Multiplier();
 		}
 

@@ -230,7 +230,7 @@ namespace App.Ui2
 			}
 			// The hotkey and client listeners are released even when disposing is false.
 			UnregisterToggleHotKey();
-			this.GetClient().Calmia4E45(new CbGeneric<string, int, byte[]>(OnInformationReceived));
+			this.GetClient().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(OnInformationReceived));
 			this.GetClient().RemovePacketListener(new CbGeneric<string, string, int, byte[]>(OnBroadcastReceived));
 			UnsubscribePropertyChanged(this.GetClient(), new System.ComponentModel.PropertyChangedEventHandler(OnRoomPropertyChanged));
 			this.GetClient().RemoveSetUserStateListener(new CbGeneric<VeldeLia.SetUserStateBool>(OnUserStateChanged));

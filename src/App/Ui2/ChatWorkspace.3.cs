@@ -25,7 +25,7 @@ namespace App.Ui2
 			this.speakTimer = new System.Threading.Timer(new TimerCallback(Start), null, Timeout.Infinite, Timeout.Infinite);
 			if (!DesignMode)
 			{
-				GetClient().puumA5rl9l(new CbGeneric<string, int, byte[]>(OnInformationReceived));
+				GetClient().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(OnInformationReceived));
 				GetClient().AddPacketListener(new CbGeneric<string, string, int, byte[]>(OnBroadcastReceived));
 				BindPropertyChanged(GetClient(), new PropertyChangedEventHandler(OnRoomPropertyChanged));
 				GetClient().AddSetUserStateListener(new CbGeneric<VeldeLia.SetUserStateBool>(OnUserStateChanged));

@@ -13,7 +13,7 @@ namespace VeldeLia.MTalk
         {
             InitializeComponent();
             // Template pages (567 / 568) come back through the room handler; Dispose removes this listener.
-            GetPriceGroupHolder().puumA5rl9l(new CbGeneric<string, int, byte[]>(ReleaseTaskPages));
+            GetPriceGroupHolder().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(ReleaseTaskPages));
         }
 
         // The designer part is lost: the controls the other parts use, in three tab pages, one row
@@ -295,7 +295,7 @@ namespace VeldeLia.MTalk
                  components.Dispose();
             }
 
-            ((RoomCommands.RoomCommandHandler)ReadSessionState()).Calmia4E45(new CbGeneric<string, int, byte[]>(ReleaseTaskPages));
+            ((RoomCommands.RoomCommandHandler)ReadSessionState()).RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(ReleaseTaskPages));
 
             base.Dispose(disposing);
         }

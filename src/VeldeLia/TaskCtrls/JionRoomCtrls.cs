@@ -32,7 +32,7 @@ namespace VeldeLia.TaskCtrls
             RoomCommands.RoomCommandHandler c = RoomCommands.RoomCommandHandler.GetInstance();
             c.AddStatusCallback(new ESBasic.CbGeneric<string, string>(OnEnterRoom));
             c.AddErrorCallback(new ESBasic.CbGeneric<string, string>(ShowHall));
-            c.puumA5rl9l(new ESBasic.CbGeneric<string, int, byte[]>(HandleInformation));
+            c.AddPacketReceivedListener(new ESBasic.CbGeneric<string, int, byte[]>(HandleInformation));
         }
 
         private void ShowHall(string a, string b)

@@ -52,7 +52,7 @@ namespace VeldeLia.TaskCtrls
         public SendVirtualTempCtrl()
         {
             InitializeComponent();          
-            ((RoomCommandHandler)GetCurrentSession()).puumA5rl9l(new CbGeneric<string, int, byte[]>(this.HandleReleasedPageResponse));
+            ((RoomCommandHandler)GetCurrentSession()).AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(this.HandleReleasedPageResponse));
         }
 
         #endregion

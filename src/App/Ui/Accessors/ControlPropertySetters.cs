@@ -87,7 +87,7 @@ namespace App.Ui.Accessors
             this.forbidLogCount = 1;
             // Member (510) and ban-log (511) pages come back through the room handler; OnClosed
             // removes this listener.
-            GetClientSession().puumA5rl9l(new CbGeneric<string, int, byte[]>(PopulateRoomData));
+            GetClientSession().AddPacketReceivedListener(new CbGeneric<string, int, byte[]>(PopulateRoomData));
         }
 
         // The designer part is lost: three header labels switch three pages (room settings,
@@ -238,7 +238,7 @@ namespace App.Ui.Accessors
             // Unregistering stops server replies from reaching this form's controls after it
             // closes. A new delegate for the same method and target compares equal, so it matches
             // the registered one.
-            GetClientSession().Calmia4E45(new CbGeneric<string, int, byte[]>(PopulateRoomData));
+            GetClientSession().RemovePacketReceivedListener(new CbGeneric<string, int, byte[]>(PopulateRoomData));
             base.OnClosed(e);
         }
 
