@@ -66,11 +66,11 @@ namespace AHsdU4GAWNGcUA94kvD
 			// must stay in this order.
 			reader.ReadByte18();
 			reader.ReadByte18();
-			QqAccount account = (QqAccount)((SessionManager)PZs5FlMGCCZ).GetSession();
+			QqAccount account = (QqAccount)((SessionManager)Session).GetSession();
 			((SsoKeyProvider)account.GetLink()).UK556n89VZR(reader.ReadBytes(16));
 			// Four bytes sit between the key and the 4-byte checksum.
 			reader.ReadUInt32();
-			((SessionManager)PZs5FlMGCCZ).SetChecksum(reader.ReadBytes(4));
+			((SessionManager)Session).SetChecksum(reader.ReadBytes(4));
 		}
 	}
 }
@@ -125,9 +125,9 @@ namespace App.SysNotifications
 			// This length prefix sets exactly how many bytes are read and decrypted.
 			int length = reader.ReadUInt16();
 			byte[] body = reader.ReadBytes(length);
-			QqAccount account = (QqAccount)qVU5nrmyI4d();
+			QqAccount account = (QqAccount)GetAccount();
 			byte[] key = (byte[])((SsoKeyProvider)account.GetLink()).StoredBlob();
-			body = (byte[])((Cipher)aYp5FSSUb7T).W295urdiRlI(body, 0, length, key);
+			body = (byte[])((Cipher)Crypter).W295urdiRlI(body, 0, length, key);
 			// If decryption returns null, the notice type keeps its earlier value, and the anchor
 			// check below still uses it.
 			if (body != null)

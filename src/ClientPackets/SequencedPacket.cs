@@ -43,9 +43,9 @@ namespace ClientPackets
         /// </summary>
         protected override void WriteBody(SeekableBinaryWriter writer)
         {
-            SessionManager session = (SessionManager)PZs5FlMGCCZ;
+            SessionManager session = (SessionManager)Session;
             writer.WriteByte27(2);
-            writer.WriteUInt32(((QqAccount)qVU5nrmyI4d()).GetUin());
+            writer.WriteUInt32(((QqAccount)GetAccount()).GetUin());
             writer.WriteUInt32(GetSequenceNumber());
             writer.WriteBytes((byte[])session.GetChecksum());
             writer.WriteByte27(8);

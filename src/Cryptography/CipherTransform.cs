@@ -27,7 +27,7 @@ protected override void OnBeginContext( SeekableBinaryWriter requestPacketPayloa
 }
 public virtual void ProcessContext( SeekableBinaryWriter packet,bool isZeroBytes)
 {
-oNS5nwBN1Cs( isZeroBytes );
+SetContextFlag( isZeroBytes );
 try
 {
 // The writer's position is read before anything is written and is later handed to ProcessBlock, so
@@ -40,7 +40,7 @@ AttachContext( this, packet );
 SeekableBinaryWriter packetReceived = new SeekableBinaryWriter();
 try
 {
-LogMessage( GetParameters( PZs5FlMGCCZ ), BeginMessage );
+LogMessage( GetParameters( Session ), BeginMessage );
 BeginContext( this, packetReceived );
 data = ( byte[] )FinishContext( packetReceived );
 }
@@ -49,7 +49,7 @@ finally
 if ( packetReceived != null )
 DisposeContext(packetReceived);
 }
-LogMessage( GetParameters( PZs5FlMGCCZ ), EndMessage );
+LogMessage( GetParameters( Session ), EndMessage );
 // The transformed bytes go into the packet before EndContext and ProcessBlock run.
 byte[] target = ( byte[] )TransformBytes( this, data, 0, data.Length );
 
@@ -61,7 +61,7 @@ InvokeProcessBlock( this, packet, packetNumber);
 catch ( System.Exception error )
 {
 // Failures are logged and rethrown unchanged, so callers still see them.
-LogException( GetParameters( PZs5FlMGCCZ ), error );
+LogException( GetParameters( Session ), error );
 throw;
 }
 }

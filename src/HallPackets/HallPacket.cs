@@ -26,7 +26,7 @@ namespace HallPackets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ApplyHallDefaults()
 		{
-			mPp5nVgqBxt(QQGlobal.QT_CLIENT_VERSION);
+			SetVersion(QQGlobal.QT_CLIENT_VERSION);
 			SetPacketType(this, PacketType.QTHall);
 			SetEntryName(this, GetEntryName(NetworkProtocol.ProtocolSeven));
 		}
@@ -40,7 +40,7 @@ namespace HallPackets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetPacketType(object handler, PacketType packetType)
 		{
-			((PacketHandler)handler).HGE66RNNxQB(packetType);
+			((PacketHandler)handler).SetPacketType(packetType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -52,7 +52,7 @@ namespace HallPackets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetEntryName(object handler, object name)
 		{
-			((PacketHandler)handler).Kcg66xSwjIY((string)name);
+			((PacketHandler)handler).SetProtocolName((string)name);
 		}
 	}
 }

@@ -111,7 +111,7 @@ public override String ToString2() { return Resources3.StringTable.GetString(101
                     break;
                 case QQRobot.Packets.QTalk.Out.JionType.JionRoomKeepAlive:
                     // The account number comes first and then the session id, four bytes each.
-                    wire.WriteUInt32(ReadUInt32(GetSource(PZs5FlMGCCZ)));
+                    wire.WriteUInt32(ReadUInt32(GetSource(Session)));
                     wire.WriteUInt32(GetSessionId());
                     break;
                 default:
@@ -127,14 +127,14 @@ public override String ToString2() { return Resources3.StringTable.GetString(101
             // The key length goes into a single byte, so the prefix can only hold 0 to 255. The
             // prefix and the bytes come from two separate reads, which must return the same
             // contents.
-            wire.WriteByte27((Byte)((Byte[])ReadBufferBytes(ReadBuffer(qVU5nrmyI4d()))).Length);
-            wire.WriteBytes((Byte[])ReadBufferBytes(ReadBuffer(qVU5nrmyI4d())));
+            wire.WriteByte27((Byte)((Byte[])ReadBufferBytes(ReadBuffer(GetAccount()))).Length);
+            wire.WriteBytes((Byte[])ReadBufferBytes(ReadBuffer(GetAccount())));
             // A fixed hex string from the string table always follows the key bytes.
             wire.WriteBytes((Byte[])EncodeText(Resources3.StringTable.GetString(102050)));
         }
 
-        internal static void SendPacket(Object a, QQRobot.Packets.PacketType b){((ofDpHj0cPOBFALOvxbR.PacketHandler)a).HGE66RNNxQB(b);}
-        internal static void SendCommand(Object a, Object b){((ofDpHj0cPOBFALOvxbR.PacketHandler)a).Kcg66xSwjIY((String)b);}
+        internal static void SendPacket(Object a, QQRobot.Packets.PacketType b){((ofDpHj0cPOBFALOvxbR.PacketHandler)a).SetPacketType(b);}
+        internal static void SendCommand(Object a, Object b){((ofDpHj0cPOBFALOvxbR.PacketHandler)a).SetProtocolName((String)b);}
         internal static Object GetSource(Object a){return ((Runtime.Sessions.SessionManager)a).GetSession();}
         internal static UInt32 ReadUInt32(Object a){return ((Client.Messaging.QqAccount)a).GetUin();}
         internal static Object ReadBuffer(Object a){return ((Client.Messaging.QqAccount)a).GetLink();}

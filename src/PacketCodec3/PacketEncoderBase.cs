@@ -24,31 +24,31 @@ namespace PacketCodec3
         {
             // The leading field is present only when this check is false. It is read and
             // discarded.
-            if (!v3u5nJgE1lD())
+            if (!IsUdp())
             {
                 a.ReadChar();
             }
             this.Header = a.ReadByte18();
-            mPp5nVgqBxt(a.ReadChar());
-            Gpg5nbNd01R((QQRobot.QQCommand) a.ReadUInt16());
-            Q435nIxFYAb(a.ReadChar());
+            SetVersion(a.ReadChar());
+            SetCommand((QQRobot.QQCommand) a.ReadUInt16());
+            SetSequence(a.ReadChar());
             // The account is looked up from the current session each time a frame is read, not
             // taken from the frame.
-            r5m5naiMLml(GetSequence(GetSource(PZs5FlMGCCZ)));
+            SetUin(GetSequence(GetSource(Session)));
         }
 
         protected override void WriteBody(BinaryStreams.SeekableBinaryWriter a)
         {
-            if (!v3u5nJgE1lD())
+            if (!IsUdp())
             {
                 // A zero placeholder goes in where the leading field belongs, so the reader's
                 // offsets stay aligned.
                 a.WriteUInt16(0);
             }
             a.WriteByte27(this.Header);
-            a.WriteChar(vHK5nii2Oi2());
-            a.WriteUInt16((ushort) VHW5nNKQQi9());
-            a.WriteChar(k375njfxrPh());
+            a.WriteChar(GetVersion());
+            a.WriteUInt16((ushort) GetCommand());
+            a.WriteChar(GetSequence());
         }
 
         protected override void ReadHeader(BinaryStreams.SeekableBinaryWriter a)
@@ -66,7 +66,7 @@ namespace PacketCodec3
         }
 
         public override string DescribeCommand() => 
-            (Resources3.StringTable.GetString(97482) + VHW5nNKQQi9().ToString(Resources3.StringTable.GetString(97542)));
+            (Resources3.StringTable.GetString(97482) + GetCommand().ToString(Resources3.StringTable.GetString(97542)));
 
         protected override byte[] Transform(byte[] a, int b, int c)
         {
@@ -74,7 +74,7 @@ namespace PacketCodec3
             // The command picks the key order. A result counts as usable only when it is non-null
             // and meets the length check, and otherwise the next key is tried. The last key's
             // result is returned unchecked, so it may be null or short.
-            switch (VHW5nNKQQi9())
+            switch (GetCommand())
             {
                 case QQRobot.QQCommand.LoginPreGetInfo:
                 case QQRobot.QQCommand.LoginGetInfoTM:
@@ -142,10 +142,10 @@ namespace PacketCodec3
         /// current link.
         /// </summary>
         private object CurrentKeys() => 
-            GetChannel(qVU5nrmyI4d());
+            GetChannel(GetAccount());
 
         private byte[] Decrypt(byte[] a, int b, int c, object key) => 
-            (byte[]) Cipher(aYp5FSSUb7T, a, b, c, key);
+            (byte[]) Cipher(Crypter, a, b, c, key);
 
         /// <summary>
         /// Always null, so this type never decodes through this path.
@@ -161,7 +161,7 @@ namespace PacketCodec3
         protected override byte[] ReadPayload(BinaryStreams.SeekableBinaryWriter a, int b)
         {
             int index = (b - 7) - 1;
-            if (!v3u5nJgE1lD())
+            if (!IsUdp())
             {
                 index -= 2;
             }
@@ -176,20 +176,20 @@ namespace PacketCodec3
         /// For example, a = 100 gives 108, or 110 when the 2-byte leading field is present.
         /// </summary>
         protected override int GetPaddedLength(int a) => 
-            (8 + a + (v3u5nJgE1lD() ? 0 : 2));
+            (8 + a + (IsUdp() ? 0 : 2));
 
         /// <summary>
         /// Gives 7, or 9 with the leading field. This must agree with ReadPayload and
         /// GetPaddedLength.
         /// </summary>
         protected override int GetHeaderLength() => 
-            (7 + (v3u5nJgE1lD() ? 0 : 2));
+            (7 + (IsUdp() ? 0 : 2));
 
         protected override int GetPrefixLength() => 
             1;
 
         public override string ToString() => 
-            string.Concat(new object[] { Resources3.StringTable.GetString(97548), VHW5nNKQQi9().ToString(), Resources3.StringTable.GetString(97562), (int) k375njfxrPh() });
+            string.Concat(new object[] { Resources3.StringTable.GetString(97548), GetCommand().ToString(), Resources3.StringTable.GetString(97562), (int) GetSequence() });
 
         protected override int GetSentinel() => 
             -1;
@@ -204,7 +204,7 @@ namespace PacketCodec3
 
         internal static void SetPacketType(object a, QQRobot.Packets.PacketType b)
         {
-            ((ofDpHj0cPOBFALOvxbR.PacketHandler) a).HGE66RNNxQB(b);
+            ((ofDpHj0cPOBFALOvxbR.PacketHandler) a).SetPacketType(b);
         }
 
         internal static object GetClientName(object a) => 
@@ -212,7 +212,7 @@ namespace PacketCodec3
 
         internal static void SetClientName(object a, object b)
         {
-            ((ofDpHj0cPOBFALOvxbR.PacketHandler) a).Kcg66xSwjIY((string) b);
+            ((ofDpHj0cPOBFALOvxbR.PacketHandler) a).SetProtocolName((string) b);
         }
 
         internal static bool IsReady() => 

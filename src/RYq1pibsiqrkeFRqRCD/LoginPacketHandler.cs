@@ -40,7 +40,7 @@ namespace RYq1pibsiqrkeFRqRCD
                 {
                     // Session manager, then its current session's account, then that account's
                     // link, which receives the key.
-                    WriteBytes(ReadHeader(ReadBody(PZs5FlMGCCZ)), ReadFieldAt(stream, length));
+                    WriteBytes(ReadHeader(ReadBody(Session)), ReadFieldAt(stream, length));
                 }
             }
         }

@@ -115,7 +115,7 @@ namespace RoomKeys
                 a.WriteBytes(RoomInfoBytes);
                 a.WriteUInt32(this.GetSubRoomId());
                 // The session must be a QqAccount, otherwise this cast throws.
-                QqAccount account = (QqAccount)((SessionManager)this.PZs5FlMGCCZ).GetSession();
+                QqAccount account = (QqAccount)((SessionManager)this.Session).GetSession();
                 SsoKeyProvider link = (SsoKeyProvider)account.GetLink();
                 a.WriteBytes((byte[])link.EXk5wFcHP0n());
                 a.WriteByte27(0);

@@ -47,7 +47,7 @@ public override String ToString2() { return Resources3.StringTable.GetString(103
                 wire.WriteByte27(1);
                 // When entered, the account's number is written here; otherwise RoomID takes this
                 // slot.
-                wire.WriteUInt32(ReadUInt32(qVU5nrmyI4d()));
+                wire.WriteUInt32(ReadUInt32(GetAccount()));
             }
             else
             {
@@ -60,8 +60,8 @@ public override String ToString2() { return Resources3.StringTable.GetString(103
         }
 
 
-        internal static void SendPacket(Object a,QQRobot.Packets.PacketType b){((ofDpHj0cPOBFALOvxbR.PacketHandler)a).HGE66RNNxQB(b);}
-        internal static void SendCommand(Object a,Object b){((ofDpHj0cPOBFALOvxbR.PacketHandler)a).Kcg66xSwjIY((String)b);}
+        internal static void SendPacket(Object a,QQRobot.Packets.PacketType b){((ofDpHj0cPOBFALOvxbR.PacketHandler)a).SetPacketType(b);}
+        internal static void SendCommand(Object a,Object b){((ofDpHj0cPOBFALOvxbR.PacketHandler)a).SetProtocolName((String)b);}
         internal static UInt32 ReadUInt32(Object a) {return ((Client.Messaging.QqAccount)a).GetUin();}
 	}
 

@@ -66,7 +66,7 @@ namespace RoomPackets4
 
         protected override void WriteBody(SeekableBinaryWriter writer)
         {
-            SessionManager session = (SessionManager)PZs5FlMGCCZ;
+            SessionManager session = (SessionManager)Session;
             // The type byte always leads; types other than the two handled below send that byte
             // alone.
             writer.WriteByte27((byte)GetRequestType());

@@ -128,7 +128,7 @@ namespace RoomProtocol
             // values (12 bytes), the sequence number, the room ID, then a zero closing byte.
             // Moving or dropping any field shifts every field after it.
             WriteUShort(writer, 0);
-            WriteChar4(writer, vHK5nii2Oi2());
+            WriteChar4(writer, GetVersion());
             WriteInt32(writer, 0);
             WriteInt32(writer, 0);
             WriteInt32(writer, 0);

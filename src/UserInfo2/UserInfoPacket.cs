@@ -38,7 +38,7 @@ namespace UserInfo2
             {
                 return;
             }
-            QqAccount account = (QqAccount)((SessionManager)this.PZs5FlMGCCZ).GetSession();
+            QqAccount account = (QqAccount)((SessionManager)this.Session).GetSession();
             // The account number is written twice.
             a.WriteUInt32(account.GetUin());
             a.WriteUInt32(account.GetUin());

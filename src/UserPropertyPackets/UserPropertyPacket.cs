@@ -67,7 +67,7 @@ namespace UserPropertyPackets
 			{
 				// The account's uin, in the variable-length encoding from BoxUInt. Its byte count
 				// depends on the value.
-				byte[] uinBytes = (byte[])BoxUInt(ReadUIntFrom(qVU5nrmyI4d()));
+				byte[] uinBytes = (byte[])BoxUInt(ReadUIntFrom(GetAccount()));
 				WriteByte11(writer, 50);
 				// This length counts the tag byte 8 plus the uin bytes. For example, a 4-byte
 				// encoded uin gives 5.

@@ -40,7 +40,7 @@ namespace addfokHHq39yr41TBoQ
 			// width is whatever SeekableBinaryWriter.WriteChar writes.
 			WriteByte12(writer, 3);
 			WriteUShort(writer, 0);
-			WriteChar5(writer, vHK5nii2Oi2());
+			WriteChar5(writer, GetVersion());
 			WriteByte12(writer, 0);
 		}
 

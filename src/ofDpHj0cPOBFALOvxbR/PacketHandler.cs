@@ -65,38 +65,25 @@ namespace ofDpHj0cPOBFALOvxbR
         public byte Header { get; set; }
         public char GetVersion() { return version; }
         public void SetVersion(char a) { version = a; }
-        public char vHK5nii2Oi2() { return version; }
-        public void mPp5nVgqBxt(char a) { version = a; }
         public QQCommand GetCommand() { return command; }
         public void SetCommand(QQCommand a) { command = a; }
-        public QQCommand VHW5nNKQQi9() { return command; }
-        public void Gpg5nbNd01R(QQCommand a) { command = a; }
         public char GetSequence() { return sequence; }
         public void SetSequence(char a) { sequence = a; }
-        public char k375njfxrPh() { return sequence; }
-        public void Q435nIxFYAb(char a) { sequence = a; }
-        public void r5m5naiMLml(uint a) { uin = a; }
+        public void SetUin(uint a) { uin = a; }
         public byte GetStatus() { return status; }
 
         // The session, its account and the cipher.
         public SessionManager Session { get; set; }
-        public SessionManager PZs5FlMGCCZ { get { return Session; } set { Session = value; } }
         public QqAccount GetAccount() { return Session.GetSession(); }
-        public QqAccount qVU5nrmyI4d() { return GetAccount(); }
         public Cipher Crypter { get; set; }
-        public Cipher aYp5FSSUb7T { get { return Crypter; } set { Crypter = value; } }
 
         /// <summary>True when the packet travels without the TCP length prefix (UDP).</summary>
         public bool IsUdp() { return contextFlag; }
-        public bool v3u5nJgE1lD() { return contextFlag; }
         public void SetContextFlag(bool a) { contextFlag = a; }
-        public void oNS5nwBN1Cs(bool a) { contextFlag = a; }
 
         // Which server the packet goes to: the packet type and the protocol (connection) name.
         public void SetPacketType(PacketType a) { packetType = a; }
-        public void HGE66RNNxQB(PacketType a) { packetType = a; }
         public void SetProtocolName(string a) { protocolName = a; }
-        public void Kcg66xSwjIY(string a) { protocolName = a; }
         public virtual string Label() { return protocolName; }
 
         // Descriptions: each family overrides one of these names.

@@ -50,26 +50,26 @@ namespace Network.Packets
 		{
 			// The same value that is passed as the key to Transform below is written here in
 			// clear, ahead of the encrypted body.
-			OutgoingPacket.WriteBytes11(writer, OutgoingPacket.ReadValue(OutgoingPacket.ReadObject(qVU5nrmyI4d())));
+			OutgoingPacket.WriteBytes11(writer, OutgoingPacket.ReadValue(OutgoingPacket.ReadObject(GetAccount())));
 			SeekableBinaryWriter body = new SeekableBinaryWriter();
 			try
 			{
 				OutgoingPacket.WriteBytes11(body, ProtocolConstants.ovj5mrytEao);
 				OutgoingPacket.WriteBytes11(body, ProtocolConstants.XPH5mkWsVKP);
-				OutgoingPacket.WriteUInt(body, OutgoingPacket.ReadUInt(qVU5nrmyI4d()));
+				OutgoingPacket.WriteUInt(body, OutgoingPacket.ReadUInt(GetAccount()));
 				// This is a caller-set field written as 16 bits.
 				OutgoingPacket.WriteUShort(body, this.HeaderValue);
 				OutgoingPacket.WriteBytes11(body, new byte[2]);
 				OutgoingPacket.WriteBytes11(body, ProtocolConstants.kV85mmMPAEe);
 				// The cast to ushort keeps only the low 16 bits, so a 70000-byte buffer would be
 				// prefixed as 4464.
-				OutgoingPacket.WriteUShort(body, (ushort)((Array)OutgoingPacket.ReadBuffer(OutgoingPacket.ReadObject(qVU5nrmyI4d()))).Length);
+				OutgoingPacket.WriteUShort(body, (ushort)((Array)OutgoingPacket.ReadBuffer(OutgoingPacket.ReadObject(GetAccount()))).Length);
 				// This must follow its length prefix directly, because the prefix counts exactly
 				// these bytes.
-				OutgoingPacket.WriteBytes11(body, OutgoingPacket.ReadBuffer(OutgoingPacket.ReadObject(qVU5nrmyI4d())));
+				OutgoingPacket.WriteBytes11(body, OutgoingPacket.ReadBuffer(OutgoingPacket.ReadObject(GetAccount())));
 				// Only the encrypted bytes reach the writer; the plain body is never written. The
 				// body must be complete before ToBytes copies it out.
-				byte[] encrypted = (byte[])OutgoingPacket.Transform(aYp5FSSUb7T, OutgoingPacket.ToBytes(body), OutgoingPacket.ReadValue(OutgoingPacket.ReadObject(qVU5nrmyI4d())));
+				byte[] encrypted = (byte[])OutgoingPacket.Transform(Crypter, OutgoingPacket.ToBytes(body), OutgoingPacket.ReadValue(OutgoingPacket.ReadObject(GetAccount())));
 				OutgoingPacket.WriteBytes11(writer, encrypted);
 			}
 			finally
@@ -104,7 +104,7 @@ namespace Network.Packets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void Dispatch(object obj, PacketType value)
 		{
-			((PacketHandler)obj).HGE66RNNxQB(value);
+			((PacketHandler)obj).SetPacketType(value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -150,11 +150,11 @@ namespace Protocol.Packets
                     a.WriteInt32(0);
                     a.WriteByte27(0);
                     a.WriteByte27(0);
-                    a.WriteUInt32(ReadUInt(qVU5nrmyI4d()));
+                    a.WriteUInt32(ReadUInt(GetAccount()));
                     a.WriteByte27(0);
                     break;
                 case 10:
-                    a.WriteUInt32(ReadUInt(qVU5nrmyI4d()));
+                    a.WriteUInt32(ReadUInt(GetAccount()));
                     List<uint> values = GetFieldValues();
                     // The member list needs at least ten values, so nine or fewer, or null, takes
                     // the fallback header followed by the sender id. Entries after index 9 are
@@ -181,18 +181,18 @@ namespace Protocol.Packets
                     a.WriteByte27(0);
                     break;
                 case 11:
-                    a.WriteUInt32(ReadUInt(qVU5nrmyI4d()));
+                    a.WriteUInt32(ReadUInt(GetAccount()));
                     a.WriteUInt32(RoomID);
                     a.WriteByte27(0);
                     break;
                 case 18:
-                    a.WriteUInt32(ReadUInt(qVU5nrmyI4d()));
+                    a.WriteUInt32(ReadUInt(GetAccount()));
                     a.WriteUInt32(GetSenderId());
                     a.WriteBytes(ExtensionHeader);
                     using (SeekableBinaryWriter outer = new SeekableBinaryWriter())
                     {
                         outer.WriteByte27(8);
-                        outer.WriteBytes(BinaryHelpers.EncodeVariableLength(ReadUInt(qVU5nrmyI4d())));
+                        outer.WriteBytes(BinaryHelpers.EncodeVariableLength(ReadUInt(GetAccount())));
                         outer.WriteByte27(16);
                         outer.WriteBytes(BinaryHelpers.EncodeVariableLength(GetSenderId()));
                         outer.WriteByte27(24);
