@@ -155,7 +155,7 @@ return ((SeekableBinaryWriter)packet).Position;
 }
 internal static void AttachContext(object handler, object packet)
 {
-((ofDpHj0cPOBFALOvxbR.PacketHandler)handler).hdF6A1rN5Lp((SeekableBinaryWriter)packet);
+((ofDpHj0cPOBFALOvxbR.PacketHandler)handler).InvokeWriteHeader((SeekableBinaryWriter)packet);
 }
 internal static object GetParameters(object session)
 {
@@ -167,7 +167,7 @@ internal static void LogMessage(object logger, object message)
 }
 internal static void BeginContext(object handler, object packet)
 {
-((ofDpHj0cPOBFALOvxbR.PacketHandler)handler).OHh6AslbVZp((SeekableBinaryWriter)packet);
+((ofDpHj0cPOBFALOvxbR.PacketHandler)handler).InvokeWriteBody((SeekableBinaryWriter)packet);
 }
 internal static object FinishContext(object packet)
 {
@@ -179,7 +179,7 @@ internal static void DisposeContext(object packet)
 }
 internal static object TransformBytes(object handler, object data, int offset, int count)
 {
-return ((ofDpHj0cPOBFALOvxbR.PacketHandler)handler).kXJ6AAEbX7u((byte[])data, offset, count);
+return ((ofDpHj0cPOBFALOvxbR.PacketHandler)handler).InvokeDecodeIncoming((byte[])data, offset, count);
 }
 internal static void WriteBytes(object packet, object data)
 {
@@ -187,7 +187,7 @@ internal static void WriteBytes(object packet, object data)
 }
 internal static void EndContext(object handler, object packet)
 {
-((ofDpHj0cPOBFALOvxbR.PacketHandler)handler).hvf6A6njOkR((SeekableBinaryWriter)packet);
+((ofDpHj0cPOBFALOvxbR.PacketHandler)handler).InvokeWriteVersion((SeekableBinaryWriter)packet);
 }
 internal static void InvokeProcessBlock(object handler, object packet, int packetNumber)
 {

@@ -93,10 +93,10 @@ namespace ofDpHj0cPOBFALOvxbR
         public virtual string GetDisplayName() { return GetType().Name; }
 
         // Writing steps, called by the send drivers (Cryptography.CipherTransform, QQProtocolCodec.PacketCodec4).
-        internal void hdF6A1rN5Lp(SeekableBinaryWriter w) { WriteHeader(w); }
-        internal void OHh6AslbVZp(SeekableBinaryWriter w) { WriteBody(w); }
-        internal byte[] kXJ6AAEbX7u(byte[] a, int b, int c) { return DecodeIncoming(a, b, c); }
-        internal void hvf6A6njOkR(SeekableBinaryWriter w) { WriteVersion(w); }
+        internal void InvokeWriteHeader(SeekableBinaryWriter w) { WriteHeader(w); }
+        internal void InvokeWriteBody(SeekableBinaryWriter w) { WriteBody(w); }
+        internal byte[] InvokeDecodeIncoming(byte[] a, int b, int c) { return DecodeIncoming(a, b, c); }
+        internal void InvokeWriteVersion(SeekableBinaryWriter w) { WriteVersion(w); }
         protected virtual void OnBeginContext(SeekableBinaryWriter w) { }
         protected virtual void WriteHeader(SeekableBinaryWriter w) { }
         protected virtual void WriteBody(SeekableBinaryWriter w) { WritePayload(w); }
