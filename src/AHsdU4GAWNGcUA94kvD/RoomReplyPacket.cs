@@ -67,7 +67,7 @@ namespace AHsdU4GAWNGcUA94kvD
 			reader.ReadByte18();
 			reader.ReadByte18();
 			QqAccount account = (QqAccount)((SessionManager)Session).GetSession();
-			((SsoKeyProvider)account.GetLink()).UK556n89VZR(reader.ReadBytes(16));
+			((SsoKeyProvider)account.GetLink()).SetRoomSessionKey(reader.ReadBytes(16));
 			// Four bytes sit between the key and the 4-byte checksum.
 			reader.ReadUInt32();
 			((SessionManager)Session).SetChecksum(reader.ReadBytes(4));

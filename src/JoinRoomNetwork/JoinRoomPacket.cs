@@ -138,7 +138,7 @@ public override String ToString2() { return Resources3.StringTable.GetString(101
         internal static Object GetSource(Object a){return ((Runtime.Sessions.SessionManager)a).GetSession();}
         internal static UInt32 ReadUInt32(Object a){return ((Client.Messaging.QqAccount)a).GetUin();}
         internal static Object ReadBuffer(Object a){return ((Client.Messaging.QqAccount)a).GetLink();}
-        internal static Object ReadBufferBytes(Object a){return ((App.Sso.SsoKeyProvider)a).S4f56i0tuMn();}
+        internal static Object ReadBufferBytes(Object a){return ((App.Sso.SsoKeyProvider)a).GetJoinKey();}
         internal static Object EncodeText(Object a){return DataCodec.BinaryHelpers.ParseHexString((String)a);}
     }
 }

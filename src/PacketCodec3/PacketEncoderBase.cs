@@ -263,28 +263,28 @@ namespace PacketCodec3
             ((Client.Messaging.QqAccount) a).GetLink();
 
         internal static object GetSessionKey(object a) => 
-            ((App.Sso.SsoKeyProvider) a).hCy56BaCPb0();
+            ((App.Sso.SsoKeyProvider) a).GetInitialKey();
 
         internal static object Cipher(object a, object b, int c, int e, object g) => 
             ((w51TlPraYeKl8V9Nm8K.Cipher) a).W295urdiRlI((byte[]) b, c, e, (byte[]) g);
 
         internal static object GetKeyA(object a) => 
-            ((App.Sso.SsoKeyProvider) a).dY556j5AbkC();
+            ((App.Sso.SsoKeyProvider) a).GetKeyA();
 
         internal static object GetKeyB(object a) => 
-            ((App.Sso.SsoKeyProvider) a).Qh85JeM3Qk4();
+            ((App.Sso.SsoKeyProvider) a).GetKeyB();
 
         internal static object GetKeyC(object a) => 
-            ((App.Sso.SsoKeyProvider) a).wPV5Jz40Sa8();
+            ((App.Sso.SsoKeyProvider) a).GetKeyC();
 
         internal static object GetKeyD(object a) => 
-            ((App.Sso.SsoKeyProvider) a).rk95JuLyGxO();
+            ((App.Sso.SsoKeyProvider) a).GetKeyD();
 
         internal static object GetKeyE(object a) => 
             ((App.Sso.SsoKeyProvider) a).StoredBlob();
 
         internal static object GetKeyF(object a) => 
-            ((App.Sso.SsoKeyProvider) a).Pgu5J3byqd3();
+            ((App.Sso.SsoKeyProvider) a).GetKeyF();
 
         internal static object ReadBuffer(object a, int b) => 
             ((BinaryStreams.SeekableBinaryWriter) a).ReadBytes(b);

@@ -117,7 +117,7 @@ namespace RoomKeys
                 // The session must be a QqAccount, otherwise this cast throws.
                 QqAccount account = (QqAccount)((SessionManager)this.Session).GetSession();
                 SsoKeyProvider link = (SsoKeyProvider)account.GetLink();
-                a.WriteBytes((byte[])link.EXk5wFcHP0n());
+                a.WriteBytes((byte[])link.GetRoomToken());
                 a.WriteByte27(0);
                 // A nonzero sub-room id selects the fixed constant. Zero writes 0.
                 if (this.GetSubRoomId() > 0)

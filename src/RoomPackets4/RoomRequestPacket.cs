@@ -100,11 +100,11 @@ namespace RoomPackets4
 
             writer.WriteUInt32(GetRoomId());
             writer.WriteByte27(2);
-            byte[] key = (byte[])keys.REM5wKa9YEh();
+            byte[] key = (byte[])keys.GetRoomKey();
             // Length prefixes here are one byte; the cast keeps the low 8 bits, so a 300-byte
             // value would be announced as 44.
             writer.WriteByte27((byte)key.Length);
-            writer.WriteBytes((byte[])keys.REM5wKa9YEh());
+            writer.WriteBytes((byte[])keys.GetRoomKey());
             writer.WriteByte27(joiner.GetPriority());
             writer.WriteUInt16(0);
             writer.WriteUInt16(0);
@@ -133,7 +133,7 @@ namespace RoomPackets4
                 writer.WriteInt32(0);
             }
 
-            writer.WriteBytes((byte[])keys.EXk5wFcHP0n());
+            writer.WriteBytes((byte[])keys.GetRoomToken());
             writer.WriteUInt16(266);
             writer.WriteUInt16(4);
             // All four bytes are 0xFF.

@@ -19,16 +19,16 @@ namespace App.Sso
         /// <summary>The session key (set from the login redirect reply).</summary>
         public byte[] StoredBlob() { return storedBlob; }
         public void SetStoredBlob(byte[] a) { storedBlob = a; }
-        public byte[] hCy56BaCPb0() { return initialKey; }
-        public byte[] dY556j5AbkC() { return keyA; }
-        public byte[] Qh85JeM3Qk4() { return keyB; }
-        public byte[] wPV5Jz40Sa8() { return keyC; }
-        public byte[] rk95JuLyGxO() { return keyD; }
-        public byte[] Pgu5J3byqd3() { return keyF; }
+        public byte[] GetInitialKey() { return initialKey; }
+        public byte[] GetKeyA() { return keyA; }
+        public byte[] GetKeyB() { return keyB; }
+        public byte[] GetKeyC() { return keyC; }
+        public byte[] GetKeyD() { return keyD; }
+        public byte[] GetKeyF() { return keyF; }
         /// <summary>Keeps the room session key from a room session-key reply.</summary>
-        public void UK556n89VZR(byte[] a) { roomSessionKey = a; }
-        public byte[] EXk5wFcHP0n() { return roomToken; }
-        public byte[] REM5wKa9YEh() { return roomKey; }
-        public byte[] S4f56i0tuMn() { return joinKey; }
+        public void SetRoomSessionKey(byte[] a) { roomSessionKey = a; }
+        public byte[] GetRoomToken() { return roomToken; }
+        public byte[] GetRoomKey() { return roomKey; }
+        public byte[] GetJoinKey() { return joinKey; }
     }
 }

@@ -122,7 +122,7 @@ namespace Network.Packets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object ReadValue(object obj)
 		{
-			return ((SsoKeyProvider)obj).hCy56BaCPb0();
+			return ((SsoKeyProvider)obj).GetInitialKey();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
