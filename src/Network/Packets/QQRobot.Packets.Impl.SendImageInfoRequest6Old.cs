@@ -164,7 +164,7 @@ namespace Network.Packets
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object Transform(object obj, object data, object key)
 		{
-			return ((Cipher)obj).F3N5u6nSn9Z((byte[])data, (byte[])key);
+			return ((Cipher)obj).Encrypt((byte[])data, (byte[])key);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
