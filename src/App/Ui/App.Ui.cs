@@ -26,7 +26,7 @@ namespace App.Ui
             LoadPlayers(this.dataSource, (ArrayList) CloneList(ReadLastItem(this.alphabet)));
             // This clear must come after LoadPlayers, which takes its list from the same source.
             ClearList(ReadLastItem(this.alphabet));
-            SetCaptionText(this.gLagtR7Z5q, StringTable.GetString(0x6e46));
+            SetCaptionText(this.ownSeatLabel, StringTable.GetString(0x6e46));
             ResumeWorker(this.cachedState);
         }
 

@@ -299,7 +299,7 @@ namespace App.Ui
             PlaceCards(dataSource, 0);
             PlaceCards(dealerCards, 0);
             SetCaptionText(dateLabel, "");
-            SetCaptionText(gLagtR7Z5q, "");
+            SetCaptionText(ownSeatLabel, "");
             SetCaptionText(statusLabel, "");
         }
 
@@ -577,7 +577,7 @@ namespace App.Ui
         {
             if (runner == alphabet)
             {
-                return gLagtR7Z5q;
+                return ownSeatLabel;
             }
             return runner == dataSource ? dateLabel : statusLabel;
         }

@@ -97,7 +97,7 @@ namespace App.Ui
 		private DoudizhuTable.DoudizhuSeatPanel onUserJoined;
 		private DoudizhuTable.DoudizhuSeatPanel firstUserControl;
 		private System.Windows.Forms.Label statusLabel;
-		private System.Windows.Forms.Label gLagtR7Z5q;
+		private System.Windows.Forms.Label ownSeatLabel;
 
 		[DllImport("user32.dll")]
 		public static extern bool FlashWindow(IntPtr hWnd, bool bInvert);
@@ -128,7 +128,7 @@ namespace App.Ui
 			this.footerLabel2 = new Label();
 			this.dealSlot = new Label();
 			this.dateLabel = new Label();
-			this.gLagtR7Z5q = new Label();
+			this.ownSeatLabel = new Label();
 			this.statusLabel = new Label();
 			this.headerLabel = new Label();
 			this.footerLabel = new Label();
@@ -184,7 +184,7 @@ namespace App.Ui
 			this.Place(this.footerLabel2, 570, 8, 200, 20);
 			this.Place(this.dealSlot, 10, 32, 760, 20);
 			this.Place(this.statusLabel, 10, 215, 113, 20);
-			this.Place(this.gLagtR7Z5q, 350, 515, 120, 20);
+			this.Place(this.ownSeatLabel, 350, 515, 120, 20);
 			this.Place(this.dateLabel, 660, 215, 113, 20);
 			this.Place(this.labelCache, 128, 60, 20, 20);
 			this.Place(this.footerLabel, 128, 560, 20, 20);
