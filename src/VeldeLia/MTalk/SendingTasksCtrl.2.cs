@@ -159,7 +159,7 @@ namespace VeldeLia.MTalk
                 }
 
                 SetRemark(task, accountTextBox.Text);
-                SetComment(task, krdq2Dibsec.Text);
+                SetComment(task, commentTextBox.Text);
                 SetShopPrice(task, ParseDecimal(AmountTextBox.Text));
                 // The selector index is zero-based, so index 0 means one item.
                 SetGoodsCount(task, BonusSelector.SelectedIndex + 1);
@@ -176,7 +176,7 @@ namespace VeldeLia.MTalk
 
                 if (advancePayCheckBox.Checked)
                     SetScore(task, ParseInt(priorityCombo.Text));
-                if (Du2q7Zias6Y.Checked)
+                if (complaintCheckBox.Checked)
                     SetComplaint(task, ParseInt(equipmentCombo.Text));
                 if (realNameCheckBox.Checked)
                     SetSatisfaction(task, ParseInt(platformCombo.Text));
@@ -186,12 +186,12 @@ namespace VeldeLia.MTalk
                     SetTaskRequire(task, GetTaskRequire(task) | TaskRequrie.NoChaPing);
 
                 // Gender is 0 when both boxes are checked, 1 for noChaPingCheckBox only and 2 for
-                // Vthq7NDivTO only; with neither checked it is left unset.
-                if (noChaPingCheckBox.Checked && Vthq7NDivTO.Checked)
+                // femaleCheckBox only; with neither checked it is left unset.
+                if (noChaPingCheckBox.Checked && femaleCheckBox.Checked)
                     SetGender(task, 0);
                 else if (noChaPingCheckBox.Checked)
                     SetGender(task, 1);
-                else if (Vthq7NDivTO.Checked)
+                else if (femaleCheckBox.Checked)
                     SetGender(task, 2);
 
                 // The point balance must cover buyers times Quantity; for example, 10 buyers with

@@ -95,11 +95,6 @@ namespace VeldeLia.MTalk
         private SkinCheckBox complaintCheckBox;
         private SkinCheckBox femaleCheckBox;
         private SkinTextBox commentTextBox;
-        // SubmitTasks names three of the controls above by their obfuscated names; these are the
-        // same controls (complaint check, female check and comment box, as ApplyReleaseTaskSettings shows).
-        private SkinCheckBox Du2q7Zias6Y { get { return this.complaintCheckBox; } }
-        private SkinCheckBox Vthq7NDivTO { get { return this.femaleCheckBox; } }
-        private SkinTextBox krdq2Dibsec { get { return this.commentTextBox; } }
 
         /// <summary>
         /// Ids 567 and 568 take the same path and rebuild the template list from the session's room
