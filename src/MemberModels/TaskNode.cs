@@ -58,7 +58,7 @@ namespace MemberModels
                     case VeldeLia.MemberVIP.Member:
                         if (GetImageMode() == 2)
                             return VeldeLia.Properties.Resources.LoadBitmap29();
-                        return VeldeLia.Properties.Resources.n43qHbJflic();
+                        return VeldeLia.Properties.Resources.LoadMemberBitmap();
                     case VeldeLia.MemberVIP.Guest:
                         if (GetImageMode() == 2)
                             return VeldeLia.Properties.Resources.LoadBitmap172();

@@ -264,7 +264,7 @@ namespace RoomBroadcast
             // 
             vip2CheckBox.AutoSize = true;
             vip2CheckBox.BackColor = Color.Transparent;
-            vip2CheckBox.BackgroundImage = Resources.n43qHbJflic();
+            vip2CheckBox.BackgroundImage = Resources.LoadMemberBitmap();
             vip2CheckBox.BackgroundImageLayout = ImageLayout.Center;
             vip2CheckBox.Checked = true;
             vip2CheckBox.CheckState = CheckState.Checked;

@@ -54,7 +54,6 @@ namespace VeldeLia.Properties
         // The male "member" picture: the callers pair it with LoadBitmap29 (female) as they pair the
         // neighbouring accessors of Resources.Designer__Can_be_Edited_.cs, which puts it at LoadBitmap282.
         internal static Bitmap LoadMemberBitmap() { return LoadBitmap282(); }
-        internal static Bitmap n43qHbJflic() { return LoadBitmap282(); }
 
         // Every picture reads as a blank 16x16 bitmap (callers draw them with Graphics.DrawImage, which
         // refuses null), the text entry (LoadString, parsed as JSON) as empty text, and the one icon entry
