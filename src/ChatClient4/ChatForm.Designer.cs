@@ -224,7 +224,7 @@ namespace ChatClient4
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void HandleTaskCompleted(object panel, object handler)
         {
-            ((AudioMonitor.Forms.AudioMonitorPanel)panel).rmT521pUqE((ESBasic.CbGeneric<ZenroNex.mftguOUsrAEhuefYvW>)handler);
+            ((AudioMonitor.Forms.AudioMonitorPanel)panel).AddChoiceMadeListener((ESBasic.CbGeneric<ZenroNex.mftguOUsrAEhuefYvW>)handler);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

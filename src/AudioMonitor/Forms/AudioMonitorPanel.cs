@@ -54,7 +54,7 @@ namespace AudioMonitor.Forms
         }
 
         /// <summary>Adds a handler for the user's choice on the panel's buttons.</summary>
-        public void rmT521pUqE(CbGeneric<ZenroNex.mftguOUsrAEhuefYvW> handler)
+        public void AddChoiceMadeListener(CbGeneric<ZenroNex.mftguOUsrAEhuefYvW> handler)
         {
             this.choiceMade = (CbGeneric<ZenroNex.mftguOUsrAEhuefYvW>)System.Delegate.Combine(this.choiceMade, handler);
         }
