@@ -1269,7 +1269,7 @@ namespace ChatClient4
         // --- called by the tabbed container (ChatClient5.MainForm)
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal string SxKSZOOT5n()
+        internal string GetTitle()
         {
             // The title the container shows for this form; it falls back to the user's name
             // when this is empty.

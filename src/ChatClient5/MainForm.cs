@@ -155,7 +155,7 @@ namespace ChatClient5
             }
             ChatListSubItem item = new ChatListSubItem();
             // When the form supplies no title, the user's name labels the entry.
-            string name = chatForm.SxKSZOOT5n();
+            string name = chatForm.GetTitle();
             if (string.IsNullOrEmpty(name))
             {
                 name = user.Name;
