@@ -101,7 +101,7 @@ namespace ContextMenuHost
         }
 
         /// <summary>Keeps a message from a friend until its window takes it.</summary>
-        public void ho8KXkwpwY(string userID, int informationType, byte[] info, object tag)
+        public void ReceiveFriendMessage(string userID, int informationType, byte[] info, object tag)
         {
             // A friend whose chat window is open gets the message there, on the window's thread.
             Chat.Forms.IChatFormManager forms = this.owner as Chat.Forms.IChatFormManager;
@@ -129,7 +129,7 @@ namespace ContextMenuHost
         }
 
         /// <summary>Keeps a message sent to a group until the group's window takes it.</summary>
-        public void VGRKzYpLL4(string sourceUserID, string groupID, int informationType, byte[] info)
+        public void ReceiveGroupMessage(string sourceUserID, string groupID, int informationType, byte[] info)
         {
             // An open group window takes the message itself (it passes it to its own thread).
             Chat.Forms.IChatFormManager forms = this.owner as Chat.Forms.IChatFormManager;

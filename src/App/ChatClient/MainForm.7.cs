@@ -131,7 +131,7 @@ namespace App.ChatClient
 
         internal static void SendData(object a, object b, int c, object e, object g)
         {
-            ((ComponentHost)a).ho8KXkwpwY((string)b, c, (byte[])e, g);
+            ((ComponentHost)a).ReceiveFriendMessage((string)b, c, (byte[])e, g);
         }
 
         internal static int GetInformationType(object a)
@@ -388,7 +388,7 @@ namespace App.ChatClient
 
         internal static void SendMessageData(object a, object b, object c, int e, object g)
         {
-            ((ComponentHost)a).VGRKzYpLL4((string)b, (string)c, e, (byte[])g);
+            ((ComponentHost)a).ReceiveGroupMessage((string)b, (string)c, e, (byte[])g);
         }
 
         internal static void OnSomeoneJoinGroup2(object a, object b, object c)
