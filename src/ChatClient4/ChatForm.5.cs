@@ -155,7 +155,7 @@ namespace ChatClient4
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnCopyBuyerClick(object a, EventArgs b)
 		{
-			CopyTextToClipboard(GetControlText(kI3SumV1JY));
+			CopyTextToClipboard(GetControlText(buyerLabel));
 			ShowMessage(StringTable.GetString(3196));
 		}
 

@@ -970,12 +970,5 @@ namespace ChatClient4
 		// Lost with its designer lines; a blank stands in, by which LayoutControls parks the empty tab control.
 		private Control KPalloN7L5 = new Control();
 		private VeldeLia.Task currentTask;
-
-		// The buyer label under its older name: OnCopyBuyerClick, the click handler of buyerLabel,
-		// copies this label's text, as the seller and agent handlers copy the label they belong to.
-		private CCWin.SkinControl.SkinLabel kI3SumV1JY
-		{
-			get { return buyerLabel; }
-		}
 	}
 }
