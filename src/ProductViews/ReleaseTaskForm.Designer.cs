@@ -62,7 +62,7 @@ namespace ProductViews
             this.labelTime.BorderColor = System.Drawing.Color.White;
             this.labelTime.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.labelTime.Location = new System.Drawing.Point(12, 15);
-            this.labelTime.Name = "rPjqypcF0qS";
+            this.labelTime.Name = "labelTime";
             this.labelTime.Size = new System.Drawing.Size(44, 17);
             this.labelTime.TabIndex = 1;
             this.labelTime.Text = "时间：";
@@ -82,7 +82,7 @@ namespace ProductViews
             this.panelTop.DownBack = null;
             this.panelTop.Location = new System.Drawing.Point(0, 0);
             this.panelTop.MouseBack = null;
-            this.panelTop.Name = "vRfqym1Ypa3";
+            this.panelTop.Name = "panelTop";
             this.panelTop.NormlBack = null;
             this.panelTop.Size = new System.Drawing.Size(773, 53);
             this.panelTop.TabIndex = 10;
@@ -95,7 +95,7 @@ namespace ProductViews
             this.btnNextPage.InheritColor = false;
             this.btnNextPage.Location = new System.Drawing.Point(521, 15);
             this.btnNextPage.MouseBack = null;
-            this.btnNextPage.Name = "A3jqyfBUqjE";
+            this.btnNextPage.Name = "btnNextPage";
             this.btnNextPage.NormlBack = null;
             this.btnNextPage.Size = new System.Drawing.Size(75, 23);
             this.btnNextPage.TabIndex = 5;
@@ -111,7 +111,7 @@ namespace ProductViews
             this.labelTo.BorderColor = System.Drawing.Color.White;
             this.labelTo.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.labelTo.Location = new System.Drawing.Point(190, 15);
-            this.labelTo.Name = "r60qyuPOfoI";
+            this.labelTo.Name = "labelTo";
             this.labelTo.Size = new System.Drawing.Size(20, 17);
             this.labelTo.TabIndex = 1;
             this.labelTo.Text = "至";
@@ -124,7 +124,7 @@ namespace ProductViews
             this.btnPreviousPage.InheritColor = false;
             this.btnPreviousPage.Location = new System.Drawing.Point(440, 15);
             this.btnPreviousPage.MouseBack = null;
-            this.btnPreviousPage.Name = "aUOqyX8efZx";
+            this.btnPreviousPage.Name = "btnPreviousPage";
             this.btnPreviousPage.NormlBack = null;
             this.btnPreviousPage.Size = new System.Drawing.Size(75, 23);
             this.btnPreviousPage.TabIndex = 5;
@@ -135,7 +135,7 @@ namespace ProductViews
             // dateStart
             // 
             this.dateStart.Location = new System.Drawing.Point(62, 15);
-            this.dateStart.Name = "hDqqyPjh1RJ";
+            this.dateStart.Name = "dateStart";
             this.dateStart.Size = new System.Drawing.Size(122, 21);
             this.dateStart.TabIndex = 3;
             // 
@@ -147,7 +147,7 @@ namespace ProductViews
             this.btnQuery.InheritColor = false;
             this.btnQuery.Location = new System.Drawing.Point(344, 15);
             this.btnQuery.MouseBack = null;
-            this.btnQuery.Name = "N1BqyzrtPZF";
+            this.btnQuery.Name = "btnQuery";
             this.btnQuery.NormlBack = null;
             this.btnQuery.Size = new System.Drawing.Size(75, 23);
             this.btnQuery.TabIndex = 4;
@@ -158,7 +158,7 @@ namespace ProductViews
             // dateEnd
             // 
             this.dateEnd.Location = new System.Drawing.Point(216, 15);
-            this.dateEnd.Name = "roCqK9fiCZ2";
+            this.dateEnd.Name = "dateEnd";
             this.dateEnd.Size = new System.Drawing.Size(122, 21);
             this.dateEnd.TabIndex = 3;
             // 
@@ -206,7 +206,7 @@ namespace ProductViews
             this.gridTasks.EnableHeadersVisualStyles = false;
             this.gridTasks.GridColor = System.Drawing.SystemColors.GradientActiveCaption;
             this.gridTasks.Location = new System.Drawing.Point(0, 53);
-            this.gridTasks.Name = "E1nqK5RJQGm";
+            this.gridTasks.Name = "gridTasks";
             this.gridTasks.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             this.gridTasks.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.gridTasks.RowTemplate.Height = 23;
@@ -218,63 +218,63 @@ namespace ProductViews
             // 
             this.colGoodsCount.FillWeight = 60F;
             this.colGoodsCount.HeaderText = "订单号";
-            this.colGoodsCount.Name = "n76qKqFcSeb";
+            this.colGoodsCount.Name = "colGoodsCount";
             this.colGoodsCount.ReadOnly = true;
             // 
             // colShopPrice
             // 
             this.colShopPrice.FillWeight = 60F;
             this.colShopPrice.HeaderText = "佣金";
-            this.colShopPrice.Name = "uSFqKSbtxgJ";
+            this.colShopPrice.Name = "colShopPrice";
             this.colShopPrice.ReadOnly = true;
             // 
             // colEquipment
             // 
             this.colEquipment.FillWeight = 60F;
             this.colEquipment.HeaderText = "奖励";
-            this.colEquipment.Name = "S2LqKl0DZRB";
+            this.colEquipment.Name = "colEquipment";
             this.colEquipment.ReadOnly = true;
             // 
             // colPayMethod
             // 
             this.colPayMethod.FillWeight = 60F;
             this.colPayMethod.HeaderText = "垫资";
-            this.colPayMethod.Name = "KfVqKLaVKEZ";
+            this.colPayMethod.Name = "colPayMethod";
             this.colPayMethod.ReadOnly = true;
             // 
             // colMoney
             // 
             this.colMoney.FillWeight = 60F;
             this.colMoney.HeaderText = "类型";
-            this.colMoney.Name = "F7CqKQg3j7g";
+            this.colMoney.Name = "colMoney";
             this.colMoney.ReadOnly = true;
             // 
             // colRequirement
             // 
             this.colRequirement.FillWeight = 220F;
             this.colRequirement.HeaderText = "发任务的商家";
-            this.colRequirement.Name = "CncqK8mqJeq";
+            this.colRequirement.Name = "colRequirement";
             this.colRequirement.ReadOnly = true;
             // 
             // colRemark
             // 
             this.colRemark.FillWeight = 220F;
             this.colRemark.HeaderText = "抢了任务的卖家";
-            this.colRemark.Name = "uGbqKWgb8MN";
+            this.colRemark.Name = "colRemark";
             this.colRemark.ReadOnly = true;
             // 
             // colCreateTime
             // 
             this.colCreateTime.FillWeight = 80F;
             this.colCreateTime.HeaderText = "平台扣罚";
-            this.colCreateTime.Name = "BX4qKDa5wKM";
+            this.colCreateTime.Name = "colCreateTime";
             this.colCreateTime.ReadOnly = true;
             // 
             // colAction
             // 
             this.colAction.FillWeight = 60F;
             this.colAction.HeaderText = "备注";
-            this.colAction.Name = "ppdqKUYtx39";
+            this.colAction.Name = "colAction";
             this.colAction.ReadOnly = true;
             // 
             // AdminTask
