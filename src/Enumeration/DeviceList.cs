@@ -36,7 +36,7 @@ namespace Enumeration
             IMoniker[] array = new IMoniker[1];
             try
             {
-                Type typeFromCLSID = SOLTADEX.Engine.DShow.Core.ComClasses.GetTypeFromCLSID(u9eqJraxOfi4e2kRH1r.ClassIds.QaaSBHW1cur);
+                Type typeFromCLSID = SOLTADEX.Engine.DShow.Core.ComClasses.GetTypeFromCLSID(u9eqJraxOfi4e2kRH1r.ClassIds.SystemDeviceEnum);
                 if (typeFromCLSID == null)
                 {
                     throw new ApplicationException(StringTable.GetString(179686));

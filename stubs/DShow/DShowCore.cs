@@ -81,11 +81,6 @@ namespace SOLTADEX.Engine.DShow.Core
         public Guid subType;
         public IntPtr formatPtr;
 
-        public Guid aiESBDxl5LS
-        {
-            get { return subType; }
-        }
-
         public void Dispose()
         {
             if (formatPtr != IntPtr.Zero)
@@ -101,7 +96,7 @@ namespace SOLTADEX.Engine.DShow.Core
     public class StreamCapsBuffer
     {
         public Size sYbSBdFkWCq;
-        public long aP6SBaHI29h;
+        public long MinFrameInterval;
     }
 
     public static class MediaTypes

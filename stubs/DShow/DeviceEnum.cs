@@ -10,7 +10,7 @@ namespace SOLTADEX.Engine.DShow.Core
         // A managed stand-in type for the classes that have one; null for every other CLSID.
         public static Type GetTypeFromCLSID(Guid clsid)
         {
-            return clsid == u9eqJraxOfi4e2kRH1r.ClassIds.QaaSBHW1cur ? typeof(SystemDeviceEnum) : null;
+            return clsid == u9eqJraxOfi4e2kRH1r.ClassIds.SystemDeviceEnum ? typeof(SystemDeviceEnum) : null;
         }
     }
 
@@ -30,6 +30,6 @@ namespace u9eqJraxOfi4e2kRH1r
     public static class ClassIds
     {
         // CLSID of the system device enumerator.
-        public static readonly Guid QaaSBHW1cur = new Guid("62BE5D10-60EB-11D0-BD3B-00A0C911CE86");
+        public static readonly Guid SystemDeviceEnum = new Guid("62BE5D10-60EB-11D0-BD3B-00A0C911CE86");
     }
 }

@@ -58,8 +58,8 @@ namespace Camera.Capture
 
 				this.frameSize = tvc.sYbSBdFkWCq;
 				// Integer division truncates: 333333 gives 30. Zero throws DivideByZeroException.
-				this.frameInterval = (int) ( 10000000L / tvc.aP6SBaHI29h );
-				this.subType = mt.aiESBDxl5LS;
+				this.frameInterval = (int) ( 10000000L / tvc.MinFrameInterval );
+				this.subType = mt.subType;
 			}
 			finally
 			{
