@@ -64,7 +64,7 @@ internal class SubCertManagePanel : VeldeLia.TaskCtrls.WorkSpace {
         if (informationType != 573) {
             return;
         }
-        e = ((ESPlus.Serialization.ICompactSerializer)ESPlus.Serialization.CompactPropertySerializer.Default).Deserialize<VeldeLia.SubCertInfoPage>(info, 0);
+        e = ESPlus.Serialization.CompactPropertySerializer.Default.Deserialize<VeldeLia.SubCertInfoPage>(info, 0);
         if (e == null) {
             return;
         }

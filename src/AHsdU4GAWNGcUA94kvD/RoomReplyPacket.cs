@@ -66,7 +66,7 @@ namespace AHsdU4GAWNGcUA94kvD
 			// must stay in this order.
 			reader.ReadByte18();
 			reader.ReadByte18();
-			QqAccount account = (QqAccount)((SessionManager)Session).GetSession();
+			QqAccount account = Session.GetSession();
 			((SsoKeyProvider)account.GetLink()).SetRoomSessionKey(reader.ReadBytes(16));
 			// Four bytes sit between the key and the 4-byte checksum.
 			reader.ReadUInt32();
@@ -125,9 +125,9 @@ namespace App.SysNotifications
 			// This length prefix sets exactly how many bytes are read and decrypted.
 			int length = reader.ReadUInt16();
 			byte[] body = reader.ReadBytes(length);
-			QqAccount account = (QqAccount)GetAccount();
-			byte[] key = (byte[])((SsoKeyProvider)account.GetLink()).StoredBlob();
-			body = (byte[])((Cipher)Crypter).W295urdiRlI(body, 0, length, key);
+			QqAccount account = GetAccount();
+			byte[] key = account.GetLink().StoredBlob();
+			body = Crypter.W295urdiRlI(body, 0, length, key);
 			// If decryption returns null, the notice type keeps its earlier value, and the anchor
 			// check below still uses it.
 			if (body != null)

@@ -146,7 +146,7 @@ namespace AudioCodec
             int clippedCount = 0;
             for (int i = 0; i < buffer.Length; i += 2)
             {
-                double amplified = (double)System.BitConverter.ToInt16(buffer, i);
+                double amplified = System.BitConverter.ToInt16(buffer, i);
                 amplified *= this.currentGain;
                 short value = 0;
                 if (amplified >= 32767.0)

@@ -109,7 +109,7 @@ namespace AudioPlayback
             // The timestamp is recorded, and the speaker created, before deserializing, so a
             // bundle with no frames or one that fails to deserialize still registers the sender.
             this.RecordSpeakerTimestamp(uid);
-            AudioFrameBufferContract contract = ((IObjectSerializer)PropertySerializer.GetInstance()).Deserialize<AudioFrameBufferContract>(frame, 0);
+            AudioFrameBufferContract contract = PropertySerializer.GetInstance().Deserialize<AudioFrameBufferContract>(frame, 0);
             for (int i = 0; i < contract.FrameList.Count; i++)
             {
                 this.AppendFrame(uid, contract.FrameList[i]);
@@ -349,7 +349,7 @@ namespace AudioPlayback
 
             if (list.Count != 0)
             {
-                this.beforeForwared = (byte[])this.writer.Combine(list);
+                this.beforeForwared = this.writer.Combine(list);
                 this.countOfSilent = 0;
                 return this.beforeForwared;
             }

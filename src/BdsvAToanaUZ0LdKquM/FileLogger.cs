@@ -43,7 +43,7 @@ namespace BdsvAToanaUZ0LdKquM
             this.hasCreateFileDir = true;
             // The folder is "LogFiles" followed by the session's Uin, so each account gets its own
             // folder, resolved through MapServerPath.
-            var logPath = (string)BinaryHelpers.MapServerPath("LogFiles" + Record.GetSession().GetUin());
+            var logPath = BinaryHelpers.MapServerPath("LogFiles" + Record.GetSession().GetUin());
             // The date is taken only on the first write, so one logger keeps writing to that day's
             // file for as long as it lives.
             this.FilePath = Path.Combine(logPath, DateTime.Now.ToString("yyyy_MM_dd") + ".txt");

@@ -104,7 +104,7 @@ namespace BlackListUi
 
         public TBUser GetCurrentUser()
         {
-            return (TBUser)GetClient().GetCurrentUser();
+            return GetClient().GetCurrentUser();
         }
 
         private void OnSearchClick(object sender, EventArgs e)
@@ -179,7 +179,7 @@ namespace BlackListUi
                 MessageBox.Show(StringTable.GetString(11088));
                 return;
             }
-            if (!((UserPowerInfo)GetClient().GetUserPowerInfo()).IsManager())
+            if (!GetClient().GetUserPowerInfo().IsManager())
             {
                 MessageBox.Show(StringTable.GetString(40160));
                 return;

@@ -33,7 +33,7 @@ namespace BlobAssembly
             // A single-fragment message is returned at once and no state is kept for it.
             if (fragment.FragmentIndex == 0 && fragment.IsLast) //只有一段
             {
-                return new SOLTADEX.Communication.Plus.Raid.DynamicGroup.Information(remoteIP, groupID, fragment.InformationType, (byte[])fragment.Fragment);
+                return new SOLTADEX.Communication.Plus.Raid.DynamicGroup.Information(remoteIP, groupID, fragment.InformationType, fragment.Fragment);
             }
 
             // The key joins remoteIP with BlobID, so equal BlobIDs from different peers stay
@@ -47,7 +47,7 @@ namespace BlobAssembly
                 this.blobs.Add(nodeID, rcv);
             }
 
-            SOLTADEX.Communication.Plus.Raid.DynamicGroup.Information resultInfo = (SOLTADEX.Communication.Plus.Raid.DynamicGroup.Information)rcv.AddFragment(fragment);
+            SOLTADEX.Communication.Plus.Raid.DynamicGroup.Information resultInfo = rcv.AddFragment(fragment);
             // A finished record is removed. An unfinished one stays until it completes or the
             // sender restarts.
             if (null != resultInfo)

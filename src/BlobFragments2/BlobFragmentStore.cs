@@ -98,7 +98,7 @@ namespace BlobFragments2
             public bool MatchesUser(FragmentCollector blob)
             {
                 // The cast makes == compare string contents rather than object references.
-                return (string)blob.GetLabel() == this.userID;
+                return blob.GetLabel() == this.userID;
             }
         }
     }

@@ -51,7 +51,7 @@ namespace BufferScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string ReadString()
         {
-            byte[] separator = (byte[])this.context.GetBuffer();
+            byte[] separator = this.context.GetBuffer();
             // Searches only the filled bytes, 0 up to endIndex. A negative result leaves the
             // buffer untouched.
             int num = GenericKMP.ExecuteKMP<byte>(this.buffer, 0, this.endIndex, separator, this.next);
@@ -70,8 +70,8 @@ namespace BufferScanner
                 Buffer.BlockCopy(this.buffer, array.Length, this.buffer, 0, this.endIndex - array.Length);
             }
             this.endIndex -= array.Length;
-            IBufferCodec codec = (IBufferCodec)this.context.GetProtocol();
-            string result = (string)codec.DecodeBytes(array, 0, array.Length);
+            IBufferCodec codec = this.context.GetProtocol();
+            string result = codec.DecodeBytes(array, 0, array.Length);
             return result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -25,7 +25,7 @@ namespace Buffering2
 
         public ulong GetHighestSequence() { return _lastID; }
 
-        public long GetCapacity() { return (long)_buffer.Length; }
+        public long GetCapacity() { return _buffer.Length; }
 
         public ulong GetLowestSequence() { return _offset; }
 

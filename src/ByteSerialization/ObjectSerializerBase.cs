@@ -63,7 +63,7 @@ namespace ByteSerialization
             if (ESBasic.ByteConverter.SupportType(type))
             {
                 #region
-                byte[] buffer = (byte[])ESBasic.ByteConverter.ToBytes(type, obj);
+                byte[] buffer = ESBasic.ByteConverter.ToBytes(type, obj);
                 ms.Write(buffer, 0, buffer.Length);
                 #endregion
             }

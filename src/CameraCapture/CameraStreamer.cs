@@ -322,7 +322,7 @@ namespace CameraCapture
         {
             if (serviceType == DeviceCommand.QueryState)
             {
-                return ((IObjectSerializer)PropertySerializer.GetInstance()).Serialize222<CameraInfoContract>(new CameraInfoContract(this.videoSize, this.previewing));
+                return PropertySerializer.GetInstance().Serialize222<CameraInfoContract>(new CameraInfoContract(this.videoSize, this.previewing));
             }
             if (serviceType == DeviceCommand.QueryEncodeQuality)
             {

@@ -59,7 +59,7 @@ namespace CertVerification
 
         private static RoomCommandHandler GetServerConnection()
         {
-            return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+            return RoomCommandHandler.GetInstance();
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace CertVerification
         {
             if (serviceId == 574)
             {
-                VeldeLia.CertificatesInfo certInfo = ((ICompactSerializer)CompactPropertySerializer.Default).Deserialize<VeldeLia.CertificatesInfo>(data, 0);
+                VeldeLia.CertificatesInfo certInfo = CompactPropertySerializer.Default.Deserialize<VeldeLia.CertificatesInfo>(data, 0);
                 ShowCertificate(certInfo);
             }
         }
@@ -169,7 +169,7 @@ namespace CertVerification
         {
             VeldeLia.SetCertInfoStatePacket packet = new VeldeLia.SetCertInfoStatePacket();
             packet.CertID = CurrentSubCertificate.AutoID;
-            packet.VID = ((VeldeLia.TBUser)GetServerConnection().GetCurrentUser()).UserID;
+            packet.VID = GetServerConnection().GetCurrentUser().UserID;
             packet.VS = state;
             GetServerConnection().SendSerialized(typeof(VeldeLia.SetCertInfoStatePacket), packet, 575);
             MessageBox.Show(StringTable.GetString(46272));

@@ -36,7 +36,7 @@ namespace ChannelBuffering
 
         public void Reset(IPacket packet, ActionTypeOnChannelIsBusy action)
         {
-            this.TrySendTo(packet, ((IMessage)packet.Header).DestUserID, action);
+            this.TrySendTo(packet, packet.Header.DestUserID, action);
         }
 
         /// <summary>The answer goes back to the endpoint its request came from, else to its destination user.</summary>
@@ -45,7 +45,7 @@ namespace ChannelBuffering
             IPEndPoint endPoint = packet.GetSourceEndPoint() as IPEndPoint;
             if (endPoint == null)
             {
-                endPoint = this.userManager.GetUserEndPoint(((IMessage)packet.Header).DestUserID);
+                endPoint = this.userManager.GetUserEndPoint(packet.Header.DestUserID);
             }
             this.SendTo(packet, endPoint, false, action);
         }

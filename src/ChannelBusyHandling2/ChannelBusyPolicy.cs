@@ -32,7 +32,7 @@ namespace ChannelBusyHandling2
             {
                 // The options object must be a BusyCheckableChannel, or this cast throws
                 // InvalidCastException.
-                return ((BusyCheckableChannel)this.Options()).ChannelIsBusy(ipEndPoint);
+                return this.Options().ChannelIsBusy(ipEndPoint);
             }
 
             return false;

@@ -48,7 +48,7 @@ namespace ChannelEndPointResolution
             if (this.Options() != null)
             {
                 // The check uses the stored target, so the remote end point must be set first.
-                return ((BusyCheckableChannel)this.Options()).ChannelIsBusy(this.iPEndPoint.EndPoint);
+                return this.Options().ChannelIsBusy(this.iPEndPoint.EndPoint);
             }
 
             return false;

@@ -52,13 +52,13 @@ namespace Channels
             {
                 return null;
             }
-            return this.rpcClient.PickupResponse(responseType.Value, ((IMessage)packet.Header).MessageID);
+            return this.rpcClient.PickupResponse(responseType.Value, packet.Header.MessageID);
         }
 
         public void RequestWithHandler(IPacket packet, int responseType, NotificationTarget handler, object state)
         {
             // Registered before sending, so an early reply still reaches the handler.
-            this.rpcClient.RegisterCallback(responseType, ((IMessage)packet.Header).MessageID, handler, state);
+            this.rpcClient.RegisterCallback(responseType, packet.Header.MessageID, handler, state);
             this.session.Open(packet, true, false, ActionTypeOnChannelIsBusy.Continue);
         }
 

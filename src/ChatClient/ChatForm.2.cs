@@ -50,7 +50,7 @@ namespace ChatClient
         {
             if (b.Button == MouseButtons.Left)
             {
-                SetSelectedSubItem((CCWin.SkinControl.ChatListSubItem)((CCWin.SkinControl.ChatListBox)chatListBox).SelectSubItem);
+                SetSelectedSubItem(chatListBox.SelectSubItem);
             }
         }
 

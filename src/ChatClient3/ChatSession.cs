@@ -369,7 +369,7 @@ namespace ChatClient3
         /// </summary>
         public void Initialize(int port, Handlers3.IRequestHandler customizeHandler)
         {
-            this.Initialize(port, customizeHandler, (IUserVerifier2)null);
+            this.Initialize(port, customizeHandler, null);
         }
 
         /// <summary>
@@ -423,7 +423,7 @@ namespace ChatClient3
 
             // One index over all six rooms, so message types from every feature can be looked up
             // in one place.
-            this.keyIndex = new KeyedPropertyIndex(new IKeyAllocator[] { basicRoom, customizeRoom, fileRoom, p2pRoom, friendsRoom, groupRoom }, (Receivers2.IKeyReceiver)null);
+            this.keyIndex = new KeyedPropertyIndex(new IKeyAllocator[] { basicRoom, customizeRoom, fileRoom, p2pRoom, friendsRoom, groupRoom }, null);
             this.keyIndex.BuildIndex();
             #endregion
 
@@ -470,7 +470,7 @@ namespace ChatClient3
             // The basic handler doubles as the name notifier. Transport() exposes it, and
             // Transport(notifier) can replace the field without affecting the handler already
             // wired.
-            this.nameNotifier = (INameNotifier)basicHandler;
+            this.nameNotifier = basicHandler;
             #endregion
 
             #region Customize info
@@ -525,7 +525,7 @@ namespace ChatClient3
             fileTransfer.RegisterTransferHandlers(Resources3.StringTable.GetString(152308));
 
             MessageRouting2.MessageRouter fileRouter = new MessageRouting2.MessageRouter();
-            FileTransferHandler fileHandler = (FileTransferHandler)fileRouter;
+            FileTransferHandler fileHandler = fileRouter;
             fileHandler.SetMessageTypeRoom(fileRoom);
             fileRouter.SetChannel(peerSender);
             fileHandler.SetMessageReader(packetFactory);
@@ -569,7 +569,7 @@ namespace ChatClient3
             processors[4] = (IMessageProcessor)this.friendController;
             processors[5] = (IMessageProcessor)this.groupController;
 
-            ServiceBinder binder = new ServiceBinder((Sources.ChannelEvent)new MessageForwarder(new MessageRegistry(processors)), (IMessageHandler)eventHub);
+            ServiceBinder binder = new ServiceBinder(new MessageForwarder(new MessageRegistry(processors)), eventHub);
             binder.EsfLogger = this.logger;
             #endregion
 
@@ -581,7 +581,7 @@ namespace ChatClient3
             this.serverEngine.SetBindingAddress(this.name);
             this.serverEngine.SetPort(port);
             this.serverEngine.imethod_14(GlobalUtil.MaxLengthOfMessage);
-            this.serverEngine.TyBbjaUfki2((Sessions5.ChannelCodec)packetFactory);
+            this.serverEngine.TyBbjaUfki2(packetFactory);
             this.serverEngine.imethod_16(binder);
             if (expired)
             {
@@ -610,7 +610,7 @@ namespace ChatClient3
                 // shares the packet factory and P2P handler, takes its mode from the main engine,
                 // and has its own security logging turned off.
                 this.p2pChannel = this.CreateP2PChannel(port + 1, packetFactory, p2pHandler, this.logger);
-                ((KGDZCOert9NXtG60hVw.BusyCheckableChannel)((IChannelSettings)this.p2pChannel).Options()).SecurityLogEnabled = false;
+                ((IChannelSettings)this.p2pChannel).Options().SecurityLogEnabled = false;
             }
 
             // Set last, so the setting locks only engage once every step above has succeeded. If
@@ -652,7 +652,7 @@ namespace ChatClient3
             ((IChannelSettings)channel).Mode(this.serverEngine.GetMode());
             source.TyBbjaUfki2((Sessions5.ChannelCodec)packetFactory);
             source.EsfLogger = channelLogger;
-            source.imethod_16(new ServiceBinder((Sources.ChannelEvent)new MessageForwarder(new MessageRegistry((IMessageProcessor)p2pHandler)), (IMessageHandler)null));
+            source.imethod_16(new ServiceBinder(new MessageForwarder(new MessageRegistry(p2pHandler)), null));
             source.Initialize();
             return channel;
         }
@@ -690,7 +690,7 @@ namespace ChatClient3
                 return true;
             }
 
-            int messageType = ((Messaging14.IMessage)packet.Header).MessageType;
+            int messageType = packet.Header.MessageType;
             // Logon and heartbeat are the only types accepted before logon. Anything else is
             // logged with its endpoint and type, then rejected.
             if (messageType == this.logonMessageType || messageType == this.heartBeatMessageType)

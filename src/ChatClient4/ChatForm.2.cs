@@ -156,23 +156,23 @@ namespace ChatClient4
 
         private void AppendIncomingMessage(ZenroNex.Controls.ChatBoxContent chatContent, System.Nullable<System.DateTime> chatTime)
         {
-            ((System.Windows.Forms.Control)loadingPanel).Visible = false;
+            loadingPanel.Visible = false;
             // isMatch is true only when the last words came from the other side no more than 30
             // seconds ago.
             bool isMatch = false;
-            if (lastWords != null && !((VeldeLia.LastWordsRecord)lastWords).IsMe)
+            if (lastWords != null && !lastWords.IsMe)
             {
-                System.TimeSpan span = System.DateTime.Now - ((VeldeLia.LastWordsRecord)lastWords).SpeakTime;
+                System.TimeSpan span = System.DateTime.Now - lastWords.SpeakTime;
                 isMatch = span.TotalSeconds <= 30;
             }
 
-            this.AppendChatMessage(((VeldeLia.TBUser)currentUser).GetShowName(), chatTime, chatContent, System.Drawing.Color.Blue, isMatch);
+            this.AppendChatMessage(currentUser.GetShowName(), chatTime, chatContent, System.Drawing.Color.Blue, isMatch);
 
             //更新聊天界面“ChatBox”的“上一秒发言”
             if ((object)lastWordsCallback != null)
             {
-                lastWords = new VeldeLia.LastWordsRecord(((VeldeLia.TBUser)currentUser).ID, ((VeldeLia.TBUser)currentUser).GetShowName(), false, chatContent);
-                lastWordsCallback(false, ((VeldeLia.TBUser)currentUser).UserID, (VeldeLia.LastWordsRecord)lastWords);
+                lastWords = new VeldeLia.LastWordsRecord(currentUser.ID, currentUser.GetShowName(), false, chatContent);
+                lastWordsCallback(false, currentUser.UserID, lastWords);
             }
 
             //刷新任务状态
@@ -193,7 +193,7 @@ namespace ChatClient4
                 // LoadRoomTask runs only when a matching task was found. Otherwise the current
                 // task stays null and the next message searches again.
                 if (GetCurrentTask() != null)
-                    LoadRoomTask((VeldeLia.TBUser)currentUser);
+                    LoadRoomTask(currentUser);
             }
         }
 
@@ -239,7 +239,7 @@ namespace ChatClient4
             if (callSession != null)
                 CloseForm(callSession);
 
-            if (ContainsFileName((string)displayName))
+            if (ContainsFileName(displayName))
             {
                 if (IsMediaEnabled(idleTimer) || IsMultimediaReady(idleTimer))
                     SendCustomizeData(GetCustomizeOutter(fileController), GetTbUserId(currentUser), 22, null);
@@ -247,7 +247,7 @@ namespace ChatClient4
                     SendCustomizeData(GetCustomizeOutter(fileController), GetTbUserId(currentUser), 21, null);
             }
 
-            if (ContainsFileName((string)AlaSimMmdy))
+            if (ContainsFileName(AlaSimMmdy))
                 SendCustomizeData(GetCustomizeOutter(fileController), GetTbUserId(currentUser), 4, null);
 
             StopTimer(messageList);

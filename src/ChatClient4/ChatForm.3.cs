@@ -62,7 +62,7 @@ namespace ChatClient4
                 return;
             }
 
-            if (ContainsFileName((string)displayName))
+            if (ContainsFileName(displayName))
             {
                 return;
             }
@@ -87,7 +87,7 @@ namespace ChatClient4
             // ShowPresenceMessage choose their text from this flag.
             SetMediaEnabled(idleTimer, true);
 
-            TabPage page = new TabPage((string)displayName);
+            TabPage page = new TabPage(displayName);
             SetControlBackColor(page, GetWhiteColor());
             Panel panel = new Panel();
             AddChildControl(GetControlChildren(page), panel);
@@ -98,7 +98,7 @@ namespace ChatClient4
             AddTabPage(GetTabPages(accountState), page);
             // Tabs are found by their title, so the index is looked up only after the page is
             // added.
-            SetSelectedTabIndex(accountState, FindFileIndex((string)displayName));
+            SetSelectedTabIndex(accountState, FindFileIndex(displayName));
             LayoutControls();
         }
 
@@ -107,13 +107,13 @@ namespace ChatClient4
         {
             // Builds the same tab as RebuildLayout but with the media flag off, and sends no code
             // and no message.
-            if (ContainsFileName((string)displayName))
+            if (ContainsFileName(displayName))
             {
                 return;
             }
 
             SetMediaEnabled(idleTimer, false);
-            TabPage page = new TabPage((string)displayName);
+            TabPage page = new TabPage(displayName);
             SetControlBackColor(page, GetWhiteColor());
             Panel panel = new Panel();
             AddChildControl(GetControlChildren(page), panel);
@@ -122,7 +122,7 @@ namespace ChatClient4
             AddChildControl(GetControlChildren(panel), idleTimer);
             SetControlDock(contentControl, DockStyle.Fill);
             AddTabPage(GetTabPages(accountState), page);
-            SetSelectedTabIndex(accountState, FindFileIndex((string)displayName));
+            SetSelectedTabIndex(accountState, FindFileIndex(displayName));
             LayoutControls();
         }
 
@@ -135,7 +135,7 @@ namespace ChatClient4
             {
                 SendCustomizeData(GetCustomizeOutter(fileController), GetTbUserId(currentUser), 21, null);
                 ShowMessage(Resources3.StringTable.GetString(2490));
-                RemoveTabPageAt(GetTabPages(accountState), FindFileIndex((string)displayName));
+                RemoveTabPageAt(GetTabPages(accountState), FindFileIndex(displayName));
                 SetSelectedTabIndex(accountState, GetTabPageCount(GetTabPages(accountState)) - 1);
                 LayoutControls();
                 return;
@@ -173,7 +173,7 @@ namespace ChatClient4
             // Unlike AttachMultimediaManager, a refusal here closes the tab without sending a
             // code.
             ShowMessage(Resources3.StringTable.GetString(2602));
-            RemoveTabPageAt(GetTabPages(accountState), FindFileIndex((string)displayName));
+            RemoveTabPageAt(GetTabPages(accountState), FindFileIndex(displayName));
             SetSelectedTabIndex(accountState, GetTabPageCount(GetTabPages(accountState)) - 1);
             LayoutControls();
         }
@@ -189,7 +189,7 @@ namespace ChatClient4
                 ReleaseMultimedia(idleTimer);
             }
 
-            RemoveTabPageAt(GetTabPages(accountState), FindFileIndex((string)displayName));
+            RemoveTabPageAt(GetTabPages(accountState), FindFileIndex(displayName));
             SetSelectedTabIndex(accountState, GetTabPageCount(GetTabPages(accountState)) - 1);
             LayoutControls();
             // Code 22 is sent only after the tab is removed.
@@ -200,7 +200,7 @@ namespace ChatClient4
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowPresenceMessage()
         {
-            int index = FindFileIndex((string)displayName);
+            int index = FindFileIndex(displayName);
             // Does nothing when no tab with this title exists. Otherwise it releases media every
             // time, whatever the flag says.
             if (index < 0)
@@ -238,7 +238,7 @@ namespace ChatClient4
             // Both handlers are attached before the form is shown, so a close or hang-up from then
             // on is caught.
             AddFormClosedHandler(callSession, new FormClosedEventHandler(OnCallFormClosed));
-            ((VideoCallForm)callSession).AddHungUpHandler(new CbGeneric<HungUpCauseType>(OnHungUp));
+            callSession.AddHungUpHandler(new CbGeneric<HungUpCauseType>(OnHungUp));
             ShowControl(callSession);
 
             IMultimediaManager multimediaManager = (IMultimediaManager)GetContentSourceItem(GetChatDataSource());
@@ -264,12 +264,12 @@ namespace ChatClient4
         {
             // Same tab layout as BuildTabPage, but titled AlaSimMmdy and holding busyTimer. The
             // media flag is left alone.
-            if (ContainsFileName((string)AlaSimMmdy))
+            if (ContainsFileName(AlaSimMmdy))
             {
                 return;
             }
 
-            TabPage page = new TabPage((string)AlaSimMmdy);
+            TabPage page = new TabPage(AlaSimMmdy);
             SetControlBackColor(page, GetWhiteColor());
             Panel panel = new Panel();
             AddChildControl(GetControlChildren(page), panel);
@@ -278,7 +278,7 @@ namespace ChatClient4
             AddChildControl(GetControlChildren(panel), busyTimer);
             SetControlDock(contentControl, DockStyle.Fill);
             AddTabPage(GetTabPages(accountState), page);
-            SetSelectedTabIndex(accountState, FindFileIndex((string)AlaSimMmdy));
+            SetSelectedTabIndex(accountState, FindFileIndex(AlaSimMmdy));
             LayoutControls();
         }
 

@@ -22,7 +22,7 @@ namespace ChatClient4 {
                 this.InvokeSessionStep(this.callSession);
                 return;
             }
-            int index = this.FindFileIndex(((string)(this.AlaSimMmdy)));
+            int index = this.FindFileIndex(this.AlaSimMmdy);
             // A negative index means no tab has that name, so there is nothing to remove.
             if (index < 0) {
                 return;
@@ -38,7 +38,7 @@ namespace ChatClient4 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartVoiceCall(bool accept) {
             SOLTADEX.Passive.IMultimediaManager multimediaManager;
-            this.RemoveTabPageAt(this.GetTabPages(this.accountState), this.FindFileIndex(((string)(this.AlaSimMmdy))));
+            this.RemoveTabPageAt(this.GetTabPages(this.accountState), this.FindFileIndex(this.AlaSimMmdy));
             this.SetSelectedTabIndex(this.accountState, (this.GetTabPageCount(this.GetTabPages(this.accountState)) - 1));
             this.LayoutControls();
             multimediaManager = null;
@@ -55,7 +55,7 @@ namespace ChatClient4 {
             // The closed handler is attached before the form is shown, so callSession is cleared
             // however the call form closes.
             this.AddFormClosedHandler(this.callSession, new System.Windows.Forms.FormClosedEventHandler(this.OnCallFormClosed));
-            ((VideoCallClient.VideoCallForm)(this.callSession)).AddHungUpHandler(new ESBasic.CbGeneric<VeldeLia.HungUpCauseType>(this.OnHungUp));
+            this.callSession.AddHungUpHandler(new ESBasic.CbGeneric<VeldeLia.HungUpCauseType>(this.OnHungUp));
             this.ShowControl(this.callSession);
             this.ShowMessage(Resources3.StringTable.GetString(2846));
             multimediaManager = ((SOLTADEX.Passive.IMultimediaManager)(this.GetContentSourceItem(this.GetChatDataSource())));
@@ -146,8 +146,8 @@ namespace ChatClient4 {
             }
             ChatRecord chatRecord = new ChatRecord(((VeldeLia.Core.IChatRecordPersister)(this.GetTertiaryAppService()))
                 , ((VeldeLia.Core.IChatRecordPersister)(this.GetPrimaryAppService()))
-                , ((VeldeLia.TBUser)(this.contactInfo)).GetIDName()
-                , ((VeldeLia.TBUser)(this.currentUser)).GetIDName());
+                , this.contactInfo.GetIDName()
+                , this.currentUser.GetIDName());
             this.ShowControl(chatRecord);
         }
         

@@ -41,7 +41,7 @@ namespace ChatClient4
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetEffectCaption(object a, CCWin.TitleType b)
 		{
-			((CCWin.CCSkinMain)a).EffectCaption = (CCWin.TitleType)b;
+			((CCWin.CCSkinMain)a).EffectCaption = b;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -210,7 +210,7 @@ namespace ChatClient4
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetSizeGripStyle(object a, SizeGripStyle b)
 		{
-			((Form)a).SizeGripStyle = (SizeGripStyle)b;
+			((Form)a).SizeGripStyle = b;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -254,7 +254,7 @@ namespace ChatClient4
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void ResumeControlLayout(object a, bool b)
 		{
-			((Control)a).ResumeLayout((bool)b);
+			((Control)a).ResumeLayout(b);
 		}
 
 		/// <summary>
@@ -274,7 +274,7 @@ namespace ChatClient4
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void ResumeAllControlLayout(object a, bool b)
 		{
-			((Control)a).ResumeLayout((bool)b);
+			((Control)a).ResumeLayout(b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

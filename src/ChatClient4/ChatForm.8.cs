@@ -105,7 +105,7 @@ namespace ChatClient4
                 p2p.P2PChannelClosed += new CbGeneric<ESPlus.Application.P2PSession.Passive.P2PChannelState>(OnChannelConnected);
             }
 
-            Text = ((VeldeLia.TBUser)currentUser).Name;
+            Text = currentUser.Name;
             ShowUserState(GetTbUserStatus(currentUser));
         }
 

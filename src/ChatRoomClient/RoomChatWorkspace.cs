@@ -653,7 +653,7 @@ namespace ChatRoomClient
 		private void sendSplitButton_ButtonClick(object sender, EventArgs e)
 		{
 			//发送内容不能为空
-			ZenroNex.Controls.ChatBoxContent chatBoxContent = (ZenroNex.Controls.ChatBoxContent)this.inputChatBox.GetContent();
+			ZenroNex.Controls.ChatBoxContent chatBoxContent = this.inputChatBox.GetContent();
 			// Empty content is never sent; the box is reset and refocused.
 			if (chatBoxContent.IsEmpty())
 			{

@@ -93,8 +93,8 @@ namespace ClientCore
                 }
 
                 appTitle = Resources3.StringTable.GetString(7726);
-                appIcon = (Icon)VeldeLia.Properties.Resources.LoadIcon();
-                trayIcon = ESBasic.Helpers.ImageHelper.ConvertToIcon((Image)VeldeLia.Properties.Resources.LoadBitmap54(), 64);
+                appIcon = VeldeLia.Properties.Resources.LoadIcon();
+                trayIcon = ESBasic.Helpers.ImageHelper.ConvertToIcon(VeldeLia.Properties.Resources.LoadBitmap54(), 64);
                 List<string> files = ESBasic.Helpers.FileHelper.GetOffspringFiles(AppDomain.CurrentDomain.BaseDirectory + Resources3.StringTable.GetString(31508));
                 List<string> localFileNames = new List<string>();
                 foreach (string file in files)
@@ -248,7 +248,7 @@ namespace ClientCore
                 if (bytes != null)
                 {
                     // On a missing file or any read or parse error, the current list is kept.
-                    rooms = ((ESPlus.Serialization.ICompactSerializer)ESPlus.Serialization.CompactPropertySerializer.Default).Deserialize<List<VeldeLia.ResRoom>>(bytes, 0);
+                    rooms = ESPlus.Serialization.CompactPropertySerializer.Default.Deserialize<List<VeldeLia.ResRoom>>(bytes, 0);
                 }
             }
             catch
@@ -268,7 +268,7 @@ namespace ClientCore
                 // Nothing is written until a room list exists. Write errors are swallowed.
                 if (rooms != null)
                 {
-                    byte[] bytes = ((ESPlus.Serialization.ICompactSerializer)ESPlus.Serialization.CompactPropertySerializer.Default).Serialize<List<VeldeLia.ResRoom>>(rooms);
+                    byte[] bytes = ESPlus.Serialization.CompactPropertySerializer.Default.Serialize<List<VeldeLia.ResRoom>>(rooms);
                     ESBasic.Helpers.FileHelper.WriteBuffToFile(bytes, (string)path);
                 }
             }
@@ -529,7 +529,7 @@ namespace ClientCore
 
             if (tbUser.HeadImage != null)
             {
-                tbUser.headIcon = ESBasic.Helpers.ImageHelper.ConvertToIcon((Image)tbUser.HeadImage, 64);
+                tbUser.headIcon = ESBasic.Helpers.ImageHelper.ConvertToIcon(tbUser.HeadImage, 64);
                 return tbUser.headIcon;
             }
 
@@ -682,7 +682,7 @@ namespace ClientCore
             VeldeLia.TBUser tbUser = (VeldeLia.TBUser)user;
             if (tbUser.HeadImageIndex < 0)
             {
-                return (Image)tbUser.HeadImage;
+                return tbUser.HeadImage;
             }
 
             Image image = LoadAvatar(tbUser.HeadImageIndex);
@@ -714,10 +714,10 @@ namespace ClientCore
             bool toGrey = checkOnline ? !tbUser.OnlineOrHide : tbUser.OfflineOrHide;
             if (!toGrey)
             {
-                return (Image)tbUser.HeadImage;
+                return tbUser.HeadImage;
             }
 
-            return (Image)tbUser.HeadImageGrey;
+            return tbUser.HeadImageGrey;
         }
 
         public static bool RegisterProtocolHandler(object url, bool useProcess)

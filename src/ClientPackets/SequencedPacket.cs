@@ -43,11 +43,11 @@ namespace ClientPackets
         /// </summary>
         protected override void WriteBody(SeekableBinaryWriter writer)
         {
-            SessionManager session = (SessionManager)Session;
+            SessionManager session = Session;
             writer.WriteByte27(2);
-            writer.WriteUInt32(((QqAccount)GetAccount()).GetUin());
+            writer.WriteUInt32(GetAccount().GetUin());
             writer.WriteUInt32(GetSequenceNumber());
-            writer.WriteBytes((byte[])session.GetChecksum());
+            writer.WriteBytes(session.GetChecksum());
             writer.WriteByte27(8);
             // The first trailing word is nonzero only when the joiner's sequence is above zero,
             // the same test the room session key request uses.

@@ -360,7 +360,7 @@ namespace ColorControls
                 c.Y = c.Bottom + 1;
                 for (; g < b.Children.GetCount();g++ )
                 {
-                    h = (TaskNode)b.Children[g];
+                    h = b.Children[g];
                     DrawNode(a,h, ref c, e);
                     // The step after the last child is left to the caller, which advances b after
                     // DrawNode returns. Stepping here too would leave a blank row.

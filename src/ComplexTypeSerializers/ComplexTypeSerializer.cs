@@ -123,7 +123,7 @@ namespace ComplexTypeSerializers
                 //2，将第一步获得的字段按照Name排序。固定住字段的顺序。这点很重要，否则序列化和反序列化顺序不对应。
                 lst.Sort((a, b) =>
                 {
-                    return ((FieldInfo)a).Name.CompareTo(((FieldInfo)b).Name);
+                    return a.Name.CompareTo(b.Name);
                 });
 
                 FieldCache info = new FieldCache(lst.ToArray());

@@ -145,7 +145,7 @@ namespace Conference
             {
                 return null;
             }
-            return ((IObjectSerializer)PropertySerializer.GetInstance()).Serialize222<MicResponseContract>(new MicResponseContract(this.output));
+            return PropertySerializer.GetInstance().Serialize222<MicResponseContract>(new MicResponseContract(this.output));
         }
 
         public void Reset()

@@ -37,7 +37,7 @@ namespace CreateRoomDialog
         {
             CreateRoomTouchReq request = new CreateRoomTouchReq();
             // The current user must be a TBUser, or this cast throws.
-            request.CreateID = (string)((TBUser)RoomCommandHandler.GetInstance().GetCurrentUser()).UserID;
+            request.CreateID = RoomCommandHandler.GetInstance().GetCurrentUser().UserID;
             RoomCommandHandler.GetInstance().SendSerialized(typeof(CreateRoomTouchReq), request, 508);
             base.OnLoad(e);
         }
@@ -56,7 +56,7 @@ namespace CreateRoomDialog
         {
             if (messageType == 508)
             {
-                CreateRoomTouchHResult result = ((ICompactSerializer)CompactPropertySerializer.Default).Deserialize<CreateRoomTouchHResult>(info, 0);
+                CreateRoomTouchHResult result = CompactPropertySerializer.Default.Deserialize<CreateRoomTouchHResult>(info, 0);
                 // An unreadable reply is dropped, so TouchResult stays null and Create keeps doing
                 // nothing.
                 if (result == null)
@@ -83,13 +83,13 @@ namespace CreateRoomDialog
                 return;
             }
 
-            CreateRoomReq created = ((ICompactSerializer)CompactPropertySerializer.Default).Deserialize<CreateRoomReq>(info, 0);
+            CreateRoomReq created = CompactPropertySerializer.Default.Deserialize<CreateRoomReq>(info, 0);
             if (created == null)
             {
                 return;
             }
 
-            RoomCommandHandler.GetInstance().JoinRoom((string)created.RoomID, string.Empty);
+            RoomCommandHandler.GetInstance().JoinRoom(created.RoomID, string.Empty);
             this.Close();
         }
 

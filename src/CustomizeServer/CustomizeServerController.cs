@@ -208,7 +208,7 @@ namespace CustomizeServer
                 BlobFragmentContract frag = this.channelProvider.CreateChannel<BlobFragmentContract>(p);
                 // Returns null until the fragment flagged as last has arrived. Fragments are
                 // tracked per sender and destination user.
-                Information info = (Information)this.blobFragmentService.ReceiveFragment(p.Header.UserID, p.Header.DestUserID, frag);
+                Information info = this.blobFragmentService.ReceiveFragment(p.Header.UserID, p.Header.DestUserID, frag);
                 if (info == null)
                 {
                     return;
@@ -481,7 +481,7 @@ namespace CustomizeServer
             IPacketContract retP = this.channelProvider.ConnectChannel222<BinaryInformationContract>(StringTable.GetString(152308), this.messageTypeRoom.Request, new BinaryInformationContract(informationType, content), userID);
             this.messageSender.SendMessage(retP, userID, ESFramework.ActionTypeOnChannelIsBusy.Continue);
             // Matches the reply by the request's MessageID.
-            IPacketContract retPackage = (IPacketContract)this.responseTracker.PickupResponse(this.messageTypeRoom.Response, retP.Header.MessageID);
+            IPacketContract retPackage = this.responseTracker.PickupResponse(this.messageTypeRoom.Response, retP.Header.MessageID);
             BinaryInformationContract innerBinary = this.channelProvider.CreateChannel<BinaryInformationContract>(retPackage);
 
             // A null body means the client's query handler failed, so it becomes a

@@ -442,7 +442,7 @@ namespace DataCodec
 
         public static DateTime FromUnixSeconds(uint a)
         {
-            return epoch.AddSeconds((double)a);
+            return epoch.AddSeconds(a);
         }
         #endregion
 
@@ -642,7 +642,7 @@ namespace DataCodec
                 result = (UInt32)(result << 8);
                 result = (UInt32)(result | (a[index] & 0xff));
             }
-            return (uint)result;
+            return result;
         }
 
         /// <summary>

@@ -190,14 +190,14 @@ namespace DisputeManagement
 		{
 		    get
 		    {
-		        return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+		        return RoomCommandHandler.GetInstance();
 		    }
 		}
 		public TBUser CurrentUser
 		{
 		    get
 		    {
-		        return (TBUser)this.Session.GetCurrentUser();
+		        return this.Session.GetCurrentUser();
 		    }
 		}
 		private void SearchButton_Click(object sender, EventArgs e)

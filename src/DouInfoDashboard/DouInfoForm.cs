@@ -84,7 +84,7 @@ namespace DouInfoDashboard {
             return RoomCommands.RoomCommandHandler.GetInstance();
         }
         public VeldeLia.TBUser GetCurrentUser() {
-            return (VeldeLia.TBUser)this.GetConnection().GetCurrentUser();
+            return this.GetConnection().GetCurrentUser();
         }
         private void OnGetInfoClick(object sender, EventArgs e) {
             // Paging restarts at page 1 whenever a new range is fetched.

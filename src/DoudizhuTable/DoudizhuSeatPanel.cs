@@ -206,7 +206,7 @@ namespace DoudizhuTable
             a.DDZRoomID = this.Table.DDZRoomID;
             var ins = RoomCommands.RoomCommandHandler.GetInstance();
             var type = System.Type.GetTypeFromHandle(Reflection3.TypeHandleResolver.ResolveHandle(33555396));
-            ins.SendSerialized(type, (object)a, 253);
+            ins.SendSerialized(type, a, 253);
         }
 
         public VeldeLia.AccountInfo Account

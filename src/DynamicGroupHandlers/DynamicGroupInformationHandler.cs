@@ -43,7 +43,7 @@ namespace DynamicGroupHandlers
 
         private static IObjectSerializer GetSerializerInstance()
         {
-            return (IObjectSerializer)PropertySerializer.GetInstance();
+            return PropertySerializer.GetInstance();
         }
 
         #region IInformationHandler 成员
@@ -99,7 +99,7 @@ namespace DynamicGroupHandlers
                 // so listeners see the message as having no sender.
                 string broadcasterID = (string)broadcastContract.BroadcasterID == (string)Resources3.StringTable.GetString(152308)
                     ? null
-                    : (string)broadcastContract.BroadcasterID;
+                    : broadcastContract.BroadcasterID;
                 m_groupSession.RaiseBroadcastReceived(
                     broadcasterID,
                     broadcastContract.GroupID,
@@ -110,7 +110,7 @@ namespace DynamicGroupHandlers
             {
                 BlobFragmentContract blobContract =
                     GetSerializerInstance().Deserialize<BlobFragmentContract>(information, 0);
-                Information info = (Information)m_blobAssembler.AssembleBlob(blobContract.SourceUserID, blobContract.DestUserID, blobContract);
+                Information info = m_blobAssembler.AssembleBlob(blobContract.SourceUserID, blobContract.DestUserID, blobContract);
                 // Null means no complete message has been assembled yet. Nothing is raised for
                 // this fragment.
                 if (info == null)
@@ -119,7 +119,7 @@ namespace DynamicGroupHandlers
                 }
                 string attach = (string)blobContract.SourceUserID == (string)Resources3.StringTable.GetString(152308)
                     ? null
-                    : (string)blobContract.SourceUserID;
+                    : blobContract.SourceUserID;
                 // The group ID comes from the assembled message's DestID, not from the fragment.
                 m_groupSession.RaiseBroadcastReceivedAlt(
                     attach,

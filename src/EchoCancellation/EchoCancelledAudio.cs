@@ -410,7 +410,7 @@ namespace EchoCancellation
                     continue;
                 }
 
-                byte[] outputFrame = ((IObjectSerializer)PropertySerializer.GetInstance()).Serialize222<AudioFrameBufferContract>(new AudioFrameBufferContract(this.encodedOutputFrames));
+                byte[] outputFrame = PropertySerializer.GetInstance().Serialize222<AudioFrameBufferContract>(new AudioFrameBufferContract(this.encodedOutputFrames));
                 this.encodedOutputFrames.Clear();
 
                 // The packet reaches handlers only while isPaused is false, and isPaused starts

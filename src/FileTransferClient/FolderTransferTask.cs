@@ -224,7 +224,7 @@ namespace FileTransferClient
 					else
 					{
 						FoldTransferingNextFileInfo nextFileInfo = new FoldTransferingNextFileInfo(relativePath, (ulong)fileInfo.Length);
-						byte[] infoBytes = ((IObjectSerializer)PropertySerializer.GetInstance()).Serialize222<FoldTransferingNextFileInfo>(nextFileInfo);
+						byte[] infoBytes = PropertySerializer.GetInstance().Serialize222<FoldTransferingNextFileInfo>(nextFileInfo);
 						FilePackage nextFilePackage = new FilePackage(this.currentPath, 0, infoBytes, PackageType.FoldTransferingNextFile);
 						this.receiver.ReceiveFile(this.destinationId, nextFilePackage);
 						this.currentSession = new FileTransferSession(this.logger, this.receiver, fileInfo.FullName, this.destinationId, 0UL);

@@ -112,7 +112,7 @@ namespace FileTransferClient2
                 }
                 else if (package.PackageType == PackageType.FoldTransferingNextFile)
                 {
-                    FoldTransferingNextFileInfo info = ((IObjectSerializer)PropertySerializer.GetInstance()).Deserialize<FoldTransferingNextFileInfo>(package.Data, 0);
+                    FoldTransferingNextFileInfo info = PropertySerializer.GetInstance().Deserialize<FoldTransferingNextFileInfo>(package.Data, 0);
                     string filePath = this.CombineWithinFolder(info.RelativeFilePath);
                     this.receiver = new FileTransferReceiver(this.logger, this.transferId, filePath, info.FileLength, this.senderId);
                     this.receiver.FileTransDisruptted += new DisruptedHandler(this.OnReceiverDisrupted);

@@ -204,7 +204,7 @@ namespace FileTransferClient3
             byte index = (byte)(this.packageIndex + 1);
             if (GetPackageIndex(package) != index)
             {
-                ((object[])this.lazyFillQ)[(int)GetPackageIndex(package)] = package;
+                ((object[])this.lazyFillQ)[GetPackageIndex(package)] = package;
                 return;
             }
             this.SendThenRelease(package);
@@ -212,10 +212,10 @@ namespace FileTransferClient3
             index = (byte)(this.packageIndex + 1);
             // This drains any run of buffered packages that now follow in order. If 1, 3, 4 arrive
             // and then 2, writing 2 also writes 3 and 4, leaving packageIndex at 4.
-            while (((object[])this.lazyFillQ)[(int)index] != null)
+            while (((object[])this.lazyFillQ)[index] != null)
             {
-                FilePackage next = (FilePackage)((object[])this.lazyFillQ)[(int)index];
-                ((object[])this.lazyFillQ)[(int)index] = null;
+                FilePackage next = (FilePackage)((object[])this.lazyFillQ)[index];
+                ((object[])this.lazyFillQ)[index] = null;
                 this.SendThenRelease(next);
                 this.packageIndex++;
                 index = (byte)(this.packageIndex + 1);

@@ -195,7 +195,7 @@ namespace FileTransferClient5
             get
             {
                 // Queried through the file helper on every read, so nothing is cached here.
-                return (ulong)FileTransferSession.GetFileSizeOf(this.filePath);
+                return FileTransferSession.GetFileSizeOf(this.filePath);
             }
         }
 

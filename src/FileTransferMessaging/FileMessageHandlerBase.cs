@@ -75,7 +75,7 @@ namespace FileTransferMessaging
 			{
 				RejectOrAcceptFileContract rejectOrAcceptFileContract = this.Decoder.CreateChannel<RejectOrAcceptFileContract>(packet);
 				// A reply for an unknown project ID is dropped without any notice.
-				TransferingProject transferingProject = (TransferingProject)this.Notifier.FindTransferProject(rejectOrAcceptFileContract.ProjectID);
+				TransferingProject transferingProject = this.Notifier.FindTransferProject(rejectOrAcceptFileContract.ProjectID);
 				if (transferingProject == null)
 				{
 					return null;

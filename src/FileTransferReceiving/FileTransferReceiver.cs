@@ -236,7 +236,7 @@ namespace FileTransferReceiving
 			if (FileTransferReceiver.GetPackageIndex(package) != next)
 			{
 				// Any other index replaces whatever already sits in its slot.
-				this.pendingPackages[(int)FileTransferReceiver.GetPackageIndex(package)] = package;
+				this.pendingPackages[FileTransferReceiver.GetPackageIndex(package)] = package;
 				return;
 			}
 			this.WritePackage(package);
@@ -244,10 +244,10 @@ namespace FileTransferReceiving
 			next = (byte)(this.lastIndex + 1);
 			// Drains consecutive parked packages. With lastIndex 4 and packages 6 and 7 parked,
 			// the arrival of 5 writes 5, 6 and 7, leaving lastIndex at 7.
-			while (this.pendingPackages[(int)next] != null)
+			while (this.pendingPackages[next] != null)
 			{
-				FilePackage pending = this.pendingPackages[(int)next];
-				this.pendingPackages[(int)next] = null;
+				FilePackage pending = this.pendingPackages[next];
+				this.pendingPackages[next] = null;
 				this.WritePackage(pending);
 				this.lastIndex += 1;
 				next = (byte)(this.lastIndex + 1);

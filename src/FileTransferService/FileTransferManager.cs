@@ -293,7 +293,7 @@ namespace FileTransferService
             }
             else
             {
-                return (FileTransferingProgress)trans.GetProgress();
+                return trans.GetProgress();
             }
         }
 

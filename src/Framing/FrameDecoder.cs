@@ -45,7 +45,7 @@ namespace Framing
             {
                 return new PeerConnection(remoteEndPoint, MessageInvalidType.DataLacked);
             }
-            IByteStreamable header = (IByteStreamable)this._key.ParseHeader(buffer, 0);
+            IByteStreamable header = this._key.ParseHeader(buffer, 0);
             if (header == null)
             {
                 return new PeerConnection(remoteEndPoint, MessageInvalidType.InvalidHeader);
@@ -74,7 +74,7 @@ namespace Framing
                 Buffer.BlockCopy(buffer, headerLength, array, 0, bodyLength);
             }
             ReceivedMessage receivedMessage = new ReceivedMessage(header, array, 0, remoteEndPoint);
-            return new PeerConnection(remoteEndPoint, (IPacketContract)receivedMessage);
+            return new PeerConnection(remoteEndPoint, receivedMessage);
         }
 
         static FrameDecoder()

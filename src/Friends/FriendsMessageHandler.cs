@@ -26,7 +26,7 @@ namespace Friends
         public IPacket ProcessMessage(IPacket packet)
         {
             // Only the offline notice has a listener (ChatClient6); the online notice is dropped.
-            if (((IMessage)packet.Header).MessageType == this.room.FriendOfflineNotify)
+            if (packet.Header.MessageType == this.room.FriendOfflineNotify)
             {
                 this.friendsManager.OnFriendOffline(this.packetFactory.Create<FriendNotifyContract>(packet).FriendUserID);
             }

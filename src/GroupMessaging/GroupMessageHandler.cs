@@ -49,26 +49,26 @@ namespace GroupMessaging
 
             ChannelModels.IPacket response = default;
 
-            if (((Messaging14.IMessage)(((ChannelModels.IPacket)(packet)).Header)).MessageType == ((GroupMessageTypeRoom)(messageTypeRoom)).GroupmateConnectedNotify)
+            if (packet.Header.MessageType == ((GroupMessageTypeRoom)(messageTypeRoom)).GroupmateConnectedNotify)
             {
                 // The member id comes from the body, not from the header sender.
                 user = ((PacketFactories.IPacketFactory)(packetFactory)).Create<UserContract>(packet);
-                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).OnGroupmateConnected(((UserContract)(user)).UserID);
+                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).OnGroupmateConnected(user.UserID);
                 response = null;
             }
-            else if (((Messaging14.IMessage)(((ChannelModels.IPacket)(packet)).Header)).MessageType == ((GroupMessageTypeRoom)(messageTypeRoom)).GroupmateOfflineNotify)
+            else if (packet.Header.MessageType == ((GroupMessageTypeRoom)(messageTypeRoom)).GroupmateOfflineNotify)
             {
                 user = ((PacketFactories.IPacketFactory)(packetFactory)).Create<UserContract>(packet);
-                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).OnGroupmateOffline(((UserContract)(user)).UserID);
+                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).OnGroupmateOffline(user.UserID);
                 response = null;
             }
-            else if (((Messaging14.IMessage)(((ChannelModels.IPacket)(packet)).Header)).MessageType == ((GroupMessageTypeRoom)(messageTypeRoom)).BroadcastByServer)
+            else if (packet.Header.MessageType == ((GroupMessageTypeRoom)(messageTypeRoom)).BroadcastByServer)
             {
                 broadcast = ((PacketFactories.IPacketFactory)(packetFactory)).Create<BroadcastContract>(packet);
 
                 // The sender comes from the packet header, while group, kind and content come from
                 // the body.
-                object senderId = ((Messaging14.IMessage)(((ChannelModels.IPacket)(packet)).Header)).UserID;
+                object senderId = packet.Header.UserID;
 
                 // A header sender equal to this reserved table string is passed on as null, so the
                 // client treats the broadcast as coming from an unknown sender.
@@ -76,7 +76,7 @@ namespace GroupMessaging
                 {
                     senderId = null;
                 }
-                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).OnBroadcastReceived(((string)(senderId)), ((BroadcastContract)(broadcast)).GroupID, ((BroadcastContract)(broadcast)).InformationType, ((byte[])(((BroadcastContract)(broadcast)).Content)));
+                ((zbY47gC8isw3SjJVe2x.IChatClient)(chatClient)).OnBroadcastReceived(((string)(senderId)), broadcast.GroupID, broadcast.InformationType, broadcast.Content);
                 response = null;
             }
             else

@@ -194,7 +194,7 @@ namespace GroupNotification
                 return;
             }
 
-            List<string> list = ((IGroupMembers)m_groupContainer).GetGroupOnlineList(groupID);
+            List<string> list = m_groupContainer.GetGroupOnlineList(groupID);
             byte[] notifyContent = PropertySerializer.GetInstance().Serialize222<GroupNotifyContract>(new GroupNotifyContract(groupID, userID));
             foreach (string dest in list)
             {
@@ -212,7 +212,7 @@ namespace GroupNotification
                 return;
             }
 
-            List<string> list = ((IGroupMembers)m_groupContainer).GetGroupOnlineList(groupID);
+            List<string> list = m_groupContainer.GetGroupOnlineList(groupID);
             byte[] notifyContent = PropertySerializer.GetInstance().Serialize222<GroupNotifyContract>(new GroupNotifyContract(groupID, userID));
             foreach (string dest in list)
             {
@@ -253,7 +253,7 @@ namespace GroupNotification
                 return;
             }
 
-            List<string> list = ((IGroupMembers)m_groupContainer).GetGroupMemberList(p);
+            List<string> list = m_groupContainer.GetGroupMemberList(p);
             if (m_ownerControlled)
             {
                 m_memberSink.FilterOnline(list);
@@ -309,7 +309,7 @@ namespace GroupNotification
             else if (informationType == m_assignedValidInformationTypes.BroadcastAudioByServer)
             {
                 BroadcastAudioContract bac = PropertySerializer.GetInstance().Deserialize<BroadcastAudioContract>(content, 0);
-                List<string> destList = ((IGroupMembers)m_groupContainer).GetGroupOnlineList(bac.GroupID);
+                List<string> destList = m_groupContainer.GetGroupOnlineList(bac.GroupID);
                 if (destList == null)
                 {
                     return;
@@ -333,7 +333,7 @@ namespace GroupNotification
                     this.BroadcastReceived(source, groupID, c.InformationType, c.Content);
                 }
 
-                List<string> destList = ((IGroupMembers)m_groupContainer).GetGroupOnlineList(groupID);
+                List<string> destList = m_groupContainer.GetGroupOnlineList(groupID);
                 if (destList == null)
                 {
                     return;
@@ -372,7 +372,7 @@ namespace GroupNotification
                 BlobFragmentContract bfc = PropertySerializer.GetInstance().Deserialize<BlobFragmentContract>(content, 0);
                 if (this.BroadcastReceived != null)
                 {
-                    Information information = (Information)m_blobAssembler.AssembleBlob(source, bfc.DestUserID, bfc);
+                    Information information = m_blobAssembler.AssembleBlob(source, bfc.DestUserID, bfc);
                     if (information != null)
                     {
                         this.BroadcastReceived(source, bfc.DestUserID, information.InformationType, information.Content);
@@ -380,7 +380,7 @@ namespace GroupNotification
                 }
 
                 bool byServer = informationType == m_assignedValidInformationTypes.BroadcastBlobByServer;
-                List<string> destList = ((IGroupMembers)m_groupContainer).GetGroupOnlineList(bfc.DestUserID);
+                List<string> destList = m_groupContainer.GetGroupOnlineList(bfc.DestUserID);
                 if (destList == null)
                 {
                     return;
@@ -401,7 +401,7 @@ namespace GroupNotification
 
         public void Broadcast(string groupID, int informationType, byte[] content, ActionTypeOnChannelIsBusy action)
         {
-            List<string> destList = ((IGroupMembers)m_groupContainer).GetGroupOnlineList(groupID);
+            List<string> destList = m_groupContainer.GetGroupOnlineList(groupID);
             if (destList == null)
             {
                 return;
@@ -435,8 +435,8 @@ namespace GroupNotification
             else if (informationType == m_assignedValidInformationTypes.GetGroupMembers)
             {
                 GroupContract c = PropertySerializer.GetInstance().Deserialize<GroupContract>(content, 0);
-                string groupID = (string)c.GroupID;
-                List<string> list = ((IGroupMembers)m_groupContainer).GetGroupOnlineList(groupID);
+                string groupID = c.GroupID;
+                List<string> list = m_groupContainer.GetGroupOnlineList(groupID);
                 return PropertySerializer.GetInstance().Serialize222<List<string>>(list);
             }
             else 

@@ -249,9 +249,9 @@ namespace HandWritingDialogs
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(97, 159, 215);
             this.CaptionFont = new System.Drawing.Font(Resources3.StringTable.GetString(1276), 10.5f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.CloseDownBack = ((System.Drawing.Image)(VeldeLia.Properties.Resources.LoadBitmap17()));
-            this.CloseMouseBack = ((System.Drawing.Image)(VeldeLia.Properties.Resources.LoadBitmap18()));
-            this.CloseNormlBack = ((System.Drawing.Image)(VeldeLia.Properties.Resources.LoadBitmap16()));
+            this.CloseDownBack = VeldeLia.Properties.Resources.LoadBitmap17();
+            this.CloseMouseBack = VeldeLia.Properties.Resources.LoadBitmap18();
+            this.CloseNormlBack = VeldeLia.Properties.Resources.LoadBitmap16();
             this.Controls.Add(this.panelTools);
             this.Controls.Add(this.panelButtons);
             this.Controls.Add(this.panelBoard);

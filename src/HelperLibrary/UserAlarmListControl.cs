@@ -136,7 +136,7 @@ namespace HelperLibrary
         /// </summary>
         public RoomCommandHandler GetCommandHandler()
         {
-            return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+            return RoomCommandHandler.GetInstance();
         }
 
         /// <summary>

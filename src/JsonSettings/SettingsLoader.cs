@@ -27,7 +27,7 @@ namespace JsonSettings
 
         public SettingsLoader()
         {
-            string json = ((string)Resources.LoadString());
+            string json = Resources.LoadString();
 
             JsonSerializerSettings settings = new JsonSerializerSettings();
             object parsed = JsonConvert.DeserializeObject(json, settings);

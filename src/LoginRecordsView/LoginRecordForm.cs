@@ -138,7 +138,7 @@ namespace LoginRecordsView
 
         public VeldeLia.TBUser GetCurrentUser()
         {
-            return (VeldeLia.TBUser)GetRemoteClient().GetCurrentUser();
+            return GetRemoteClient().GetCurrentUser();
         }
         #endregion
 
@@ -175,7 +175,7 @@ namespace LoginRecordsView
             records.PageIndex = pageIndex;
             records.StartTime = startTime;
             records.EndTime = endTime;
-            records.UserID = (string)GetCurrentUser().UserID;
+            records.UserID = GetCurrentUser().UserID;
             GetRemoteClient().SendSerialized(typeof(VeldeLia.LoginRecordPage), records, LoginRecordInfoType);
         }
 

@@ -113,7 +113,7 @@ namespace MLPhNjeq84kvrlnrba1
 
         public BusyCheckableChannel GetUdpSessionManager()
         {
-            return (BusyCheckableChannel)((IChannelSettings)this.udpEngine).Options();
+            return ((IChannelSettings)this.udpEngine).Options();
         }
 
         public void StartSession(string currentUserId, string publicIp)
@@ -128,10 +128,10 @@ namespace MLPhNjeq84kvrlnrba1
                 ConnectionSource engine = (ConnectionSource)this.udpEngine;
                 ConnectionSource client = (ConnectionSource)this.clientEngine;
                 ((IChannelSettings)this.udpEngine).Mode(client.GetMode());
-                engine.TyBbjaUfki2((ChannelCodec)client.GetCodec());
+                engine.TyBbjaUfki2(client.GetCodec());
                 engine.EsfLogger = (IAgileLogger)this.logger;
                 engine.imethod_14(client.GetMaxMessageLength());
-                engine.imethod_16((IChannelHost)client.GetChannelHost());
+                engine.imethod_16(client.GetChannelHost());
                 engine.SetPort(0);
                 engine.SetSendBufferSize(client.GetSendBufferSize());
                 engine.SetReceiveBufferSize(client.GetReceiveBufferSize());
@@ -175,7 +175,7 @@ namespace MLPhNjeq84kvrlnrba1
                 // event.
                 if (channel.Endpoint.Equals(new AgileIPEndPoint(endPoint)))
                 {
-                    userId = (string)channel.DestUserID;
+                    userId = channel.DestUserID;
                     break;
                 }
             }
@@ -195,7 +195,7 @@ namespace MLPhNjeq84kvrlnrba1
             {
                 // Only the public-port reply is handled here. Any exception is logged and not
                 // rethrown, so it never reaches the engine's receive path.
-                if (((IMessage)packet.Header).MessageType == ((P2PSessionMessageTypeRoom)this.messageTypeRoom).GetMyPublicUdpPort)
+                if (packet.Header.MessageType == ((P2PSessionMessageTypeRoom)this.messageTypeRoom).GetMyPublicUdpPort)
                 {
                     IPacketFactory factory = (IPacketFactory)((ConnectionSource)this.clientEngine).GetCodec();
                     ResPublicUdpPortContract contract = factory.Create<ResPublicUdpPortContract>(packet);
@@ -290,10 +290,10 @@ namespace MLPhNjeq84kvrlnrba1
             IPacketFactory factory = (IPacketFactory)((ConnectionSource)this.udpEngine).GetCodec();
             SessionEndpoint body = new SessionEndpoint(remotePoint);
             IPacket request = factory.Bind222<SessionEndpoint>((string)this.currentUserId, ((P2PSessionMessageTypeRoom)this.messageTypeRoom).Int32_0, body, userId);
-            IChannelHost host = (IChannelHost)((ConnectionSource)this.clientEngine).GetChannelHost();
+            IChannelHost host = ((ConnectionSource)this.clientEngine).GetChannelHost();
             // The request is passed through the host's handler first, and the handler's result is
             // what goes out to the peer.
-            IPacket message = (IPacket)((IMessageHandler)host.GetChannelConfig()).HandleRequest(request);
+            IPacket message = host.GetChannelConfig().HandleRequest(request);
             ((IBroadcastChannel)this.udpEngine).TrySend(remotePoint, message, ActionTypeOnChannelIsBusy.Continue);
         }
 

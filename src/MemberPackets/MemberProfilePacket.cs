@@ -161,7 +161,7 @@ namespace MemberPackets
                     int nickLength = reader.ReadUInt16();
                     if (nickLength > 0)
                     {
-                        Nick = (string)DataCodec.BinaryHelpers.DecodeUtf8(reader.ReadBytes(nickLength));
+                        Nick = DataCodec.BinaryHelpers.DecodeUtf8(reader.ReadBytes(nickLength));
                     }
                     break;
                 case 43:

@@ -22,7 +22,7 @@ namespace MessageRouting2
         /// </summary>
         public IPacket ProcessMessage(IPacket packet)
         {
-            string destUserID = ((Messaging14.IMessage) packet.Header).DestUserID;
+            string destUserID = packet.Header.DestUserID;
             if (StringValidator.IsEmptyOrMatch(destUserID))
             {
                 return this.ProcessMessage2(packet);

@@ -97,7 +97,7 @@ namespace Messaging10
         {
             // The message is dereferenced outside any try, so a null message throws to the caller
             // instead of returning false.
-            return this.SendMessage(message, (string)message.Header.DestUserID, actionTypeOnChannelIsBusy);
+            return this.SendMessage(message, message.Header.DestUserID, actionTypeOnChannelIsBusy);
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace Messaging10
                     return false;
                 }
 
-                IPEndPoint dest = (IPEndPoint)this.userManager.GetUserAddress(destUserID);
+                IPEndPoint dest = this.userManager.GetUserAddress(destUserID);
                 if (dest == null)
                 {
                     // The hook's result becomes this method's result. With the default hook, a
@@ -233,7 +233,7 @@ namespace Messaging10
         {
             // Same as the synchronous form, but it routes through the asynchronous send to one
             // user.
-            return this.SendMessageToAddress(message, (string)message.Header.DestUserID, actionTypeOnChannelIsBusy);
+            return this.SendMessageToAddress(message, message.Header.DestUserID, actionTypeOnChannelIsBusy);
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace Messaging10
                     return false;
                 }
 
-                IPEndPoint dest = (IPEndPoint)this.userManager.GetUserAddress(destUserID);
+                IPEndPoint dest = this.userManager.GetUserAddress(destUserID);
                 if (dest == null)
                 {
                     return this.RouteUndelivered(message, destUserID, true, actionTypeOnChannelIsBusy);

@@ -191,7 +191,7 @@ namespace Messaging3
         /// </summary>
         public void Send(int dataType, byte[] data)
         {
-            Send((string)null, dataType, data);
+            Send(null, dataType, data);
         }
 
         public void Send(string targetId, int dataType, byte[] data)

@@ -82,12 +82,12 @@ namespace MultimediaClient
 
 		public IMicroMessageController MicroMessageController
 		{
-			get { return (IMicroMessageController) microMessageController; }
+			get { return microMessageController; }
 		}
 
 		public IChatGroupEntrance ChatGroupEntrance
 		{
-			get { return (IChatGroupEntrance) chatGroupEntrance; }
+			get { return chatGroupEntrance; }
 		}
 
 		public string SoltadexLogPath
@@ -418,7 +418,7 @@ namespace MultimediaClient
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IMultimediaMonitor GetMonitor()
 		{
-			return (IMultimediaMonitor) multimediaMonitor;
+			return multimediaMonitor;
 		}
 
 		public bool SecurityLogEnabled
@@ -923,13 +923,13 @@ namespace MultimediaClient
 			switch (deviceType)
 			{
 				case MultimediaDeviceType.Camera:
-					return (IGuestDevice) cameraStreamer;
+					return cameraStreamer;
 				case MultimediaDeviceType.Microphone:
-					return (IGuestDevice) microphone;
+					return microphone;
 				case MultimediaDeviceType.Desktop:
-					return (IGuestDevice) desktopHost;
+					return desktopHost;
 				case MultimediaDeviceType.WhiteBoard:
-					return (IGuestDevice) whiteBoardRegistry;
+					return whiteBoardRegistry;
 				default:
 					return null;
 			}
@@ -1005,8 +1005,8 @@ namespace MultimediaClient
 			}
 			else
 			{
-				var connector = (Bj7joa3QEtsOnqr1PGi.ConnectorHost) mainSession.GetConnection();
-				result = ((iq2Lyk3GttYKOvl8fGk.P2PChannelManager) connector.GetP2PController()).IsP2PChannelExist(remoteUserID);
+				var connector = mainSession.GetConnection();
+				result = connector.GetP2PController().IsP2PChannelExist(remoteUserID);
 			}
 
 			return result;

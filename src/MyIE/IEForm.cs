@@ -730,7 +730,7 @@ namespace MyIE
             // newTabMenu
             // 
             this.newTabMenu.Name = StringTable.GetString(168250);
-            this.newTabMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
+            this.newTabMenu.ShortcutKeys = (System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N);
             this.newTabMenu.Size = new System.Drawing.Size(201, 22);
             this.newTabMenu.Text = StringTable.GetString(168292);
             this.newTabMenu.Click += new System.EventHandler(this.newTabMenu_Click);
@@ -738,7 +738,7 @@ namespace MyIE
             // openMenu
             // 
             this.openMenu.Name = StringTable.GetString(168314);
-            this.openMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
+            this.openMenu.ShortcutKeys = (System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O);
             this.openMenu.Size = new System.Drawing.Size(201, 22);
             this.openMenu.Text = StringTable.GetString(168360);
             this.openMenu.Click += new System.EventHandler(this.openMenu_Click);
@@ -746,7 +746,7 @@ namespace MyIE
             // saveAsMenu
             // 
             this.saveAsMenu.Name = StringTable.GetString(168380);
-            this.saveAsMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            this.saveAsMenu.ShortcutKeys = (System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S);
             this.saveAsMenu.Size = new System.Drawing.Size(201, 22);
             this.saveAsMenu.Text = StringTable.GetString(168426);
             this.saveAsMenu.Click += new System.EventHandler(this.insetMenu_Click);
@@ -792,7 +792,7 @@ namespace MyIE
             // exitMenu
             // 
             this.exitMenu.Name = StringTable.GetString(168698);
-            this.exitMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Q)));
+            this.exitMenu.ShortcutKeys = (System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Q);
             this.exitMenu.Size = new System.Drawing.Size(201, 22);
             this.exitMenu.Text = StringTable.GetString(7738);
             this.exitMenu.Click += new System.EventHandler(this.uplinkMenu_Click);
@@ -808,7 +808,7 @@ namespace MyIE
             // findMenu
             // 
             this.findMenu.Name = StringTable.GetString(168800);
-            this.findMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
+            this.findMenu.ShortcutKeys = (System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F);
             this.findMenu.Size = new System.Drawing.Size(157, 22);
             this.findMenu.Text = StringTable.GetString(168842);
             this.findMenu.Click += new System.EventHandler(this.findMenu_Click);
@@ -880,7 +880,7 @@ namespace MyIE
             // forwardMenu
             // 
             this.forwardMenu.Name = StringTable.GetString(169134);
-            this.forwardMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Right)));
+            this.forwardMenu.ShortcutKeys = (System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Right);
             this.forwardMenu.Size = new System.Drawing.Size(176, 22);
             this.forwardMenu.Text = StringTable.GetString(169178);
             this.forwardMenu.Click += new System.EventHandler(this.forwardMenu_Click);
@@ -888,7 +888,7 @@ namespace MyIE
             // backMenu
             // 
             this.backMenu.Name = StringTable.GetString(169194);
-            this.backMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Left)));
+            this.backMenu.ShortcutKeys = (System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Left);
             this.backMenu.Size = new System.Drawing.Size(176, 22);
             this.backMenu.Text = StringTable.GetString(169238);
             this.backMenu.Click += new System.EventHandler(this.backMenu_Click);
@@ -896,7 +896,7 @@ namespace MyIE
             // homeMenu
             // 
             this.homeMenu.Name = StringTable.GetString(165948);
-            this.homeMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.H)));
+            this.homeMenu.ShortcutKeys = (System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.H);
             this.homeMenu.Size = new System.Drawing.Size(176, 22);
             this.homeMenu.Text = StringTable.GetString(169254);
             this.homeMenu.Click += new System.EventHandler(this.homeMenu_Click);

@@ -37,18 +37,18 @@ namespace Networking
             // Dictionary.Add throws on a duplicate key, so two protocols sharing a name would make
             // the type initializer fail and the class unusable. Insertion order has no effect on
             // lookups.
-            protocolsByName.Add((string)GetName(ProtocolOne), (NetworkProtocol)ProtocolOne);
-            protocolsByName.Add((string)GetName(ProtocolTwo), (NetworkProtocol)ProtocolTwo);
-            protocolsByName.Add((string)GetName(ProtocolThree), (NetworkProtocol)ProtocolThree);
-            protocolsByName.Add((string)GetName(ProtocolFour), (NetworkProtocol)ProtocolFour);
-            protocolsByName.Add((string)GetName(ProtocolFive), (NetworkProtocol)ProtocolFive);
-            protocolsByName.Add((string)GetName(ProtocolTwelve), (NetworkProtocol)ProtocolTwelve);
-            protocolsByName.Add((string)GetName(ProtocolSix), (NetworkProtocol)ProtocolSix);
-            protocolsByName.Add((string)GetName(ProtocolSeven), (NetworkProtocol)ProtocolSeven);
-            protocolsByName.Add((string)GetName(ProtocolEight), (NetworkProtocol)ProtocolEight);
-            protocolsByName.Add((string)GetName(ProtocolNine), (NetworkProtocol)ProtocolNine);
-            protocolsByName.Add((string)GetName(ProtocolTen), (NetworkProtocol)ProtocolTen);
-            protocolsByName.Add((string)GetName(ProtocolEleven), (NetworkProtocol)ProtocolEleven);
+            protocolsByName.Add((string)GetName(ProtocolOne), ProtocolOne);
+            protocolsByName.Add((string)GetName(ProtocolTwo), ProtocolTwo);
+            protocolsByName.Add((string)GetName(ProtocolThree), ProtocolThree);
+            protocolsByName.Add((string)GetName(ProtocolFour), ProtocolFour);
+            protocolsByName.Add((string)GetName(ProtocolFive), ProtocolFive);
+            protocolsByName.Add((string)GetName(ProtocolTwelve), ProtocolTwelve);
+            protocolsByName.Add((string)GetName(ProtocolSix), ProtocolSix);
+            protocolsByName.Add((string)GetName(ProtocolSeven), ProtocolSeven);
+            protocolsByName.Add((string)GetName(ProtocolEight), ProtocolEight);
+            protocolsByName.Add((string)GetName(ProtocolNine), ProtocolNine);
+            protocolsByName.Add((string)GetName(ProtocolTen), ProtocolTen);
+            protocolsByName.Add((string)GetName(ProtocolEleven), ProtocolEleven);
         }
 
         /// <summary>

@@ -121,8 +121,8 @@ namespace P2PChannelManagement
             IChannelProvider provider = (IChannelProvider)((IPeerConnection)this.connection).GetSettings();
             IPacketContract request = provider.ConnectChannel222<StartupInitializer>(this.localUserID, this.TCPMessageRoom.TcpP2PChannelTest, null, remoteUserID);
             ILoggerBinding binding = (ILoggerBinding)((IPeerConnection)this.connection).GetState();
-            IValueObserver observer = (IValueObserver)binding.GetConfig();
-            IPacketContract ret = (IPacketContract)observer.Transform(request);
+            IValueObserver observer = binding.GetConfig();
+            IPacketContract ret = observer.Transform(request);
             // Like any other message, this goes over the peer link if one exists, otherwise
             // through the server; a failure is only logged.
             this.SendMessage(remoteUserID, ret, false, ActionTypeOnChannelIsBusy.Continue);

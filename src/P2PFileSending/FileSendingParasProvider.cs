@@ -37,7 +37,7 @@ namespace P2PFileSending
                     {
                         // Only UDP channels look up the outbound session, keyed by the destination
                         // endpoint.
-                        udpState = (OutUdpSessionState)p2pController.GetUdpSessionStateViewer().GetOutUdpSessionState(stateViewer.DestIPE.EndPoint);
+                        udpState = p2pController.GetUdpSessionStateViewer().GetOutUdpSessionState(stateViewer.DestIPE.EndPoint);
                     }
 
                     if (udpState != null)

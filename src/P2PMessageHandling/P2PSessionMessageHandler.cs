@@ -63,7 +63,7 @@ namespace P2PMessageHandling
             if (message.Header.MessageType == ((P2PSessionMessageTypeRoom)this.pm_P2PSessionMessageTypeRoom).InviteTcpP2P)
             {
                 // The user lookup runs even when no TCP manager is attached.
-                UserAddressInfo targetCAI = (UserAddressInfo)((IP2PUserDirectory)this.pm_UserDirectory).GetUserData(message.Header.UserID);
+                UserAddressInfo targetCAI = ((IP2PUserDirectory)this.pm_UserDirectory).GetUserData(message.Header.UserID);
                 if (this.pm_P2PConnectObj != null)
                 {
                     ((P2PChannelManagement.P2PChannelManager)this.pm_P2PConnectObj).P2PConnectAsyn(targetCAI);
@@ -71,7 +71,7 @@ namespace P2PMessageHandling
             }
             else if (message.Header.MessageType == ((P2PSessionMessageTypeRoom)this.pm_P2PSessionMessageTypeRoom).InviteUdpP2P)
             {
-                UserAddressInfo targetCAI = (UserAddressInfo)((IP2PUserDirectory)this.pm_UserDirectory).GetUserData(message.Header.UserID);
+                UserAddressInfo targetCAI = ((IP2PUserDirectory)this.pm_UserDirectory).GetUserData(message.Header.UserID);
                 if (this.pm_KcpRetransport != null)
                 {
                     ((P2PChannels4.P2PChannelManager)this.pm_KcpRetransport).P2PConnectAsyn(targetCAI);

@@ -71,7 +71,7 @@ namespace P2PMessaging
                 PeerSession friend = (PeerSession) this.userDirectory.GetSession(request.FriendID);
                 header = (IMessage) this.packetFactory.Normalize(message.Header);
                 // A friend who is not found still gets a reply, only with a null body.
-                return this.packetFactory.Attach222<ResUserDataContract>(header, (friend == null) ? null : new ResUserDataContract(request.FriendID, (P2PAddress) friend.Address));
+                return this.packetFactory.Attach222<ResUserDataContract>(header, (friend == null) ? null : new ResUserDataContract(request.FriendID, friend.Address));
             }
             if (message.Header.MessageType == this.messageTypes.InviteTcpP2P)
             {
@@ -96,7 +96,7 @@ namespace P2PMessaging
                 header = (IMessage) this.packetFactory.Normalize(message.Header);
                 // The port comes from this request's own source endpoint, not from the registry,
                 // so it is the port the request reached the server from.
-                return this.packetFactory.Attach222<ResPublicUdpPortContract>(header, new ResPublicUdpPortContract(((IPEndPoint) message.GetSourceEndPoint()).Port));
+                return this.packetFactory.Attach222<ResPublicUdpPortContract>(header, new ResPublicUdpPortContract(message.GetSourceEndPoint().Port));
             }
             return null;
         }

@@ -56,7 +56,7 @@ namespace Packets2
                 Nick = value.Nick;
                 // A work state of 1 or more counts as having items.
                 SetHasItems((int)value.HSWorkState >= 1);
-                SetThumbnail((Image)ClientState.LoadAvatarImage(value.HeadIndex));
+                SetThumbnail(ClientState.LoadAvatarImage(value.HeadIndex));
                 SetPrice(value.Price);
             }
             else
@@ -97,7 +97,7 @@ namespace Packets2
             {
                 Nick = value.Nick;
                 SetHasItems((int)value.DDZState >= 1);
-                SetThumbnail((Image)ClientState.LoadAvatarImage(value.HeadIndex));
+                SetThumbnail(ClientState.LoadAvatarImage(value.HeadIndex));
             }
             else
             {
@@ -236,16 +236,16 @@ namespace Packets2
                 // loading has not finished.
                 if (GetHasItems() && !GetIsLoaded())
                 {
-                    g.DrawImage((Image)VeldeLia.Properties.Resources.BitmapResource20(), GetFrame());
+                    g.DrawImage(VeldeLia.Properties.Resources.BitmapResource20(), GetFrame());
                 }
             }
             else if (GetIsSelected())
             {
-                g.DrawImage((Image)VeldeLia.Properties.Resources.LoadBitmap159616(), GetBounds());
+                g.DrawImage(VeldeLia.Properties.Resources.LoadBitmap159616(), GetBounds());
             }
             else
             {
-                g.DrawImage((Image)VeldeLia.Properties.Resources.LoadBitmap159640(), GetBounds());
+                g.DrawImage(VeldeLia.Properties.Resources.LoadBitmap159640(), GetBounds());
             }
         }
 

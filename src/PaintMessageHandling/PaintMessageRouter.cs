@@ -161,9 +161,9 @@ namespace PaintMessageHandling
             if (informationType == ((WBBroadcastTypes) broadcastTypes).GetWork)
             {
                 var x = MessageSerializer.Deserialize<RequestWorkContract>(info, 0);
-                Work work = (Work) ((BroadcastTarget) broadcastTarget).GetWork((string) x.GroupID);
+                Work work = (Work) ((BroadcastTarget) broadcastTarget).GetWork(x.GroupID);
 
-                byte[] k = MessageSerializer.Serialize<ResponseWorkContract>(new ResponseWorkContract((string) x.GroupID, work));
+                byte[] k = MessageSerializer.Serialize<ResponseWorkContract>(new ResponseWorkContract(x.GroupID, work));
                 if (k.Length > 2048)
                 {
                     ESBasic.CbGeneric<string, byte[]> aCaller =

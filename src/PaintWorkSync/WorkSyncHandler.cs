@@ -178,7 +178,7 @@ namespace PaintWorkSync
                 // The moved view list is read straight from the contract. The same deltas apply to
                 // every view in it on the given page.
                 MoveViewsContract contract = MessageSerializer.Deserialize<MoveViewsContract>(content, 0);
-                ((IWorkInputs)target).OnViewsMoved(GetMoveViewsPageId(contract), contract.Views, GetMoveDeltaX(contract), GetMoveDeltaY(contract));
+                target.OnViewsMoved(GetMoveViewsPageId(contract), contract.Views, GetMoveDeltaX(contract), GetMoveDeltaY(contract));
             }
             else if (informationType == GetResizeViewType(this.broadcastTypes))
             {
@@ -273,7 +273,7 @@ namespace PaintWorkSync
                 // device. This holds during replay too, so the device must already be bound. A
                 // closed pointer stores null, and an open one stores its position.
                 PositionChangedContract contract = MessageSerializer.Deserialize<PositionChangedContract>(content, 0);
-                ((WorkSpaceDevice)this.device).RemoteLaserPointerPosition = IsLaserPointerClosed(contract) ? (Point?)null : GetLaserPointerPosition(contract);
+                ((WorkSpaceDevice)this.device).RemoteLaserPointerPosition = IsLaserPointerClosed(contract) ? null : GetLaserPointerPosition(contract);
             }
             else if (informationType == GetScrollPositionChangedType(this.broadcastTypes))
             {

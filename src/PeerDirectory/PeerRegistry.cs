@@ -33,7 +33,7 @@ namespace PeerDirectory
         {
             lock (this.syncRoot)
             {
-                this._UserDic.Add((string)user.UserID, user);
+                this._UserDic.Add(user.UserID, user);
                 this._InetEPInfoDic.Add(user.EndPoint, user.UserID);
             }
         }

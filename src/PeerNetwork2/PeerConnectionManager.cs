@@ -96,10 +96,10 @@ internal class PeerConnectionManager
     private void ConnectToPeer(string userId, AgileIPE endPoint, bool isLan)
     {
         IPeerConnection source = (IPeerConnection)this.serverConnection;
-        ClientConnection connection = (ClientConnection)InstanceFactory.CreateSerializer(source.GetEncoder());
+        ClientConnection connection = InstanceFactory.CreateSerializer(source.GetEncoder());
         try
         {
-            IPeerConnection target = (IPeerConnection)connection;
+            IPeerConnection target = connection;
             target.SetSettings(source.GetSettings());
             target.SetLogger(source.GetLogger());
             target.SetReceiveBufferSize(source.GetReceiveBufferSize());
@@ -111,7 +111,7 @@ internal class PeerConnectionManager
             // the peer link does not inherit them.
             target.SetRemoteHost(null);
             target.SetPort(0);
-            ((IAgileChannel)connection).SetMode(endPoint);
+            connection.SetMode(endPoint);
             // Broken peer links are dropped and reported rather than retried.
             connection.AutoReconnect = false;
             target.Initialize();
@@ -119,11 +119,11 @@ internal class PeerConnectionManager
             // failed link is disposed and never appears in the manager.
             connection.ConnectionInterrupted += new CbGeneric(this.OnConnectionInterrupted);
             this._P2PSessionManager.Add(userId, connection);
-            this.OnConnected.Invoke(userId, ((IAgileChannel)connection).GetMode().EndPoint, isLan);
+            this.OnConnected.Invoke(userId, connection.GetMode().EndPoint, isLan);
         }
         catch (Exception)
         {
-            ((IDisposable)connection).Dispose();
+            connection.Dispose();
         }
     }
 
@@ -163,7 +163,7 @@ internal class PeerConnectionManager
         ClientConnection connection = this._P2PSessionManager.Get(a);
         if (connection == null)
             return;
-        ((IDisposable)connection).Dispose();
+        connection.Dispose();
         this._P2PSessionManager.Remove(a);
         this.OnConnectEnd.Invoke(a);
     }
@@ -173,7 +173,7 @@ internal class PeerConnectionManager
         // Listeners are not told about these removals.
         foreach (ClientConnection connection in this._P2PSessionManager.GetAll())
         {
-            ((IDisposable)connection).Dispose();
+            connection.Dispose();
         }
         this._P2PSessionManager.Clear();
     }
@@ -193,7 +193,7 @@ internal class PeerConnectionManager
         // A message for an unknown session is dropped silently.
         if (connection == null)
             return;
-        ((IAgileChannel)connection).TryOpen(packet, withCompress, actionTypeOnChannelIsBusy);
+        connection.TryOpen(packet, withCompress, actionTypeOnChannelIsBusy);
     }
 
     public bool? IsChannelBusy(string sessionId)

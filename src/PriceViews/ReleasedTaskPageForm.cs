@@ -69,7 +69,7 @@ namespace PriceViews
             // Any other code is ignored.
             if (reqMethod == 272)
             {
-                pageInfo = ((ICompactSerializer)CompactPropertySerializer.Default).Deserialize<OtherReleasedTaskTempPage>(data, 0);
+                pageInfo = CompactPropertySerializer.Default.Deserialize<OtherReleasedTaskTempPage>(data, 0);
                 this.BindPageToGrid(pageInfo);
             }
         }
@@ -112,16 +112,16 @@ namespace PriceViews
                     // three at zero gets an empty description.
                     if (item.Scroe > 0)
                     {
-                        e = e + string.Format(StringTable.GetString(45630), (object)item.Scroe);
+                        e = e + string.Format(StringTable.GetString(45630), item.Scroe);
                     }
                     if (item.Complaint > 0)
                     {
-                        e = e + string.Format(StringTable.GetString(45652), (object)item.Complaint);
+                        e = e + string.Format(StringTable.GetString(45652), item.Complaint);
                     }
                     if (item.Satisfaction > 0)
                     {
                         // Only the satisfaction part ends with a line break.
-                        e = e + string.Format(StringTable.GetString(45678), (object)item.Satisfaction) + System.Environment.NewLine;
+                        e = e + string.Format(StringTable.GetString(45678), item.Satisfaction) + System.Environment.NewLine;
                     }
                     c.Cells[2].Value = e;
                     c.Cells[3].Value = item.Remark;
@@ -149,12 +149,12 @@ namespace PriceViews
 
         public RoomCommandHandler GetServiceContainer()
         {
-            return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+            return RoomCommandHandler.GetInstance();
         }
 
         public TBUser GetCurrentUser()
         {
-            return (TBUser)this.GetServiceContainer().GetCurrentUser();
+            return this.GetServiceContainer().GetCurrentUser();
         }
 
         #region 时间查询
@@ -238,7 +238,7 @@ namespace PriceViews
                 MessageBox.Show(StringTable.GetString(141012));
                 return;
             }
-            d = (OtherReleaseTask)c.CreaterOtherReleaseTask();
+            d = c.CreaterOtherReleaseTask();
             this.GetServiceContainer().SendSerialized(Type.GetTypeFromHandle(TypeHandleResolver.ResolveHandle(33555416)), d, 273);
         }
         #endregion

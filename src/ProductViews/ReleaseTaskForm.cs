@@ -55,7 +55,7 @@ namespace ProductViews
         }
         public VeldeLia.TBUser CurrentUser()
         {
-            return (VeldeLia.TBUser)this.GetClient().GetCurrentUser();
+            return this.GetClient().GetCurrentUser();
         }
         private void btnQuery_Click(object sender, EventArgs e)
         {
@@ -102,11 +102,11 @@ namespace ProductViews
             // replies redraw the grid from the page the client currently holds.
             if (cmd == 568)
             {
-                this.FillGrid((ReleasedTaskTempPage)this.GetClient().GetReleasedTaskTempPage());
+                this.FillGrid(this.GetClient().GetReleasedTaskTempPage());
             }
             else if (cmd == 567)
             {
-                this.FillGrid((ReleasedTaskTempPage)this.GetClient().GetReleasedTaskTempPage());
+                this.FillGrid(this.GetClient().GetReleasedTaskTempPage());
             }
         }
         public void FillGrid(ReleasedTaskTempPage page)
@@ -144,7 +144,7 @@ namespace ProductViews
                     row.Cells[1].Value = task.ShopPrice.ToString();
                     row.Cells[2].Value = task.TaskEquipment == VeldeLia.TaskEquipment.PC ? "常规单" : "冲销单";
                     row.Cells[3].Value = task.TaskPayMethods == VeldeLia.TaskPayMethods.Advance ? "当日返" : "当月返";
-                    task.GroupPrice = (VeldeLia.ShareGroupPrices)this.GetClient().FindShareGroupPrice(task.PeiceGroupID);
+                    task.GroupPrice = this.GetClient().FindShareGroupPrice(task.PeiceGroupID);
                     if (task.AddedMoney > 0)
                     {
                         // With Money 10 and AddedMoney 5 the cell shows "15" followed by the

@@ -40,7 +40,7 @@ namespace QuickMessages
 
                 var msgItem = new VeldeLia.QuiklyMsgItem(extendWebBrowser.SkinTxt.Text);
 
-                ((MessageStore)MessageStore.Instance()).TryAddItem(msgItem);
+                MessageStore.Instance().TryAddItem(msgItem);
 
                 extendWebBrowser.SkinTxt.Text = string.Empty;    // 清除
 
@@ -56,7 +56,7 @@ namespace QuickMessages
         {
             extendSkinComboBox.Items.Clear();
 
-            var msgItemArray = ((MessageStore)MessageStore.Instance()).GetItems();
+            var msgItemArray = MessageStore.Instance().GetItems();
             foreach (var msgItem in msgItemArray)
             {
                 extendSkinComboBox.Items.Add(msgItem);
@@ -79,12 +79,12 @@ namespace QuickMessages
                     break;
                 }
 
-                ((MessageStore)MessageStore.Instance()).GetItems().Remove(selectedMsgItem);
+                MessageStore.Instance().GetItems().Remove(selectedMsgItem);
                 // This is cleared before the reload so a later Update cannot write to the removed
                 // item.
                 selectedMsgItem = null;
 
-                ((MessageStore)MessageStore.Instance()).Save();
+                MessageStore.Instance().Save();
 
                 extendWebBrowser.SkinTxt.Text = string.Empty;    // 清除
 
@@ -120,7 +120,7 @@ namespace QuickMessages
             {
                 selectedMsgItem.Msg = extendWebBrowser.SkinTxt.Text;
 
-                ((MessageStore)MessageStore.Instance()).Save();
+                MessageStore.Instance().Save();
                 return;
             }
 
@@ -130,7 +130,7 @@ namespace QuickMessages
             }
 
             var msgItem = new VeldeLia.QuiklyMsgItem(extendWebBrowser.SkinTxt.Text);
-            ((MessageStore)MessageStore.Instance()).TryAddItem(msgItem);
+            MessageStore.Instance().TryAddItem(msgItem);
 
             extendWebBrowser.SkinTxt.Text = string.Empty;    // 清除
 

@@ -138,7 +138,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return ((IRapidPassiveEngine)serverConnector.RapidEngine).Connected;
+                return serverConnector.RapidEngine.Connected;
             }
         }
 
@@ -147,7 +147,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IAdvancedController result = (IAdvancedController)advanced;
+                IAdvancedController result = advanced;
                 return result;
             }
         }
@@ -195,7 +195,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IUserManager result = (IUserManager)userManager;
+                IUserManager result = userManager;
                 return result;
             }
         }
@@ -230,7 +230,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                ESPlus.Application.CustomizeInfo.Server.ICustomizeController result = (ESPlus.Application.CustomizeInfo.Server.ICustomizeController)customizeController;
+                ESPlus.Application.CustomizeInfo.Server.ICustomizeController result = customizeController;
                 return result;
             }
         }
@@ -250,7 +250,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IServiceTypeNameMatcher result = (IServiceTypeNameMatcher)serviceTypeNameMatcher;
+                IServiceTypeNameMatcher result = serviceTypeNameMatcher;
                 return result;
             }
         }
@@ -368,7 +368,7 @@ namespace RapidEngines
                 // always created and initialized.
                 if (friendsManager != null)
                 {
-                    result = (IFriendsController)friendsController;
+                    result = friendsController;
                 }
                 return result;
             }
@@ -383,7 +383,7 @@ namespace RapidEngines
                 // Null unless a GroupManager was assigned.
                 if (groupManager != null)
                 {
-                    result = (IGroupController)groupController;
+                    result = groupController;
                 }
                 return result;
             }
@@ -467,7 +467,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string result = (string)((Server.Nodes.IServerNode)serverChannel).ServerID;
+                string result = ((Server.Nodes.IServerNode)serverChannel).ServerID;
                 return result;
             }
         }
@@ -528,7 +528,7 @@ namespace RapidEngines
             friendsRoom.Initialize();
             GroupMessageTypeRoom groupRoom = new GroupMessageTypeRoom();
             groupRoom.Initialize();
-            serviceTypeNameMatcher = new ServiceRouting.RoomServiceMatcher(new IMessageTypeRoom[] { basicRoom, customizeRoom, fileRoom, p2pRoom, friendsRoom, groupRoom }, (SWHk0tLWWByp2gtCTd0.KeySink)null);
+            serviceTypeNameMatcher = new ServiceRouting.RoomServiceMatcher(new IMessageTypeRoom[] { basicRoom, customizeRoom, fileRoom, p2pRoom, friendsRoom, groupRoom }, null);
             // The name map is rebuilt once, after all six rooms have been initialized and passed
             // in.
             serviceTypeNameMatcher.RebuildNameMap();
@@ -541,13 +541,13 @@ namespace RapidEngines
             userManager.Initialize();
             // Joins the remote application service with the local user manager. It is built only
             // after userManager.Initialize has run.
-            platformUserManager = new UserManagementAdapter.PlatformUserManagerAdapter((IPlatformUserManager)applicationService, (IUserManager)userManager);
+            platformUserManager = new UserManagementAdapter.PlatformUserManagerAdapter(applicationService, userManager);
 
             ChannelMessaging2.ChannelMessageSender channelSender = new ChannelMessaging2.ChannelMessageSender();
             channelSender.SetChannelName(serverID);
-            ((Messaging10.UserMessageSender)channelSender).UserManager = (IUserManager)userManager;
-            ((Messaging10.UserMessageSender)channelSender).MessageRouter = (ValueObserver.IValueObserver)subscriptionHub;
-            ((Messaging10.UserMessageSender)channelSender).EndPointSender = (Server.Nodes.IServerNode)serverChannel;
+            channelSender.UserManager = userManager;
+            channelSender.MessageRouter = subscriptionHub;
+            channelSender.EndPointSender = (Server.Nodes.IServerNode)serverChannel;
             channelSender.SetLogger(logger);
 
             // A null handler is replaced by an empty one. That replacement is also what SetTargets
@@ -559,18 +559,18 @@ namespace RapidEngines
             BasicServer.BasicServerController basic = new BasicServer.BasicServerController();
             basic.SetCloseConnectionCallback(new CbGeneric<string, IPEndPoint>(this.OnCloseConnectionRequested));
             basic.SetMessageTypeRoom(basicRoom);
-            basic.SetChannelProvider((ChannelProvider.IChannelProvider)serializer);
-            basic.SetUserManager((IUserManager)userManager);
+            basic.SetChannelProvider(serializer);
+            basic.SetUserManager(userManager);
             basic.SetAutoRespondHeartBeat(autoRespondHeartBeat);
-            basic.SetMessageSender((Messaging.Senders.IMessageSender)channelSender);
-            basic.SetBasicHandler(advanced.DiagnosticsEnabled ? (IBasicHandler)basicHandlers : basicHandler);
+            basic.SetMessageSender(channelSender);
+            basic.SetBasicHandler(advanced.DiagnosticsEnabled ? basicHandlers : basicHandler);
             basic.SetPlatformUserManager(platformUserManager);
             // Group support is switched on only when a GroupManager was assigned before
             // Initialize.
             basic.SetGroupEnabled(groupManager != null);
             basic.SetP2PEnabled(useAsP2PServer);
             basic.Initialize();
-            basicController = (IBasicController)basic;
+            basicController = basic;
 
             // As with basicHandler, null becomes an empty handler, and this is the object passed
             // on to SetTargets.
@@ -579,12 +579,12 @@ namespace RapidEngines
                 customizeHandler = new EmptyCustomizeHandler();
             }
             CustomizeServer.CustomizeServerController customize = new CustomizeServer.CustomizeServerController();
-            customize.SetMessageTransport((ChannelProvider.IChannelProvider)serializer);
+            customize.SetMessageTransport(serializer);
             customize.SetLogger(logger);
-            customize.SetCustomizeHandler(advanced.DiagnosticsEnabled ? (ICustomizeHandler)basicHandlers : customizeHandler);
+            customize.SetCustomizeHandler(advanced.DiagnosticsEnabled ? basicHandlers : customizeHandler);
             customize.SetMessageTypeRoom(customizeRoom);
-            customize.SetChannelSender((Messaging.Senders.IMessageSender)channelSender);
-            customize.SetUserManager((IUserManager)userManager);
+            customize.SetChannelSender(channelSender);
+            customize.SetUserManager(userManager);
             customize.SetDefaultTimeout(waitResponseTimeoutInSecs);
             customize.SetPlatformUserManager(platformUserManager);
             // Custom blobs leave the controller through OnCustomizeMessageReceived, which raises
@@ -593,14 +593,14 @@ namespace RapidEngines
             customize.Configure(advanced.CustomizeInfoHandleMode, advanced.QueueWorkerThreadCount);
             // This needs customize's dispatcher, so it must come after customize.Configure. The
             // viewer is attached only when diagnostics are enabled.
-            advanced.AttachDiagnostics((JIS3ud5HZBuQCsj430w.PortListener)serverChannel, advanced.DiagnosticsEnabled ? (IDiagnosticsViewer)basicHandlers.GetInfoViewer() : null, (WorkDispatch.WorkProcessorPool)customize.GetMessageDispatcher());
+            advanced.AttachDiagnostics((JIS3ud5HZBuQCsj430w.PortListener)serverChannel, advanced.DiagnosticsEnabled ? (IDiagnosticsViewer)basicHandlers.GetInfoViewer() : null, customize.GetMessageDispatcher());
             customizeController = customize;
 
             Messaging.Lobby.RoomMessageRouter router = new Messaging.Lobby.RoomMessageRouter();
             router.RoomMessageTypes = p2pRoom;
-            router.SessionHandler = (ChannelProvider.IChannelProvider)serializer;
-            router.MessageSender = (Messaging.Senders.IMessageSender)channelSender;
-            router.UserManager = (IUserManager)userManager;
+            router.SessionHandler = serializer;
+            router.MessageSender = channelSender;
+            router.UserManager = userManager;
             router.PlatformUserManager = platformUserManager;
             router.Logger = logger;
 
@@ -612,8 +612,8 @@ namespace RapidEngines
             // Sets the lifetime, in the store's own unit, for entries in the resume store.
             resumeStore.TTL4ResumedFileItem = 300;
             fileTransferManager.SetResumeStore(resumeStore);
-            fileTransferHub.SetMessageSender((Messaging.Senders.IMessageSender)channelSender);
-            fileTransferHub.SetChannelProvider((ChannelProvider.IChannelProvider)serializer);
+            fileTransferHub.SetMessageSender(channelSender);
+            fileTransferHub.SetChannelProvider(serializer);
             fileTransferHub.SetBufferSize(1048576);
             fileTransferHub.SetFileSender(new FileTransfer4.FileSender(2048));
             // The same string-table key is used again in the file controller's Configure call
@@ -622,38 +622,38 @@ namespace RapidEngines
 
             fileController = new FileTransferServer.FileTransferController();
             ((FileTransferControl.FileControllerBase)fileController).SetLogger(logger);
-            ((FileTransferControl.FileControllerBase)fileController).SetNotifier((FileTransferNotifications.IFileTransferNotifier)fileTransferHub);
+            ((FileTransferControl.FileControllerBase)fileController).SetNotifier(fileTransferHub);
             ((FileTransferControl.FileControllerBase)fileController).SetMessageTypeRoom(fileRoom);
-            ((FileTransferControl.FileControllerBase)fileController).SetSession((FileTransferSessions.IFileTransferSession)fileTransferManager);
-            ((FileTransferControl.FileControllerBase)fileController).SetChannelProvider((ChannelProvider.IChannelProvider)serializer);
-            ((FileTransferServer.FileTransferController)fileController).SetMessageChannel((Messaging.Senders.IMessageSender)channelSender);
+            ((FileTransferControl.FileControllerBase)fileController).SetSession(fileTransferManager);
+            ((FileTransferControl.FileControllerBase)fileController).SetChannelProvider(serializer);
+            ((FileTransferServer.FileTransferController)fileController).SetMessageChannel(channelSender);
             ((FileTransferControl.FileControllerBase)fileController).Configure(StringTable.GetString(152308));
 
             Messaging.Sessions.MessageRelay relay = new Messaging.Sessions.MessageRelay();
-            ((FileTransferMessaging.FileMessageHandlerBase)relay).SetMessageTypeRoom(fileRoom);
-            relay.MessageSender = (Messaging.Senders.IMessageSender)channelSender;
-            ((FileTransferMessaging.FileMessageHandlerBase)relay).SetDecoder((ChannelProvider.IChannelProvider)serializer);
-            ((FileTransferMessaging.FileMessageHandlerBase)relay).SetNotifier((FileTransferNotifications.IFileTransferNotifier)fileTransferHub);
-            ((FileTransferMessaging.FileMessageHandlerBase)relay).SetSession((FileTransferSessions.IFileTransferSession)fileTransferManager);
-            ((FileTransferMessaging.FileMessageHandlerBase)relay).SetController((FileTransferControl.FileControllerBase)fileController);
+            relay.SetMessageTypeRoom(fileRoom);
+            relay.MessageSender = channelSender;
+            relay.SetDecoder(serializer);
+            relay.SetNotifier(fileTransferHub);
+            relay.SetSession(fileTransferManager);
+            relay.SetController((FileTransferControl.FileControllerBase)fileController);
 
             // When a user disconnects, the file transfers aimed at that user are disrupted and the
             // hub is told the user went offline.
             userManager.SomeOneDisconnected += new CbGeneric<UserData, DisconnectedType>(this.OnSomeOneDisconnected);
 
-            friendsController.SetFriendsManager(advanced.DiagnosticsEnabled ? (IFriendsManager)basicHandlers : friendsManager);
+            friendsController.SetFriendsManager(advanced.DiagnosticsEnabled ? basicHandlers : friendsManager);
             friendsController.SetMessageTypeRoom(friendsRoom);
             friendsController.SetPlatformUserManager(platformUserManager);
-            friendsController.SetChannelProvider((ChannelProvider.IChannelProvider)serializer);
-            friendsController.SetMessageSender((Messaging.Senders.IMessageSender)channelSender);
-            friendsController.SetUserManager((IUserManager)userManager);
+            friendsController.SetChannelProvider(serializer);
+            friendsController.SetMessageSender(channelSender);
+            friendsController.SetUserManager(userManager);
             friendsController.Initialize();
 
             groupController.SetMessageTypeRoom(groupRoom);
-            groupController.SetChannelProvider((ChannelProvider.IChannelProvider)serializer);
-            groupController.SetMessageSender((Messaging.Senders.IMessageSender)channelSender);
-            groupController.SetUserManager((IUserManager)userManager);
-            groupController.SetGroupManager(advanced.DiagnosticsEnabled ? (IGroupManager)basicHandlers : groupManager);
+            groupController.SetChannelProvider(serializer);
+            groupController.SetMessageSender(channelSender);
+            groupController.SetUserManager(userManager);
+            groupController.SetGroupManager(advanced.DiagnosticsEnabled ? basicHandlers : groupManager);
             groupController.SetPlatformUserManager(platformUserManager);
             groupController.Initialize();
 
@@ -664,9 +664,9 @@ namespace RapidEngines
             handlers[1] = customize;
             handlers[2] = relay;
             handlers[3] = router;
-            handlers[4] = (Catalog.IMessageHandler)friendsController;
-            handlers[5] = (Catalog.IMessageHandler)groupController;
-            Delivery.DeliveryAgent deliveryAgent = new Delivery.DeliveryAgent((PacketRelay.IPacketRelay)new MessageProcessing.MessageHandler((Lookups.IItemProvider)new ItemRegistry.ItemIndex((IEnumerable<Catalog.IMessageHandler>)handlers)), (ValueObserver.IValueObserver)subscriptionHub);
+            handlers[4] = friendsController;
+            handlers[5] = groupController;
+            Delivery.DeliveryAgent deliveryAgent = new Delivery.DeliveryAgent(new MessageProcessing.MessageHandler(new ItemRegistry.ItemIndex((IEnumerable<Catalog.IMessageHandler>)handlers)), subscriptionHub);
             deliveryAgent.SetLogger(logger);
             // The cutoff date is parsed from the string table before the listener is configured.
             // If the current time is past it, the state set from deliveryAgent is replaced by a
@@ -681,12 +681,12 @@ namespace RapidEngines
             ((Messaging5.IPeerConnection)serverChannel).SetPort(port);
             ((Messaging5.IPeerConnection)serverChannel).SetReceiveBufferSize(GlobalUtil.MaxLengthOfMessage);
             ((Messaging5.IPeerConnection)serverChannel).SetSettings((NBEA0BjvPc38JjRTvkK.ClientContext)(object)serializer);
-            ((Messaging5.IPeerConnection)serverChannel).SetState((LoggerBinding.ILoggerBinding)deliveryAgent);
+            ((Messaging5.IPeerConnection)serverChannel).SetState(deliveryAgent);
             // This runs after SetState(deliveryAgent) and before Initialize, so the stub is the
             // state the listener starts with.
             if (expired)
             {
-                ((Messaging5.IPeerConnection)serverChannel).SetState((LoggerBinding.ILoggerBinding)new StubImplementations.StubChannelHandler());
+                ((Messaging5.IPeerConnection)serverChannel).SetState(new StubImplementations.StubChannelHandler());
             }
             ((Messaging5.IPeerConnection)serverChannel).SocketSendBuffSize = advanced.SocketSendBuffSize;
             ((JIS3ud5HZBuQCsj430w.PortListener)serverChannel).SetWriteTimeout(advanced.WriteTimeoutInSecs <= 0 ? -1 : advanced.WriteTimeoutInSecs * 1000);
@@ -697,7 +697,7 @@ namespace RapidEngines
 
             if (securityLogEnabled)
             {
-                userConnectionLogger = new UserLogging.UserConnectionLogger((IUserManager)userManager, (ISecurityLogger)new SecurityFileLogger(logger));
+                userConnectionLogger = new UserLogging.UserConnectionLogger(userManager, new SecurityFileLogger(logger));
                 userConnectionLogger.SubscribeToUserEvents();
             }
             if (useAsP2PServer)
@@ -712,34 +712,34 @@ namespace RapidEngines
             basicHandlers.SetTargets(customizeHandler, basicHandler, groupManager, friendsManager);
 
             ServerCallbacks.ApplicationCallbackService callbackService = new ServerCallbacks.ApplicationCallbackService();
-            callbackService.SetBasicController((IBasicController)basic);
-            callbackService.SetCustomizeController((ESPlus.Application.CustomizeInfo.Server.ICustomizeController)customizeController);
+            callbackService.SetBasicController(basic);
+            callbackService.SetCustomizeController(customizeController);
             callbackService.SetCallbackHandler(callbackHandler);
             callbackService.SetLogger(logger);
-            callbackService.SetUserManager((IUserManager)userManager);
+            callbackService.SetUserManager(userManager);
 
             ServerConfiguration serverConfiguration = new ServerConfiguration();
             serverConfiguration.ServerID = serverID;
             // The platform is told the bound address, or the first local IP when no binding was
             // set.
-            serverConfiguration.IP = (string)(((Messaging5.IPeerConnection)serverChannel).GetRemoteHost() ?? NetworkHelper.GetFirstIP());
+            serverConfiguration.IP = ((Messaging5.IPeerConnection)serverChannel).GetRemoteHost() ?? NetworkHelper.GetFirstIP();
             serverConfiguration.Port = port;
 
             serverConnector.Logger = logger;
             serverConnector.EventSource = (Server.Nodes.IServerNode)serverChannel;
-            serverConnector.Sender = (Messaging.Senders.IMessageSender)channelSender;
+            serverConnector.Sender = channelSender;
             serverConnector.ServerConfig = serverConfiguration;
-            serverConnector.CallbackService = (IApplicationCallbackService)callbackService.CreateProxy();
+            serverConnector.CallbackService = callbackService.CreateProxy();
             serverConnector.AppService = applicationService;
             // serverConnector reports to the platform at this interval.
             serverConnector.ReportIntervalSeconds = 2;
-            serverConnector.UserManager = (IUserManager)userManager;
+            serverConnector.UserManager = userManager;
             // This runs after the listener is initialized, so the address and port sent in
             // serverConfiguration are already bound.
             serverConnector.ConnectToServer(platformIP, platformPort);
             // channelSender gets serverConnector as its session only after the platform connection
             // is started.
-            channelSender.SetSession((GroupMessaging3.IGroupMessenger)serverConnector);
+            channelSender.SetSession(serverConnector);
             // Set last, so if any earlier step throws, the engine stays uninitialized: SendMessage
             // drops messages and the setters still accept changes.
             initialized = true;
@@ -781,7 +781,7 @@ namespace RapidEngines
             }
             if (p2pServer != null)
             {
-                ((IDisposable)p2pServer).Dispose();
+                p2pServer.Dispose();
             }
             // Clearing the flag lets the setters accept changes again and makes SendMessage a
             // no-op.
@@ -798,13 +798,13 @@ namespace RapidEngines
             {
                 return true;
             }
-            int messageType = ((uRIdgTLYPVFGItpNCOC.IMessageEnvelope)message.Header).MessageType;
+            int messageType = message.Header.MessageType;
             // logonMessageType and heartBeatMessageType stay 0 until Initialize copies them from
             // basicRoom. Before that, only types 0 and 100 match here.
             bool allowed = messageType == logonMessageType || messageType == heartBeatMessageType || messageType == 100;
             if (!allowed)
             {
-                logger.LogWithTime(string.Format(StringTable.GetString(208234), remoteEndPoint, (object)messageType));
+                logger.LogWithTime(string.Format(StringTable.GetString(208234), remoteEndPoint, messageType));
             }
             return allowed;
         }
@@ -824,7 +824,7 @@ namespace RapidEngines
             }
             // The diagnostics record is always committed, with failed set when a subscriber threw.
             // The exception is then rethrown to the caller.
-            Diagnostics.CustomizeInfoViewer viewer = (Diagnostics.CustomizeInfoViewer)basicHandlers.GetInfoViewer();
+            Diagnostics.CustomizeInfoViewer viewer = basicHandlers.GetInfoViewer();
             int recordID = viewer.RegisterInfoRecord(informationType, InformationStyle.DirectByRapidEngine);
             bool failed = false;
             try

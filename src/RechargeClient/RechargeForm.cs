@@ -164,7 +164,7 @@ namespace RechargeClient
             amountTextBox.SkinTxt.TabIndex = 0;
             amountTextBox.SkinTxt.WaterColor =
                 System.Drawing.Color.FromArgb(((int)(((byte)(127)))), ((int)(((byte)(127)))),
-                    ((int)(((byte)(127)))));
+                    ((byte)(127)));
             amountTextBox.SkinTxt.WaterText = "";
             amountTextBox.TabIndex = 16;
             // 
@@ -193,7 +193,7 @@ namespace RechargeClient
             rateTextBox.SkinTxt.Text = Resources3.StringTable.GetString(20632);
             rateTextBox.SkinTxt.WaterColor =
                 System.Drawing.Color.FromArgb(((int)(((byte)(127)))), ((int)(((byte)(127)))),
-                    ((int)(((byte)(127)))));
+                    ((byte)(127)));
             rateTextBox.SkinTxt.WaterText = "";
             rateTextBox.TabIndex = 16;
             // 
@@ -265,7 +265,7 @@ namespace RechargeClient
             pointsTextBox.SkinTxt.TabIndex = 0;
             pointsTextBox.SkinTxt.WaterColor =
                 System.Drawing.Color.FromArgb(((int)(((byte)(127)))), ((int)(((byte)(127)))),
-                    ((int)(((byte)(127)))));
+                    ((byte)(127)));
             pointsTextBox.SkinTxt.WaterText = "";
             pointsTextBox.TabIndex = 27;
             // 
@@ -293,7 +293,7 @@ namespace RechargeClient
             toUserIdTextBox.SkinTxt.TabIndex = 0;
             toUserIdTextBox.SkinTxt.WaterColor =
                 System.Drawing.Color.FromArgb(((int)(((byte)(127)))), ((int)(((byte)(127)))),
-                    ((int)(((byte)(127)))));
+                    ((byte)(127)));
             toUserIdTextBox.SkinTxt.WaterText = "";
             toUserIdTextBox.TabIndex = 28;
             // 

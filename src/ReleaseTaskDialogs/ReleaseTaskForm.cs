@@ -50,7 +50,7 @@ namespace ReleaseTaskDialogs
                     // The participant count must be a whole number above zero.
                     if (int.Parse(this.tBox_ManCount.SkinTxt.Text) <= 0) { MessageBox.Show("执行人数大于0！"); return; }
                     else buyCount = int.Parse(this.tBox_ManCount.SkinTxt.Text);
-                    VeldeLia.OtherReleaseTask task = (VeldeLia.OtherReleaseTask)tmpTask.CreaterOtherReleaseTask();
+                    VeldeLia.OtherReleaseTask task = tmpTask.CreaterOtherReleaseTask();
                     task.Money = money;
                     task.BuyersCount = buyCount;
                     RoomCommands.RoomCommandHandler.GetInstance().SendSerialized(typeof(VeldeLia.OtherReleaseTask), task, 0x111);

@@ -290,12 +290,12 @@ namespace ReleaseTaskUi
 
         public RoomCommandHandler CurrentSession()
         {
-            return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+            return RoomCommandHandler.GetInstance();
         }
 
         public VeldeLia.TBUser CurrentUser()
         {
-            return (VeldeLia.TBUser)this.CurrentSession().GetCurrentUser();
+            return this.CurrentSession().GetCurrentUser();
         }
 
 

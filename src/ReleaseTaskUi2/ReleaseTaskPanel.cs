@@ -336,7 +336,7 @@ namespace ReleaseTaskUi2
                     row.DefaultCellStyle.BackColor = Color.FromArgb(117, 158, 212);
                 }
                 // Only enum value 0 shows the phone label; any other value shows the web label.
-                row.Cells[0].Value = (int)oreleaseTask.TaskEquipment == 0 ? "手机" : "网页";
+                row.Cells[0].Value = oreleaseTask.TaskEquipment == 0 ? "手机" : "网页";
                 row.Cells[1].Value = oreleaseTask.Money.ToString();
 
                 string info = string.Empty;

@@ -237,7 +237,7 @@ namespace RemoteDesktopHosting
             switch (serviceType)
             {
                 case DeviceCommand.QueryState:
-                    return ((IObjectSerializer)PropertySerializer.GetInstance()).Serialize222<CameraInfoContract>(new CameraInfoContract(this.GetCaptureBounds().Size, this.enabled));
+                    return PropertySerializer.GetInstance().Serialize222<CameraInfoContract>(new CameraInfoContract(this.GetCaptureBounds().Size, this.enabled));
                 case DeviceCommand.QueryEncodeQuality:
                     return BitConverter.GetBytes(this.quality);
                 case DeviceCommand.QueryAllowControl:

@@ -36,7 +36,7 @@ namespace RemoteMessaging
 
         public IBufferChunk CreateBufferChunk(byte[] data, int offset)
         {
-            return (IBufferChunk)Message2.Deserialize(data, offset);
+            return Message2.Deserialize(data, offset);
         }
 
         #endregion
@@ -105,7 +105,7 @@ namespace RemoteMessaging
             }
 
             Message2 msg = new Message2(targetObjName, targetObjID, bodyData == null ? 0 : bodyData.Length, senderEndPointName, senderID);
-            IPacket tcpMsg = new InboundMessage((IBufferChunk)msg, bodyData, 0, null);
+            IPacket tcpMsg = new InboundMessage(msg, bodyData, 0, null);
             return tcpMsg;
         }
 

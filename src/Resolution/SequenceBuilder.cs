@@ -27,14 +27,14 @@ namespace Resolution
         public ArrayList Transform(ArrayList pList)
         {
             PatternMatcher gm = new PatternMatcher();
-            ArrayList g_type = (ArrayList)gm.SplitGroups(2, pList);
+            ArrayList g_type = gm.SplitGroups(2, pList);
             ArrayList result = new ArrayList();
             // Counts the cards in the hand, not the groups.
             int type_count = pList.Count;
-            int[] g_1 = (int[])gm.StoreIntArray((ArrayList)g_type[0]); //单张
-            int[] g_2 = (int[])gm.StoreIntArray((ArrayList)g_type[1]); //对子
-            int[] g_3 = (int[])gm.StoreIntArray((ArrayList)g_type[2]); //三张
-            int[] g_4 = (int[])gm.StoreIntArray((ArrayList)g_type[3]); //四张
+            int[] g_1 = gm.StoreIntArray((ArrayList)g_type[0]); //单张
+            int[] g_2 = gm.StoreIntArray((ArrayList)g_type[1]); //对子
+            int[] g_3 = gm.StoreIntArray((ArrayList)g_type[2]); //三张
+            int[] g_4 = gm.StoreIntArray((ArrayList)g_type[3]); //四张
             if (g_type == null)
             {
                 return null;
@@ -64,8 +64,8 @@ namespace Resolution
                     // below run.
                     g_type[0] = gm.FilterSmallValues(2, (ArrayList)g_type[0]);
                     g_type[1] = gm.FilterSmallValues(2, (ArrayList)g_type[1]);
-                    int[] low_1 = (int[])gm.StoreIntArray((ArrayList)g_type[0]);
-                    int[] low_2 = (int[])gm.StoreIntArray((ArrayList)g_type[1]);
+                    int[] low_1 = gm.StoreIntArray((ArrayList)g_type[0]);
+                    int[] low_2 = gm.StoreIntArray((ArrayList)g_type[1]);
                     if (low_2 != null && low_2.Length >= 2)
                     {
                         //四带两对
@@ -125,8 +125,8 @@ namespace Resolution
                     // Only the pairs are filtered here; the singles are taken as they are. A pair
                     // is preferred, and if neither remains the triple goes alone.
                     g_type[1] = gm.FilterSmallValues(2, (ArrayList)g_type[1]);
-                    int[] rest_1 = (int[])gm.StoreIntArray((ArrayList)g_type[0]);
-                    int[] rest_2 = (int[])gm.StoreIntArray((ArrayList)g_type[1]);
+                    int[] rest_1 = gm.StoreIntArray((ArrayList)g_type[0]);
+                    int[] rest_2 = gm.StoreIntArray((ArrayList)g_type[1]);
                     for (int i = 0; i < 3; i++)
                     {
                         result.Add(g_3[0]);

@@ -252,7 +252,7 @@ internal partial class RoomCommandHandler : ModelEntity<RoomCommandHandler>
             // field still holds that snapshot. Otherwise another thread changed it in between, so
             // retry with the value CompareExchange returned.
             CbGeneric<string, string, int, byte[]> comparand = cbGeneric;
-            CbGeneric<string, string, int, byte[]> cbGeneric2 = (CbGeneric<string, string, int, byte[]>)Delegate.Combine((Delegate)comparand, (Delegate)value);
+            CbGeneric<string, string, int, byte[]> cbGeneric2 = (CbGeneric<string, string, int, byte[]>)Delegate.Combine(comparand, value);
             cbGeneric = Interlocked.CompareExchange<CbGeneric<string, string, int, byte[]>>(ref this.onRoomMessageReceived, cbGeneric2, comparand);
             if ((object)cbGeneric != (object)comparand)
                 continue;
@@ -269,7 +269,7 @@ internal partial class RoomCommandHandler : ModelEntity<RoomCommandHandler>
             // Same retry loop as AddPacketListener. Removing a delegate that is not subscribed
             // leaves the list unchanged and ends after one pass.
             CbGeneric<string, string, int, byte[]> comparand = cbGeneric;
-            CbGeneric<string, string, int, byte[]> cbGeneric2 = (CbGeneric<string, string, int, byte[]>)Delegate.Remove((Delegate)comparand, (Delegate)value);
+            CbGeneric<string, string, int, byte[]> cbGeneric2 = (CbGeneric<string, string, int, byte[]>)Delegate.Remove(comparand, value);
             cbGeneric = Interlocked.CompareExchange<CbGeneric<string, string, int, byte[]>>(ref this.onRoomMessageReceived, cbGeneric2, comparand);
             if ((object)cbGeneric != (object)comparand)
                 continue;

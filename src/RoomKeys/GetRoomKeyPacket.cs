@@ -17,15 +17,15 @@ namespace RoomKeys
         /// These fixed byte blocks are parsed once, when the type is first used. All instances
         /// share them and write them unchanged.
         /// </summary>
-        private static readonly byte[] RoomInfoBytes = (byte[])BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(100552));
+        private static readonly byte[] RoomInfoBytes = BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(100552));
 
-        private static readonly byte[] NoTokenBytes = (byte[])BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(100602));
+        private static readonly byte[] NoTokenBytes = BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(100602));
 
-        private static readonly byte[] RoomInfoTrailerBytes = (byte[])BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(100706));
+        private static readonly byte[] RoomInfoTrailerBytes = BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(100706));
 
-        private static readonly byte[] ServerIpBytes = (byte[])BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(100756));
+        private static readonly byte[] ServerIpBytes = BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(100756));
 
-        private static readonly byte[] TokenTrailerBytes = (byte[])BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(100814));
+        private static readonly byte[] TokenTrailerBytes = BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(100814));
 
         private uint roomId;
 
@@ -116,8 +116,8 @@ namespace RoomKeys
                 a.WriteUInt32(this.GetSubRoomId());
                 // The session must be a QqAccount, otherwise this cast throws.
                 QqAccount account = (QqAccount)((SessionManager)this.Session).GetSession();
-                SsoKeyProvider link = (SsoKeyProvider)account.GetLink();
-                a.WriteBytes((byte[])link.GetRoomToken());
+                SsoKeyProvider link = account.GetLink();
+                a.WriteBytes(link.GetRoomToken());
                 a.WriteByte27(0);
                 // A nonzero sub-room id selects the fixed constant. Zero writes 0.
                 if (this.GetSubRoomId() > 0)

@@ -112,13 +112,13 @@ namespace RoomLogView
 
         public RoomCommandHandler GetSession()
         {
-            return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+            return RoomCommandHandler.GetInstance();
         }
 
         /// <summary>
         /// 用户信息类
         /// </summary>
-        public TBUser CurrentUser() { return (TBUser)GetSession().GetCurrentUser(); }
+        public TBUser CurrentUser() { return GetSession().GetCurrentUser(); }
 
 
         private void QueryButton_Click(object sender, EventArgs e)

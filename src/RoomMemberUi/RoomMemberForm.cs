@@ -64,7 +64,7 @@ namespace RoomMemberUi
             {
                 return;
             }
-            UserBelongRoomPage page = ((ICompactSerializer) CompactPropertySerializer.Default).Deserialize<UserBelongRoomPage>(data, 0);
+            UserBelongRoomPage page = CompactPropertySerializer.Default.Deserialize<UserBelongRoomPage>(data, 0);
             if (page == null)
             {
                 return;
@@ -152,11 +152,11 @@ namespace RoomMemberUi
                     else
                     {
                         this.saveButton.Visible = false;
-                        TBUser user = ((BaseGlobalUserCache<TBUser, TBGroup>) handler.GetSession()).GetUser(this.CurrentUser.UserID);
+                        TBUser user = handler.GetSession().GetUser(this.CurrentUser.UserID);
                         // A user missing from the cache keeps the default head image.
                         if (user != null)
                         {
-                            this.headPictureBox.Image = (Image) ClientState.GetHeadImage(user);
+                            this.headPictureBox.Image = ClientState.GetHeadImage(user);
                         }
                         AccountInfo userData = (AccountInfo) handler.GetAccountInfo(this.CurrentUser.UserID);
                         // Without account data, both labels keep the same placeholder text they

@@ -72,7 +72,7 @@ namespace RoomMessaging
 		/// </summary>
 		public IPacket ProcessMessage(IPacket transferData)
 		{
-			IMessage header = (IMessage)transferData.Header;
+			IMessage header = transferData.Header;
 			IMessage message;
 			IPacket reply = null;
 			IPacket result;
@@ -80,7 +80,7 @@ namespace RoomMessaging
 			{
 				// The ack reuses the incoming header as normalized by channel, changing only its
 				// type to PingAck.
-				message = (IMessage)channel.Normalize(header);
+				message = channel.Normalize(header);
 				message.MessageType = room.PingAck;
 				reply = channel.Attach222<DefaultPayload>(message, null);
 				busyNotifier.SendToServer(reply, true, ActionTypeOnChannelIsBusy.Continue);
@@ -88,7 +88,7 @@ namespace RoomMessaging
 			}
 			else if (header.MessageType == room.PingByServer)
 			{
-				message = (IMessage)channel.Normalize(header);
+				message = channel.Normalize(header);
 				message.MessageType = room.PingAck;
 				reply = channel.Attach222<DefaultPayload>(message, null);
 				busyNotifier.SendToServer(reply, true, ActionTypeOnChannelIsBusy.Continue);

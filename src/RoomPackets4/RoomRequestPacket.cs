@@ -66,7 +66,7 @@ namespace RoomPackets4
 
         protected override void WriteBody(SeekableBinaryWriter writer)
         {
-            SessionManager session = (SessionManager)Session;
+            SessionManager session = Session;
             // The type byte always leads; types other than the two handled below send that byte
             // alone.
             writer.WriteByte27((byte)GetRequestType());
@@ -83,7 +83,7 @@ namespace RoomPackets4
                     writer.WriteByte27(0);
                     writer.WriteInt32(0);
                     writer.WriteUInt16(0);
-                    writer.WriteBytes((byte[])session.GetChecksum());
+                    writer.WriteBytes(session.GetChecksum());
                     writer.WriteByte27(0);
                     break;
             }
@@ -95,29 +95,29 @@ namespace RoomPackets4
         /// </summary>
         private void WriteSessionKeyRequest(SeekableBinaryWriter writer, SessionManager session)
         {
-            SsoKeyProvider keys = (SsoKeyProvider)((QqAccount)session.GetSession()).GetLink();
+            SsoKeyProvider keys = session.GetSession().GetLink();
             RoomJoiner joiner = (RoomJoiner)session.GetStore();
 
             writer.WriteUInt32(GetRoomId());
             writer.WriteByte27(2);
-            byte[] key = (byte[])keys.GetRoomKey();
+            byte[] key = keys.GetRoomKey();
             // Length prefixes here are one byte; the cast keeps the low 8 bits, so a 300-byte
             // value would be announced as 44.
             writer.WriteByte27((byte)key.Length);
-            writer.WriteBytes((byte[])keys.GetRoomKey());
+            writer.WriteBytes(keys.GetRoomKey());
             writer.WriteByte27(joiner.GetPriority());
             writer.WriteUInt16(0);
             writer.WriteUInt16(0);
 
             // The nick limit counts UTF-8 bytes, not characters.
-            byte[] nick = (byte[])BinaryHelpers.Utf8GetBytes(joiner.Nick);
+            byte[] nick = BinaryHelpers.Utf8GetBytes(joiner.Nick);
             writer.WriteByte27((byte)nick.Length);
             writer.WriteBytes(nick);
             writer.WriteByte27(69);
 
-            byte[] body = (byte[])session.GetBody();
+            byte[] body = session.GetBody();
             writer.WriteByte27((byte)body.Length);
-            writer.WriteBytes((byte[])session.GetBody());
+            writer.WriteBytes(session.GetBody());
 
             // The three words that follow depend on whether the joiner's sequence is above zero.
             if (joiner.GetSequence() > 0)
@@ -133,7 +133,7 @@ namespace RoomPackets4
                 writer.WriteInt32(0);
             }
 
-            writer.WriteBytes((byte[])keys.GetRoomToken());
+            writer.WriteBytes(keys.GetRoomToken());
             writer.WriteUInt16(266);
             writer.WriteUInt16(4);
             // All four bytes are 0xFF.

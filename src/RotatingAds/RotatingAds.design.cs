@@ -66,7 +66,7 @@ namespace RotatingAds
             try
             {
                 Thread.Sleep(2000);
-                byte[] data = (byte[])RoomCommandHandler.GetInstance().GetRapidEngine().CustomizeOutter.Query(241, null);
+                byte[] data = RoomCommandHandler.GetInstance().GetRapidEngine().CustomizeOutter.Query(241, null);
                 if (data != null)
                 {
                     adverts = CompactPropertySerializer.Default.Deserialize<List<TextAdVert>>(data, 0);

@@ -59,7 +59,7 @@ namespace SeatView
 
 		private RoomTable room;
 
-		public AccountInfo Account => (AccountInfo)RoomCommandHandler.GetInstance().AccountInfo;
+		public AccountInfo Account => RoomCommandHandler.GetInstance().AccountInfo;
 
 		partial void PrepareControl(TablePanel panel);
 
@@ -364,7 +364,7 @@ namespace SeatView
 			}
 			// Every control was reset above, so an empty seat returns with a blank panel and
 			// nothing left over from the previous occupant.
-			pictureHead.Image = (Image)ClientState.LoadAvatar(seatPlayer.HeadIndex);
+			pictureHead.Image = ClientState.LoadAvatar(seatPlayer.HeadIndex);
 			// Each state shows at most the one action that fits this client's seat: price entry or
 			// order form for GetPosition(), ready or finish for GetLastIndex(), chat for
 			// GetNextIndex().
@@ -486,7 +486,7 @@ namespace SeatView
 			// default.
 			if (GetSeatInfo() != null && GetSeatInfo().GetCurrentSeller() != null)
 			{
-				packet.TaskID = ((HSSeler)GetSeatInfo().GetCurrentSeller()).TaskID;
+				packet.TaskID = GetSeatInfo().GetCurrentSeller().TaskID;
 			}
 			RoomCommandHandler.GetInstance().SendSerialized(Type.GetTypeFromHandle(TypeHandleResolver.ResolveHandle(33555395)), packet, 198);
 		}
@@ -512,9 +512,9 @@ namespace SeatView
 			// Any failure, such as no seller at the next seat, is swallowed and no chat opens.
 			try
 			{
-				IChatFormManager chatFormManager = (IChatFormManager)RoomCommandHandler.GetInstance().GetRoomRights();
-				HSSeler seller = (HSSeler)GetRoom().GetHSSelerBySeatIndex(GetSeatInfo().GetNextIndex());
-				ChatForm chatForm = (ChatForm)chatFormManager.GetChatForm(seller.UserID);
+				IChatFormManager chatFormManager = RoomCommandHandler.GetInstance().GetRoomRights();
+				HSSeler seller = GetRoom().GetHSSelerBySeatIndex(GetSeatInfo().GetNextIndex());
+				ChatForm chatForm = chatFormManager.GetChatForm(seller.UserID);
 				chatForm.Show();
 				chatForm.Focus();
 			}
@@ -563,7 +563,7 @@ namespace SeatView
 
 		public TBUser GetUser()
 		{
-			return (TBUser)RoomCommandHandler.GetInstance().GetCurrentUser();
+			return RoomCommandHandler.GetInstance().GetCurrentUser();
 		}
 
 		public PageView GetSeatInfo()

@@ -113,7 +113,7 @@ namespace ServerCallbacks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] HandleQuery(int informationType, byte[] info)
         {
-            byte[] result = (byte[])((ICallbackHandler)this.callbackHandler).HandleQuery(informationType, info);
+            byte[] result = ((ICallbackHandler)this.callbackHandler).HandleQuery(informationType, info);
             return result;
         }
 
@@ -126,7 +126,7 @@ namespace ServerCallbacks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] QueryClient(string userID, int informationType, byte[] info)
         {
-            byte[] result = (byte[])((ICustomizeController)this.customizeController).QueryLocalClient(userID, informationType, info);
+            byte[] result = ((ICustomizeController)this.customizeController).QueryLocalClient(userID, informationType, info);
             return result;
         }
 
@@ -134,7 +134,7 @@ namespace ServerCallbacks
         public void UserTagChanged(string userID, object tag)
         {
             // A tag change for a user this manager does not know is silently dropped.
-            UserData userData = (UserData)((IUserManager)this.userManager).GetUserData(userID);
+            UserData userData = ((IUserManager)this.userManager).GetUserData(userID);
             if (userData != null)
             {
                 userData.Tag = tag;

@@ -642,7 +642,7 @@ namespace ServerHost
             }
             if (p2pEngine != null)
             {
-                ((IDisposable)p2pEngine).Dispose();
+                p2pEngine.Dispose();
             }
             initialized = false;
         }

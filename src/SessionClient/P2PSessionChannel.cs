@@ -150,13 +150,13 @@ namespace SessionClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IPEndPoint GetLocalEndPoint()
         {
-            PacketContract.IPacketContract request = (PacketContract.IPacketContract)((IChannelProvider)this.serializer).CloseChannel((string)this.sessionKey, ((P2PSessionMessageTypeRoom)this.messageType).GetMyPublicIPE);
+            PacketContract.IPacketContract request = ((IChannelProvider)this.serializer).CloseChannel((string)this.sessionKey, ((P2PSessionMessageTypeRoom)this.messageType).GetMyPublicIPE);
             PacketContract.IPacketContract response = ((Channel2)this.channel).Request(request, new int?(((P2PSessionMessageTypeRoom)this.messageType).GetMyPublicIPE));
             PublicIPEResponseContract publicIPEResponseContract = ((IChannelProvider)this.serializer).CreateChannel<PublicIPEResponseContract>(response);
             // Trim removes whitespace around the address text before IPAddress.Parse, which throws
             // FormatException on text it cannot read. IPEndPoint throws if the port falls outside
             // 0 to 65535.
-            IPEndPoint result = new IPEndPoint(IPAddress.Parse(publicIPEResponseContract.IP.Trim()), (int)publicIPEResponseContract.PublicPort);
+            IPEndPoint result = new IPEndPoint(IPAddress.Parse(publicIPEResponseContract.IP.Trim()), publicIPEResponseContract.PublicPort);
             return result;
         }
 

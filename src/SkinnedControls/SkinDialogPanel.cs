@@ -77,7 +77,7 @@ namespace SkinnedControls
             this.linkLabel1.TabIndex = 0;
             ((Control)this.linkLabel1).Text = "欢迎使用唯心沃德网络电视系统";
             this.plPicHolder.BackColor = System.Drawing.Color.Transparent;
-            this.plPicHolder.BackgroundImage = (System.Drawing.Image)VeldeLia.Properties.Resources.GetBitmap160996();
+            this.plPicHolder.BackgroundImage = VeldeLia.Properties.Resources.GetBitmap160996();
             this.plPicHolder.ControlState = CCWin.SkinClass.ControlState.Normal;
             this.plPicHolder.DownBack = null;
             ((Control)this.plPicHolder).Location = new System.Drawing.Point(25, 16);
@@ -87,7 +87,7 @@ namespace SkinnedControls
             ((Control)this.plPicHolder).Size = new System.Drawing.Size(142, 142);
             ((Control)this.plPicHolder).TabIndex = 129;
             this.plFrame.BackColor = Color.FromArgb(40, 255, 255, 255);
-            this.plFrame.BackgroundImage = (System.Drawing.Image)VeldeLia.Properties.Resources.Bitmap46;
+            this.plFrame.BackgroundImage = VeldeLia.Properties.Resources.Bitmap46;
             this.plFrame.BackgroundImageLayout = ImageLayout.Stretch;
             this.plFrame.ControlState = CCWin.SkinClass.ControlState.Normal;
             this.plFrame.DownBack = null;
@@ -104,7 +104,7 @@ namespace SkinnedControls
             this.btn_cancel.DownBack = ((System.Drawing.Image)(resources.GetObject("btn_cancel.DownBack")));
             this.btn_cancel.DrawType = CCWin.SkinControl.DrawStyle.Img;
             ((Control)this.btn_cancel).Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btn_cancel.Image = (System.Drawing.Image)VeldeLia.Properties.Resources.Bitmap45;
+            this.btn_cancel.Image = VeldeLia.Properties.Resources.Bitmap45;
             ((Control)this.btn_cancel).Location = new System.Drawing.Point(62, 219);
             this.btn_cancel.MouseBack = ((System.Drawing.Image)(resources.GetObject("btn_cancel.MouseBack")));
             ((Control)this.btn_cancel).Name = "btn_cancel";
@@ -122,7 +122,7 @@ namespace SkinnedControls
             this.nextButton.DownBack = ((System.Drawing.Image)(resources.GetObject("nextButton.DownBack")));
             this.nextButton.DrawType = CCWin.SkinControl.DrawStyle.Img;
             ((Control)this.nextButton).Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.nextButton.Image = (System.Drawing.Image)VeldeLia.Properties.Resources.Bitmap42;
+            this.nextButton.Image = VeldeLia.Properties.Resources.Bitmap42;
             ((Control)this.nextButton).Location = new System.Drawing.Point(62, 189);
             this.nextButton.MouseBack = ((System.Drawing.Image)(resources.GetObject("nextButton.MouseBack")));
             ((Control)this.nextButton).Name = "nextButton";
@@ -133,8 +133,8 @@ namespace SkinnedControls
             this.nextButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             ((ButtonBase)this.nextButton).UseVisualStyleBackColor = false;
             this.nextButton.Click += new System.EventHandler(this.button2_Click);
-            ((ContainerControl)this).AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            ((ContainerControl)this).AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Transparent;
             ((Control.ControlCollection)(this as Control).Controls).Add(this.plPicHolder);
             ((Control.ControlCollection)(this as Control).Controls).Add(this.plFrame);

@@ -70,7 +70,7 @@ namespace SoltadexServerHost
             // when someone subscribes. Failures of any other information type are dropped here.
             if ((this.MicroMessagePostFailed != null) && (info.InformationType == this.MicroMessage_MessageType.MicroMessage))
             {
-                MicroMessage message1 = ((IObjectSerializer)PropertySerializer.GetInstance()).Deserialize<MicroMessage>(info.Content, 0);
+                MicroMessage message1 = PropertySerializer.GetInstance().Deserialize<MicroMessage>(info.Content, 0);
                 // The handler's first argument is the destination and the second the sender, the
                 // reverse of source-then-destination order.
                 this.MicroMessagePostFailed(info.DestID, info.SourceID, message1);
@@ -137,22 +137,22 @@ namespace SoltadexServerHost
                 this.m_InnerHelper.Encoder(groupRegistry);
                 this.m_InnerHelper.Handler(relationCache);
                 this.m_InnerHelper.Initialize(port, router, authenticator);
-                ((IFriendSettings)this.m_InnerHelper.Options()).FriendNotifyEnabled = true;
-                ((IGroupBroadcaster)this.m_InnerHelper.Settings()).GroupNotifyEnabled = false;
-                ((IInformationSender)this.m_InnerHelper.Channel()).TransmitFailed += new CbGeneric<Information>(this.OnTransmitFailed);
+                this.m_InnerHelper.Options().FriendNotifyEnabled = true;
+                this.m_InnerHelper.Settings().GroupNotifyEnabled = false;
+                this.m_InnerHelper.Channel().TransmitFailed += new CbGeneric<Information>(this.OnTransmitFailed);
 
                 // Status() and Channel() are taken only after Initialize has been called with the
                 // port, router and authenticator.
-                this.m_GroupNotifier.InitializeServices((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status(), (IInformationSender)this.m_InnerHelper.Channel(), groupRegistry);
+                this.m_GroupNotifier.InitializeServices(this.m_InnerHelper.Status(), this.m_InnerHelper.Channel(), groupRegistry);
                 authenticator.Initialize(verifier, (HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status(), logger);
-                relationCache.SubscribeDisconnects((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status());
+                relationCache.SubscribeDisconnects(this.m_InnerHelper.Status());
                 // The room manager gets the same message type set that SendMicroMessage and
                 // OnTransmitFailed use.
                 this.m_RoomManager.Initialize(this.m_InnerHelper, this.GetInfoTypes(), conFig, relationCache);
-                paintRouter.Attach(this.Paint_MessageType, new PageStore(), this.m_GroupNotifier, (IInformationSender)this.m_InnerHelper.Channel());
+                paintRouter.Attach(this.Paint_MessageType, new PageStore(), this.m_GroupNotifier, this.m_InnerHelper.Channel());
 
-                ((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status()).SomeOneConnected += new CbGeneric<PeerSession>(this.OnSomeOneConnected);
-                ((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status()).SomeOneDisconnected += new CbGeneric<PeerSession, CloseReason>(this.OnSomeOneDisconnected);
+                this.m_InnerHelper.Status().SomeOneConnected += new CbGeneric<PeerSession>(this.OnSomeOneConnected);
+                this.m_InnerHelper.Status().SomeOneDisconnected += new CbGeneric<PeerSession, CloseReason>(this.OnSomeOneDisconnected);
             }
             catch (System.Exception error)
             {
@@ -176,8 +176,8 @@ namespace SoltadexServerHost
         {
             // This uses the same serializer and the same MicroMessage type that OnTransmitFailed
             // checks, so a failed send of this message comes back as MicroMessagePostFailed.
-            byte[] log = ((IObjectSerializer)PropertySerializer.GetInstance()).Serialize222<MicroMessage>(microMessage);
-            ((IInformationSender)this.m_InnerHelper.Channel()).SendFragmented(to, this.MicroMessage_MessageType.MicroMessage, log, 10240);
+            byte[] log = PropertySerializer.GetInstance().Serialize222<MicroMessage>(microMessage);
+            this.m_InnerHelper.Channel().SendFragmented(to, this.MicroMessage_MessageType.MicroMessage, log, 10240);
         }
 
         #endregion
@@ -223,13 +223,13 @@ namespace SoltadexServerHost
         {
             get
             {
-                return ((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status()).UserCount;
+                return this.m_InnerHelper.Status().UserCount;
             }
         }
 
         public bool IsUserOnLine(string user)
         {
-            return ((HHBUgYw30BcMLIXyDgn.ChatClient6)this.m_InnerHelper.Status()).IsUserOnLine(user);
+            return this.m_InnerHelper.Status().IsUserOnLine(user);
         }
 
         #endregion

@@ -49,7 +49,7 @@ namespace SubRoomManagement
         /// </summary>
         public SubRoom GetCurrentSubRoom()
         {
-            return (SubRoom)RoomCommandHandler.GetInstance().CurrentSubRoom();
+            return RoomCommandHandler.GetInstance().CurrentSubRoom();
         }
 
         protected override void OnLoad(EventArgs e)
@@ -71,7 +71,7 @@ namespace SubRoomManagement
                     // range is widened first to hold the stored count, which a save sends back.
                     this.textBox_VirtualPeopleNum.Maximum = Math.Max(this.textBox_VirtualPeopleNum.Maximum, GetCurrentSubRoom().VirtualPeopleNum);
                     this.textBox_VirtualPeopleNum.Minimum = Math.Min(this.textBox_VirtualPeopleNum.Minimum, GetCurrentSubRoom().VirtualPeopleNum);
-                    this.textBox_VirtualPeopleNum.Value = (decimal)GetCurrentSubRoom().VirtualPeopleNum;
+                    this.textBox_VirtualPeopleNum.Value = GetCurrentSubRoom().VirtualPeopleNum;
                     this.textBox_NickFormat.SkinTxt.Text = GetCurrentSubRoom().NickFormat;
                     this.textBox_Notice.SkinTxt.Text = GetCurrentSubRoom().Notice;
 

@@ -93,7 +93,7 @@ namespace TaskBoard
         /// </summary>
         private void ImportTaskPage(string tbUser, int nCmdID, byte[] abData)
         {
-            ICompactSerializer serializer = (ICompactSerializer)CompactPropertySerializer.Default;
+            ICompactSerializer serializer = CompactPropertySerializer.Default;
             if (nCmdID == 277)
             {
                 OtherTaskPage page = serializer.Deserialize<OtherTaskPage>(abData, 0);
@@ -173,12 +173,12 @@ namespace TaskBoard
 
         public RoomCommandHandler GetSession()
         {
-            return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+            return RoomCommandHandler.GetInstance();
         }
 
         public TBUser GetCurrentUser()
         {
-            return (TBUser)GetSession().GetCurrentUser();
+            return GetSession().GetCurrentUser();
         }
 
         private void ShowFirstPage(object sender, EventArgs e)

@@ -432,9 +432,9 @@ namespace TaskBoard2
             {
                 return;
             }
-            IChatFormManager chatFormManager = (IChatFormManager)this.ServiceHost.GetRoomRights();
+            IChatFormManager chatFormManager = this.ServiceHost.GetRoomRights();
             // The chat partner is the FriendUserID that FillTask chose for this user's side.
-            ChatForm chatForm = (ChatForm)chatFormManager.GetChatForm(this.SelectedTask.FriendUserID);
+            ChatForm chatForm = chatFormManager.GetChatForm(this.SelectedTask.FriendUserID);
             chatForm.Show();
             chatForm.Focus();
         }

@@ -55,7 +55,7 @@ namespace TaskListing
                         {
                             return;
                         }
-                        rt.GroupPrice = (ShareGroupPrices)this.GetTaskClient().FindShareGroupPrice(rt.PeiceGroupID);
+                        rt.GroupPrice = this.GetTaskClient().FindShareGroupPrice(rt.PeiceGroupID);
                         if (rt.CreatorID != this.GetCurrentUser().UserID)
                         {
                             return;
@@ -198,7 +198,7 @@ namespace TaskListing
 
                 foreach (ReleaseTask rt in rp.ReleaseTasks)
                 {
-                    rt.GroupPrice = (ShareGroupPrices)this.GetTaskClient().FindShareGroupPrice(rt.PeiceGroupID);
+                    rt.GroupPrice = this.GetTaskClient().FindShareGroupPrice(rt.PeiceGroupID);
                     DataGridViewRow row = this.CreateReleaseTaskRow(rt);
                     this.dgvPurchase.Rows.Add(row);
                 }

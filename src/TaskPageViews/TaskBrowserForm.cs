@@ -61,7 +61,7 @@ namespace TaskPageViews
             {
                 case 570://查询的返回
                     {
-                        VeldeLia.TaskPage page = ((ICompactSerializer)CompactPropertySerializer.Default).Deserialize<VeldeLia.TaskPage>(txData, 0);
+                        VeldeLia.TaskPage page = CompactPropertySerializer.Default.Deserialize<VeldeLia.TaskPage>(txData, 0);
                         // A reply is shown only if it is finished and matches this view's platform
                         // and side, so replies meant for another instance of this screen never
                         // overwrite this grid.
@@ -76,7 +76,7 @@ namespace TaskPageViews
                     try
                     {
                         bool suc = false;
-                        VeldeLia.Task task = ((ICompactSerializer)CompactPropertySerializer.Default).Deserialize<VeldeLia.Task>(txData, 0);
+                        VeldeLia.Task task = CompactPropertySerializer.Default.Deserialize<VeldeLia.Task>(txData, 0);
                         // Updates are filtered by platform only; both sides' views react to the
                         // same push.
                         if (task.Platform != this.GetPlatform()) return;
@@ -201,13 +201,13 @@ namespace TaskPageViews
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RoomCommands.RoomCommandHandler GetDataService()
         {
-            return (RoomCommands.RoomCommandHandler)RoomCommands.RoomCommandHandler.GetInstance();
+            return RoomCommands.RoomCommandHandler.GetInstance();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TBUser GetCurrentUser()
         {
-            return (TBUser)this.GetDataService().GetCurrentUser();
+            return this.GetDataService().GetCurrentUser();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -278,7 +278,7 @@ namespace TaskPageViews
             if (this.selectedTask.TaskState == TaskState.SellerAgree) return;
             if (this.selectedTask.TaskState == TaskState.ForceCancel) return;
 
-            ChatClient4.ChatForm chat = (ChatClient4.ChatForm)((Chat.Forms.IChatFormManager)this.GetDataService().GetRoomRights()).GetChatForm(this.selectedTask);
+            ChatClient4.ChatForm chat = this.GetDataService().GetRoomRights().GetChatForm(this.selectedTask);
             chat.Show();
             chat.Focus();
         }

@@ -62,7 +62,7 @@ namespace TaskPages
         {
             if (informationType == 0x115)
             {
-                OtherTaskPage page = ((ICompactSerializer) CompactPropertySerializer.Default).Deserialize<OtherTaskPage>(info, 0);
+                OtherTaskPage page = CompactPropertySerializer.Default.Deserialize<OtherTaskPage>(info, 0);
                 // A pushed page is applied only when its buyer or seller side matches this view;
                 // pages for the other side are dropped.
                 if (page.IsBuyser != this.IsBuyerView())
@@ -82,7 +82,7 @@ namespace TaskPages
             }
             try
             {
-                OtherTask task = ((ICompactSerializer) CompactPropertySerializer.Default).Deserialize<OtherTask>(info, 0);
+                OtherTask task = CompactPropertySerializer.Default.Deserialize<OtherTask>(info, 0);
                 // A force-cancelled or seller-agreed task closes the chat windows for both the
                 // buyer and the seller.
                 if (task.TaskState == TaskState.ForceCancel || task.TaskState == TaskState.SellerAgree)
@@ -234,7 +234,7 @@ namespace TaskPages
             {
                 return;
             }
-            ChatClient4.ChatForm chatForm = (ChatClient4.ChatForm) ((IChatFormManager) this.GetTaskHost().GetRoomRights()).GetChatForm(this.SelectedTask());
+            ChatClient4.ChatForm chatForm = this.GetTaskHost().GetRoomRights().GetChatForm(this.SelectedTask());
             chatForm.Show();
             chatForm.Focus();
         }

@@ -191,7 +191,7 @@ namespace TaskStatistics
                     // one. The StreamWriter built over a Stream writes UTF-8 without a byte order
                     // mark.
                     using (System.IO.FileStream stream = new System.IO.FileStream((string)GetFileName(dialog), System.IO.FileMode.Create))
-                    using (System.IO.StreamWriter writer = new System.IO.StreamWriter((System.IO.Stream)stream))
+                    using (System.IO.StreamWriter writer = new System.IO.StreamWriter(stream))
                     {
                         // Only data rows are enumerated. AllowUserToAddRows is false, so the grid
                         // has no blank new-row placeholder that would export as an empty line. An
@@ -290,7 +290,7 @@ namespace TaskStatistics
                 {
                     // Overwrites an existing file of the chosen name.
                     using (System.IO.FileStream stream = new System.IO.FileStream((string)GetFileName(dialog), System.IO.FileMode.Create))
-                    using (System.IO.StreamWriter writer = new System.IO.StreamWriter((System.IO.Stream)stream))
+                    using (System.IO.StreamWriter writer = new System.IO.StreamWriter(stream))
                     {
                         System.Collections.IEnumerator rows = (System.Collections.IEnumerator)GetEnumerator5(GetGridRows(sellerGrid));
 

@@ -47,13 +47,13 @@ namespace TextFraming
             {
                 return new PeerConnection(remoteEndPoint, MessageInvalidType.InvalidToken);
             }
-            IStateCopyable state = (IStateCopyable)this._source.GetValue(text);
+            IStateCopyable state = this._source.GetValue(text);
             if (state == null)
             {
                 return new PeerConnection(remoteEndPoint, MessageInvalidType.InvalidHeader);
             }
             MessageContext messageContext = new MessageContext(state, text, remoteEndPoint);
-            return new PeerConnection(remoteEndPoint, (IPacketContract)messageContext);
+            return new PeerConnection(remoteEndPoint, messageContext);
         }
 
         static TextFrameDecoder()

@@ -293,7 +293,7 @@ namespace TradeGrid
             sfd.DefaultExt = "txt";
             if (sfd.ShowDialog() == DialogResult.OK && sfd.FileName != null)
             {
-                string fn = (string)sfd.FileName;
+                string fn = sfd.FileName;
                 // Encoding.Default writes in the system ANSI code page, and an existing file is
                 // overwritten.
                 using (StreamWriter w = new StreamWriter(fn, false, System.Text.Encoding.Default))

@@ -27,7 +27,7 @@ namespace UdpSessions
 			// of propagating.
 			try
 			{
-				RelayMessage message = (RelayMessage)((P2PChannelManager)channelManager).GetP2PChannel(destination);
+				RelayMessage message = ((P2PChannelManager)channelManager).GetP2PChannel(destination);
 				if (message == null)
 				{
 					return new SizedBuffer(2048, 0);
@@ -37,9 +37,9 @@ namespace UdpSessions
 					// Any mode other than UDP is treated as relayed and gets a large fixed buffer.
 					return new SizedBuffer(40960, 0);
 				}
-				P2PChannelConnector engine = (P2PChannelConnector)((ISessionSource)channelManager).GetP2PChannelEngine();
-				BusyCheckableChannel channel = (BusyCheckableChannel)engine.GetUdpSessionManager();
-				SessionState session = (SessionState)channel.GetUdpSessionState(((AgileIPEndPoint)message.Endpoint).EndPoint);
+				P2PChannelConnector engine = ((ISessionSource)channelManager).GetP2PChannelEngine();
+				BusyCheckableChannel channel = engine.GetUdpSessionManager();
+				SessionState session = channel.GetUdpSessionState(message.Endpoint.EndPoint);
 				// A UDP link gets the session's Code minus 120 for overhead. For example, Code
 				// 1400 gives a capacity of 1280.
 				return new SizedBuffer(session.Code - 120, 0);

@@ -40,7 +40,7 @@ namespace UserConnectionBridge
         {
             this.connection = connection;
             this.chatMessageRoom = chatMessageRoom;
-            this.bSameHost = ((IPeerConnection)this.connection).GetRemoteHost() == serverIP;
+            this.bSameHost = this.connection.GetRemoteHost() == serverIP;
 
             this.SetupChannel();
         }
@@ -49,7 +49,7 @@ namespace UserConnectionBridge
         {
             IPeerConnection source = (IPeerConnection)this.connection;
 
-            this.channel = (IPeerConnection)InstanceFactory.CreateHandler(source.GetEncoder());
+            this.channel = InstanceFactory.CreateHandler(source.GetEncoder());
             this.channel.SetPort(source.Port);
             this.channel.SetRemoteHost(null);
             ((PortListener)this.channel).SetActive(true);
@@ -80,7 +80,7 @@ namespace UserConnectionBridge
 
         void userManager_SomeLogon(UserData a)
         {
-            this.UserConnected.Invoke(a.UserID, (IPEndPoint)a.Address, !bSameHost);
+            this.UserConnected.Invoke(a.UserID, a.Address, !bSameHost);
         }
 
         public void DisposeConnection()
@@ -102,7 +102,7 @@ namespace UserConnectionBridge
 
         public void DisconnectUser(string userID)
         {
-            IPEndPoint address = (IPEndPoint)this.userManager.GetUserAddress(userID);
+            IPEndPoint address = this.userManager.GetUserAddress(userID);
             if (address != null)
             {
                 ((PortListener)this.channel).NotifyDisconnected(address, DisconnectedType.NetworkInterrupted);
@@ -127,7 +127,7 @@ namespace UserConnectionBridge
 
         public void SendData(string userID, IPacketContract data, bool bReliable, ActionTypeOnChannelIsBusy actionType)
         {
-            IPEndPoint address = (IPEndPoint)this.userManager.GetUserAddress(userID);
+            IPEndPoint address = this.userManager.GetUserAddress(userID);
             if (address != null)
             {
 				if (bReliable)

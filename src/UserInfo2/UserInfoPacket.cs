@@ -45,7 +45,7 @@ namespace UserInfo2
             a.WriteUInt32(this.GetLevel());
             a.WriteByte27(1);
             a.WriteByte27(6);
-            byte[] array = (byte[])BinaryHelpers.Utf8GetBytes(this.Nick);
+            byte[] array = BinaryHelpers.Utf8GetBytes(this.Nick);
             // The UTF-8 byte count, not the character count, is sent as a 16-bit prefix, so the
             // encoded nickname must stay under 65536 bytes.
             a.WriteUInt16((UInt16)array.Length);

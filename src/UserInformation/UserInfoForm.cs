@@ -33,11 +33,11 @@ namespace UserInformation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUser(IUser user)
         {
-            labelSigner.Text = (string)user.Signature;
-            labelUnit.Text = (string)user.ID;
-            labelUser.Text = (string)user.Name;
+            labelSigner.Text = user.Signature;
+            labelUnit.Text = user.ID;
+            labelUser.Text = user.Name;
             // The user must be a VeldeLia.TBUser, or this cast throws.
-            iUser.BackgroundImage = (Image)ClientState.GetHeadImage((VeldeLia.TBUser)user);
+            iUser.BackgroundImage = ClientState.GetHeadImage((VeldeLia.TBUser)user);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -130,7 +130,7 @@ namespace UserInformation
             // iUser
             // 
             this.iUser.BackColor = Color.Transparent;
-            this.iUser.BackgroundImage = (Image)VeldeLia.Properties.Resources.LoadBitmap11();
+            this.iUser.BackgroundImage = VeldeLia.Properties.Resources.LoadBitmap11();
             this.iUser.BackgroundImageLayout = ImageLayout.Stretch;
             this.iUser.ControlState = CCWin.SkinClass.ControlState.Normal;
             this.iUser.DownBack = null;
@@ -222,11 +222,11 @@ namespace UserInformation
             // 
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.BorderPalace = (Image)VeldeLia.Properties.Resources.LoadBitmap122();
+            this.BorderPalace = VeldeLia.Properties.Resources.LoadBitmap122();
             this.ClientSize = new Size(279, 181);
-            this.CloseDownBack = (Image)VeldeLia.Properties.Resources.LoadBitmap17();
-            this.CloseMouseBack = (Image)VeldeLia.Properties.Resources.LoadBitmap18();
-            this.CloseNormlBack = (Image)VeldeLia.Properties.Resources.LoadBitmap16();
+            this.CloseDownBack = VeldeLia.Properties.Resources.LoadBitmap17();
+            this.CloseMouseBack = VeldeLia.Properties.Resources.LoadBitmap18();
+            this.CloseNormlBack = VeldeLia.Properties.Resources.LoadBitmap16();
             this.ControlBox = false;
             this.Controls.Add(this.labelUser);
             this.Controls.Add(this.panelPhotoFrame);
@@ -234,17 +234,17 @@ namespace UserInformation
             this.Controls.Add(this.labelUnit);
             this.Controls.Add(this.labelUnitTitle);
             this.Controls.Add(this.labelSigner);
-            this.MaxDownBack = (Image)VeldeLia.Properties.Resources.LoadBitmap202();
-            this.MaxMouseBack = (Image)VeldeLia.Properties.Resources.LoadBitmap212();
-            this.MaxNormlBack = (Image)VeldeLia.Properties.Resources.LoadBitmap22();
-            this.MiniDownBack = (Image)VeldeLia.Properties.Resources.LoadBitmap23();
-            this.MiniMouseBack = (Image)VeldeLia.Properties.Resources.LoadBitmap242();
-            this.MiniNormlBack = (Image)VeldeLia.Properties.Resources.LoadBitmap252();
+            this.MaxDownBack = VeldeLia.Properties.Resources.LoadBitmap202();
+            this.MaxMouseBack = VeldeLia.Properties.Resources.LoadBitmap212();
+            this.MaxNormlBack = VeldeLia.Properties.Resources.LoadBitmap22();
+            this.MiniDownBack = VeldeLia.Properties.Resources.LoadBitmap23();
+            this.MiniMouseBack = VeldeLia.Properties.Resources.LoadBitmap242();
+            this.MiniNormlBack = VeldeLia.Properties.Resources.LoadBitmap252();
             this.Mobile = MobileStyle.None;
             this.Name = StringTable.GetString(27100);
-            this.RestoreDownBack = (Image)VeldeLia.Properties.Resources.LoadBitmap272();
-            this.RestoreMouseBack = (Image)VeldeLia.Properties.Resources.LoadBitmap28();
-            this.RestoreNormlBack = (Image)VeldeLia.Properties.Resources.LoadBitmap292();
+            this.RestoreDownBack = VeldeLia.Properties.Resources.LoadBitmap272();
+            this.RestoreMouseBack = VeldeLia.Properties.Resources.LoadBitmap28();
+            this.RestoreNormlBack = VeldeLia.Properties.Resources.LoadBitmap292();
             this.ShowBorder = false;
             this.ShowDrawIcon = false;
             this.ShowInTaskbar = false;

@@ -57,7 +57,7 @@ namespace UserLogging
             // The disconnect entry puts the disconnect type in the message and the logon time in
             // the detail, each through a one-argument format string. Address must be non-null
             // because ToString is called on it.
-            WriteLog(securityLogger, GetUserId(user), GetUserAddress(user).ToString(), FormatString(Resources3.StringTable.GetString(204578), (object)disconnectedType), FormatString(Resources3.StringTable.GetString(204614), (object)GetLogonTime(user)));
+            WriteLog(securityLogger, GetUserId(user), GetUserAddress(user).ToString(), FormatString(Resources3.StringTable.GetString(204578), disconnectedType), FormatString(Resources3.StringTable.GetString(204614), GetLogonTime(user)));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

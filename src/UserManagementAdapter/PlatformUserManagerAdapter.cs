@@ -67,9 +67,9 @@ namespace UserManagementAdapter
             UserData userDataFromProvider;
             // Falls back to the platform manager only when the common manager returns null. The
             // result is null when neither knows the uid.
-            if ((userDataFromProvider = (UserData)((ESFramework.Server.UserManagement.IUserManager)this.commonUserManager).GetUserData(uid)) == null)
+            if ((userDataFromProvider = ((ESFramework.Server.UserManagement.IUserManager)this.commonUserManager).GetUserData(uid)) == null)
             {
-                userDataFromProvider = (UserData)((IPlatformUserManager)this.platformUserManager).GetUserData(uid);
+                userDataFromProvider = ((IPlatformUserManager)this.platformUserManager).GetUserData(uid);
             }
             userHashValue = userDataFromProvider;
             return userHashValue;

@@ -124,12 +124,12 @@ namespace UserOpLogViews
 
 		public RoomCommandHandler GetHost()
 		{
-			return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+			return RoomCommandHandler.GetInstance();
 		}
 
 		public TBUser GetCurrentUser()
 		{
-			return (TBUser)GetHost().GetCurrentUser();
+			return GetHost().GetCurrentUser();
 		}
 
 		private void SearchButton_Click(object sender, EventArgs e)

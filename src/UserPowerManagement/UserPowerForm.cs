@@ -144,7 +144,7 @@ namespace UserPowerManagement
 
         public VeldeLia.TBUser GetCurrentUser()
         {
-            return (VeldeLia.TBUser)GetConnection().GetCurrentUser();
+            return GetConnection().GetCurrentUser();
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -134,11 +134,11 @@ namespace UserPowerManagement2
 
         public RoomCommandHandler GetClientSession()
         {
-            return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+            return RoomCommandHandler.GetInstance();
         }
         public VeldeLia.TBUser GetCurrentUser()
         {
-            return (VeldeLia.TBUser)this.GetClientSession().GetCurrentUser();
+            return this.GetClientSession().GetCurrentUser();
         }
 
 

@@ -161,14 +161,14 @@ namespace UserPowerManagement5
         {
             get
             {
-                return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+                return RoomCommandHandler.GetInstance();
             }
         }
         public TBUser CurrentUser
         {
             get
             {
-                return (TBUser)this.ServiceProxy.GetCurrentUser();
+                return this.ServiceProxy.GetCurrentUser();
             }
         }
         private void m_btnSearch_Click(object sender, EventArgs e)
@@ -244,7 +244,7 @@ namespace UserPowerManagement5
                 return;
             }
 
-            UserPowerInfo iOwner = (UserPowerInfo)this.ServiceProxy.GetUserPowerInfo();
+            UserPowerInfo iOwner = this.ServiceProxy.GetUserPowerInfo();
             if ( !iOwner.IsManager() )
             {
                 MessageBox.Show( StringTable.GetString( 40160 ) );
@@ -270,7 +270,7 @@ namespace UserPowerManagement5
 
         private void m_tsmiPointUser_Click(object sender, EventArgs e)
         {
-            UserPowerInfo iOwner = (UserPowerInfo)this.ServiceProxy.GetUserPowerInfo();
+            UserPowerInfo iOwner = this.ServiceProxy.GetUserPowerInfo();
             if ( iOwner == null )
             {
                 MessageBox.Show( StringTable.GetString( 148852 ) );
@@ -310,7 +310,7 @@ namespace UserPowerManagement5
         }
         private void m_tsmiDelUser_Click(object sender, EventArgs e)
         {
-            UserPowerInfo iOwner = (UserPowerInfo)this.ServiceProxy.GetUserPowerInfo();
+            UserPowerInfo iOwner = this.ServiceProxy.GetUserPowerInfo();
             if ( iOwner == null )
             {
                 MessageBox.Show( "不是管理员，无此权限。" );

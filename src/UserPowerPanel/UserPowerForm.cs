@@ -62,7 +62,7 @@ namespace UserPowerPanel
 			{
 				return;
 			}
-			UserPowerInfoPage page = ((ICompactSerializer) CompactPropertySerializer.Default).Deserialize<UserPowerInfoPage>(data, 0);
+			UserPowerInfoPage page = CompactPropertySerializer.Default.Deserialize<UserPowerInfoPage>(data, 0);
 			// Only replies of the search type that QueryPage sends are shown.
 			if ((page != null) && (page.UPISeachType == UPISeachType.NickError))
 			{

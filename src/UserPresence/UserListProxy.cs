@@ -37,7 +37,7 @@ namespace UserPresence
 
         public PeerSessions.PeerSession GetSession(string userId)
         {
-            return (PeerSessions.PeerSession)(((HHBUgYw30BcMLIXyDgn.ChatClient6)manager).GetSession(userId));
+            return ((HHBUgYw30BcMLIXyDgn.ChatClient6)manager).GetSession(userId);
         }
 
         public List<string> GetOnlineUserList()
@@ -76,7 +76,7 @@ namespace UserPresence
         /// </summary>
         public void SendMessage(string userId, object tag)
         {
-            PeerSessions.PeerSession session = (PeerSessions.PeerSession)(((HHBUgYw30BcMLIXyDgn.ChatClient6)manager).GetSession(userId));
+            PeerSessions.PeerSession session = ((HHBUgYw30BcMLIXyDgn.ChatClient6)manager).GetSession(userId);
             if (session != null)
             {
                 session.Tag = tag;
@@ -88,7 +88,7 @@ namespace UserPresence
         /// </summary>
         public object GetSessionData(string userId)
         {
-            PeerSessions.PeerSession session = (PeerSessions.PeerSession)(((HHBUgYw30BcMLIXyDgn.ChatClient6)manager).GetSession(userId));
+            PeerSessions.PeerSession session = ((HHBUgYw30BcMLIXyDgn.ChatClient6)manager).GetSession(userId);
             if (session != null)
             {
                 return session.Tag;

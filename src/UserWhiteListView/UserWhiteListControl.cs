@@ -151,7 +151,7 @@ namespace UserWhiteListView
         {
             get
             {
-                return (TBUser)this.Connection.GetCurrentUser();
+                return this.Connection.GetCurrentUser();
             }
         }
 

@@ -480,7 +480,7 @@ namespace VeldeLia
         /// </summary>
         public float GetMoneyOfAccout(AccountLevel al)
         {
-            AccountLevel finalAl = (AccountLevel)al;
+            AccountLevel finalAl = al;
             switch (finalAl)
             {
                 case AccountLevel.None:

@@ -79,7 +79,7 @@ namespace VeldeLia
         {
             // Without this check a zero flag would match any value, since x & 0 is always 0; here
             // it matches only a record with no flags set.
-            if ((int)up == 0)
+            if (up == 0)
             {
                 if ((int)this.UserPower == 0) return true;
 
@@ -161,9 +161,9 @@ namespace VeldeLia
         /// </summary>
         public static bool Containt(UserPower up, UserPower sup)
         {
-            if ((int)sup == 0)
+            if (sup == 0)
             {
-                if ((int)up == 0) return true;
+                if (up == 0) return true;
 
                 return false;
             }

@@ -48,7 +48,7 @@ namespace WaitVerifyUi
             // ignored.
             if (informationType != 206)
                 return;
-            VeldeLia.WaitVerifyPage waitVerifyPage = ((ESPlus.Serialization.ICompactSerializer)ESPlus.Serialization.CompactPropertySerializer.Default).Deserialize<VeldeLia.WaitVerifyPage>(info, 0);
+            VeldeLia.WaitVerifyPage waitVerifyPage = ESPlus.Serialization.CompactPropertySerializer.Default.Deserialize<VeldeLia.WaitVerifyPage>(info, 0);
             if (waitVerifyPage == null)
                 return;
             this.BindPage(waitVerifyPage);
@@ -103,10 +103,10 @@ namespace WaitVerifyUi
             }
         }
         public RoomCommands.RoomCommandHandler GetDataContext() {
-            return (RoomCommands.RoomCommandHandler)RoomCommands.RoomCommandHandler.GetInstance();
+            return RoomCommands.RoomCommandHandler.GetInstance();
         }
         public VeldeLia.TBUser GetCurrentUser() {
-            return (VeldeLia.TBUser)this.GetDataContext().GetCurrentUser();
+            return this.GetDataContext().GetCurrentUser();
         }
         private void OnSearchClick(object sender, EventArgs e) {
             this.pageIndex = 1;
@@ -157,7 +157,7 @@ namespace WaitVerifyUi
             this.selectedInfo = waitVerifyInfo;
             using (VerifyPermissionUi.VerifyPermissionForm verifyPermissionForm = new VerifyPermissionUi.VerifyPermissionForm()) {
                 verifyPermissionForm.SetVerifyInfo(this.selectedInfo);
-                verifyPermissionForm.ApplyUserPower(((VeldeLia.UserPowerInfo)this.GetDataContext().GetUserPowerInfo()).UserPower);
+                verifyPermissionForm.ApplyUserPower(this.GetDataContext().GetUserPowerInfo().UserPower);
                 verifyPermissionForm.ShowDialog();
             }
         }

@@ -128,14 +128,14 @@ namespace WithdrawRecords
         {
             get
             {
-                return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+                return RoomCommandHandler.GetInstance();
             }
         }
         public TBUser CurrentUser
         {
             get
             {
-                return (TBUser)this.Services.GetCurrentUser();
+                return this.Services.GetCurrentUser();
             }
         }
 

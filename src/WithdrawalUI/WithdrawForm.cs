@@ -38,7 +38,7 @@ namespace WithdrawalUI {
         }
 
         public RoomCommandHandler GetSession() {
-            return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+            return RoomCommandHandler.GetInstance();
         }
         
         public VeldeLia.TBUser GetCurrentUser() {
@@ -78,7 +78,7 @@ namespace WithdrawalUI {
                     return;
                 }
                 
-                VeldeLia.PersonalInfo personal = (VeldeLia.PersonalInfo)this.GetSession().GetPersonalInfo();
+                VeldeLia.PersonalInfo personal = this.GetSession().GetPersonalInfo();
                 if (personal == null || personal.UserID != this.GetCurrentUser().UserID) {
                     MessageBoxEx.Show(StringTable.GetString(148216));
                     return;

@@ -549,7 +549,7 @@ namespace _SCREEN_CAPTURE
             {
                 if (b != null)
                 {
-                    ((System.IDisposable)(b)).Dispose();
+                    b.Dispose();
                 }
             }
         }
@@ -595,7 +595,7 @@ namespace _SCREEN_CAPTURE
                 {
                     if (b != null)
                     {
-                        ((System.IDisposable)(b)).Dispose();
+                        b.Dispose();
                     }
                 }
             }

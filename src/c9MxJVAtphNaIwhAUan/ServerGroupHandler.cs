@@ -73,7 +73,7 @@ namespace c9MxJVAtphNaIwhAUan
 
         public IPacket ProcessMessage(IPacket packet)
         {
-            IMessage header = (IMessage)packet.Header;
+            IMessage header = packet.Header;
             if (header.MessageType == this.room.BroadcastByServer)
             {
                 BroadcastContract contract = this.packetFactory.Create<BroadcastContract>(packet);

@@ -68,14 +68,14 @@ namespace cRtLuqZGMZ2vkgnCMrb
 
         private IPacket Answer<T>(IPacket request, int messageType, T body) where T : class
         {
-            IMessage header = this.packetFactory.Normalize((IMessage)request.Header);
+            IMessage header = this.packetFactory.Normalize(request.Header);
             header.MessageType = messageType;
             return this.packetFactory.Attach222<T>(header, body);
         }
 
         public IPacket ProcessMessage(IPacket packet)
         {
-            IMessage header = (IMessage)packet.Header;
+            IMessage header = packet.Header;
             int type = header.MessageType;
             if (type == this.room.Logon)
             {

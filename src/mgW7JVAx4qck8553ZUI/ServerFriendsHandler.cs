@@ -63,7 +63,7 @@ namespace mgW7JVAx4qck8553ZUI
 
         public IPacket ProcessMessage(IPacket packet)
         {
-            IMessage header = (IMessage)packet.Header;
+            IMessage header = packet.Header;
             List<string> result;
             if (header.MessageType == this.room.GetAllOnlineFriends)
             {

@@ -407,7 +407,7 @@ namespace App.Capture
                 // Frames arriving after a stop has been requested are dropped.
                 if (!this.stopEvent.WaitOne(0, true))
                 {
-                    TimeSpan span = (TimeSpan)(DateTime.Now - this.lastFrameTime);
+                    TimeSpan span = DateTime.Now - this.lastFrameTime;
                     // Accepts a frame once 90% of the interval has passed, e.g. 66 ms * 0.9 = 59.4
                     // ms, which leaves room for jitter in arrival times.
                     if (span.TotalMilliseconds < (this.frameInterval * 0.9))
@@ -419,7 +419,7 @@ namespace App.Capture
                     // A frame longer than the buffer makes Copy throw; the catch below logs it and
                     // the frame is lost.
                     Marshal.Copy(A_1, buffer, 0, A_2);
-                    byte[] data = (byte[])YuvImageConversion.ImageConverter.ConvertFrame(this.mediaSubType, buffer, this.videoSize.Width, this.videoSize.Height);
+                    byte[] data = YuvImageConversion.ImageConverter.ConvertFrame(this.mediaSubType, buffer, this.videoSize.Width, this.videoSize.Height);
                     if (this.VideoCaptured != null)
                     {
                         this.VideoCaptured(data);

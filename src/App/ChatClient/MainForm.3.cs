@@ -113,7 +113,7 @@ namespace App.ChatClient
         {
             // The pending control is taken out of the stacked children before the new view is laid
             // out.
-            childControls.Remove((Control)pendingControl);
+            childControls.Remove(pendingControl);
             SetControlVisible2(cameraDevice, false);
 
             // An unlisted show type runs no resize handler, but the form is still centred and

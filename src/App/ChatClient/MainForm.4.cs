@@ -92,12 +92,12 @@ namespace App.ChatClient
 
         private void OnToolbarResize(object A_0, EventArgs A_1)
         {
-            LayoutControls((Control)cameraDevice);
+            LayoutControls(cameraDevice);
         }
 
         private void OnTitleResize(object A_0, EventArgs A_1)
         {
-            LayoutControls((Control)contactList);
+            LayoutControls(contactList);
         }
 
         /// <summary>
@@ -107,28 +107,28 @@ namespace App.ChatClient
         private void OnStatusResize(object A_0, EventArgs A_1)
         {
             CloseMainWindowSession(GetCurrentEngine());
-            LayoutControls((Control)emoticonTable);
+            LayoutControls(emoticonTable);
         }
 
         private void OnListResize(object A_0, EventArgs A_1)
         {
             CloseMainWindowSession(GetCurrentEngine());
-            LayoutControls((Control)groupList);
+            LayoutControls(groupList);
         }
 
         private void OnContactResize(object A_0, EventArgs A_1)
         {
-            LayoutControls((Control)avatarCache);
+            LayoutControls(avatarCache);
         }
 
         private void OnGroupResize(object A_0, EventArgs A_1)
         {
-            LayoutControls((Control)fileTransferQueue);
+            LayoutControls(fileTransferQueue);
         }
 
         private void OnFooterResize(object A_0, EventArgs A_1)
         {
-            LayoutControls((Control)footerControl);
+            LayoutControls(footerControl);
         }
 
         private void OnPlaceholderClick(object A_0, EventArgs A_1)
@@ -292,8 +292,8 @@ namespace App.ChatClient
                 ((IGroupOutter)GetGroupOutboundService(localUserName)).BroadcastReceived += new CbGeneric<string, string, int, byte[]>(ProcessInformation);
                 ((IGroupOutter)GetGroupOutboundService(localUserName)).GroupmateOffline += new CbGeneric<string>(SetUserOffline);
 
-                ((ComponentHost)chatBoxSink).AddUnhandledMessageLogHandler(new CbGeneric<UnhandleMessageType, string>(HandleUnhandledMessageLog));
-                ((ComponentHost)chatBoxSink).AddUnhandledMessageHandler(new CbGeneric<UnhandleMessageType, string>(HandleUnhandledMessage));
+                chatBoxSink.AddUnhandledMessageLogHandler(new CbGeneric<UnhandleMessageType, string>(HandleUnhandledMessageLog));
+                chatBoxSink.AddUnhandledMessageHandler(new CbGeneric<UnhandleMessageType, string>(HandleUnhandledMessage));
                 AddViewHostHandler(chatBoxSink, new EventHandler(OnSessionEnded));
                 AttachPanelToViewHost(chatBoxSink, this, this);
                 isReady = true;

@@ -241,7 +241,7 @@ namespace App.ChatListSkin {
   }
   [MethodImpl(MethodImplOptions.NoInlining)] private void AppendChatMessage(string name, DateTime? time, ChatBoxContent content, Color color) {
    string t = !time.HasValue ? DateTime.Now.ToLongTimeString() : time.ToString();
-   ((ChatBox)chatBox).AppendRichText(string.Format(Resources3.StringTable.GetString(2138), (object)name, (object)t), new Font(this.Font, FontStyle.Regular), color);
+   ((ChatBox)chatBox).AppendRichText(string.Format(Resources3.StringTable.GetString(2138), name, t), new Font(this.Font, FontStyle.Regular), color);
    ((TextBoxBase)chatBox).AppendText(Resources3.StringTable.GetString(2194));
    ((ChatBox)chatBox).AppendChatBoxContent(content);
    ((TextBoxBase)chatBox).AppendText(Resources3.StringTable.GetString(2218));

@@ -62,15 +62,15 @@ namespace App.ChatMembers
         public void BindSession(ListenerControl.IListener a)
         {
             this.listener = a;
-            ((HHBUgYw30BcMLIXyDgn.ChatClient6)this.listener.Status()).SomeOneDisconnected += new CbGeneric<PeerSessions.PeerSession, Closing.CloseReason>(this.OnSomeOneDisconnected);
+            this.listener.Status().SomeOneDisconnected += new CbGeneric<PeerSessions.PeerSession, Closing.CloseReason>(this.OnSomeOneDisconnected);
         }
 
         private void OnSomeOneDisconnected(PeerSessions.PeerSession a, Closing.CloseReason b)
         {
             // A disconnected user is removed from both audio and video groups, each with its own
             // leave notifications.
-            this.RemoveFromAllGroups((string)a.UserID, ChatType.Audio);
-            this.RemoveFromAllGroups((string)a.UserID, ChatType.Video);
+            this.RemoveFromAllGroups(a.UserID, ChatType.Audio);
+            this.RemoveFromAllGroups(a.UserID, ChatType.Video);
         }
 
         private void RemoveFromAllGroups(string a, ChatType b)

@@ -141,7 +141,7 @@ namespace App.CustomizeMessaging
             {
                 // The ack is sent before the handler runs, so the sender is acknowledged even if
                 // handling then throws.
-                uRIdgTLYPVFGItpNCOC.IMessageEnvelope header = (uRIdgTLYPVFGItpNCOC.IMessageEnvelope)this.channelProvider.Wrap((uRIdgTLYPVFGItpNCOC.IMessageEnvelope)request.Header);
+                uRIdgTLYPVFGItpNCOC.IMessageEnvelope header = this.channelProvider.Wrap(request.Header);
 
                 header.MessageType = this.messageTypeRoom.Ack;//回复
                 resp = this.channelProvider.FindChannel222<Bootstrap10.StartupInitializer>(header, null);
@@ -163,7 +163,7 @@ namespace App.CustomizeMessaging
 
             if (request.Header.MessageType == this.messageTypeRoom.Request)//A向B发起，B接收处理并回复
             {
-                uRIdgTLYPVFGItpNCOC.IMessageEnvelope header = (uRIdgTLYPVFGItpNCOC.IMessageEnvelope)this.channelProvider.Wrap((uRIdgTLYPVFGItpNCOC.IMessageEnvelope)request.Header);
+                uRIdgTLYPVFGItpNCOC.IMessageEnvelope header = this.channelProvider.Wrap(request.Header);
                 // The reply reuses the request's envelope, so its type must change to Response or
                 // it would be taken as a new request.
                 header.MessageType = this.messageTypeRoom.Response;//必须修改为回复类型

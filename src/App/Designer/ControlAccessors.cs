@@ -138,7 +138,7 @@ namespace App.Designer
         /// </summary>
         private void ImportTaskPage(string tbUser, int nCmdID, byte[] abData)
         {
-            ICompactSerializer serializer = (ICompactSerializer)CompactPropertySerializer.Default;
+            ICompactSerializer serializer = CompactPropertySerializer.Default;
 
             if (nCmdID == 570)
             {
@@ -318,7 +318,7 @@ namespace App.Designer
 
         public TBUser GetCurrentUser()
         {
-            return (TBUser)GetSession().GetCurrentUser();
+            return GetSession().GetCurrentUser();
         }
 
         public TaskPlatform GetPlatform()
@@ -377,7 +377,7 @@ namespace App.Designer
             {
                 return;
             }
-            ChatForm chat = (ChatForm)GetSession().GetRoomRights().GetChatForm(CurrentTask());
+            ChatForm chat = GetSession().GetRoomRights().GetChatForm(CurrentTask());
             chat.Show();
             chat.Activate();
         }

@@ -55,34 +55,34 @@ namespace App.GroupMessaging
             if (messageType == typeRoom.GroupmateConnectedNotify)//用户上线信息通告
             {
                 joinUserContract = (NetConfig as IChannelProvider).CreateChannel<UserContract>(message);
-                ((GroupNotifier)GroupDataBus).NotifyJoinedGroup((string)joinUserContract.UserID);
+                ((GroupNotifier)GroupDataBus).NotifyJoinedGroup(joinUserContract.UserID);
             }
             else if (messageType == typeRoom.GroupmateOfflineNotify)//用户离线信息通告
             {
                 joinUserContract = (NetConfig as IChannelProvider).CreateChannel<UserContract>(message);
-                ((GroupNotifier)GroupDataBus).NotifyExitGroup((string)joinUserContract.UserID);
+                ((GroupNotifier)GroupDataBus).NotifyExitGroup(joinUserContract.UserID);
             }
             else if (messageType == typeRoom.BroadcastByServer)//信息广播
             {
                 bContract = (NetConfig as IChannelProvider).CreateChannel<BroadcastContract>(message);
                 // A sender ID equal to this string-table entry is reported to listeners as a null
                 // source.
-                sourceUID = (string)message.Header.UserID == Resources3.StringTable.GetString(152308) ? null : (string)message.Header.UserID;
-                ((GroupNotifier)GroupDataBus).NotifyInformationHasSent(sourceUID, (string)bContract.GroupID, bContract.InformationType, (byte[])bContract.Content);
+                sourceUID = message.Header.UserID == Resources3.StringTable.GetString(152308) ? null : message.Header.UserID;
+                ((GroupNotifier)GroupDataBus).NotifyInformationHasSent(sourceUID, bContract.GroupID, bContract.InformationType, bContract.Content);
             }
             else if (messageType == typeRoom.BroadcastBlob)//二进制大容量信息广播
             {
                 // Messages from the server user are reported with a null source ID.
-                sourceUID = ESFramework.NetServer.IsServerUser((string)message.Header.UserID) ? null : (string)message.Header.UserID;
+                sourceUID = ESFramework.NetServer.IsServerUser(message.Header.UserID) ? null : message.Header.UserID;
                 // For blobs, the destination ID is what gets passed on as the group ID.
-                destUID = (string)message.Header.DestUserID;
+                destUID = message.Header.DestUserID;
                 blobFragmentContract = (NetConfig as IChannelProvider).CreateChannel<BlobFragmentContract>(message);
                 // ReceiveFragment returns null until the last fragment of a blob has arrived; only
                 // then is the blob passed on. Fragments are keyed by the raw sender ID, not by the
                 // nulled sourceUID.
                 if (null != (info = (Information)((BlobFragmentService)FragmentService).ReceiveFragment((string)message.Header.UserID, (string)message.Header.DestUserID, blobFragmentContract)))
                 {
-                    ((GroupNotifier)GroupDataBus).NotifyInformationHasSent(sourceUID, destUID, info.InformationType, (byte[])info.Content);
+                    ((GroupNotifier)GroupDataBus).NotifyInformationHasSent(sourceUID, destUID, info.InformationType, info.Content);
                 }
             }
             // Always null, so no reply is sent for any group message.

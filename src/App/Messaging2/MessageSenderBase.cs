@@ -73,7 +73,7 @@ namespace App.Messaging2
         {
             // The message must implement ICloneable, or this cast throws InvalidCastException. The
             // swap is applied to the clone, so the passed-in message is not changed here.
-            IMessageEnvelope b = (IMessageEnvelope)((ICloneable)message).Clone();
+            IMessageEnvelope b = (IMessageEnvelope)message.Clone();
             b.UserID = message.DestUserID;
             b.DestUserID = message.UserID;
             IMessageEnvelope ms = b;

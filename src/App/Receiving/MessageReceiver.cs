@@ -77,7 +77,7 @@ namespace App.Receiving
                         }
                     }
 
-                    OnMessageInvalid((IPEndPoint)sessionState, type);
+                    OnMessageInvalid(sessionState, type);
                     CloseStream2(stream);
                     HandleDisconnect(stream, false);
                     return;
@@ -90,7 +90,7 @@ namespace App.Receiving
                     body = (byte[])ReadPayload(stream, GetBodyLength(header));
                 }
 
-                ReceivedMessage msg = new ReceivedMessage(header, body, 0, (IPEndPoint)sessionState);
+                ReceivedMessage msg = new ReceivedMessage(header, body, 0, sessionState);
 
                 // The next header read is posted before the message is passed on. The handler then
                 // runs while that read may already be writing into m_desBytes.

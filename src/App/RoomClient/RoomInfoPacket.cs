@@ -164,14 +164,14 @@ namespace App.RoomClient
                     return;
                 case JionType.GetRoomID:
                     num = a.ReadUInt16();
-                    SetRoomName((string)BinaryHelpers.DecodeUtf8(a.ReadBytes(num)));
+                    SetRoomName(BinaryHelpers.DecodeUtf8(a.ReadBytes(num)));
                     RoomID = a.ReadUInt32();
                     return;
                 case JionType.SetMemberVip:
                     SetFlags(a.ReadByte18());
                     a.ReadUInt32();
                     a.ReadUInt16();
-                    SetPayload((byte[])a.ReadBytes(a.Length - a.Position));
+                    SetPayload(a.ReadBytes(a.Length - a.Position));
                     return;
                 case JionType.GetRoomInfo:
                     b = a.ReadByte18();
@@ -191,7 +191,7 @@ namespace App.RoomClient
                     }
                     a.ReadUInt32();
                     num = a.ReadUInt16();
-                    byte[] data = (byte[])a.ReadBytes(num);
+                    byte[] data = a.ReadBytes(num);
                     using (MemoryStream memoryStream = new MemoryStream())
                     {
                         memoryStream.Write(data, 0, data.Length);

@@ -30,8 +30,8 @@ namespace App.Sending
         protected override void OnDisconnected()
         {
             m_clients = (IKeyedSource)GetSettings();
-            ConnectionContext2 context = new ConnectionContext2((NetworkStream)stream, GetReceiveBufferSize(), (byte[])GetBuffer2(m_clients), (IBufferCodec)m_clients);
-            m_p2pMsgHeader = new BufferCursor(context, (IPEndPoint)sessionState, null);
+            ConnectionContext2 context = new ConnectionContext2(stream, GetReceiveBufferSize(), (byte[])GetBuffer2(m_clients), (IBufferCodec)m_clients);
+            m_p2pMsgHeader = new BufferCursor(context, sessionState, null);
 
             //开始默认的接收处理
             BeginReadChunk(stream, GetPayload(m_p2pMsgHeader), GetOffset(m_p2pMsgHeader), GetCount(m_p2pMsgHeader), new AsyncCallback(OnChunkReceived), stream);
@@ -84,13 +84,13 @@ namespace App.Sending
                     // are not withdrawn.
                     if (type != MessageInvalidType.Valid)
                     {
-                        OnMessageInvalid((IPEndPoint)sessionState, MessageInvalidType.InvalidHeader);
+                        OnMessageInvalid(sessionState, MessageInvalidType.InvalidHeader);
                         CloseSocketStream(networkStream);
                         HandleDisconnect(networkStream, false);
                         return;
                     }
 
-                    IPacketContract res = new MessageContext(clientInfo, token, (IPEndPoint)sessionState);
+                    IPacketContract res = new MessageContext(clientInfo, token, sessionState);
                     OnMessageReceived(res);
 
                     token = (string)ReadToken(m_p2pMsgHeader);

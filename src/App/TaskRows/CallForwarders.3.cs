@@ -177,7 +177,7 @@ namespace App.TaskRows
             string[] columns = { "goodsCount", "shopPrice", "platform", "payMethods", "money", "requirement", "remark", "createTime", "state", "grab" };
             foreach (string name in columns)
             {
-                DataGridViewColumn column = name == "grab" ? (DataGridViewColumn)new DataGridViewButtonColumn() : new DataGridViewTextBoxColumn();
+                DataGridViewColumn column = name == "grab" ? new DataGridViewButtonColumn() : new DataGridViewTextBoxColumn();
                 column.Name = name;
                 column.HeaderText = name;
                 column.ReadOnly = true;

@@ -40,12 +40,12 @@ namespace App.Ui
 			PrepareDeck();
 			ShuffleDeck();
 			CreatePictureBoxes();
-			SortByValue((WorkflowRunner)dataSource);
-			SortByValue((WorkflowRunner)alphabet);
-			SortByValue((WorkflowRunner)dealerCards);
-			CollectCards((WorkflowRunner)dataSource);
-			CollectCards((WorkflowRunner)alphabet);
-			CollectCards((WorkflowRunner)dealerCards);
+			SortByValue(dataSource);
+			SortByValue(alphabet);
+			SortByValue(dealerCards);
+			CollectCards(dataSource);
+			CollectCards(alphabet);
+			CollectCards(dealerCards);
 		}
 		
 		private void CreateCardSlots(string a,string b,string c)
@@ -121,7 +121,7 @@ namespace App.Ui
 		private void CreatePictureBoxes()
 		{
 			int left = 500;
-			for (int i = 0; i < ((Array)cardControls).Length; i++)
+			for (int i = 0; i < cardControls.Length; i++)
 			{
 				int index = ReadCounterValue(((object[])cardData)[i]);
 				PictureBox picture = new PictureBox();

@@ -78,7 +78,7 @@ namespace App.Ui
                     }
                     int saved = (int) GetListItem(ReadNextItem(runner), index);
                     SetListItem(ReadNextItem(runner), index, GetListItem(ReadNextItem(runner), target));
-                    SetListItem(ReadNextItem(runner), target, (object) saved);
+                    SetListItem(ReadNextItem(runner), target, saved);
                 }
             }
         }
@@ -307,7 +307,7 @@ namespace App.Ui
         private void TakeBid(WorkflowRunner lord, int scale)
         {
             ApplyTableIndex(configValue, scale);
-            SetCaptionText(bidCache, ConcatTwoObjects(Resources3.StringTable.GetString(28530), (object)ReadCounterCapacity(configValue)));
+            SetCaptionText(bidCache, ConcatTwoObjects(Resources3.StringTable.GetString(28530), ReadCounterCapacity(configValue)));
             SetCaptionText(bidSlot, ReadHolderValue(LoadDataItems(lord)));
             SetActiveFlag(lord, true);
             ConfigureCards(lord);
@@ -342,7 +342,7 @@ namespace App.Ui
                     // The lowest card alone always makes a lead.
                     int[] values = (int[])ReorderList(arrayReader, ReadPendingItem(seat));
                     play = new ArrayList();
-                    AppendToList(play, (object)values[0]);
+                    AppendToList(play, values[0]);
                     ContainsPlayers(bitReader, play);
                 }
             }
@@ -430,9 +430,9 @@ namespace App.Ui
                 ApplyLayoutRect(picture, left, top, 65, 100);
                 SetVisibility(picture, true);
                 MoveControlToFront(picture);
-                AppendToList(shown, (object)card);
-                AppendToList(runner.GetPlayed(), (object)card);
-                AppendToList(played, (object)value);
+                AppendToList(shown, card);
+                AppendToList(runner.GetPlayed(), card);
+                AppendToList(played, value);
                 left += 18;
             }
             LoadPlayers(NextSeat(runner), played);
@@ -441,7 +441,7 @@ namespace App.Ui
             if (ReadSessionCount(bitReader) == 61 || ReadSessionCount(bitReader) == 62)
             {
                 AdvanceCounter(configValue, ReadHeaderLength(configValue) * 2);
-                SetCaptionText(multiplier, ConcatTwoObjects(Resources3.StringTable.GetString(28066), (object)ReadHeaderLength(configValue)));
+                SetCaptionText(multiplier, ConcatTwoObjects(Resources3.StringTable.GetString(28066), ReadHeaderLength(configValue)));
             }
         }
 

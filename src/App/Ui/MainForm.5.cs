@@ -37,7 +37,7 @@ namespace App.Ui
                         ApplyTableIndex(configValue, 3);
                     }
                 }
-                SetCaptionText(bidCache, ConcatTwoObjects(Resources3.StringTable.GetString(28530), (object)ReadCounterCapacity(configValue)));
+                SetCaptionText(bidCache, ConcatTwoObjects(Resources3.StringTable.GetString(28530), ReadCounterCapacity(configValue)));
                 isLoaded = true;
             }
             UpdateFlags(false);
@@ -83,12 +83,12 @@ namespace App.Ui
             if (isConnected)
             {
                 isConnected = false;
-                SortByValue((WorkflowRunner)alphabet);
+                SortByValue(alphabet);
             }
             else
             {
                 isConnected = true;
-                BuildDeal((WorkflowRunner)alphabet);
+                BuildDeal(alphabet);
             }
             int left;
             if (IsReadyFlag(alphabet))
@@ -103,7 +103,7 @@ namespace App.Ui
                 // give 444.
                 left = 460 - (17 - GetListLength(ReadNextItem(alphabet))) / 2 * 16;
             }
-            PlaceCards((WorkflowRunner)alphabet, left);
+            PlaceCards(alphabet, left);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CollectPageImages(object sender, EventArgs e)
@@ -160,7 +160,7 @@ namespace App.Ui
                 // the candidate play.
                 if (GetTopPosition(((object[])cardControls)[(int)GetListItem(ReadNextItem(alphabet), index)]) == 545)
                 {
-                    AppendToList(matchedPairs, (object)ReadSlotCount(((object[])cardData)[(int)GetListItem(ReadNextItem(alphabet), index)]));
+                    AppendToList(matchedPairs, ReadSlotCount(((object[])cardData)[(int)GetListItem(ReadNextItem(alphabet), index)]));
                 }
             }
             // Taken before any check so the count can be put back with SetRemainingCount when the
@@ -186,7 +186,7 @@ namespace App.Ui
                 // Each played card shifts the drawn row up 9 pixels. For example, 3 cards take
                 // offsetY down by 27. It goes back to 109 once the row is drawn.
                 offsetY -= GetListLength(matchedPairs) * 9;
-                DrawCellRow((WorkflowRunner)alphabet, (int[])ProcessBatch(arrayReader, matchedPairs));
+                DrawCellRow(alphabet, (int[])ProcessBatch(arrayReader, matchedPairs));
                 RenderFooter();
                 offsetY = 109;
                 retryCount = 0;
@@ -197,7 +197,7 @@ namespace App.Ui
                 ClearList(ReadLastItem(dataSource));
                 UpdateHints(false);
                 offsetY -= GetListLength(matchedPairs) * 9;
-                DrawCellRow((WorkflowRunner)alphabet, (int[])ProcessBatch(arrayReader, matchedPairs));
+                DrawCellRow(alphabet, (int[])ProcessBatch(arrayReader, matchedPairs));
                 RenderFooter();
                 offsetY = 109;
                 retryCount = 0;
@@ -239,7 +239,7 @@ namespace App.Ui
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ProcessPendingLoads(object sender, EventArgs e)
         {
-            bool handled = ProcessBlocks((System.Collections.ArrayList)ProcessMergedBatch(arrayReader, ReadSessionCount(bitReader), ReadLastItem(alphabet), ReadPendingItem(alphabet)), (WorkflowRunner)alphabet, true);
+            bool handled = ProcessBlocks((System.Collections.ArrayList)ProcessMergedBatch(arrayReader, ReadSessionCount(bitReader), ReadLastItem(alphabet), ReadPendingItem(alphabet)), alphabet, true);
             // A handled block moves cursorIndex forward. Otherwise HandleLoad takes over.
             if (handled)
             {

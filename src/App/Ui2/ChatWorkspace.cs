@@ -247,7 +247,7 @@ namespace App.Ui2 {
                 }
                 // A visitor with VIP level 0 is blocked when the sub-room disallows visitor
                 // pictures.
-                if (IsVisitorNoSendPic(GetSubRoomSetting(GetClient())) && (int)GetMemberVip(GetRoomSnapshot(GetClient())) == 0) {
+                if (IsVisitorNoSendPic(GetSubRoomSetting(GetClient())) && GetMemberVip(GetRoomSnapshot(GetClient())) == 0) {
                     return false;
                 }
                 // Admin-only and queue modes both deny non-managers here; queue speaking goes
@@ -280,7 +280,7 @@ namespace App.Ui2 {
                     return;
                 }
                 if (GetSubRoomSetting(GetClient()) != null) {
-                    if (IsVisitorNoSendPic(GetSubRoomSetting(GetClient())) && (int)GetMemberVip(GetRoomSnapshot(GetClient())) == 0) {
+                    if (IsVisitorNoSendPic(GetSubRoomSetting(GetClient())) && GetMemberVip(GetRoomSnapshot(GetClient())) == 0) {
                         SetControlText(micStatusLabel, Resources3.StringTable.GetString(46526));
                         return;
                     }

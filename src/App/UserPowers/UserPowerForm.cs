@@ -204,7 +204,7 @@ namespace App.UserPowers
             packet.Remark = remarkTextBox.SkinTxt.Text;
             packet.IsLock = GetIsLocked();
 
-            byte[] data = ((ICompactSerializer)CompactPropertySerializer.Default).Serialize<ChangeUserPowserPacket>(packet);
+            byte[] data = CompactPropertySerializer.Default.Serialize<ChangeUserPowserPacket>(packet);
             // The reply bytes are shown as UTF-8 text exactly as received. DialogResult is set to
             // OK whatever that text says.
             byte[] response = session.GetRapidEngine().CustomizeOutter.Query(204, data);
@@ -279,7 +279,7 @@ namespace App.UserPowers
         /// </summary>
         public RoomCommandHandler CurrentSession()
         {
-            return (RoomCommandHandler)RoomCommandHandler.GetInstance();
+            return RoomCommandHandler.GetInstance();
         }
 
         protected override void Dispose(bool disposing)

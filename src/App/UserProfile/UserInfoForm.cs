@@ -39,7 +39,7 @@ namespace App.UserProfile
 			this.nameTextBox.SkinTxt.Text = user.Name;
 			this.signatureTextBox.SkinTxt.Text = user.Signature;
 			this.headImageIndex = user.HeadImageIndex;
-			this.headImagePanel.BackgroundImage = (System.Drawing.Image)ClientCore.ClientState.GetHeadImage(user);
+			this.headImagePanel.BackgroundImage = ClientCore.ClientState.GetHeadImage(user);
 		}
 		private void cancelButton_Click(object sender,EventArgs e)
 		{
@@ -68,7 +68,7 @@ namespace App.UserProfile
 					}
 					this.Cursor = Cursors.WaitCursor;
 					ESPlus.Application.UIResultHandler handler = new ESPlus.Application.UIResultHandler(this, new ESPlus.Application.ResultHandler(OnUpdateUserCompleted));
-					byte[] data = ((ESPlus.Serialization.ICompactSerializer)ESPlus.Serialization.CompactPropertySerializer.Default).Serialize<VeldeLia.TBUser>(currentUser);
+					byte[] data = ESPlus.Serialization.CompactPropertySerializer.Default.Serialize<VeldeLia.TBUser>(currentUser);
 					// The outcome comes back through the handler in OnUpdateUserCompleted, which
 					// restores the cursor.
 					rapidPassiveEngine.SendMessage(null, 33, data, null, 2048, handler.Create(), null);
@@ -126,7 +126,7 @@ namespace App.UserProfile
 			HeadImageCapture.CaptureDialog dialog = new HeadImageCapture.CaptureDialog();
 			if(dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-			  headImagePanel.BackgroundImage = (System.Drawing.Image)dialog.CapturedImage();
+			  headImagePanel.BackgroundImage = dialog.CapturedImage();
 			  customHeadImage = true;
 			}
 		}
@@ -136,7 +136,7 @@ namespace App.UserProfile
 			{
 				if(form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					headImagePanel.BackgroundImage = (System.Drawing.Image)form.GetSelectedImage();
+					headImagePanel.BackgroundImage = form.GetSelectedImage();
 					customHeadImage = true;
 				}
 			}

@@ -263,7 +263,7 @@ namespace Channel.Session
 
         private static IObjectSerializer GetSerializer()
         {
-            return (IObjectSerializer)PropertySerializer.GetInstance();
+            return PropertySerializer.GetInstance();
         }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace Client.Session
 		{
 			get
 			{
-				return (Client.Connection.Management.IConnectionManager)roomClient;
+				return roomClient;
 			}
 		}
 
@@ -164,7 +164,7 @@ namespace Client.Session
 		{
 			get
 			{
-				return (MessageSender.IMessageSender)messageSender;
+				return messageSender;
 			}
 		}
 
@@ -172,7 +172,7 @@ namespace Client.Session
 		{
 			get
 			{
-				return (IInitializable)fileSender;
+				return fileSender;
 			}
 		}
 
@@ -188,7 +188,7 @@ namespace Client.Session
 				}
 				// This can still be null when P2P is enabled but no P2P endpoint was available at
 				// logon.
-				return (P2PChannelManager)sessionSource;
+				return sessionSource;
 			}
 		}
 
@@ -196,7 +196,7 @@ namespace Client.Session
 		{
 			get
 			{
-				return (Friends.IFriendsManager)friendsManager;
+				return friendsManager;
 			}
 		}
 
@@ -210,7 +210,7 @@ namespace Client.Session
 				{
 					throw new Exception(Resources3.StringTable.GetString(185236));
 				}
-				return (Group.Broadcast.IGroupBroadcaster)chatClient;
+				return chatClient;
 			}
 		}
 
@@ -377,8 +377,8 @@ namespace Client.Session
 			// correlator. That is why its setter locks after initialization.
 			responseCorrelator = new MessageCorrelation.ResponseCorrelator(correlatorMode, timeoutSeconds);
 			responseCorrelator.AttachConnection((ConnectionSource)connection);
-			SncYnnCtHCb3HZCgaZO.IP2PChannelSession p2pChannelSession = new P2PChannels.P2PChannelSession((Channels.Peers.IPeerChannel)connection, (ChannelEvents.IMessageHandler)eventHub, (IP2PChannelBase)null);
-			Channels.ClientChannel channel = new Channels.ClientChannel((Rpc.Requests.IRpcClient)responseCorrelator, p2pChannelSession);
+			SncYnnCtHCb3HZCgaZO.IP2PChannelSession p2pChannelSession = new P2PChannels.P2PChannelSession((Channels.Peers.IPeerChannel)connection, eventHub, null);
+			Channels.ClientChannel channel = new Channels.ClientChannel(responseCorrelator, p2pChannelSession);
 
 			SOLTADEX.Communication.Plus.Application.Basic.BasicMessageTypeRoom basicRoom = new SOLTADEX.Communication.Plus.Application.Basic.BasicMessageTypeRoom();
 			basicRoom.Initialize();
@@ -498,7 +498,7 @@ namespace Client.Session
 			processors[4] = friendsHandler;
 			processors[5] = groupHandler;
 
-			keyReceiver = new Receivers2.IKeyReceiver((System.Collections.Generic.IEnumerable<MessageRouting.IMessageProcessor>)processors, (Rpc.Requests.IRpcClient)responseCorrelator);
+			keyReceiver = new Receivers2.IKeyReceiver(processors, responseCorrelator);
 			// Parallel dispatch is turned off when Reconnecting is set.
 			keyReceiver.SetParallelDispatch(!reconnecting);
 			keyReceiver.SetChannel(channel);
@@ -515,17 +515,17 @@ namespace Client.Session
 			allocators[4] = friendsRoom;
 			allocators[5] = groupRoom;
 
-			PropertyKeyIndex.KeyedPropertyIndex propertyIndex = new PropertyKeyIndex.KeyedPropertyIndex((System.Collections.Generic.IEnumerable<KeyAllocator.IKeyAllocator>)allocators, keyReceiver);
+			PropertyKeyIndex.KeyedPropertyIndex propertyIndex = new PropertyKeyIndex.KeyedPropertyIndex(allocators, keyReceiver);
 			propertyIndex.BuildIndex();
 
-			ServiceBinding.ServiceBinder serviceBinder = new ServiceBinding.ServiceBinder((Sources.ChannelEvent)new global::Messaging.Routing.MessageForwarder((KeyRangeSource.IKeyRangeSource)new global::Messaging.Handlers2.MessageRegistry((MessageRouting.IMessageProcessor)keyReceiver)), (ChannelEvents.IMessageHandler)eventHub);
+			ServiceBinding.ServiceBinder serviceBinder = new ServiceBinding.ServiceBinder(new global::Messaging.Routing.MessageForwarder(new global::Messaging.Handlers2.MessageRegistry(keyReceiver)), eventHub);
 			serviceBinder.EsfLogger = logger;
 
 			((ConnectionSource)connection).EsfLogger = logger;
 			((Connection2)connection).SetProxy(socks5Proxy);
 			((Channels.Peers.IPeerChannel)connection).SetRemoteEndPoint(new SOLTADEX.Communication.Basic.AgileIPEndPoint(serverIP, serverPort));
-			((ConnectionSource)connection).SetCodec((Sessions5.ChannelCodec)codec);
-			((ConnectionSource)connection).SetChannelHost((ChannelHost.IChannelHost)serviceBinder);
+			((ConnectionSource)connection).SetCodec(codec);
+			((ConnectionSource)connection).SetChannelHost(serviceBinder);
 			((ConnectionSource)connection).SetMaxMessageLength(SOLTADEX.GlobalUtil.MaxLengthOfMessage);
 			((Connection2)connection).AutoReconnect = false;
 			((Connection2)connection).ConnectionInterrupted += new ESBasic.CbGeneric(OnConnectionInterrupted);
@@ -533,7 +533,7 @@ namespace Client.Session
 			((Connection2)connection).ConnectionRebuildStart += new ESBasic.CbGeneric(OnConnectionRebuildStart);
 			((ConnectionSource)connection).Initialize();
 
-			SOLTADEX.Communication.Plus.Application.Basic.LogonResponse response = (SOLTADEX.Communication.Plus.Application.Basic.LogonResponse)roomClient.Logon(systemToken, password);
+			SOLTADEX.Communication.Plus.Application.Basic.LogonResponse response = roomClient.Logon(systemToken, password);
 			// On a failed logon the connection is shut down and initialized stays false, so the
 			// config setters still accept new values for another attempt.
 			if (response.LogonResult != SOLTADEX.Communication.Plus.Application.Basic.LogonResult.Succeed)
@@ -566,16 +566,16 @@ namespace Client.Session
 					sessionSource.SetMessageTypeRoom(p2pRoom);
 					sessionSource.P2PChannelClosed += new ESBasic.CbGeneric<Messaging4.RelayMessage>(OnP2PChannelClosed);
 					sessionSource.Initialize(userID, securityLogEnabled);
-					p2pChannelSession.OnError((IP2PChannelBase)sessionSource);
+					p2pChannelSession.OnError(sessionSource);
 					p2pRouter.BindSession(sessionSource);
-					fileSessionEngine.SetNameResolver(new UdpSessions.UdpSessionLocator((P2PChannelManager)sessionSource));
-					chatClient.SetP2PChannelManager((P2PChannelManager)sessionSource);
+					fileSessionEngine.SetNameResolver(new UdpSessions.UdpSessionLocator(sessionSource));
+					chatClient.SetP2PChannelManager(sessionSource);
 				}
 			}
 
 			if (securityLogEnabled)
 			{
-				connectionWatcher = new ConnectionEvents2.ConnectionWatcher((Connection2)connection, (Client.Connection.Management.IConnectionManager)roomClient, logger);
+				connectionWatcher = new ConnectionEvents2.ConnectionWatcher((Connection2)connection, roomClient, logger);
 				connectionWatcher.SubscribeEvents();
 			}
 			detectionEngine.StartIfSpanConfigured();
@@ -624,7 +624,7 @@ namespace Client.Session
 			SOLTADEX.Communication.Plus.Application.Basic.LogonResponse response;
 			try
 			{
-				response = (SOLTADEX.Communication.Plus.Application.Basic.LogonResponse)roomClient.Logon(systemToken, password);
+				response = roomClient.Logon(systemToken, password);
 				// Only a successful relogon restarts detection. A rejected one turns off transport
 				// auto-reconnect so no further rebuilds are attempted.
 				if (response.LogonResult == SOLTADEX.Communication.Plus.Application.Basic.LogonResult.Succeed)

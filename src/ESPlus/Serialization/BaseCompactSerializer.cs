@@ -60,7 +60,7 @@ namespace ESPlus.Serialization
 
             if (ByteConverter.SupportType(type))//ByteConverter支持的类型.包括：float，double,byte,byte[], sbyte, sbyte[], ushort...
             {
-                byte[] buff = (byte[])ByteConverter.ToBytes(type, obj);
+                byte[] buff = ByteConverter.ToBytes(type, obj);
                 stream.Write(buff, 0, buff.Length);
             }
             else if (type == typeof(Color))

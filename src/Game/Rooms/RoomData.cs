@@ -48,7 +48,7 @@ namespace Game.Rooms
             // The length counts UTF-8 bytes, not characters, so a name is at most 65535 bytes. A
             // zero length gives an empty read.
             ushort nameLength = a.ReadUInt16();
-            SetRoomName((string)BinaryHelpers.DecodeUtf8(a.ReadBytes(nameLength)));
+            SetRoomName(BinaryHelpers.DecodeUtf8(a.ReadBytes(nameLength)));
             a.ReadUInt16();
             a.ReadByte18();
             ParentID = a.ReadUInt32();

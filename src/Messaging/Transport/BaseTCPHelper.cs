@@ -77,7 +77,7 @@ namespace Messaging.Transport
         {
             // The clone leaves the caller's header unchanged. The header must implement
             // ICloneable, or this cast throws InvalidCastException.
-            IMessage newHead = (IMessage)((ICloneable)oldHead).Clone();
+            IMessage newHead = (IMessage)oldHead.Clone();
             newHead.UserID = oldHead.DestUserID;
             newHead.DestUserID = oldHead.UserID;
             return newHead;

@@ -394,7 +394,7 @@ namespace Messaging.Udp
             // 1025-byte body throws.
             if (array.Length > maxMessageSize)
             {
-                throw new Exception(string.Format(StringTable.GetString(193344), ((IMessage)packet.Header).MessageType));
+                throw new Exception(string.Format(StringTable.GetString(193344), packet.Header.MessageType));
             }
             Transport.Send(array, endPoint);
             trigger.Action<IPEndPoint, IPacket>(StringTable.GetString(193618), MessageSent, endPoint, packet);
@@ -409,7 +409,7 @@ namespace Messaging.Udp
             byte[] array = packet.GetBody();
             if (array.Length > maxMessageSize)
             {
-                throw new Exception(string.Format(StringTable.GetString(193344), ((IMessage)packet.Header).MessageType));
+                throw new Exception(string.Format(StringTable.GetString(193344), packet.Header.MessageType));
             }
             // Same as SendMessage except that it uses Post instead of Send.
             Transport.Post(array, endPoint);

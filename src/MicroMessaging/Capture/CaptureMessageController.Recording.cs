@@ -52,7 +52,7 @@ namespace MicroMessaging.Capture
             this.isCapturing = false;
             int span = (int)GetElapsedTime(GetCurrentTime(), this.startTime).TotalMilliseconds;
             MicroMessageContent content = (MicroMessageContent)GetInnerObject(this.frameBuffer);
-            byte[] data = ((Serialization3.IObjectSerializer)ObjectSerialization.PropertySerializer.GetInstance()).Serialize222<MicroMessageContent>(content);
+            byte[] data = ObjectSerialization.PropertySerializer.GetInstance().Serialize222<MicroMessageContent>(content);
             return new MicroMessage((string)GetCurrentUserId(GetMultimediaManager()), this.microMessageMode, span, data);
         }
 

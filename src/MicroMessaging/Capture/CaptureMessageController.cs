@@ -123,7 +123,7 @@ namespace MicroMessaging.Capture
 
         public void StartCapture()
         {
-            StartCapture((Control)null);
+            StartCapture(null);
         }
 
         public void Dispose()

@@ -87,7 +87,7 @@ namespace Networking.Base
             if(UserIDValue==null)
                 return true;
             else
-                return (String)UserIDValue == (String)_verify;
+                return (String)UserIDValue == _verify;
        }
 
         /// <summary>

@@ -142,7 +142,7 @@ namespace Networking.Transport
                 // The connection is closed before the failure is logged and reported, and no
                 // further read is posted for it.
                 CloseConnection(connection, Closing.CloseReason.InvalidMessage);
-                LogWarning(Logger, Resources3.StringTable.GetString(191762), FormatTemplate(Resources3.StringTable.GetString(191790), GetPeerEndPoint(connection), (object)state), Resources3.StringTable.GetString(191878), ESBasic.Loggers.ErrorLevel.Standard);
+                LogWarning(Logger, Resources3.StringTable.GetString(191762), FormatTemplate(Resources3.StringTable.GetString(191790), GetPeerEndPoint(connection), state), Resources3.StringTable.GetString(191878), ESBasic.Loggers.ErrorLevel.Standard);
                 OnInvalidMessage((System.Net.IPEndPoint)GetPeerEndPoint(connection), state);
                 return null;
             }

@@ -53,10 +53,10 @@ namespace Protocol.Packets
         /// </summary>
         static RoomMessage()
         {
-            FallbackHeader = (byte[])BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(98718));
-            MemberListHeader = (byte[])BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(98800));
-            ExtensionHeader = (byte[])BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(98880));
-            ExtensionBodyHeader = (byte[])BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(98918));
+            FallbackHeader = BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(98718));
+            MemberListHeader = BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(98800));
+            ExtensionHeader = BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(98880));
+            ExtensionBodyHeader = BinaryHelpers.ParseHexString(Resources3.StringTable.GetString(98918));
         }
 
         public RoomMessage(SessionManager session, QQCommand command) : base(command, false, session)

@@ -141,7 +141,7 @@ namespace RapidClient.Engine
                 {
                     return null;
                 }
-                return (AgileIPE)_tcpClient.GetMode();
+                return _tcpClient.GetMode();
             }
         }
 
@@ -413,7 +413,7 @@ namespace RapidClient.Engine
             SubscriptionHub subscriptionHub = new SubscriptionHub();
 
             #region 通道与应答
-            _tcpClient = (ClientConnection)InstanceFactory.CreateSerializer(default(ChannelHandle));
+            _tcpClient = InstanceFactory.CreateSerializer(default(ChannelHandle));
             _responseTracker = new ResponseTracker(_stressTesting ? 0 : 10, _waitResponseTimeoutInSecs);
             _responseTracker.SetConnection(_tcpClient);
             IMessageDispatcher dispatcher = new MessageDispatcher(_tcpClient, subscriptionHub, null);
@@ -599,7 +599,7 @@ namespace RapidClient.Engine
 
             // The cast requires the basic router to return a LogonFullResponse; any other type
             // throws InvalidCastException.
-            LogonFullResponse response = (LogonFullResponse)_basicRouter.Logon(_systemToken, _password);
+            LogonFullResponse response = _basicRouter.Logon(_systemToken, _password);
             if (response.LogonResult != LogonResult.Succeed)
             {
                 // On failure the connection is still started and the response returned.
@@ -768,7 +768,7 @@ namespace RapidClient.Engine
             _keySink.Dispose();
             // Reconnect is turned off before disposing, so the dispose does not start a rebuild.
             _tcpClient.AutoReconnect = false;
-            ((IDisposable)_tcpClient).Dispose();
+            _tcpClient.Dispose();
 
             if (_p2PSessionRouter != null)
             {

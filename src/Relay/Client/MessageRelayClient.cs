@@ -86,7 +86,7 @@ namespace Relay.Client
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IPacket ProcessMessage(IPacket request)
         {
-            IMessage header = (IMessage) request.Header;
+            IMessage header = request.Header;
             int messageType = header.MessageType;
 
             // Raised for every incoming type except Ack and BlobInformation that carries a
@@ -211,7 +211,7 @@ namespace Relay.Client
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RelayToUser(IPacket packet, bool needAck, SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy action)
         {
-            IMessage header = (IMessage) packet.Header;
+            IMessage header = packet.Header;
             if (this.onlineUserList.IsUserOnLine(header.DestUserID))
             {
                 if (needAck)
@@ -259,7 +259,7 @@ namespace Relay.Client
             IPacket packet = this.messageCodec.Bind222<SOLTADEX.Communication.Plus.Application.CustomizeInfo.BinaryInformationContract>(StringTable.GetString(152308), this.customizeMessageType.InformationNeedAck, new SOLTADEX.Communication.Plus.Application.CustomizeInfo.BinaryInformationContract(messageType, content), destUserID);
             this.outboundChannel.TrySendTo(packet, destUserID, SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy.Continue);
             // Waits on the Ack matched by this packet's MessageID.
-            this.responseCorrelator.PickupResponse(this.customizeMessageType.Ack, ((IMessage) packet.Header).MessageID);
+            this.responseCorrelator.PickupResponse(this.customizeMessageType.Ack, packet.Header.MessageID);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -312,7 +312,7 @@ namespace Relay.Client
             IPacket packet = this.messageCodec.Bind222<SOLTADEX.Communication.Plus.Application.CustomizeInfo.BinaryInformationContract>(StringTable.GetString(152308), this.customizeMessageType.Request, new SOLTADEX.Communication.Plus.Application.CustomizeInfo.BinaryInformationContract(messageType, content), destUserID);
             // The callback is registered before the packet goes out, so a fast response cannot
             // arrive before its MessageID is known to the correlator.
-            this.responseCorrelator.RegisterCallback(this.customizeMessageType.Response, ((IMessage) packet.Header).MessageID, new NotificationTarget(this.OnQueryResponse), new CallbackBinding(callback, state));
+            this.responseCorrelator.RegisterCallback(this.customizeMessageType.Response, packet.Header.MessageID, new NotificationTarget(this.OnQueryResponse), new CallbackBinding(callback, state));
             this.outboundChannel.TrySendTo(packet, destUserID, SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy.Continue);
         }
 
@@ -336,7 +336,7 @@ namespace Relay.Client
                 }
             }
 
-            ErrorCallback callback = (ErrorCallback) binding.GetCallback();
+            ErrorCallback callback = binding.GetCallback();
             // With no callback the outcome is dropped.
             if (callback != null)
             {

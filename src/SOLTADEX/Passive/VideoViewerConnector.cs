@@ -93,7 +93,7 @@ namespace SOLTADEX.Passive
         internal override void OnConnectSucceed()
         {
             byte[] data = this.peer.QueryDevice(this.ownerUserId, this.MultimediaDeviceType, DeviceCommand.QueryState, null);
-            CameraInfoContract info = ((IObjectSerializer)PropertySerializer.GetInstance()).Deserialize<CameraInfoContract>(data, 0);
+            CameraInfoContract info = PropertySerializer.GetInstance().Deserialize<CameraInfoContract>(data, 0);
             this.ownerOutput = info.Output;
             this.SetVideoSize(info.VideoSize);
             this.lastFrameTime = DateTime.Now;

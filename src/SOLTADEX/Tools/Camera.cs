@@ -160,7 +160,7 @@ namespace SOLTADEX.Tools {
                         graphObject = System.Activator.CreateInstance(t);
                         graph = (IFilterGraph2)graphObject;
 
-                        capGraph.SetFiltergraph((IGraphBuilder)graph);
+                        capGraph.SetFiltergraph(graph);
 
                         camObject = DeviceEntry.BindDisplayName(moniker);
                         cam = (IBaseFilter)camObject;
@@ -425,7 +425,7 @@ namespace SOLTADEX.Tools {
                 t = Type.GetTypeFromCLSID(ClassIds.FilterGraph);
                 object graphObject = Activator.CreateInstance(t);
                 IFilterGraph2 graph = (IFilterGraph2)graphObject;
-                capGraph.SetFiltergraph((IGraphBuilder)graph);
+                capGraph.SetFiltergraph(graph);
 
                 object captureObject = DeviceEntry.BindDisplayName(moniker);
                 IBaseFilter captureFilter = (IBaseFilter)captureObject;

@@ -105,7 +105,7 @@ namespace SOLTADEX.Tools
             {
                 return null;
             }
-            Bitmap vedioImage = (Bitmap)this.videoCapturePainter.GetFrame();
+            Bitmap vedioImage = this.videoCapturePainter.GetFrame();
             if (vedioImage == null)
             {
                 return null;

@@ -98,7 +98,7 @@ namespace SOLTADEX.Tools
             {
                 return null;
             }
-            image = (Bitmap)this.paintCache.GetCurrentFrame();
+            image = this.paintCache.GetCurrentFrame();
             return image;
         }
 

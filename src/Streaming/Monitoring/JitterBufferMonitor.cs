@@ -22,7 +22,7 @@ namespace Streaming.Monitoring
         {
             // Both casts throw InvalidCastException unless the host's store is an
             // EchoCancelledAudio whose sample source is an AudioPlayer.
-            return (AudioPlayer)((EchoCancelledAudio)this.host.GetStore()).SampleSource();
+            return this.host.GetStore().SampleSource();
         }
 
         private void OnAudioDataLack(string userID, int value)

@@ -154,11 +154,11 @@ namespace Ui.Skin
         /// </summary>
         private void InitializeComponent()
         {
-            this.avatarPictureBox = (object)new SkinPictureBox();
-            this.userLabel = (object)new SkinLabel();
-            this.infoLabel = (object)new SkinLabel();
-            this.confirmButton = (object)new SkinButton();
-            this.hiddenButton = (object)new SkinButton();
+            this.avatarPictureBox = new SkinPictureBox();
+            this.userLabel = new SkinLabel();
+            this.infoLabel = new SkinLabel();
+            this.confirmButton = new SkinButton();
+            this.hiddenButton = new SkinButton();
             BeginInitialize(this.avatarPictureBox);
             SuspendControlLayout(this);
             SetBackColor(this.avatarPictureBox, GetTransparentColor());
@@ -297,17 +297,17 @@ namespace Ui.Skin
 
         internal static object GetUserName(object a)
         {
-            return (object)((TBUser)a).Name;
+            return ((TBUser)a).Name;
         }
 
         internal static object GetUserId(object a)
         {
-            return (object)((TBUser)a).UserID;
+            return ((TBUser)a).UserID;
         }
 
         internal static object FormatText(object a, object b, object c)
         {
-            return (object)string.Format((string)a, b, c);
+            return string.Format((string)a, b, c);
         }
 
         internal static void SetControlText(object a, object b)
@@ -317,22 +317,22 @@ namespace Ui.Skin
 
         internal static object GetCurrentRoom(object a)
         {
-            return (object)((TBUser)a).CurrentBelongRoom;
+            return ((TBUser)a).CurrentBelongRoom;
         }
 
         internal static object GetUserNick(object a)
         {
-            return (object)((UserBelongRoom)a).UserNick;
+            return ((UserBelongRoom)a).UserNick;
         }
 
         internal static object GetRoomId(object a)
         {
-            return (object)((UserBelongRoom)a).RoomID;
+            return ((UserBelongRoom)a).RoomID;
         }
 
         internal static object GetPrimaryScreen()
         {
-            return (object)Screen.PrimaryScreen;
+            return Screen.PrimaryScreen;
         }
 
         internal static Rectangle GetWorkingArea(object a)
@@ -362,12 +362,12 @@ namespace Ui.Skin
 
         internal static object CombineDelegates(object a, object b)
         {
-            return (object)Delegate.Combine((System.Delegate)a, (System.Delegate)b);
+            return Delegate.Combine((System.Delegate)a, (System.Delegate)b);
         }
 
         internal static object RemoveDelegate(object a, object b)
         {
-            return (object)Delegate.Remove((System.Delegate)a, (System.Delegate)b);
+            return Delegate.Remove((System.Delegate)a, (System.Delegate)b);
         }
 
         internal static void DisposeObject(object a)
@@ -397,7 +397,7 @@ namespace Ui.Skin
 
         internal static object LoadAvatarImage()
         {
-            return (object)Resources.LoadBitmap362();
+            return Resources.LoadBitmap362();
         }
 
         internal static void SetPictureImage(object a, object b)
@@ -517,7 +517,7 @@ namespace Ui.Skin
 
         internal static object GetControls(object a)
         {
-            return (object)((Control)a).Controls;
+            return ((Control)a).Controls;
         }
 
         internal static void AddControl(object a, object b)
@@ -574,7 +574,7 @@ namespace Ui.Skin
         {
             // Control.Invoke runs the delegate synchronously on the thread that owns the handle.
             // It returns the delegate's result, which is null for a ThreadStart.
-            return (object)((Control)a).Invoke((Delegate)b);
+            return ((Control)a).Invoke((Delegate)b);
         }
     }
 }

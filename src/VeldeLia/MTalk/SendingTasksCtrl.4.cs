@@ -171,9 +171,9 @@ namespace VeldeLia.MTalk
 			SetChecked(this.noChaPingCheckBox, GetGender(task) == 1);
 			SetChecked(this.femaleCheckBox, GetGender(task) == 2);
 
-			SetNumericValue(this.delayUpDown, (decimal)GetMaxTasksOfDay(task));
-			SetNumericValue(this.countUpDown, (decimal)GetMaxTasksOfWeek(task));
-			SetNumericValue(this.batchSize, (decimal)GetMaxTasksOfMonth(task));
+			SetNumericValue(this.delayUpDown, GetMaxTasksOfDay(task));
+			SetNumericValue(this.countUpDown, GetMaxTasksOfWeek(task));
+			SetNumericValue(this.batchSize, GetMaxTasksOfMonth(task));
 			SetControlText(GetSkinTextBoxText(this.accountTextBox), GetRemark(task));
 			SetControlText(GetSkinTextBoxText(this.commentTextBox), GetComment(task));
 		}

@@ -251,7 +251,7 @@ namespace VeldeLia.TaskCtrls
         {
             // Typed keys are limited to the digits '0' to '9' (48 to 57), '.' and backspace (8).
             // Pasted text is not filtered here.
-            if (!(((int)e.KeyChar >= 48 && (int)e.KeyChar <= 57) || e.KeyChar == '.' || e.KeyChar == (char)8))
+            if (!((e.KeyChar >= 48 && e.KeyChar <= 57) || e.KeyChar == '.' || e.KeyChar == (char)8))
             {
                 e.Handled = true;
             }

@@ -68,7 +68,7 @@ namespace VeldeLia.Updater
 			{
 				if (_VersionList.Count > 0)
 				{
-					return (string)_VersionList[0].Version;
+					return _VersionList[0].Version;
 				}
 				else
 				{
@@ -133,16 +133,16 @@ namespace VeldeLia.Updater
 				switch (name)
 				{
 					case "PackageUrl":
-						_PackageUrl = (string)child.InnerText;
+						_PackageUrl = child.InnerText;
 						break;
 					case "PackageType":
-						_PackageType = (string)child.InnerText;
+						_PackageType = child.InnerText;
 						break;
 					case "HState":
 						Int32 state;
 						// Non-numeric text falls back to 1. The cast accepts any integer, even one
 						// that is no defined UpdateHState member.
-						if (!Int32.TryParse((string)child.InnerText, out state))
+						if (!Int32.TryParse(child.InnerText, out state))
 						{
 							state = 1;
 						}
@@ -159,7 +159,7 @@ namespace VeldeLia.Updater
 			// Cleared even when no VersionList node came, so repeated Parse calls never accumulate
 			// items. Absent scalar fields keep their earlier values.
 			_VersionList.Clear();
-			int versionActualCount = ParseVersionList((XmlNode)list);
+			int versionActualCount = ParseVersionList(list);
 		}
 
 		#endregion

@@ -64,10 +64,10 @@ namespace VeldeLia.Updater
 				switch (name)
 				{
 					case "Version":
-						_Version = (string)node.InnerText;
+						_Version = node.InnerText;
 						break;
 					case "Text":
-						_Text = (string)node.InnerText;
+						_Text = node.InnerText;
 						break;
 				}
 			}

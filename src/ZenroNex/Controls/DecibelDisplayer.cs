@@ -108,7 +108,7 @@ namespace ZenroNex.Controls
                 sampleIndex++;
             }
 
-            double[] spectrum = (double[])FourierTransform.ComputeMagnitudeSpectrum(doubleData);
+            double[] spectrum = FourierTransform.ComputeMagnitudeSpectrum(doubleData);
             double sum = 0;
             foreach (double item in spectrum)
             {

@@ -23,7 +23,7 @@ namespace App.Ui.Accessors
         /// SetUserStateBool.
         /// </summary>
         internal static void SetMemberVip(object a, VeldeLia.MemberVIP b) {
-            ((VeldeLia.SetUserStateBool)(a)).MemberVip = ((VeldeLia.MemberVIP)(b));
+            ((VeldeLia.SetUserStateBool)(a)).MemberVip = b;
 
         }
 
@@ -72,7 +72,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetPanelControlState(object a, CCWin.SkinClass.ControlState b) {
-            ((CCWin.SkinControl.SkinPanel)(a)).ControlState = ((CCWin.SkinClass.ControlState)(b));
+            ((CCWin.SkinControl.SkinPanel)(a)).ControlState = b;
 
         }
 
@@ -82,7 +82,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetControlLocation(object a, System.Drawing.Point b) {
-            ((System.Windows.Forms.Control)(a)).Location = ((System.Drawing.Point)(b));
+            ((System.Windows.Forms.Control)(a)).Location = b;
 
         }
 
@@ -102,17 +102,17 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetControlSize(object a, System.Drawing.Size b) {
-            ((System.Windows.Forms.Control)(a)).Size = ((System.Drawing.Size)(b));
+            ((System.Windows.Forms.Control)(a)).Size = b;
 
         }
 
         internal static void SetControlTabIndex(object a, int b) {
-            ((System.Windows.Forms.Control)(a)).TabIndex = ((int)(b));
+            ((System.Windows.Forms.Control)(a)).TabIndex = b;
 
         }
 
         internal static void SetButtonControlState(object a, CCWin.SkinClass.ControlState b) {
-            ((CCWin.SkinControl.SkinButton)(a)).ControlState = ((CCWin.SkinClass.ControlState)(b));
+            ((CCWin.SkinControl.SkinButton)(a)).ControlState = b;
 
         }
 
@@ -122,7 +122,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetButtonInheritColor(object a, bool b) {
-            ((CCWin.SkinControl.SkinButton)(a)).InheritColor = ((bool)(b));
+            ((CCWin.SkinControl.SkinButton)(a)).InheritColor = b;
 
         }
 
@@ -141,7 +141,7 @@ namespace App.Ui.Accessors
         /// SkinButton.
         /// </summary>
         internal static void SetButtonUseVisualStyleBackColor(object a, bool b) {
-            ((System.Windows.Forms.ButtonBase)(a)).UseVisualStyleBackColor = ((bool)(b));
+            ((System.Windows.Forms.ButtonBase)(a)).UseVisualStyleBackColor = b;
 
         }
 
@@ -155,7 +155,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetLabelArtTextStyle(object a, CCWin.SkinControl.ArtTextStyle b) {
-            ((CCWin.SkinControl.SkinLabel)(a)).ArtTextStyle = ((CCWin.SkinControl.ArtTextStyle)(b));
+            ((CCWin.SkinControl.SkinLabel)(a)).ArtTextStyle = b;
 
         }
 
@@ -165,7 +165,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetLabelBorderColor(object a, System.Drawing.Color b) {
-            ((CCWin.SkinControl.SkinLabel)(a)).BorderColor = ((System.Drawing.Color)(b));
+            ((CCWin.SkinControl.SkinLabel)(a)).BorderColor = b;
 
         }
 
@@ -178,17 +178,17 @@ namespace App.Ui.Accessors
         /// This casts to Label, so any Label subclass is accepted.
         /// </summary>
         internal static void SetLabelTextAlign(object a, System.Drawing.ContentAlignment b) {
-            ((System.Windows.Forms.Label)(a)).TextAlign = ((System.Drawing.ContentAlignment)(b));
+            ((System.Windows.Forms.Label)(a)).TextAlign = b;
 
         }
 
         internal static void SetControlBackgroundImageLayout(object a, System.Windows.Forms.ImageLayout b) {
-            ((System.Windows.Forms.Control)(a)).BackgroundImageLayout = ((System.Windows.Forms.ImageLayout)(b));
+            ((System.Windows.Forms.Control)(a)).BackgroundImageLayout = b;
 
         }
 
         internal static void SetPictureBoxSizeMode(object a, System.Windows.Forms.PictureBoxSizeMode b) {
-            ((System.Windows.Forms.PictureBox)(a)).SizeMode = ((System.Windows.Forms.PictureBoxSizeMode)(b));
+            ((System.Windows.Forms.PictureBox)(a)).SizeMode = b;
 
         }
 
@@ -196,12 +196,12 @@ namespace App.Ui.Accessors
         /// Same as SetControlTabIndex, but the receiver must be a PictureBox.
         /// </summary>
         internal static void SetPictureBoxTabIndex(object a, int b) {
-            ((System.Windows.Forms.PictureBox)(a)).TabIndex = ((int)(b));
+            ((System.Windows.Forms.PictureBox)(a)).TabIndex = b;
 
         }
 
         internal static void SetPictureBoxTabStop(object a, bool b) {
-            ((System.Windows.Forms.PictureBox)(a)).TabStop = ((bool)(b));
+            ((System.Windows.Forms.PictureBox)(a)).TabStop = b;
 
         }
 
@@ -210,12 +210,12 @@ namespace App.Ui.Accessors
         /// SetControlSize.
         /// </summary>
         internal static void SetControlAutoSize(object a, bool b) {
-            ((System.Windows.Forms.Control)(a)).AutoSize = ((bool)(b));
+            ((System.Windows.Forms.Control)(a)).AutoSize = b;
 
         }
 
         internal static void SetCheckBoxControlState(object a, CCWin.SkinClass.ControlState b) {
-            ((CCWin.SkinControl.SkinCheckBox)(a)).ControlState = ((CCWin.SkinClass.ControlState)(b));
+            ((CCWin.SkinControl.SkinCheckBox)(a)).ControlState = b;
 
         }
 
@@ -253,7 +253,7 @@ namespace App.Ui.Accessors
         /// This casts to CheckBox; setting CheckState also updates Checked.
         /// </summary>
         internal static void SetCheckBoxCheckState(object a, System.Windows.Forms.CheckState b) {
-            ((System.Windows.Forms.CheckBox)(a)).CheckState = ((System.Windows.Forms.CheckState)(b));
+            ((System.Windows.Forms.CheckBox)(a)).CheckState = b;
 
         }
 
@@ -263,17 +263,17 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetTextBoxIconIsButton(object a, bool b) {
-            ((CCWin.SkinControl.SkinTextBox)(a)).IconIsButton = ((bool)(b));
+            ((CCWin.SkinControl.SkinTextBox)(a)).IconIsButton = b;
 
         }
 
         internal static void SetTextBoxIconMouseState(object a, CCWin.SkinClass.ControlState b) {
-            ((CCWin.SkinControl.SkinTextBox)(a)).IconMouseState = ((CCWin.SkinClass.ControlState)(b));
+            ((CCWin.SkinControl.SkinTextBox)(a)).IconMouseState = b;
 
         }
 
         internal static void SetControlMargin(object a, System.Windows.Forms.Padding b) {
-            ((System.Windows.Forms.Control)(a)).Margin = ((System.Windows.Forms.Padding)(b));
+            ((System.Windows.Forms.Control)(a)).Margin = b;
 
         }
 
@@ -281,7 +281,7 @@ namespace App.Ui.Accessors
         /// The current Size is raised to at least this minimum.
         /// </summary>
         internal static void SetControlMinimumSize(object a, System.Drawing.Size b) {
-            ((System.Windows.Forms.Control)(a)).MinimumSize = ((System.Drawing.Size)(b));
+            ((System.Windows.Forms.Control)(a)).MinimumSize = b;
 
         }
 
@@ -296,7 +296,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetTextBoxMouseState(object a, CCWin.SkinClass.ControlState b) {
-            ((CCWin.SkinControl.SkinTextBox)(a)).MouseState = ((CCWin.SkinClass.ControlState)(b));
+            ((CCWin.SkinControl.SkinTextBox)(a)).MouseState = b;
 
         }
 
@@ -309,7 +309,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetControlPadding(object a, System.Windows.Forms.Padding b) {
-            ((System.Windows.Forms.Control)(a)).Padding = ((System.Windows.Forms.Padding)(b));
+            ((System.Windows.Forms.Control)(a)).Padding = b;
 
         }
 
@@ -317,7 +317,7 @@ namespace App.Ui.Accessors
         /// This casts to TextBoxBase, so any text box type is accepted.
         /// </summary>
         internal static void SetTextBoxBorderStyle(object a, System.Windows.Forms.BorderStyle b) {
-            ((System.Windows.Forms.TextBoxBase)(a)).BorderStyle = ((System.Windows.Forms.BorderStyle)(b));
+            ((System.Windows.Forms.TextBoxBase)(a)).BorderStyle = b;
 
         }
 
@@ -326,7 +326,7 @@ namespace App.Ui.Accessors
         /// Location or Size can be replaced.
         /// </summary>
         internal static void SetControlDock(object a, System.Windows.Forms.DockStyle b) {
-            ((System.Windows.Forms.Control)(a)).Dock = ((System.Windows.Forms.DockStyle)(b));
+            ((System.Windows.Forms.Control)(a)).Dock = b;
 
         }
 
@@ -336,12 +336,12 @@ namespace App.Ui.Accessors
         /// whose ToArgb is 0xFFFF0000.
         /// </summary>
         internal static Color CreateColorFromArgb(int a, int b, int c) {
-            return Color.FromArgb(((int)(a)), ((int)(b)), ((int)(c)));
+            return Color.FromArgb(a, b, c);
 
         }
 
         internal static void SetWaterTextBoxColor(object a, System.Drawing.Color b) {
-            ((CCWin.SkinControl.SkinWaterTextBox)(a)).WaterColor = ((System.Drawing.Color)(b));
+            ((CCWin.SkinControl.SkinWaterTextBox)(a)).WaterColor = b;
 
         }
 
@@ -354,22 +354,22 @@ namespace App.Ui.Accessors
         /// With true, the grid shows an extra new-row placeholder, which is counted in Rows.Count.
         /// </summary>
         internal static void SetGridAllowUserToAddRows(object a, bool b) {
-            ((System.Windows.Forms.DataGridView)(a)).AllowUserToAddRows = ((bool)(b));
+            ((System.Windows.Forms.DataGridView)(a)).AllowUserToAddRows = b;
 
         }
 
         internal static void SetGridAllowUserToDeleteRows(object a, bool b) {
-            ((System.Windows.Forms.DataGridView)(a)).AllowUserToDeleteRows = ((bool)(b));
+            ((System.Windows.Forms.DataGridView)(a)).AllowUserToDeleteRows = b;
 
         }
 
         internal static void SetGridAllowUserToOrderColumns(object a, bool b) {
-            ((System.Windows.Forms.DataGridView)(a)).AllowUserToOrderColumns = ((bool)(b));
+            ((System.Windows.Forms.DataGridView)(a)).AllowUserToOrderColumns = b;
 
         }
 
         internal static void SetCellStyleBackColor(object a, System.Drawing.Color b) {
-            ((System.Windows.Forms.DataGridViewCellStyle)(a)).BackColor = ((System.Drawing.Color)(b));
+            ((System.Windows.Forms.DataGridViewCellStyle)(a)).BackColor = b;
 
         }
 
@@ -388,22 +388,22 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetGridBackgroundColor(object a, System.Drawing.Color b) {
-            ((System.Windows.Forms.DataGridView)(a)).BackgroundColor = ((System.Drawing.Color)(b));
+            ((System.Windows.Forms.DataGridView)(a)).BackgroundColor = b;
 
         }
 
         internal static void SetGridBorderStyle(object a, System.Windows.Forms.BorderStyle b) {
-            ((System.Windows.Forms.DataGridView)(a)).BorderStyle = ((System.Windows.Forms.BorderStyle)(b));
+            ((System.Windows.Forms.DataGridView)(a)).BorderStyle = b;
 
         }
 
         internal static void SetGridColumnHeadersBorderStyle(object a, System.Windows.Forms.DataGridViewHeaderBorderStyle b) {
-            ((System.Windows.Forms.DataGridView)(a)).ColumnHeadersBorderStyle = ((System.Windows.Forms.DataGridViewHeaderBorderStyle)(b));
+            ((System.Windows.Forms.DataGridView)(a)).ColumnHeadersBorderStyle = b;
 
         }
 
         internal static void SetCellStyleAlignment(object a, System.Windows.Forms.DataGridViewContentAlignment b) {
-            ((System.Windows.Forms.DataGridViewCellStyle)(a)).Alignment = ((System.Windows.Forms.DataGridViewContentAlignment)(b));
+            ((System.Windows.Forms.DataGridViewCellStyle)(a)).Alignment = b;
 
         }
 
@@ -418,7 +418,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetCellStyleForeColor(object a, System.Drawing.Color b) {
-            ((System.Windows.Forms.DataGridViewCellStyle)(a)).ForeColor = ((System.Drawing.Color)(b));
+            ((System.Windows.Forms.DataGridViewCellStyle)(a)).ForeColor = b;
 
         }
 
@@ -428,7 +428,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetCellStyleSelectionBackColor(object a, System.Drawing.Color b) {
-            ((System.Windows.Forms.DataGridViewCellStyle)(a)).SelectionBackColor = ((System.Drawing.Color)(b));
+            ((System.Windows.Forms.DataGridViewCellStyle)(a)).SelectionBackColor = b;
 
         }
 
@@ -438,7 +438,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetCellStyleSelectionForeColor(object a, System.Drawing.Color b) {
-            ((System.Windows.Forms.DataGridViewCellStyle)(a)).SelectionForeColor = ((System.Drawing.Color)(b));
+            ((System.Windows.Forms.DataGridViewCellStyle)(a)).SelectionForeColor = b;
 
         }
 
@@ -446,7 +446,7 @@ namespace App.Ui.Accessors
         /// NotSet makes the style inherit the wrap mode from the enclosing style.
         /// </summary>
         internal static void SetCellStyleWrapMode(object a, System.Windows.Forms.DataGridViewTriState b) {
-            ((System.Windows.Forms.DataGridViewCellStyle)(a)).WrapMode = ((System.Windows.Forms.DataGridViewTriState)(b));
+            ((System.Windows.Forms.DataGridViewCellStyle)(a)).WrapMode = b;
 
         }
 
@@ -456,7 +456,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetGridColumnHeadersHeight(object a, int b) {
-            ((System.Windows.Forms.DataGridView)(a)).ColumnHeadersHeight = ((int)(b));
+            ((System.Windows.Forms.DataGridView)(a)).ColumnHeadersHeight = b;
 
         }
 
@@ -465,7 +465,7 @@ namespace App.Ui.Accessors
         /// SetGridColumnHeadersHeight does not hold.
         /// </summary>
         internal static void SetGridColumnHeadersHeightSizeMode(object a, System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode b) {
-            ((System.Windows.Forms.DataGridView)(a)).ColumnHeadersHeightSizeMode = ((System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode)(b));
+            ((System.Windows.Forms.DataGridView)(a)).ColumnHeadersHeightSizeMode = b;
 
         }
 
@@ -497,7 +497,7 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetGridEditMode(object a, System.Windows.Forms.DataGridViewEditMode b) {
-            ((System.Windows.Forms.DataGridView)(a)).EditMode = ((System.Windows.Forms.DataGridViewEditMode)(b));
+            ((System.Windows.Forms.DataGridView)(a)).EditMode = b;
 
         }
 
@@ -506,7 +506,7 @@ namespace App.Ui.Accessors
         /// style are not used. Pass false for a custom header style to show.
         /// </summary>
         internal static void SetGridEnableHeadersVisualStyles(object a, bool b) {
-            ((System.Windows.Forms.DataGridView)(a)).EnableHeadersVisualStyles = ((bool)(b));
+            ((System.Windows.Forms.DataGridView)(a)).EnableHeadersVisualStyles = b;
 
         }
 
@@ -516,22 +516,22 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetGridColor(object a, System.Drawing.Color b) {
-            ((System.Windows.Forms.DataGridView)(a)).GridColor = ((System.Drawing.Color)(b));
+            ((System.Windows.Forms.DataGridView)(a)).GridColor = b;
 
         }
 
         internal static void SetGridReadOnly(object a, bool b) {
-            ((System.Windows.Forms.DataGridView)(a)).ReadOnly = ((bool)(b));
+            ((System.Windows.Forms.DataGridView)(a)).ReadOnly = b;
 
         }
 
         internal static void SetGridRowHeadersBorderStyle(object a, System.Windows.Forms.DataGridViewHeaderBorderStyle b) {
-            ((System.Windows.Forms.DataGridView)(a)).RowHeadersBorderStyle = ((System.Windows.Forms.DataGridViewHeaderBorderStyle)(b));
+            ((System.Windows.Forms.DataGridView)(a)).RowHeadersBorderStyle = b;
 
         }
 
         internal static void SetGridRowHeadersWidthSizeMode(object a, System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode b) {
-            ((System.Windows.Forms.DataGridView)(a)).RowHeadersWidthSizeMode = ((System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode)(b));
+            ((System.Windows.Forms.DataGridView)(a)).RowHeadersWidthSizeMode = b;
 
         }
 
@@ -545,17 +545,17 @@ namespace App.Ui.Accessors
         /// height; rows already in the grid keep their own.
         /// </summary>
         internal static void SetRowHeight(object a, int b) {
-            ((System.Windows.Forms.DataGridViewRow)(a)).Height = ((int)(b));
+            ((System.Windows.Forms.DataGridViewRow)(a)).Height = b;
 
         }
 
         internal static void SetGridShowEditingIcon(object a, bool b) {
-            ((System.Windows.Forms.DataGridView)(a)).ShowEditingIcon = ((bool)(b));
+            ((System.Windows.Forms.DataGridView)(a)).ShowEditingIcon = b;
 
         }
 
         internal static void SetGridShowRowErrors(object a, bool b) {
-            ((System.Windows.Forms.DataGridView)(a)).ShowRowErrors = ((bool)(b));
+            ((System.Windows.Forms.DataGridView)(a)).ShowRowErrors = b;
 
         }
 
@@ -579,12 +579,12 @@ namespace App.Ui.Accessors
         }
 
         internal static void SetBandReadOnly(object a, bool b) {
-            ((System.Windows.Forms.DataGridViewBand)(a)).ReadOnly = ((bool)(b));
+            ((System.Windows.Forms.DataGridViewBand)(a)).ReadOnly = b;
 
         }
 
         internal static void SetColumnWidth(object a, int b) {
-            ((System.Windows.Forms.DataGridViewColumn)(a)).Width = ((int)(b));
+            ((System.Windows.Forms.DataGridViewColumn)(a)).Width = b;
 
         }
 
@@ -592,12 +592,12 @@ namespace App.Ui.Accessors
         /// NotSet makes the band inherit resizability from the grid.
         /// </summary>
         internal static void SetBandResizable(object a, System.Windows.Forms.DataGridViewTriState b) {
-            ((System.Windows.Forms.DataGridViewBand)(a)).Resizable = ((System.Windows.Forms.DataGridViewTriState)(b));
+            ((System.Windows.Forms.DataGridViewBand)(a)).Resizable = b;
 
         }
 
         internal static void SetColumnSortMode(object a, System.Windows.Forms.DataGridViewColumnSortMode b) {
-            ((System.Windows.Forms.DataGridViewColumn)(a)).SortMode = ((System.Windows.Forms.DataGridViewColumnSortMode)(b));
+            ((System.Windows.Forms.DataGridViewColumn)(a)).SortMode = b;
 
         }
 

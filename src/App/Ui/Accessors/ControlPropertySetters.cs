@@ -219,7 +219,7 @@ namespace App.Ui.Accessors
             grid.RowHeadersVisible = false;
             foreach (string name in columns)
             {
-                DataGridViewColumn column = name == null ? (DataGridViewColumn)new DataGridViewImageColumn() : new DataGridViewTextBoxColumn();
+                DataGridViewColumn column = name == null ? new DataGridViewImageColumn() : new DataGridViewTextBoxColumn();
                 column.Name = name ?? "MemberVip";
                 column.HeaderText = column.Name;
                 grid.Columns.Add(column);

@@ -85,7 +85,7 @@ namespace SOLTADEX.Passive.Audio
         public void Initialize(string _ownerID)
         {
             this._ownerID = _ownerID;
-            this._multimediaMonitor = (IMultimediaMonitor)((MultimediaClient.MultimediaManager)MultimediaManagerFactory.GetSingleton()).GetMonitor();
+            this._multimediaMonitor = ((MultimediaClient.MultimediaManager)MultimediaManagerFactory.GetSingleton()).GetMonitor();
             this._multimediaMonitor.BufferDepthChanged += new ESBasic.CbGeneric<string, int, int>(_multimediaMonitor_BufferDepthChanged);
 
             this.ShowQuality(-1);

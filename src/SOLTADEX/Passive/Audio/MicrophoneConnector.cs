@@ -144,7 +144,7 @@ namespace SOLTADEX.Passive.Audio
             // Command 1 asks for the owner's current output state. The entry is enabled from the
             // reply before any remote command handler is attached.
             byte[] data = this.peer.QueryDevice(this.ownerUserId, this.MultimediaDeviceType, 1, null);
-            MicResponseContract response = ((IObjectSerializer)PropertySerializer.GetInstance()).Deserialize<MicResponseContract>(data, 0);
+            MicResponseContract response = PropertySerializer.GetInstance().Deserialize<MicResponseContract>(data, 0);
             this.ownerOutput = response.OutputAudio;
             GetPlayer().SetEntryEnabled(this.ownerUserId, this.ownerOutput);//本地设置
 

@@ -74,7 +74,7 @@ namespace SOLTADEX.Passive.MicroMessages
         public MicroMessagePlayer(MicroMessage msg, System.Windows.Forms.Control videoPanel)
         {
             this.msg = msg;
-            this.content = ((IObjectSerializer)PropertySerializer.GetInstance()).Deserialize<MicroMessageContent>(msg.Content, 0);
+            this.content = PropertySerializer.GetInstance().Deserialize<MicroMessageContent>(msg.Content, 0);
             this.PlayFinished += new CbGeneric(MicroMessagePlayer_PlayFinished);
             this.audioPlayer = new CaptureSession(MultimediaManagerFactory.GetSingleton().SpeakerIndex);
             this.playRndIndex = -1;

@@ -44,7 +44,7 @@ namespace SOLTADEX.Passive.WhiteBoard
                 this.channelSession.GetBroadcaster().JoinGroup(topic);
 				// Blocks this worker until the content is loaded. A null work is turned into an
 				// exception, so the catch block reports ExceptionOccured.
-				this.work = (Work)this.outter.WaitForWork();
+				this.work = this.outter.WaitForWork();
                 if (this.work == null)
                 {
                     throw new Exception(",,,,,,,,");
@@ -58,7 +58,7 @@ namespace SOLTADEX.Passive.WhiteBoard
 				this.outter.AttachWork(this.work);
                 this.work.ViewChangedPassive += new CbGeneric<int>(this.OnViewChangedPassive);
                 // Only page 0 is shown, and it takes the current BackImageOfPage.
-                PaintFramework.Views.Page page = (PaintFramework.Views.Page)this.work.GetPage(0);
+                PaintFramework.Views.Page page = this.work.GetPage(0);
                 page.BackImage = this.backImageOfPage;
                 this.ShowPage(page, true);
                 // Set before ConnectEnded fires, so handlers already see Connected as true.

@@ -112,7 +112,7 @@ namespace SOLTADEX.Passive.WhiteBoard
                 this.backImageOfPage = value;
                 if (this.work != null)
                 {
-                    ((PaintFramework.Views.Page)this.work.GetPage(0)).BackImage = this.backImageOfPage;
+                    this.work.GetPage(0).BackImage = this.backImageOfPage;
                 }
             }
         }

@@ -104,7 +104,7 @@ namespace SOLTADEX.Passive.WhiteBoard
         public void BeginConnect(string destUserID)
         {            
             MultimediaManager manager = (MultimediaManager)MultimediaManagerFactory.GetSingleton();
-            ChannelSession session = (ChannelSession)manager.GetDeviceChannel(this.MultimediaDeviceType);
+            ChannelSession session = manager.GetDeviceChannel(this.MultimediaDeviceType);
             // A missing whiteboard channel is reported through ConnectEnded as TargetUserOffline
             // instead of being thrown, unlike the checks below.
             if (session == null)

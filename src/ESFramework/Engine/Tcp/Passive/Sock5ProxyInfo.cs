@@ -78,7 +78,7 @@ namespace ESFramework.Engine.Tcp.Passive
             tcpConnection = new TcpConnection(this._proxyServerIP, this._proxyServerPort);
             tcpConnection.ReceiveBufferSize = receiveBufferSize;
             tcpConnection.SendBufferSize = sendBufferSize;
-            ns = (NetworkStream)tcpConnection.Connect3();
+            ns = tcpConnection.Connect3();
             // Greeting: version 5, one method offered, method 0 (no authentication), so UserName
             // and Password are never sent here.
             byte[] buff = new byte[3];

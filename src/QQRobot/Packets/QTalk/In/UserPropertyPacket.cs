@@ -92,7 +92,7 @@ namespace QQRobot.Packets.QTalk.In
             reader.ReadUInt32();
             reader.ReadByte18();
             ushort pBufLen = reader.ReadUInt16();
-            this.SetPayload((byte[])reader.ReadBytes(pBufLen));
+            this.SetPayload(reader.ReadBytes(pBufLen));
         }
     }
 }
