@@ -18,8 +18,7 @@ namespace AudioCodec
         private double currentGain;
         public int GetFrameCount()
         {
-            int count = this.frameCount;
-            return count;
+            return this.frameCount;
         }
 
         public void SetFrameCount(int count)

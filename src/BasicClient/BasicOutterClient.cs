@@ -141,8 +141,7 @@ namespace BasicClient
 			IPacketContract request = ((IChannelProvider)this.transport).ConnectChannel222<Bootstrap10.StartupInitializer>(this.userName, BasicOutterClient.GetServerPing(this.room), null, toUser);
 			((Channel2)this.channel).RequestByP2PChannel(request, new int?(BasicOutterClient.GetPingAck(this.room)));
 			TimeSpan timeSpan = BasicOutterClient.Subtract(BasicOutterClient.GetNow(), now);
-			int result = (int)timeSpan.TotalMilliseconds;
-			return result;
+			return (int)timeSpan.TotalMilliseconds;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -164,8 +163,7 @@ namespace BasicClient
 			// the header must be read from this same request, and only after the send.
 			BasicOutterClient.PickupResponse2(BasicOutterClient.GetChannelInstance(this.channel), BasicOutterClient.GetPingAck(this.room), BasicOutterClient.GetMessageId(BasicOutterClient.GetHeader(request)));
 			TimeSpan timeSpan = BasicOutterClient.Subtract(BasicOutterClient.GetNow(), now);
-			int result = (int)timeSpan.TotalMilliseconds;
-			return result;
+			return (int)timeSpan.TotalMilliseconds;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -207,8 +205,7 @@ namespace BasicClient
 			IPacketContract robj = ((IChannelProvider)this.transport).CloseChannel(this.userName, ((BasicMessageTypeRoom)this.room).GetAllOnlineUsers);
 			IPacketContract response = ((Channel2)this.channel).Request(robj, new int?(((BasicMessageTypeRoom)this.room).GetAllOnlineUsers));
 			ResUsersContract resUsersContract = ((IChannelProvider)this.transport).CreateChannel<ResUsersContract>(response);
-			List<string> list = resUsersContract.UserList;
-			return list;
+			return resUsersContract.UserList;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -247,8 +244,7 @@ namespace BasicClient
 			IPacketContract robj = ((IChannelProvider)this.transport).BindChannel222<ReqLogonContract>(this.userName, BasicOutterClient.GetLogonCode(this.room), body);
 			IPacketContract response = ((Channel2)this.channel).Request(robj, new int?(BasicOutterClient.GetLogonCode(this.room)));
 			ResLogonContract resLogonContract = ((IChannelProvider)this.transport).CreateChannel<ResLogonContract>(response);
-			LogonFullResponse result = resLogonContract;
-			return result;
+			return resLogonContract;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

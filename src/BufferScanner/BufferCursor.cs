@@ -71,8 +71,7 @@ namespace BufferScanner
             }
             this.endIndex -= array.Length;
             IBufferCodec codec = this.context.GetProtocol();
-            string result = codec.DecodeBytes(array, 0, array.Length);
-            return result;
+            return codec.DecodeBytes(array, 0, array.Length);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetText()

@@ -39,8 +39,7 @@ namespace ChannelMessaging2
         [SpecialName]
         public string GetChannelName()
         {
-            string serviceName = (string)this.channelName;
-            return serviceName;
+            return (string)this.channelName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -210,8 +210,7 @@ namespace ChatClient6
 			IPacket request = requestSender.Resolve222<ReqLogonContract>(account, currentRoom.Logon, reqLogonContract);
 			IPacket response = messageChannel.Request(request, currentRoom.Logon);
 			ResLogonContract resLogonContract = requestSender.Create<ResLogonContract>(response);
-			LogonResponse logonResponse = resLogonContract;
-			return logonResponse;
+			return resLogonContract;
 		}
 
 		public void Disconnect()

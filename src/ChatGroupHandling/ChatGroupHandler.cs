@@ -44,8 +44,7 @@ namespace ChatGroupHandling
 
         public List<string> GetGroupMembers(ChatType chatType, string groupID)
         {
-            List<string> memberIDs = this.chatGroupManager.GetGroupMembers(chatType, groupID);
-            return memberIDs;
+            return this.chatGroupManager.GetGroupMembers(chatType, groupID);
         }
 
         /// <summary>

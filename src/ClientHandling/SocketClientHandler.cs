@@ -51,8 +51,7 @@ namespace ClientHandling
 
 		public override ClientContext GetSession()
 		{
-			ClientContext result = (ClientContext)this.context;
-			return result;
+			return (ClientContext)this.context;
 		}
 
 		internal override IClientSession BeginSession(NetworkStream stream, IPEndPoint endPoint)
@@ -60,8 +59,7 @@ namespace ClientHandling
 			// SetSession must run first, because the context supplies both the codec and the byte
 			// array used as the connection buffer.
 			ConnectionContext2 connection = new ConnectionContext2(stream, this.GetMaxMessageSize(), (byte[])GetPayload(this.context), (IBufferCodec)this.context);
-			IClientSession session = new BufferCursor(connection, endPoint, this.messageCallback);
-			return session;
+			return new BufferCursor(connection, endPoint, this.messageCallback);
 		}
 
 		public override void Initialize()

@@ -59,8 +59,7 @@ namespace ClusterControl
 
         public DateTime GetLastAssignTime()
         {
-            DateTime result = lastAssignTime;
-            return result;
+            return lastAssignTime;
         }
 
         /// <summary>
@@ -287,8 +286,7 @@ namespace ClusterControl
 
         public List<ESPlatform.Core.ApplicationServerInfo> GetAllServers()
         {
-            List<ESPlatform.Core.ApplicationServerInfo> result = servers.GetAllReadonly();
-            return result;
+            return servers.GetAllReadonly();
         }
 
         /// <summary>

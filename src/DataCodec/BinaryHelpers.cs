@@ -652,8 +652,7 @@ namespace DataCodec
         /// <returns></returns>
         public static byte[] UShortToBigEndianBytes(ushort a)
         {
-            byte[] result = new byte[2] { (byte)(a >> 8), (byte)a };
-            return result;
+            return new byte[2] { (byte)(a >> 8), (byte)a };
         }
 
         /// <summary>

@@ -53,15 +53,13 @@ namespace Diagnostics
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public List<InfoHandleRecord> GetUncommittedCustomizeInfos()
         {
-            List<InfoHandleRecord> list = this.recordManager.GetAll();
-            return list;
+            return this.recordManager.GetAll();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public List<InfoHandleRecordStatistics> GetCustomizeInfoStatistics()
         {
-            List<InfoHandleRecordStatistics> list = this.statisticsManager.GetAll();
-            return list;
+            return this.statisticsManager.GetAll();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -56,14 +56,12 @@ namespace EventHandling
         /// </summary>
         public IPacket HandleRequest(IPacket packet)
         {
-            IPacket result = packet;
-            return result;
+            return packet;
         }
 
         public IPacket HandleResponse(IPacket packet)
         {
-            IPacket result = packet;
-            return result;
+            return packet;
         }
     }
 }

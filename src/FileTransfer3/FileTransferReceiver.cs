@@ -219,8 +219,7 @@ namespace FileTransfer3
         //获取传输数据的快照
         public FileTransferingProgress GetProgress()
         {
-            FileTransferingProgress result = new FileTransferingProgress(this.relativeFilePath, this.fileLength, this.sentProgress);
-            return result;
+            return new FileTransferingProgress(this.relativeFilePath, this.fileLength, this.sentProgress);
         }
 
         /// <summary>

@@ -133,8 +133,7 @@ namespace FileTransferClient
 
 		public int GetSendingSpanInMSecs()
 		{
-			int result = this.sendingSpanInMSecs;
-			return result;
+			return this.sendingSpanInMSecs;
 		}
 
 		public void SetSendingSpanInMSecs(int value)
@@ -144,14 +143,12 @@ namespace FileTransferClient
 
 		public ulong GetTotalBytes()
 		{
-			ulong result = this.totalBytes;
-			return result;
+			return this.totalBytes;
 		}
 
 		public int GetStartChunkIndex()
 		{
-			int result = this.startChunkIndex;
-			return result;
+			return this.startChunkIndex;
 		}
 
 		public void SetStartChunkIndex(int value)

@@ -89,8 +89,7 @@ namespace FileTransferClient4
 		
 		public int GetEngineId()
 		{
-			int id = CallEngineId(engine);
-			return id;
+			return CallEngineId(engine);
 		}
 		
 		public void SetEngineValue(int value)
@@ -154,8 +153,7 @@ namespace FileTransferClient4
 
 		public TransferRecord GetTask(string key)
 		{
-			TransferRecord record = taskRecords.Get(key);
-			return record;
+			return taskRecords.Get(key);
 		}
 		
 		public JournalEntry CreateTransferInfo(TransferRecord record)

@@ -199,8 +199,7 @@ namespace GroupMembership
                     array.Add(array2.GetAll());
                 }
             }
-            List<string> list2 = array.GetAll();
-            return list2;
+            return array.GetAll();
         }
 
         /// <summary>

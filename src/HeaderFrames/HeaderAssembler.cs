@@ -21,8 +21,7 @@ namespace HeaderFrames
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetFirstWord()
         {
-            int result = firstWord;
-            return result;
+            return firstWord;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -34,8 +33,7 @@ namespace HeaderFrames
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetSecondWord()
         {
-            int result = secondWord;
-            return result;
+            return secondWord;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -47,8 +45,7 @@ namespace HeaderFrames
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetThirdWord()
         {
-            int result = thirdWord;
-            return result;
+            return thirdWord;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -60,8 +57,7 @@ namespace HeaderFrames
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetFourthWord()
         {
-            int result = fourthWord;
-            return result;
+            return fourthWord;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -73,8 +69,7 @@ namespace HeaderFrames
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetFifthWord()
         {
-            int result = fifthWord;
-            return result;
+            return fifthWord;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

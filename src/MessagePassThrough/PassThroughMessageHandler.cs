@@ -11,8 +11,7 @@ namespace MessagePassThrough
         /// </summary>
         public IPacketContract ProcessMessage(IPacketContract message)
         {
-            IPacketContract result = base.ProcessMessage(message);
-            return result;
+            return base.ProcessMessage(message);
         }
     }
 }

@@ -8,15 +8,13 @@ namespace MessageProcessing2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PacketContract.IPacketContract FilterRelayIncoming(PacketContract.IPacketContract packet)
         {
-            PacketContract.IPacketContract result = packet;
-            return result;
+            return packet;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PacketContract.IPacketContract FilterRelayOutgoing(PacketContract.IPacketContract packet)
         {
-            PacketContract.IPacketContract result = packet;
-            return result;
+            return packet;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]

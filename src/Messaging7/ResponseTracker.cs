@@ -52,8 +52,7 @@ namespace Messaging7
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                int result = this.responseLifetimeSec;
-                return result;
+                return this.responseLifetimeSec;
             }
         }
 
@@ -62,8 +61,7 @@ namespace Messaging7
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                int result = this.timeoutSec;
-                return result;
+                return this.timeoutSec;
             }
         }
 

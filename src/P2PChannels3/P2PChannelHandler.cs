@@ -78,8 +78,7 @@ namespace P2PChannels3
         /// </summary>
         public RelayMessage GetP2PChannel(string a)
         {
-            RelayMessage channel = null;
-            return channel;
+            return null;
         }
         #endregion
     }

@@ -17,8 +17,7 @@ namespace PacketProtocol
 
     public byte GetHeaderType()
     {
-      byte result = this.headerType;
-      return result;
+      return this.headerType;
     }
 
     public void SetHeaderType(byte a)
@@ -28,8 +27,7 @@ namespace PacketProtocol
 
     public byte GetFlags()
     {
-      byte result = this.flags;
-      return result;
+      return this.flags;
     }
 
     public void SetFlags(byte a)
@@ -39,8 +37,7 @@ namespace PacketProtocol
 
     public ushort GetLength()
     {
-      ushort result = this.length;
-      return result;
+      return this.length;
     }
 
     public void SetLength(ushort a)

@@ -30,8 +30,7 @@ namespace Packets6
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                ulong result = id;
-                return result;
+                return id;
             }
         }
         
@@ -40,8 +39,7 @@ namespace Packets6
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                byte[] result = (byte[])payload;
-                return result;
+                return (byte[])payload;
             }
         }
         
@@ -50,8 +48,7 @@ namespace Packets6
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                DateTime result = timestamp;
-                return result;
+                return timestamp;
             }
         }
         
@@ -60,8 +57,7 @@ namespace Packets6
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = count;
-                return result;
+                return count;
             }
         }
         

@@ -178,8 +178,7 @@ namespace PaintMessageHandling
 
         public byte[] HandleQuery(string sourceId, int informationType, byte[] info)
         {
-            byte[] k = null;
-            return k;
+            return null;
         }
     }
 }

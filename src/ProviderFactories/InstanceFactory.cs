@@ -72,8 +72,7 @@ namespace ProviderFactories
          System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static IChannelStatus CreateDefaultContext()
         {
-            IChannelStatus result = new PeerSender();
-            return result;
+            return new PeerSender();
         }
 
 
@@ -81,8 +80,7 @@ namespace ProviderFactories
          System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static IComposedClient CreateDefaultReader()
         {
-            IComposedClient result = new ChannelSession();
-            return result;
+            return new ChannelSession();
         }
 
         #endregion

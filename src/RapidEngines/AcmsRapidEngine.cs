@@ -147,8 +147,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IAdvancedController result = advanced;
-                return result;
+                return advanced;
             }
         }
 
@@ -157,8 +156,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string result = logFilePath;
-                return result;
+                return logFilePath;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -195,8 +193,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IUserManager result = userManager;
-                return result;
+                return userManager;
             }
         }
 
@@ -205,8 +202,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IPlatformUserManager result = platformUserManager;
-                return result;
+                return platformUserManager;
             }
         }
 
@@ -215,8 +211,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IBasicController result = basicController;
-                return result;
+                return basicController;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -230,8 +225,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                ESPlus.Application.CustomizeInfo.Server.ICustomizeController result = customizeController;
-                return result;
+                return customizeController;
             }
         }
 
@@ -240,8 +234,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IFileController result = (IFileController)fileController;
-                return result;
+                return (IFileController)fileController;
             }
         }
 
@@ -250,8 +243,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IServiceTypeNameMatcher result = serviceTypeNameMatcher;
-                return result;
+                return serviceTypeNameMatcher;
             }
         }
 
@@ -260,8 +252,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = heartbeatTimeoutInSecs;
-                return result;
+                return heartbeatTimeoutInSecs;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -301,8 +292,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = waitResponseTimeoutInSecs;
-                return result;
+                return waitResponseTimeoutInSecs;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -320,8 +310,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = advanced.WriteTimeoutInSecs;
-                return result;
+                return advanced.WriteTimeoutInSecs;
             }
             // This setter has no initialized check. The listener reads advanced.WriteTimeoutInSecs
             // only inside Initialize, so a change made afterwards does not reach serverChannel.
@@ -394,8 +383,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string result = ipAddressBinding;
-                return result;
+                return ipAddressBinding;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -457,8 +445,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = ((Messaging5.IPeerConnection)serverChannel).Port;
-                return result;
+                return ((Messaging5.IPeerConnection)serverChannel).Port;
             }
         }
 
@@ -467,8 +454,7 @@ namespace RapidEngines
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string result = ((Server.Nodes.IServerNode)serverChannel).ServerID;
-                return result;
+                return ((Server.Nodes.IServerNode)serverChannel).ServerID;
             }
         }
 

@@ -28,8 +28,7 @@ namespace RoomMessaging
 		{
 			get
 			{
-				BasicMessageTypeRoom basicMessageTypeRoom = room;
-				return basicMessageTypeRoom;
+				return room;
 			}
 			set
 			{

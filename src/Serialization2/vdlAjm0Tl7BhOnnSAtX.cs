@@ -22,8 +22,7 @@ namespace Serialization2
 
         public static IObjectSerializer GetInstance()
         {
-            IObjectSerializer serializer = (IObjectSerializer)instance;
-            return serializer;
+            return (IObjectSerializer)instance;
         }
 
         protected override void WriteObject(Type type, object obj, MemoryStream stream)
@@ -131,14 +130,12 @@ namespace Mapping
         /// </summary>
         public IPacket FilterIncoming(IPacket packet)
         {
-            IPacket result = packet;
-            return result;
+            return packet;
         }
 
         public IPacket FilterOutgoing(IPacket packet)
         {
-            IPacket result = packet;
-            return result;
+            return packet;
         }
     }
 }

@@ -62,8 +62,7 @@ namespace ServerCallbacks
         [SpecialName]
         public IAgileLogger GetLogger()
         {
-            IAgileLogger currentLogger = (IAgileLogger)this.logger;
-            return currentLogger;
+            return (IAgileLogger)this.logger;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -94,8 +93,7 @@ namespace ServerCallbacks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string Test()
         {
-            string text = StringTable.GetString(161326);
-            return text;
+            return StringTable.GetString(161326);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -113,8 +111,7 @@ namespace ServerCallbacks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] HandleQuery(int informationType, byte[] info)
         {
-            byte[] result = ((ICallbackHandler)this.callbackHandler).HandleQuery(informationType, info);
-            return result;
+            return ((ICallbackHandler)this.callbackHandler).HandleQuery(informationType, info);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -126,8 +123,7 @@ namespace ServerCallbacks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] QueryClient(string userID, int informationType, byte[] info)
         {
-            byte[] result = ((ICustomizeController)this.customizeController).QueryLocalClient(userID, informationType, info);
-            return result;
+            return ((ICustomizeController)this.customizeController).QueryLocalClient(userID, informationType, info);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -12,8 +12,7 @@ namespace ServiceHosting
 
 		public ValueObserver.IValueObserver GetConfig()
 		{
-			ValueObserver.IValueObserver result = new Subscriptions.SubscriptionHub();
-			return result;
+			return new Subscriptions.SubscriptionHub();
 		}
 
 		public void SetConfig(ValueObserver.IValueObserver config)

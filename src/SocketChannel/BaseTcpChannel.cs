@@ -264,8 +264,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public System.DateTime GetLastActivityTime()
         {
-            System.DateTime result = this.lastActivityTime;
-            return result;
+            return this.lastActivityTime;
         }
 
         private int messageCount;
@@ -273,8 +272,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetMessageCount()
         {
-            int result = this.messageCount;
-            return result;
+            return this.messageCount;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -288,8 +286,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetPendingSends()
         {
-            int result = this.pendingSends;
-            return result;
+            return this.pendingSends;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -303,8 +300,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetPendingReceives()
         {
-            int result = this.pendingReceives;
-            return result;
+            return this.pendingReceives;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -318,8 +314,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetBufferSize()
         {
-            int result = this.bufferSize;
-            return result;
+            return this.bufferSize;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -351,8 +346,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ChannelCodec GetCodec()
         {
-            ChannelCodec result = (ChannelCodec)this.codec;
-            return result;
+            return (ChannelCodec)this.codec;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -366,8 +360,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SOLTADEX.Communication.Basic.AgileIPEndPoint GetRemoteEndPoint()
         {
-            SOLTADEX.Communication.Basic.AgileIPEndPoint result = (SOLTADEX.Communication.Basic.AgileIPEndPoint)this.remoteEndPoint;
-            return result;
+            return (SOLTADEX.Communication.Basic.AgileIPEndPoint)this.remoteEndPoint;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -385,8 +378,7 @@ namespace SocketChannel
         {
             get
             {
-                int result = this.port;
-                return result;
+                return this.port;
             }
         }
 
@@ -416,8 +408,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IChannelHost GetMessageProcessor()
         {
-            IChannelHost result = (IChannelHost)this.messageProcessor;
-            return result;
+            return (IChannelHost)this.messageProcessor;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -476,8 +467,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetSendTimeout()
         {
-            int result = this.sendTimeout;
-            return result;
+            return this.sendTimeout;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -491,8 +481,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Socks5Client GetSerializer()
         {
-            Socks5Client result = (Socks5Proxy.Socks5Client)this.proxyClient;
-            return result;
+            return (Socks5Proxy.Socks5Client)this.proxyClient;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -506,8 +495,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsDisposing()
         {
-            bool result = this.disposing;
-            return result;
+            return this.disposing;
         }
 
         private object hostName;
@@ -515,8 +503,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetHostName()
         {
-            string result = (string)this.hostName;
-            return result;
+            return (string)this.hostName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -535,8 +522,7 @@ namespace SocketChannel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CbGeneric GetRebuildCallback()
         {
-            CbGeneric result = (CbGeneric)this.rebuildCallback;
-            return result;
+            return (CbGeneric)this.rebuildCallback;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -58,8 +58,7 @@ namespace SocketSessions
 
         public override ClientContext GetClientContext()
         {
-            ClientContext context = (ClientContext)this.clientContext;
-            return context;
+            return (ClientContext)this.clientContext;
         }
 
         internal override IClientSession CreateReceiveState(NetworkStream a, IPEndPoint b)
@@ -172,8 +171,7 @@ namespace SocketSessions
                 body = (byte[])ReceiveBytes(GetOperationSocket(receiveState), GetBodyLength(header));
             }
 
-            ReceivedMessage message = new ReceivedMessage(header, body, 0, (IPEndPoint)GetRemoteEndPoint(receiveState));
-            return message;
+            return new ReceivedMessage(header, body, 0, (IPEndPoint)GetRemoteEndPoint(receiveState));
         }
         #endregion
 

@@ -238,8 +238,7 @@ namespace SoltadexServerHost
 
         public List<string> GetOnlineUserList()
         {
-            List<string> onlineUsers = this.m_InnerHelper.Status().GetOnlineUserList();
-            return onlineUsers;
+            return this.m_InnerHelper.Status().GetOnlineUserList();
         }
 
         #endregion
@@ -248,8 +247,7 @@ namespace SoltadexServerHost
 
         public List<string> GetMultiChatMembers(ChatType chatType, string chatID)
         {
-            List<string> members = this.m_RoomManager.GetGroupMembers(chatType, chatID);
-            return members;
+            return this.m_RoomManager.GetGroupMembers(chatType, chatID);
         }
 
         #endregion

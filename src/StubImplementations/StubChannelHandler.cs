@@ -42,8 +42,7 @@ namespace StubImplementations
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IPacketContract Relay(IPacketContract query)
         {
-            IPacketContract result = null;
-            return result;
+            return null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -214,8 +214,7 @@ namespace Transport3
         /// </summary>
         public IAgileLogger GetLogger()
         {
-            IAgileLogger agileLogger = this.logger;
-            return agileLogger;
+            return this.logger;
         }
 
         /// <summary>

@@ -207,8 +207,7 @@ namespace UdpTransport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ESBasic.Loggers.IAgileLogger GetLogger()
         {
-            ESBasic.Loggers.IAgileLogger logger2 = (ESBasic.Loggers.IAgileLogger)this.logger;
-            return logger2;
+            return (ESBasic.Loggers.IAgileLogger)this.logger;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -56,8 +56,7 @@ namespace VideoCodecInterop
         /// </summary>
         public static int PackBytes(int a, int b, int c)
         {
-            int num = (a & 255) << 16 | (b & 255) << 8 | (c & 255);
-            return num;
+            return (a & 255) << 16 | (b & 255) << 8 | (c & 255);
         }
     }
 }

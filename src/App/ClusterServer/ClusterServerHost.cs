@@ -223,8 +223,7 @@ namespace App.ClusterServer
 
         public AcmsBaseInfo GetAcmsBaseInfo()
         {
-            AcmsBaseInfo baseInfo = new AcmsBaseInfo(global::Messaging.Protocol2.ChatMessage.HeaderLength, GetMaxMessageLength());
-            return baseInfo;
+            return new AcmsBaseInfo(global::Messaging.Protocol2.ChatMessage.HeaderLength, GetMaxMessageLength());
         }
 
         #endregion
@@ -301,24 +300,21 @@ namespace App.ClusterServer
 
         public List<UserData> GetAllUserData()
         {
-            List<UserData> userDataList = this.userDataManager.GetAll();
-            return userDataList;
+            return this.userDataManager.GetAll();
         }
 
 
 
         public List<string> GetOnlineUserList()
         {
-            List<string> userIDList = this.userDataManager.GetKeyList();
-            return userIDList;
+            return this.userDataManager.GetKeyList();
         }
 
         public int UserCount
         {
             get
             {
-                int count = GetUserCount(this.userDataManager);
-                return count;
+                return GetUserCount(this.userDataManager);
             }
         }
 
@@ -329,8 +325,7 @@ namespace App.ClusterServer
 
         public UserData GetUserData(string a)
         {
-            UserData data = this.userDataManager.Get(a);
-            return data;
+            return this.userDataManager.Get(a);
         }
 
         /// <summary>
@@ -413,8 +408,7 @@ namespace App.ClusterServer
             {
                 throw new Exception((string)FormatMessage(Resources3.StringTable.GetString(217920), a));
             }
-            byte[] result = (byte[])DeliverQuery(GetCallbackService(serverInfo), b, c);
-            return result;
+            return (byte[])DeliverQuery(GetCallbackService(serverInfo), b, c);
         }
 
         /// <summary>
@@ -456,8 +450,7 @@ namespace App.ClusterServer
             {
                 throw new Exception(Resources3.StringTable.GetString(218052));
             }
-            byte[] result = (byte[])DeliverClientQuery(GetCallbackService(serverInfo), a, b, c);
-            return result;
+            return (byte[])DeliverClientQuery(GetCallbackService(serverInfo), a, b, c);
         }
 
         /// <summary>

@@ -113,8 +113,7 @@ namespace App.Collections
         /// </summary>
         public T GetCurrent()
         {
-            T rs = this._buffer[this._index];
-            return rs;
+            return this._buffer[this._index];
         }
     }
 }

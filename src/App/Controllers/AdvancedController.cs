@@ -66,8 +66,7 @@ namespace App.Controllers
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                ESPlus.Advanced.CustomizeInfoHandleMode mode = this.customizeInfoHandleMode;
-                return mode;
+                return this.customizeInfoHandleMode;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -85,8 +84,7 @@ namespace App.Controllers
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int count = this.queueWorkerThreadCount;
-                return count;
+                return this.queueWorkerThreadCount;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -119,8 +117,7 @@ namespace App.Controllers
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int timeout = this.writeTimeoutInSecs;
-                return timeout;
+                return this.writeTimeoutInSecs;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -138,8 +135,7 @@ namespace App.Controllers
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int size = this.maxChannelCacheSize;
-                return size;
+                return this.maxChannelCacheSize;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -157,8 +153,7 @@ namespace App.Controllers
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int size = this.socketSendBuffSize;
-                return size;
+                return this.socketSendBuffSize;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -176,8 +171,7 @@ namespace App.Controllers
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int ttl = this.tempFile4ResumedTTL;
-                return ttl;
+                return this.tempFile4ResumedTTL;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set

@@ -17,8 +17,7 @@ namespace App.Devices
             // Keeps everything before the last '#', so "cam#a#2" gives "cam#a". A name without '#'
             // makes Substring throw.
             int index = text.LastIndexOf('#');
-            string result = text.Substring(0, index);
-            return result;
+            return text.Substring(0, index);
         }
     }
 }

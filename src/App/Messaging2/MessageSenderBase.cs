@@ -54,13 +54,11 @@ namespace App.Messaging2
         }
         public IPacketContract BindChannel222<T>(string userID, int messageType, T messageContent) where T : class
         {
-            IPacketContract ms = this.OpenChannel222<T>(userID, messageType, messageContent, StringTable.GetString(152308), GetCount());
-            return ms;
+            return this.OpenChannel222<T>(userID, messageType, messageContent, StringTable.GetString(152308), GetCount());
         }
         public IPacketContract ConnectChannel222<T>(string userID, int messageType, T messageContent, string destUserID) where T : class
         {
-            IPacketContract ms = this.OpenChannel222<T>(userID, messageType, messageContent, destUserID, GetCount());
-            return ms;
+            return this.OpenChannel222<T>(userID, messageType, messageContent, destUserID, GetCount());
         }
         public IPacketContract FindChannel222<T>(IMessageEnvelope message, T messageContent) where T : class
         {
@@ -76,8 +74,7 @@ namespace App.Messaging2
             IMessageEnvelope b = (IMessageEnvelope)message.Clone();
             b.UserID = message.DestUserID;
             b.DestUserID = message.UserID;
-            IMessageEnvelope ms = b;
-            return ms;
+            return b;
         }
     }
 }

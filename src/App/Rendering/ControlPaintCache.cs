@@ -182,14 +182,12 @@ namespace App.Rendering
 
         public System.Drawing.Rectangle GetBounds()
         {
-            System.Drawing.Rectangle a = bounds;
-            return a;
+            return bounds;
         }
 
         public System.Drawing.Rectangle GetContentBounds()
         {
-            System.Drawing.Rectangle a = contentBounds;
-            return a;
+            return contentBounds;
         }
 
         public bool HasSourceControl()
@@ -204,8 +202,7 @@ namespace App.Rendering
 
         public int GetGeneration()
         {
-            int a = generation;
-            return a;
+            return generation;
         }
 
         public void SetGeneration(int a)

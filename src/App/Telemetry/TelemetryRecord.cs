@@ -58,36 +58,31 @@ namespace App.Telemetry
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime CapturedAt()
         {
-            DateTime result = capturedAt;
-            return result;
+            return capturedAt;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ulong CounterA()
         {
-            ulong result = counterA;
-            return result;
+            return counterA;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ulong CounterB()
         {
-            ulong result = counterB;
-            return result;
+            return counterB;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public uint Flags()
         {
-            uint result = flags;
-            return result;
+            return flags;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Level()
         {
-            int result = level;
-            return result;
+            return level;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -35,8 +35,7 @@ namespace Caching.Timed
         }
         public T GetValue()
         {
-            T current = value;
-            return current;
+            return value;
         }
         public void SetValue(T newValue)
         {
@@ -46,8 +45,7 @@ namespace Caching.Timed
         }
         public int GetTimeoutMs()
         {
-            int current = timeoutMs;
-            return current;
+            return timeoutMs;
         }
         public void SetTimeoutMs(int timeout)
         {

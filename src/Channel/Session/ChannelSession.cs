@@ -335,8 +335,7 @@ namespace Channel.Session
         private SOLTADEXConfiguration GetConfigurationFromServer()
         {
             byte[] msg = this.proxy.MessageRouter.Request(this.ctlInfoType.GetConfiguration, null);
-            SOLTADEXConfiguration configuration = GetSerializer().Deserialize<SOLTADEXConfigurationContract>(msg, 0);
-            return configuration;
+            return GetSerializer().Deserialize<SOLTADEXConfigurationContract>(msg, 0);
         }
 
         public void DisconnectClient()
@@ -385,8 +384,7 @@ namespace Channel.Session
             {
                 return new List<string>();
             }
-            List<string> all = this.additiveNotifyList[mediaType].GetAll();
-            return all;
+            return this.additiveNotifyList[mediaType].GetAll();
         }
 
         public void AddDeviceId(MultimediaDeviceType mediaType, string uUID)
@@ -680,8 +678,7 @@ namespace Channel.Session
             ChatGroupContract data = new ChatGroupContract(chatGroupID, chatType);
             byte[] sendMessage = GetSerializer().Serialize222<ChatGroupContract>(data);
             byte[] returnMessage = this.proxy.MessageRouter.Receive(null, this.ctlInfoType.RequestJoinChatGroup, sendMessage);
-            List<string> userList = GetSerializer().Deserialize<List<string>>(returnMessage, 0);
-            return userList;
+            return GetSerializer().Deserialize<List<string>>(returnMessage, 0);
         }
 
         public void ExitChatGroup(string chatGroupID, ChatType chatType)

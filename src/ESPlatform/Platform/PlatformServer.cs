@@ -105,8 +105,7 @@ namespace ESPlatform.Platform
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				ESPlatform.Core.IApplicationService result = (ESPlatform.Core.IApplicationService)((App.ClusterServer.ClusterServerHost)this.platformCustomizeService).CreateApplicationProxy();
-				return result;
+				return (ESPlatform.Core.IApplicationService)((App.ClusterServer.ClusterServerHost)this.platformCustomizeService).CreateApplicationProxy();
 			}
 		}
 
@@ -115,8 +114,7 @@ namespace ESPlatform.Platform
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				ESPlatform.Core.IClusterControlService result = (ESPlatform.Core.IClusterControlService)((ClusterControl.ClusterControlService)this.clusterControlService).CreateProxy();
-				return result;
+				return (ESPlatform.Core.IClusterControlService)((ClusterControl.ClusterControlService)this.clusterControlService).CreateProxy();
 			}
 		}
 

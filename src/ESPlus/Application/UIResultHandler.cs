@@ -24,8 +24,7 @@ namespace ESPlus.Application
         /// <returns></returns>
         public ResultHandler Create()
         {
-            ResultHandler ret = new ResultHandler(this.RetOperationCompleted);
-            return ret;
+            return new ResultHandler(this.RetOperationCompleted);
         }
 
         private void RetOperationCompleted(bool succeed, object returnObject)

@@ -74,8 +74,7 @@ namespace ESPlus.Core
         {
             get 
             {
-                IList<int> list = new List<int>();
-                return list;
+                return new List<int>();
             }
         }
         #endregion

@@ -5,8 +5,7 @@ namespace ESPlus.Core
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string GetServiceName(int messageType)
         {
-            string result = messageType.ToString();
-            return result;
+            return messageType.ToString();
         }
     }
 }

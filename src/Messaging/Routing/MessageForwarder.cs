@@ -42,8 +42,7 @@ namespace Messaging.Routing
             }
             else
             {
-                IPacket result = b.ProcessMessage(a);
-                return result;
+                return b.ProcessMessage(a);
             }
         }
 

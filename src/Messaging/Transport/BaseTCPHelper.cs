@@ -55,14 +55,12 @@ namespace Messaging.Transport
 
         public IPacket Resolve222<TContent>(string userID, int messageType, TContent contentObj) where TContent : class
         {
-            IPacket packet = this.Register222<TContent>(userID, messageType, contentObj, StringTable.GetString(152308), this.NextMessageId());
-            return packet;
+            return this.Register222<TContent>(userID, messageType, contentObj, StringTable.GetString(152308), this.NextMessageId());
         }
 
         public IPacket Bind222<TContent>(string userID, int messageType, TContent contentObj, string destUser) where TContent : class
         {
-            IPacket packet = this.Register222<TContent>(userID, messageType, contentObj, destUser, this.NextMessageId());
-            return packet;
+            return this.Register222<TContent>(userID, messageType, contentObj, destUser, this.NextMessageId());
         }
 
         public IPacket Attach222<TContent>(IMessage head, TContent contentObj) where TContent : class
@@ -107,8 +105,7 @@ namespace Messaging.Attributes
 
         public ConverterHandle GetRouteTarget()
         {
-            ConverterHandle value = this.routeTarget;
-            return value;
+            return this.routeTarget;
         }
 
         public void SetRouteTarget(ConverterHandle valueP)

@@ -148,8 +148,7 @@ namespace Networking.Base
 
         public int GetRetryCount()
         {
-            int totlaExecption = _SendException + _ReceiveException;
-            return totlaExecption;
+            return _SendException + _ReceiveException;
         }
 
         /// <summary>

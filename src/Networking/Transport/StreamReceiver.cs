@@ -41,8 +41,7 @@ namespace Networking.Transport
         [System.Runtime.CompilerServices.SpecialName]
         public override Sessions5.ChannelCodec GetSession()
         {
-            Sessions5.ChannelCodec codec = (Sessions5.ChannelCodec)session;
-            return codec;
+            return (Sessions5.ChannelCodec)session;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

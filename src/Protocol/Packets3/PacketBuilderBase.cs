@@ -126,8 +126,7 @@ namespace Protocol.Packets3
         protected override byte[] ReadBytes(SeekableBinaryWriter sr, int length)
         {
             int len = sr.ReadUInt16();
-            byte[] body = sr.ReadBytes(len);
-            return body;
+            return sr.ReadBytes(len);
         }
         /// <summary>
         /// Adds 8 bytes, plus 2 more when the response header is present. A 30-byte body gives 40,

@@ -10,8 +10,7 @@ namespace SOLTADEX.Server
     {
         public static IMultimediaServer CreateMultimediaServer(int port, IUserVerifier userVerifier, SOLTADEXConfiguration config, bool securityLogEnabled)
         {
-            IMultimediaServer server = new SoltadexServerHost.MultimediaServer(port, userVerifier, config, securityLogEnabled);
-            return server;
+            return new SoltadexServerHost.MultimediaServer(port, userVerifier, config, securityLogEnabled);
         }
 
         /// <summary>
@@ -19,8 +18,7 @@ namespace SOLTADEX.Server
         /// </summary>
         public static IMultimediaServer CreateMultimediaServer(int port, IUserVerifier userVerifier, SOLTADEXConfiguration config, bool securityLogEnabled, string logFilePath)
         {
-            IMultimediaServer server = new SoltadexServerHost.MultimediaServer(port, userVerifier, config, securityLogEnabled, logFilePath);
-            return server;
+            return new SoltadexServerHost.MultimediaServer(port, userVerifier, config, securityLogEnabled, logFilePath);
         }
 
         /// <summary>
@@ -28,8 +26,7 @@ namespace SOLTADEX.Server
         /// </summary>
         public static IMultimediaServer CreateMultimediaServer(int port, IUserVerifier userVerifier, SOLTADEXConfiguration config, bool securityLogEnabled, IAgileLogger logger)
         {
-            IMultimediaServer server = new SoltadexServerHost.MultimediaServer(port, userVerifier, config, securityLogEnabled, logger);
-            return server;
+            return new SoltadexServerHost.MultimediaServer(port, userVerifier, config, securityLogEnabled, logger);
         }
     }
 }

@@ -21,8 +21,7 @@ namespace SOLTADEX.Tools {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int GetCameraCount() {
             DeviceList devices = new DeviceList(FilterCategories.VideoInputDevice);
-            int v = devices.Count;
-            return v;
+            return devices.Count;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -268,8 +267,7 @@ namespace SOLTADEX.Tools {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Size? MatchCameraVideoSize(int cameraIndex, Size targetSize) {
             int targetSizeSum = targetSize.Width + targetSize.Height;
-            Size? v = MatchCameraVideoSize(cameraIndex, targetSizeSum);
-            return v;
+            return MatchCameraVideoSize(cameraIndex, targetSizeSum);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

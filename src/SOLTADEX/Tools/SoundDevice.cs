@@ -114,8 +114,7 @@ namespace SOLTADEX.Tools
         /// <returns></returns>
         public static int GetSpeakerCount()
         {
-            int iCount = waveOutGetNumDevs();
-            return iCount;
+            return waveOutGetNumDevs();
         }
 
         /// <summary>

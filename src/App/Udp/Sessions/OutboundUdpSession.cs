@@ -79,32 +79,27 @@ namespace App.Udp.Sessions
 
 		public DateTime GetStartTime()
 		{
-			DateTime value = startTime;
-			return value;
+			return startTime;
 		}
 
 		public IPEndPoint GetRemoteEndPoint()
 		{
-			IPEndPoint value = remoteEndPoint;
-			return value;
+			return remoteEndPoint;
 		}
 
 		public string GetSessionId()
 		{
-			string value = sessionId;
-			return value;
+			return sessionId;
 		}
 
 		public int GetCongestionWindow()
 		{
-			int value = congestionWindow;
-			return value;
+			return congestionWindow;
 		}
 
 		public uint GetSentCount()
 		{
-			uint value = resendCount;
-			return value;
+			return resendCount;
 		}
 
 		public bool GetIsComplete()
@@ -114,14 +109,12 @@ namespace App.Udp.Sessions
 
 		public DateTime GetLastFeedbackTime()
 		{
-			DateTime value = lastFeedbackTime;
-			return value;
+			return lastFeedbackTime;
 		}
 
 		public ushort GetCurrentMtu()
 		{
-			ushort value = currentMtu;
-			return value;
+			return currentMtu;
 		}
 
 		private void SendFragmented(byte[] data)
@@ -334,8 +327,7 @@ namespace App.Udp.Sessions
 			{
 				currentId = current.Id;
 			}
-			OutUdpSessionState state = new OutUdpSessionState(remoteEndPoint, sessionId, startTime, congestionWindow, sentCache.Count, currentId, (ulong)resendCount, currentPacketId, lastFeedback.MaxIDInReceivedCache, 0u, currentMtu, 0ul, 0ul, 0ul);
-			return state;
+			return new OutUdpSessionState(remoteEndPoint, sessionId, startTime, congestionWindow, sentCache.Count, currentId, (ulong)resendCount, currentPacketId, lastFeedback.MaxIDInReceivedCache, 0u, currentMtu, 0ul, 0ul, 0ul);
 		}
 
 		public void CheckFeedbackTimeout()

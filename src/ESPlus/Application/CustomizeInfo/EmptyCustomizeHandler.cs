@@ -21,8 +21,7 @@ namespace ESPlus.Application.CustomizeInfo
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public byte[] HandleQuery(string sourceUserID, int requestInfoType, byte[] requestInfo)
         {
-            byte[] b = null;
-            return b;
+            return null;
         }
         #endregion
     }

@@ -13,8 +13,7 @@ namespace ESPlus.Application.Group
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				List<string> result__ = this.onlineGroupmates;
-				return result__;
+				return this.onlineGroupmates;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -38,8 +37,7 @@ namespace ESPlus.Application.Group
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				List<string> result__ = this.offlineGroupmates;
-				return result__;
+				return this.offlineGroupmates;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set

@@ -23,8 +23,7 @@ namespace SOLTADEX.Passive.Video
         {
             get
             {
-                Size size = this.core.VideoSize;
-                return size;
+                return this.core.VideoSize;
             }
         }
 
@@ -154,8 +153,7 @@ namespace SOLTADEX.Passive.Video
 
         public Bitmap GetCurrentImage()
         {
-            Bitmap bmp = this.core.GetCurrentImage();
-            return bmp;
+            return this.core.GetCurrentImage();
         }
 
         protected override void Dispose(bool disposing)
@@ -171,8 +169,7 @@ namespace SOLTADEX.Passive.Video
 
         public int GetVideoQuality()
         {
-            int key = this.core.GetVideoQuality();
-            return key;
+            return this.core.GetVideoQuality();
         }
 
         public void ChangeOwnerCameraVideoSize(Size newSize)

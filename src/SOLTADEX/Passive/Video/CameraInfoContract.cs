@@ -17,8 +17,7 @@ namespace SOLTADEX.Passive.Video
         {
             get
             {
-                Size size = videoSize;
-                return size;
+                return videoSize;
             }
             set
             {
@@ -29,8 +28,7 @@ namespace SOLTADEX.Passive.Video
         {
             get
             {
-                bool result = output;
-                return result;
+                return output;
             }
             set
             {

@@ -14,8 +14,7 @@ namespace ESPlus.Application.Friends.Server
         /// </summary>
         public List<string> GetFriendsList(string userID, string tag)
         {
-            List<string> friendsList = new List<string>();
-            return friendsList;
+            return new List<string>();
         }
         #endregion
     }

@@ -8,8 +8,7 @@ public class UserContract
 	{
 		get
 		{
-			string result = userID;
-			return result;
+			return userID;
 		}
 		set
 		{
