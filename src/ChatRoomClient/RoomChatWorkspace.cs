@@ -406,8 +406,8 @@ namespace ChatRoomClient
 		/// </summary>
 		private void OnPacketReceived(string sourceUserID, string destID, int informationType, byte[] info)
 		{
-			// Only type 4 is displayed here; every other type is ignored.
-			if (informationType != 4)
+			// Only room chat (BroadcastRoomChat) is displayed here; every other type is ignored.
+			if (informationType != BroadcastTypes.BroadcastRoomChat)
 			{
 				return;
 			}

@@ -49,12 +49,12 @@ namespace ReleaseTaskUi
         #endregion
 
         /// <summary>
-        /// Type 35 carries a whole task and is merged into the grid; type 37 carries only counts
+        /// OtherReleaseTask carries a whole task and is merged into the grid; OtherReleaseTaskChanged carries only counts
         /// and a cancel flag for a row already shown. Other types are ignored.
         /// </summary>
         private void OnBroadcastReceived(string broadcasterId, string groupId, int broadcastType, byte[] content)
         {
-            if (broadcastType == 35)
+            if (broadcastType == BroadcastTypes.OtherReleaseTask)
             {
                 try
                 {
@@ -101,7 +101,7 @@ namespace ReleaseTaskUi
                 }
                 return;
             }
-            if (broadcastType == 37)
+            if (broadcastType == BroadcastTypes.OtherReleaseTaskChanged)
             {
                 ReleaseTaskChanged changed = ESPlus.Serialization.CompactPropertySerializer.Default.Deserialize<ReleaseTaskChanged>(content, 0);
                 for (int i = 0 ; i < this.taskGrid.Rows.Count ; i++)

@@ -101,7 +101,7 @@ namespace ReleaseTaskUi2
         private void OnPacketReceived(string sourceUserId, string destUserId, int messageType, byte[] data)
         {
             ICompactSerializer serializer = CompactPropertySerializer.Default;
-            if (messageType == 35)
+            if (messageType == BroadcastTypes.OtherReleaseTask)
             {
                 try
                 {
@@ -192,8 +192,8 @@ namespace ReleaseTaskUi2
                 { }
             }
 
-            // A message of type 35 also reaches this check and returns here.
-            if (messageType != 37)
+            // An OtherReleaseTask message also reaches this check and returns here.
+            if (messageType != BroadcastTypes.OtherReleaseTaskChanged)
             {
                 return;
             }

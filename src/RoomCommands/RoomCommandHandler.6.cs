@@ -286,39 +286,39 @@ internal partial class RoomCommandHandler : ModelEntity<RoomCommandHandler>
         {
             switch (c)
             {
-                case 5:
-                    // Only type 5 arrives gzip-compressed. Reassigning e means the listeners
+                case BroadcastTypes.SomeoneJoinRoom:
+                    // Only SomeoneJoinRoom arrives gzip-compressed. Reassigning e means the listeners
                     // called below get the decompressed bytes for this type. If decompression
                     // throws, e stays compressed and the listeners still run.
                     e = (byte[])this.DecompressGZip(e);
                     List<UserBelongRoom> list = ((ICompactSerializer)this.GetDefaultSerializer()).Deserialize<List<UserBelongRoom>>(e, 0);
                     ApplyUserBelongRooms(list);
                     break;
-                case 6:
+                case BroadcastTypes.SomeoneQuitRoom:
                     HandleExitRoomPacket(a, b, c, e);
                     break;
-                case 7:
+                case BroadcastTypes.SubRoomDeleted:
                     HandleSubRoomUpdate(a, b, c, e);
                     break;
-                case 8:
+                case BroadcastTypes.SubRoomCreated:
                     HandleNewSubRoomPacket(a, b, c, e);
                     break;
-                case 9:
+                case BroadcastTypes.SetMicroState:
                     HandleMicrophonePacket(a, b, c, e);
                     break;
-                case 10:
+                case BroadcastTypes.SetQueState:
                     HandleQueueSettingPacket(a, b, c, e);
                     break;
-                case 11:
+                case BroadcastTypes.SetUserInRoomOP:
                     ProcessCommand(a, b, c, e);
                     break;
-                case 13:
+                case BroadcastTypes.TalkModeState:
                     HandleTalkModePacket(a, b, c, e);
                     break;
-                case 15:
+                case BroadcastTypes.SubRoomInfoChanged:
                     HandleSubRoomChange(a, b, c, e);
                     break;
-                case 16:
+                case BroadcastTypes.RoomInfoChanged:
                     HandleRoomInfoChange(a, b, c, e);
                     break;
             }

@@ -37,7 +37,7 @@ namespace TaskListing
         }
 
         /// <summary>
-        /// Handles pushes about single tasks. Code 14 carries a full task and code 36 carries only
+        /// Handles pushes about single tasks. ReleaseTask carries a full task and ReleaseTaskChanged carries only
         /// a change to one. Cells 8 and 9 are the state and operate columns, in the order the
         /// designer adds them.
         /// </summary>
@@ -45,7 +45,7 @@ namespace TaskListing
         {
             switch (cmdCode)
             {
-                case 14:
+                case BroadcastTypes.ReleaseTask:
                     try
                     {
                         // Pushes for another platform or another user's task are dropped, so the
@@ -92,7 +92,7 @@ namespace TaskListing
                     {
                     }
                     break;
-                case 36:
+                case BroadcastTypes.ReleaseTaskChanged:
                     {
                         // The change is written into the ReleaseTask held in the row Tag, so a
                         // later click reads the new state. IsCancel false leaves the state as it

@@ -71,15 +71,15 @@ namespace App.TaskRows
         }
 
         /// <summary>
-        /// 14: a released task, new or changed, of this platform; 36: the counts or the cancel of a
-        /// released task on the grid; 38: a red packet (shown on every platform's hall). A task
+        /// ReleaseTask: a released task, new or changed, of this platform; ReleaseTaskChanged: the counts or the cancel of a
+        /// released task on the grid; ReleaseHongBaoTask: a red packet (shown on every platform's hall). A task
         /// still open takes its row's place, or the top row; one no longer open leaves the grid.
         /// </summary>
         private void OnTaskPushed(string sourceUserId, string groupId, int messageType, byte[] data)
         {
             try
             {
-                if (messageType == 14)
+                if (messageType == BroadcastTypes.ReleaseTask)
                 {
                     ReleaseTask task = CompactPropertySerializer.Default.Deserialize<ReleaseTask>(data, 0);
                     if (task.TaskPlatform != GetPlatform())
@@ -89,7 +89,7 @@ namespace App.TaskRows
                     task.GroupPrice = Account.FindShareGroupPrice(task.PeiceGroupID);
                     PutRow(t => t is ReleaseTask && ((ReleaseTask)t).TaskID == task.TaskID, BuildReleaseRow(task));
                 }
-                else if (messageType == 36)
+                else if (messageType == BroadcastTypes.ReleaseTaskChanged)
                 {
                     ReleaseTaskChanged changed = CompactPropertySerializer.Default.Deserialize<ReleaseTaskChanged>(data, 0);
                     for (int i = 0; i < this.rowSource.Rows.Count; i++)
@@ -109,7 +109,7 @@ namespace App.TaskRows
                         return;
                     }
                 }
-                else if (messageType == 38)
+                else if (messageType == BroadcastTypes.ReleaseHongBaoTask)
                 {
                     HongBaoTask hongBao = CompactPropertySerializer.Default.Deserialize<HongBaoTask>(data, 0);
                     PutRow(t => t is HongBaoTask && ((HongBaoTask)t).AutoID == hongBao.AutoID, BuildHongBaoRow(hongBao));

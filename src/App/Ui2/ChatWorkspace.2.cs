@@ -56,7 +56,7 @@ namespace App.Ui2
 			PrepareControls();
 			// The invite button shows when there is no room snapshot or its VIP value is 0, and
 			// hides for any other VIP value.
-			if (GetRoomSnapshot(GetClient()) == null || GetMemberVip(GetRoomSnapshot(GetClient())) == 0)
+			if (GetRoomSnapshot(GetClient()) == null || GetMemberVip(GetRoomSnapshot(GetClient())) == VeldeLia.MemberVIP.None)
 			{
 				this.inviteButton.Visible = true;
 			}

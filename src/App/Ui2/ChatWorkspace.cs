@@ -131,7 +131,7 @@ namespace App.Ui2 {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnBroadcastReceived(string a, string b, int d, byte[] e) {
-            if (d == 16) {
+            if (d == BroadcastTypes.RoomInfoChanged) {
                 RefreshRoomInfo();
             }
         }
@@ -247,7 +247,7 @@ namespace App.Ui2 {
                 }
                 // A visitor with VIP level 0 is blocked when the sub-room disallows visitor
                 // pictures.
-                if (IsVisitorNoSendPic(GetSubRoomSetting(GetClient())) && GetMemberVip(GetRoomSnapshot(GetClient())) == 0) {
+                if (IsVisitorNoSendPic(GetSubRoomSetting(GetClient())) && GetMemberVip(GetRoomSnapshot(GetClient())) == MemberVIP.None) {
                     return false;
                 }
                 // Admin-only and queue modes both deny non-managers here; queue speaking goes
@@ -280,7 +280,7 @@ namespace App.Ui2 {
                     return;
                 }
                 if (GetSubRoomSetting(GetClient()) != null) {
-                    if (IsVisitorNoSendPic(GetSubRoomSetting(GetClient())) && GetMemberVip(GetRoomSnapshot(GetClient())) == 0) {
+                    if (IsVisitorNoSendPic(GetSubRoomSetting(GetClient())) && GetMemberVip(GetRoomSnapshot(GetClient())) == MemberVIP.None) {
                         SetControlText(micStatusLabel, Resources3.StringTable.GetString(46526));
                         return;
                     }
