@@ -41,7 +41,7 @@ namespace Program.Tests
     }
 
     /// <summary>
-    /// The account jobs of the client (jobs 1–4, 31–33, 48–51, 59), each through its real
+    /// The account jobs of the client, each through its real
     /// form or panel joined to the real RoomCommandHandler, behind the logon. The local settings file
     /// is set aside for each test and put back afterwards.
     /// </summary>
@@ -80,7 +80,7 @@ namespace Program.Tests
             SetStatic(typeof(SystemSettings), "singleton", null);
         }
 
-        // 1: the login-type dialog, shown modally as the start shows it: a picture stores its type
+        // The login-type dialog, shown modally as the start shows it: a picture stores its type
         // and closes the dialog with OK; the remember box is stored as it is ticked.
         [Fact]
         public void LoginTypeChoiceIsStoredAndClosesTheDialog()
@@ -108,7 +108,7 @@ namespace Program.Tests
             return form;
         }
 
-        // 2: a logon the server accepts closes the login window with OK and only then stores the
+        // A logon the server accepts closes the login window with OK and only then stores the
         // user, the password and both boxes in the settings file.
         [Fact]
         public void SuccessfulLogonClosesTheWindowAndSavesTheSettings()
@@ -130,7 +130,7 @@ namespace Program.Tests
             Assert.True(SystemSettings.Singleton.AutoLogin);
         }
 
-        // 2: a refused logon (the server says failed, or no server answers at either address)
+        // A refused logon (the server says failed, or no server answers at either address)
         // keeps the login window open and stores nothing.
         [Fact]
         public void RefusedLogonKeepsTheWindowOpenAndSavesNothing()
@@ -153,7 +153,7 @@ namespace Program.Tests
             Assert.False(File.Exists(SettingsFile));
         }
 
-        // 2: with auto-login stored, the login window fills in the stored user and password and
+        // With auto-login stored, the login window fills in the stored user and password and
         // logs on by itself as it loads.
         [Fact]
         public void AutoLoginLogsOnWithTheStoredUserAsTheWindowLoads()
@@ -178,7 +178,7 @@ namespace Program.Tests
             }
         }
 
-        // 2: auto-login needs the remembered password: ticking auto-login ticks remember, untick
+        // Auto-login needs the remembered password: ticking auto-login ticks remember, untick
         // remember unticks auto-login, and a logon without remember keeps no password.
         [Fact]
         public void RememberPasswordAndAutoLoginGoTogether()
@@ -201,7 +201,7 @@ namespace Program.Tests
             Assert.False(SystemSettings.Singleton.RememberPwd);
             Assert.True(string.IsNullOrEmpty(SystemSettings.Singleton.LastLoginPwdMD5));
         }
-        // 3: forgot password: the login window's link opens the security-question dialog; the
+        // Forgot password: the login window's link opens the security-question dialog; the
         // query asks for the question of the account typed in and selects it; a new password with
         // the question and answer goes out as 553 and closes the dialog with OK.
         [Fact]
@@ -236,7 +236,7 @@ namespace Program.Tests
             }
         }
 
-        // 3: the dialog refuses unequal passwords and a missing question without asking the server,
+        // The dialog refuses unequal passwords and a missing question without asking the server,
         // and stays open with the server's refusal (wrong answer, unknown account).
         [Fact]
         public void ForgotPasswordRefusalsKeepTheDialogOpen()
@@ -265,7 +265,7 @@ namespace Program.Tests
             }
         }
 
-        // 4: the start opens the main window for the user the login let in; shown, it sends 280
+        // The start opens the main window for the user the login let in; shown, it sends 280
         // with the product, that user and the running version; a 280 answer without releases
         // shows nothing, one with a release opens the update window offering the new version.
         [Fact]
@@ -312,7 +312,7 @@ namespace Program.Tests
             }
         }
 
-        // 31: with no personal info on record the page opens for editing; save sends the five
+        // With no personal info on record the page opens for editing; save sends the five
         // boxes as 29; the server's 30 shows the stored info read-only. 30: the edit link beside
         // the name opens the profile editor on the current user.
         [Fact]
@@ -345,7 +345,7 @@ namespace Program.Tests
             }
         }
 
-        // 31: save names the first empty box and sends nothing; the server's 29 text is shown.
+        // Save names the first empty box and sends nothing; the server's 29 text is shown.
         [Fact]
         public void PersonalInfoSaveRefusesEmptyBoxes()
         {
@@ -365,7 +365,7 @@ namespace Program.Tests
             }
         }
 
-        // 31: the security question: the page offers the change dialog when a question is set and
+        // The security question: the page offers the change dialog when a question is set and
         // the recovery dialog when none is; the change sends old and new question and answer as
         // 555 and the server's 555 text closes the dialog.
         [Fact]
@@ -403,7 +403,7 @@ namespace Program.Tests
             }
         }
 
-        // 32: the overview shows the user and the account the server holds: the total is money
+        // The overview shows the user and the account the server holds: the total is money
         // plus frozen plus occupied capital.
         [Fact]
         public void AccountOverviewShowsTheUsersAccount()
@@ -415,7 +415,7 @@ namespace Program.Tests
             }
         }
 
-        // 32: refresh asks 31 for the current user; a pushed account of another user leaves the
+        // Refresh asks 31 for the current user; a pushed account of another user leaves the
         // overview as it is, the user's own one is shown.
         [Fact]
         public void AccountOverviewRefreshShowsOnlyTheOwnAccount()
@@ -432,7 +432,7 @@ namespace Program.Tests
             }
         }
 
-        // 33: the new password goes to the server as 38 for the account typed in; on success the
+        // The new password goes to the server as 38 for the account typed in; on success the
         // dialog closes with OK and the current user keeps the new password.
         [Fact]
         public void PasswordIsChanged()
@@ -454,7 +454,7 @@ namespace Program.Tests
             }
         }
 
-        // 33: unequal passwords are refused without a query; the server's refusals and a missing
+        // Unequal passwords are refused without a query; the server's refusals and a missing
         // answer keep the dialog open and the old password.
         [Fact]
         public void PasswordChangeRefusalsKeepTheDialogOpen()
@@ -484,7 +484,7 @@ namespace Program.Tests
             }
         }
 
-        // 48: points are the whole amount-over-rate times ten; recharge asks 525 for the user, the
+        // Points are the whole amount-over-rate times ten; recharge asks 525 for the user, the
         // points and the current room, and shows the server's answer.
         [Fact]
         public void RechargeSendsThePointsForTheCurrentRoom()
@@ -506,7 +506,7 @@ namespace Program.Tests
             }
         }
 
-        // 48: a zero rate leaves the points; no user, no points, bad points or no current room are
+        // A zero rate leaves the points; no user, no points, bad points or no current room are
         // refused without a query.
         [Fact]
         public void RechargeRefusesIncompleteInput()
@@ -566,7 +566,7 @@ namespace Program.Tests
             Assert.Equal(1, this.engine.Last<TPage>(code).PageIndex);
         }
 
-        // 49: search asks 561 for page 1 of the current user's records in the chosen dates; the
+        // Search asks 561 for page 1 of the current user's records in the chosen dates; the
         // reply fills the grid and enables paging onwards; the next page asks for page 2, whose
         // reply ends the paging onwards and enables going back.
         [Fact]
@@ -584,7 +584,7 @@ namespace Program.Tests
             }
         }
 
-        // 50: a withdrawal within the whole balance and above the minimum goes out as 565 for the
+        // A withdrawal within the whole balance and above the minimum goes out as 565 for the
         // current user and is taken off the shown balance.
         [Fact]
         public void WithdrawalIsSentAndTakenOffTheBalance()
@@ -608,7 +608,7 @@ namespace Program.Tests
             }
         }
 
-        // 50: more than the whole balance, less than the minimum, zero, no number, or no personal
+        // More than the whole balance, less than the minimum, zero, no number, or no personal
         // info of the user: refused with its message, nothing sent, the balance kept.
         [Fact]
         public void WithdrawalRefusals()
@@ -634,7 +634,7 @@ namespace Program.Tests
             }
         }
 
-        // 50: a click before the system settings (564) have come back does nothing.
+        // A click before the system settings (564) have come back does nothing.
         [Fact]
         public void WithdrawalWaitsForTheSystemSettings()
         {
@@ -650,7 +650,7 @@ namespace Program.Tests
             }
         }
 
-        // 51: the withdrawal records page the same way from the 562 reply, with the review state.
+        // The withdrawal records page the same way from the 562 reply, with the review state.
         [Fact]
         public void WithdrawalRecordsArePagedFromTheReply()
         {
@@ -670,7 +670,7 @@ namespace Program.Tests
             }
         }
 
-        // 59: the settings window shows the stored settings, and Save writes what it shows (with
+        // The settings window shows the stored settings, and Save writes what it shows (with
         // the user's change) to the settings file, which the next start reads back.
         [Fact]
         public void SettingsWindowShowsAndSavesTheStoredSettings()

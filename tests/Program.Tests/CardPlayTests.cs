@@ -15,7 +15,7 @@ using static Program.Tests.Ui;
 namespace Program.Tests
 {
     /// <summary>
-    /// The card game (job 58) behind the logon: the hall's seats, the table window the hall opens,
+    /// The card game behind the logon: the hall's seats, the table window the hall opens,
     /// and the rules its hints and computer players follow.
     /// </summary>
     [Collection("client")]
@@ -69,7 +69,7 @@ namespace Program.Tests
             return table;
         }
 
-        // 58: the table window: a seated player's chat (262: sender id, then content) shows in the
+        // The table window: a seated player's chat (262: sender id, then content) shows in the
         // table's log; once a round is started, what the user types goes to the table as 262; the
         // exit sends the leave (251), the packet the join sent.
         [Fact]
@@ -123,7 +123,7 @@ namespace Program.Tests
             return Get<PictureBox[]>(table, "cardControls")[card];
         }
 
-        // 58: a round on the table window: the user bids 3 and leads a pair; the computer seats
+        // A round on the table window: the user bids 3 and leads a pair; the computer seats
         // answer with a higher pair, and the hint raises a higher pair than theirs when the hand
         // holds one.
         [Fact]
@@ -182,7 +182,7 @@ namespace Program.Tests
             return Get<WorkflowRunner>(table, "alphabet").GetPending().Cast<int>().Where(id => Card(table, id).Top == 545).Select(id => Value(table, id)).OrderBy(v => v).ToArray();
         }
 
-        // 58: the hint finds a plane: a bare one in a hand no larger than the play before, and one
+        // The hint finds a plane: a bare one in a hand no larger than the play before, and one
         // with attached cards.
         [Fact]
         public void HintFindsPlanes()
@@ -198,7 +198,7 @@ namespace Program.Tests
             }
         }
 
-        // 58: the hall's seats follow the pushes: a leave (34) takes the seat's user out of the
+        // The hall's seats follow the pushes: a leave (34) takes the seat's user out of the
         // table, so the next one to sit there (33) is kept; a seat taken at a table with no user
         // list yet (33) starts the list.
         [Fact]
@@ -233,7 +233,7 @@ namespace Program.Tests
             return App.Ui.MainForm.MergeListsWithIndex(new Batching.PatternMatcher(), new ArrayList(previous), new ArrayList(current), PlayType(previous));
         }
 
-        // 58: the card rules as the table window joins them: the previous play's type comes from
+        // The card rules as the table window joins them: the previous play's type comes from
         // the pattern matcher, and a play beats it only when it is the same type and higher, or a
         // bomb; straights and pairs in a row beat only those of as many cards; planes with attached
         // cards are compared by their triples, wherever the attached cards sort. The hint finds an

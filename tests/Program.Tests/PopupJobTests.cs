@@ -13,7 +13,7 @@ namespace Program.Tests
     [Collection("client")]
     public class PopupJobTests
     {
-        // 60: a pushed change (571) of a task in the main window's manage tab opens the task-state
+        // A pushed change (571) of a task in the main window's manage tab opens the task-state
         // notice with the task's account and new state; its OK brings the manage tab forward and
         // closes the notice.
         [Fact]

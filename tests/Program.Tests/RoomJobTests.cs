@@ -15,7 +15,7 @@ using static Program.Tests.Ui;
 namespace Program.Tests
 {
     /// <summary>
-    /// The room jobs of the client (jobs 5–18 and 53), each through its real panel or
+    /// The room jobs of the client, each through its real panel or
     /// dialog joined to the real RoomCommandHandler, behind the logon.
     /// </summary>
     [Collection("client")]
@@ -64,7 +64,7 @@ namespace Program.Tests
             return panel.Controls.OfType<App.Waiting.WaitPanel>().FirstOrDefault();
         }
 
-        // 5: the room hall. A room the user is in (504 push) becomes the first recent room, under
+        // The room hall. A room the user is in (504 push) becomes the first recent room, under
         // its external id, is written to the recent-rooms file, and the hall lists it again after
         // leaving; a double click on it joins it (420) with its sub-room.
         [Fact]
@@ -119,7 +119,7 @@ namespace Program.Tests
             }
         }
 
-        // 6: joining. The request (420) hides the hall behind the wait panel; the room state (501)
+        // Joining. The request (420) hides the hall behind the wait panel; the room state (501)
         // ends the wait and shows the room.
         [Fact]
         public void JoinRoom_WaitsAndShowsTheRoomWhenItsStateArrives()
@@ -149,7 +149,7 @@ namespace Program.Tests
             }
         }
 
-        // 6: the join replies (503). A room that needs a password asks for it and sends the join
+        // The join replies (503). A room that needs a password asks for it and sends the join
         // again with it (cancelling sends nothing); a wrong password or a refused join ends the
         // wait, tells the user and brings back the hall.
         [Fact]
@@ -190,7 +190,7 @@ namespace Program.Tests
             }
         }
 
-        // 7: leaving. Closing the main window, while the settings keep the program running, only
+        // Leaving. Closing the main window, while the settings keep the program running, only
         // hides it; its exit item leaves the room: who leaves which room and sub-room (502), and
         // the hall comes back in place of the room.
         [Fact]
@@ -220,7 +220,7 @@ namespace Program.Tests
             }
         }
 
-        // 8: creating a room. Opening asks whether the user may create one (508); the reply names
+        // Creating a room. Opening asks whether the user may create one (508); the reply names
         // the new room's number; Create sends it with the name typed (509), and the server's
         // confirmation joins the new room (420).
         [Fact]
@@ -247,7 +247,7 @@ namespace Program.Tests
             }
         }
 
-        // 8: the create rules: no name is refused with a message, and nothing is created before the
+        // The create rules: no name is refused with a message, and nothing is created before the
         // check's reply or when the user has no rooms left to create.
         [Fact]
         public void CreateRoom_RefusesWithoutNameReplyOrRoomsLeft()
@@ -331,7 +331,7 @@ namespace Program.Tests
             Tree(view).ContextMenuStrip.Items[n - 1].PerformClick();
         }
 
-        // 9: the room view the room panel builds holds the room's member tree: the sub-room list
+        // The room view the room panel builds holds the room's member tree: the sub-room list
         // (504) fills it, each member under his sub-room, and the header shows the room, which it
         // leaves as it is while no room is known.
         [Fact]
@@ -353,7 +353,7 @@ namespace Program.Tests
             }
         }
 
-        // 10: the room view's text chat. A message goes gzipped (421) to every other member of the
+        // The room view's text chat. A message goes gzipped (421) to every other member of the
         // user's sub-room and is echoed; messages from the same sub-room are shown with their
         // sender, those from another sub-room are not.
         [Fact]
@@ -385,7 +385,7 @@ namespace Program.Tests
             }
         }
 
-        // 10: a member the managers forbade to send text or pictures sends nothing.
+        // A member the managers forbade to send text or pictures sends nothing.
         [Fact]
         public void RoomChat_SendsNothingForAMemberForbiddenToSend()
         {
@@ -411,7 +411,7 @@ namespace Program.Tests
             return Get<TalkControls.TalkWorkspace>(view, "muteButton");
         }
 
-        // 11: the talk settings pushed to the room (talk mode 13, queue 10, microphone 9) change the
+        // The talk settings pushed to the room (talk mode 13, queue 10, microphone 9) change the
         // sub-room they name, and the room view's talk panel follows them: a manager in a queued
         // sub-room is offered join, close-queue and take-the-microphone, and sends the queue (134),
         // microphone (131), queue setting (132) and talk mode (135) requests for his sub-room.
@@ -459,7 +459,7 @@ namespace Program.Tests
             }
         }
 
-        // 11: a plain member in the queue sees only "leave the queue" and cannot take the
+        // A plain member in the queue sees only "leave the queue" and cannot take the
         // microphone; a mode already in force is not sent again, and outside queue mode nobody
         // joins a queue.
         [Fact]
@@ -485,7 +485,7 @@ namespace Program.Tests
             }
         }
 
-        // 11: room voice. The membership push (422) has the room view join its sub-room's audio
+        // Room voice. The membership push (422) has the room view join its sub-room's audio
         // group with the user's manager; another member joining that group is paired with his row
         // in the member tree, and his voice marks the row as speaking for the view's poll.
         [Fact]
@@ -509,7 +509,7 @@ namespace Program.Tests
             }
         }
 
-        // 12: the room manager dialog, opened by the room view's command: it asks for the ban log
+        // The room manager dialog, opened by the room view's command: it asks for the ban log
         // (511) of the room; a sub-admin pages the members (510), and a rank chosen for a member
         // row is sent (133) for that member.
         [Fact]
@@ -566,7 +566,7 @@ namespace Program.Tests
             }
         }
 
-        // 12: below sub-admin the member pages are refused; only the room admin bans (512), and
+        // Below sub-admin the member pages are refused; only the room admin bans (512), and
         // nobody bans or ranks himself.
         [Fact]
         public void RoomManager_RefusesPagesAndBansToLowerRanksAndTheUserHimself()
@@ -612,7 +612,7 @@ namespace Program.Tests
             }
         }
 
-        // 12: the member commands of the room view's tree act on the member selected in it: a rank
+        // The member commands of the room view's tree act on the member selected in it: a rank
         // is given only by a higher rank, above the rank given, never to oneself; a mute flips the
         // member's state (133); a move brings the member into the operator's sub-room (136); with a
         // sub-room selected they act on no member.
@@ -655,7 +655,7 @@ namespace Program.Tests
             }
         }
 
-        // 13: sub-rooms, from the room view's tree. A manager creates one under the selected
+        // Sub-rooms, from the room view's tree. A manager creates one under the selected
         // top-level sub-room (506), changes the selected one's settings (505; its password only
         // while one is needed) and deletes it after confirming (507).
         [Fact]
@@ -715,7 +715,7 @@ namespace Program.Tests
             }
         }
 
-        // 13: a plain member creates no sub-room, a sub-manager deletes none but his own, and a
+        // A plain member creates no sub-room, a sub-manager deletes none but his own, and a
         // delete not confirmed is not sent.
         [Fact]
         public void SubRooms_RefuseMembersOtherSubRoomsAndUnconfirmedDeletes()
@@ -739,7 +739,7 @@ namespace Program.Tests
             }
         }
 
-        // 13: the sub-room list (504) the room view receives remembers the room, the user's own
+        // The sub-room list (504) the room view receives remembers the room, the user's own
         // entry and sub-room, and every member; a member-state push (133) then changes the member
         // it names and reaches the room's listeners.
         [Fact]
@@ -790,7 +790,7 @@ namespace Program.Tests
             }
         }
 
-        // 14: the room broadcast, opened from the room view's tree for the selected sub-room, offers
+        // The room broadcast, opened from the room view's tree for the selected sub-room, offers
         // it and the sub-rooms under it, all chosen; it goes (514) to the members of the ranks
         // chosen in them, not to the sender; the room view shows a broadcast only when it comes
         // from a manager.
@@ -834,7 +834,7 @@ namespace Program.Tests
             }
         }
 
-        // 15: applying for membership asks the server (205) with the nick and the group chosen
+        // Applying for membership asks the server (205) with the nick and the group chosen
         // from the room's groups (138) and shows its answer; a missing nick or group asks nothing.
         [Fact]
         public void Apply_SendsTheNickAndGroupAndShowsTheAnswer()
@@ -864,7 +864,7 @@ namespace Program.Tests
             }
         }
 
-        // 16: the pending members: a search asks for page 1 (206) by the key typed; the reply
+        // The pending members: a search asks for page 1 (206) by the key typed; the reply
         // fills the grid with each one's group and sets the paging; a row opens the review only
         // for a user whose rights are known.
         [Fact]
@@ -916,7 +916,7 @@ namespace Program.Tests
             }
         }
 
-        // 16: the review approves (207) only rights the reviewer may grant, and needs a remark.
+        // The review approves (207) only rights the reviewer may grant, and needs a remark.
         [Fact]
         public void Review_ApprovesOnlyRightsTheReviewerMayGrant()
         {
@@ -951,7 +951,7 @@ namespace Program.Tests
             Get<Control>(form, box).BackgroundImage = new System.Drawing.Bitmap(4, 4);
         }
 
-        // 17: the identity certificate is sent (515) with the user, the room, every field and the
+        // The identity certificate is sent (515) with the user, the room, every field and the
         // four photos only once each check passes: the referee is asked for once, and a phone
         // number shorter than ten digits is refused.
         [Fact]
@@ -992,7 +992,7 @@ namespace Program.Tests
             }
         }
 
-        // 18: certificate review. A sub-admin pages the pending certificates (573); the history
+        // Certificate review. A sub-admin pages the pending certificates (573); the history
         // needs the room admin; a plain member asks nothing. The review asks for the whole record
         // (574), and once it is waiting, the decision is sent (575).
         [Fact]
@@ -1052,7 +1052,7 @@ namespace Program.Tests
             }
         }
 
-        // 53: room groups. The list shows the room's groups (138); a new group is saved (139) and
+        // Room groups. The list shows the room's groups (138); a new group is saved (139) and
         // added; an edited one is saved (141) under the open room and shown changed; a failed save
         // (140) is told; a plain member may not create one.
         [Fact]

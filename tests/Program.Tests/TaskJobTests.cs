@@ -10,7 +10,7 @@ using static Program.Tests.Ui;
 namespace Program.Tests
 {
     /// <summary>
-    /// The task, trade, admin-list, log and game jobs of the client (jobs 34–58), each
+    /// The task, trade, admin-list, log and game jobs of the client, each
     /// through its real panel joined to the real RoomCommandHandler, behind the logon.
     /// </summary>
     [Collection("client")]
@@ -51,7 +51,7 @@ namespace Program.Tests
             this.handler.SetShareGroupPrices(new List<ShareGroupPrices> { new ShareGroupPrices { AutoID = 7, StrPrices = "1,2,3,4,5,6,7,8,9,10,11", Name = "S136710 A" } });
         }
 
-        // 55: the own login records: search sends page 1 of 563 for the current user; the reply
+        // The own login records: search sends page 1 of 563 for the current user; the reply
         // fills the grid and sets the paging buttons from the reply's page.
         [Fact]
         public void LoginRecordsArePagedFromTheReply()
@@ -79,7 +79,7 @@ namespace Program.Tests
             }
         }
 
-        // 35: the "other" task hall: refresh asks page 1 of 276; the reply lists only open tasks;
+        // The "other" task hall: refresh asks page 1 of 276; the reply lists only open tasks;
         // grabbing one checks the claimant (here too few points) before 274 goes out with the
         // request, and the seller's window answers it on 274.
         [Fact]
@@ -147,7 +147,7 @@ namespace Program.Tests
             }
         }
 
-        // 36: the local accounts go to the JSON file and back; the pick list shows only those that
+        // The local accounts go to the JSON file and back; the pick list shows only those that
         // pass the score, limit and seller filters, and a click returns the chosen account.
         [Fact]
         public void LocalAccountPickerFiltersAndReturnsTheChoice()
@@ -194,7 +194,7 @@ namespace Program.Tests
             Get<Control>(owner, name).Text = text;
         }
 
-        // 37: releasing a platform task: the price groups are filtered by platform; without the
+        // Releasing a platform task: the price groups are filtered by platform; without the
         // platform's send right nothing goes out; with it, the template (567) and then the task
         // (560) are sent, built from the form.
         [Fact]
@@ -239,7 +239,7 @@ namespace Program.Tests
             }
         }
 
-        // 37: the template page (568) fills the template list; picking a template sets the gender
+        // The template page (568) fills the template list; picking a template sets the gender
         // boxes from it alone, so one picked after another does not keep the earlier gender.
         [Fact]
         public void APickedTemplateSetsOnlyItsOwnGender()
@@ -261,7 +261,7 @@ namespace Program.Tests
             }
         }
 
-        // 37: a traffic task needs ten buyers and four points a buyer.
+        // A traffic task needs ten buyers and four points a buyer.
         [Fact]
         public void TrafficTaskNeedsTenBuyersAndTheirPoints()
         {
@@ -290,7 +290,7 @@ namespace Program.Tests
             }
         }
 
-        // 38: a virtual task from a template: the pushed template page (272) fills the template
+        // A virtual task from a template: the pushed template page (272) fills the template
         // list, picking one fills the form, and the release goes out on 273; a price under 1 is refused.
         [Fact]
         public void VirtualTaskIsReleasedFromATemplate()
@@ -324,7 +324,7 @@ namespace Program.Tests
             }
         }
 
-        // 38: the released-template list (272 page) releases an approved template on its action
+        // The released-template list (272 page) releases an approved template on its action
         // column only, and refuses one not yet approved.
         [Fact]
         public void ApprovedTemplateIsReleasedFromItsActionCell()
@@ -359,7 +359,7 @@ namespace Program.Tests
             }
         }
 
-        // 39: my released platform tasks: search asks my own page (566, IsMy); only my page for this
+        // My released platform tasks: search asks my own page (566, IsMy); only my page for this
         // platform is shown; a cancel is confirmed and sent on 560, and a pushed change (36)
         // ends the task so it cannot be cancelled again.
         [Fact]
@@ -393,7 +393,7 @@ namespace Program.Tests
             }
         }
 
-        // 40: my released "other" tasks: my page (276, IsMy) is listed; a pushed task (35) joins the
+        // My released "other" tasks: my page (276, IsMy) is listed; a pushed task (35) joins the
         // list only when it is mine; a change (37) fills a task; a cancel is confirmed and sent on 273.
         [Fact]
         public void MyReleasedOtherTasksFollowPushes()
@@ -426,7 +426,7 @@ namespace Program.Tests
             }
         }
 
-        // 41: task templates: the query asks 568; the pushed page is kept by the handler and listed;
+        // Task templates: the query asks 568; the pushed page is kept by the handler and listed;
         // voiding a template (confirmed) sends it on 567 marked deleted, and the echo drops it.
         [Fact]
         public void TemplateIsVoidedAndDropped()
@@ -458,7 +458,7 @@ namespace Program.Tests
             }
         }
 
-        // 42: managing tasks as the seller: the page query (570) and its echoed reply (another
+        // Managing tasks as the seller: the page query (570) and its echoed reply (another
         // platform's or side's page is not shown); the step button moves the task on by the seller's
         // rules and sends it on 571; a pushed change (571) updates the row, and a new task joins
         // only when the user is its seller; the release button opens the task's details, asked on 572.
@@ -566,7 +566,7 @@ namespace Program.Tests
             }
         }
 
-        // 43: finished orders: the query asks finished pages (570); only a finished page of this
+        // Finished orders: the query asks finished pages (570); only a finished page of this
         // platform and side is shown; a pushed success (571) adds an order once; rating it sends
         // 578, and a cheat rating needs the warning confirmed.
         [Fact]
@@ -609,7 +609,7 @@ namespace Program.Tests
             }
         }
 
-        // 43: finished "other" orders: only a finished page of this side is shown (277), and a
+        // Finished "other" orders: only a finished page of this side is shown (277), and a
         // pushed finished task (275) joins the list once.
         [Fact]
         public void FinishedOtherOrdersFollowPushes()
@@ -636,7 +636,7 @@ namespace Program.Tests
             }
         }
 
-        // 44: the buyer's trade items: a pushed item (584) is stored and listed, a second copy of
+        // The buyer's trade items: a pushed item (584) is stored and listed, a second copy of
         // the same task only merges the other side's contact; a fee edited as a user edits it is
         // saved and sent back on 584, and a fee that is not a number is refused; the seller's
         // grid sends an edited fee on 585.
@@ -701,7 +701,7 @@ namespace Program.Tests
             grid.EndEdit();
         }
 
-        // 45: the HS work board: both boards of the work space ask and show page 192; each side maps
+        // The HS work board: both boards of the work space ask and show page 192; each side maps
         // the seller ring its own way (buyer: own slot, friend the next; seller: the slot before);
         // the buyer's operate step goes out on 199 marked as the buyer's.
         [Fact]
@@ -739,7 +739,7 @@ namespace Program.Tests
             }
         }
 
-        // 46: disputes: the query asks 558; a pushed change (557) replaces its row at the top; the
+        // Disputes: the query asks 558; a pushed change (557) replaces its row at the top; the
         // buyer agrees once (559), a second answer is refused.
         [Fact]
         public void DisputeIsAnsweredOnce()
@@ -773,7 +773,7 @@ namespace Program.Tests
             }
         }
 
-        // 47: task statistics: the seller query (285) carries the room and the chosen platform; the
+        // Task statistics: the seller query (285) carries the room and the chosen platform; the
         // reply fills the grid of the side it names only.
         [Fact]
         public void StatisticsReplyFillsItsSide()
@@ -798,7 +798,7 @@ namespace Program.Tests
             }
         }
 
-        // 52: user powers: the list asks 203 (send-task managers) and shows that kind of page only;
+        // User powers: the list asks 203 (send-task managers) and shows that kind of page only;
         // removing needs a manager (215); the edit dialog shows the user's powers ticked, lets the
         // operator change only those he manages, and sends the change on 204.
         [Fact]
@@ -878,7 +878,7 @@ namespace Program.Tests
             Assert.Equal(1, rows.Rows.Count);
         }
 
-        // 54: the white, black and flagged-buyer lists: each asks its page, lists the reply and lets
+        // The white, black and flagged-buyer lists: each asks its page, lists the reply and lets
         // a manager remove an entry (white 217/211, black 216/212, flagged 210/212); a non-manager is refused.
         [Fact]
         public void AdminListsRemoveEntries()
@@ -908,7 +908,7 @@ namespace Program.Tests
             }
         }
 
-        // 55: the operation log (201) shows only the user's own kind of page; the cash-back logs ask
+        // The operation log (201) shows only the user's own kind of page; the cash-back logs ask
         // only when the room rank allows: own log (576) for any member, room log (577) for a sub-admin up.
         [Fact]
         public void LogViewsFollowRankAndKind()
@@ -943,7 +943,7 @@ namespace Program.Tests
             }
         }
 
-        // 56: the helper counts: the query asks 580 for the user; the reply fills the grid and paging.
+        // The helper counts: the query asks 580 for the user; the reply fills the grid and paging.
         [Fact]
         public void HelperCountsArePaged()
         {
@@ -961,7 +961,7 @@ namespace Program.Tests
             }
         }
 
-        // 57: the game account: an unbound account shows the bind panel; binding sends 189 and then
+        // The game account: an unbound account shows the bind panel; binding sends 189 and then
         // shows the account; publishing points is capped by the user's points and asks 587.
         [Fact]
         public void GameAccountIsBoundAndPointsPublished()
@@ -996,7 +996,7 @@ namespace Program.Tests
             }
         }
 
-        // 58: the card hall: the room list (258), entering a room (191) when the points cover its
+        // The card hall: the room list (258), entering a room (191) when the points cover its
         // minimum, its tables (250), a seat click asks to sit (251), and the answer opens the table window.
         // The refresh button's list (190, 258) replaces the rooms.
         [Fact]
@@ -1047,7 +1047,7 @@ namespace Program.Tests
             }
         }
 
-        // 34: the task hall asks a page of released tasks (566) filtered by the levels ticked (one
+        // The task hall asks a page of released tasks (566) filtered by the levels ticked (one
         // bit each, none ticked meaning every level), device, pay method and platform.
         [Fact]
         public void TaskHallAsksTheTickedLevels()
@@ -1073,7 +1073,7 @@ namespace Program.Tests
             }
         }
 
-        // 34: the task hall as the main window's tab panel holds it: each platform's panel asks the
+        // The task hall as the main window's tab panel holds it: each platform's panel asks the
         // first page (566) of its platform when first shown; that platform's reply fills only its
         // grid, with the open tasks priced by their group; the paging buttons step from the page shown.
         [Fact]
@@ -1116,7 +1116,7 @@ namespace Program.Tests
             }
         }
 
-        // 34: what the hall keeps: not the own list (IsMy) nor another platform's page; a pushed
+        // What the hall keeps: not the own list (IsMy) nor another platform's page; a pushed
         // task (14) of its platform and a red packet (38) come on top; a change (36) that fills a
         // task and a red packet fully taken take their rows away.
         [Fact]
@@ -1146,7 +1146,7 @@ namespace Program.Tests
             }
         }
 
-        // 34: a grab of a released task: the seller gets the pushed request (569) in a window whose
+        // A grab of a released task: the seller gets the pushed request (569) in a window whose
         // Agree goes back on 569; the buyer's answer closes the buyer's window and tells him.
         [Fact]
         public void ReleasedTaskGrabIsAnswered()
@@ -1259,7 +1259,7 @@ namespace Program.Tests
             }
         }
 
-        // 34: a red packet's grab cell takes it with query 286 carrying its id, and the reply's text
+        // A red packet's grab cell takes it with query 286 carrying its id, and the reply's text
         // is shown; without the account's data the take is refused before any query.
         [Fact]
         public void RedPacketIsTakenByItsId()

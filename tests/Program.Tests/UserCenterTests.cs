@@ -138,7 +138,7 @@ namespace Program.Tests
             }
         }
 
-        // 57: the game panel asks its game info (586) again after an exchange, after publishing
+        // The game panel asks its game info (586) again after an exchange, after publishing
         // points and on refresh, so the score shown and the exchange limit follow the server.
         [Fact]
         public void GameScoreIsAskedAgain()
@@ -171,7 +171,7 @@ namespace Program.Tests
             }
         }
 
-        // 55: the cash-back logs in the user center show the pushed page: the own log (576) lists each
+        // The cash-back logs in the user center show the pushed page: the own log (576) lists each
         // buyer; the room log (577) names the buyer when the buyer's room is this room, else the seller.
         [Fact]
         public void CashBackLogsShowThePushedPage()
@@ -211,7 +211,7 @@ namespace Program.Tests
             }
         }
 
-        // 54: the drop-down's white-list, black-list and flagged-buyer items each open their list in a
+        // The drop-down's white-list, black-list and flagged-buyer items each open their list in a
         // window of its own, titled with the item's text; the list asks its page (217, 216, 210).
         [Fact]
         public void ListMenuItemsOpenTheirLists()
