@@ -1,4 +1,4 @@
-// Stands in for the lost holder of the user-center command map (ChatForm.2.cs builds it once
+// Stands in for the lost holder of the user-center command map (ChatForm.PageSelection.cs builds it once
 // and looks commands up in it by their display name).
 using System.Collections.Generic;
 

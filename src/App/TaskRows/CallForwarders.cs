@@ -234,7 +234,7 @@ namespace App.TaskRows
         }
 
 
-        // The controls its code names (made in CallForwarders.3.cs) and its state.
+        // The controls its code names (made in CallForwarders.Setup.cs) and its state.
         private DataGridView rowSource;
         private ZenroNex.Controls.Combox.CheckBoxComboBox comboItemsSource;
         private ComboBox amountBox;
