@@ -672,7 +672,7 @@ namespace RapidEngines
             // state the listener starts with.
             if (expired)
             {
-                ((Messaging5.IPeerConnection)serverChannel).SetState(new StubImplementations.StubChannelHandler());
+                ((Messaging5.IPeerConnection)serverChannel).SetState((LoggerBinding.ILoggerBinding)new StubImplementations.StubChannelHandler());
             }
             ((Messaging5.IPeerConnection)serverChannel).SocketSendBuffSize = advanced.SocketSendBuffSize;
             ((JIS3ud5HZBuQCsj430w.PortListener)serverChannel).SetWriteTimeout(advanced.WriteTimeoutInSecs <= 0 ? -1 : advanced.WriteTimeoutInSecs * 1000);
