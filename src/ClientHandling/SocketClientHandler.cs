@@ -93,7 +93,7 @@ namespace ClientHandling
 				}
 				else
 				{
-					LogError(this.Qvqls38k552, ex, StringTable.GetString(211666), ErrorLevel.Standard);
+					LogError(this.listenerLogger, ex, StringTable.GetString(211666), ErrorLevel.Standard);
 				}
 			}
 		}
@@ -128,7 +128,7 @@ namespace ClientHandling
 					if (message == null)
 					{
 						this.CloseSession(cursor, DisconnectedType.InvalidMessage);
-						LogMessage(this.Qvqls38k552, StringTable.GetString(191762), FormatLogMessage(StringTable.GetString(191790), GetRemoteEndPoint(cursor), MessageInvalidType.InvalidHeader), StringTable.GetString(211796), ErrorLevel.High);
+						LogMessage(this.listenerLogger, StringTable.GetString(191762), FormatLogMessage(StringTable.GetString(191790), GetRemoteEndPoint(cursor), MessageInvalidType.InvalidHeader), StringTable.GetString(211796), ErrorLevel.High);
 						this.OnInvalidMessage((IPEndPoint)GetRemoteEndPoint(cursor), MessageInvalidType.InvalidHeader);
 						return;
 					}
@@ -144,7 +144,7 @@ namespace ClientHandling
 				if (HasPendingData(cursor))
 				{
 					this.CloseSession(cursor, DisconnectedType.InvalidMessage);
-					LogMessage(this.Qvqls38k552, StringTable.GetString(191762), FormatLogMessage(StringTable.GetString(191790), GetRemoteEndPoint(cursor), MessageInvalidType.MessageSizeOverflow), StringTable.GetString(211796), ErrorLevel.High);
+					LogMessage(this.listenerLogger, StringTable.GetString(191762), FormatLogMessage(StringTable.GetString(191790), GetRemoteEndPoint(cursor), MessageInvalidType.MessageSizeOverflow), StringTable.GetString(211796), ErrorLevel.High);
 					this.OnInvalidMessage((IPEndPoint)GetRemoteEndPoint(cursor), MessageInvalidType.MessageSizeOverflow);
 					return;
 				}
@@ -162,7 +162,7 @@ namespace ClientHandling
 				}
 				else
 				{
-					LogError(this.Qvqls38k552, ex, StringTable.GetString(211796), ErrorLevel.Standard);
+					LogError(this.listenerLogger, ex, StringTable.GetString(211796), ErrorLevel.Standard);
 				}
 			}
 		}

@@ -71,12 +71,12 @@ namespace Protocols
 
         protected IAgileLogger Logger
         {
-            get { return this.Qvqls38k552; }
+            get { return this.listenerLogger; }
         }
 
         public IAgileLogger EsfLogger
         {
-            set { this.Qvqls38k552 = value ?? new EmptyAgileLogger(); }
+            set { this.listenerLogger = value ?? new EmptyAgileLogger(); }
         }
 
         /// <summary>True once the listener was stopped: its connections read no further.</summary>
@@ -130,7 +130,7 @@ namespace Protocols
             }
             catch (Exception ex)
             {
-                this.Qvqls38k552.Log(ex, GetType().ToString() + ".HandleMessage", ErrorLevel.Standard);
+                this.listenerLogger.Log(ex, GetType().ToString() + ".HandleMessage", ErrorLevel.Standard);
             }
         }
 
@@ -216,7 +216,7 @@ namespace Protocols
 
         void ConnectionSource.SetBindingAddress(string address) { this.bindingHost = address; }
 
-        IAgileLogger ConnectionSource.GetLogger() { return this.Qvqls38k552; }
+        IAgileLogger ConnectionSource.GetLogger() { return this.listenerLogger; }
 
         int ConnectionSource.GetReceiveBufferSize() { return this.socketReceiveBuffSize; }
 

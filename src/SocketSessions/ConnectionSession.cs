@@ -104,7 +104,7 @@ namespace SocketSessions
                     CloseSession(a, DisconnectedType.NetworkInterrupted);
                     return;
                 }
-                LogException(Qvqls38k552, ex, Resources3.StringTable.GetString(211912), ErrorLevel.High);
+                LogException(listenerLogger, ex, Resources3.StringTable.GetString(211912), ErrorLevel.High);
             }
         }
 
@@ -148,7 +148,7 @@ namespace SocketSessions
                         : MessageInvalidType.InvalidToken;
                 }
                 CloseSession(receiveState, DisconnectedType.InvalidMessage);
-                LogMessage(Qvqls38k552, Resources3.StringTable.GetString(191762), FormatMessage(Resources3.StringTable.GetString(191790), GetRemoteEndPoint(receiveState), invalidType), Resources3.StringTable.GetString(212046), ErrorLevel.Standard);
+                LogMessage(listenerLogger, Resources3.StringTable.GetString(191762), FormatMessage(Resources3.StringTable.GetString(191790), GetRemoteEndPoint(receiveState), invalidType), Resources3.StringTable.GetString(212046), ErrorLevel.Standard);
                 OnInvalidMessage((IPEndPoint)GetRemoteEndPoint(receiveState), invalidType);
                 return null;
             }
@@ -163,7 +163,7 @@ namespace SocketSessions
                 if (GetBodyLength(header) > GetMaxMessageSize())
                 {
                     string text = (string)FormatMessage(Resources3.StringTable.GetString(212176), GetBodyLength(header), GetRemoteEndPoint(receiveState));
-                    LogMessage(Qvqls38k552, Resources3.StringTable.GetString(212324), text, Resources3.StringTable.GetString(212366), ErrorLevel.Standard);
+                    LogMessage(listenerLogger, Resources3.StringTable.GetString(212324), text, Resources3.StringTable.GetString(212366), ErrorLevel.Standard);
                     CloseSession(receiveState, DisconnectedType.InvalidMessage);
                     return null;
                 }
@@ -227,7 +227,7 @@ namespace SocketSessions
                     CloseSession(receiveState, DisconnectedType.NetworkInterrupted);
                     return;
                 }
-                LogException(Qvqls38k552, ex, Resources3.StringTable.GetString(212482), ErrorLevel.High);
+                LogException(listenerLogger, ex, Resources3.StringTable.GetString(212482), ErrorLevel.High);
             }
         }
         #endregion

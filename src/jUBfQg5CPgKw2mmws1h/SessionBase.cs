@@ -87,8 +87,8 @@ namespace jUBfQg5CPgKw2mmws1h
 
         #region settings
         public ChannelHandle GetEncoder() { return this.GetDefaultResult(); }
-        public IAgileLogger GetLogger() { return this.Qvqls38k552; }
-        public void SetLogger(IAgileLogger value) { this.Qvqls38k552 = value ?? new EmptyAgileLogger(); }
+        public IAgileLogger GetLogger() { return this.listenerLogger; }
+        public void SetLogger(IAgileLogger value) { this.listenerLogger = value ?? new EmptyAgileLogger(); }
         public int GetReceiveBufferSize() { return this.receiveBufferSize; }
         public void SetReceiveBufferSize(int size) { this.receiveBufferSize = size; }
         public int GetSendBufferSize() { return this.sendBufferSize; }
@@ -174,7 +174,7 @@ namespace jUBfQg5CPgKw2mmws1h
             }
             catch (Exception ex)
             {
-                this.Qvqls38k552.Log(ex, "Handling a message from " + session.GetEndPoint() + " failed.", ErrorLevel.Standard);
+                this.listenerLogger.Log(ex, "Handling a message from " + session.GetEndPoint() + " failed.", ErrorLevel.Standard);
             }
         }
 
@@ -211,7 +211,7 @@ namespace jUBfQg5CPgKw2mmws1h
                 }
                 catch (Exception ex)
                 {
-                    this.Qvqls38k552.Log(ex, "Sending to " + endPoint + " failed.", ErrorLevel.Standard);
+                    this.listenerLogger.Log(ex, "Sending to " + endPoint + " failed.", ErrorLevel.Standard);
                 }
             });
             return true;
@@ -269,7 +269,7 @@ namespace jUBfQg5CPgKw2mmws1h
             }
             if (!string.IsNullOrEmpty(reason))
             {
-                this.Qvqls38k552.LogWithTime("Closing the connection from " + endPoint + ": " + reason);
+                this.listenerLogger.LogWithTime("Closing the connection from " + endPoint + ": " + reason);
             }
             this.CloseSession(session, DisconnectedType.BeingKickedOut);
         }

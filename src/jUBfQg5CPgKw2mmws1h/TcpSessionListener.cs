@@ -30,7 +30,7 @@ namespace jUBfQg5CPgKw2mmws1h
         /// <summary>
         /// The logger.
         /// </summary>
-        protected IAgileLogger Qvqls38k552 = new EmptyAgileLogger();
+        protected IAgileLogger listenerLogger = new EmptyAgileLogger();
 
         /// <summary>
         /// True once the listener was stopped.
@@ -133,7 +133,7 @@ namespace jUBfQg5CPgKw2mmws1h
                 }
                 catch (Exception ex)
                 {
-                    this.Qvqls38k552.Log(ex, "The listener stopped accepting connections.", ErrorLevel.High);
+                    this.listenerLogger.Log(ex, "The listener stopped accepting connections.", ErrorLevel.High);
                 }
             }
             if (client == null)
@@ -174,7 +174,7 @@ namespace jUBfQg5CPgKw2mmws1h
             }
             catch (Exception ex)
             {
-                this.Qvqls38k552.Log(ex, "Accepting a connection failed.", ErrorLevel.Standard);
+                this.listenerLogger.Log(ex, "Accepting a connection failed.", ErrorLevel.Standard);
                 client.Close();
             }
         }
