@@ -580,8 +580,8 @@ namespace ChatClient3
             this.serverEngine.EsfLogger = this.logger;
             this.serverEngine.SetBindingAddress(this.name);
             this.serverEngine.SetPort(port);
-            this.serverEngine.imethod_14(GlobalUtil.MaxLengthOfMessage);
-            this.serverEngine.TyBbjaUfki2(packetFactory);
+            this.serverEngine.AssignMaxMessageLength(GlobalUtil.MaxLengthOfMessage);
+            this.serverEngine.AssignCodec(packetFactory);
             this.serverEngine.imethod_16(binder);
             if (expired)
             {
@@ -650,7 +650,7 @@ namespace ChatClient3
             ((IChannelSettings)channel).Enabled(true);
             source.SetPort(port);
             ((IChannelSettings)channel).Mode(this.serverEngine.GetMode());
-            source.TyBbjaUfki2((Sessions5.ChannelCodec)packetFactory);
+            source.AssignCodec((Sessions5.ChannelCodec)packetFactory);
             source.EsfLogger = channelLogger;
             source.imethod_16(new ServiceBinder(new MessageForwarder(new MessageRegistry(p2pHandler)), null));
             source.Initialize();

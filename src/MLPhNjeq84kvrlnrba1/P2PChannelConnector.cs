@@ -128,9 +128,9 @@ namespace MLPhNjeq84kvrlnrba1
                 ConnectionSource engine = (ConnectionSource)this.udpEngine;
                 ConnectionSource client = (ConnectionSource)this.clientEngine;
                 ((IChannelSettings)this.udpEngine).Mode(client.GetMode());
-                engine.TyBbjaUfki2(client.GetCodec());
+                engine.AssignCodec(client.GetCodec());
                 engine.EsfLogger = (IAgileLogger)this.logger;
-                engine.imethod_14(client.GetMaxMessageLength());
+                engine.AssignMaxMessageLength(client.GetMaxMessageLength());
                 engine.imethod_16(client.GetChannelHost());
                 engine.SetPort(0);
                 engine.SetSendBufferSize(client.GetSendBufferSize());

@@ -1,6 +1,7 @@
 // Stands in for the lost contract every network engine (TCP channel, UDP channel) exposes: its
-// settings as getter/setter pairs, start-up, shut-down and its events. The numbered members keep
-// the names their callers use; each engine maps them onto its own members.
+// settings as getter/setter pairs, start-up, shut-down and its events. The Assign setters and
+// imethod_16 do what their Set twins do; each engine maps both onto its own members. imethod_16
+// keeps its name: the server engine installs its expiry stand-in through it.
 using System.Net;
 using ESBasic;
 using ESBasic.Loggers;
@@ -42,7 +43,7 @@ namespace MvEMkjewo8IiAHdHnXL
         /// <summary>Longest message the engine accepts.</summary>
         int GetMaxMessageLength();
 
-        void imethod_14(int length);
+        void AssignMaxMessageLength(int length);
 
         IChannelHost GetChannelHost();
 
@@ -50,7 +51,7 @@ namespace MvEMkjewo8IiAHdHnXL
 
         ChannelCodec GetCodec();
 
-        void TyBbjaUfki2(ChannelCodec codec);
+        void AssignCodec(ChannelCodec codec);
 
         void SetCodec(ChannelCodec codec);
 

@@ -269,7 +269,7 @@ namespace P2PSessionNetwork
 
         internal static void SetSessionInfo(object a, object b)
         {
-            ((ConnectionSource)a).TyBbjaUfki2((ChannelCodec)b);
+            ((ConnectionSource)a).AssignCodec((ChannelCodec)b);
         }
 
         internal static object GetStatus(object a)
@@ -289,7 +289,7 @@ namespace P2PSessionNetwork
 
         internal static void SetChannelState(object a, int b)
         {
-            ((ConnectionSource)a).imethod_14(b);
+            ((ConnectionSource)a).AssignMaxMessageLength(b);
         }
 
         internal static object GetMessageQueue(object a)

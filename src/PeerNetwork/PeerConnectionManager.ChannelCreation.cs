@@ -29,9 +29,9 @@ namespace PeerNetwork
                 ConnectionSource source = (ConnectionSource)this.proxyPassive;
                 ConnectionSource channel = (ConnectionSource)temp;
 
-                channel.TyBbjaUfki2((Sessions5.ChannelCodec)source.GetCodec());
+                channel.AssignCodec((Sessions5.ChannelCodec)source.GetCodec());
                 channel.EsfLogger = (IAgileLogger)source.GetLogger();
-                channel.imethod_14(source.GetMaxMessageLength());
+                channel.AssignMaxMessageLength(source.GetMaxMessageLength());
                 channel.imethod_16((IChannelHost)source.GetChannelHost());
                 channel.SetSendBufferSize(source.GetSendBufferSize());
                 channel.SetReceiveBufferSize(source.GetReceiveBufferSize());

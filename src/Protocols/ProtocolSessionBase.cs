@@ -228,7 +228,7 @@ namespace Protocols
 
         int ConnectionSource.GetMaxMessageLength() { return this.maxMessageLength; }
 
-        void ConnectionSource.imethod_14(int length) { this.maxMessageLength = length; }
+        void ConnectionSource.AssignMaxMessageLength(int length) { this.maxMessageLength = length; }
 
         IChannelHost ConnectionSource.GetChannelHost() { return this.host; }
 
@@ -236,7 +236,7 @@ namespace Protocols
 
         ChannelCodec ConnectionSource.GetCodec() { return this.GetSession(); }
 
-        void ConnectionSource.TyBbjaUfki2(ChannelCodec value) { this.SetSession(value); }
+        void ConnectionSource.AssignCodec(ChannelCodec value) { this.SetSession(value); }
 
         void ConnectionSource.SetCodec(ChannelCodec value) { this.SetSession(value); }
 

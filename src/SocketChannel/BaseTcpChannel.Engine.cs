@@ -201,7 +201,7 @@ namespace SocketChannel
 
         int ConnectionSource.GetMaxMessageLength() { return this.GetBufferSize(); }
 
-        void ConnectionSource.imethod_14(int value) { this.SetBufferSize(value); }
+        void ConnectionSource.AssignMaxMessageLength(int value) { this.SetBufferSize(value); }
 
         IChannelHost ConnectionSource.GetChannelHost() { return this.GetMessageProcessor(); }
 
@@ -209,7 +209,7 @@ namespace SocketChannel
 
         ChannelCodec ConnectionSource.GetCodec() { return this.GetCodec(); }
 
-        void ConnectionSource.TyBbjaUfki2(ChannelCodec value) { this.SetCodec(value); }
+        void ConnectionSource.AssignCodec(ChannelCodec value) { this.SetCodec(value); }
 
         void ConnectionSource.SetChannelHost(IChannelHost value) { this.SetMessageProcessor(value); }
 

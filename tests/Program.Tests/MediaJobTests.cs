@@ -86,7 +86,7 @@ namespace Program.Tests
             p2p.SetUserDirectory((NES1BfUyCM84TPxKS3r.IMemberSink)Ui.Get<object>(this.server, "userListProxy"));
             Protocols.ProtocolSessionBase engine = Ui.Get<Protocols.ProtocolSessionBase>(this.server, "serverEngine");
             ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)engine).SetMessageFilter(this.server);
-            ((MvEMkjewo8IiAHdHnXL.ConnectionSource)engine).TyBbjaUfki2((Sessions5.ChannelCodec)codec);
+            ((MvEMkjewo8IiAHdHnXL.ConnectionSource)engine).AssignCodec((Sessions5.ChannelCodec)codec);
             IMessageProcessor[] processors = { (IMessageProcessor)this.server.Transport(), relay, p2p, Ui.Get<IMessageProcessor>(this.server, "friendController"), Ui.Get<IMessageProcessor>(this.server, "groupController") };
             ((MvEMkjewo8IiAHdHnXL.ConnectionSource)engine).imethod_16(new ServiceBinder(new MessageForwarder(new MessageRegistry(Array.ConvertAll(processors, p => (IMessageProcessor)new ToTheServer(p)))), new MessageEventHub()));
             this.listener.Start();

@@ -168,7 +168,7 @@ namespace Program.Tests
             // the licence before it listens, so the test accepts the connections itself.
             Protocols.ProtocolSessionBase engine = (Protocols.ProtocolSessionBase)typeof(ChatSession).GetField("serverEngine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
             ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)engine).SetMessageFilter(server);
-            ((ConnectionSource)engine).TyBbjaUfki2(new RemoteMessageChannel());
+            ((ConnectionSource)engine).AssignCodec(new RemoteMessageChannel());
             ((ConnectionSource)engine).imethod_16(new ServiceBinder(new MessageForwarder(new MessageRegistry(new[] { (IMessageProcessor)server.Transport(), (IMessageProcessor)server.Channel(), (IMessageProcessor)server.Settings() })), new MessageEventHub()));
             BasicMessageTypeRoom basic = new BasicMessageTypeRoom();
             basic.Initialize();

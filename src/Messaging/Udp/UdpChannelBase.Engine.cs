@@ -30,7 +30,7 @@ namespace Messaging.Udp
 
         int ConnectionSource.GetMaxMessageLength() { return this.MaxMessageSize; }
 
-        void ConnectionSource.imethod_14(int length) { this.MaxMessageSize = length; }
+        void ConnectionSource.AssignMaxMessageLength(int length) { this.MaxMessageSize = length; }
 
         IChannelHost ConnectionSource.GetChannelHost() { return this.Codec; }
 
@@ -38,7 +38,7 @@ namespace Messaging.Udp
 
         ChannelCodec ConnectionSource.GetCodec() { return this.PeerInfo; }
 
-        void ConnectionSource.TyBbjaUfki2(ChannelCodec codec) { this.PeerInfo = codec; }
+        void ConnectionSource.AssignCodec(ChannelCodec codec) { this.PeerInfo = codec; }
 
         void ConnectionSource.SetCodec(ChannelCodec codec) { this.PeerInfo = codec; }
 
