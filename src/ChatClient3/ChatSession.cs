@@ -644,7 +644,7 @@ namespace ChatClient3
         /// </summary>
         private OZrlLAetPlHnRbQEf8S.IChannelSender CreateP2PChannel(int port, IPacketFactory packetFactory, P2PMessageHandler p2pHandler, IAgileLogger channelLogger)
         {
-            OZrlLAetPlHnRbQEf8S.IChannelSender channel = (OZrlLAetPlHnRbQEf8S.IChannelSender)o0hcuVepJdWR1ow5yaA.LoggerProvider.gL3SPjjYuB5();
+            OZrlLAetPlHnRbQEf8S.IChannelSender channel = (OZrlLAetPlHnRbQEf8S.IChannelSender)o0hcuVepJdWR1ow5yaA.LoggerProvider.CreateUdpEngine();
             MvEMkjewo8IiAHdHnXL.ConnectionSource source = (MvEMkjewo8IiAHdHnXL.ConnectionSource)channel;
 
             ((IChannelSettings)channel).Enabled(true);

@@ -124,7 +124,7 @@ namespace MLPhNjeq84kvrlnrba1
             // ids and ask for the public port again.
             if (this.udpEngine == null)
             {
-                this.udpEngine = LoggerProvider.gL3SPjjYuB5();
+                this.udpEngine = LoggerProvider.CreateUdpEngine();
                 ConnectionSource engine = (ConnectionSource)this.udpEngine;
                 ConnectionSource client = (ConnectionSource)this.clientEngine;
                 ((IChannelSettings)this.udpEngine).Mode(client.GetMode());

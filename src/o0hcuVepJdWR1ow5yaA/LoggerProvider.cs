@@ -29,7 +29,7 @@ namespace o0hcuVepJdWR1ow5yaA
         }
 
         /// <summary>The UDP engine (P2P channels and the server's P2P port).</summary>
-        public static object gL3SPjjYuB5()
+        public static object CreateUdpEngine()
         {
             return new ChannelBusyHandling2.ChannelBusyPolicy();
         }
