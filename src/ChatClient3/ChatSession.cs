@@ -466,7 +466,7 @@ namespace ChatClient3
             basicHandler.SetGroupEnabled(this.groupMembers != null);
             basicHandler.SetUseAsP2PServer(this.secure);
             basicHandler.SetTracingEnabled(this.tracingEnabled);
-            basicHandler.YIcl4Jeavua();
+            basicHandler.CheckSettings();
             // The basic handler doubles as the name notifier. Transport() exposes it, and
             // Transport(notifier) can replace the field without affecting the handler already
             // wired.

@@ -48,7 +48,7 @@ namespace cRtLuqZGMZ2vkgnCMrb
         public void SetUseAsP2PServer(bool value) { this.useAsP2PServer = value; }
         public void SetTracingEnabled(bool value) { this.tracingEnabled = value; }
 
-        public void YIcl4Jeavua()
+        public void CheckSettings()
         {
             if (this.room == null || this.userManager == null || this.packetFactory == null || this.sender == null)
             {
