@@ -75,20 +75,20 @@ namespace ContextMenuHost
         }
 
         /// <summary>Adds a handler for a double click on the icon.</summary>
-        public void gyyCycsrRy(EventHandler handler)
+        public void AddDoubleClickHandler(EventHandler handler)
         {
             this.notifyIcon.DoubleClick += handler;
         }
 
         /// <summary>Ties the icon to its owner form.</summary>
-        public void WPkKhKcAoc(Events2.IHeadImageProvider provider, Control control)
+        public void SetOwner(Events2.IHeadImageProvider provider, Control control)
         {
             this.owner = provider;
             this.ownerControl = control;
         }
 
         /// <summary>Sets the icon's tooltip, cut to the 63 characters a tray tooltip holds.</summary>
-        public void cpvKpKoKob(string caption)
+        public void SetToolTip(string caption)
         {
             caption = caption ?? string.Empty;
             this.notifyIcon.Text = caption.Length > 63 ? caption.Substring(0, 63) : caption;

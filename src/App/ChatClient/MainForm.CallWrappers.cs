@@ -162,14 +162,14 @@ namespace App.ChatClient
         /// The second argument must be an object array. Any other type fails at the cast.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object FormatWithArguments(object a, object b) { return string.Format((string)a, (Object[])b); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetViewHostCaption(object a, object b) { ((ContextMenuHost.ComponentHost)a).cpvKpKoKob((string)b); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetViewHostCaption(object a, object b) { ((ContextMenuHost.ComponentHost)a).SetToolTip((string)b); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetFileOutboundService(object a) { return ((ESPlus.Rapid.IRapidPassiveEngine)a).FileOutter; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void AddFileRequestHandler(object a, object b) { ((ESPlus.Application.FileTransfering.IBaseFileController)a).FileRequestReceived += (ESPlus.Application.FileTransfering.CbFileRequestReceived)b; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetBasicOutboundService(object a) { return ((ESPlus.Rapid.IRapidPassiveEngine)a).BasicOutter; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void AddBeingPushedOutHandler(object a, object b) { ((ESPlus.Application.Basic.Passive.IBasicOutter)a).BeingPushedOut += (ESBasic.CbGeneric)b; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetGroupOutboundService(object a) { return ((ESPlus.Rapid.IRapidPassiveEngine)a).GroupOutter; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void AddViewHostHandler(object a, object b) { ((ContextMenuHost.ComponentHost)a).gyyCycsrRy((EventHandler)b); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void AttachPanelToViewHost(object a, object b, object c) { ((ContextMenuHost.ComponentHost)a).WPkKhKcAoc((Events2.IHeadImageProvider)b, (Control)c); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void AddViewHostHandler(object a, object b) { ((ContextMenuHost.ComponentHost)a).AddDoubleClickHandler((EventHandler)b); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void AttachPanelToViewHost(object a, object b, object c) { ((ContextMenuHost.ComponentHost)a).SetOwner((Events2.IHeadImageProvider)b, (Control)c); }
 
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetWxmaObject() { return GetMachineId(); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetSecondaryValue() { return GetSerialWithRetries(); }
