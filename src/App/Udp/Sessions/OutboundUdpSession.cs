@@ -290,7 +290,7 @@ namespace App.Udp.Sessions
 					ulong id = vacancyIds[index];
 					if (index == 0)
 					{
-						sentCache.Jlmlmseoth7(id - 1ul);
+						sentCache.RemoveUpTo(id - 1ul);
 					}
 
 					Packets6.Packet packet = sentCache.GetBySequence(id);
@@ -305,7 +305,7 @@ namespace App.Udp.Sessions
 
 					if (index < vacancyIds.Length - 1)
 					{
-						sentCache.IexlmBniBI4(id + 1ul, vacancyIds[index + 1] - 1ul);
+						sentCache.RemoveRange(id + 1ul, vacancyIds[index + 1] - 1ul);
 					}
 				}
 
