@@ -95,7 +95,7 @@ namespace SOLTADEX.Engine.DShow.Core
     [StructLayout(LayoutKind.Sequential)]
     public class StreamCapsBuffer
     {
-        public Size sYbSBdFkWCq;
+        public Size InputSize;
         public long MinFrameInterval;
     }
 

@@ -56,7 +56,7 @@ namespace Camera.Capture
 					Marshal.ThrowExceptionForHR( hr );
 				}
 
-				this.frameSize = tvc.sYbSBdFkWCq;
+				this.frameSize = tvc.InputSize;
 				// Integer division truncates: 333333 gives 30. Zero throws DivideByZeroException.
 				this.frameInterval = (int) ( 10000000L / tvc.MinFrameInterval );
 				this.subType = mt.subType;
