@@ -960,7 +960,7 @@ namespace ChatClient4
 		private int retryCount;
 		private static ChatClient5.MainForm activeDialog;
 		private string displayName;
-		private string AlaSimMmdy;
+		private string videoTabTitle;
 		private string clipboardMonitor;
 		private AudioMonitor.Forms.AudioMonitorPanel idleTimer;
 		private Control busyTimer;

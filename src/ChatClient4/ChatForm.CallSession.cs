@@ -262,14 +262,14 @@ namespace ChatClient4
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LayoutTabPages()
         {
-            // Same tab layout as BuildTabPage, but titled AlaSimMmdy and holding busyTimer. The
+            // Same tab layout as BuildTabPage, but titled videoTabTitle and holding busyTimer. The
             // media flag is left alone.
-            if (ContainsFileName(AlaSimMmdy))
+            if (ContainsFileName(videoTabTitle))
             {
                 return;
             }
 
-            TabPage page = new TabPage(AlaSimMmdy);
+            TabPage page = new TabPage(videoTabTitle);
             SetControlBackColor(page, GetWhiteColor());
             Panel panel = new Panel();
             AddChildControl(GetControlChildren(page), panel);
@@ -278,7 +278,7 @@ namespace ChatClient4
             AddChildControl(GetControlChildren(panel), busyTimer);
             SetControlDock(contentControl, DockStyle.Fill);
             AddTabPage(GetTabPages(accountState), page);
-            SetSelectedTabIndex(accountState, FindFileIndex(AlaSimMmdy));
+            SetSelectedTabIndex(accountState, FindFileIndex(videoTabTitle));
             LayoutControls();
         }
 

@@ -30,7 +30,7 @@ namespace ChatClient4
             // The voice, video-request and transfer tabs are found by these titles; their texts
             // were lost, so each tab is titled by its name.
             displayName = "audioTab";
-            AlaSimMmdy = "videoTab";
+            videoTabTitle = "videoTab";
             clipboardMonitor = "transferTab";
             fileController = engine;
             contactInfo = me;

@@ -247,7 +247,7 @@ namespace ChatClient4
                     SendCustomizeData(GetCustomizeOutter(fileController), GetTbUserId(currentUser), 21, null);
             }
 
-            if (ContainsFileName(AlaSimMmdy))
+            if (ContainsFileName(videoTabTitle))
                 SendCustomizeData(GetCustomizeOutter(fileController), GetTbUserId(currentUser), 4, null);
 
             StopTimer(messageList);

@@ -22,7 +22,7 @@ namespace ChatClient4 {
                 this.InvokeSessionStep(this.callSession);
                 return;
             }
-            int index = this.FindFileIndex(this.AlaSimMmdy);
+            int index = this.FindFileIndex(this.videoTabTitle);
             // A negative index means no tab has that name, so there is nothing to remove.
             if (index < 0) {
                 return;
@@ -38,7 +38,7 @@ namespace ChatClient4 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartVoiceCall(bool accept) {
             SOLTADEX.Passive.IMultimediaManager multimediaManager;
-            this.RemoveTabPageAt(this.GetTabPages(this.accountState), this.FindFileIndex(this.AlaSimMmdy));
+            this.RemoveTabPageAt(this.GetTabPages(this.accountState), this.FindFileIndex(this.videoTabTitle));
             this.SetSelectedTabIndex(this.accountState, (this.GetTabPageCount(this.GetTabPages(this.accountState)) - 1));
             this.LayoutControls();
             multimediaManager = null;
