@@ -968,7 +968,7 @@ namespace ChatClient4
 		private System.Windows.Forms.Timer messageList;
 		private Form inputBox;
 		// Lost with its designer lines; a blank stands in, by which LayoutControls parks the empty tab control.
-		private Control KPalloN7L5 = new Control();
+		private Control emptyTabAnchor = new Control();
 		private VeldeLia.Task currentTask;
 	}
 }

@@ -198,12 +198,12 @@ namespace ChatClient4 {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LayoutControls() {
             // With no tab pages, the tab control is hidden and shrunk to 2x2 pixels, 8 pixels left
-            // of KPalloN7L5, with no anchor. This keeps it from following the form when it is
+            // of emptyTabAnchor, with no anchor. This keeps it from following the form when it is
             // resized.
             if ((this.GetTabPageCount(this.GetTabPages(this.accountState)) == 0)) {
                 this.SetControlVisible(this.accountState, false);
                 this.SetControlVisible(this.maxRetries, true);
-                this.SetControlLocation(this.accountState, new System.Drawing.Point((this.GetControlLocation(this.KPalloN7L5).X - 8), this.GetControlLocation(this.KPalloN7L5).Y));
+                this.SetControlLocation(this.accountState, new System.Drawing.Point((this.GetControlLocation(this.emptyTabAnchor).X - 8), this.GetControlLocation(this.emptyTabAnchor).Y));
                 this.SetControlSize(this.accountState, new System.Drawing.Size(2, 2));
                 this.SetControlAnchor(this.accountState, System.Windows.Forms.AnchorStyles.None);
                 this.InvalidateControl(this.maxRetries);
