@@ -297,7 +297,7 @@ namespace ChatClient4
             {
                 // On this path callSession stays set and no message is shown, so the guards that
                 // check callSession still see a call.
-                HNwQEP8pedkab4NQMby(1000);
+                Sleep(1000);
                 CloseChatSession(callSession);
                 return;
             }

@@ -836,7 +836,7 @@ namespace ChatClient4
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void HNwQEP8pedkab4NQMby(int milliseconds)
+        internal static void Sleep(int milliseconds)
         {
             System.Threading.Thread.Sleep(milliseconds);
         }

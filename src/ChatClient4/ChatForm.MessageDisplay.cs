@@ -121,14 +121,14 @@ namespace ChatClient4
                     // side of a small circle around the start point.
                     int x = GetSquareRootAsInt(radius, y);
                     SetFormLocation2(this, new System.Drawing.Point(pt.X + x, pt.Y - y));
-                    HNwQEP8pedkab4NQMby(10);
+                    Sleep(10);
                 }
 
                 for (int y = radius; y >= -radius; y--)
                 {
                     int x = -GetSquareRootAsInt(radius, y);
                     SetFormLocation2(this, new System.Drawing.Point(pt.X + x, pt.Y - y));
-                    HNwQEP8pedkab4NQMby(10);
+                    Sleep(10);
                 }
             }
             // Restoring the saved point ensures the shake never leaves the window displaced.
