@@ -194,7 +194,7 @@ namespace SocketSessions
                 {
                     return;
                 }
-                if (rmAwiPpAvU())
+                if (UsesReceiveQueue())
                 {
                     // WaitWhileFull holds this callback while the queue is full, so no new read
                     // starts until there is room.

@@ -131,7 +131,7 @@ namespace jUBfQg5CPgKw2mmws1h
         /// Whether received messages go through the session's queue instead of being handled on
         /// the network thread. This listener handles them directly.
         /// </summary>
-        internal bool rmAwiPpAvU()
+        internal bool UsesReceiveQueue()
         {
             return false;
         }
