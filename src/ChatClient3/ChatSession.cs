@@ -432,7 +432,7 @@ namespace ChatClient3
             // ReplaceOld, with the connection limit taken from maxConnections at this point.
             this.p2pServer.SetConnectionMode(tEycRJwSWBNKmD0bpCm.ConnectionMode.ReplaceOld);
             this.p2pServer.SetMaxUsers(this.maxConnections);
-            this.p2pServer.mWketDuHiD(this.logger);
+            this.p2pServer.SetLogger(this.logger);
             this.p2pServer.SetEngine((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine);
             this.p2pServer.Initialize();
             HHBUgYw30BcMLIXyDgn.ChatClient6 userManager = (HHBUgYw30BcMLIXyDgn.ChatClient6)this.p2pServer;

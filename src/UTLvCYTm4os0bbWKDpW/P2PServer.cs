@@ -29,7 +29,7 @@ namespace UTLvCYTm4os0bbWKDpW
             this.maxUsers = count;
         }
 
-        public void mWketDuHiD(IAgileLogger value)
+        public void SetLogger(IAgileLogger value)
         {
             this.logger = value ?? new EmptyAgileLogger();
         }
