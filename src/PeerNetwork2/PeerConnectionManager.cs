@@ -198,10 +198,10 @@ internal class PeerConnectionManager
 
     public bool? IsChannelBusy(string sessionId)
     {
-        ClientConnection qkto3eLc4 = this._P2PSessionManager.Get(sessionId);
+        ClientConnection connection = this._P2PSessionManager.Get(sessionId);
         // A null result means there is no link to that user, which is different from a link that
         // is not busy.
-        return qkto3eLc4 == null ? new bool?() : new bool?(qkto3eLc4.ChannelIsBusy);
+        return connection == null ? new bool?() : new bool?(connection.ChannelIsBusy);
     }
 
     private static void OnConnectedNoop(object userId, object endPoint, bool isLan)
