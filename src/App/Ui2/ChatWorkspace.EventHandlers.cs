@@ -87,7 +87,7 @@ namespace App.Ui2
 					this.muteButton.Location = this.panelLocation;
 				}
 			}
-			this.AMtRemeyfA.Checked = IsUseSpeaker(GetClient());
+			this.speakerCheckBox.Checked = IsUseSpeaker(GetClient());
 			RefreshView(this.muteButton);
         }
         		    
@@ -180,9 +180,9 @@ namespace App.Ui2
         {
 			// The speaker checkbox drives this meter's visibility and activity, and mute is its
 			// inverse.
-			this.cameraToggle.Visible = this.AMtRemeyfA.Checked;
-			SetDecibelWorking(this.cameraToggle, this.AMtRemeyfA.Checked);
-			SetMuted(this.multimediaManager, !this.AMtRemeyfA.Checked);
+			this.cameraToggle.Visible = this.speakerCheckBox.Checked;
+			SetDecibelWorking(this.cameraToggle, this.speakerCheckBox.Checked);
+			SetMuted(this.multimediaManager, !this.speakerCheckBox.Checked);
         }
 		
         private void OnPanelEnter(object sender, EventArgs e)

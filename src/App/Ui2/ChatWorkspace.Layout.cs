@@ -14,7 +14,7 @@ namespace App.Ui2
 	internal partial class ChatWorkspace : VeldeLia.TaskCtrls.WorkSpace
 	{
 		// The speaker switch: checked plays the room's audio (OnVisibilityChanged).
-		private CheckBox AMtRemeyfA;
+		private CheckBox speakerCheckBox;
 
 		public ChatWorkspace()
 		{
@@ -78,7 +78,7 @@ namespace App.Ui2
 			Button certificate = new Button();
 			Button leave = new Button();
 			Button join = new Button();
-			this.AMtRemeyfA = new CheckBox();
+			this.speakerCheckBox = new CheckBox();
 			DecibelDisplayer micMeterBar = new DecibelDisplayer();
 			this.cameraToggle = new DecibelDisplayer();
 			Label micStatus = new Label();
@@ -118,9 +118,9 @@ namespace App.Ui2
 			leave.Size = new Size(75, 23);
 			join.Location = new Point(307, 32);
 			join.Size = new Size(75, 23);
-			this.AMtRemeyfA.AutoSize = true;
-			this.AMtRemeyfA.Location = new Point(400, 8);
-			this.AMtRemeyfA.CheckedChanged += new EventHandler(this.OnVisibilityChanged);
+			this.speakerCheckBox.AutoSize = true;
+			this.speakerCheckBox.Location = new Point(400, 8);
+			this.speakerCheckBox.CheckedChanged += new EventHandler(this.OnVisibilityChanged);
 			micMeterBar.Location = new Point(400, 32);
 			micMeterBar.Size = new Size(100, 10);
 			this.cameraToggle.Location = new Point(400, 46);
@@ -137,7 +137,7 @@ namespace App.Ui2
 			header.Controls.Add(certificate);
 			header.Controls.Add(leave);
 			header.Controls.Add(join);
-			header.Controls.Add(this.AMtRemeyfA);
+			header.Controls.Add(this.speakerCheckBox);
 			header.Controls.Add(micMeterBar);
 			header.Controls.Add(this.cameraToggle);
 			header.Controls.Add(micStatus);
