@@ -536,7 +536,7 @@ namespace Program.Tests
             using (ModalWatcher modals = new ModalWatcher())
             {
                 form.Show();
-                SetText(form, "acmeJRSUJK", "u2");
+                SetText(form, "memberSearchBox", "u2");
                 Click(form, "OnGoToFirstPage");
                 UserBelongRoomPage asked = this.engine.Last<UserBelongRoomPage>(510);
                 Assert.Equal("u2", asked.UserID);

@@ -158,7 +158,7 @@ namespace App.Ui.Accessors
             VeldeLia.UserBelongRoomPage request = new VeldeLia.UserBelongRoomPage();
             // The request carries the user id typed in the search box, the page, the current
             // host's room id and the operator's id.
-            SetUserPageUserId(request, GetControlText(GetSkinText(acmeJRSUJK)));
+            SetUserPageUserId(request, GetControlText(GetSkinText(memberSearchBox)));
             SetUserPageIndex(request, page);
             SetUserPageRoomId(request, GetRoomId(GetHostInfo(GetClientSession())));
             SetUserPageOpId(request, GetTbUserId(GetSessionInfo(GetClientSession())));

@@ -69,7 +69,7 @@ namespace App.Ui.Accessors
         private object refreshTimer;
         private object contextMenu;
         private object toolStrip;
-        private CCWin.SkinControl.SkinTextBox acmeJRSUJK;
+        private CCWin.SkinControl.SkinTextBox memberSearchBox;
         private Room currentRoom;
 
         public Room CurrentRoom
@@ -110,7 +110,7 @@ namespace App.Ui.Accessors
             this.autoRefreshCheckBox = new CCWin.SkinControl.SkinButton();
             this.okButton = new CCWin.SkinControl.SkinButton();
             this.cancelButton = new CCWin.SkinControl.SkinButton();
-            this.acmeJRSUJK = new CCWin.SkinControl.SkinTextBox();
+            this.memberSearchBox = new CCWin.SkinControl.SkinTextBox();
             this.searchButton = new CCWin.SkinControl.SkinButton();
             this.exportButton = new CCWin.SkinControl.SkinButton();
             this.printButton = new CCWin.SkinControl.SkinButton();
@@ -148,7 +148,7 @@ namespace App.Ui.Accessors
             this.PlaceAt(this.btnBanMember, this.cancelButton, 480, 290);
 
             // Member pages: user id to look for, first/previous/next page, the member grid.
-            this.PlaceAt(this.btnNextPage, this.acmeJRSUJK, 10, 6);
+            this.PlaceAt(this.btnNextPage, this.memberSearchBox, 10, 6);
             this.PlaceAt(this.btnNextPage, this.searchButton, 260, 6);
             this.PlaceAt(this.btnNextPage, this.exportButton, 370, 6);
             this.PlaceAt(this.btnNextPage, this.printButton, 480, 6);
