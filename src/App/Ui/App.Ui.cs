@@ -110,7 +110,7 @@ namespace App.Ui
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AnimateFormPosition(object sender, EventArgs e)
         {
-            int left = PMbinOjp1XPyZjg8nRTt(this);
+            int left = ReadControlX(this);
             int top = ReadControlY(this);
             // There are ten steps of 30 ms each. Even steps add 10 and odd steps take 10 away, so
             // the window swings about 300 ms in all and ends back at the start.
@@ -118,12 +118,12 @@ namespace App.Ui
             {
                 if ((i % 2) != 0)
                 {
-                    SetControlX(this, PMbinOjp1XPyZjg8nRTt(this) - 10);
+                    SetControlX(this, ReadControlX(this) - 10);
                     SetControlY(this, ReadControlY(this) - 10);
                 }
                 else
                 {
-                    SetControlX(this, PMbinOjp1XPyZjg8nRTt(this) + 10);
+                    SetControlX(this, ReadControlX(this) + 10);
                     SetControlY(this, ReadControlY(this) + 10);
                 }
                 DelayMilliseconds(30);

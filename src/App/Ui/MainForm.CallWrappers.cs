@@ -720,7 +720,7 @@ namespace App.Ui
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int PMbinOjp1XPyZjg8nRTt(object _Control)
+        internal static int ReadControlX(object _Control)
         {
             return ((Control)_Control).Left;
         }

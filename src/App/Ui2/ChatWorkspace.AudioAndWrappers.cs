@@ -113,7 +113,7 @@ namespace App.Ui2
                         {
                             if (!IsSessionActive(GetChatUnitSession(memberEntries[i])))
                             {
-                                Y0PohX7fd2OisewExigM(GetChatUnitSession(memberEntries[i]), false);
+                                SetSessionSpeaking(GetChatUnitSession(memberEntries[i]), false);
                             }
                             SetSessionActive(GetChatUnitSession(memberEntries[i]), false);
                             // Any open session marks the pass as changed. The room view is then
@@ -619,7 +619,7 @@ namespace App.Ui2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void Y0PohX7fd2OisewExigM(object session, bool speaking)
+        internal static void SetSessionSpeaking(object session, bool speaking)
         {
             ((ChatUnitAudioBinding)session).Speaking = speaking;
         }

@@ -127,7 +127,7 @@ namespace App.Ui.Accessors
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetUserStateCmd(object state, VeldeLia.UserStateInRoomCmd value) => ((VeldeLia.SetUserStateBool)state).Cmd = value;
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void LOEQjr7GUwbOkK3DyeDY(object state, bool value) => ((VeldeLia.SetUserStateBool)state).Status = value;
+		internal static void SetUserStateStatus(object state, bool value) => ((VeldeLia.SetUserStateBool)state).Status = value;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetUserStateRoomId(object state, object value) => ((VeldeLia.SetUserStateBool)state).RoomID = (string)value;
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -291,7 +291,7 @@ namespace App.Ui.Accessors
 
             VeldeLia.SetUserStateBool state = new VeldeLia.SetUserStateBool();
             SetUserStateCmd(state, VeldeLia.UserStateInRoomCmd.MemberVip);
-            LOEQjr7GUwbOkK3DyeDY(state, false);
+            SetUserStateStatus(state, false);
             SetUserStateRoomId(state, GetUserRoomId(roomIdTextBox));
             SetUserStateSubRoomId(state, GetCurrentSubRoomId(roomIdTextBox));
             SetOperatorId(state, GetTbUserId(GetSessionInfo(GetClientSession())));
