@@ -361,7 +361,7 @@ namespace VerifyPermissionUi
             }
 
             // The checks below compare this selection against the current session's rights through
-            // CxpraFVlFT. The first failing check shows message 22396 and returns without sending
+            // HasManagerPowerFor. The first failing check shows message 22396 and returns without sending
             // anything.
             UserPower power = this.GetSelectedPower();
 
@@ -381,7 +381,7 @@ namespace VerifyPermissionUi
                 return;
             }
 
-            // The selection is checked one right at a time, so a right that CxpraFVlFT rejects
+            // The selection is checked one right at a time, so a right that HasManagerPowerFor rejects
             // stops the approval even when other selected rights would pass.
             if (UserPowerInfo.Containt(power, UserPower.Recharge) && !this.GetUserSession().HasManagerPowerFor(UserPower.Recharge))
             {
