@@ -505,7 +505,7 @@ namespace ChatClient3
             this.fileSession.SetLogger(this.logger);
 
             IDeviceBridge fileCache = new FileCache();
-            fileCache.SetDeviceIndex(300);
+            fileCache.SetResumableSeconds(300);
             this.fileTransferManager.SetEngine(fileCache);
 
             this.fileSession.SetChannel(peerSender);

@@ -11,9 +11,9 @@ namespace DeviceBridge
 	{
 		// Properties
 		[SpecialName]
-		int GetDeviceIndex();
+		int GetResumableSeconds();
 		[SpecialName]
-		void SetDeviceIndex(int value);
+		void SetResumableSeconds(int value);
 		void Submit(JournalEntry tickTimer);
 		JournalEntry Execute(TransferRecord founder);
 		void Complete(JournalEntry tickTimer, bool unreg);

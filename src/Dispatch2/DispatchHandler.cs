@@ -8,12 +8,12 @@ namespace Dispatch2
 {
     internal class DispatchHandler : IDeviceBridge
     {
-        public int GetDeviceIndex()
+        public int GetResumableSeconds()
         {
             return 0;
         }
 
-        public void SetDeviceIndex(int value)
+        public void SetResumableSeconds(int value)
         {
         }
 

@@ -188,7 +188,7 @@ namespace FileTransfer2
             }
         }
 
-        public int ConcurrentCount
+        public int ResumableSeconds
         {
             get
             {

@@ -11,8 +11,8 @@ namespace FileTransferClient4
 	internal partial class FileTransferManager
 	{
 		JournalEntry IFileManager.FindResumeEntry(TransferRecord record) { return this.CreateTransferInfo(record); }
-		int IFileManager.GetResumableSeconds() { return this.GetEngineId(); }
-		void IFileManager.SetResumableSeconds(int value) { this.SetEngineValue(value); }
+		int IFileManager.GetResumableSeconds() { return this.GetResumableSeconds(); }
+		void IFileManager.SetResumableSeconds(int value) { this.SetResumableSeconds(value); }
 		void IFileManager.AddTask(TransferRecord record) { this.AddTask(record); }
 		void IFileManager.RemoveTask(string projectID) { this.RemoveTask(projectID); }
 		TransferRecord IFileManager.GetTask(string projectID) { return this.GetTask(projectID); }

@@ -87,14 +87,14 @@ namespace FileTransferClient4
 			logger = current;
 		}
 		
-		public int GetEngineId()
+		public int GetResumableSeconds()
 		{
-			return CallEngineId(engine);
+			return CallGetResumableSeconds(engine);
 		}
 		
-		public void SetEngineValue(int value)
+		public void SetResumableSeconds(int value)
 		{
-			CallSetEngineValue(engine, value);
+			CallSetResumableSeconds(engine, value);
 		}
 		
 		public FileTransferManager()
@@ -515,14 +515,14 @@ namespace FileTransferClient4
 			DefaultLabel = Resources3.StringTable.GetString(198218);
 		}
 		
-		internal static int CallEngineId(object bridge)
+		internal static int CallGetResumableSeconds(object bridge)
 		{
-			return ((IDeviceBridge)bridge).GetDeviceIndex();
+			return ((IDeviceBridge)bridge).GetResumableSeconds();
 		}
 		
-		internal static void CallSetEngineValue(object bridge, int value)
+		internal static void CallSetResumableSeconds(object bridge, int value)
 		{
-			((IDeviceBridge)bridge).SetDeviceIndex(value);
+			((IDeviceBridge)bridge).SetResumableSeconds(value);
 		}
 		
 		internal static object GetTaskKey(object record)

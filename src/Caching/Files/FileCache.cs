@@ -1,5 +1,5 @@
 // Stands in for the lost resume store of the client engine's receiving side: interrupted
-// transfers are kept for DeviceIndex seconds so an offer of the same file can resume them.
+// transfers are kept for ResumableSeconds seconds so an offer of the same file can resume them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,12 +15,12 @@ namespace Caching.Files
         private int ttlSeconds;
 
         /// <summary>Seconds an interrupted transfer stays resumable; zero or less keeps nothing.</summary>
-        public int GetDeviceIndex()
+        public int GetResumableSeconds()
         {
             return this.ttlSeconds;
         }
 
-        public void SetDeviceIndex(int value)
+        public void SetResumableSeconds(int value)
         {
             this.ttlSeconds = value;
         }

@@ -437,7 +437,7 @@ namespace Client.Session
 			fileSessionEngine = new FileTransferEngines.FileSessionEngine();
 			fileSessionEngine.SetLogger(logger);
 			DeviceBridge.IDeviceBridge fileCache = new Caching.Files.FileCache();
-			fileCache.SetDeviceIndex(300);
+			fileCache.SetResumableSeconds(300);
 			fileTransferManager.SetEngine(fileCache);
 			fileSessionEngine.SetChannel(channel);
 			fileSessionEngine.SetPacketFactory(codec);
