@@ -111,11 +111,11 @@ namespace P2PSessionNetwork
             SetEnabled(this.session, true);
             RegisterHandler(this.session, this);
             SetSessionInfo(this.session, GetSessionInfo(this.connection));
-            SetLogger(this.session, GetStatus(this.connection));
-            SetChannelState(this.session, GetChannelState(this.connection));
-            EnqueueMessage(this.session, GetMessageQueue(this.connection));
-            SetMaxConnections(this.session, GetMaxConnections(this.connection));
-            SetTimeout(this.session, GetTimeout(this.connection));
+            SetLogger(this.session, GetSourceLogger(this.connection));
+            SetMaxMessageLength(this.session, GetMaxMessageLength(this.connection));
+            SetChannelHost(this.session, GetChannelHost(this.connection));
+            SetSourceSendBufferSize(this.session, GetSourceSendBufferSize(this.connection));
+            SetSourceReceiveBufferSize(this.session, GetSourceReceiveBufferSize(this.connection));
             // A new server and a new session are created on every call, including calls made
             // through Reconfigure.
             this.server = new P2PServer();
@@ -272,7 +272,7 @@ namespace P2PSessionNetwork
             ((ConnectionSource)a).AssignCodec((ChannelCodec)b);
         }
 
-        internal static object GetStatus(object a)
+        internal static object GetSourceLogger(object a)
         {
             return ((ConnectionSource)a).GetLogger();
         }
@@ -282,42 +282,42 @@ namespace P2PSessionNetwork
             ((ConnectionSource)a).EsfLogger = (IAgileLogger)b;
         }
 
-        internal static int GetChannelState(object a)
+        internal static int GetMaxMessageLength(object a)
         {
             return ((ConnectionSource)a).GetMaxMessageLength();
         }
 
-        internal static void SetChannelState(object a, int b)
+        internal static void SetMaxMessageLength(object a, int b)
         {
             ((ConnectionSource)a).AssignMaxMessageLength(b);
         }
 
-        internal static object GetMessageQueue(object a)
+        internal static object GetChannelHost(object a)
         {
             return ((ConnectionSource)a).GetChannelHost();
         }
 
-        internal static void EnqueueMessage(object a, object b)
+        internal static void SetChannelHost(object a, object b)
         {
             ((ConnectionSource)a).imethod_16((IChannelHost)b);
         }
 
-        internal static int GetMaxConnections(object a)
+        internal static int GetSourceSendBufferSize(object a)
         {
             return ((ConnectionSource)a).GetSendBufferSize();
         }
 
-        internal static void SetMaxConnections(object a, int b)
+        internal static void SetSourceSendBufferSize(object a, int b)
         {
             ((ConnectionSource)a).SetSendBufferSize(b);
         }
 
-        internal static int GetTimeout(object a)
+        internal static int GetSourceReceiveBufferSize(object a)
         {
             return ((ConnectionSource)a).GetReceiveBufferSize();
         }
 
-        internal static void SetTimeout(object a, int b)
+        internal static void SetSourceReceiveBufferSize(object a, int b)
         {
             ((ConnectionSource)a).SetReceiveBufferSize(b);
         }
