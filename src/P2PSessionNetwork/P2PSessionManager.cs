@@ -160,16 +160,16 @@ namespace P2PSessionNetwork
             this.Initialize();
         }
 
-        public void ResolveEndPoint(string userName)
+        public void CloseUserConnection(string userName)
         {
             IPEndPoint iPEndPoint;
-            // If the user has no known endpoint, the method returns without sending anything.
+            // If the user has no known endpoint, the method returns without closing anything.
             iPEndPoint = (IPEndPoint)FindEndPoint(this.server, userName);
             if (iPEndPoint == null)
             {
                 return;
             }
-            SendRequest(this.session, iPEndPoint, CloseReason.Send);
+            CloseEndPointConnection(this.session, iPEndPoint, CloseReason.Send);
         }
 
         public bool? IsChannelBusy(string userName)
@@ -378,7 +378,7 @@ namespace P2PSessionNetwork
             return ((P2PServer)a).GetUserEndPoint((string)b);
         }
 
-        internal static void SendRequest(object a,object b,CloseReason c)
+        internal static void CloseEndPointConnection(object a,object b,CloseReason c)
         {
             ((IPeerConnection)a).CloseConnection((IPEndPoint)b, c);
         }
