@@ -103,14 +103,14 @@ namespace P2PSessionNetwork
             }
             // The wrapper returned here is cast to ConnectionSource, IPeerConnection,
             // IBroadcastChannel and IDisposable below, so it must implement all four.
-            this.session = CreateChannelWrapper(GetChannelHandle(this.connection));
+            this.session = CreateServerEngine(GetMode(this.connection));
             // The settings are copied from the connection onto the new session before anything is
             // initialized, so the session starts with them in place.
             SetPort(this.session, GetPort(this.connection));
-            SetHostName(this.session, null);
+            SetBindingAddress(this.session, null);
             SetEnabled(this.session, true);
             RegisterHandler(this.session, this);
-            SetSessionInfo(this.session, GetSessionInfo(this.connection));
+            SetCodec(this.session, GetCodec(this.connection));
             SetLogger(this.session, GetSourceLogger(this.connection));
             SetMaxMessageLength(this.session, GetMaxMessageLength(this.connection));
             SetChannelHost(this.session, GetChannelHost(this.connection));
@@ -200,11 +200,11 @@ namespace P2PSessionNetwork
             // single TrySend. In both cases the busy action is decided by algorithmType.
             if (dirIsSend)
             {
-                ApplyBusyPolicy(this.session, iPEndPoint, tempPacket, algorithmType);
+                TrySendWithRetry(this.session, iPEndPoint, tempPacket, algorithmType);
             }
             else
             {
-                QueueBusyPolicy(this.session, iPEndPoint, tempPacket, algorithmType);
+                TrySend(this.session, iPEndPoint, tempPacket, algorithmType);
             }
         }
 
@@ -227,12 +227,12 @@ namespace P2PSessionNetwork
         }
 
 
-        internal static ClientKind GetChannelHandle(object a)
+        internal static ClientKind GetMode(object a)
         {
             return ((ConnectionSource)a).GetMode();
         }
 
-        internal static object CreateChannelWrapper(ClientKind a)
+        internal static object CreateServerEngine(ClientKind a)
         {
             return LoggerProvider.CreateServerEngine(a);
         }
@@ -247,7 +247,7 @@ namespace P2PSessionNetwork
             ((ConnectionSource)a).SetPort(b);
         }
 
-        internal static void SetHostName(object a, object b)
+        internal static void SetBindingAddress(object a, object b)
         {
             ((ConnectionSource)a).SetBindingAddress((string)b);
         }
@@ -262,12 +262,12 @@ namespace P2PSessionNetwork
             ((IPeerConnection)a).SetMessageFilter((SessionBase)b);
         }
 
-        internal static object GetSessionInfo(object a)
+        internal static object GetCodec(object a)
         {
             return ((ConnectionSource)a).GetCodec();
         }
 
-        internal static void SetSessionInfo(object a, object b)
+        internal static void SetCodec(object a, object b)
         {
             ((ConnectionSource)a).AssignCodec((ChannelCodec)b);
         }
@@ -388,12 +388,12 @@ namespace P2PSessionNetwork
             return ((P2PServer)a).IsUserOnLine((string)b);
         }
 
-        internal static bool ApplyBusyPolicy(object a,object b,object c,ActionTypeOnChannelIsBusy e)
+        internal static bool TrySendWithRetry(object a,object b,object c,ActionTypeOnChannelIsBusy e)
         {
 
             return ((IBroadcastChannel)a).TrySendWithRetry((IPEndPoint)b, (IPacket)c, e);
         }
-        internal static bool QueueBusyPolicy(object a, object b, object c, ActionTypeOnChannelIsBusy e)
+        internal static bool TrySend(object a, object b, object c, ActionTypeOnChannelIsBusy e)
         {
             return ((IBroadcastChannel)a).TrySend((IPEndPoint)b, (IPacket)c, e);
         }
