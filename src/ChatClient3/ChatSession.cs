@@ -347,7 +347,7 @@ namespace ChatClient3
             return ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).GetBacklog();
         }
 
-        public int Capacity()
+        public int ConnectionCount()
         {
             return ((OP1MvbPXtT8S2keIwUZ.IPeerConnection)this.serverEngine).GetConnectionCount();
         }
@@ -357,7 +357,7 @@ namespace ChatClient3
             get { return this.serverEngine.Port; }
         }
 
-        public int Retries()
+        public int SessionCount()
         {
             return ((Protocols.ProtocolSessionBase)this.serverEngine).ConnectionCount;
         }

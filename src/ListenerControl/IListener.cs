@@ -47,14 +47,14 @@ namespace ListenerControl
 
         int Backlog();
 
-        int Capacity();
+        int ConnectionCount();
 
         /// <summary>
-        /// Port is the only property; Backlog, Capacity and Retries have getters but no setters.
+        /// Port is the only property; Backlog, ConnectionCount and SessionCount have getters but no setters.
         /// </summary>
         int Port { get; }
 
-        int Retries();
+        int SessionCount();
 
         HHBUgYw30BcMLIXyDgn.ChatClient6 Status();
 
