@@ -280,8 +280,8 @@ namespace P2PChannelManagement
             return this.dicP2PChannelState.Contains(userID);
         }
 
-        //是否还在
-        public bool? IsP2PChannelLive(string userID)
+        // Whether the P2P link to the user is busy.
+        public bool? IsP2PChannelBusy(string userID)
         {
             P2PChannelState state = this.GetP2PChannelState(userID);
             if (state == null)
@@ -297,7 +297,7 @@ namespace P2PChannelManagement
                 return ret;
             }
 
-            ret = this.serverUserBridge.IsUserReachable(userID);
+            ret = this.serverUserBridge.IsUserChannelBusy(userID);
             if (ret != null)
             {
                 return ret;

@@ -10,7 +10,7 @@ namespace SihTKHXOa2gGkecfJi5
 {
     internal interface IChannelStatus : IDisposable, IPeerConnection
     {
-        bool IsEndPointReachable(IPEndPoint endPoint);
+        bool IsChannelBusy(IPEndPoint endPoint);
 
         bool SendToEndPoint(IPEndPoint endPoint, IPacketContract packet, ActionTypeOnChannelIsBusy action);
 

@@ -109,14 +109,14 @@ namespace UserConnectionBridge
             }
         }
 
-        public bool? IsUserReachable(string userID)
+        public bool? IsUserChannelBusy(string userID)
         {
             IPEndPoint address = this.userManager.GetUserAddress(userID);
 			if (address == null)
 			{
 				return null;
 			}
-            return ((IServerNode)this.channel).IsEndPointReachable(address);
+            return ((IServerNode)this.channel).IsChannelBusy(address);
         }
 
         public bool IsUserConnected(string userID)

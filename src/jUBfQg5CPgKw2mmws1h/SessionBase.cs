@@ -217,7 +217,7 @@ namespace jUBfQg5CPgKw2mmws1h
             return true;
         }
 
-        public bool IsEndPointReachable(IPEndPoint endPoint)
+        public bool IsChannelBusy(IPEndPoint endPoint)
         {
             return this.Find(endPoint) != null;
         }

@@ -185,7 +185,7 @@ namespace Program.Tests
                 }
                 this.Raise("SomeOneDisconnected", call.Args[0], DisconnectedType.BeingKickedOut);
             }
-            else if (name == "IsEndPointReachable")
+            else if (name == "IsChannelBusy")
             {
                 result = true;
             }

@@ -13,7 +13,7 @@ namespace Network.Peering
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bool IsEndPointReachable(IPEndPoint endPoint)
+		public bool IsChannelBusy(IPEndPoint endPoint)
 		{
 			bool result;
 			// With no status object the check yields false, so no packet is ever discarded.
@@ -67,7 +67,7 @@ namespace Network.Peering
 		{
 			// A true status check plus Discard drops the packet and returns false; any other case
 			// sends, and true only means the send was issued.
-			if (IsEndPointReachable(endPoint) && action == ESFramework.ActionTypeOnChannelIsBusy.Discard)
+			if (IsChannelBusy(endPoint) && action == ESFramework.ActionTypeOnChannelIsBusy.Discard)
 			{
 				return false;
 			}
@@ -78,7 +78,7 @@ namespace Network.Peering
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool SendToEndPointAsync(IPEndPoint endPoint, PacketContract.IPacketContract packet, ESFramework.ActionTypeOnChannelIsBusy action)
 		{
-			if (IsEndPointReachable(endPoint) && action == ESFramework.ActionTypeOnChannelIsBusy.Discard)
+			if (IsChannelBusy(endPoint) && action == ESFramework.ActionTypeOnChannelIsBusy.Discard)
 			{
 				return false;
 			}

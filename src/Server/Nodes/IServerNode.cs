@@ -21,6 +21,6 @@ namespace Server.Nodes
         /// </summary>
         bool SendToEndPointAsync(IPEndPoint endPoint, IPacketContract message, ActionTypeOnChannelIsBusy action);
 
-        bool IsEndPointReachable(IPEndPoint endPoint);
+        bool IsChannelBusy(IPEndPoint endPoint);
     }
 }
