@@ -2,46 +2,46 @@ namespace BufferTransport
 {
 	internal class SizedBuffer
 	{
-		private int offset;
+		private int sendingSpanInMSecs;
 
-		private int capacity;
+		private int packageSize;
 
 		/// <summary>
-		/// Defaults to capacity 2048 at offset 0, the same size the locator falls back to.
+		/// Defaults to packages of 2048 bytes with no pause between them, the same size the locator falls back to.
 		/// </summary>
 		public SizedBuffer()
 		{
-			capacity = 2048;
-			offset = 0;
+			packageSize = 2048;
+			sendingSpanInMSecs = 0;
 		}
 
-		public SizedBuffer(int capacity, int offset)
+		public SizedBuffer(int packageSize, int sendingSpanInMSecs)
 		{
-			this.capacity = capacity;
-			this.offset = offset;
+			this.packageSize = packageSize;
+			this.sendingSpanInMSecs = sendingSpanInMSecs;
 		}
 
-		public int Offset
-		{
-			get
-			{
-				return offset;
-			}
-			set
-			{
-				offset = value;
-			}
-		}
-
-		public int Capacity
+		public int SendingSpanInMSecs
 		{
 			get
 			{
-				return capacity;
+				return sendingSpanInMSecs;
 			}
 			set
 			{
-				capacity = value;
+				sendingSpanInMSecs = value;
+			}
+		}
+
+		public int PackageSize
+		{
+			get
+			{
+				return packageSize;
+			}
+			set
+			{
+				packageSize = value;
 			}
 		}
 	}

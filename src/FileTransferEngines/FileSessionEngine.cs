@@ -134,8 +134,8 @@ namespace FileTransferEngines
             {
                 string resumeFile = string.IsNullOrEmpty(disruptedFileRelativePath) ? null : disruptedFileRelativePath;
                 FolderTransferTask folder = new FolderTransferTask(this.logger, this, projectID, record.SourceFile, record.Reference, record.Amount, resumeFile, resumeFile == null ? 0 : disruptedFileReceivedCount, resumeFile == null ? 0 : receivedCount);
-                folder.SetPacketSize(paras.Capacity);
-                folder.SetSendingSpanInMSecs(paras.Offset);
+                folder.SetPacketSize(paras.PackageSize);
+                folder.SetSendingSpanInMSecs(paras.SendingSpanInMSecs);
                 folder.SetStartChunkIndex(0);
                 this.Watch(projectID, folder);
                 folder.StartTransfer();
@@ -144,8 +144,8 @@ namespace FileTransferEngines
             {
                 FileTransferSession file = new FileTransferSession(this.logger, this, record.SourceFile, record.Reference, receivedCount);
                 file.FileLabel = projectID;
-                file.PackageSize = paras.Capacity;
-                file.SendingSpanInMSecs = paras.Offset;
+                file.PackageSize = paras.PackageSize;
+                file.SendingSpanInMSecs = paras.SendingSpanInMSecs;
                 this.Watch(projectID, file);
                 file.BeginTransfer();
             }
