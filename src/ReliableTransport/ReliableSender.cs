@@ -22,9 +22,9 @@ namespace ReliableTransport
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public bool CanSend(int incomingCount)
+        public bool IsWindowFull(int incomingCount)
         {
-            return this.sendBuffer.Count() >= this.window || this.sendBuffer.HasFreeSlots(incomingCount);
+            return this.sendBuffer.Count() >= this.window || this.sendBuffer.LacksRoomFor(incomingCount);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -230,7 +230,7 @@ namespace Session.Transport
 
         private bool MustWait(int count)
         {
-            if (sender.CanSend(count))
+            if (sender.IsWindowFull(count))
                 return true;
 
             // Waiting is also required when the span from the last acknowledged identifier to
@@ -329,7 +329,7 @@ namespace Session.Transport
 
         public bool IsSendBlocked()
         {
-            return sender.CanSend(1);
+            return sender.IsWindowFull(1);
         }
     }
 }
