@@ -29,7 +29,7 @@ namespace Buffering2
 
         public ulong GetLowestSequence() { return _offset; }
 
-        public uint CountFreeSlots()
+        public uint CountFilledSlots()
         {
             uint count = 0;
             for (int i = 0; i < _buffer.Length; ++i)

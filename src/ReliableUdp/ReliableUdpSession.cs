@@ -261,7 +261,7 @@ namespace ReliableUdp
             // error.
             if (head.method_1() != PacketKind.First)
             {
-                string message = string.Format(Resources3.StringTable.GetString(201766), head.method_0(), (int)(byte)head.method_1(), this.sequenceWindow.CountFreeSlots());
+                string message = string.Format(Resources3.StringTable.GetString(201766), head.method_0(), (int)(byte)head.method_1(), this.sequenceWindow.CountFilledSlots());
                 throw new SessionProtocolException(message);
             }
 
@@ -422,7 +422,7 @@ namespace ReliableUdp
                   this.timeSpan,
                   a,
                   b,
-                  this.sequenceWindow.CountFreeSlots()
+                  this.sequenceWindow.CountFilledSlots()
                   );
 
             return ret;
