@@ -397,7 +397,7 @@ namespace ChatClient3
 
             RemoteMessageChannel packetFactory = new RemoteMessageChannel();
             MessageEventHub eventHub = new MessageEventHub();
-            this.serverEngine = (MvEMkjewo8IiAHdHnXL.ConnectionSource)o0hcuVepJdWR1ow5yaA.LoggerProvider.CreateServerEngine(Modes.ClientKind.Stream);
+            this.serverEngine = (MvEMkjewo8IiAHdHnXL.ConnectionSource)o0hcuVepJdWR1ow5yaA.TransportEngineFactory.CreateServerEngine(Modes.ClientKind.Stream);
 
             #region Message type rooms
             BasicMessageTypeRoom basicRoom = new BasicMessageTypeRoom();
@@ -644,7 +644,7 @@ namespace ChatClient3
         /// </summary>
         private OZrlLAetPlHnRbQEf8S.IChannelSender CreateP2PChannel(int port, IPacketFactory packetFactory, P2PMessageHandler p2pHandler, IAgileLogger channelLogger)
         {
-            OZrlLAetPlHnRbQEf8S.IChannelSender channel = (OZrlLAetPlHnRbQEf8S.IChannelSender)o0hcuVepJdWR1ow5yaA.LoggerProvider.CreateUdpEngine();
+            OZrlLAetPlHnRbQEf8S.IChannelSender channel = (OZrlLAetPlHnRbQEf8S.IChannelSender)o0hcuVepJdWR1ow5yaA.TransportEngineFactory.CreateUdpEngine();
             MvEMkjewo8IiAHdHnXL.ConnectionSource source = (MvEMkjewo8IiAHdHnXL.ConnectionSource)channel;
 
             ((IChannelSettings)channel).Enabled(true);

@@ -124,7 +124,7 @@ namespace MLPhNjeq84kvrlnrba1
             // ids and ask for the public port again.
             if (this.udpEngine == null)
             {
-                this.udpEngine = LoggerProvider.CreateUdpEngine();
+                this.udpEngine = TransportEngineFactory.CreateUdpEngine();
                 ConnectionSource engine = (ConnectionSource)this.udpEngine;
                 ConnectionSource client = (ConnectionSource)this.clientEngine;
                 ((IChannelSettings)this.udpEngine).Mode(client.GetMode());

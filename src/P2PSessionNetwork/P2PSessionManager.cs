@@ -234,7 +234,7 @@ namespace P2PSessionNetwork
 
         internal static object CreateServerEngine(ClientKind a)
         {
-            return LoggerProvider.CreateServerEngine(a);
+            return TransportEngineFactory.CreateServerEngine(a);
         }
 
         internal static int GetPort(object a)

@@ -23,7 +23,7 @@ namespace PeerNetwork
         /// </summary>
         private void CreateChannel(string userID, AgileIPEndPoint remoteEP)
         {
-            Connection2 temp = (Connection2)LoggerProvider.CreateConnection(((ConnectionSource)this.proxyPassive).GetMode());
+            Connection2 temp = (Connection2)TransportEngineFactory.CreateConnection(((ConnectionSource)this.proxyPassive).GetMode());
             try
             {
                 ConnectionSource source = (ConnectionSource)this.proxyPassive;

@@ -369,7 +369,7 @@ namespace Client.Session
 
 			RemoteMessaging.RemoteMessageChannel codec = new RemoteMessaging.RemoteMessageChannel();
 			EventRouting.MessageEventHub eventHub = new EventRouting.MessageEventHub();
-			connection = LoggerProvider.CreateConnection(default(Modes.ClientKind));
+			connection = TransportEngineFactory.CreateConnection(default(Modes.ClientKind));
 			// The mode depends on the Reconnecting flag, which is read only here and for parallel
 			// dispatch below.
 			int correlatorMode = reconnecting ? 0 : 10;

@@ -1,12 +1,11 @@
-// Stands in for the lost transport factory of the engine (named LoggerProvider by the
-// obfuscator): the server's TCP engine for a contract style, the client's TCP channel for a
-// contract style, and the UDP engine.
+// Stands in for the lost transport factory of the engine: the server's TCP engine for a
+// contract style, the client's TCP channel for a contract style, and the UDP engine.
 using System;
 using Modes;
 
 namespace o0hcuVepJdWR1ow5yaA
 {
-    internal static class LoggerProvider
+    internal static class TransportEngineFactory
     {
         /// <summary>The server TCP engine; only the stream contract style has one.</summary>
         public static object CreateServerEngine(ClientKind mode)
