@@ -242,16 +242,8 @@ namespace UpdateClient
             }
             fileName = Path.Combine(tempPath, fileName);
 
-            if (progressHandler != null)
-            {
-                lastVersionRequestClient.DownloadProgressChanged -= progressHandler;
-                progressHandler = null;
-            }
-            if (completedHandler != null)
-            {
-                lastVersionRequestClient.DownloadFileCompleted -= completedHandler;
-                completedHandler = null;
-            }
+            lastVersionRequestClient.DownloadProgressChanged -= progressHandler;
+            lastVersionRequestClient.DownloadFileCompleted -= completedHandler;
             if (OnProgress != null)
             {
                 progressHandler = new DownloadProgressChangedEventHandler(OnProgress.Invoke);
