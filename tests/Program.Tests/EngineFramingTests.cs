@@ -131,6 +131,29 @@ namespace Program.Tests
             }
         }
 
+        [Fact]
+        public void TcpConnectionReportsItsLocalEndPointAndConnectsAgainWithoutBindingTheOldPort()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            // As TcpChannelBase.Connect makes it: no local port or address asked.
+            App.Networking.TcpConnection connection = new App.Networking.TcpConnection("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port, 0, null);
+            try
+            {
+                connection.Connect3();
+                int firstPort = connection.LocalPort;
+                Assert.True(firstPort > 0);
+                Assert.Equal("127.0.0.1", connection.LocalAddress);
+                connection.Connect3();
+                Assert.NotEqual(firstPort, connection.LocalPort);
+            }
+            finally
+            {
+                connection.Dispose();
+                server.Stop();
+            }
+        }
+
         /// <summary>
         /// The server's TCP listener (ConnectionSession) reading a loopback connection, with the
         /// client engine's channel (MessageReceiver, as RapidEngine makes it) on the other end, or

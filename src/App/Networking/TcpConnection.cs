@@ -16,6 +16,8 @@ namespace App.Networking
         private int port;
         private int localPort;
         private object localAddress;
+        private int boundPort;
+        private object boundAddress;
         private int sendBufferSize;
         private int receiveBufferSize;
 
@@ -53,8 +55,8 @@ namespace App.Networking
 
         public string Host { get { string a = (string)this.host; return a; } set { this.host = value; } }
         public int Port { get { int a = this.port; return a; } set { this.port = value; } }
-        public int LocalPort { get { int a = this.localPort; return a; } set { this.localPort = value; } }
-        public string LocalAddress { get { string a = (string)this.localAddress; return a; } set { this.localAddress = value; } }
+        public int LocalPort { get { int a = this.boundPort > 0 ? this.boundPort : this.localPort; return a; } set { this.localPort = value; } }
+        public string LocalAddress { get { string a = (string)(this.boundAddress ?? this.localAddress); return a; } set { this.localAddress = value; } }
         public int SendBufferSize { get { int a = this.sendBufferSize; return a; } set { this.sendBufferSize = value; } }
         public int ReceiveBufferSize { get { int a = this.receiveBufferSize; return a; } set { this.receiveBufferSize = value; } }
 
@@ -114,10 +116,10 @@ namespace App.Networking
                 SetIntSocketOption(GetSocket(client), SocketOptionLevel.Socket, SocketOptionName.SendBuffer, sendBufferSize);
                 SetIntSocketOption(GetSocket(client), SocketOptionLevel.Socket, SocketOptionName.ReceiveBuffer, receiveBufferSize);
                 ConnectClient(client, host, port);
-                // The actual local endpoint is written back, so a later Connect3 on this instance
-                // binds to the same port and address.
-                localPort = GetPort((IPEndPoint)GetLocalEndPoint(GetSocket(client)));
-                localAddress = GetEndPointAddress((IPEndPoint)GetLocalEndPoint(GetSocket(client))).ToString();
+                // The actual local endpoint is kept apart from the asked one: LocalPort and
+                // LocalAddress report it, and a later Connect3 on this instance binds as asked.
+                boundPort = GetPort((IPEndPoint)GetLocalEndPoint(GetSocket(client)));
+                boundAddress = GetEndPointAddress((IPEndPoint)GetLocalEndPoint(GetSocket(client))).ToString();
                 return (NetworkStream)GetNetworkStream(client);
             }
 
