@@ -199,13 +199,13 @@ namespace SocketSessions
                     // WaitWhileFull holds this callback while the queue is full, so no new read
                     // starts until there is room.
                     ClearSendQueue(GetDispatcher(receiveState));
+                    // The message is enqueued before the next read starts, so a later message of
+                    // this connection cannot be enqueued ahead of it.
+                    ((QueuedDispatcher<IPacketContract>)GetDispatcher(receiveState)).Enqueue(message);
                     if (!(stopped || IsLinkDead(receiveState)))
                     {
-                        // The next read starts before the message is enqueued, so receiving
-                        // continues while the queue is processed.
                         BeginReadStream(GetOperationSocket(receiveState), GetReceiveBuffer(receiveState), 0, GetReceiveSize(this.clientContext), new AsyncCallback(this.OnReceiveCompleted), receiveState);
                     }
-                    ((QueuedDispatcher<IPacketContract>)GetDispatcher(receiveState)).Enqueue(message);
                 }
                 else
                 {

@@ -183,14 +183,15 @@ namespace Networking.Transport
                     // This blocks the callback while the connection's queue is full, so the next
                     // read is not posted until there is room.
                     CompleteRequest(GetInnerResult(connection));
+                    // The message is enqueued before the next read is posted, so a later message of
+                    // this connection cannot be enqueued ahead of it.
+                    ((Dispatch.QueuedDispatcher<ChannelModels.IPacket>)GetInnerResult(connection)).Enqueue(message);
                     // Once the receiver is stopped, no new read is posted and the connection stops
                     // receiving.
                     if (!IsStopped && !IsLinkDead(connection))
                     {
                         BeginReadStream(GetConnectionStream(connection), GetBuffer(connection), 0, GetBufferSize(session), new System.AsyncCallback(OnReceiveCompleted), connection);
                     }
-
-                    ((Dispatch.QueuedDispatcher<ChannelModels.IPacket>)GetInnerResult(connection)).Enqueue(message);
                 }
                 else
                 {
