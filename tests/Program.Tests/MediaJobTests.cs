@@ -249,6 +249,43 @@ namespace Program.Tests
             Ui.DropHandler();
         }
 
+        [Fact]
+        public void APictureMovedRightAfterItIsInsertedIsMovedOnTheBoard()
+        {
+            using (MediaServer server = new MediaServer("alice", "bob"))
+            {
+                MultimediaManager bob;
+                AliceAndBob(server, out bob);
+                SOLTADEX.Passive.WhiteBoard.WhiteBoardConnector board = new SOLTADEX.Passive.WhiteBoard.WhiteBoardConnector();
+                System.Windows.Forms.Form window = Ui.Host(board);
+                board.BeginConnect("bob");
+                Ui.Pump(() => board.Connected && Ui.Get<object>(board.ViewEditor, "page") != null);
+                // A noisy picture, far larger than one 2 KB fragment, moved at once with the Right key.
+                Random random = new Random(1);
+                System.Drawing.Bitmap picture = new System.Drawing.Bitmap(200, 200);
+                for (int x = 0; x < 200; x++)
+                {
+                    for (int y = 0; y < 200; y++)
+                    {
+                        picture.SetPixel(x, y, System.Drawing.Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+                    }
+                }
+                board.InsertImage(picture);
+                Ui.Call(board.ViewEditor, "OnKeyDown", new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Right));
+                // Time for anything still going out to reach the server.
+                Thread.Sleep(1000);
+                // Loaded again from the server, the board holds the picture one step to the right.
+                board.Disconnect();
+                board.BeginConnect("bob");
+                Ui.Pump(() => board.Connected);
+                Assert.True(board.Connected);
+                PaintFramework.Views.IView view = Assert.Single(Ui.Get<List<PaintFramework.Views.IView>>(((PaintFramework.Application.Work)board.CurrentWork).GetPage(0), "views"));
+                Assert.Equal(new System.Drawing.Rectangle(1, 0, 200, 200), view.Bounds);
+                window.Close();
+            }
+            Ui.DropHandler();
+        }
+
         private static Delegate Handler(Type type, object target, string method)
         {
             return Delegate.CreateDelegate(type, target, method);

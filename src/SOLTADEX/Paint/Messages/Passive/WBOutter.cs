@@ -162,14 +162,12 @@ namespace SOLTADEX.Paint.Messages.Passive
         public void OnViewAdded(int pageID, IView view)
         {
             byte[] con = MessageSerializer.Serialize<AddViewContract>(new AddViewContract(pageID, view));
-            // Payloads larger than one fragment are broadcast on a thread-pool thread through
-            // BeginInvoke, so the drawing caller is not held up while the fragments go out. With
-            // the default 2048-byte fragments, a 5000-byte shape goes out as three fragments.
-            // Smaller payloads are sent on the caller's thread.
+            // Payloads larger than one fragment are broadcast on the caller's thread too, so the
+            // add has gone out before any later move, change or removal of the view. With the
+            // default 2048-byte fragments, a 5000-byte shape goes out as three fragments.
             if (con.Length > this.dataSendingParas.FragmentSize)
             {
-                ESBasic.CbGeneric<byte[]> sdf = new CbGeneric<byte[]>(this.BroadcastAddView);
-                sdf.BeginInvoke(con, null, null);
+                this.BroadcastAddView(con);
             }
             else
             {
