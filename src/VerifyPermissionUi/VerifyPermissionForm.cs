@@ -211,11 +211,18 @@ namespace VerifyPermissionUi
             if (this.HasUserPower(power, UserPower.SendTask))
             {
                 this.sendTaskCheckBox.Checked = true;
-                this.notSendAdvanceTaskCheckBox.Checked = true;
             }
             else
             {
                 this.sendTaskCheckBox.Checked = false;
+            }
+
+            if (this.HasUserPower(power, UserPower.NotSendAdvanceTask))
+            {
+                this.notSendAdvanceTaskCheckBox.Checked = true;
+            }
+            else
+            {
                 this.notSendAdvanceTaskCheckBox.Checked = false;
             }
 

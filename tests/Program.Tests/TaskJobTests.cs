@@ -862,6 +862,38 @@ namespace Program.Tests
             }
         }
 
+        // Editing a user's powers and pressing OK without a change sends back exactly the powers
+        // he held: each box starts from its own power (not-send-advance apart from send-task).
+        [Fact]
+        public void UserPowerEditKeepsUntouchedPowers()
+        {
+            Powers(UserPower.ManagerSendTask | UserPower.ManagerRecvTask);
+            this.engine.Replies[204] = System.Text.Encoding.UTF8.GetBytes("done");
+            foreach (UserPower held in new[] { UserPower.SendTask, UserPower.NotSendAdvanceTask })
+            {
+                using (var form = new UserPowerManagement.UserPowerForm())
+                using (var modal = new ModalWatcher())
+                {
+                    form.CreateControl();
+                    Click(form, "searchButton_Click");
+                    var target = new UserPowerInfo { AutoID = 70, UserID = "m1", RoomID = "r1", UserPower = held };
+                    this.handler.Push(203, new UserPowerInfoPage { UPISeachType = UPISeachType.SendTaskMgr, PageIndex = 1, PageSize = 20, TotalCount = 1, UserPowerInfos = new List<UserPowerInfo> { target } });
+                    ClickCell(form, "powerGrid_CellClick", 0, 6);
+                    modal.Answer = dialog =>
+                    {
+                        Get<Control>(dialog, "remarkTextBox").Text = "why";
+                        using (new ModalWatcher())
+                        {
+                            Click(dialog, "OkButtonClick");
+                        }
+                        return DialogResult.None;
+                    };
+                    Click(form, "toolStripMenuItem3_Click");
+                    Assert.Equal(held, this.engine.LastQuery<ChangeUserPowserPacket>(204).UserPower);
+                }
+            }
+        }
+
         /// <summary>One of the three admin lists: asked on its code, filled by the reply, an entry removed on its code.</summary>
         private void ListRemovesAnEntry<TPage>(Control list, string search, int pageCode, TPage page, string grid, string cellClick, int column, string remove, int removeCode)
         {

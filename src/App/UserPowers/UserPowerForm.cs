@@ -110,8 +110,8 @@ namespace App.UserPowers
         }
 
         /// <summary>
-        /// SendTask ticks both sendTaskCheckBox and notSendAdvanceTaskCheckBox. Boxes not assigned
-        /// here keep whatever state they already had.
+        /// Each box is ticked exactly when its own power is in power. Boxes not assigned here keep
+        /// whatever state they already had.
         /// </summary>
         public void ApplyCheckedStates(UserPower power)
         {
@@ -123,7 +123,7 @@ namespace App.UserPowers
 
             bool canSend = HasPower(power, UserPower.SendTask);
             sendTaskCheckBox.Checked = canSend;
-            notSendAdvanceTaskCheckBox.Checked = canSend;
+            notSendAdvanceTaskCheckBox.Checked = HasPower(power, UserPower.NotSendAdvanceTask);
 
             verifyCheckBox.Checked = HasPower(power, UserPower.Verify);
         }
