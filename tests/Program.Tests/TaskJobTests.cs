@@ -863,13 +863,15 @@ namespace Program.Tests
         }
 
         // Editing a user's powers and pressing OK without a change sends back exactly the powers
-        // he held: each box starts from its own power (not-send-advance apart from send-task).
+        // he held: each box starts from its own power (not-send-advance apart from send-task, and
+        // the advance-receive, JD and LL boxes too).
         [Fact]
         public void UserPowerEditKeepsUntouchedPowers()
         {
             Powers(UserPower.ManagerSendTask | UserPower.ManagerRecvTask);
             this.engine.Replies[204] = System.Text.Encoding.UTF8.GetBytes("done");
-            foreach (UserPower held in new[] { UserPower.SendTask, UserPower.NotSendAdvanceTask })
+            UserPower rest = UserPower.RecvAdvanceTask | UserPower.RecvJD | UserPower.SendJD | UserPower.RecvLL | UserPower.SendLL;
+            foreach (UserPower held in new[] { UserPower.SendTask, UserPower.NotSendAdvanceTask, rest })
             {
                 using (var form = new UserPowerManagement.UserPowerForm())
                 using (var modal = new ModalWatcher())

@@ -110,8 +110,7 @@ namespace App.UserPowers
         }
 
         /// <summary>
-        /// Each box is ticked exactly when its own power is in power. Boxes not assigned here keep
-        /// whatever state they already had.
+        /// Each box is ticked exactly when its own power is in power.
         /// </summary>
         public void ApplyCheckedStates(UserPower power)
         {
@@ -120,10 +119,15 @@ namespace App.UserPowers
             managerSendTaskCheckBox.Checked = HasPower(power, UserPower.ManagerSendTask);
             rechargeCheckBox.Checked = HasPower(power, UserPower.Recharge);
             recvTaskCheckBox.Checked = HasPower(power, UserPower.RecvTask);
+            recvAdvanceTaskCheckBox.Checked = HasPower(power, UserPower.RecvAdvanceTask);
+            recvJdCheckBox.Checked = HasPower(power, UserPower.RecvJD);
+            recvLlCheckBox.Checked = HasPower(power, UserPower.RecvLL);
 
             bool canSend = HasPower(power, UserPower.SendTask);
             sendTaskCheckBox.Checked = canSend;
             notSendAdvanceTaskCheckBox.Checked = HasPower(power, UserPower.NotSendAdvanceTask);
+            sendJdCheckBox.Checked = HasPower(power, UserPower.SendJD);
+            sendLlCheckBox.Checked = HasPower(power, UserPower.SendLL);
 
             verifyCheckBox.Checked = HasPower(power, UserPower.Verify);
         }
