@@ -80,12 +80,13 @@ namespace VeldeLia
             }
         }
         /// <summary>
-        /// Indices past the end return the last price, so prices [1.5, 3] with index 5 give 3.
+        /// Indices past the end return the last price, so prices [1.5, 3] with index 5 give 3;
+        /// with no prices at all every index gives 0.
         /// </summary>
         public float GetPrice(int index)
         {
             if (index >= prices.Count)
-                return prices[prices.Count - 1];
+                return prices.Count == 0 ? 0 : prices[prices.Count - 1];
             return prices[index];
         }
         List<float> prices = new List<float>();

@@ -239,6 +239,33 @@ namespace Program.Tests
             }
         }
 
+        // A price group whose price string is empty or holds no valid entry prices every level
+        // at 0: picking it works out the form's total, and the task goes out.
+        [Fact]
+        public void APriceGroupWithoutPricesStillReleasesTheTask()
+        {
+            Powers(UserPower.SendTask);
+            this.handler.AccountInfo = new AccountInfo { UserID = "u1", FabuPoint = 100 };
+            foreach (string prices in new[] { "", "x" })
+            {
+                this.handler.SetShareGroupPrices(new List<ShareGroupPrices> { new ShareGroupPrices { AutoID = 7, StrPrices = prices, Name = "S136710 A" } });
+                using (var ctrl = new VeldeLia.MTalk.SendingTasksCtrl { TaskPlatform = TaskPlatform.Taobao })
+                using (var modal = new ModalWatcher())
+                {
+                    ctrl.CreateControl();
+                    ctrl.FillPriceGroups();
+                    Enter(ctrl, "AmountTextBox", "50");
+                    Enter(ctrl, "QuantityTextBox", "3");
+                    Enter(ctrl, "accountTextBox", "note");
+                    Click(ctrl, "SubmitTasks");
+                    ReleaseTask task = this.engine.Last<ReleaseTask>(560);
+                    Assert.Equal(7, task.PeiceGroupID);
+                    Assert.Empty(modal.Messages);
+                }
+                this.engine.SentMessages.Clear();
+            }
+        }
+
         // The template page (568) fills the template list; picking a template sets the gender
         // boxes from it alone, so one picked after another does not keep the earlier gender.
         [Fact]
