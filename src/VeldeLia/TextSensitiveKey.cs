@@ -9,7 +9,7 @@ namespace VeldeLia
     /// TipTitle.
     /// </summary>
     [Serializable]
-    [Table(TableName="TaskArbitration")]
+    [Table(TableName="TextSensitiveKey")]
     public class TextSensitiveKey 
     {
         long autoID;
