@@ -393,6 +393,9 @@ namespace SocketChannel
 
         private int pendingAsyncWrites;
         private int pendingSyncWrites;
+        // One write at a time on the stream, from whichever thread: a blocking write holds it while
+        // it writes, a background write from BeginWrite until OnWriteCompleted.
+        private System.Threading.SemaphoreSlim writeGate = new System.Threading.SemaphoreSlim(1, 1);
 
         //是否尚有未发送出去的msg
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -815,12 +818,16 @@ namespace SocketChannel
                 // whole blocking write, including one that later fails.
                 System.Threading.Interlocked.Increment(ref this.pendingSyncWrites);
 
+                this.writeGate.Wait();
                 WriteStream(networkStream, buffer, 0, buffer.Length);
+                this.writeGate.Release();
 
                 sent = true;
             }
             catch (Exception ex)
             {
+                // Only the write throws here, so the gate is still held.
+                this.writeGate.Release();
                 // Only I/O and disposed-stream failures are treated as a lost connection. Any
                 // other exception is dropped without logging, and the method returns false.
                 if (ex is System.IO.IOException || ex is System.ObjectDisposedException)
@@ -863,10 +870,11 @@ namespace SocketChannel
 
             try
             {
-                // The counter is raised before BeginWrite. If BeginWrite succeeds,
-                // OnWriteCompleted lowers it again. If BeginWrite throws, the callback never runs,
-                // so the catch below lowers it instead.
+                // The counter is raised and the write gate taken before BeginWrite. If BeginWrite
+                // succeeds, OnWriteCompleted lowers and releases them again. If BeginWrite throws,
+                // the callback never runs, so the catch below does it instead.
                 System.Threading.Interlocked.Increment(ref pendingAsyncWrites);
+                this.writeGate.Wait();
 
                 BeginWriteStream(networkStream,
                     buffer,
@@ -881,6 +889,7 @@ namespace SocketChannel
             }
             catch (Exception ex)
             {
+                this.writeGate.Release();
                 System.Threading.Interlocked.Decrement(ref pendingAsyncWrites);
 
                 if (ex is System.IO.IOException || ex is System.ObjectDisposedException)
@@ -900,6 +909,8 @@ namespace SocketChannel
         private void OnWriteCompleted(IAsyncResult asyncResult)
         {
             ESBasic.Parameter<System.Net.Sockets.NetworkStream, IPacket> args = (ESBasic.Parameter<System.Net.Sockets.NetworkStream, IPacket>)GetAsyncState(asyncResult);
+            // The background write has ended, so the next write may start.
+            this.writeGate.Release();
 
             try
             {
