@@ -666,7 +666,7 @@ namespace ChatRoomClient
 				this.ShowSystemMessage("出错，还没连接服务器");
 				return;
 			}
-			if (this.ClientSession().GetUserBelongRoom2().IsNoSendPic)
+			if (this.ClientSession().GetUserBelongRoom2().IsNoSendPic && chatBoxContent.ForeignImageDictionary.Count > 0)
 			{
 				this.ShowSystemMessage("管理员把你设为禁止发送图片，请离开后再进入！");
 				return;

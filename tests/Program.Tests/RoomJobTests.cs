@@ -385,22 +385,30 @@ namespace Program.Tests
             }
         }
 
-        // A member the managers forbade to send text or pictures sends nothing.
+        // A member the managers forbade to send text sends nothing; one forbidden to send pictures
+        // sends no message holding a picture, but still sends plain text.
         [Fact]
         public void RoomChat_SendsNothingForAMemberForbiddenToSend()
         {
             using (JionRoomCtrls panel = NewRoomPanel())
             {
                 ChatRoomClient.RoomChatWorkspace chat = Get<ChatRoomClient.RoomChatWorkspace>(this.JoinRoomView(panel, MemberVIP.Member), "anchorControl");
+                ZenroNex.Controls.ChatBox input = Get<ZenroNex.Controls.ChatBox>(chat, "inputChatBox");
                 this.user.CurrentBelongRoom.IsNoSendText = true;
-                Get<ZenroNex.Controls.ChatBox>(chat, "inputChatBox").Text = "hello room";
+                input.Text = "hello room";
                 Click(chat, "sendSplitButton_ButtonClick");
                 this.user.CurrentBelongRoom.IsNoSendText = false;
                 this.user.CurrentBelongRoom.IsNoSendPic = true;
+                input.InsertImage(new System.Drawing.Bitmap(4, 4));
                 Click(chat, "sendSplitButton_ButtonClick");
                 Thread.Sleep(200);
                 Assert.Equal(0, this.engine.Count(421));
                 Assert.DoesNotContain("hello room", Get<ZenroNex.Controls.ChatBox>(chat, "outputChatBox").Text);
+
+                input.Text = "plain words";
+                Click(chat, "sendSplitButton_ButtonClick");
+                Pump(() => this.engine.Count(421) == 2);
+                Assert.Contains("plain words", Get<ZenroNex.Controls.ChatBox>(chat, "outputChatBox").Text);
             }
         }
 
