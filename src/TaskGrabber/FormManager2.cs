@@ -45,6 +45,7 @@ namespace TaskGrabber
             packet.TBAccount.MonthTask = 7;
             packet.Manyidu = 100;
             packet.State = VeldeLia.GrabTaskState.Request;
+            form.SetCurrentTaskPacket(packet);
 
             TrackForm(form);
         }
