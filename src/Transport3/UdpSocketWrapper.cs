@@ -113,10 +113,11 @@ namespace Transport3
 
         public UdpSocketWrapper(AddressFamily addressFamily)
         {
-            // Any family other than InterNetwork is treated as IPv6.
+            // Any family other than InterNetwork is treated as IPv6. The client is bound to a port
+            // the OS picks, as in the other constructors, so Initialize can receive on it at once.
             if (addressFamily == AddressFamily.InterNetwork)
             {
-                this.ipv4Client = new UdpClient(AddressFamily.InterNetwork);
+                this.ipv4Client = new UdpClient(0, AddressFamily.InterNetwork);
             }
             else
             {
@@ -125,7 +126,7 @@ namespace Transport3
                     throw new NotSupportedException("IPv6转换时出错！");
                 }
 
-                this.ipv6Client = new UdpClient(AddressFamily.InterNetworkV6);
+                this.ipv6Client = new UdpClient(0, AddressFamily.InterNetworkV6);
             }
 
             this.logger = new EmptyAgileLogger();

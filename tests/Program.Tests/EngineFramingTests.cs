@@ -132,6 +132,33 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void AUdpEngineMadeWithNoPortOrHostReceivesFromTheStart()
+        {
+            // As InstanceFactory.CreateDefaultReader makes it: no port and no local host, so its
+            // socket is made from the peer address's family alone.
+            Channels.ChannelSession engine = (Channels.ChannelSession)ProviderFactories.InstanceFactory.CreateDefaultReader();
+            engine.SetMode(new AgileIPE("127.0.0.1", 4000));
+            List<MessageInvalidType> refused = new List<MessageInvalidType>();
+            engine.InvalidMessageReceived += (ep, type) => { lock (refused) refused.Add(type); };
+            try
+            {
+                engine.Initialize();
+                Assert.True(engine.Port > 0);
+                using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                {
+                    // Over the engine's 1024-byte limit, so it is refused before any decoding.
+                    peer.Send(new byte[2000], 2000, new IPEndPoint(IPAddress.Loopback, engine.Port));
+                    Assert.True(ServerTestSupport.WaitFor(() => { lock (refused) return refused.Count == 1; }));
+                }
+                Assert.Equal(MessageInvalidType.MessageSizeOverflow, refused[0]);
+            }
+            finally
+            {
+                engine.Dispose();
+            }
+        }
+
+        [Fact]
         public void TcpConnectionReportsItsLocalEndPointAndConnectsAgainWithoutBindingTheOldPort()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
