@@ -723,8 +723,9 @@ namespace ZenroNex.Data
                     catch
                     {
                         // Any exception thrown by the callback undoes all its work through the
-                        // command, and the method then returns normally.
+                        // command, and the exception is then passed on to the caller.
                         myTrans.Rollback();
+                        throw;
                     }
                 }
             }
