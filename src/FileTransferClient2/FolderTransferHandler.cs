@@ -106,7 +106,7 @@ namespace FileTransferClient2
                 {
                     string folder = Encoding.UTF8.GetString(package.Data);
                     // Throws IOException for names that escape the folder. The catch below logs
-                    // it, so nothing is created.
+                    // and reports it, so nothing is created.
                     string path = this.CombineWithinFolder(folder);
                     Directory.CreateDirectory(path);
                 }
@@ -133,9 +133,14 @@ namespace FileTransferClient2
             }
             catch (Exception ex)
             {
-                // Failures are only logged. The transfer is not stopped and listeners are not
-                // told.
+                // Failures are logged. A folder or next file that cannot be created stops the
+                // transfer: it is reported as InnerError, as a failed write is, so listeners drop
+                // it and later data does not reach the previous file's receiver.
                 this.logger.Log(ex, @"ReceiveData", ErrorLevel.Standard);
+                if (package.PackageType == PackageType.NewChildFolder || package.PackageType == PackageType.FoldTransferingNextFile)
+                {
+                    this.FileTransDisruptted(this.transferId, DisruptedType.InnerError, ex.Message);
+                }
             }
         }
 

@@ -76,6 +76,59 @@ namespace Program.Tests
             public Rpc.Queues.IRpcQueue GetResponseQueue() { throw new NotSupportedException(); }
         }
 
+        // The chat client's file parts, joined as ChatClient6.Initialize joins them: what one end
+        // sends goes to the other end's file message handler.
+        private sealed class ChatFileEnd : Luq9Hp9P2JOwreQ0yvp.IChannel
+        {
+            public readonly FileTransferClient4.FileTransferManager Manager = new FileTransferClient4.FileTransferManager();
+            public readonly global::Messaging.Dispatch.MessageSender2 Sender = new global::Messaging.Dispatch.MessageSender2();
+            public readonly List<string> Ended = new List<string>();
+            public ChatFileEnd Peer;
+            private readonly MessageHandlers.PassthroughMessageHandler handler = new MessageHandlers.PassthroughMessageHandler();
+
+            public ChatFileEnd(string userID)
+            {
+                RemoteMessaging.RemoteMessageChannel codec = new RemoteMessaging.RemoteMessageChannel();
+                SOLTADEX.Communication.Plus.Application.FileTransfering.FileMessageTypeRoom room = new SOLTADEX.Communication.Plus.Application.FileTransfering.FileMessageTypeRoom();
+                room.Initialize();
+                DeviceBridge.IDeviceBridge cache = new Caching.Files.FileCache();
+                cache.SetResumableSeconds(300);
+                this.Manager.SetEngine(cache);
+                FileTransferEngines.FileSessionEngine session = new FileTransferEngines.FileSessionEngine();
+                session.SetChannel(this);
+                session.SetPacketFactory(codec);
+                session.SetBlockSize(1048576);
+                session.Initialize(userID, room.FilePackageData);
+                this.Sender.MessageRoom = room;
+                this.Sender.Sender = codec;
+                this.Sender.SetChannel(this);
+                this.Sender.set_Manager(this.Manager);
+                this.Sender.set_Storage(session);
+                this.Sender.Initialize(userID);
+                this.handler.SetMessageTypeRoom(room);
+                this.handler.SetMessageReader(codec);
+                this.handler.SetTransferSession(session);
+                this.handler.SetFileSender(this.Manager);
+                this.handler.SetNotifier(this.Sender);
+                this.Manager.FileTransCompleted += delegate (Transfers.TransferRecord r) { lock (this.Ended) this.Ended.Add("completed " + r.SourceUserId); };
+                this.Manager.FileTransDisruptted += delegate (Transfers.TransferRecord r, n6NW4bxifxPw7MUQDIa.DisruptedType t) { lock (this.Ended) this.Ended.Add(t + " " + r.SourceUserId); };
+            }
+
+            public void Send(ChannelModels.IPacket packet, bool post, SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy action)
+            {
+                this.Peer.handler.ProcessMessage(packet);
+            }
+
+            public bool Connected { get { return true; } }
+            public void SendToServer(ChannelModels.IPacket packet, bool post, SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy action) { throw new NotSupportedException(); }
+            public void SendWithMode(ChannelModels.IPacket packet, vNmJZs9uftTRgPQjXLO.SendMode mode, bool post, string destUserID, SOLTADEX.Communication.Basic.ActionTypeOnChannelIsBusy action) { throw new NotSupportedException(); }
+            public ChannelModels.IPacket Request(ChannelModels.IPacket packet, int? responseType) { throw new NotSupportedException(); }
+            public void RequestWithHandler(ChannelModels.IPacket packet, int responseType, Targets.NotificationTarget target, object state) { throw new NotSupportedException(); }
+            public void RequestInBackground(ChannelModels.IPacket packet, int? responseType) { throw new NotSupportedException(); }
+            public Rpc.Requests.IRpcClient GetRpcClient() { throw new NotSupportedException(); }
+            public bool IsP2PChannelExist(string userID) { throw new NotSupportedException(); }
+        }
+
         private static byte[] Bytes(int length, int seed)
         {
             byte[] bytes = new byte[length];
@@ -126,6 +179,51 @@ namespace Program.Tests
                 Assert.Empty(File.ReadAllBytes(Path.Combine(root, "e.bin")));
                 Assert.Equal(b, File.ReadAllBytes(Path.Combine(root, "sub", "b.bin")));
                 Assert.Equal(c, File.ReadAllBytes(Path.Combine(dir, "got.bin")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void AChatClientFolderWhoseSubfolderCannotBeMadeIsReportedFailed()
+        {
+            // Through the chat client's file parts: a file at the save path where the folder's
+            // subfolder belongs, so neither the subfolder nor its file can be made. The transfer is
+            // reported failed, not completed, and the file's data does not go to the file before it.
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(dir, "docs");
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            byte[] a = Bytes(5000, 1), b = Bytes(3000, 2), old = Bytes(100, 3);
+            File.WriteAllBytes(Path.Combine(folder, "a.bin"), a);
+            File.WriteAllBytes(Path.Combine(folder, "sub", "b.bin"), b);
+            ChatFileEnd sender = new ChatFileEnd("u1"), receiver = new ChatFileEnd("u2");
+            sender.Peer = receiver;
+            receiver.Peer = sender;
+            string root = Path.Combine(dir, "got\\docs") + Resources3.StringTable.GetString(91100);
+            Directory.CreateDirectory(root);
+            File.WriteAllBytes(Path.Combine(root, "sub"), old);
+            receiver.Sender.FileSending += delegate (string projectID, string senderID, string fileName, ulong totalSize, Journal.JournalEntry resumedEntry, string comment)
+            {
+                receiver.Sender.RejectFile(projectID, Path.Combine(dir, "got\\docs"));
+            };
+            try
+            {
+                string folderID;
+                sender.Sender.ResolveFilePath("u2", folder, null, out folderID);
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (receiver.Ended.Count == 0 && DateTime.Now < until)
+                {
+                    Thread.Sleep(50);
+                }
+                Thread.Sleep(500);
+                lock (receiver.Ended)
+                {
+                    Assert.Equal(new[] { "InnerError " + folderID }, receiver.Ended);
+                }
+                Assert.Equal(a, File.ReadAllBytes(Path.Combine(root, "a.bin")));
+                Assert.Equal(old, File.ReadAllBytes(Path.Combine(root, "sub")));
             }
             finally
             {
