@@ -150,9 +150,14 @@ namespace FileTransfer3
             }
             catch (System.Exception ee)
             {
-                // Exceptions, including path-check failures, are logged and not rethrown, so one
-                // bad package does not stop later ones.
+                // Exceptions, including path-check failures, are logged and not rethrown. A child
+                // folder or next file that cannot be created stops the transfer: it is reported as
+                // InnerError, as a failed write is, so later data does not reach the previous file.
                 this.logger.Log(ee, Resources3.StringTable.GetString(217058), ErrorLevel.Standard);
+                if (package.PackageType == PackageType.NewChildFolder || package.PackageType == PackageType.FoldTransferingNextFile)
+                {
+                    this.fileTransDisruptted(this.relativeFilePath, FileTransDisrupttedType.InnerError, ee.Message);
+                }
             }
         }
 

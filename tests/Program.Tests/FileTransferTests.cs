@@ -30,6 +30,7 @@ namespace Program.Tests
         {
             public readonly FileOutters.FileOutterClient Outter = new FileOutters.FileOutterClient();
             public readonly List<string> Completed = new List<string>();
+            public readonly List<string> Disrupted = new List<string>();
             public FileEnd Peer;
             private readonly MessagePassThrough.PassThroughMessageHandler handler = new MessagePassThrough.PassThroughMessageHandler();
 
@@ -55,6 +56,7 @@ namespace Program.Tests
                 this.handler.SetSession(received);
                 this.handler.SetController(this.Outter);
                 this.Outter.FileTransferingEvents.FileTransCompleted += delegate (TransferingProject p) { lock (this.Completed) this.Completed.Add(p.ProjectID); };
+                this.Outter.FileTransferingEvents.FileTransDisruptted += delegate (TransferingProject p, FileTransDisrupttedType t) { lock (this.Completed) this.Disrupted.Add(p.ProjectID); };
             }
 
             public bool SendByP2PChannel(IPacketContract message, ActionTypeOnNoP2PChannel actionOnNoP2P, bool post, string userID, ActionTypeOnChannelIsBusy action)
@@ -179,6 +181,52 @@ namespace Program.Tests
                 Assert.Empty(File.ReadAllBytes(Path.Combine(root, "e.bin")));
                 Assert.Equal(b, File.ReadAllBytes(Path.Combine(root, "sub", "b.bin")));
                 Assert.Equal(c, File.ReadAllBytes(Path.Combine(dir, "got.bin")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void AFolderWhoseSubfolderCannotBeMadeIsReportedFailed()
+        {
+            // A file at the save path where the folder's subfolder belongs: neither the subfolder
+            // nor its file can be made, so the transfer fails, and the file's data does not go to
+            // the file received before it.
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(dir, "docs");
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            byte[] a = Bytes(5000, 1), b = Bytes(3000, 2), old = Bytes(100, 3);
+            File.WriteAllBytes(Path.Combine(folder, "a.bin"), a);
+            File.WriteAllBytes(Path.Combine(folder, "sub", "b.bin"), b);
+            FileEnd sender = new FileEnd("u1"), receiver = new FileEnd("u2");
+            sender.Peer = receiver;
+            receiver.Peer = sender;
+            string root = Path.Combine(dir, "got\\docs") + Resources3.StringTable.GetString(91100);
+            Directory.CreateDirectory(root);
+            File.WriteAllBytes(Path.Combine(root, "sub"), old);
+            receiver.Outter.FileRequestReceived += delegate (string projectID, string senderID, string fileName, ulong totalSize, ResumedProjectItem resumedItem, string comment)
+            {
+                receiver.Outter.BeginReceiveFile(projectID, Path.Combine(dir, "got\\docs"));
+            };
+            try
+            {
+                string folderID;
+                sender.Outter.BeginSendFile("u2", folder, null, null, out folderID);
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (!sender.Has(folderID) && DateTime.Now < until)
+                {
+                    Thread.Sleep(50);
+                }
+                Thread.Sleep(500);
+                lock (receiver.Completed)
+                {
+                    Assert.Contains(folderID, receiver.Disrupted);
+                    Assert.DoesNotContain(folderID, receiver.Completed);
+                }
+                Assert.Equal(a, File.ReadAllBytes(Path.Combine(root, "a.bin")));
+                Assert.Equal(old, File.ReadAllBytes(Path.Combine(root, "sub")));
             }
             finally
             {
