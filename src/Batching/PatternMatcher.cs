@@ -910,13 +910,18 @@ namespace Batching
 				int planeCount = GetCount(combination);
 				for (int i = 0; i < allValues.Length; i++)
 				{
-					for (int j = 0; j < planeCount; j++)
+					// Only a card whose value is none of the plane's is added.
+					int j;
+					for (j = 0; j < planeCount; j++)
 					{
-						if (allValues[i] != (int)GetItem(combination, j))
+						if (allValues[i] == (int)GetItem(combination, j))
 						{
-							AddItem(combination, allValues[i]);
 							break;
 						}
+					}
+					if (j == planeCount)
+					{
+						AddItem(combination, allValues[i]);
 					}
 					// Stops adding cards once the combination holds 16.
 					if (GetCount(combination) == 16)

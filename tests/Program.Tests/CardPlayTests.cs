@@ -182,8 +182,8 @@ namespace Program.Tests
             return Get<WorkflowRunner>(table, "alphabet").GetPending().Cast<int>().Where(id => Card(table, id).Top == 545).Select(id => Value(table, id)).OrderBy(v => v).ToArray();
         }
 
-        // The hint finds a plane: a bare one in a hand no larger than the play before, and one
-        // with attached cards.
+        // The hint finds a plane: a bare one in a hand no larger than the play before, and ones
+        // with attached cards, which never repeat the plane's own cards.
         [Fact]
         public void HintFindsPlanes()
         {
@@ -195,6 +195,7 @@ namespace Program.Tests
                 int[] hint = Hint(table, new[] { 5, 5, 5, 6, 6, 6, 3, 4 }, 9, 9, 9, 10, 10, 10, 3, 7, 13);
                 Assert.Equal(8, hint.Length);
                 Assert.Equal(new[] { 9, 9, 9, 10, 10, 10 }, hint.Where(v => v == 9 || v == 10));
+                Assert.Equal(new[] { 3, 6, 6, 6, 7, 7, 7, 8, 8, 8, 9, 9, 9, 11, 12, 13 }, Hint(table, new[] { 3, 3, 3, 4, 4, 4, 5, 5, 5, 6, 6, 6, 7, 8, 9, 10 }, 6, 6, 6, 7, 7, 7, 8, 8, 8, 9, 9, 9, 3, 11, 12, 13, 14));
             }
         }
 
