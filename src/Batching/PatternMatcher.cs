@@ -468,6 +468,11 @@ namespace Batching
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private ArrayList FindStraightWindows(int previousType, ArrayList previous, ArrayList candidates)
 		{
+			// No candidates above the lead (BuildStraight gives null) makes no straight.
+			if (candidates == null)
+			{
+				return null;
+			}
 			ArrayList result = new ArrayList();
 			if (GetCount(candidates) > GetCount(previous))
 			{

@@ -199,6 +199,20 @@ namespace Program.Tests
             }
         }
 
+        // The hint raises nothing, and the user passes, when no straight of the hand's cards
+        // beats the one before.
+        [Fact]
+        public void HintPassesWhenNoChainBeatsTheOneBefore()
+        {
+            using (var hall = Hall())
+            using (var modal = new ModalWatcher())
+            {
+                App.Ui.MainForm table = Round(hall);
+                Assert.Empty(Hint(table, new[] { 10, 11, 12, 13, 14 }, 3, 4, 5, 6, 7, 15));
+                Assert.Empty(modal.Messages);
+            }
+        }
+
         // The hall's seats follow the pushes: a leave (34) takes the seat's user out of the
         // table, so the next one to sit there (33) is kept; a seat taken at a table with no user
         // list yet (33) starts the list.
