@@ -521,6 +521,11 @@ namespace Batching
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private ArrayList FindPairWindows(int previousType, ArrayList previous, ArrayList candidates)
 		{
+			// No cards above the lead (BuildPairStraight gives null) make no pairs in a row.
+			if (candidates == null)
+			{
+				return null;
+			}
 			ArrayList result = new ArrayList();
 			ArrayList windows = new ArrayList();
 			// Each candidate value is added twice to rebuild the pairs. With a six-card previous

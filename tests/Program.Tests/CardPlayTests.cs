@@ -199,8 +199,14 @@ namespace Program.Tests
             }
         }
 
-        // The hint raises nothing, and the user passes, when no straight of the hand's cards
-        // beats the one before.
+        /// <summary>What the table's hint is offered for a hand of these values against the play before.</summary>
+        private static object Matches(int[] previous, params int[] hand)
+        {
+            return App.Ui.MainForm.ProcessMergedBatch(new Batching.PatternMatcher(), PlayType(previous), new ArrayList(previous), new ArrayList(hand));
+        }
+
+        // The hint raises nothing, and the user passes, when no straight or pairs in a row of the
+        // hand's cards beat the one before.
         [Fact]
         public void HintPassesWhenNoChainBeatsTheOneBefore()
         {
@@ -209,6 +215,7 @@ namespace Program.Tests
             {
                 App.Ui.MainForm table = Round(hall);
                 Assert.Empty(Hint(table, new[] { 10, 11, 12, 13, 14 }, 3, 4, 5, 6, 7, 15));
+                Assert.Null(Matches(new[] { 10, 10, 11, 11, 12, 12 }, 3, 3, 4, 4, 5, 5, 15));
                 Assert.Empty(modal.Messages);
             }
         }
