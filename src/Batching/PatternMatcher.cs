@@ -303,9 +303,9 @@ namespace Batching
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int FindFirstAbove(int value, int[] values)
 		{
-			// Expects values in ascending order. Returns -1 when no value is strictly greater; for
-			// example, value 5 in [3,5,5,7,9] gives index 3.
-			if (value >= values[values.Length - 1])
+			// Expects values in ascending order. Returns -1 when no value is strictly greater, also
+			// for no values (null); for example, value 5 in [3,5,5,7,9] gives index 3.
+			if (values == null || value >= values[values.Length - 1])
 			{
 				return -1;
 			}

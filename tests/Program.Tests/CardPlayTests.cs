@@ -206,7 +206,7 @@ namespace Program.Tests
         }
 
         // The hint raises nothing, and the user passes, when no straight or pairs in a row of the
-        // hand's cards beat the one before.
+        // hand's cards beat the one before: none above it, no pairs, or only 2s and jokers.
         [Fact]
         public void HintPassesWhenNoChainBeatsTheOneBefore()
         {
@@ -216,6 +216,8 @@ namespace Program.Tests
                 App.Ui.MainForm table = Round(hall);
                 Assert.Empty(Hint(table, new[] { 10, 11, 12, 13, 14 }, 3, 4, 5, 6, 7, 15));
                 Assert.Null(Matches(new[] { 10, 10, 11, 11, 12, 12 }, 3, 3, 4, 4, 5, 5, 15));
+                Assert.Null(Matches(new[] { 3, 3, 4, 4, 5, 5 }, 6, 7, 8, 9, 10, 15, 15));
+                Assert.Null(Matches(new[] { 3, 4, 5, 6, 7 }, 15, 15, 15, 15, 16, 17));
                 Assert.Empty(modal.Messages);
             }
         }
