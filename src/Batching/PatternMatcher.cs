@@ -778,7 +778,7 @@ namespace Batching
 						AddItem(combination, pairs[0]);
 						AddItem(combination, pairs[0]);
 					}
-					else if (triples.Length > 2)
+					else if (triples != null && triples.Length > 2)
 					{
 						for (int i = 0; i < triples.Length; i++)
 						{
@@ -802,7 +802,7 @@ namespace Batching
 					AddItem(combination, pairs[1]);
 					AddItem(combination, pairs[1]);
 				}
-				else if (triples.Length > 2)
+				else if (triples != null && triples.Length > 2)
 				{
 					for (int i = 0; i < triples.Length; i++)
 					{
@@ -845,7 +845,7 @@ namespace Batching
 						AddItem(combination, pairs[0]);
 						AddItem(combination, pairs[0]);
 					}
-					else if (triples.Length > 3)
+					else if (triples != null && triples.Length > 3)
 					{
 						int extra = -1;
 						for (int i = 0; i < triples.Length; i++)
@@ -885,7 +885,7 @@ namespace Batching
 					AddItem(combination, pairs[2]);
 					AddItem(combination, pairs[2]);
 				}
-				else if (triples.Length > 3)
+				else if (triples != null && triples.Length > 3)
 				{
 					for (int i = 0; i < triples.Length; i++)
 					{

@@ -197,6 +197,11 @@ namespace Program.Tests
                 Assert.Equal(new[] { 9, 9, 9, 10, 10, 10 }, hint.Where(v => v == 9 || v == 10));
                 Assert.Equal(new[] { 3, 6, 6, 6, 7, 7, 7, 8, 8, 8, 9, 9, 9, 11, 12, 13 }, Hint(table, new[] { 3, 3, 3, 4, 4, 4, 5, 5, 5, 6, 6, 6, 7, 8, 9, 10 }, 6, 6, 6, 7, 7, 7, 8, 8, 8, 9, 9, 9, 3, 11, 12, 13, 14));
             }
+            // A plane of bombs above the one before, with no single or pair to attach, is asked
+            // about without failing.
+            Assert.Null(Record.Exception(() => Matches(new[] { 5, 5, 5, 6, 6, 6, 7, 8 }, 3, 3, 3, 9, 9, 9, 9, 10, 10, 10, 10)));
+            Assert.Null(Record.Exception(() => Matches(new[] { 5, 5, 5, 6, 6, 6, 7, 7, 8, 8 }, 3, 3, 3, 9, 9, 9, 9, 10, 10, 10, 10)));
+            Assert.Null(Record.Exception(() => Matches(new[] { 4, 4, 4, 5, 5, 5, 6, 6, 6, 7, 8, 9 }, 3, 8, 8, 8, 8, 9, 9, 9, 9, 10, 10, 10, 10)));
         }
 
         /// <summary>What the table's hint is offered for a hand of these values against the play before.</summary>
