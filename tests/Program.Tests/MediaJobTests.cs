@@ -318,6 +318,8 @@ namespace Program.Tests
                 // Decoded 20 ms frames: 320 samples of 16-bit sound.
                 Assert.True(frames.Count >= 3);
                 Assert.Equal(640, frames[0].Length);
+                Channel.Session.ChannelSession session = alice.GetDeviceChannel(MultimediaDeviceType.Microphone);
+                Assert.Equal(2, SessionHandlersOf(microphone, session));
                 // A second connector to bob's microphone on the same channel is refused and attempts nothing.
                 SOLTADEX.Passive.Audio.MicrophoneConnector again = new SOLTADEX.Passive.Audio.MicrophoneConnector();
                 List<ConnectResult> refused = new List<ConnectResult>();
@@ -328,16 +330,40 @@ namespace Program.Tests
                 Assert.Equal(new List<ConnectResult> { ConnectResult.CantConnectRepeatly }, refused);
                 // Once the first lets go, a connect cancelled at once does not keep the next one from connecting.
                 microphone.Disconnect();
+                // A connector that lets go leaves no logon or device-status handler on the session.
+                Assert.Equal(0, SessionHandlersOf(microphone, session));
                 again.BeginConnect("bob");
                 again.Disconnect();
                 Ui.Pump(() => Ui.Get<object>(again, "connectStatus").ToString() != "ConnectingTarget");
                 again.BeginConnect("bob");
                 Ui.Pump(() => refused.Count > 1);
                 Assert.Equal(ConnectResult.Succeed, refused[refused.Count - 1]);
+                // Connected again after letting go, it has them once each, not twice.
+                Ui.Pump(() => again.Connected);
+                again.Disconnect();
+                again.BeginConnect("bob");
+                Ui.Pump(() => again.Connected);
+                Assert.Equal(2, SessionHandlersOf(again, session));
                 alice.CloseConnection();
                 bob.CloseConnection();
             }
             Ui.DropHandler();
+        }
+
+        /// <summary>How many of the session's LogonCompleted and DeviceStatusChanged handlers are the connector's.</summary>
+        private static int SessionHandlersOf(object connector, Channel.Session.ChannelSession session)
+        {
+            int count = 0;
+            // Counted under the connector's lock, so a connect under way has added all of its handlers.
+            lock (Ui.Get<object>(connector, "lockObj"))
+            {
+                foreach (string name in new[] { "LogonCompleted", "DeviceStatusChanged" })
+                {
+                    Delegate handlers = Ui.Get<Delegate>(session, name);
+                    count += handlers == null ? 0 : Array.FindAll(handlers.GetInvocationList(), d => d.Target == connector).Length;
+                }
+            }
+            return count;
         }
 
         [Fact]

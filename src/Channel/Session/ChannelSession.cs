@@ -150,6 +150,11 @@ namespace Channel.Session
             this.LogonCompleted += handler;
         }
 
+        public void RemoveLogonCompleted(CbGeneric<ChannelSession> handler)
+        {
+            this.LogonCompleted -= handler;
+        }
+
         public void AddRelogonCompleted(CbGeneric<ChannelSession> handler)
         {
             this.RelogonCompleted += handler;
@@ -168,6 +173,11 @@ namespace Channel.Session
         public void AddDeviceStatusChanged(CbGeneric<string, MultimediaDeviceType> handler)
         {
             this.DeviceStatusChanged += handler;
+        }
+
+        public void RemoveDeviceStatusChanged(CbGeneric<string, MultimediaDeviceType> handler)
+        {
+            this.DeviceStatusChanged -= handler;
         }
 
         public void AddCommandReceived(CbGeneric<string, MultimediaDeviceType, int, byte[]> handler)

@@ -397,6 +397,8 @@ namespace SOLTADEX.Passive
                     this.connectStatus = ConnectionState.Disconnected;
                     this.peer.RemoveDeviceId(this.MultimediaDeviceType, this.ownerUserId);
                     this.peer.RemoveFriendOffline(new CbGeneric<ChannelSession, string>(Target_Offline));
+                    this.peer.RemoveLogonCompleted(new CbGeneric<ChannelSession>(UserOnlineWatch));
+                    this.peer.RemoveDeviceStatusChanged(new CbGeneric<string, SOLTADEX.MultimediaDeviceType>(OwnerOnlineWatch));
                     this.peer.DisconnectDevice(this.ownerUserId, this.MultimediaDeviceType);
                     this.OnDisconnect();
                     (MultimediaManagerFactory.GetSingleton() as MultimediaManager).RaiseConnectorDisconnected(this, type);
