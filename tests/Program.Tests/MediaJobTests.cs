@@ -255,7 +255,7 @@ namespace Program.Tests
             using (MediaServer server = new MediaServer("alice", "bob"))
             {
                 MultimediaManager bob;
-                AliceAndBob(server, out bob);
+                MultimediaManager alice = AliceAndBob(server, out bob);
                 SOLTADEX.Passive.WhiteBoard.WhiteBoardConnector board = new SOLTADEX.Passive.WhiteBoard.WhiteBoardConnector();
                 System.Windows.Forms.Form window = Ui.Host(board);
                 board.BeginConnect("bob");
@@ -281,7 +281,19 @@ namespace Program.Tests
                 Assert.True(board.Connected);
                 PaintFramework.Views.IView view = Assert.Single(Ui.Get<List<PaintFramework.Views.IView>>(((PaintFramework.Application.Work)board.CurrentWork).GetPage(0), "views"));
                 Assert.Equal(new System.Drawing.Rectangle(1, 0, 200, 200), view.Bounds);
+                // Connected twice, the board is loaded again once when the connection is lost and logged on again, and not at all once closed.
+                Channel.Session.ChannelSession session = alice.GetDeviceChannel(MultimediaDeviceType.WhiteBoard);
+                Assert.Single(Array.FindAll(Ui.Get<Delegate>(session, "RelogonCompleted").GetInvocationList(), d => d.Target == board));
+                List<ConnectResult> reloads = new List<ConnectResult>();
+                board.ConnectEnded += delegate (ConnectResult result) { lock (reloads) reloads.Add(result); };
+                Ui.Call(session, "OnConnectionInterrupted");
+                Ui.Call(session, "OnRelogonCompleted", (object)null);
+                Ui.Pump(() => reloads.Count > 0);
                 window.Close();
+                Ui.Call(session, "OnConnectionInterrupted");
+                Ui.Call(session, "OnRelogonCompleted", (object)null);
+                Thread.Sleep(1000);
+                Assert.Equal(new List<ConnectResult> { ConnectResult.Succeed }, reloads);
             }
             Ui.DropHandler();
         }

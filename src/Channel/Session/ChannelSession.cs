@@ -160,6 +160,11 @@ namespace Channel.Session
             this.RelogonCompleted += handler;
         }
 
+        public void RemoveRelogonCompleted(CbGeneric<ChannelSession> handler)
+        {
+            this.RelogonCompleted -= handler;
+        }
+
         public void AddFriendOffline(CbGeneric<ChannelSession, string> handler)
         {
             this.FriendOffline += handler;

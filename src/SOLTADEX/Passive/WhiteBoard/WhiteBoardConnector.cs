@@ -150,6 +150,9 @@ namespace SOLTADEX.Passive.WhiteBoard
                 return;
             }
 
+            // Removed first, so a board connected again keeps one handler of each.
+            this.channelSession.RemoveLogonCompleted(new CbGeneric<ChannelSession>(this.OnChannelSessionLost));
+            this.channelSession.RemoveRelogonCompleted(new CbGeneric<ChannelSession>(this.OnRelogonCompleted));
             this.channelSession.AddLogonCompleted(new CbGeneric<ChannelSession>(this.OnChannelSessionLost));
             this.channelSession.AddRelogonCompleted(new CbGeneric<ChannelSession>(this.OnRelogonCompleted));
             this.ownerId = destUserID;

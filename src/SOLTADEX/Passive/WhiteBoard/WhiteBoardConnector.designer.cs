@@ -67,6 +67,12 @@ namespace SOLTADEX.Passive.WhiteBoard
         private void OnDisposed(object sender, EventArgs e)
         {
             this.Disconnect();
+            // A closed board is not loaded again when the session logs on again.
+            if (this.channelSession != null)
+            {
+                this.channelSession.RemoveLogonCompleted(new ESBasic.CbGeneric<Channel.Session.ChannelSession>(this.OnChannelSessionLost));
+                this.channelSession.RemoveRelogonCompleted(new ESBasic.CbGeneric<Channel.Session.ChannelSession>(this.OnRelogonCompleted));
+            }
         }
     }
 }
