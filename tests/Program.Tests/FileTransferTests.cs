@@ -188,6 +188,30 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>
+        /// A folder docs holding a.bin and sub/b.bin, and at its place under dir/got a plain file
+        /// named sub where its subfolder belongs. Returns the folder to send.
+        /// </summary>
+        private static string BlockedFolder(string dir)
+        {
+            string folder = Path.Combine(dir, "docs");
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            File.WriteAllBytes(Path.Combine(folder, "a.bin"), Bytes(5000, 1));
+            File.WriteAllBytes(Path.Combine(folder, "sub", "b.bin"), Bytes(3000, 2));
+            string root = Path.Combine(dir, "got\\docs") + Resources3.StringTable.GetString(91100);
+            Directory.CreateDirectory(root);
+            File.WriteAllBytes(Path.Combine(root, "sub"), Bytes(100, 3));
+            return folder;
+        }
+
+        /// <summary>The blocked folder's first file arrived whole, and the file named sub is untouched.</summary>
+        private static void OnlyTheFirstFileArrived(string dir)
+        {
+            string root = Path.Combine(dir, "got\\docs") + Resources3.StringTable.GetString(91100);
+            Assert.Equal(Bytes(5000, 1), File.ReadAllBytes(Path.Combine(root, "a.bin")));
+            Assert.Equal(Bytes(100, 3), File.ReadAllBytes(Path.Combine(root, "sub")));
+        }
+
         [Fact]
         public void AFolderWhoseSubfolderCannotBeMadeIsReportedFailed()
         {
@@ -195,17 +219,10 @@ namespace Program.Tests
             // nor its file can be made, so the transfer fails, and the file's data does not go to
             // the file received before it.
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            string folder = Path.Combine(dir, "docs");
-            Directory.CreateDirectory(Path.Combine(folder, "sub"));
-            byte[] a = Bytes(5000, 1), b = Bytes(3000, 2), old = Bytes(100, 3);
-            File.WriteAllBytes(Path.Combine(folder, "a.bin"), a);
-            File.WriteAllBytes(Path.Combine(folder, "sub", "b.bin"), b);
+            string folder = BlockedFolder(dir);
             FileEnd sender = new FileEnd("u1"), receiver = new FileEnd("u2");
             sender.Peer = receiver;
             receiver.Peer = sender;
-            string root = Path.Combine(dir, "got\\docs") + Resources3.StringTable.GetString(91100);
-            Directory.CreateDirectory(root);
-            File.WriteAllBytes(Path.Combine(root, "sub"), old);
             receiver.Outter.FileRequestReceived += delegate (string projectID, string senderID, string fileName, ulong totalSize, ResumedProjectItem resumedItem, string comment)
             {
                 receiver.Outter.BeginReceiveFile(projectID, Path.Combine(dir, "got\\docs"));
@@ -225,8 +242,7 @@ namespace Program.Tests
                     Assert.Contains(folderID, receiver.Disrupted);
                     Assert.DoesNotContain(folderID, receiver.Completed);
                 }
-                Assert.Equal(a, File.ReadAllBytes(Path.Combine(root, "a.bin")));
-                Assert.Equal(old, File.ReadAllBytes(Path.Combine(root, "sub")));
+                OnlyTheFirstFileArrived(dir);
             }
             finally
             {
@@ -241,17 +257,10 @@ namespace Program.Tests
             // subfolder belongs, so neither the subfolder nor its file can be made. The transfer is
             // reported failed, not completed, and the file's data does not go to the file before it.
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            string folder = Path.Combine(dir, "docs");
-            Directory.CreateDirectory(Path.Combine(folder, "sub"));
-            byte[] a = Bytes(5000, 1), b = Bytes(3000, 2), old = Bytes(100, 3);
-            File.WriteAllBytes(Path.Combine(folder, "a.bin"), a);
-            File.WriteAllBytes(Path.Combine(folder, "sub", "b.bin"), b);
+            string folder = BlockedFolder(dir);
             ChatFileEnd sender = new ChatFileEnd("u1"), receiver = new ChatFileEnd("u2");
             sender.Peer = receiver;
             receiver.Peer = sender;
-            string root = Path.Combine(dir, "got\\docs") + Resources3.StringTable.GetString(91100);
-            Directory.CreateDirectory(root);
-            File.WriteAllBytes(Path.Combine(root, "sub"), old);
             receiver.Sender.FileSending += delegate (string projectID, string senderID, string fileName, ulong totalSize, Journal.JournalEntry resumedEntry, string comment)
             {
                 receiver.Sender.RejectFile(projectID, Path.Combine(dir, "got\\docs"));
@@ -270,8 +279,7 @@ namespace Program.Tests
                 {
                     Assert.Equal(new[] { "InnerError " + folderID }, receiver.Ended);
                 }
-                Assert.Equal(a, File.ReadAllBytes(Path.Combine(root, "a.bin")));
-                Assert.Equal(old, File.ReadAllBytes(Path.Combine(root, "sub")));
+                OnlyTheFirstFileArrived(dir);
             }
             finally
             {
